@@ -1,0 +1,25 @@
+using System;
+using System.Windows.Controls;
+
+internal partial class AdminSettingsPage3 : UserControl, Abb
+{
+    public AdminSettingsPage3()
+    {
+        InitializeComponent();
+    }
+
+    /// <summary>
+    /// Subscriptions to Aa are discarded, so this page never notifies any handler.
+    /// </summary>
+    event EventHandler Abb.Aa
+    {
+        add { }
+        remove { }
+    }
+
+    object Abb.hp
+    {
+        get => DataContext;
+        set => DataContext = value;
+    }
+}

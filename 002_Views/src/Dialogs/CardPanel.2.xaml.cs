@@ -1,0 +1,8 @@
+using System.Windows.Controls;
+
+namespace Dialogs
+{
+    internal sealed partial class CardPanel : UserControl
+    {
+    }
+}

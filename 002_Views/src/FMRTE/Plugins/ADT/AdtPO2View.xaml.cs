@@ -1,0 +1,37 @@
+using System;
+using Fmrte.Mvvm;
+using System.Runtime.CompilerServices;
+using MaterialDesignThemes.Wpf;
+using System.ComponentModel.DataAnnotations;
+using System.Windows.Controls;
+using System.Windows;
+using Norvatec.Framework.OperatorsLicense;
+
+namespace FMRTE.Plugins.ADT
+{
+    /// <summary>
+    /// Interaction logic for AdtPO2View.xaml
+    /// </summary>
+    public partial class AdtPO2View : UserControl, Abb
+    {
+        public AdtPO2View()
+        {
+            InitializeComponent();
+            
+        }
+
+        /// <summary>
+        /// Handlers added here are discarded, so this event never fires for subscribers.
+        /// </summary>
+        event EventHandler? Abb.Aa
+        {
+            add { }
+            remove { }
+        }
+
+        /// <summary>
+        /// Child bindings inherit this value through DataContext; null leaves them with no source.
+        /// </summary>
+        object? Abb.lg { get => DataContext; set => DataContext = value; }
+    }
+}

@@ -1,0 +1,36 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace FMRTE.UserControl
+{
+    /// <summary>
+    /// Interaction logic for File16Page.xaml
+    /// </summary>
+    public partial class File16Page : System.Windows.Controls.UserControl, Abb
+    {
+        public File16Page()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Adding or removing a handler through Abb always throws NotSupportedException, so callers
+        /// must not subscribe.
+        /// </summary>
+        event EventHandler Abb.Aa
+        {
+            add { throw new NotSupportedException(); }
+            remove { throw new NotSupportedException(); }
+        }
+
+        /// <summary>
+        /// Stored as DataContext, so setting it rebinds this panel.
+        /// </summary>
+        object Abb.pm
+        {
+            get => DataContext;
+            set => DataContext = value;
+        }
+    }
+}

@@ -1,0 +1,36 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace FMRTE.UserControl
+{
+    /// <summary>
+    /// Interaction logic for View16Page.xaml
+    /// </summary>
+    public partial class View16Page : System.Windows.Controls.UserControl, Abb
+    {
+        public View16Page()
+        {
+            // Creates ContentHost, so it must run before ContentHost is used.
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Adding or removing a handler through Abb always throws NotSupportedException.
+        /// </summary>
+        event EventHandler Abb.Aa
+        {
+            add { throw new NotSupportedException(); }
+            remove { throw new NotSupportedException(); }
+        }
+
+        /// <summary>
+        /// Kept in DataContext, which ContentHost inherits unless given its own.
+        /// </summary>
+        object Abb.pm
+        {
+            get => DataContext;
+            set => DataContext = value;
+        }
+    }
+}

@@ -1,0 +1,32 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace FMRTE.Views.ControlPanel
+{
+    public partial class FontLocalSettingsPage : UserControl, IView
+    {
+        public FontLocalSettingsPage()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Add and remove do nothing, because this page never asks to close.
+        /// </summary>
+        event EventHandler IView.CloseRequested
+        {
+            add { }
+            remove { }
+        }
+
+        /// <summary>
+        /// Passes through to the WPF DataContext, which child elements inherit for binding.
+        /// </summary>
+        object IView.DataContext
+        {
+            get => DataContext;
+            set => DataContext = value;
+        }
+    }
+}

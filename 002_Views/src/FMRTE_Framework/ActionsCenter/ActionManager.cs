@@ -1,0 +1,416 @@
+using FMRTE_Framework.Database.MongoDB;
+using FMRTE_Framework.Database.XPDL;
+using FMRTE_Framework.Forms;
+using Microsoft.Win32;
+using System;
+using System.IO;
+using System.Management;
+using System.ServiceModel;
+using System.Text;
+using System.Xml.Serialization;
+using System.Windows;
+using System.Collections.Generic;
+using FMRTE_Framework.Database.GIAW;
+using FMRTE_Framework.Logic.Scheduler;
+using FMRTE_Framework.ActionsCenter.XML;
+using System.Linq;
+
+namespace FMRTE_Framework.ActionsCenter
+{
+    /// <summary>
+    /// Classe que manipula as actions executadas no motor
+    /// </summary>
+    static partial class ActionManager
+    {
+        /// <summary>
+        /// key = path do arquivo
+        /// value = action manager exporter
+        /// </summary>
+        private static Dictionary<string, ActionManagerExporter> actions = new Dictionary<string, ActionManagerExporter>();
+
+        /// <summary>
+        /// Números gerados no dia que estão disponíveis para serem excluídos
+        /// </summary>
+        private static List<string> generatedNumbersAvailable = new List<string>();
+
+        /// <summary>
+        /// Variavel que define o nó de agente
+        /// </summary>
+        public static bool isAgentNode = false;
+
+        /// <summary>
+        /// Setting this replaces the whole registry. The list of generated numbers is left as it
+        /// was.
+        /// </summary>
+        public static Dictionary<string, ActionManagerExporter> Actions
+        {
+            get
+            {
+                return actions;
+            }
+            set
+            {
+                actions = value;
+            }
+        }
+
+        /// <summary>
+        /// Pegar parte do <see cref="Action"/> que deseja exportar
+        /// </summary>
+        /// <param name="path"></param>
+        /// <param name="destinationType"></param>
+        public static string getActionPart(string path, DestinationType destinationType)
+        {
+            StringBuilder sb = new StringBuilder();
+            sb.AppendLine("<?xml version= ' 1.0' encoding= ' ISO-8859-1' ?>");
+            sb.AppendLine("<configs>");
+            sb.AppendLine("<?xml version= ' 1.0' encoding= ' ISO-8859-1' ?>");
+            // Time and date use the current culture's short formats, so this text differs between
+            // machine locales.
+            sb.AppendLine("<!-- Data: " + DateTime.Now.ToShortTimeString() + " " + DateTime.Now.ToShortDateString());
+            sb.AppendLine("<!-- Path da Action: " + path);
+            sb.AppendLine("<!-- Destino: " + destinationType);
+
+            return sb.ToString();
+        }
+
+        /// <summary>
+        /// Salva o arquivo de conteúdo das actions
+        /// </summary>
+        /// <param name="text"></param>
+        public static void saveFileWithError(string text)
+        {
+            try
+            {
+                // The directory must already exist, or the exception ends up in the message box.
+                // FileMode.Create truncates the file, so each call replaces the previous error
+                // text.
+                var path = Path.Combine(InterfaceValues.MAIN_FILE_DIRECTORY, "Action Manager Files", "ActionManagerError.txt");
+
+                using (var fs = new FileStream(path, FileMode.Create))
+                using (var sw = new StreamWriter(fs))
+                {
+                    sw.WriteLine(text);
+                    sw.Close();
+                    fs.Close();
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBoxResult messageBoxResult = MessageBox
+                            .Show("Erro no método saveFileWithError. Arquivo: ActionManager.cs" + ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Salva um Action Manager
+        /// </summary>
+        /// <param name="pathArquivo"></param>
+        /// <param name="actionManager"></param>
+        private static void saveActionManagerExporter(string pathArquivo, ActionManagerExporter actionManager)
+        {
+            // The old entry is removed first because Dictionary.Add throws on a duplicate key.
+            // Reading the same file again therefore replaces its entry instead of failing.
+            if (actions.TryGetValue(pathArquivo, out _))
+                if (!actions.Remove(pathArquivo)) { };
+
+            actions.Add(pathArquivo, actionManager);
+
+            // Numbers are kept upper-cased, and the Contains check keeps repeated loads from
+            // adding the same number twice.
+            if (generatedNumbersAvailable.Contains(actionManager.getAction().RandomNumber.ToUpper()) == false)
+                generatedNumbersAvailable.Add(actionManager.getAction().RandomNumber.ToUpper());
+        }
+
+        /// <summary>
+        /// Registra a action caso ainda não exista uma action com o mesmo nome
+        /// </summary>
+        /// <param name="path"></param>
+        /// <param name="actionManager"></param>
+        /// <returns></returns>
+        public static bool changeActionStatus(string path, ActionManagerExporter actionManager)
+        {
+            // Every name lookup here ignores case, so "Backup" and "BACKUP" count as one action.
+            // The first action registered under a name keeps it, even when a different path is
+            // passed.
+            if (ActionManager.getActionExporterByName(ActionManagerExporter.getActionName(actionManager)) == null)
+            {
+                ActionManager.saveActionManagerExporter(path, actionManager);
+                return true;
+            }
+
+            return false;
+        }
+
+        /// <summary>
+        /// Registra a action, caso ainda não exista, e salva o seu arquivo
+        /// </summary>
+        /// <param name="path"></param>
+        /// <param name="actionManager"></param>
+        public static bool deactiveAction(string path, ActionManagerExporter actionManager)
+        {
+            // The file is written only when registration succeeded. A name already present returns
+            // false and nothing is saved.
+            if (ActionManager.changeActionStatus(path, actionManager))
+            {
+                ActionManager.saveActionXMLFile(ActionManagerExporter.getActionName(actionManager));
+                return true;
+            }
+            else return false;
+        }
+
+        /// <summary>
+        /// Desativa a action pelo nome
+        /// </summary>
+        /// <param name="actionName"></param>
+        /// <returns></returns>
+        public static bool deactiveAction(string actionName)
+        {
+            // This stops at the first name match in dictionary enumeration order. Other entries
+            // with the same name keep their state.
+            foreach (var actionPath in ActionManager.actions)
+            {
+                if (ActionManagerExporter.getActionName(actionPath.Value).Equals(actionName, StringComparison.InvariantCultureIgnoreCase))
+                {
+                    // The flag is set before saving so that the written file carries the new
+                    // state.
+                    ActionManagerExporter.setActive(actionPath.Value, false);
+                    ActionManager.saveActionXMLFile(actionName);
+                    return true;
+                }
+            }
+
+            return false;
+        }
+
+        /// <summary>
+        /// Ativa a action pelo nome
+        /// </summary>
+        /// <param name="actionName"></param>
+        /// <returns></returns>
+        public static bool activeAction(string actionName)
+        {
+            foreach (KeyValuePair<string, ActionManagerExporter> actionPath in ActionManager.actions)
+            {
+                if (ActionManagerExporter.getActionName(actionPath.Value).Equals(actionName, StringComparison.InvariantCultureIgnoreCase))
+                {
+                    // The flag is set before saving so that the written file carries the new
+                    // state.
+                    ActionManagerExporter.setActive(actionPath.Value, true);
+                    ActionManager.saveActionXMLFile(actionName);
+                    return true;
+                }
+            }
+
+            return false;
+        }
+
+        /// <summary>
+        /// Obtém uma action pelo nome
+        /// </summary>
+        /// <param name="actionName"></param>
+        /// <returns></returns>
+        public static ActionList getActionByName(string actionName)
+        {
+            foreach (KeyValuePair<string, ActionManagerExporter> actionPath in ActionManager.actions)
+            {
+                if (ActionManagerExporter.getActionName(actionPath.Value).Equals(actionName, StringComparison.InvariantCultureIgnoreCase))
+                {
+                    return ActionManagerExporter.getAction(actionPath.Value);
+                }
+            }
+
+            return null;
+        }
+
+        public static KeyValuePair<string, ActionManagerExporter> getKeyPairValueByActionName(string actionName)
+        {
+            foreach (KeyValuePair<string, ActionManagerExporter> actionPath in ActionManager.actions)
+                if (ActionManagerExporter.getActionName(actionPath.Value).Equals(actionName, StringComparison.InvariantCultureIgnoreCase))
+                    return actionPath;
+
+            // KeyValuePair is a struct and cannot be null, so "not found" comes back as an empty
+            // key with a null Value.
+            return new KeyValuePair<string, ActionManagerExporter>("", null);
+        }
+
+        /// <summary>
+        /// Obtém uma about Exporter pelo nome
+        /// </summary>
+        /// <param name="actionName"></param>
+        /// <returns></returns>
+        public static ActionManagerExporter getActionExporterByName(string actionName)
+        {
+            foreach (KeyValuePair<string, ActionManagerExporter> actionPath in ActionManager.actions)
+                if (ActionManagerExporter.getActionName(actionPath.Value).Equals(actionName, StringComparison.InvariantCultureIgnoreCase))
+                    return actionPath.Value;
+
+            return null;
+        }
+
+        /// <summary>
+        /// Obtém o path por um nome procurando no dicionário
+        /// </summary>
+        /// <param name="actionName"></param>
+        /// <returns></returns>
+        public static string getActionPathbyName(string actionName)
+        {
+            foreach (KeyValuePair<string, ActionManagerExporter> actionPath in ActionManager.actions)
+                if (ActionManagerExporter.getActionName(actionPath.Value).Equals(actionName, StringComparison.InvariantCultureIgnoreCase))
+                    return actionPath.Key;
+
+            // An empty string means no action has that name.
+            return "";
+        }
+
+        /// <summary>
+        /// Obtém o path de uma action através do randomNumber dela.
+        /// </summary>
+        /// <param name="actionName"></param>
+        /// <param name="expectedRandomNumber"></param>
+        /// <param name="destinationType"></param>
+        /// <returns></returns>
+        public static string getActionPathWithRandomNumber(string actionName, UInt32 expectedRandomNumber, DestinationType destinationType)
+        {
+            // While the container's method is Get, this fixed value is returned and the arguments
+            // are not used.
+            if (ActionManagerExporter.equals(ActionContainer.getActionInstance().getMethodUsed(), ActionContainer.ActionMethodUsed.Get))
+                return "SVN-001";
+
+            return getActionPathWithRandomNumberNonStatic(actionName, expectedRandomNumber, destinationType);
+        }
+
+        /// <summary>
+        /// Salva o arquivo XML de todas as actions armazenadas
+        /// </summary>
+        /// <param name="path"></param>
+        public static void saveAllActionXMLFiles(string path)
+        {
+            try
+            {
+                // An exception from one file ends the loop, so the actions after it are not saved.
+                foreach (var actionPath in ActionManager.actions)
+                    ActionManager.saveActionXMLFile(path, ActionManagerExporter.getActionName(actionPath.Value));
+            }
+            catch (Exception ex)
+            {
+                MessageBoxResult messageBoxResult = MessageBox
+                        .Show("Erro no método de ActionManager%deserializeFile", "FMRTE XP", MessageBoxButton.OK, MessageBoxImage.Error);
+
+                InterfaceValues.logger.Error(ex);
+            }
+        }
+
+        /// <summary>
+        /// Deserializa uma lista de action manger exporter através de um caminho de arquivo xml
+        /// </summary>
+        /// <param name="pathToXml"></param>
+        public static bool deserializeFile(string pathToXml)
+        {
+            try
+            {
+                XmlSerializer serializer = new XmlSerializer(typeof(ActionManagerExporter));
+
+                using (TextReader reader = new StreamReader(pathToXml))
+                {
+                    ActionManagerExporter actionManagerDeserialized = (ActionManagerExporter)serializer.Deserialize(reader);
+                    reader.Close();
+
+                    // Entries are keyed by file path and skip the name check in
+                    // changeActionStatus. Two files holding the same action name can both be
+                    // registered this way.
+                    saveActionManagerExporter(pathToXml, actionManagerDeserialized);
+                }
+
+                return true;
+            }
+            catch(IOException io)
+            {
+                // IOException covers a missing, locked or unreadable file. A malformed document
+                // raises InvalidOperationException from Deserialize and falls to the general
+                // handler.
+                MessageBox.Show("Erro no método de deserializeFile " + io.Message, "FMRTE XP", MessageBoxButton.OK, MessageBoxImage.Error);
+                return false;
+            }
+            catch(Exception ex)
+            {
+                MessageBoxResult messageBoxResult = MessageBox
+                        .Show("Erro no método de ActionManager%deserializeFile", "FMRTE XP", MessageBoxButton.OK, MessageBoxImage.Error);
+
+                InterfaceValues.logger.Error(ex);
+
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Verifica se uma action está ativa pelo nome da action
+        /// </summary>
+        /// <param name="actionName"></param>
+        /// <returns></returns>
+        public static bool isActionActive(string actionName)
+        {
+            // This returns true if any entry with the name is active, while activeAction and
+            // deactiveAction change only the first match.
+            foreach (var actionPath in ActionManager.actions)
+            {
+                if (ActionManagerExporter.getActionName(actionPath.Value).Equals(actionName, StringComparison.InvariantCultureIgnoreCase))
+                {
+                    if (ActionManagerExporter.isActive(actionPath.Value)) return true;
+                }
+            }
+
+            return false;
+        }
+
+        /// <summary>
+        /// Adiciona um número gerado à lista de números disponíveis para exclusão
+        /// </summary>
+        /// <param name="number"></param>
+        public static void addGeneratedNumberAvailable(string number)
+        {
+            // This upper-cases the number like saveActionManagerExporter, but adds it without a
+            // Contains check.
+            generatedNumbersAvailable.Add(number.ToUpper());
+        }
+
+        /// <summary>
+        /// Obtém os números gerados disponíveis para exclusão
+        /// </summary>
+        /// <returns></returns>
+        public static List<string> getGeneratedNumbersAvailable()
+        {
+            // This returns the stored list itself, so a caller's changes alter the registry's
+            // list.
+            return generatedNumbersAvailable;
+        }
+
+        /// <summary>
+        /// Método que percorre por todos os diretórios e arquivos de um determinado caminho procurando pelo ActionManger no formato xml
+        /// desserializando ele e adicionando na hashtable
+        /// </summary>
+        /// <param name="path"></param>
+        public static void recoverActionsInDirectory(string path)
+        {
+            try
+            {
+                // A three-letter pattern such as "*.xml" also matches longer extensions that start
+                // with "xml". Subdirectories are handled by the recursion below.
+                String[] files = Directory.GetFiles(path, @"*.xml");
+                foreach (string file in files)
+                {
+                    // The result is not used. A file that fails shows its own message box and the
+                    // scan continues with the next file.
+                    var result = deserializeFile(file);
+                }
+
+                // Any exception at this level, such as an unreadable directory, is swallowed
+                // below. The parent call's loop still goes on to its next subdirectory.
+                string[] subdirectoryEntries = Directory.GetDirectories(path);
+                foreach (string subdirectory in subdirectoryEntries)
+                    ActionManager.recoverActionsInDirectory(subdirectory);
+            }
+            catch (Exception) { }
+        }
+    }
+}

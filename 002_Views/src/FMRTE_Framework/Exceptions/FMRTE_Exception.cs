@@ -1,0 +1,28 @@
+using GarsaNia.Managers;
+
+namespace FMRTE_Framework.Exceptions
+{
+    using System;
+
+    public class FMRTE_Exception : Exception
+    {
+        private ExceptionType exceptionType;
+        public ExceptionType ExceptionType
+        {
+            get { return exceptionType; }
+            set { exceptionType = value; }
+        }
+
+        private string message;
+        /// <summary>
+        /// The `new` keyword hides Exception.Message. Code that holds this object as an Exception
+        /// reads the base message, not this property.
+        /// </summary>
+        public new string Message
+        {
+            get { return message; }
+            set { message = value; }
+        }
+    }
+
+}

@@ -1,0 +1,310 @@
+using FMRTE_Framework.GameObjects;
+using FMRTE_Framework.StringManipulators;
+using FMRTE_Framework.SystemHandlers;
+using FMRTE_Framework.WorldData;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows;
+
+namespace FMRTE_Framework.FileIO
+{
+	internal static partial class HistoryIO
+	{
+		/// <summary>
+		/// Saves the player's history for the current game day to its own file.
+		/// </summary>
+		/// <param name="p">The player whose history should be saved.</param>
+		/// <returns>True if successful.</returns>
+		public static bool savePlayerHistory(Player p)
+		{
+			try {
+				string directory = getDayDirectory(Player.id(p));
+				DateTime gameTime = hDay.date;
+				if(directory != "")
+				{
+					System.Globalization.CultureInfo previousCulture = Thread.CurrentThread.CurrentCulture;
+					// The file name is built under a fixed culture so that dayHistoryExists and
+					// historyData produce and parse the same name. The previous culture is put
+					// back right after.
+					Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(StringTable.get(15340));
+
+					string filepath = Path.Combine(directory, gameTime.Day.ToString().PadLeft(2, '0') + StringTable.get(23106) + gameTime.Month.ToString().PadLeft(2, '0') + StringTable.get(23106) + gameTime.Year + StringTable.get(23109));
+					Thread.CurrentThread.CurrentCulture = previousCulture;
+
+					int gameId = hDay.gameId;
+					// The header is written as int game id, short zero-based day of year, short
+					// year, int player id. getPlayerHistoryData reads it back in this exact order
+					// and these widths, so both methods must change together.
+					FileStream fs = new FileStream(filepath, FileMode.OpenOrCreate, FileAccess.Write);
+					BinaryWriter bw = new BinaryWriter(fs);
+					bw.Write(gameId);
+					// DayOfYear starts at 1, so 1 January is stored as 0 and 31 December of a leap
+					// year as 365.
+					bw.Write((short) (hDay.date.DayOfYear - 1));
+					bw.Write((short) hDay.date.Year);
+					bw.Write(Player.id(p));
+					bw.Flush();
+					// The reader takes these five values as Int16 in this order, so the written
+					// widths must match.
+					bw.Write(Player.currentAbility(p));
+					bw.Write(Player.potentialAbility(p));
+					bw.Write(Player.currentReputation(p));
+					bw.Write(Player.homeReputation(p));
+					bw.Write(Player.worldReputation(p));
+
+					// The group order here must match the readAttributes calls in
+					// getPlayerHistoryData, or every later value is read into the wrong field.
+					writeAttributes(Player.technicalAttributes(p), fs, "");
+					writeAttributes(Player.mentalAttributes(p), fs, "");
+					writeAttributes(Player.physicalAttributes(p), fs, "");
+					writeAttributes(Player.goalkeepingAttributes(p), fs, "");
+					writeAttributes(Player.hiddenAttributes(p), fs, "");
+					writeAttributes(Player.personalityAttributes(p), fs, "");
+					writeAttributes(Player.positionAttributes(p), fs, "");
+
+					fs.Flush();
+					bw.Close();
+					fs.Close();
+					return true;
+				}
+
+				return false;
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(ex.Message, StringTable.get(4003));
+				return false;
+			}
+		}
+
+		/// <summary>
+		/// Gets the directory that holds the daily history files of the player. Creates it if it does not exist.
+		/// </summary>
+		/// <param name="player_id">The player_id.</param>
+		public static string getDayDirectory(int player_id)
+		{
+			try
+			{
+				int current_id = hDay.gameId;
+				if(Directory.Exists(Path.Combine(ImportantFields.mfilepath, StringTable.get(23118))) == false)
+				{
+					DirectoryInfo dir = Directory.CreateDirectory(Path.Combine(ImportantFields.mfilepath, StringTable.get(23118)));
+				}
+				if(Directory.Exists(Path.Combine(ImportantFields.mfilepath, StringTable.get(23118), (current_id).ToString())) == false)
+				{
+					DirectoryInfo dir = Directory.CreateDirectory(Path.Combine(ImportantFields.mfilepath, StringTable.get(23118), (current_id).ToString()));
+				}
+				if(Directory.Exists(Path.Combine(ImportantFields.mfilepath, StringTable.get(23118), (current_id).ToString(), (player_id).ToString())) == false)
+				{
+					DirectoryInfo dir = Directory.CreateDirectory(Path.Combine(ImportantFields.mfilepath, StringTable.get(23118), (current_id).ToString(), (player_id).ToString()));
+				}
+
+				return Path.Combine(ImportantFields.mfilepath, StringTable.get(23118), (current_id).ToString(), (player_id).ToString());
+			}catch(Exception ex)
+			{
+				MessageBoxResult result = MessageBox.Show(ex.Message);
+				return "";
+			}
+
+		}
+
+		/// <summary>
+		/// Gets if the history file for the day exists.
+		/// </summary>
+		/// <param name="player_id">The player identifier.</param>
+		/// <param name="gameTime">The game time.</param>
+		public static bool dayHistoryExists(int player_id, DateTime gameTime)
+		{
+			try
+			{
+				string directory = getDayDirectory(player_id);
+
+				if(directory != "")
+				{
+
+					System.Globalization.CultureInfo previousCulture = Thread.CurrentThread.CurrentCulture;
+					Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(StringTable.get(15340));
+					string filepath = Path.Combine(directory, gameTime.Day.ToString().PadLeft(2, '0') + StringTable.get(23106) + gameTime.Month.ToString().PadLeft(2, '0') + StringTable.get(23106) + gameTime.Year + StringTable.get(23109));
+					Thread.CurrentThread.CurrentCulture = previousCulture;
+
+					if(File.Exists(filepath))
+						return true;
+					else
+						return false;
+				}
+
+				return false;
+			}
+			catch(Exception ex)
+			{
+				MessageBoxResult result = MessageBox.Show(ex.Message, StringTable.get(4003));
+				return false;
+			}
+
+		}
+
+		/// <summary>
+		/// Gets the player history data stored in the specified file.
+		/// </summary>
+		/// <param name="p">The player whose history is read.</param>
+		/// <param name="file_path">The path of the file that holds the data.</param>
+		/// <param name="data">An out parameter that will contain the loaded data.</param>
+		/// <returns>True if the data was successfully loaded.</returns>
+		public static bool getPlayerHistoryData(Player p, string file_path, out Dictionary<string, object> data)
+		{
+			try
+			{
+				// The out parameter must be assigned on every path; the early false returns leave
+				// it null.
+				data = null;
+				FileStream fs = new FileStream(file_path, FileMode.Open, FileAccess.Read);
+				BinaryReader br = new BinaryReader(fs);
+				int gameId = br.ReadInt32();
+				short days = br.ReadInt16();
+				short year = br.ReadInt16();
+				int main_player_id = br.ReadInt32();
+
+				// A file holding another player's id is rejected, and data stays null.
+				if(main_player_id != Player.id(p))
+					return false;
+				else
+				{
+					data = new Dictionary<string, object>();
+				}
+				int m;
+				int d;
+				DateHelper.fromDayOfYear(year, days, out m, out d);
+				// A year of 1600 or less, or a month of 0 or less, means the header could not be
+				// turned into a date, so the file is rejected before a DateTime is built.
+				if(year <= 1600 || m <= 0)
+					return false;
+				else
+				{
+					data.Add(StringTable.get(23151), new DateTime(year, m, d));
+				}
+				data.Add(StringTable.get(3747), br.ReadInt16());
+				data.Add(StringTable.get(3752), br.ReadInt16());
+				data.Add(StringTable.get(6813), br.ReadInt16());
+				data.Add(StringTable.get(6778), br.ReadInt16());
+				data.Add(StringTable.get(6747), br.ReadInt16());
+				data = readAttributes(Player.technicalAttributes(p), br, "", data);
+				data = readAttributes(Player.mentalAttributes(p), br, "", data);
+				data = readAttributes(Player.physicalAttributes(p), br, "", data);
+				data = readAttributes(Player.goalkeepingAttributes(p), br, "", data);
+				data = readAttributes(Player.hiddenAttributes(p), br, "", data);
+				data = readAttributes(Player.personalityAttributes(p), br, "", data);
+				data = readAttributes(Player.positionAttributes(p), br, "", data);
+
+				// Closing the reader also closes the underlying stream.
+				br.Close();
+				return true;
+			}
+			catch (Exception ex)
+			{
+				data = null;
+				MessageBoxResult result = MessageBox.Show(ex.Message, StringTable.get(4003));
+				return false;
+			}
+
+		}
+
+		/// <summary>
+		/// Returns the stored days of the player keyed by date, or an empty dictionary if anything
+		/// throws.
+		/// </summary>
+		public static Dictionary<DateTime, Dictionary<string, object>> historyData (Player p)
+		{
+			try
+			{
+				Dictionary<DateTime, Dictionary<string, object>> data = new Dictionary<DateTime, Dictionary<string,object>>();
+				string directory = getDayDirectory(Player.id(p));
+
+				DirectoryInfo dir = new DirectoryInfo(directory);
+				FileInfo[] files = dir.GetFiles(StringTable.get(23160));
+				for(int i = 0; i < files.Length; i++)
+				{
+					FileInfo current = files[i];
+					DateTime extracted;
+					System.Globalization.CultureInfo previousCulture = Thread.CurrentThread.CurrentCulture;
+					Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(StringTable.get(15340));
+					// The name, minus its extension, is parsed under the same culture used when
+					// writing, so names of the form day, month, year read back as dates.
+					if(DateTime.TryParse(current.Name.Replace(StringTable.get(23109),""), out extracted))
+					{
+
+						Dictionary<string, object> extractedData = new Dictionary<string, object>();
+						// Files that fail to load are left out, and the rest are still returned.
+						if(getPlayerHistoryData(p, current.FullName, out extractedData))
+							data.Add(extracted, extractedData);
+					}
+					Thread.CurrentThread.CurrentCulture = previousCulture;
+				}
+
+				// Entries are rebuilt from oldest to newest by ticks.
+				data = data.OrderBy(x => x.Key.Ticks).ToDictionary(x => x.Key, x => x.Value);
+
+				return data;
+			}
+			catch(Exception ex)
+			{
+
+				MessageBoxResult result = MessageBox.Show(ex.Message);
+				return new Dictionary<DateTime, Dictionary<string, object>>();
+			}
+		}
+
+		/// <summary>
+		/// Gets all of the days stored for the passed player.
+		/// </summary>
+		/// <param name="p"></param>
+		public static List<int> getAllDates (Player p)
+		{
+			try
+			{
+				List<int> days = new List<int>();
+
+				int gameId = hDay.gameId;
+				// This looks in the game folder, not the player folder, for names of the form game
+				// id, separator, player id, separator, number.
+				string directory = Path.Combine(ImportantFields.mfilepath, StringTable.get(23118), (gameId).ToString());
+
+
+				if(Directory.Exists(directory) == false)
+					return new List<int>();
+				// Returns an empty list when the folder is missing.
+				string[] fileNamesWithoutCulture = Directory.GetFiles(directory);
+
+				days = new List<int>();
+
+				foreach(string fileName in fileNamesWithoutCulture)
+				{
+					string fileName2 = fileName.Replace(directory, "");
+
+					if(fileName2.StartsWith(gameId + StringTable.get(23106) + Player.id(p)))
+					{
+						string numberOne = fileName2.Replace(gameId + StringTable.get(23106) + Player.id(p) + StringTable.get(23106), "");
+
+						numberOne = numberOne.Replace(StringTable.get(23109), "");
+						int result = 0;
+						if(int.TryParse(numberOne, out result))
+						{
+							days.Add(result);
+						}
+					}
+				}
+				// Days are returned in ascending order.
+				days.Sort();
+
+				return days;
+			}catch(Exception ex)
+			{
+
+				MessageBoxResult result = MessageBox.Show(ex.Message);
+				return new List<int>();
+			}
+		}
+	}
+}

@@ -1,0 +1,93 @@
+using FMRTE_Framework.Helpers;
+using FMRTE_Framework.GameObjects.GameConstants;
+using System.Linq;
+namespace FMRTE_Framework.GameObjects
+{
+    /// <summary>
+    /// Wraps one nation transfer preference record at Address in the game's memory. Every property
+    /// reads or writes live memory on each access, so nothing is cached here.
+    /// </summary>
+    internal sealed class NationTransferPreference : BaseObject
+    {
+        public NationTransferPreference(uint address)
+            : base(address)
+        {
+        }
+
+        public Nation Nation
+        {
+            get
+            {
+                // Returns null when the stored id matches no loaded nation. The id is re-read from
+                // memory for each nation the predicate tests.
+                return GameData.Nations.FirstOrDefault(p => p.Id == Pool.ReadUShort(Address + (uint)Offset.NtpNationId
+));
+            }
+            set
+            {
+                // A null value throws before anything is written.
+                Pool.WriteUShort(value.Id, Address + (uint)Offset.NtpNationId
+);
+            }
+        }
+
+        public sbyte Rating
+        {
+            get
+            {
+                return Pool.ReadSbyte(Address + (uint)Offset.NtpRating
+);
+            }
+            set
+            {
+                Pool.WriteSbyte(value, Address + (uint)Offset.NtpRating
+);
+            }
+        }
+
+        public sbyte ScoutingKnowledge
+        {
+            get
+            {
+                return Pool.ReadSbyte(Address + (uint)Offset.NtpScoutingKnowledge
+);
+            }
+            set
+            {
+                Pool.WriteSbyte(value, Address + (uint)Offset.NtpScoutingKnowledge
+);
+            }
+        }
+
+        /// <summary>
+        /// Ages are signed bytes, so only -128 to 127 can be stored.
+        /// </summary>
+        public sbyte MinimumAge
+        {
+            get
+            {
+                return Pool.ReadSbyte(Address + (uint)Offset.NtpMinimumAge
+);
+            }
+            set
+            {
+                Pool.WriteSbyte(value, Address + (uint)Offset.NtpMinimumAge
+);
+            }
+        }
+
+        public sbyte MaximumAge
+        {
+            get
+            {
+                return Pool.ReadSbyte(Address + (uint)Offset.NtpMaximumAge
+);
+            }
+            set
+            {
+                Pool.WriteSbyte(value, Address + (uint)Offset.NtpMaximumAge
+);
+            }
+        }
+    }
+}

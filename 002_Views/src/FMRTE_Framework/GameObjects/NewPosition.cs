@@ -1,0 +1,24 @@
+namespace FMRTE_Framework.GameObjects
+{
+    /// <summary>
+    /// Numbers differ from EnumPlayerPositions: here ML is 6, WBL 13 and ST 12.
+    /// </summary>
+    enum NewPosition
+    {
+        GK = 0,
+        SW = 1,
+        DC = 3,
+        DL = 2,
+        DR = 4,
+        DM = 5,
+        WBR = 14,
+        WBL = 13,
+        ML = 6,
+        MC = 7,
+        MR = 8,
+        AML = 9,
+        AMC = 10,
+        AMR = 11,
+        ST = 12
+    }
+}

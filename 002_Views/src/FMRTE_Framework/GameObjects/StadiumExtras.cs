@@ -1,0 +1,16 @@
+using System;
+
+namespace FMRTE_Framework.GameObjects
+{
+    /// <summary>
+    /// Flag values 1, 2 and 0x40 (64) combine; None is zero, with no bits set.
+    /// </summary>
+    [Flags]
+    enum StadiumExtras
+    {
+        None = 0,
+        UnderSoilHeating = 1,
+        Roof = 2,
+        Floodlights = 0x40,
+    }
+}

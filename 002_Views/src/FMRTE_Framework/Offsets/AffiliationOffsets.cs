@@ -1,0 +1,15 @@
+using FMRTE_Framework.GameObjects;
+
+namespace FMRTE_Framework.Offsets {
+    public sealed class AffiliationOffsets {
+
+        public static byte ParentClub = 4;
+        public static byte FeederClub = 8;
+        public static byte AnnualPayment = 12;
+        public static byte Benefits = 16;
+        public static byte StartDate = 24;
+
+        public static byte BenefitType = 48;
+
+    }
+}

@@ -1,0 +1,16 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Ink;
+using System.Windows.Media.Animation;
+using FMRTE_GUI.Tools;
+
+namespace FMRTE_GUI
+{
+    #region CLUBRATING
+
+    partial class userClubRating_RatingItem : UserControl
+    {
+    }
+
+    #endregion CLUBRATING
+}

@@ -1,0 +1,75 @@
+namespace Norvatec.Services {
+    using System;
+    using System.Linq;
+    using System.Linq.Expressions;
+    using Norvatec.Framework.GameObjects;
+    
+    public partial class FMRTEService : IFMRTEService {
+        
+        public ServiceSimpleClub[] GetClubs(string name, string nation, int reputationSignal, int reputation, int page) {
+            int pageMax=2;
+        ServiceSimpleClub[] result = null;
+        if ((cd552931ca8f015b093306635ee4119b1.Status == 0)) {
+            var clubs = cd552931ca8f015b093306635ee4119b1.Clubs.AsQueryable();
+            if ((string.IsNullOrWhiteSpace(name) == false)) {
+                // A numeric term matches the club ID only, never names.
+                if (int.TryParse(name, out int clubId)) {
+                    clubs = clubs.Where(x => x.ID == clubId);
+                }
+                else {
+                    clubs = clubs.Where(x => x.SearchableNames.ToLower().Contains(name.Trim().ToLower()));
+                }
+            }
+            if ((string.IsNullOrWhiteSpace(nation) == false)) {
+                if (int.TryParse(nation, out int nationId)) {
+                    clubs = clubs.Where(x => x.Nation.ID == nationId);
+                }
+                else {
+                    clubs = clubs.Where(x => x.Nation.Name.ToLower().Contains(nation.Trim().ToLower()));
+                }
+            }
+            // Reputation 0 turns this filter off, so an exact match on 0 cannot be requested. A
+            // signal outside 0-3 also leaves clubs unfiltered.
+            if ((reputation != 0)) {
+                switch (reputationSignal) {
+                    case 0:
+                        clubs = clubs.Where(x => ((int)x.Reputation) == reputation);
+                        break;
+                    case 1:
+                        clubs = clubs.Where(x => ((int)x.Reputation) != reputation);
+                        break;
+                    case 2:
+                        clubs = clubs.Where(x => ((int)x.Reputation) > reputation);
+                        break;
+                    case 3:
+                        clubs = clubs.Where(x => ((int)x.Reputation) < reputation);
+                        break;
+                }
+            }
+            int recordsPerPage = pageMax;
+            // Page is zero-based: page 2 at two per page skips 4 clubs and returns the 5th and 6th
+            // by name.
+            int toSkip = (recordsPerPage * page);
+            var clubsToDisplay = clubs.OrderBy(x => x.Name).Skip(toSkip).Take(recordsPerPage).ToList();
+            // No match, or a page past the end, gives null rather than an empty array.
+            if ((clubsToDisplay.Count > 0)) {
+                result = this.ToSimpleClubs(clubsToDisplay);
+            }
+        }
+        return result;
+        }
+        
+        public ServiceClub GetFullClub(int id) {
+        ServiceClub result = null;
+        // Id 0 returns null without a lookup.
+        if (((cd552931ca8f015b093306635ee4119b1.Status == 0) 
+                    && (id != 0))) {
+            Club club = cd552931ca8f015b093306635ee4119b1.Clubs.FirstOrDefault(x => x.ID == id);
+            if ((club != null)) {
+                result = this.ToServiceClub(club);
+            }
+        }
+        return result;
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Norvatec.Services
+{
+    public partial class NORVATECService : IFMRTEService
+    {
+    }
+}

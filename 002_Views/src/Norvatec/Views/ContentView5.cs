@@ -1,0 +1,51 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Markup;
+namespace Norvatec.Views
+{
+    internal class ContentView5 : UserControl, IView, IComponentConnector
+    {
+        private bool _contentLoaded;
+
+        public ContentView5()
+        {
+            InitializeComponent();
+        }
+
+        event System.EventHandler IView.Closed
+        {
+            add { throw new System.NotSupportedException(); }
+            remove { throw new System.NotSupportedException(); }
+        }
+
+        [DebuggerNonUserCode]
+        [GeneratedCode("PresentationBuildTasks", "6.0.8.0")]
+        public void InitializeComponent()
+        {
+            if (_contentLoaded) return;
+
+            _contentLoaded = true;
+            var resourceLocater = new System.Uri("/DotNetProjects.Wpf.Extended.Toolkit;component/exttoolkit/progress/" +
+                                                 "busycontent.xaml", System.UriKind.RelativeOrAbsolute);
+            Application.LoadComponent(this, resourceLocater);
+        }
+
+        [DebuggerNonUserCode]
+        [GeneratedCode("PresentationBuildTasks", "6.0.8.0")]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        void IComponentConnector.Connect(int connectionId, object target)
+        {
+            _contentLoaded = true;
+        }
+
+        object IView.ViewModel
+        {
+            get => DataContext;
+            set => DataContext = value;
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using System.Windows.Data;
+
+namespace Norvatec.Windows.Converters
+{
+    public partial class FmrteLanguageNameConverter : IValueConverter
+    {
+    }
+}

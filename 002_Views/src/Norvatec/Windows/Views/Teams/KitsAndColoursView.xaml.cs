@@ -1,0 +1,14 @@
+using System.Windows.Controls;
+using Norvatec.Windows.ViewModels.Teams;
+
+namespace Norvatec.Windows.Views.Teams
+{
+    public partial class KitsAndColoursView : UserControl
+    {
+        public KitsAndColoursView()
+        {
+            // The DataGrid field, declared in the XAML, is null until this runs.
+            InitializeComponent();
+        }
+    }
+}

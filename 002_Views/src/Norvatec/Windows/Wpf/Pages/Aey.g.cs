@@ -1,0 +1,17 @@
+namespace Norvatec.Windows.Wpf.Pages
+{   
+    /// <summary>
+    /// ProtectionPage
+    /// </summary>
+    internal partial class ProtectionPage : System.Windows.Controls.UserControl, IView {
+        
+        public ProtectionPage() {
+            InitializeComponent();
+        }
+        
+        public event System.EventHandler Request;
+        
+        object IView.DataContext
+         { get => DataContext; set => DataContext = value; }
+    }
+}

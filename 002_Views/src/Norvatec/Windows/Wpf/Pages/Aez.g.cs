@@ -1,0 +1,16 @@
+namespace Norvatec.Windows.Wpf.Pages {
+    /// <summary>
+    /// ReceivePage
+    /// </summary>
+    internal partial class ReceivePage : System.Windows.Controls.UserControl, IView {
+        
+        public ReceivePage() {
+            InitializeComponent();
+        }
+        
+        public event System.EventHandler Request;
+
+        object IView.DataContext
+         { get => DataContext; set => DataContext = value; }
+    }
+}

@@ -1,0 +1,16 @@
+namespace Norvatec.Windows.Wpf.Pages {
+    /// <summary>
+    /// ProductListingSetup
+    /// </summary>
+    internal partial class ProductListingSetup : System.Windows.Controls.UserControl, IView {
+        
+        public ProductListingSetup() {
+            InitializeComponent();
+        }
+        
+        public event System.EventHandler Request;
+        
+        object IView.DataContext
+         { get => DataContext; set => DataContext = value; }
+    }
+}

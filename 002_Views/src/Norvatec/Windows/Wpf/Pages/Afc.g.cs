@@ -1,0 +1,16 @@
+namespace Norvatec.Windows.Wpf.Pages {
+    /// <summary>
+    /// ProductListingProtecting
+    /// </summary>
+    public partial class ProductListingProtecting : System.Windows.Controls.UserControl, IView {
+        
+        public ProductListingProtecting() {
+            InitializeComponent();
+        }
+        
+        public event System.EventHandler Request;
+        
+        object IView.DataContext
+         { get => DataContext; set => DataContext = value; }
+    }
+}

@@ -1,0 +1,53 @@
+using System;
+using Norvatec.Framework.GameObjects;
+
+namespace Norvatec.Windows.Wpf.Pages
+{
+    /// <summary>
+    /// Pairs a transfer with its date and exposes flat public properties for the page to list.
+    /// </summary>
+    internal sealed class StaticTransfer
+    {
+        #region Конструкторы
+
+        internal StaticTransfer(TransferInfo tinfo, TransferDate tdate)
+        {
+            Info = tinfo;
+            Date = tdate;
+        }
+
+        #endregion
+
+        #region Свойства
+
+        internal TransferInfo Info { get; set; }
+
+        internal TransferDate Date { get; set; }
+
+        #endregion
+
+        #region Открытые свойства
+
+        /// <summary>
+        /// A null Info or Player yields empty text rather than null, so the cell shows blank.
+        /// </summary>
+        public string DisplayedName =>
+            Info?.Player?.FullName ?? string.Empty;
+
+        public string SellerTeam =>
+            Info?.FromTeam?.Name ?? string.Empty;
+
+        public string BuyerTeam =>
+            Info?.ToTeam?.Name ?? string.Empty;
+
+        public long Value =>
+            Info.Value;
+
+        public DateTime TransferDate =>
+            Date.FullDate;
+
+        public TransferType TransferType => Info.Type;
+
+        #endregion
+    }
+}

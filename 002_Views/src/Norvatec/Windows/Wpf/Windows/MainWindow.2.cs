@@ -1,0 +1,136 @@
+#pragma warning disable CS0109
+
+using System;
+using System.Diagnostics;
+using System.Threading;
+using System.Threading.Tasks;
+using Fmrte.Mvvm.FavoritesMenu;
+using Fmrte.Mvvm.ViewModels;
+using Fmrte.Mvvm.ViewModels.Favorites;
+using Fmrte.Mvvm.ViewModels.Shortlists;
+using Views;
+
+namespace Norvatec.Windows.Wpf.Windows
+{
+    internal partial class MainWindow
+    {
+        #region Constructor
+
+        private void LoadFolder(string folder)
+        {
+            var loader = new FolderLoader();
+            loader.Owner = this;
+            loader.folder = folder;
+
+            DispatcherAccessor.Current.PerformWithLoadingScreen(
+                new Action<LoadingViewModel, CancellationToken>(loader.LoadFolderAsync),
+                null);
+        }
+
+        #endregion
+
+        #region Navigate to
+
+        private async Task InitializeAsync2()
+        {
+            // Indexing has to finish before the cache is populated and startup data loads; each
+            // step awaits the one before it.
+            await this.UserAccount.WaitForIndexingAsync().ConfigureAwait(false);
+
+            await this.UserAccount.EnsureCacheIsPopulated(false, TimeSpan.FromSeconds(ArrayTable.GetDouble(3)));
+
+            await this.LoadStartupDataAsync().ConfigureAwait(false);
+
+            await StartupTasks.Current.RunAsync(true).ConfigureAwait(false);
+        }
+
+        #endregion
+
+        #region Window helpers
+
+        private void ShowError()
+        {
+            // With no service state and an open document, the report dialog is shown and the plain
+            // error dialog is skipped.
+            if (this.Services.State == ServiceState.None && this.CurrentDocument != null)
+            {
+                DispatcherAccessor.Current.ShowReportDialog();
+                return;
+            }
+
+            ErrorDialog.Show(CategoryNameResolver.Resolve(StringTable.Get(45453)));
+        }
+
+        private void Refresh() => HeaderSelector.Refresh(this);
+
+        /// <summary>
+        /// Always returns null; its only effect is closing the dialog session.
+        /// </summary>
+        private object ResolveTarget(object argument)
+        {
+            object result = null;
+            this.dialogSession.Close();
+            return result;
+        }
+
+        private void OpenLink(LinkItem item)
+        {
+            if (item.IsConfirmed)
+            {
+                // Hide first so the window disappears while the new instance launches.
+                this.Hide();
+
+                // The executable path is taken from the command line by skipping its first
+                // character and reading up to the next occurrence of the looked-up character, so
+                // it assumes a line that starts with that character and repeats it after the path.
+                string path = Environment.CommandLine.Substring(
+                    1,
+                    Environment.CommandLine.IndexOf((char)ArrayTable.GetInt(36), 1) - 1);
+
+                var startInfo = new ProcessStartInfo();
+                startInfo.Arguments = StringTable.Get(45320);
+                startInfo.FileName = path;
+                Process.Start(startInfo);
+
+                // Close and shut down only after the new process is started, so the restart is
+                // launched before this instance exits.
+                this.Close();
+                AppResources.Current.Shutdown();
+            }
+        }
+
+        /// <summary>
+        /// Always returns null; its only effect is restoring state.
+        /// </summary>
+        private object ResolveItem(object argument)
+        {
+            object result = null;
+            this.RestoreState();
+            return result;
+        }
+
+        #endregion
+
+        #region Header Selector
+
+        private void RefreshMenus()
+        {
+            FavoritesHeaderHelpers.CreateSummaryAndDisplayModelTuple(this.favoritesMenu, this.CurrentDocument);
+
+            ShortlistsHeaderHelpers.CreateSummaryAndDisplayModelTuple(this.shortlistsMenu, this.CurrentDocument);
+        }
+
+        private void ApplyResult((object TargetObject, Type TargetType) result)
+        {
+            // A pick with no target object leaves the current view unchanged.
+            if (result.TargetObject == null)
+            {
+                return;
+            }
+
+            this.SwitchToFavoritesOrShortlists(result.TargetType, result.TargetObject);
+        }
+
+        #endregion Header Selector
+    }
+}

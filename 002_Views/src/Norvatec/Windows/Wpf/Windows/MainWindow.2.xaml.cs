@@ -1,0 +1,197 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+using System.Windows;
+using System.Windows.Input;
+using System.Windows.Threading;
+
+using MaterialDesignThemes.Wpf;
+
+using Microsoft.Extensions.Logging;
+
+using DotNetProjects.Wpf.Extended.Toolkit.Themes.VS2013.Dark;
+
+using Norvatec.Framework.GameObjects;
+using Norvatec.Framework.IO;
+using Norvatec.Framework.WorkingEnvironment;
+using Fmrte.Licensing;
+using Fmrte.Mvvm.Messenger;
+using Fmrte.Mvvm.Messenger.Messaging;
+using Fmrte.Mvvm.ViewModels;
+using Fmrte.Mvvm.ViewModels.Favorites;
+using Fmrte.Mvvm.ViewModels.Options;
+using Fmrte.Mvvm.ViewModels.Shortlists;
+using Norvatec.Windows.CustomDialogs.Views;
+using Norvatec.Windows.CustomDialogs.Views.Forms;
+using Norvatec.Windows.Wpf.Helpers;
+using Norvatec.Windows.Wpf.Pages;
+using Norvatec.Windows.Wpf.Properties;
+using MessageBox = System.Windows.MessageBox;
+
+using Binding = System.Windows.Data.Binding;
+using MenuItem = System.Windows.Controls.MenuItem;
+using Style = System.Windows.Style;
+using ToolTip = System.Windows.Controls.ToolTip;
+using Application = System.Windows.Application;
+using Fmrte.Mvvm.ViewModels.ShowMore;
+using Fmrte.Mvvm.ViewModels.QuickView;
+using Norvatec.Windows.Wpf.Common;
+using Norvatec.Windows.Wpf.Animations;
+using Norvatec.Windows.Wpf.Elements.Controls;
+using Norvatec.Windows.Wpf.Elements.Controls.EditObjects;
+using Norvatec.Windows.Wpf.Elements.Controls.Image;
+using Norvatec.Windows.Wpf.Timers;
+using Fmrte.Mvvm.ViewModels.Reports;
+using Fmrte.Mvvm.ViewModels.Desktop;
+using Fmrte.Mvvm.ViewModels.GameData.Quality;
+using Fmrte.Mvvm.ViewModels.HardwareCheck;
+using Fmrte.Mvvm.ViewModels.GameData.Demo;
+using Fmrte.Mvvm.ViewModels.GameData.Languages;
+using Fmrte.Mvvm.ViewModels.GameData.Video;
+using Fmrte.Mvvm.ViewModels.GameData.Audio;
+using Fmrte.Mvvm.ViewModels.Settings;
+
+namespace Norvatec.Windows.Wpf.Windows;
+
+internal partial class MainWindow
+  : Window, INotifyPropertyChanged
+{
+
+  #region Bindings definitions _______________
+
+  public bool IsLoadingGameData
+  {
+    get => isSearching;
+    set
+    {
+      this.isSearching = value;
+      this.RaisePropertyChanged();
+    }
+  }
+
+  public string StatusMessage
+  {
+    get => Act;
+    set
+    {
+      Act = value;
+
+      RaisePropertyChanged();
+    }
+  }
+
+  public FavoritesMenuViewModel Favorites
+  {
+    get => favoritesMenu;
+    set
+    {
+      favoritesMenu = value;
+
+      RaisePropertyChanged();
+    }
+  }
+
+  public ShortlistsMenuViewModel Shortlists
+  {
+    get => shortlistsMenu;
+    set
+    {
+      shortlistsMenu = value;
+
+      RaisePropertyChanged();
+    }
+  }
+
+  public string SearchText
+  {
+    get => LastMessage;
+    set
+    {
+      LastMessage = value;
+      RaisePropertyChanged();
+    }
+  }
+
+  public string Caption
+  {
+    get => hint;
+    set
+    {
+      hint = value;
+      RaisePropertyChanged();
+    }
+  }
+
+  #endregion
+
+  /// <summary>
+  /// CallerMemberName fills in the calling property's name, so the setters pass nothing. A call
+  /// from any other member must pass the name explicitly. Nothing is raised while no handler is
+  /// attached.
+  /// </summary>
+  private void RaisePropertyChanged([CallerMemberName] string name = null)
+  {
+    if (propertyChangedHandler == null)
+    {
+      return;
+    }
+
+    propertyChangedHandler(this, new PropertyChangedEventArgs(name));
+  }
+
+  #region Use-case public methods ____________
+  /// <summary>
+  /// Returns the stored instance and never creates a window.
+  /// </summary>
+  public static MainWindow GetInstance()
+  {
+    return current;
+  }
+
+  public void ShowObjectDetails(
+    BaseObject gameDataObject,
+    bool refreshFilters = true
+  )
+  {
+    if (gameDataObject == null)
+    {
+      return;
+    }
+
+    // Only a tab that is already open is found here. A missing tab is not created, and the call
+    // just returns.
+    var tabItem = objectIndex.FindTab(gameDataObject);
+
+    if (tabItem is null)
+    {
+      return;
+    }
+
+    // The tab is selected before ActivateTab runs, and refreshFilters is passed through unchanged.
+    tabItem.IsSelected = true;
+
+    ActivateTab(tabItem, refreshFilters);
+  }
+
+  public void DispatchMessage(Type pageType, object parameters)
+  {
+    // The parameters are registered under the page type before InitializeState runs.
+    ResourceMap.Register(pageType, parameters);
+
+    InitializeState();
+  }
+
+  public void NavigateToPage(string pageName)
+  {
+    NavigateTo(pageName);
+  }
+
+  /// <summary>
+  /// Each read of this property builds a new RelayCommand, so two reads never return the same
+  /// instance. The true argument is passed with RefreshLayout on every read.
+  /// </summary>
+  public ICommand ExecuteCommand =>
+    new RelayCommand(RefreshLayout, true);
+
+  #endregion
+}

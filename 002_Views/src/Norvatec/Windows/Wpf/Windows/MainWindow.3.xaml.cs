@@ -1,0 +1,197 @@
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Windows;
+using System.Windows.Controls.Primitives;
+using System.Windows.Input;
+using System.Windows.Threading;
+using Norvatec.Framework.GameObjects;
+using Views;
+
+namespace Norvatec.Windows.Wpf.Windows
+{
+	internal partial class MainWindow : Window, INotifyPropertyChanged
+	{
+		public ICommand CustomCommand
+		{
+			get
+			{
+				return command;
+			}
+			private set
+			{
+				// Store the command before notifying, so listeners read the new value.
+				command = value;
+				Notifier2.p(this, StringTable.Get(22717));
+			}
+		}
+
+		public bool IsLicensed
+		{
+			get
+			{
+				return CurrentUser.p(UserContext.p(), LicenseFeature.Full);
+			}
+			// The assigned value is discarded. The getter always re-reads the licence, so this
+			// setter only raises the change notification.
+			private set
+			{
+				Notifier2.p(this, StringTable.Get(22604));
+			}
+		}
+
+		private void WireUpControlEvents()
+		{
+			ViewDispatcher.p(this, CallbackFactory.p(HandleLicenseStateChanged, true));
+			ClickBinder2.p(contentView.btnClose, OnRefreshAsync);
+			ClickBinder2.p(contentView.btnExport, RefreshMainTabs);
+			ClickBinder2.p(contentView.btnSave, OnThirdAsyncClick);
+			ClickBinder2.p(contentView.btnImport, OnAdvancedSearchClick);
+			ClickBinder2.p(contentView.btnPresetManager, BtnPresetManager_Click);
+			ClickBinder2.p(contentView.btnFreezer, OnFirstAsyncClick);
+			ClickBinder2.p(contentView.btnFacepackInstaller, BtnFacepackInstaller_Click);
+			MenuBinder.p(contentView.menuSettings, BuildTabs);
+			// The handler is created on first use and cached in DelegateCache, so later bindings
+			// reuse the same delegate instance.
+			MenuBinder.p(contentView.menuTools, DelegateCache.SelectHandler ?? (DelegateCache.SelectHandler = DelegateCache.Instance.HandleClick));
+			MenuBinder.p(contentView.menuAbout, OnContentRendered);
+			ClickBinder2.p(contentView.btnShowRetirements, BtnShowRetirements_Click);
+			ClickBinder2.p(contentView.btnShowFutureTransfers, BtnShowFutureTransfers_Click);
+			ClickBinder2.p(contentView.btnCurrentScreen, BtnCurrentScreen_Click);
+			ClickBinder2.p(contentView.btnMassEdit, OnSecondAsyncClick);
+			ClickBinder2.p(contentView.btnLoad, DelegateCache.ClickHandler ?? (DelegateCache.ClickHandler = DelegateCache.Instance.OnPrimaryClick));
+			ClickBinder2.p(contentView.btnOnlineHelp, DelegateCache.LoadedHandler ?? (DelegateCache.LoadedHandler = DelegateCache.Instance.OnSecondaryClick));
+			ClickBinder2.p(contentView.btnSearch, ClearSearch);
+			KeyBinder2.p(contentView.txtSearch, OnSearchKeyDown);
+		}
+
+		/// <summary>
+		/// Acts only when the user holds the Full licence. Then, if no update is in progress, the
+		/// application shuts down; otherwise LoadFolder runs through the dialog runner on the
+		/// dispatcher.
+		/// </summary>
+		private void HandleLicenseStateChanged(object state)
+		{
+			if (!CurrentUser.p(UserContext.p(), LicenseFeature.Full))
+			{
+				return;
+			}
+			if (!isUpdating)
+			{
+				ApplicationShutdown.p();
+				return;
+			}
+			DialogRunner.p(DispatcherAccessor.p(), LoadFolder, null, null);
+		}
+
+		private void MainWindow_Loaded(object sender, RoutedEventArgs e)
+		{
+			LogWriter2.p(SelfHolder093.p(), StringTable.Get(22969), Array.Empty<object>());
+			WindowInitializer.p(this);
+			WindowInitializer2.p(this);
+			TaskRunner2.p(InitializeAsync2);
+			SelectionEventBinder2.p(this, Selector.SelectionChangedEvent, OnTabSelectionChanged);
+			SelectionEventBinder2.p(this, ClosableTabItem.CloseTabEvent, HandleTabCommand);
+			DialogClosingBinder.p(dialogHost, OnDialogClosing);
+			DialogOpenedBinder.p(dialogHost, OnDialogOpened);
+			ClosedEventBinder.p(Services, OpenGameFile);
+			ChangeEventBinder.p(Services, OnLoaded);
+			UpdateEventBinder.p(Services, OnConfirmAndSave);
+			CommandBinder2.p(itemsChangedNotifier, new ChangeHandlers.ActionHandler(OnItemsChanged));
+			WindowRegistrar.p(this);
+			LicenseHandler.p(EnumProvider.p(), OnLicenseStatusChanged);
+			LicenseEventBinder.p(EnumProvider.p(), OnLicenseStatusChanged);
+			ObjectEventBinder.p(SelectionSource.p(this), OnObjectChanged);
+			SearchEventBinder.p(ViewSource.p(this), OnShortlistChanged);
+			TextInitializer.p();
+			TextSetter.p(ArgumentBuilder.p(ReportSource.p(), LocalizedTextSource.p(AppSession.Instance)));
+			WindowBinder.p(this);
+			FileLoader.p(CultureSource.p());
+			RecentFileBinder.p(LicenseSource.p(), LocalizedPathSource.p(AppSession.Instance));
+			string text = FormatterResolver.p(FormatterSource.p(ThemeResources.BorderColor));
+			TextBoxBinder.p(searchHost, UserAccount);
+			// Must be assigned before the next binding, which reads headerViewModel.
+			headerViewModel = HeaderViewModelFactory.p(text, false);
+			TextBoxBinder.p(norvatecHeaderView, headerViewModel);
+			MainWindowInitializer.p(this, false, false);
+			// Search text, filter text and navigation all start empty on every load.
+			SearchTextSetter.p(this, string.Empty);
+			FilterTextSetter.p(this, string.Empty);
+			Navigator2.p(this, string.Empty);
+			// Each worker gets its DoWork handler attached right after creation.
+			loadWorker = WorkerFactory.p();
+			WorkerEventBinder.p(loadWorker, CheckForUpdatesWorker_DoWork);
+			WorkerCanceller.p(loadWorker);
+			checkWorker = WorkerFactory.p();
+			WorkerEventBinder.p(checkWorker, DelegateCache.WorkHandler ?? (DelegateCache.WorkHandler = DelegateCache.Instance.OnDoWork));
+			WorkerCanceller.p(checkWorker);
+			LoadedEventBinder.p(OnItemsEnumerated);
+			ProgressEventBinder.p(OnObjectSelected);
+			RetirementEventBinder.p(OnRefreshRequested);
+			FutureTransferEventBinder.p(UpdateTabs);
+			UiDispatcher.p(DispatcherProvider.p(AppResources.p()), (DispatcherPriority)ArrayTable.GetInt(6), DelegateCache.DispatcherCallback ?? (DelegateCache.DispatcherCallback = DelegateCache.Instance.ConvertValue), null);
+			advancedSearchViewModel = AdvancedSearchFactory.p();
+			MassEdit = MassEditFactory.p();
+			LogWriter2.p(SelfHolder093.p(), StringTable.Get(22907), Array.Empty<object>());
+		}
+
+		private void OnRefreshRequested(object sender, RefreshEventArgs e)
+		{
+			ViewRefresher2.p(this);
+		}
+
+		private void UpdateTabs(object sender, RefreshEventArgs e)
+		{
+			TabSelectionSetter.p(mainTabs, true, OpenTabs);
+		}
+
+		private void OnObjectSelected(object sender, ObjectSelectedEventArgs e)
+		{
+			// Passes null when the converted event object is not a BaseObject.
+			LogCounter.p(this, EventArgsConverter.p(e) as BaseObject, true);
+		}
+
+		private void OnItemsEnumerated(object sender, ItemsEventArgs e)
+		{
+			// Written out as a foreach would be, so the enumerator is disposed in the finally
+			// block even if LogCounter throws.
+			IEnumerator enumerator = EnumeratorSource.p(ItemsEventArgsSource.p(e));
+			try
+			{
+				while (EnumeratorMoveNext.p(enumerator))
+				{
+					object current = EnumeratorCurrent.p(enumerator);
+					// Items that are not BaseObject are passed on as null.
+					LogCounter.p(this, current as BaseObject, SelectionFlag.p(e));
+				}
+			}
+			finally
+			{
+				IDisposable disposable = enumerator as IDisposable;
+				if (disposable != null)
+				{
+					EnumeratorDisposer.p(disposable);
+				}
+			}
+		}
+
+		private void OnObjectChanged(object sender, BaseObject obj)
+		{
+			LogCounter.p(this, obj, true);
+		}
+
+		/// <summary>
+		/// Same guard as HandleLicenseStateChanged: when no update is in progress the application
+		/// shuts down and the shortlist is left unapplied.
+		/// </summary>
+		private void OnShortlistChanged(object sender, ShortlistEventArgs shortlist)
+		{
+			if (!isUpdating)
+			{
+				ApplicationShutdown.p();
+				return;
+			}
+			ShortlistUpdater.p(this, shortlist);
+		}
+	}
+}

@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace Views;
+
+public partial class ClubView
+	: UserControl, IView
+{
+	/// <summary>
+	/// InitializeComponent loads the XAML markup before the view is used.
+	/// </summary>
+	public ClubView()
+	{
+		InitializeComponent();
+	}
+}

@@ -1,0 +1,21 @@
+using System;
+using System.Globalization;
+using System.Windows.Data;
+
+namespace Views
+{
+    public partial class DateTimeConverter : IValueConverter
+    {
+        public bool UseLocalTime { get; set; } = false;
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            // Only DateTime values go through the helper. Any other value, including null, is
+            // returned as it is.
+            if (value is DateTime date)
+            {
+                return DateHelper.p(ref date);
+            }
+            return value;
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using System;
+using System.Windows.Controls;
+
+namespace Views
+{
+    public partial class FinancesPage : UserControl, IView
+    {
+        public FinancesPage()
+        {
+            this.InitializeComponent();
+        }
+
+        event EventHandler IView.Changed
+        {
+            // This view raises no change notifications; subscribing to or unsubscribing from
+            // IView.Changed always throws.
+            add => throw new NotSupportedException();
+            remove => throw new NotSupportedException();
+        }
+
+        object IView.DataContext
+        {
+            // Forwards to the WPF DataContext so XAML bindings see the shared data.
+            get => this.DataContext;
+            set => this.DataContext = value;
+        }
+    }
+}

@@ -1,0 +1,34 @@
+using System;
+using System.Windows.Controls;
+
+namespace Views
+{
+    internal partial class HotKeyPanel : UserControl, IView
+    {
+        #region Ctor
+        public HotKeyPanel()
+        {
+            InitializeComponent();
+        }
+        #endregion
+
+        /// <summary>
+        /// Handlers are dropped, so this control never raises Closed and subscribers are not held.
+        /// </summary>
+        event EventHandler IView.Closed
+        {
+            add { }
+            remove { }
+        }
+
+        /// <summary>
+        /// Maps straight onto DataContext, so setting it rebinds every binding in the loaded
+        /// layout.
+        /// </summary>
+        object IView.ViewModel
+        {
+            get => DataContext;
+            set => DataContext = value;
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using Norvatec.Framework.GameObjects;
+
+namespace Views;
+
+/// <summary>
+/// Injury tabs have a single editor page and no inner tab strip.
+/// </summary>
+class InjuryTabHandler : ITabBuilder
+{
+	public bool IsMatch(BaseObject obj)
+	{
+		return obj is Injury;
+	}
+
+	public ClosableTabItem CreateTab(BaseObject obj)
+	{
+		Injury injury = obj as Injury;
+
+		ClosableTabItem result = new ClosableTabItem();
+		result.Header = SelfHolder230.Invoke(injury);
+		// Content is a page type, not an instance, so creating the page is left to whatever
+		// consumes the tab.
+		result.Content = typeof(InjuryEditPage);
+		TabPageInitializer.Invoke(result, StringTable.Get(22722));
+		CompetitionLabelUpdater.Invoke(result, injury);
+		return result;
+	}
+}

@@ -1,0 +1,27 @@
+using Norvatec.Framework.GameObjects;
+
+namespace Views;
+
+/// <summary>
+/// Region tabs have one page and no inner tabs; the region object itself is the tab's label
+/// context.
+/// </summary>
+class LocalRegionTabHandler : ITabBuilder
+{
+	public bool IsMatch(BaseObject obj)
+	{
+		return obj is LocalRegion;
+	}
+
+	public ClosableTabItem CreateTab(BaseObject obj)
+	{
+		LocalRegion region = obj as LocalRegion;
+
+		ClosableTabItem result = new ClosableTabItem();
+		result.Header = SelfHolder133.Invoke(region);
+		result.Content = typeof(CityPage);
+		TabPageInitializer.Invoke(result, StringTable.Get(22641));
+		CompetitionLabelUpdater.Invoke(result, region);
+		return result;
+	}
+}

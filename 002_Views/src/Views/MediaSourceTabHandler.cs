@@ -1,0 +1,27 @@
+using Norvatec.Framework.GameObjects;
+
+namespace Views;
+
+/// <summary>
+/// Media source tabs have one editor page; as elsewhere, the cast assumes IsMatch was checked
+/// first.
+/// </summary>
+class MediaSourceTabHandler : ITabBuilder
+{
+	public bool IsMatch(BaseObject obj)
+	{
+		return obj is MediaSource;
+	}
+
+	public ClosableTabItem CreateTab(BaseObject obj)
+	{
+		MediaSource mediaSource = obj as MediaSource;
+
+		ClosableTabItem result = new ClosableTabItem();
+		result.Header = SelfHolder266.Invoke(mediaSource);
+		result.Content = typeof(MediaPageEditor);
+		TabPageInitializer.Invoke(result, StringTable.Get(23010));
+		CompetitionLabelUpdater.Invoke(result, mediaSource);
+		return result;
+	}
+}

@@ -1,0 +1,9 @@
+namespace Views
+{
+    /// <summary>
+    /// Only specialises DecimalConverter for Person.
+    /// </summary>
+    internal class PersonConverter : DecimalConverter<Norvatec.Framework.GameObjects.Person>
+    {
+    }
+}

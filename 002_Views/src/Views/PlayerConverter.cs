@@ -1,0 +1,9 @@
+namespace Views
+{
+    /// <summary>
+    /// Only specialises DecimalConverter for Player.
+    /// </summary>
+    internal class PlayerConverter : DecimalConverter<Norvatec.Framework.GameObjects.Player>
+    {
+    }
+}

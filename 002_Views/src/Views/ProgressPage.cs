@@ -1,0 +1,51 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Markup;
+
+namespace Views
+{
+	public class ProgressPage : UserControl, IComponentConnector
+	{
+		internal global::System.Windows.Controls.ContentControl ContentHost;
+
+		private bool _contentLoaded;
+
+		public ProgressPage()
+		{
+			ProgressHandlers.p(this);
+		}
+
+		[DebuggerNonUserCode]
+		[GeneratedCode("PresentationBuildTasks", "7.0.11.0")]
+		public void InitializeComponent()
+		{
+			if (_contentLoaded)
+			{
+				return;
+			}
+			_contentLoaded = ArrayTable.GetInt(1) != 0;
+			Uri resourceLocator = UriFactory.p(StringTable.Get(22358), UriKind.Relative);
+			ComponentLoader.p(this, resourceLocator);
+		}
+
+		[DebuggerNonUserCode]
+		[GeneratedCode("PresentationBuildTasks", "7.0.11.0")]
+		[EditorBrowsableAttribute(EditorBrowsableState.Never)]
+		void System.Windows.Markup.IComponentConnector.Connect(int connectionId, object target)
+		{
+			switch (connectionId)
+			{
+			case 1:
+				_contentLoaded = ArrayTable.GetInt(1) != 0;
+				break;
+			case 2:
+				ContentHost = (global::System.Windows.Controls.ContentControl)target;
+				break;
+			}
+		}
+	}
+}

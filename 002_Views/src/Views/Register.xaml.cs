@@ -1,0 +1,69 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Markup;
+
+namespace Views
+{
+    /// <summary>
+    /// Register.xaml 的交互逻辑
+    /// </summary>
+    public class DetailPage : UserControl, IPage, IComponentConnector
+    {
+        private bool contentLoaded;
+
+        object IPage.Context
+        {
+            get => DataContext;
+            set => DataContext = value;
+        }
+
+        public DetailPage()
+        {
+            InitializeComponent();
+        }
+
+        [GeneratedCode("PresentationBuildTasks", "7.0.11.0")]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        [DebuggerNonUserCode]
+        void IComponentConnector.Connect(int connectionId, object target)
+        {
+            contentLoaded = true;
+        }
+
+        [GeneratedCode("PresentationBuildTasks", "7.0.11.0")]
+        [DebuggerNonUserCode]
+        public void InitializeComponent()
+        {
+            if (contentLoaded)
+            {
+                return;
+            }
+            contentLoaded = true;
+            Uri resourceLocator = new Uri("/Fmrte;component/views/pages/system/register.xaml", UriKind.Relative);
+            Application.LoadComponent(this, resourceLocator);
+        }
+
+        [GeneratedCode("PresentationBuildTasks", "7.0.11.0")]
+        [DebuggerNonUserCode]
+        internal Delegate CreateDelegate(Type delegateType, string handler)
+        {
+            return Delegate.CreateDelegate(delegateType, this, handler);
+        }
+
+        event EventHandler IPage.ContextChanged
+        {
+            add
+            {
+                throw new NotSupportedException();
+            }
+            remove
+            {
+                throw new NotSupportedException();
+            }
+        }
+    }
+}

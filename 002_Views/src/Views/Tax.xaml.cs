@@ -1,0 +1,49 @@
+using System.Collections.Generic;
+using System.Diagnostics.CodeAnalysis;
+using Norvatec.Framework;
+using Norvatec.Framework.Constants;
+using Norvatec.Framework.GameObjects;
+using Norvatec.Framework.Interfaces;
+using Norvatec.Framework.Utilities;
+using Norvatec.Windows.Wpf.Pages.Helpers;
+using Norvatec.Windows.Wpf.Pages.Interfaces;
+using Norvatec.Windows.Wpf.Pages.Windows;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Views
+{
+    /// <summary>
+    /// Interaction logic for Tax.xaml
+    /// </summary>
+    internal partial class TaxRulesPage : AttributeEditor2, IPageHost, ISavablePage
+    {
+        private Nation _nation;
+        private List<TaxRule>? _tax;
+
+        public TaxRulesPage()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// The grid and _tax each get their own call to GetTaxRules.
+        /// </summary>
+        public void LoadPage(BaseObject file, params object?[] args)
+        {
+            // The cast gives null when file is not a Nation.
+            _nation = file as Nation;
+
+            taxGrid.ItemsSource = _nation.GetTaxRules();
+            _tax = _nation.GetTaxRules();
+        }
+
+        /// <summary>
+        /// Always returns an empty string.
+        /// </summary>
+        public string SavePageChanges()
+        {
+            return string.Empty;
+        }
+    }
+}

@@ -1,0 +1,34 @@
+using System.Windows.Controls;
+using System.Windows.Input;
+
+using Fmrte.Mvvm.ViewModels.Clubs;
+using Norvatec.Windows.Wpf.Pages;
+
+namespace Views;
+
+internal partial class TransferProposalView
+	: UserControl, IView
+{
+	/// <summary>
+	/// Subscribes after InitializeComponent, because the grid named ViewModel exists only once the
+	/// XAML has loaded.
+	/// </summary>
+	public TransferProposalView()
+	{
+		InitializeComponent();
+		ViewModel.MouseDoubleClick += ViewModel_OnMouseDoubleClick;
+	}
+	
+	private void ViewModel_OnMouseDoubleClick(object sender, MouseButtonEventArgs e)
+	{
+		// Ignores double-clicks with no selection or a selection that is not a transfer proposal.
+		if (ViewModel?.SelectedItem is not TransferProposalItemViewModel viewModel)
+		{
+			return;
+		}
+		
+		// The navigation task is discarded, so failures are not observed here and the handler
+		// returns before navigation completes.
+		_ = HotKey.Frame.NavigateAsync(_ => viewModel);
+	}
+}

@@ -1,0 +1,26 @@
+using System;
+using System.Windows;
+using System.Windows.Data;
+
+namespace Views;
+
+// Osztály deklaráció
+public sealed partial class VisibilityToBoolConverter : IValueConverter {
+    // Metódus deklaráció
+    public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+    {    // Visszatérési érték: Object
+        object obj;
+        if (value is Visibility visibility)
+        {
+            // Any visibility above the threshold reads as true, so more than one hidden state maps
+            // to true.
+            obj = (int)visibility > ArrayTable.GetInt(0);
+        }
+        else
+        {
+            // Non-visibility input gives the table-derived default.
+            obj = ArrayTable.GetInt(0) != 0;
+        }
+        return obj;
+    }
+}

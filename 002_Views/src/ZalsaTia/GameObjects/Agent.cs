@@ -1,0 +1,325 @@
+using System;
+using System.Linq;
+using System.Collections.Generic;
+
+#pragma warning disable 747, 472, 612, 1591
+
+namespace ZalsaTia.GameObjects
+{
+    /// <summary>
+    /// Live view over an agent record in the running game's memory. Every property reads or writes
+    /// the process directly; only the three names and the search string are cached here.
+    /// </summary>
+    [Serializable()]
+	sealed class Agent : BaseObject
+	{
+        private string _firstName = string.Empty;
+        private string _lastName = string.Empty;
+		private string _commonName = string.Empty;
+
+        public Agent(uint p_baseAddress) : base(p_baseAddress) { }
+
+        internal override bool isLShowing()
+        {
+            // Version searches 7 and 8 always count as showing, with no memory read.
+            if (Game.Instance.Version.Search == 7 || Game.Instance.Version.Search == 8) return true;
+
+            else
+            {
+                int lType = this.Game.RAMHandler.IntFromPtr(this.BaseAddress + 0x9E58);
+                int lLong = this.Game.RAMHandler.IntFromPtr(this.BaseAddress + 0x9E58 + 0x21AF8);
+                int lLat = this.Game.RAMHandler.IntFromPtr(this.BaseAddress + 0x9E58 - 0x21AA8);
+                // The record is hidden when the word at 0x9E58 equals one of two known values, or
+                // when it and its two neighbours, 0x21AF8 above and 0x21AA8 below, hold the same
+                // value.
+                if (lType == 7342861 || lType == 7344208 || (lLong == lLat && lLong == lType)) return false;
+
+                else return true;
+            }
+        }
+
+
+        public string SearchableNames
+		{
+			get
+			{
+				// Built lazily from the names, with non-breaking spaces between them, then passed
+				// through UnHtml. The name setters reset it to empty so it is rebuilt.
+				if (string.IsNullOrEmpty(_searchableNames))
+				{
+                    _searchableNames = string.Concat(new string[] { this.FirstName, Misc.NonBreakingSpace, this.LastName,
+                        Misc.NonBreakingSpace, this.CommonName });
+					_searchableNames = UnHtml(_searchableNames);
+				}
+
+				return _searchableNames;
+			}
+		}
+
+		public UInt32 PersonMemoryAddress
+		{
+			get { return BaseAddress + PERSON_METADATA; }
+		}
+
+        public UInt32 FirstNameAddress
+        {
+            get { return this.Game.RAMHandler.AddressFromPtr(BaseAddress + FIRST_NAME_POINTER); }
+            // Repointing the name clears the cached string, so the next read follows the new
+            // pointer.
+            set { this.Game.RAMHandler.AddressToPtr(value, BaseAddress + FIRST_NAME_POINTER); _firstName = string.Empty; }
+        }
+
+        public UInt32 LastNameAddress
+        {
+            get { return this.Game.RAMHandler.AddressFromPtr(BaseAddress + LAST_NAME_POINTER); }
+            set { this.Game.RAMHandler.AddressToPtr(value, BaseAddress + LAST_NAME_POINTER); _lastName = string.Empty; }
+        }
+        public UInt32 CommonNameAddress
+        {
+            get { return this.Game.RAMHandler.AddressFromPtr(BaseAddress + COMMON_NAME_POINTER); }
+            set { this.Game.RAMHandler.AddressToPtr(value, BaseAddress + COMMON_NAME_POINTER); _commonName = string.Empty; }
+        }
+
+		public override Int32 ID
+		{
+			get	
+			{ 
+				return this.Game.RAMHandler.IntFromPtr(BaseAddress + PERS_ID);
+			}
+		}
+
+		public string DisplayedName
+		{
+			get 
+			{ 
+				// A non-empty common name wins; otherwise first and last names are joined with a
+				// non-breaking space.
+				return this.CommonName == "" ? string.Format("{0}{1}{2}", FirstName, Misc.NonBreakingSpace, LastName) : this.CommonName;
+			}
+		}
+
+        internal PersonName FirstNameStructure
+        {
+            get { return this.Game.RAMHandler.StructForAddress<PersonName>(this.FirstNameAddress); }
+        }
+
+        internal PersonName LastNameStructure
+        {
+            get { return this.Game.RAMHandler.StructForAddress<PersonName>(this.LastNameAddress); }
+        }
+
+        internal PersonName CommonNameStructure
+        {
+            get { return this.Game.RAMHandler.StructForAddress<PersonName>(this.CommonNameAddress); }
+        }
+
+        public string FirstName
+        {
+            get
+            {
+                // An empty cache means not loaded, so a name that is empty in memory is read again
+                // on every access.
+                if (string.IsNullOrEmpty(_firstName)) _firstName = this.FirstNameStructure.Value;
+                return _firstName;
+            }
+            set
+            {
+                // The write goes through one structure read, and the next line re-reads a fresh
+                // one. The cache then holds what memory actually stores rather than the requested
+                // string.
+                this.FirstNameStructure.Value = value;
+                _firstName = this.FirstNameStructure.Value; _searchableNames = string.Empty;
+            }
+        }
+
+        public string LastName
+        {
+            get
+            {
+                if (string.IsNullOrEmpty(_lastName)) _lastName = this.LastNameStructure.Value;
+                return _lastName;
+            }
+            set
+            {
+                this.LastNameStructure.Value = value;
+                _lastName = this.LastNameStructure.Value; _searchableNames = string.Empty;
+            }
+        }
+
+        public string CommonName
+        {
+            get
+            {
+                if (string.IsNullOrEmpty(_commonName)) _commonName = this.CommonNameStructure.Value;
+                return _commonName;
+            }
+            set
+            {
+                this.CommonNameStructure.Value = value;
+                _commonName = this.CommonNameStructure.Value; _searchableNames = string.Empty;
+            }
+        }
+
+        public DateTime Born
+        {
+            // Stored as a day count from BaseDate. A stored 10 means BaseDate plus 10 days.
+            get { return BaseDate + TimeSpan.FromDays(this.Game.RAMHandler.IntFromPtr(BaseAddress + PERSON_METADATA + WHEN_BORN)); }
+            // The cast drops any fractional day, so only the date part survives.
+            set { this.Game.RAMHandler.IntToPtr((int)(value - BaseDate).TotalDays, this.BaseAddress + PERSON_METADATA + WHEN_BORN); }
+        }
+
+        public int Age
+        {
+            // Whole days divided by 365 with integer division. 7304 days gives 20.
+            get { return Convert.ToInt32((Game.Today - this.Born).Days / 365); }
+        }
+
+        private UInt32 NationalityAddress
+		{
+            get { return this.Game.RAMHandler.AddressFromPtr(BaseAddress + PERSON_METADATA + NATIONALITY_POINTER); }
+            set { this.Game.RAMHandler.AddressToPtr(value, this.BaseAddress + PERSON_METADATA + NATIONALITY_POINTER); }
+		}
+		public Nation Nation
+		{
+			get { return Nation.FromAddress(NationalityAddress); }
+			// Needs a non-null nation, since its BaseAddress is written as the pointer.
+			set { NationalityAddress = value.BaseAddress; }
+		}
+
+        private UInt32 BasedAddress
+        {
+            get { return this.Game.RAMHandler.AddressFromPtr(BaseAddress + PERSON_METADATA + BASED_POINTER); }
+            set { this.Game.RAMHandler.AddressToPtr(value, this.BaseAddress + PERSON_METADATA + BASED_POINTER); }
+        }
+        public Nation Based
+        {
+            get { return Nation.FromAddress(BasedAddress); }
+            set { BasedAddress = value.BaseAddress; }
+        }
+
+		public override string ToString()
+		{
+			return this.DisplayedName;
+		}
+
+		public SByte Patience
+		{
+			get { return this.Game.RAMHandler.sbyteFromPtr(BaseAddress + PATIENCE); } 
+			set { this.Game.RAMHandler.sbyteToPtr(value, this.BaseAddress + PATIENCE); }
+		}
+
+        public SByte AgentFeeDemands
+        {
+            get { return this.Game.RAMHandler.sbyteFromPtr(BaseAddress + FEE_DEMANDS); }
+            set { this.Game.RAMHandler.sbyteToPtr(value, this.BaseAddress + FEE_DEMANDS); }
+        }
+
+        public SByte WillingnessToToutPlayers
+        {
+            get { return this.Game.RAMHandler.sbyteFromPtr(BaseAddress + WILLS_TO_TOUT); }
+            set { this.Game.RAMHandler.sbyteToPtr(value, this.BaseAddress + WILLS_TO_TOUT); }
+        }
+
+        public Byte NumberOfClients
+        {
+            get
+            {
+                // The count sits 4 bytes past the client list pointer. The Byte cast keeps only
+                // the low 8 bits, so 300 would read as 44.
+                return (Byte)(this.Game.RAMHandler.IntFromPtr(this.BaseAddress + CLIENT_LIST_POINTER, 4));
+            }
+        }
+
+		public List<Player> Clients
+		{
+			get 
+			{
+				List<Player> lClients = new List<Player>();
+
+                Int32 lClientList = this.Game.RAMHandler.IntFromPtr(BaseAddress + CLIENT_LIST_POINTER);
+                Byte lNumberOfClients = this.NumberOfClients;
+				for (int i = 0; i < lNumberOfClients; i++)
+				{
+                    // Each 4-byte slot points at the client's person metadata, whose first int
+                    // identifies the class.
+                    UInt32 lPersMet = this.Game.RAMHandler.AddressFromPtr((UInt32)(lClientList + 4 * i));
+                    Int32 lClassIndBinder = this.Game.RAMHandler.IntFromPtr(lPersMet);
+
+                    // Only players and player staff are returned. Other class indicators are
+                    // skipped, as are clients that NORVATECUtilities.IsAllowed rejects.
+                    if (lClassIndBinder == this.Game.Versions.Constants.PlayerClassIndicatorBinder)
+                    {
+                        // Subtracting the per-type offset turns the metadata address back into the
+                        // object's base address.
+                        Player lClient = Player.FromAddress((UInt32)(lPersMet - PlayerPersTypeOffset));
+                        if (NORVATECUtilities.IsAllowed(lClient, AllowedType.Objects)) lClients.Add(lClient);
+                    }
+
+                    else if (lClassIndBinder == this.Game.Versions.Constants.PlayerStaffClassIndicatorBinder)
+                    {
+                        PlayerStaff lClient = PlayerStaff.FromAddress((UInt32)(lPersMet - StaffPersTypeOffset));
+                        if (NORVATECUtilities.IsAllowed(lClient, AllowedType.Objects)) lClients.Add(lClient);
+                    }
+				}
+
+				return lClients;
+			}
+		}
+
+        private UInt32 RelationsAddress
+        {
+            get { return Game.RAMHandler.AddressFromPtr(BaseAddress + RELATIONS_POINTER); }
+        }
+
+        public Byte RelationsTotal
+        {
+            get 
+            {
+                UInt32 lRelAdd = Game.RAMHandler.AddressFromPtr(BaseAddress + RELATIONS_POINTER);
+                return (Byte)Game.RAMHandler.IntFromPtr(lRelAdd, REL_TOTAL);
+            }
+            set
+            {
+                UInt32 lRelAdd = Game.RAMHandler.AddressFromPtr(BaseAddress + RELATIONS_POINTER);
+                Game.RAMHandler.IntToPtr(lRelAdd, this.RelationsTotal + 1, 2);
+            }
+        }
+
+        public Byte MaxRelations
+        {
+            get
+            {
+                Int32 lRelAdd = Game.RAMHandler.IntFromPtr(BaseAddress + RELATIONS_POINTER);
+                // Reports the byte at offset 14 of the relations block plus one. A stored 9 yields
+                // 10.
+                return (Byte)(Game.RAMHandler.ByteFromPtr((UInt32)lRelAdd, 6 + 8) + 1);
+            }
+        }
+
+		public NORVATECIndexed<Relation> Relations
+        {
+            get
+            {
+                Int32 lLen = this.RelationsTotal;
+                // Totals of 99 or more return the shared Dummy collection instead of reading
+                // memory.
+                if ((lLen < 99))
+                {
+                    UInt32 lRelPointer = this.RelationsAddress;
+                
+                    NORVATECIndexed<Relation> lNations = new NORVATECIndexed<Relation>((int)Constants.COLLECTION_CAPACITY);
+                    lNations.SetAddress(lRelPointer);
+                    for (Int32 i = 0; i < lLen; i++)
+                    {
+                        // The collection computes each element's address from the relations base
+                        // set above.
+                        lNations.Add(Relation.FromAddress(lNations.Address(i)));
+                    }
+                    return lNations;
+                }
+                else return NORVATECIndexed<Relation>.Dummy;
+            }
+        }
+
+	}
+}

@@ -1,0 +1,45 @@
+using System;
+using System.Text;
+
+#pragma warning disable 1591
+
+namespace ZalsaTia.GameObjects
+{
+	sealed class Agreement : BaseObject
+	{
+        public Agreement(UInt32 p_baseAddress) : base(p_baseAddress) { }
+
+		public Int32 ID
+		{
+			get { return this.Game.RAMHandler.IntFromPtr(BaseAddress + COMP_TW_ID); }
+		}
+
+		public Int32 ID2
+		{
+			get 
+			{
+				return this.Game.RAMHandler.IntFromPtr(BaseAddress + COMP_TW_ID2);
+			}
+		}
+
+        public Int32 RowID
+		{
+			get 
+			{
+				return this.Game.RAMHandler.IntFromPtr(BaseAddress + COMP_TW_ROW_ID);
+			}
+		}
+
+		public string Name
+		{
+			// The buffer is the UTF-16 maximum for MAX_STRING_LENGTH characters, (n + 1) * 2
+			// bytes. A limit of 100 reads 202 bytes.
+			get { return Game.RAMHandler.StringFromPtr(BaseAddress + ISSUES_TITLE, Encoding.Unicode.GetMaxByteCount(Constants.MAX_STRING_LENGTH)); }
+		}
+
+		public override string ToString()
+		{
+			return this.Name;
+		}
+	}
+}

@@ -1,0 +1,19 @@
+using System;
+
+#pragma warning disable 1591
+
+namespace ZalsaTia.GameObjects
+{
+	sealed class AgreementInfo : BaseObject
+	{
+        public AgreementInfo(UInt32 p_baseAddress) : base(p_baseAddress) { }
+
+        public Agreement Agreement
+        {
+            // The first four bytes of this record hold the Agreement pointer. The setter needs a
+            // non-null agreement.
+            get { return Agreement.FromAddress(Game.RAMHandler.AddressFromPtr(BaseAddress)); }
+            set { Game.RAMHandler.AddressToPtr(value.BaseAddress, BaseAddress); }
+        }
+    }
+}

@@ -1,0 +1,557 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+
+namespace ZalsaTia.GameObjects
+{
+    internal sealed partial class Club : AbstractClub 
+    {
+        private bool includeAllClauses;
+
+        public Club(uint address) : base(address)
+        {
+            // In the 2007 game only Unknown-type clauses are listed; every other year lists all
+            // clauses.
+            this.includeAllClauses = GameVersion.CurrentVersion.Year != 2007;
+        }
+
+        /// <summary>
+        /// National teams count as initialized in every year except 2007. Other clubs need a
+        /// founding year from 0 up to the current game year and an initialized nation.
+        /// </summary>
+        internal override bool IsInitialized()
+        {
+            if (base.IsInitialized())
+            {
+                if (IsNationalTeam())
+                    return GameVersion.CurrentVersion.Year != 2007;
+                else
+                {
+                    int yearFounded = this.YearFounded;
+                    if (yearFounded >= 0 && yearFounded <= GameVersion.CurrentVersion.Year)
+                    {
+                        Nation nation = this.Nation;
+                        return nation.IsInitialized();
+                    }
+                }
+            }
+            return false;
+        }
+
+        public byte MaxAffiliatedClubNumber
+        {
+            get { return (byte)manager.ReadArrayCapacity(this.SafeAddress + ClubOffsets.AffiliatedClubsAddress, 4); }
+        }
+
+        public byte NumberOfAffiliatedClubs
+        {
+            get { return (byte)manager.ReadArrayCount(this.SafeAddress + ClubOffsets.AffiliatedClubsAddress, 4); }
+            set { manager.WriteArrayCount(this.SafeAddress + ClubOffsets.AffiliatedClubsAddress, value, 4); }
+        }
+
+        private uint AffiliatedClubsAddress
+        {
+            get { return manager.ReadUint(this.SafeAddress + ClubOffsets.AffiliatedClubsAddress); }
+        }
+
+        public CircularArray<Affiliation> Affiliations
+        {
+            get
+            {
+                CircularArray<Affiliation> result = new CircularArray<Affiliation>(0x25);
+                int size = this.NumberOfAffiliatedClubs;
+                if (size < 0x1000000)
+                {
+                    uint pointer = this.AffiliatedClubsAddress;
+                    result.Capacity = (uint)(this.SafeAddress + ClubOffsets.AffiliatedClubsAddress);
+                    for (uint i = 0; i < size; i++)
+                        result.Add(ManagerAffiliations.Instance.GetElement(manager.ReadUint(pointer + i * 0x04)));
+                }
+                return result;
+            }
+        }
+
+        public int NumberOfScouts
+        {
+            get 
+            {
+                // ScoutListStart holds a pointer to an array header, so the count is read one
+                // indirection further than for affiliations.
+                return manager.ReadArrayCount(manager.ReadUint(this.SafeAddress + ClubOffsets.ScoutListStart), 4);
+            }
+            set 
+            {
+                manager.WriteArrayCount(manager.ReadUint(this.SafeAddress + ClubOffsets.ScoutListStart), (byte)value, 4);
+            }
+        }
+
+        public uint ScoutListAddress
+        {
+            get 
+            {
+                // The first uint of the scout header is the pointer to the element array.
+                return manager.ReadUint(manager.ReadUint(this.SafeAddress + ClubOffsets.ScoutListStart));
+            }
+        }
+
+        public Staff Chairman
+        {
+            get
+            {
+                uint chairmanAddress = manager.ReadUint(this.SafeAddress + ClubOffsets.ChairmanPointer);
+                // Linear search over all staff, matching on element address.
+                return ManagerStaff.Instance.Find(s => ManagerStaff.Instance.GetElementAddress(s) == chairmanAddress);
+            }
+            set
+            {
+                // Stores newStaff's element address directly into the club's chairman pointer.
+                manager.Write(ManagerStaff.Instance.GetElementAddress(value), this.SafeAddress + ClubOffsets.ChairmanPointer);
+            }
+        }
+
+        public Staff DirectorOfFootball
+        {
+            get
+            {
+                uint directorOfFootballAddress = manager.ReadUint(this.SafeAddress + ClubOffsets.DirectorOfFootballPointer);
+                return ManagerStaff.Instance.Find(s => ManagerStaff.Instance.GetElementAddress(s) == directorOfFootballAddress);
+            }
+            set
+            {
+                manager.Write(ManagerStaff.Instance.GetElementAddress(value), this.SafeAddress + ClubOffsets.DirectorOfFootballPointer);
+            }
+        }
+
+        public short ChairmanStatus
+        {
+            get
+            {
+                // An offset of 0 means this field does not exist for the running game; the getter
+                // then returns 100 and the setter does nothing.
+                if (ClubOffsets.ChairmanStatus > 0)
+                    return manager.ReadShort(this.SafeAddress + ClubOffsets.ChairmanStatus);
+                else
+                    return (short)100; // hack to show status bar at full
+            }
+            set
+            {
+                if (ClubOffsets.ChairmanStatus > 0)
+                    manager.Write(value, this.SafeAddress + ClubOffsets.ChairmanStatus);
+            }
+        }
+
+        public int YearFounded
+        {
+            // Read as a signed short, so a stored value of 0x8000 or above comes back negative and
+            // fails the IsInitialized check.
+            get { return manager.ReadShort(this.SafeAddress + ClubOffsets.YearFounded); }
+            // Truncated to 16 bits: 70000 is stored as 4464.
+            set { manager.Write((short)value, this.SafeAddress + ClubOffsets.YearFounded); }
+        }
+
+        private uint FinancesPointer
+        {
+            get { return manager.ReadUint(this.SafeAddress + ClubOffsets.FinancesPointer); }
+            set { manager.Write(value, this.SafeAddress + ClubOffsets.FinancesPointer); }
+        }
+
+        private uint NationAddress
+        {
+            get
+            {
+                uint value = manager.ReadUint(this.SafeAddress + ClubOffsets.CountryPointer);
+                return value;
+            }
+            set
+            {
+                // The write only happens when the pointer already stored is above 0x1000000;
+                // otherwise the new nation is dropped without notice.
+                if (this.NationAddress > 0x1000000)
+                    manager.Write(value, this.SafeAddress + ClubOffsets.CountryPointer);
+            }
+        }
+
+        public Nation Nation
+        {
+            get
+            {
+                return ManagerNation.Instance.GetElement(this.NationAddress);
+            }
+            set
+            {
+                this.NationAddress = value.SafeAddress;
+            }
+        }
+
+        public Finances Finances
+        {
+            get
+            {
+                Finances result = ManagerFinances.Instance.GetElement(this.FinancesPointer);
+                // Callers always get a Finances object. An uninitialized block is swapped for the
+                // shared empty instance.
+                if (result.IsInitialized())
+                    return result;
+                else
+                    return ManagerFinances.EmptyClass.Instance;
+            }
+        }
+
+        public int GetFinancesHeader()
+        {
+            // The first int at the finances block, shown in the report as eight hex digits, e.g.
+            // 255 becomes "000000FF".
+            return manager.ReadInt(this.FinancesPointer);
+        }
+
+        // sponsors
+        public byte NumberOfSponsors
+        {
+            get
+            {
+                return (byte)manager.ReadArrayCount(manager.ReadUint(this.SafeAddress + ClubOffsets.SponsorsPointer), 4);
+            }
+        }
+
+        public uint SponsorsAddress
+        {
+            get
+            {
+                return manager.ReadUint(this.SafeAddress + ClubOffsets.SponsorsPointer);
+            }
+        }
+
+        public CircularArray<Sponsor> Sponsors
+        {
+            get
+            {
+                CircularArray<Sponsor> result = new CircularArray<Sponsor>(0x1C);
+                int size = this.NumberOfSponsors;
+                if (size < 0x1000000)
+                {
+                    uint address = this.SponsorsAddress;
+                    // SponsorsAddress points at the array header. Its first uint is the start of
+                    // the 4-byte element pointers.
+                    uint pointer = manager.ReadUint(address);
+                    result.Capacity = address;
+                    for (int i = 0; i < size; i++)
+                        result.Add(ManagerSponsors.Instance.GetElement(manager.ReadUint((uint)(pointer + i * 0x04))));
+                }
+                return result;
+            }
+        }
+
+        public ClubStatus Status
+        {
+            get
+            {
+                return (ClubStatus)manager.ReadByte(this.safeAddress + ClubOffsets.ClubStatus);
+            }
+            set
+            {
+                manager.Write((byte)value, this.safeAddress + ClubOffsets.ClubStatus);
+            }
+        }
+
+        [InternationalizedName("Facilities")]
+        public byte TrainingFacilities
+        {
+            get
+            {
+                return manager.ReadByte(this.SafeAddress + ClubOffsets.TrainingFacilities);
+            }
+            set
+            {
+                manager.Write(value, this.SafeAddress + ClubOffsets.TrainingFacilities);
+            }
+        }
+
+        public byte JuniorCoaching
+        {
+            get
+            {
+                return manager.ReadByte(this.SafeAddress + ClubOffsets.JuniorCoaching);
+            }
+        }
+
+        public byte YouthRecruitment
+        {
+            get
+            {
+                return manager.ReadByte(this.SafeAddress + ClubOffsets.YouthRecruitment);
+            }
+        }
+
+        public byte NumberOfPlayersClauses
+        {
+            get
+            {
+                // An offset of 0 means the game has no clause array, giving a count of 0.
+                if (ClubOffsets.ClausesPointer != 0)
+                    return (byte)manager.ReadArrayCount(this.SafeAddress + ClubOffsets.ClausesPointer, 4);
+                else
+                    return (byte)0;
+            }
+        }
+
+        public List<PlayerClause> PlayersClauses
+        {
+            get
+            {
+                byte num = this.NumberOfPlayersClauses;
+                // A count of 16 or more is treated as an unreadable array, and the shared
+                // PlayerClause.EmptyClass.Instance is returned instead of a new list.
+                if (num >= 16)
+                    return PlayerClause.EmptyClass.Instance;
+                else
+                {
+                    List<PlayerClause> result = new List<PlayerClause>(num);
+                    uint clausesAddress = manager.ReadUint(this.SafeAddress + ClubOffsets.ClausesPointer);
+                    for (int i_clause = 0; i_clause < num; i_clause++)
+                    {
+                        uint clauseAddress = manager.ReadUint((uint)(clausesAddress + i_clause * 0x4));
+                        PlayerClause clause = ManagerPlayerClauses.Empty.Instance.GetElement(clauseAddress);
+                        // When includeAllClauses is false, only clauses of type Unknown are kept;
+                        // every other type is skipped.
+                        if (includeAllClauses || clause.ThePlayerClauseType == ClauseType.Unknown)
+                            result.Add(clause);
+                    }
+                    return result;
+                }
+            }
+        }
+
+        public byte NumberOfLoans
+        {
+            get 
+            {
+                // An offset of 0 means the game has no loans array. Otherwise the array header
+                // sits inside the club record itself.
+                if (ClubOffsets.LoansNumber == 0)
+                    return 0;
+                else
+                    return (byte)manager.ReadArrayCount(this.SafeAddress + ClubOffsets.LoansNumber, 4); 
+            }
+        }
+
+        public CircularArray<ClubDebt> Loans
+        {
+            get
+            {
+                CircularArray<ClubDebt> result = new CircularArray<ClubDebt>(0x8);
+                int size = this.NumberOfLoans;
+                if (size < 0x1000000)
+                {
+                    uint address = (uint)(this.SafeAddress + ClubOffsets.LoansNumber);
+                    // The first uint of the inline header is the start of the 4-byte loan
+                    // pointers.
+                    uint pointer = manager.ReadUint(address);
+                    result.Capacity = address;
+                    for (int i = 0; i < size; i++)
+                        result.Add(ManagerLoans.Instance.GetElement(manager.ReadUint((uint)(pointer + i * 0x04))));
+                }
+                return result;
+            }
+        }
+
+        /// <summary>
+        /// Replaces only the first coaching entry whose address equals oldStaff's. The pointer slot
+        /// is overwritten in place, so the staff count stays the same. Returns false when no
+        /// coaching entry matches or the count reads as 0x1000000 or more.
+        /// </summary>
+        public bool ReplaceCoach(Staff oldStaff, Staff newStaff)
+        {
+            int count = this.NumberOfStaff;
+            uint staffPts = this.ClubStaffPtsAddress;
+            if (count < 0x1000000)
+            {
+                for (int i = 0; i < count; i++)
+                {
+                    uint cached;
+                    // The staff type byte is checked before any Staff object is built, so
+                    // non-coaching entries are skipped cheaply.
+                    if (manager.ReadByte((cached = manager.ReadUint((uint)(staffPts + i * 0x04))) + StaffOffsets.StaffType) == (byte)StaffType.Coaching)
+                    {
+                        Staff s = ManagerStaff.Instance.GetElement(cached);
+                        if (ManagerStaff.Instance.GetElementAddress(s)
+                            == ManagerStaff.Instance.GetElementAddress(oldStaff))
+                        {
+                            manager.Write(ManagerStaff.Instance.GetElementAddress(newStaff), (uint)(staffPts + i * 0x04));
+                            return true;
+                        }
+                    }
+                }
+                return false;
+            }
+            else
+                return false;
+        }
+
+        /// <summary>
+        /// Same rule as ReplaceCoach, limited to medical staff entries.
+        /// </summary>
+        public bool ReplaceMedicalStaff(Staff oldStaff, Staff newStaff)
+        {
+            int count = this.NumberOfStaff;
+            uint staffPts = this.ClubStaffPtsAddress;
+            if (count < 0x1000000)
+            {
+                for (int i = 0; i < count; i++)
+                {
+                    uint cached;
+                    if (manager.ReadByte((cached = manager.ReadUint((uint)(staffPts + i * 0x04))) + StaffOffsets.StaffType) == (byte)StaffType.Medical)
+                    {
+                        Staff s = ManagerStaff.Instance.GetElement(cached);
+                        if (ManagerStaff.Instance.GetElementAddress(s)
+                            == ManagerStaff.Instance.GetElementAddress(oldStaff))
+                        {
+                            manager.Write(ManagerStaff.Instance.GetElementAddress(newStaff), (uint)(staffPts + i * 0x04));
+                            return true;
+                        }
+                    }
+                }
+                return false;
+            }
+            else
+                return false;
+        }
+
+        /// <summary>
+        /// Same rule as ReplaceCoach, limited to scout entries.
+        /// </summary>
+        public bool ReplaceScout(Staff oldStaff, Staff newStaff)
+        {
+            int count = this.NumberOfStaff;
+            uint staffPts = this.ClubStaffPtsAddress;
+            if (count < 0x1000000)
+            {
+                for (int i = 0; i < count; i++)
+                {
+                    uint cached;
+                    if (manager.ReadByte((cached = manager.ReadUint((uint)(staffPts + i * 0x04))) + StaffOffsets.StaffType) == (byte)StaffType.Scout)
+                    {
+                        Staff s = ManagerStaff.Instance.GetElement(cached);
+                        if (ManagerStaff.Instance.GetElementAddress(s)
+                            == ManagerStaff.Instance.GetElementAddress(oldStaff))
+                        {
+                            manager.Write(ManagerStaff.Instance.GetElementAddress(newStaff), (uint)(staffPts + i * 0x04));
+                            return true;
+                        }
+                    }
+                }
+                return false;
+            }
+            else
+                return false;
+        }
+
+        /// <summary>
+        /// Same rule as ReplaceCoach, limited to admin entries.
+        /// </summary>
+        public bool ReplaceAdministrator(Staff oldStaff, Staff newStaff)
+        {
+            int count = this.NumberOfStaff;
+            uint staffPts = this.ClubStaffPtsAddress;
+            if (count < 0x1000000)
+            {
+                for (int i = 0; i < count; i++)
+                {
+                    uint cached;
+                    if (manager.ReadByte((cached = manager.ReadUint((uint)(staffPts + i * 0x04))) + StaffOffsets.StaffType) == (byte)StaffType.Admin)
+                    {
+                        Staff s = ManagerStaff.Instance.GetElement(cached);
+                        if (ManagerStaff.Instance.GetElementAddress(s)
+                            == ManagerStaff.Instance.GetElementAddress(oldStaff))
+                        {
+                            manager.Write(ManagerStaff.Instance.GetElementAddress(newStaff), (uint)(staffPts + i * 0x04));
+                            return true;
+                        }
+                    }
+                }
+                return false;
+            }
+            else
+                return false;
+        }
+
+        public int NumberOfLinkedClubs
+        {
+            get
+            {
+                return manager.ReadArrayCount(this.SafeAddress + ClubOffsets.LinkedClubsPointer, 4);
+            }
+        }
+
+        public List<Club> LinkedClubs
+        {
+            get
+            {
+                List<Club> result = new List<Club>();
+                int size = this.NumberOfLinkedClubs;
+                // Counts of 0x1000000 or more are taken as a bad read and give an empty list.
+                if (size < 0x1000000)
+                {
+                    uint pointer = manager.ReadUint(this.SafeAddress + ClubOffsets.LinkedClubsPointer);
+                    for (int i = 0; i < size; i++)
+                        result.Add(ManagerClub.Instance.GetElement(manager.ReadUint((uint)(pointer + i * 0x04))));
+                }
+                return result;
+            }
+        }
+
+        public string GetClauseHealthReport()
+        {
+            // The report is built from the filtered clause list, so the flag is turned off first
+            // and set back to the constructor's rule at the end. An exception between the two
+            // lines leaves the flag off.
+            includeAllClauses = false;
+            List<PlayerClause> all = PlayersClauses;
+            List<PlayerClause> valid = new List<PlayerClause>();
+            foreach (PlayerClause pc in all)
+            {
+                // Clauses are compared by element address, so two entries pointing at the same
+                // clause are reported once.
+                if (valid.Find(other => ManagerPlayerClauses.Empty.Instance.GetElementAddress(other)
+                    == ManagerPlayerClauses.Empty.Instance.GetElementAddress(pc)) == null)
+                {
+                    valid.Add(pc);
+                }
+            }
+
+            StringBuilder sb = new StringBuilder();
+            // Both the stored pointer and the address of the staff found for it must be non-zero
+            // for the chairman to be named. Otherwise the line ends with None.
+            if (this.ChairmanAddress != 0 && ManagerStaff.Instance.GetElementAddress(this.Chairman) != 0)
+                sb.AppendLine(String.Concat(
+                    ToString(), " -> ", ImportantStrings.Chairman, ": ",
+                    ManagerClub.Instance.GetElementAddress(this), " -> ",
+                    GetFinancesHeader().ToString("X8").PadLeft(8, '0'), " -> ",
+                    ManagerStaff.Instance.GetElementAddress(this.Chairman)
+                        .ToString("X8").PadLeft(8, '0')
+                    ));
+            else
+                sb.AppendLine(String.Concat(
+                    ToString(), " -> ", ImportantStrings.Chairman, ": ",
+                    ManagerClub.Instance.GetElementAddress(this), " -> ",
+                    GetFinancesHeader().ToString("X8").PadLeft(8, '0'), " -> ",
+                    ImportantStrings.None
+                    ));
+            // Placeholders are out of order on purpose, giving "Player Clauses: n".
+            sb.AppendLine(string.Format("{0} {2}: {1}", ImportantStrings.Player, valid.Count, ImportantStrings.Clauses));
+            foreach (PlayerClause clause in valid)
+                sb.AppendLine(clause.GetRepresentingClauseHealth());
+            // This must match the constructor's rule or later reads of PlayersClauses change
+            // behaviour after a report.
+            includeAllClauses = GameVersion.CurrentVersion.Year != 2007;
+            return sb.ToString();
+        }
+
+        public int NumberOfSeasonTicketHolders
+        {
+            // Stored as a 32-bit int at the club offset.
+            get { return manager.ReadInt(this.SafeAddress + (uint)ClubOffsets.NumberOfSeasonTicketHolders); }
+            set { manager.Write(value, this.SafeAddress + (uint)ClubOffsets.NumberOfSeasonTicketHolders); }
+        }
+    }
+}

@@ -1,0 +1,277 @@
+using ZalsaTia.GameObjects.Constants.Addresses;
+using ZalsaTia.GameObjects.Person;
+using ZalsaTia.GameObjects.UI;
+using ZalsaTia.Memory;
+using System;
+
+namespace ZalsaTia.GameObjects
+{
+    /// <summary>
+    /// Base for views over one relation record in game memory. Each property here reads or writes
+    /// bytes at Address plus a fixed offset, so this class caches nothing.
+    /// </summary>
+    internal abstract class Relation : BaseObject
+    {
+        /// <summary>
+        /// Subtypes are finer than the stored Type byte. Several share one Type, so the subtype
+        /// cannot always be recovered from memory.
+        /// </summary>
+        internal abstract RelationSubType SubType { get; set; }
+
+        internal Relation(uint address) : base(address) { }
+
+        internal virtual uint ObjectAddress
+        {
+            get { return N.ReadUInt32(Converter.ToUInt32(Address + RelationOffsets.ObjectAddress)); }
+            set { N.WriteUInt32(value, Converter.ToUInt32(Address + RelationOffsets.ObjectAddress)); }
+        }
+
+        internal RelationType Type
+        {
+            get { return (RelationType)N.ReadByte(Converter.ToUInt32(Address + RelationOffsets.Type)); }
+            // Private so the stored byte changes only through Setup, which keeps it matched to the
+            // class Setup returns.
+            private set { N.WriteByte((byte)value, Converter.ToUInt32(Address + RelationOffsets.Type)); }
+        }
+
+        internal virtual RelationObjectType ObjectType
+        {
+            get { return (RelationObjectType)N.ReadByte(Converter.ToUInt32(Address + RelationOffsets.ObjectType)); }
+            set { N.WriteByte((byte)value, Converter.ToUInt32(Address + RelationOffsets.ObjectType)); }
+        }
+
+        internal virtual byte Value
+        {
+            get { return N.ReadByte(Converter.ToUInt32(Address + RelationOffsets.Value)); }
+            set { N.WriteByte(value, Converter.ToUInt32(Address + RelationOffsets.Value)); }
+        }
+
+        /// <summary>
+        /// Setup calls this after writing the Type byte; subclasses write their default fields
+        /// here.
+        /// </summary>
+        internal virtual void InitalizeProperties()
+        {
+            // Used by child classes.
+        }
+
+        /// <summary>
+        /// Wraps the record at this Address in the subtype's class and returns that new wrapper,
+        /// leaving this instance as it was. The Type byte is written before InitalizeProperties, so
+        /// defaults go into a record already carrying its new type.
+        /// </summary>
+        internal Relation Setup(RelationSubType subType)
+        {
+            Relation newRelation = CreateRelation(subType, Address);
+
+            RelationType relationType = GetRelationTypeFromRelationSubType(subType);
+
+            newRelation.Type = relationType;
+
+            newRelation.InitalizeProperties();
+
+            return newRelation;
+        }
+
+        /// <summary>
+        /// Many-to-one: both age-band variants of FormedAtCountry and of FormedAtClub, and the four
+        /// competition registrations, each share one stored type. Unlisted subtypes return Unknown.
+        /// </summary>
+        internal RelationType GetRelationTypeFromRelationSubType(RelationSubType subType)
+        {
+            switch (subType)
+            {
+
+                case RelationSubType.LikesPerson:
+                    return RelationType.LikesPerson;
+
+                case RelationSubType.DeslikesPerson:
+                    return RelationType.DislikesPerson;
+
+                case RelationSubType.LikesClub:
+                    return RelationType.LikesClub;
+
+                case RelationSubType.DeslikesClub:
+                    return RelationType.DislikesClub;
+
+                case RelationSubType.RivalClub:
+                    return RelationType.Rival;
+
+                case RelationSubType.FormedAtCountry_0_21:
+                case RelationSubType.FormedAtCountry_15_21:
+                    return RelationType.FormedAtCountry;
+
+                case RelationSubType.OtherNationality:
+                    return RelationType.OtherNationality;
+
+                case RelationSubType.FormedAtClub_0_21:
+                case RelationSubType.FormedAtClub_15_21:
+                    return RelationType.FormedAtClub;
+
+                case RelationSubType.UEFARegistration:
+                case RelationSubType.SquadRegistration:
+                case RelationSubType.LibertadoresRegistration:
+                case RelationSubType.ClubWorldChampionshipRegistration:
+                    return RelationType.Registration;
+
+                case RelationSubType.LeagueRegistration:
+                    // This throw ends Setup before any memory write happens.
+                    throw new Exception($"This RelationSubType should not be used.");
+
+                case RelationSubType.GamesPlayed:
+                    return RelationType.GamesPlayed;
+
+                case RelationSubType.PlayedUEFAGame:
+                    return RelationType.PlayedUEFAGame;
+
+                case RelationSubType.InternationalWithdrawal:
+                    return RelationType.InternationalWithdrawal;
+
+                case RelationSubType.RetiredFromInternationalFootball:
+                    return RelationType.RetiredFromInternationalFootball;
+
+                default:
+                    return RelationType.Unknown;
+
+            }
+        }
+
+        internal static Relation CreateRelation(uint relationAddress)
+        {
+            // Only the Type byte is read, so classes that take a subtype are built without one. An
+            // unmatched byte yields UnknownTypeRelation, and LeagueRegistrationRelation never
+            // comes from this path.
+            RelationType relationType = (RelationType)N.ReadByte(Converter.ToUInt32(relationAddress + RelationOffsets.Type));
+
+            return CreateRelation(relationType, relationAddress);
+        }
+
+        /// <summary>
+        /// Create new Relation child class with a reference to any address.
+        /// </summary>
+        internal static Relation CreateRelation(RelationSubType relationSubType, uint relationAddress)
+        {
+            // Builds the wrapper only and writes nothing, so the stored Type byte may not match
+            // the class returned.
+            switch (relationSubType)
+            {
+
+                case RelationSubType.LikesPerson:
+                    return new LikesPersonRelation(relationAddress);
+
+                case RelationSubType.DeslikesPerson:
+                    return new DeslikesPersonRelation(relationAddress);
+
+                case RelationSubType.LikesClub:
+                    return new LikesClubRelation(relationAddress);
+
+                case RelationSubType.DeslikesClub:
+                    return new DeslikesClubRelation(relationAddress);
+                case RelationSubType.RivalClub:
+                    return new RivalClubRelation(relationAddress);
+
+                case RelationSubType.FormedAtCountry_0_21:
+                case RelationSubType.FormedAtCountry_15_21:
+                    return new FormedAtCountryRelation(relationAddress, relationSubType);
+
+                case RelationSubType.OtherNationality:
+                    return new OtherNationalityRelation(relationAddress);
+
+                case RelationSubType.FormedAtClub_0_21:
+                case RelationSubType.FormedAtClub_15_21:
+                    return new FormedAtClubRelation(relationAddress, relationSubType);
+
+                case RelationSubType.UEFARegistration:
+                case RelationSubType.SquadRegistration:
+                case RelationSubType.LibertadoresRegistration:
+                case RelationSubType.ClubWorldChampionshipRegistration:
+                    return new RegistrationRelation(relationAddress, relationSubType);
+
+                case RelationSubType.LeagueRegistration:
+                    return new LeagueRegistrationRelation(relationAddress);
+
+                case RelationSubType.GamesPlayed:
+                    return new GamesPlayedRelation(relationAddress);
+
+                case RelationSubType.PlayedUEFAGame:
+                    return new PlayedUEFAGameRelation(relationAddress);
+
+                case RelationSubType.InternationalWithdrawal:
+                    return new InternationalWithdrawalRelation(relationAddress);
+
+                case RelationSubType.RetiredFromInternationalFootball:
+                    return new RetiredFromInternationalFootballRelation(relationAddress);
+
+                default:
+                    return new UnknownTypeRelation(relationAddress);
+
+            }
+        }
+
+        private static Relation CreateRelation(RelationType relationType, uint relationAddress)
+        {
+            switch (relationType)
+            {
+
+                case RelationType.LikesPerson:
+                    return new LikesPersonRelation(relationAddress);
+
+                case RelationType.DislikesPerson:
+                    return new DeslikesPersonRelation(relationAddress);
+
+                case RelationType.LikesClub:
+                    return new LikesClubRelation(relationAddress);
+
+                case RelationType.DislikesClub:
+                    return new DeslikesClubRelation(relationAddress);
+
+                case RelationType.Rival:
+                    return new RivalClubRelation(relationAddress);
+
+                case RelationType.FormedAtCountry:
+                    return new FormedAtCountryRelation(relationAddress);
+
+                case RelationType.OtherNationality:
+                    return new OtherNationalityRelation(relationAddress);
+
+                case RelationType.FormedAtClub:
+                    return new FormedAtClubRelation(relationAddress);
+
+                case RelationType.Registration:
+                    return new RegistrationRelation(relationAddress);
+
+                case RelationType.GamesPlayed:
+                    return new GamesPlayedRelation(relationAddress);
+
+                case RelationType.PlayedUEFAGame:
+                    return new PlayedUEFAGameRelation(relationAddress);
+
+                case RelationType.InternationalWithdrawal:
+                    return new InternationalWithdrawalRelation(relationAddress);
+
+                case RelationType.RetiredFromInternationalFootball:
+                    return new RetiredFromInternationalFootballRelation(relationAddress);
+
+                default:
+                    return new UnknownTypeRelation(relationAddress);
+
+            }
+        }
+
+        internal static bool AreRelationsForSamePartysPair(Relation relation1, Relation relation2)
+        {
+
+            // If either relation's object type checks as Invalid, the result is false before
+            // owners are compared.
+            bool isNotValidParty = relation1.CheckProperty(PropertyName.ObjectType, BaseObjectType.Invalid) || relation2.CheckProperty(PropertyName.ObjectType, BaseObjectType.Invalid);
+
+            if (isNotValidParty) return false;
+
+            bool samePartysPair = (relation1.Owner == relation2.Owner) ? (relation1.ObjectAddress == relation2.Owner) : false;
+
+            return samePartysPair;
+
+        }
+
+    }
+}

@@ -1,0 +1,31 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace a
+{
+    /// <summary>
+    /// Interaction logic for ACV.xaml
+    /// </summary>
+    public partial class Acv : UserControl, Abb
+    {
+        event EventHandler Abb.Aa
+        {
+            // Subscribing to Aa stores nothing, so nothing is ever raised.
+            add { }
+            remove { }
+        }
+
+        object Abb.pm
+        {
+            get => DataContext;
+            set => DataContext = value;
+        }
+
+        public Acv()
+        {
+            // Builds the layout from ACV.xaml before the panel is used.
+            InitializeComponent();
+        }
+    }
+}

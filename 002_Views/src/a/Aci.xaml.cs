@@ -1,0 +1,18 @@
+using System;
+using System.Windows.Controls;
+
+namespace a {
+  public partial class Aci : UserControl, Abb {
+    public Aci() {
+      InitializeComponent();
+    }
+    /// <summary>
+    /// Subscribing or unsubscribing Aa always throws; this view never raises it.
+    /// </summary>
+    event EventHandler Abb.Aa {
+      add => throw new NotSupportedException();
+      remove => throw new NotSupportedException();
+    }
+    object Abb.dy { get => DataContext; set => DataContext = value; }
+  }
+}

@@ -1,0 +1,18 @@
+using System;
+using System.Windows.Controls;
+
+namespace a {
+  public partial class Acj : UserControl, Abb {
+    public Acj() {
+      InitializeComponent();
+    }
+    /// <summary>
+    /// Subscribing or unsubscribing Aa always throws; this view never raises it.
+    /// </summary>
+    event EventHandler Abb.Aa {
+      add => throw new NotSupportedException();
+      remove => throw new NotSupportedException();
+    }
+    object Abb.dy { get => DataContext; set => DataContext = value; }
+  }
+}

@@ -1,0 +1,62 @@
+namespace a;
+
+public partial class Adl : System.Windows.Controls.UserControl, global::Abb, global::System.Windows.Markup.IComponentConnector
+{
+    public Adl()
+    {
+        InitializeComponent();
+    }
+
+    /// <summary>
+    /// Both accessors throw, so subscribing to the change event always fails.
+    /// </summary>
+    event global::System.EventHandler global::Abb.Aa
+    {
+        add
+        {
+			throw nd.e();
+        }
+        remove
+        {
+			throw nd.e();
+        }
+    }
+
+    object global::Abb.lg
+    {
+        get => btf.e(this);
+        set => dt.e(this, value);
+    }
+
+    /// <summary>
+    /// The flag is set before loading, so repeat or re-entrant calls skip loading the layout.
+    /// </summary>
+    [global::System.Diagnostics.DebuggerNonUserCode]
+    [global::System.CodeDom.Compiler.GeneratedCode("PresentationBuildTasks", "6.0.8.0")]
+    public void InitializeComponent()
+    {
+        if (_contentLoaded)
+        {
+            return;
+        }
+        _contentLoaded = true;
+        global::System.Uri resourceLocater = new global::System.Uri(lr.Aauv(56597), global::System.UriKind.Relative);
+        global::System.Windows.Application.LoadComponent(this, resourceLocater);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCode]
+    [global::System.CodeDom.Compiler.GeneratedCode("PresentationBuildTasks", "6.0.8.0")]
+    internal global::System.Delegate Aas(global::System.Type delegateType, string handler)
+    {
+        return global::System.Delegate.CreateDelegate(delegateType, this, handler);
+    }
+
+	[global::System.Diagnostics.DebuggerNonUserCode]
+	[global::System.CodeDom.Compiler.GeneratedCode("PresentationBuildTasks", "6.0.8.0")]
+	[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Never)]
+	void global::System.Windows.Markup.IComponentConnector.Connect(int connectionId, object target)
+	{
+		// Nothing is wired here; connecting only marks the layout as loaded.
+		_contentLoaded = true;
+	}
+}

@@ -1,0 +1,55 @@
+namespace a;
+
+public partial class Adp : System.Windows.Controls.UserControl, global::Abb, global::System.Windows.Markup.IComponentConnector
+{
+    public Adp()
+    {
+        InitializeComponent();
+    }
+
+    /// <summary>
+    /// Change notification is unsupported: adding or removing a handler always throws.
+    /// </summary>
+    event global::System.EventHandler global::Abb.Aa
+    {
+        add
+        {
+			throw nd.e();
+        }
+        remove
+        {
+			throw nd.e();
+        }
+    }
+
+    object global::Abb.lg
+    {
+        get => btf.e(this);
+        set => dt.e(this, value);
+    }
+
+    /// <summary>
+    /// Loads the layout once per instance; later calls return early.
+    /// </summary>
+    [global::System.Diagnostics.DebuggerNonUserCode]
+    [global::System.CodeDom.Compiler.GeneratedCode("PresentationBuildTasks", "6.0.8.0")]
+    public void InitializeComponent()
+    {
+        if (_contentLoaded)
+        {
+            return;
+        }
+        _contentLoaded = true;
+        global::System.Uri resourceLocater = new global::System.Uri(lr.Aauv(56789), global::System.UriKind.Relative);
+        global::System.Windows.Application.LoadComponent(this, resourceLocater);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCode]
+    [global::System.CodeDom.Compiler.GeneratedCode("PresentationBuildTasks", "6.0.8.0")]
+    [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Never)]
+    void global::System.Windows.Markup.IComponentConnector.Connect(int connectionId, object target)
+    {
+		// Only sets the loaded flag, since no element needs wiring.
+		_contentLoaded = true;
+    }
+}

@@ -1,0 +1,54 @@
+namespace a;
+
+public partial class Adr : System.Windows.Controls.UserControl, global::Abb, global::System.Windows.Markup.IComponentConnector
+{
+    public Adr()
+    {
+        InitializeComponent();
+    }
+
+    /// <summary>
+    /// Any handler add or remove throws, so the change event can never be observed.
+    /// </summary>
+    event global::System.EventHandler global::Abb.Aa
+    {
+        add
+        {
+			throw nd.e();
+        }
+        remove
+        {
+			throw nd.e();
+        }
+    }
+
+    object global::Abb.lg
+    {
+        get => btf.e(this);
+        set => dt.e(this, value);
+    }
+
+    /// <summary>
+    /// Guarded by the loaded flag, so the layout is loaded at most once.
+    /// </summary>
+    [global::System.Diagnostics.DebuggerNonUserCode]
+    [global::System.CodeDom.Compiler.GeneratedCode("PresentationBuildTasks", "6.0.8.0")]
+    public void InitializeComponent()
+    {
+        if (_contentLoaded)
+        {
+            return;
+        }
+        _contentLoaded = true;
+        global::System.Uri resourceLocater = new global::System.Uri(lr.Aauv(55827), global::System.UriKind.Relative);
+        global::System.Windows.Application.LoadComponent(this, resourceLocater);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCode]
+    [global::System.CodeDom.Compiler.GeneratedCode("PresentationBuildTasks", "6.0.8.0")]
+    [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Never)]
+    void global::System.Windows.Markup.IComponentConnector.Connect(int connectionId, object target)
+    {
+		_contentLoaded = true;
+    }
+}

@@ -1,0 +1,49 @@
+using System;
+using System.Windows.Controls;
+
+namespace a
+{
+    /// <summary>
+    /// Interaction logic for Adx.xaml
+    /// </summary>
+    internal partial class Adx : UserControl, Abb
+    {
+        #region Constructor
+        public Adx()
+        {
+            InitializeComponent();
+            // Must follow InitializeComponent so the layout exists when this panel is passed on.
+            bvp.g(this);
+        }
+        #endregion
+        #region Properties
+        #region MVVM
+        object Abb.pm
+        {
+            get
+            {
+                return bth.g(this);
+            }
+            set
+            {
+                dv.g(this, value);
+            }
+        }
+        /// <summary>
+        /// Both accessors always throw, so no caller may subscribe through Abb.
+        /// </summary>
+        event EventHandler Abb.Aa
+        {
+            add
+            {
+                throw nf.g();
+            }
+            remove
+            {
+                throw nf.g();
+            }
+        }
+        #endregion
+        #endregion
+    }
+}

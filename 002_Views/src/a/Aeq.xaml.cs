@@ -1,0 +1,24 @@
+namespace a;
+
+#pragma warning disable
+
+internal partial class Aeq : global::System.Windows.Controls.UserControl, global::Abb
+{
+    object global::Abb.hp
+    {
+        get => btk.j(this);
+        set => dy.j(this, value);
+	}
+
+    event global::System.EventHandler global::Abb.Aa
+	{
+        // Both adding and removing a handler throw, so no host can subscribe to Aa on this screen.
+        add => throw ni.j();
+		remove => throw ni.j();
+	}
+
+    public Aeq()
+	{
+        InitializeComponent();
+	}
+}

@@ -1,0 +1,27 @@
+namespace a;
+
+#pragma warning disable
+
+internal partial class Aes : global::System.Windows.Controls.UserControl, global::Abb
+{
+    /// <summary>
+    /// Explicit implementation: hp is reachable only through an Abb reference, never through Aes
+    /// directly.
+    /// </summary>
+    object global::Abb.hp 
+    {
+        get => btk.j(this);
+        set => dy.j(this, value);
+    }
+
+    event global::System.EventHandler global::Abb.Aa
+    {
+        add => throw ni.j();
+        remove => throw ni.j();
+    }
+
+    public Aes()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,63 @@
+namespace a {
+    using System;
+
+    public partial class Ahm : System.Windows.Controls.UserControl, global::Abb, System.Windows.Markup.IComponentConnector {
+
+        /// <summary>
+        /// Ahm Constructor
+        /// </summary>
+        public Ahm() {
+            bzl.e(this);
+        }
+        
+        event System.EventHandler global::Abb.Aa {
+            add {
+                throw nd.e();
+            }
+            remove {
+                throw nd.e();
+            }
+        }
+        
+        /// <summary>
+        /// InitializeComponent
+        /// </summary>
+        [System.Diagnostics.DebuggerNonUserCode()]
+        [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "6.0.8.0")]
+        public void InitializeComponent() {
+            if (this.Aaq) {
+                return;
+            }
+
+            this.Aaq = ls.Aauv(1) != 0;
+            System.Uri resourceLocater = du.e(lr.Aauv(61493), ((System.UriKind)(ls.Aauv(5))));
+            dv.e(this, resourceLocater);
+        }
+
+        [System.Diagnostics.DebuggerNonUserCode()]
+        [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "6.0.8.0")]
+        internal System.Delegate Aas(System.Type delegateType, string handler) {
+            return dw.e(delegateType, this, handler);
+        }
+        
+        object global::Abb.lg {
+            get => btf.e(this);
+            set => dt.e(this, value);
+        }
+        
+        /// <summary>
+        /// Connect
+        /// </summary>
+        [System.Diagnostics.DebuggerNonUserCode()]
+        [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "6.0.8.0")]
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
+        void System.Windows.Markup.IComponentConnector.Connect(int connectionId, object target) {
+            if (connectionId == ls.Aauv(1)) {
+                LayoutRoot = ((System.Windows.Controls.Grid)(target));
+                return;
+            }
+
+            this.Aaq = ls.Aauv(1) != 0;
+        }
+    }
+}

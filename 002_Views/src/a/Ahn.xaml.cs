@@ -1,0 +1,31 @@
+using System;
+using System.Windows.Controls;
+
+namespace a
+{
+    /// <summary>
+    /// Interaction logic for Ahn.xaml
+    /// </summary>
+    public partial class Ahn : UserControl, Abb
+    {
+        public Ahn()
+        {
+            InitializeComponent();
+        }
+
+        event EventHandler Abb.Aa
+        {
+            // Handlers added here are discarded, so subscribers to Aa never hear from this panel.
+            add { }
+            remove { }
+        }
+
+        object Abb.hp
+        {
+            // Routed through DataContext, so child bindings inherit whatever object the host
+            // assigns.
+            get => DataContext;
+            set => DataContext = value;
+        }
+    }
+}

@@ -1,0 +1,53 @@
+namespace a {
+    using System;
+
+    public partial class Aho : System.Windows.Controls.UserControl, global::Abb, System.Windows.Markup.IComponentConnector {
+
+        /// <summary>
+        /// Aho Constructor
+        /// </summary>
+        public Aho() {
+            bzn.e(this);
+        }
+        
+        event System.EventHandler global::Abb.Aa {
+            add {
+                throw nd.e();
+            }
+            remove {
+                throw nd.e();
+            }
+        }
+        
+        /// <summary>
+        /// InitializeComponent
+        /// </summary>
+        [System.Diagnostics.DebuggerNonUserCode()]
+        [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "6.0.8.0")]
+        public void InitializeComponent() {
+            if (this.Aaq) {
+                return;
+            }
+
+            this.Aaq = ls.Aauv(1) != 0;
+            System.Uri resourceLocater = du.e(lr.Aauv(62362), ((System.UriKind)(ls.Aauv(5))));
+            dv.e(this, resourceLocater);
+        }
+        
+        object global::Abb.lg {
+            get => btf.e(this);
+            set => dt.e(this, value);
+        }
+        
+        /// <summary>
+        /// Connect
+        /// </summary>
+        [System.Diagnostics.DebuggerNonUserCode()]
+        [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "6.0.8.0")]
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
+        void System.Windows.Markup.IComponentConnector.Connect(int connectionId, object target) {
+
+            this.Aaq = ls.Aauv(1) != 0;
+        }
+    }
+}

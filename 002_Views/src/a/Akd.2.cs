@@ -1,0 +1,32 @@
+using Norvatec.Framework;
+using Fmrte.Mvvm;
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+
+namespace a
+{
+    internal partial class Akd : UserControl, Abb
+    {
+        public Akd()
+        {
+            InitializeComponent();
+            // Btn_Menu exists only after InitializeComponent, so subscribe afterwards.
+            Btn_Menu.MouseDown += new MouseButtonEventHandler(Btn_Menu_MouseDown);
+        }
+
+        event EventHandler Abb.Aa
+        {
+            // Subscriptions are discarded, so Aa is never raised.
+            add { }
+            remove { }
+        }
+
+        object Abb.lg
+        {
+            get => DataContext;
+            set => DataContext = value;
+        }
+    }
+}
