@@ -2,10 +2,6 @@ using System;
 using System.Linq;
 using System.Reflection;
 using System.Collections.Generic;
-using FMRTE_Engine.Core.Data;
-using FMRTE_Engine.Core.FMRTEObject;
-using FMRTE_Engine.GameObjects;
-using FMRTE_Engine.Misc;
 using FMRTE_GUI.Core.WPFListView;
 namespace FMRTE_Framework.GameObjects
 {

@@ -1,8 +1,6 @@
 using FMRTE_Framework.ProcessFunctions;
 using FMRTE_Framework.DataManagment;
-using FMRTE_Framework.Attributes;
 using FMRTE_Framework.Offsets;
-using FMRTE_Framework.GameObjects.Subclasses;
 
 namespace FMRTE_Framework.GameObjects
 {

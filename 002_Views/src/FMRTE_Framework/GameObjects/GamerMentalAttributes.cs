@@ -1,4 +1,3 @@
-using FMRTE_Framework.Entities;
 namespace FMRTE_Framework.GameObjects
 {
     /// <summary>

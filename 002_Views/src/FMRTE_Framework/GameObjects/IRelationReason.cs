@@ -9,6 +9,6 @@ namespace FMRTE_Framework.GameObjects
     {
         byte Reason { get; set; }
 
-        Type GetReasonType(bool reverse);
+        Type GetReasonPickerType(bool reverse);
     }
 }

@@ -1,8 +1,5 @@
 using System;
-using FMRTE_Framework.Database;
-using FMRTE_Framework.GameObjectLists;
 using System.Windows;
-using FMRTE_Framework.dnSpyOutput;
 
 namespace FMRTE_Framework.GameObjects
 {

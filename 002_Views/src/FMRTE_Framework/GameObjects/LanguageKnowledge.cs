@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using log4net;
-using FMRTE_Framework.Generic;
 using KnowledgeConstants;
 
 

@@ -1,13 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using FMRTE_Framework.Data;
-using FMRTE_Framework.Modules;
 using FMRTE_Framework.Scouting;
-using FMRTE_Framework.Tasks;
-using FMRTE_Framework.Tasks.Actions;
-using FMRTE_Framework.Tasks.States;
-using FMRTE_Framework.Modules.PerfectTransferModule;
 using System.ComponentModel;
 using System.Windows.Forms;
 

@@ -1,8 +1,3 @@
-using FMRTE_Framework.Helpers;
-using FMRTE_Framework.GCMAN;
-using FMRTE_Framework.PAOBJ;
-using FMRTE_Framework.GCMAN.Backups;
-
 namespace FMRTE_Framework.GameObjects
 {
     sealed partial class PlayerClause : BaseObject

@@ -8,7 +8,6 @@ namespace FMRTE_Framework.GameObjects
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
-    using FMRTE_Devpack.UI;
 
     #region Class Declaration
     //<summary>

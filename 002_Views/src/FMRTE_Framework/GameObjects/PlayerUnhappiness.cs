@@ -1,8 +1,5 @@
 using System;
 
-using FMRTE_Framework.GameObjects.Serializers;
-using FMRTE_Framework.Mono;
-using FMRTE_Framework.Mono.CompilerServices.SymbolWriter;
 
 namespace FMRTE_Framework.GameObjects
 {

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using FMRTE_Framework.Localisation;
-using FMRTE_Framework.TacticTool;
 
 namespace FMRTE_Framework.GameObjects
 {

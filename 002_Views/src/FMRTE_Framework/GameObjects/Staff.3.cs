@@ -1,5 +1,3 @@
-using FMRTE_Framework.Utils;
-
 namespace FMRTE_Framework.GameObjects
 {
     internal partial class Staff : Person

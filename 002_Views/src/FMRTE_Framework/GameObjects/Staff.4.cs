@@ -1,8 +1,6 @@
 using System;
 using FMRTE_Framework.GameObjects;
-using FMRTE_Framework.Attributes;
 using System.Xml.Serialization;
-using FMRTE_Framework.Misc;
 
 namespace FMRTE_Framework.GameObjects
 {

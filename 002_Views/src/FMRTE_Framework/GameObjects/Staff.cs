@@ -2,12 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using FMRTE_Framework.Intersects_Structures;
-using FMRTE_Framework.Lists;
-using FMRTE_Framework.Memory.FM2016;
-using FMRTE_Framework.Memory;
 
-using FMRTE_Framework.Windows;
 
 
 namespace FMRTE_Framework.GameObjects
@@ -15,7 +10,7 @@ namespace FMRTE_Framework.GameObjects
 	/// <summary>
 	/// Object that stores the .Player array within memory
 	/// </summary>
-	internal class Staff : Person
+	internal partial class Staff : Person
 	{
 		internal bool _contractDeactivated;
 		internal bool _playerIdExchanged;

@@ -1,8 +1,3 @@
-using FMRTE_Framework.Memory;
-using FMRTE_Framework.ControlId;
-using FMRTE_Framework.Memory.Extensions;
-using FMRTE_Framework.Pointers;
-
 namespace FMRTE_Framework.GameObjects
 {
     /// <summary>

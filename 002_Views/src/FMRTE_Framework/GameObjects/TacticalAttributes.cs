@@ -1,7 +1,5 @@
 namespace FMRTE_Framework.GameObjects {
     using System;
-    using FMRTE_Framework.Save_Handling;
-    using FMRTE_Framework.Save_Handling.IO;
     using log4net;
     /// <summary>
     /// Each property reads or writes one byte at Offset plus a displacement looked up in Constants

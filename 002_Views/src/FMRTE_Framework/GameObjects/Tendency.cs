@@ -1,5 +1,4 @@
 using System;
-using FMRTE_Framework.Helpers;
 
 namespace FMRTE_Framework.GameObjects
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using FMRTE_Framework.Helpers;
 
 namespace FMRTE_Framework.GameObjects
 {

@@ -1,4 +1,3 @@
-using FMRTE_Framework.Services.Log;
 using System;
 using System.Collections.Generic;
 using System.Linq;

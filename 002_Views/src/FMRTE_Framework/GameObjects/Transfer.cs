@@ -1,5 +1,3 @@
-using FMRTE_Framework.Services.Log;
-
 namespace FMRTE_Framework.GameObjects
 {
     /// <summary>

@@ -1,4 +1,3 @@
-using FMRTE_Framework.Services;
 using System;
 using System.Linq;
 

@@ -107,5 +107,13 @@ namespace FMRTE_Framework.Offsets
             InternationalGoals = 326;
             U21InternationalGoals = 327;
         }
+
+        /// <summary>
+        /// The project holds no values for this version, so the set active before stays
+        /// (README, "Tables without values").
+        /// </summary>
+        public static void setFM_11_2_0()
+        {
+        }
     }
 }

@@ -1,6 +1,4 @@
-using ZalsaTia.Database;
-
-namespace ZalsaTia.GameObjects
+namespace FMRTE_Framework.GameObjects
 {
     /// <summary>
     /// Each property reads or writes the running game's memory at the record key plus a field

@@ -1,10 +1,6 @@
-using ZalsaTia.GameObjects.Constants.Addresses;
-using ZalsaTia.GameObjects.Person;
-using ZalsaTia.GameObjects.UI;
-using ZalsaTia.Memory;
 using System;
 
-namespace ZalsaTia.GameObjects
+namespace FMRTE_Framework.GameObjects
 {
     /// <summary>
     /// Base for views over one relation record in game memory. Each property here reads or writes
@@ -53,6 +49,14 @@ namespace ZalsaTia.GameObjects
         internal virtual void InitalizeProperties()
         {
             // Used by child classes.
+            Initialise();
+        }
+
+        /// <summary>
+        /// The defaults most relation classes write, reached through InitalizeProperties.
+        /// </summary>
+        internal virtual void Initialise()
+        {
         }
 
         /// <summary>

@@ -1,7 +1,4 @@
-using ZalsaTia.GameObjects.Constants.Addresses;
-using ZalsaTia.Memory;
-
-namespace ZalsaTia.GameObjects
+namespace FMRTE_Framework.GameObjects
 {
     internal sealed class RetiredFromInternationalFootballRelation : Relation
     {

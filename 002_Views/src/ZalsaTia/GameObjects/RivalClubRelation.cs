@@ -1,7 +1,4 @@
-using ZalsaTia.GameObjects.Constants.Addresses;
-using ZalsaTia.Memory;
-
-namespace ZalsaTia.GameObjects
+namespace FMRTE_Framework.GameObjects
 {
     internal sealed class RivalClubRelation : Relation, IRelationReason
     {
@@ -24,7 +21,7 @@ namespace ZalsaTia.GameObjects
         /// <summary>
         /// The flag is ignored; the result is always Club.
         /// </summary>
-        public System.Type GetObjectType(bool isNationMemberRelationForm)
+        public System.Type GetReasonPickerType(bool isNationMemberRelationForm)
         {
             return typeof(Club);
         }

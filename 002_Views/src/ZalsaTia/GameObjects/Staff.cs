@@ -1,8 +1,6 @@
-using ZalsaTia.Internal;
-using ZalsaTia.Internal.DataStructures;
 using System;
 
-namespace ZalsaTia.GameObjects
+namespace FMRTE_Framework.GameObjects
 {
     internal partial class Staff : Person
     {

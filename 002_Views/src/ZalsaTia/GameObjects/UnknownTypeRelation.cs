@@ -1,7 +1,4 @@
-using ZalsaTia.GameObjects.Constants.Addresses;
-using ZalsaTia.Memory;
-
-namespace ZalsaTia.GameObjects
+namespace FMRTE_Framework.GameObjects
 {
     /// <summary>
     /// Reads come from memory, but every setter is a no-op, so this wrapper never changes the

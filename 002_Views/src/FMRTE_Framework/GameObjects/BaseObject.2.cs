@@ -1,0 +1,105 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using FMRTE_Framework.DataManagment;
+
+namespace FMRTE_Framework.GameObjects
+{
+    internal partial class BaseObject
+    {
+        /// <summary>
+        /// Address of the object's record in the game's memory. The other names the game objects
+        /// use for it below all read and write this one value.
+        /// </summary>
+        public int MemoryAddress
+        {
+            get { return (int)wMemberOffset; }
+            set { wMemberOffset = (uint)value; }
+        }
+
+        /// <summary>
+        /// Reads the game's memory for the object's own members.
+        /// </summary>
+        protected GameMemoryData Data
+        {
+            get { return GameMemoryData.Instance; }
+        }
+
+        #region Checks the game object classes make their own
+
+        internal virtual bool IsValid() { return true; }
+        internal virtual bool Validate() { return true; }
+        internal virtual bool ValidateObject() { return true; }
+        internal virtual bool CheckIsValidObject() { return true; }
+        internal virtual bool IsInitialized() { return true; }
+        internal virtual bool IsActive() { return true; }
+        internal virtual bool Dataverify() { return true; }
+        internal virtual bool isLShowing() { return true; }
+        internal virtual bool CheckForAmbiguity() { return false; }
+        internal virtual bool IsEmpty() { return false; }
+        internal virtual bool IsFakeObject() { return false; }
+        internal virtual bool isUnused() { return false; }
+
+        #endregion
+
+        /// <summary>
+        /// Follows the property path in searchTerms (one property name each) from obj and gives
+        /// the last property found and its value; null when a name is not found.
+        /// </summary>
+        internal static PropertyInfo FindProperty(object obj, List<string> searchTerms, out object value)
+        {
+            value = obj;
+            PropertyInfo property = null;
+            foreach (string term in searchTerms)
+            {
+                if (value == null || term.Length == 0)
+                    continue;
+                property = value.GetType().GetProperty(term, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
+                if (property == null)
+                {
+                    value = null;
+                    return null;
+                }
+                value = property.GetValue(value, null);
+            }
+            return property;
+        }
+    }
+
+    /// <summary>
+    /// Reads values from the game's memory by address.
+    /// </summary>
+    internal sealed class GameMemoryData
+    {
+        public static readonly GameMemoryData Instance = new GameMemoryData();
+
+        public int GetInt32(long address)
+        {
+            return ProcessManager.ReadInt32(address);
+        }
+    }
+
+    /// <summary>
+    /// Values the object identity rules compare with.
+    /// </summary>
+    internal static class Catalyst
+    {
+        /// <summary>
+        /// Lowest hash a loaded object's record holds at offset 0x10.
+        /// </summary>
+        public static int MinimumValidHash;
+
+        /// <summary>
+        /// The object that stands for "no object".
+        /// </summary>
+        public static BaseObject NullObject;
+    }
+
+    /// <summary>
+    /// The filter the lists apply to the objects' IDs.
+    /// </summary>
+    internal static class Filterable
+    {
+        public static int FilterId;
+    }
+}

@@ -1,0 +1,324 @@
+using System;
+using System.Collections.Generic;
+using FMRTE_Framework.DataManagment;
+using FMRTE_Framework.Offsets;
+
+namespace FMRTE_Framework.GameObjects
+{
+    /// <summary>
+    /// The person part of a player's or a staff member's record: the address the game uses for
+    /// the person, and the names, birth, nation, caps and relations kept there. Player and staff
+    /// records hold it at their AddressUsedInGame offset, and both tables place its fields at the
+    /// same distance from there, so a bare Person reads them without knowing which it is.
+    /// </summary>
+    [Serializable]
+    internal class Person : BaseObject
+    {
+        private readonly int personMemoryAddress;
+
+        public Person(uint personAddress)
+            : base(personAddress)
+        {
+            personMemoryAddress = (int)personAddress;
+        }
+
+        public Person(int personAddress)
+            : this((uint)personAddress)
+        {
+        }
+
+        /// <summary>
+        /// Address of a person field, from its offset in a staff record.
+        /// </summary>
+        private int PersonField(int staffOffset)
+        {
+            return PersonMemoryAddress + staffOffset - StaffOffsets.AddressUsedInGame;
+        }
+
+        public int PersonMemoryAddress
+        {
+            get { return personMemoryAddress; }
+        }
+
+        public uint PersonAddress
+        {
+            get { return (uint)personMemoryAddress; }
+        }
+
+        /// <summary>
+        /// Relations, languages and retirements name a person by this address.
+        /// </summary>
+        public int AddressUsedInGame
+        {
+            get { return personMemoryAddress; }
+        }
+
+        public override int ID
+        {
+            get { return ProcessManager.ReadInt32(PersonField(StaffOffsets.Id)); }
+        }
+
+        public int UID
+        {
+            get { return ID; }
+        }
+
+        /// <summary>
+        /// Retirements name the person by this number.
+        /// </summary>
+        public int ItemRowNumber
+        {
+            get { return ID; }
+        }
+
+        public virtual Contract Contract
+        {
+            get { return null; }
+        }
+
+        #region Names
+
+        public int FirstNameAddress
+        {
+            get { return ProcessManager.ReadInt32(PersonField(StaffOffsets.FirstName)); }
+            set { ProcessManager.WriteInt32(PersonField(StaffOffsets.FirstName), value); }
+        }
+
+        public int LastNameAddress
+        {
+            get { return ProcessManager.ReadInt32(PersonField(StaffOffsets.LastName)); }
+            set { ProcessManager.WriteInt32(PersonField(StaffOffsets.LastName), value); }
+        }
+
+        public int NickNameAddress
+        {
+            get { return ProcessManager.ReadInt32(PersonField(StaffOffsets.Nickname)); }
+            set { ProcessManager.WriteInt32(PersonField(StaffOffsets.Nickname), value); }
+        }
+
+        public string FirstName
+        {
+            get { return NameAt(FirstNameAddress); }
+            set { new PersonName((uint)FirstNameAddress).Name = value; }
+        }
+
+        public string LastName
+        {
+            get { return NameAt(LastNameAddress); }
+            set { new PersonName((uint)LastNameAddress).Name = value; }
+        }
+
+        public string Nickname
+        {
+            get { return NameAt(NickNameAddress); }
+            set { new PersonName((uint)NickNameAddress).Name = value; }
+        }
+
+        public string NickName
+        {
+            get { return Nickname; }
+            set { Nickname = value; }
+        }
+
+        /// <summary>
+        /// A person without a name record (pointer 0) has an empty name.
+        /// </summary>
+        private static string NameAt(int nameAddress)
+        {
+            return nameAddress == 0 ? string.Empty : new PersonName((uint)nameAddress).Name;
+        }
+
+        /// <summary>
+        /// The nickname when there is one, else first and last name.
+        /// </summary>
+        public string DisplayedName
+        {
+            get
+            {
+                string nickname = Nickname;
+                if (!string.IsNullOrEmpty(nickname))
+                    return nickname;
+                return (FirstName + " " + LastName).Trim();
+            }
+        }
+
+        public override string ToString()
+        {
+            return DisplayedName;
+        }
+
+        #endregion
+
+        #region Birth and nation
+
+        public DateTime Born
+        {
+            get { return ProcessManager.ReadDateTime(PersonField(StaffOffsets.DateOfBirth)); }
+            set { ProcessManager.WriteDateTime(PersonField(StaffOffsets.DateOfBirth), value); }
+        }
+
+        public DateTime DateOfBirth
+        {
+            get { return Born; }
+            set { Born = value; }
+        }
+
+        /// <summary>
+        /// Whole years from birth to the game's current date.
+        /// </summary>
+        public int Age
+        {
+            get { return AgeAt(Born, Global.IngameDate); }
+        }
+
+        internal static int AgeAt(DateTime born, DateTime date)
+        {
+            int age = date.Year - born.Year;
+            if (date.Month < born.Month || (date.Month == born.Month && date.Day < born.Day))
+                age--;
+            return age;
+        }
+
+        public Nation Nation
+        {
+            get
+            {
+                int address = ProcessManager.ReadInt32(PersonField(StaffOffsets.Nationality));
+                return address == 0 ? null : new Nation((uint)address);
+            }
+            set { ProcessManager.WriteInt32(PersonField(StaffOffsets.Nationality), value == null ? 0 : value.MemoryAddress); }
+        }
+
+        public City CityOfBirth
+        {
+            get
+            {
+                int address = ProcessManager.ReadInt32(PersonField(StaffOffsets.CityOfBirth));
+                return address == 0 ? null : new City((uint)address);
+            }
+            set { ProcessManager.WriteInt32(PersonField(StaffOffsets.CityOfBirth), value == null ? 0 : value.MemoryAddress); }
+        }
+
+        /// <summary>
+        /// The nation of the person's record first, then those its other-nationality relations
+        /// name.
+        /// </summary>
+        public List<Nation> Nations
+        {
+            get
+            {
+                List<Nation> nations = new List<Nation>();
+                Nation nation = Nation;
+                if (nation != null)
+                    nations.Add(nation);
+                foreach (Relation relation in Relations)
+                {
+                    if (relation is OtherNationalityRelation && relation.ObjectAddress != 0)
+                        nations.Add(new Nation(relation.ObjectAddress));
+                }
+                return nations;
+            }
+        }
+
+        #endregion
+
+        #region Caps and goals
+
+        public byte IntCaps
+        {
+            get { return ProcessManager.ReadByte(PersonField(StaffOffsets.InternationalCaps)); }
+            set { ProcessManager.WriteByte(PersonField(StaffOffsets.InternationalCaps), value); }
+        }
+
+        public byte U21Caps
+        {
+            get { return ProcessManager.ReadByte(PersonField(StaffOffsets.U21InternationalCaps)); }
+            set { ProcessManager.WriteByte(PersonField(StaffOffsets.U21InternationalCaps), value); }
+        }
+
+        public byte IntGoals
+        {
+            get { return ProcessManager.ReadByte(PersonField(StaffOffsets.InternationalGoals)); }
+            set { ProcessManager.WriteByte(PersonField(StaffOffsets.InternationalGoals), value); }
+        }
+
+        public byte U21Goals
+        {
+            get { return ProcessManager.ReadByte(PersonField(StaffOffsets.U21InternationalGoals)); }
+            set { ProcessManager.WriteByte(PersonField(StaffOffsets.U21InternationalGoals), value); }
+        }
+
+        #endregion
+
+        #region Relations, languages and retirement
+
+        /// <summary>
+        /// Address of the person's relation list: its first word points to the first relation,
+        /// its second just past the last one.
+        /// </summary>
+        public int RelationsAddress
+        {
+            get { return ProcessManager.ReadInt32(PersonField(StaffOffsets.RelationsAddress)); }
+        }
+
+        public int RelationsTotal
+        {
+            get
+            {
+                int list = RelationsAddress;
+                if (list == 0)
+                    return 0;
+                return (ProcessManager.ReadInt32(list + 4) - ProcessManager.ReadInt32(list)) / RelationOffsets.RelationSize;
+            }
+        }
+
+        public List<Relation> Relations
+        {
+            get
+            {
+                List<Relation> relations = new List<Relation>();
+                int total = RelationsTotal;
+                if (total <= 0)
+                    return relations;
+                int first = ProcessManager.ReadInt32(RelationsAddress);
+                for (int i = 0; i < total; i++)
+                    relations.Add(Relation.CreateRelation((uint)(first + i * RelationOffsets.RelationSize)));
+                return relations;
+            }
+        }
+
+        public List<LanguageSpoken> Languages
+        {
+            get { return ObjectManager.LanguagesSpoken.FindAll(l => l.PlayerUsedAddress == AddressUsedInGame); }
+        }
+
+        public int NumberOfLanguagesSpoken
+        {
+            get { return Languages.Count; }
+        }
+
+        /// <summary>
+        /// The person's entry in the game's retirement list; null when the person is not retiring.
+        /// </summary>
+        public Retire RetireDate
+        {
+            get { return ObjectManager.Retirements.Find(r => r.PlayerSID == ItemRowNumber); }
+        }
+
+        /// <summary>
+        /// Set to false, the person's retirement entry no longer names the person.
+        /// </summary>
+        public bool IsRetiring
+        {
+            get { return RetireDate != null; }
+            set
+            {
+                Retire retire = RetireDate;
+                if (!value && retire != null)
+                    retire.PlayerSID = -1;
+            }
+        }
+
+        #endregion
+    }
+}
