@@ -7,15 +7,32 @@ namespace FMRTE_Framework.GameObjects
 {
     internal partial class BaseObject
     {
+        internal BaseObject(int address)
+            : this((uint)address)
+        {
+        }
+
         /// <summary>
         /// Address of the object's record in the game's memory. The other names the game objects
-        /// use for it below all read and write this one value.
+        /// use for it below all read this one value.
         /// </summary>
         public int MemoryAddress
         {
             get { return (int)wMemberOffset; }
             set { wMemberOffset = (uint)value; }
         }
+
+        internal uint Address { get { return wMemberOffset; } }
+        internal uint BaseAddress { get { return wMemberOffset; } }
+        internal uint Offset { get { return wMemberOffset; } }
+        internal uint UniqueID { get { return wMemberOffset; } }
+        internal uint uniqueKey { get { return wMemberOffset; } }
+        internal uint SafeAddress { get { return wMemberOffset; } }
+        internal uint _address { get { return wMemberOffset; } }
+        internal uint entityAddress { get { return wMemberOffset; } }
+        internal uint MemOffset { get { return wMemberOffset; } }
+        internal uint p { get { return wMemberOffset; } }
+        internal uint KeyValue { get { return wMemberOffset; } }
 
         /// <summary>
         /// Reads the game's memory for the object's own members.
@@ -41,6 +58,14 @@ namespace FMRTE_Framework.GameObjects
         internal virtual bool isUnused() { return false; }
 
         #endregion
+
+        /// <summary>
+        /// The address stored at address.
+        /// </summary>
+        protected static uint GetAddress(long address)
+        {
+            return (uint)ProcessManager.ReadInt32(address);
+        }
 
         /// <summary>
         /// Follows the property path in searchTerms (one property name each) from obj and gives

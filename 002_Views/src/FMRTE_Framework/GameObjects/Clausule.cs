@@ -5,7 +5,6 @@ using System.Windows;
 
 namespace FMRTE_Framework.GameObjects
 {
-    using BytecodeEncryptor;
 	internal sealed class Clausule : BaseObject
 	{
         public Clausule(UInt32 uniqueID)

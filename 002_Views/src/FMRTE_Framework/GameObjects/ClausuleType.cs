@@ -27,5 +27,13 @@ namespace FMRTE_Framework.GameObjects
         WageAfterReachingIntApps = 0x13,
         OptionalContractExtensionByClub = 0x16,
         WillLeaveAtEndOfContract = 0x26,
+        Transfer,
+        MinimumWage,
+        MarketValueOrRelease,
+        Salary,
+        ForeignCountryComission,
+        AwardOrBenefit,
+        Bonus,
+        Loan,
     }
 }

@@ -25,6 +25,11 @@ namespace FMRTE_Framework.GameObjects {
             set { ProcessMemory.WriteSByte (Utils.ConvertStandardTo3BitScale (value), AddressResolver.Resolve (this.Offset + AttributeOffsets.Attacking)); }
         }
 
+        public SByte Experience {
+            get { return Utils.Convert3BitScaleToStandard (ProcessMemory.ReadSByte (AddressResolver.Resolve (this.Offset + AttributeOffsets.Experience))); }
+            set { ProcessMemory.WriteSByte (Utils.ConvertStandardTo3BitScale (value), AddressResolver.Resolve (this.Offset + AttributeOffsets.Experience)); }
+        }
+
         public SByte Defending {
             get { return Utils.Convert3BitScaleToStandard (ProcessMemory.ReadSByte (AddressResolver.Resolve (this.Offset + AttributeOffsets.Defending))); }
             set { ProcessMemory.WriteSByte (Utils.ConvertStandardTo3BitScale (value), AddressResolver.Resolve (this.Offset + AttributeOffsets.Defending)); }

@@ -87,49 +87,49 @@ namespace FMRTE_Framework.GameObjects
                         {
                             // The marker value sits at a per-type offset inside the object, so
                             // that offset is subtracted to get the object's base address.
-                            toRetVal = new Player(address - Player.playerValueOffsetOld);
+                            toRetVal = new Player((uint)(address - Player.playerValueOffsetOld));
                         }
                         else if (value == Global.version.MemoryAddresses.PlayerStaffValue)
                         {
-                            toRetVal = new PlayerStaff(address - PlayerStaff.playerStaffValueOffset);
+                            toRetVal = new PlayerStaff((uint)(address - PlayerStaff.playerStaffValueOffset));
                         }
                         else if (value == Global.version.MemoryAddresses.AgentValue)
                         {
-                            toRetVal = new Agent(address - Agent.agentValueOffset);
+                            toRetVal = new Agent((uint)(address - Agent.agentValueOffset));
                         }
-                        else if (Global.version.Teams.Where(a => a.MemoryAddress == address).Count() > 0)
+                        else if (ObjectManager.Teams.Where(a => a.MemoryAddress == address).Count() > 0)
                         {
                             Nation nation;
                             // Single throws when two teams share the address, and the catch below
                             // turns that into null.
-                            int add = Global.version.Teams.Where(a => a.MemoryAddress == address).Single().MemoryAddress;
+                            int add = ObjectManager.Teams.Where(a => a.MemoryAddress == address).Single().MemoryAddress;
                             // A team that is the first team of a nation resolves to that nation.
                             // Any other team resolves to its club. Nations with null Teams are
                             // skipped.
-                            if ((nation = Global.version.Nations.Find(a => a.Teams != null && a.Teams[0].MemoryAddress == add)) != null)
+                            if ((nation = ObjectManager.Countries.Find(a => a.Teams != null && a.Teams[0].MemoryAddress == add)) != null)
                             {
                                 toRetVal = nation;
                             }
                             else
                             {
-                                toRetVal = Global.version.Teams.Where(a => a.MemoryAddress == address).Single().Club;
+                                toRetVal = ObjectManager.Teams.Where(a => a.MemoryAddress == address).Single().Club;
                             }
                         }
-                        else if (Global.version.Staffs.Where(a => a.PersonMemoryAddress == address).Count() > 0)
+                        else if (ObjectManager.NonPlayingStaff.Where(a => a.PersonMemoryAddress == address).Count() > 0)
                         {
-                            toRetVal = Global.version.Staffs.Where(a => a.PersonMemoryAddress == address).Single();
+                            toRetVal = ObjectManager.NonPlayingStaff.Where(a => a.PersonMemoryAddress == address).Single();
                         }
-                        else if (Global.version.Leagues.Where(a => a.MemoryAddress == address).Count() > 0)
+                        else if (ObjectManager.Competitions.Where(a => a.MemoryAddress == address).Count() > 0)
                         {
-                            toRetVal = Global.version.Leagues.Where(a => a.MemoryAddress == address).Single();
+                            toRetVal = ObjectManager.Competitions.Where(a => a.MemoryAddress == address).Single();
                         }
-                        else if (Global.version.Officials.Where(a => a.PersonMemoryAddress == address).Count() > 0)
+                        else if (ObjectManager.Officials.Where(a => a.PersonMemoryAddress == address).Count() > 0)
                         {
-                            toRetVal = Global.version.Officials.Where(a => a.PersonMemoryAddress == address).Single();
+                            toRetVal = ObjectManager.Officials.Where(a => a.PersonMemoryAddress == address).Single();
                         }
-                        else if (Global.version.Nations.Where(a => a.MemoryAddress == address).Count() > 0)
+                        else if (ObjectManager.Countries.Where(a => a.MemoryAddress == address).Count() > 0)
                         {
-                            toRetVal = Global.version.Nations.Where(a => a.MemoryAddress == address).Single();
+                            toRetVal = ObjectManager.Countries.Where(a => a.MemoryAddress == address).Single();
                         }
                         else
                         {

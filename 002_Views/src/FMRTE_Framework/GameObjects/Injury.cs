@@ -1,5 +1,7 @@
 using System;
 using System.Windows;
+using FMRTE_Framework.Converters;
+using FMRTE_Framework.DataManagment;
 
 namespace FMRTE_Framework.GameObjects
 {
@@ -54,7 +56,7 @@ namespace FMRTE_Framework.GameObjects
                 if (String.IsNullOrEmpty(_searchableNames))
                 {
                     _searchableNames = this.Name;
-                    _searchableNames = _searchableNames.ToKatakana();
+                    _searchableNames = _searchableNames.RemoveDiacritics();
                 }
                 return _searchableNames;
             }
@@ -392,5 +394,65 @@ namespace FMRTE_Framework.GameObjects
             }
         }
         #endregion PROPERTIES
+    
+        #region Memory
+
+        private uint baseAddress
+        {
+            get { return wMemberOffset; }
+        }
+
+        private static int DeserializeInt(long address) { return ProcessManager.ReadInt32(address); }
+        private static byte DeserializeByte(long address) { return ProcessManager.ReadByte(address); }
+        private static sbyte DeserializeSByte(long address) { return ProcessManager.ReadSByte(address); }
+        private static float DeserializeFloat(long address) { return ProcessManager.ReadFloat(address); }
+        private static short DeserializeByteSignedAndConvert2Int16(long address) { return ProcessManager.ReadSByte(address); }
+
+        /// <summary>
+        /// The text at address, at most MaxNameLength characters.
+        /// </summary>
+        private static string DeserializeString(long address) { return ProcessManager.ReadString(address, MaxNameLength); }
+
+        private void Serialize(byte value, long address) { ProcessManager.WriteByte(value, address); }
+        private void Serialize(sbyte value, long address) { ProcessManager.WriteSByte(value, address); }
+        private void Serialize(int value, long address) { ProcessManager.WriteInt32(value, address); }
+        private void Serialize(float value, long address) { ProcessManager.WriteFloat(value, address); }
+
+        private const int MaxNameLength = 0x40;
+
+        private static string FormatName(string name)
+        {
+            return name.Trim();
+        }
+
+        /// <summary>
+        /// The text shown for a key; the framework holds no translations, so the key itself.
+        /// </summary>
+        private static class U
+        {
+            public static string T(string key)
+            {
+                return key;
+            }
+        }
+
+        /// <summary>
+        /// An injury record's fields (README, "Tables without values").
+        /// </summary>
+        private static class Offsets
+        {
+            internal static class Injury
+            {
+                public static int id, name, category, matchInjuryPercentage, cause, ageRule, injurySeason, seriousness, occurrenceRatio,
+                    inactiveRatio, minimumDays, extraDays, treatment, contagious, recurring, goalKeeperPercentage, centralDefenderPercentage;
+            }
+
+            internal static class Player
+            {
+                public static int RowID;
+            }
+        }
+
+        #endregion
     }
 }

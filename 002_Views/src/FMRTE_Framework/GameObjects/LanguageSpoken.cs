@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using log4net;
 using KnowledgeConstants;
+using FMRTE_Framework.Offsets;
 
 namespace FMRTE_Framework.GameObjects
 {
@@ -17,6 +18,14 @@ namespace FMRTE_Framework.GameObjects
             // Same pointer field as LanguageKnowledge; each read builds a fresh Language.
             get { return new Language(FM.Reader.ReadUInt32(Offset + C.LAS_U32_PLANGUAGE)); }
             set { FM.Writer.Write(value.Offset, Offset + C.LAS_U32_PLANGUAGE); }
+        }
+
+        /// <summary>
+        /// The address the game knows the speaking person by.
+        /// </summary>
+        public int PlayerUsedAddress
+        {
+            get { return (int)FM.Reader.ReadUInt32(Offset + LanguageSpokenOffsets.Player); }
         }
 
         public byte Value

@@ -1,4 +1,5 @@
 using System;
+using FMRTE_Framework.DataManagment;
 
 namespace FMRTE_Framework.GameObjects;
 
@@ -38,12 +39,12 @@ internal sealed class LivedInCountry : BaseObject
 
             // An ID that matches a standard team resolves to that team's address; otherwise the ID
             // is tried as a nation ID.
-            team = G.Default.StandardTeams.Find(_ => _.Id == teamId);
+            team = ObjectManager.Teams.Find(_ => _.Id == teamId);
             if (team != null)
             {
                 return team.Address;
             }
-            Nation nation = G.Default.Nations.Find(_ => _.Id == teamId);
+            Nation nation = ObjectManager.Countries.Find(_ => _.Id == teamId);
             // The length check keeps the slot index inside the nation's team array.
             if (nation != null && nation.Teams.Length > AvailableCountrySlotFromLists)
                 return nation.Teams[AvailableCountrySlotFromLists].Address;
@@ -69,8 +70,25 @@ internal sealed class LivedInCountry : BaseObject
     public short DaysPassed
     {
         get => Memory.ReadInt16(new IntPtr(Address + (uint)AvailableCountryDayDiff));
-        set => Memory.WriteInt16(value, new IntPtr(Address + (uint)AvailableCountrySpaceOffset));
+        set => Memory.WriteInt16(value, new IntPtr(Address + (uint)AvailableCountryDayDiff));
     }
+
+    /// <summary>
+    /// Days lived in the country, under the name the player's days in country use.
+    /// </summary>
+    public short TimeLivedInPlayerCountry
+    {
+        get => DaysPassed;
+        set => DaysPassed = value;
+    }
+
+    /// <summary>
+    /// Where a lived-in entry keeps its days, which team of a nation stands for the nation, and
+    /// the team address used when an entry names neither (README, "Tables without values").
+    /// </summary>
+    private const int AvailableCountryDayDiff = 0;
+    private const int AvailableCountrySlotFromLists = 0;
+    private const int AvailableAddress = 0;
 
     public override string ToString()
     {

@@ -71,6 +71,11 @@ namespace FMRTE_Framework.GameObjects
             get { return ID; }
         }
 
+        public int SID
+        {
+            get { return ID; }
+        }
+
         public virtual Contract Contract
         {
             get { return null; }
@@ -81,19 +86,19 @@ namespace FMRTE_Framework.GameObjects
         public int FirstNameAddress
         {
             get { return ProcessManager.ReadInt32(PersonField(StaffOffsets.FirstName)); }
-            set { ProcessManager.WriteInt32(PersonField(StaffOffsets.FirstName), value); }
+            set { ProcessManager.WriteInt32(value, PersonField(StaffOffsets.FirstName)); }
         }
 
         public int LastNameAddress
         {
             get { return ProcessManager.ReadInt32(PersonField(StaffOffsets.LastName)); }
-            set { ProcessManager.WriteInt32(PersonField(StaffOffsets.LastName), value); }
+            set { ProcessManager.WriteInt32(value, PersonField(StaffOffsets.LastName)); }
         }
 
         public int NickNameAddress
         {
             get { return ProcessManager.ReadInt32(PersonField(StaffOffsets.Nickname)); }
-            set { ProcessManager.WriteInt32(PersonField(StaffOffsets.Nickname), value); }
+            set { ProcessManager.WriteInt32(value, PersonField(StaffOffsets.Nickname)); }
         }
 
         public string FirstName
@@ -154,7 +159,7 @@ namespace FMRTE_Framework.GameObjects
         public DateTime Born
         {
             get { return ProcessManager.ReadDateTime(PersonField(StaffOffsets.DateOfBirth)); }
-            set { ProcessManager.WriteDateTime(PersonField(StaffOffsets.DateOfBirth), value); }
+            set { ProcessManager.WriteDateTime(value, PersonField(StaffOffsets.DateOfBirth)); }
         }
 
         public DateTime DateOfBirth
@@ -186,7 +191,7 @@ namespace FMRTE_Framework.GameObjects
                 int address = ProcessManager.ReadInt32(PersonField(StaffOffsets.Nationality));
                 return address == 0 ? null : new Nation((uint)address);
             }
-            set { ProcessManager.WriteInt32(PersonField(StaffOffsets.Nationality), value == null ? 0 : value.MemoryAddress); }
+            set { ProcessManager.WriteInt32(value == null ? 0 : value.MemoryAddress, PersonField(StaffOffsets.Nationality)); }
         }
 
         public City CityOfBirth
@@ -196,7 +201,7 @@ namespace FMRTE_Framework.GameObjects
                 int address = ProcessManager.ReadInt32(PersonField(StaffOffsets.CityOfBirth));
                 return address == 0 ? null : new City((uint)address);
             }
-            set { ProcessManager.WriteInt32(PersonField(StaffOffsets.CityOfBirth), value == null ? 0 : value.MemoryAddress); }
+            set { ProcessManager.WriteInt32(value == null ? 0 : value.MemoryAddress, PersonField(StaffOffsets.CityOfBirth)); }
         }
 
         /// <summary>
@@ -227,25 +232,25 @@ namespace FMRTE_Framework.GameObjects
         public byte IntCaps
         {
             get { return ProcessManager.ReadByte(PersonField(StaffOffsets.InternationalCaps)); }
-            set { ProcessManager.WriteByte(PersonField(StaffOffsets.InternationalCaps), value); }
+            set { ProcessManager.WriteByte(value, PersonField(StaffOffsets.InternationalCaps)); }
         }
 
         public byte U21Caps
         {
             get { return ProcessManager.ReadByte(PersonField(StaffOffsets.U21InternationalCaps)); }
-            set { ProcessManager.WriteByte(PersonField(StaffOffsets.U21InternationalCaps), value); }
+            set { ProcessManager.WriteByte(value, PersonField(StaffOffsets.U21InternationalCaps)); }
         }
 
         public byte IntGoals
         {
             get { return ProcessManager.ReadByte(PersonField(StaffOffsets.InternationalGoals)); }
-            set { ProcessManager.WriteByte(PersonField(StaffOffsets.InternationalGoals), value); }
+            set { ProcessManager.WriteByte(value, PersonField(StaffOffsets.InternationalGoals)); }
         }
 
         public byte U21Goals
         {
             get { return ProcessManager.ReadByte(PersonField(StaffOffsets.U21InternationalGoals)); }
-            set { ProcessManager.WriteByte(PersonField(StaffOffsets.U21InternationalGoals), value); }
+            set { ProcessManager.WriteByte(value, PersonField(StaffOffsets.U21InternationalGoals)); }
         }
 
         #endregion
@@ -282,7 +287,12 @@ namespace FMRTE_Framework.GameObjects
                     return relations;
                 int first = ProcessManager.ReadInt32(RelationsAddress);
                 for (int i = 0; i < total; i++)
-                    relations.Add(Relation.CreateRelation((uint)(first + i * RelationOffsets.RelationSize)));
+                {
+                    Relation relation = Relation.CreateRelation((uint)(first + i * RelationOffsets.RelationSize));
+                    relation.Owner = PersonAddress;
+                    relation.OwnerType = this is Player ? EnumRelationOwnerType.Player : EnumRelationOwnerType.Staff;
+                    relations.Add(relation);
+                }
                 return relations;
             }
         }

@@ -67,5 +67,15 @@ namespace FMRTE_Framework.GameObjects
                     Memory.WritePointer((Pointer)value.entityAddress, (Pointer)(entityAddress + Offsets.NATION));
             }
         }
+
+        /// <summary>
+        /// Offsets within a name record (README, "Tables without values").
+        /// </summary>
+        private static class Offsets
+        {
+            public static int NAME;
+            public static int REGION;
+            public static int NATION;
+        }
     }
 }

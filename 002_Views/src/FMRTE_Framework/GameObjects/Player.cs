@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using FMRTE_Framework.DataManagment;
 using FMRTE_Framework.Scouting;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -22,7 +23,7 @@ namespace FMRTE_Framework.GameObjects
             // Assigned after the base constructor has run on the person sub-record at
             // memoryAddress + PERSON_ADDRESS. From here on MemoryAddress is the player record, and
             // every PlayerOffsets value below is relative to it.
-            MemoryAddress = memoryAddress;
+            MemoryAddress = (int)memoryAddress;
             // Created last, once MemoryAddress holds the player address. CA, PA and AskValue are
             // all served through it.
             tmp = new PlayerCache(this);
@@ -73,7 +74,7 @@ namespace FMRTE_Framework.GameObjects
                 uint nextClubAddress = 0x02;//None
 
                 if (value != null)
-                    nextClubAddress = value.MemoryAddress;
+                    nextClubAddress = (uint)value.MemoryAddress;
 
                 NationalTeamAddress = nextClubAddress;
             }
@@ -89,7 +90,7 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return PlayerInformation.Instance(this).ToString();
+                return new PlayerInformation(this).ToString();
             }
             set { }
         }
@@ -103,7 +104,7 @@ namespace FMRTE_Framework.GameObjects
             {
                 int Address = Memory.ReadInt32(this.MemoryAddress + Constants.PlayerOffsets.PERSON_ADDRESS);
 
-                int ServerValue = FMRTE_Framework.Core.Memory.GetCurrentUser().Manager.Person.Header.Address;
+                int ServerValue = ObjectManager.Gamers.Count > 0 ? ObjectManager.Gamers[0].PersonMemoryAddress : Constants.GeneralValues.NOT_FOUND;
 
                 // Compares the person pointer stored in this record with the current user's
                 // manager person. When that lookup gives NOT_FOUND, every player reports true.
@@ -253,7 +254,7 @@ namespace FMRTE_Framework.GameObjects
                     PlayerInjuries.SetParentAddress(InjuryAddress);
 
                     for (int I = 0; I < Settings; I++)
-                        PlayerInjuries.Add(PlayerInjury.Instance(Memory.ReadUInt32(CapacityAddress + Constants.PlayerOffsets.INJURY_OBJECT_SIZE * I)));
+                        PlayerInjuries.Add(new PlayerInjury(Memory.ReadUInt32(CapacityAddress + Constants.PlayerOffsets.INJURY_OBJECT_SIZE * I)));
                 }
 
                 return PlayerInjuries;
@@ -603,7 +604,7 @@ namespace FMRTE_Framework.GameObjects
 
         public Transfer Transfer
         {
-            get { return Transfer.Instance(PersonAddress); }
+            get { return new Transfer(PersonAddress); }
         }
 
         #endregion
@@ -732,20 +733,20 @@ namespace FMRTE_Framework.GameObjects
                 // The first read computes the rating and records the game date it was computed at.
                 if (_Rating == null)
                 {
-                    PlayerStatic stats = PlayerStatic.Instance(this);
-                    lastRatingCalculation = FMRTE_Framework.Core.Memory.DateNow;                   
+                    PlayerStatic stats = new PlayerStatic(this);
+                    lastRatingCalculation = Global.IngameDate;                   
                     _Rating = Scout.RateThisPlayer(ref stats);
                     stats = null;
                     return _Rating;
                 }
                 else
                 {
-                    System.DateTime elapsedTime = new System.DateTime((long)(FMRTE_Framework.Core.Memory.DateNow.Ticks - lastRatingCalculation.Ticks));
+                    System.DateTime elapsedTime = new System.DateTime((long)(Global.IngameDate.Ticks - lastRatingCalculation.Ticks));
                     //refresh rating every month
                     if (elapsedTime.Month > 0)
                     {
-                        PlayerStatic stats = PlayerStatic.Instance(this);
-                        lastRatingCalculation = FMRTE_Framework.Core.Memory.DateNow;
+                        PlayerStatic stats = new PlayerStatic(this);
+                        lastRatingCalculation = Global.IngameDate;
                         _Rating = Scout.RateThisPlayer(ref stats);
                         stats = null;
                         return _Rating;
@@ -760,7 +761,7 @@ namespace FMRTE_Framework.GameObjects
         {
             // Builds a fresh PlayerStatic on every call; positional ratings are not kept in
             // _Rating.
-            PlayerStatic pl = PlayerStatic.Instance(this);
+            PlayerStatic pl = new PlayerStatic(this);
             return Scout.RateThisPlayerForPosition(pl, position);
         }
         #endregion
@@ -770,15 +771,15 @@ namespace FMRTE_Framework.GameObjects
         [ShowInGUI(false)]
         internal virtual uint AttributesAddress
         {
-            // All five attribute views below are built from this single base address.
-            get { return (uint)(this.MemoryAddress + Constants.PlayerOffsets.ATTRIBUTES); }
+            // All five attribute views below are built from the skills block this address points to.
+            get { return (uint)ProcessManager.ReadInt32(this.MemoryAddress + Constants.PlayerOffsets.ATTRIBUTES); }
         }
 
         public virtual GoalKeeperAttributes GoalKeeperAttributes
         {
             get
             {
-                return GoalKeeperAttributes.Instance(this.AttributesAddress);
+                return new GoalKeeperAttributes(this.AttributesAddress);
             }
         }
 
@@ -786,7 +787,7 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return MentalAttributes.Instance(this.AttributesAddress);
+                return new MentalAttributes(this.AttributesAddress);
             }
         }
 
@@ -794,7 +795,7 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return PhysicalAttributes.Instance(this.AttributesAddress);
+                return new PhysicalAttributes(this.AttributesAddress);
             }
         }
 
@@ -802,7 +803,7 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return HiddenAttributes.Instance(this.AttributesAddress);
+                return new HiddenAttributes(this.AttributesAddress);
             }
         }
 
@@ -810,7 +811,7 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return TechnicalAttributes.Instance(this.AttributesAddress);
+                return new TechnicalAttributes(this.AttributesAddress);
             }
         }
 
@@ -822,7 +823,7 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return Positions.Instance(MemoryAddress);
+                return new Positions((uint)MemoryAddress);
             }
         }
 
@@ -835,7 +836,7 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return PersonalityAttributes.Instance(PersonalityAddress);
+                return new PersonalityAttributes(PersonalityAddress);
             }
         }
 
@@ -923,7 +924,7 @@ namespace FMRTE_Framework.GameObjects
                     {
                         foreach (Relation r in pers)
                         {
-                            if (r is PlayerTeamRelation && r.PlayerID == address)
+                            if (r is CompetitionRegistrationRelation && r.PlayerID == address)
                                 return (sbyte)r.ExtraValue;
                         }
                     }
@@ -955,7 +956,7 @@ namespace FMRTE_Framework.GameObjects
                     //então por dedução é uma relação no futebol que possui o jogador
                     if (PersonalityArchive != null && NumberOfRelations > 0)
                     {
-                        Relation squadNumber = PersonalityArchive.Find(r => r is PlayerTeamRelation && r.PlayerID == address);
+                        Relation squadNumber = PersonalityArchive.Find(r => r is CompetitionRegistrationRelation && r.PlayerID == address);
 
                         if (squadNumber != null)
                         {
@@ -966,10 +967,10 @@ namespace FMRTE_Framework.GameObjects
                         else
                         {
                             // If no relation exists for this team, the first relation whose exact
-                            // type is PlayerClubRelation is retargeted to the team.
+                            // type is FormedAtClubRelation is retargeted to the team.
                             // GetType().Equals does not match derived types. If there is no such
                             // relation, only the contracts change.
-                            squadNumber = PersonalityArchive.Find(r => r.GetType().Equals(typeof(PlayerClubRelation)));
+                            squadNumber = PersonalityArchive.Find(r => r.GetType().Equals(typeof(FormedAtClubRelation)));
                             if(squadNumber != null && address > 0x1F)
                             {
                                 //ok, existe uma relação que pode ser sobreposta
@@ -1015,7 +1016,7 @@ namespace FMRTE_Framework.GameObjects
 
                         if (primaryNation.MemoryAddress > 0x1F)
                         {
-                            LivedInCountry liv = countriesLivedIn.Find(r => IsCurrentTeamCountry(r, primaryNation.MemoryAddress));
+                            LivedInCountry liv = countriesLivedIn.Find(r => IsCurrentTeamCountry(r, (uint)primaryNation.MemoryAddress));
 
                             return liv != null ? liv.TimeLivedInPlayerCountry : (short)0;
                         }
@@ -1091,7 +1092,7 @@ namespace FMRTE_Framework.GameObjects
                     return null;
 
                 for (int i = 0; i < count; i++)
-                    countries.Add(LivedInCountry.Instance(Memory.ReadUInt32(list + Constants.CountriesLivedInOffsets.LIVEDIN_OBJECT_SIZE * i)));
+                    countries.Add(new LivedInCountry(Memory.ReadUInt32(list + Constants.CountriesLivedInOffsets.LIVEDIN_OBJECT_SIZE * i)));
 
                 return countries;
             }
@@ -1119,7 +1120,7 @@ namespace FMRTE_Framework.GameObjects
                     // costs a linear search over World.Clubs.
                     int IDClub = Memory.ReadInt32(memoryAddress + Constants.GeneralValues.POINTER_SIZE * i);
 
-                    Club Club = World.Clubs.Find(delegate(Club clu) { return clu.ID == IDClub; });
+                    Club Club = ObjectManager.Clubs.Find(delegate(Club clu) { return clu.ID == IDClub; });
 
                     if (Club != null)
                         ActualInterestedClubs.Add(Club);
@@ -1202,7 +1203,7 @@ namespace FMRTE_Framework.GameObjects
             // none of that type, the call returns without change.
             if (P != null && P.PersonalityArchive != null && P.NumberOfRelations > 0x00) //Verifica condições para bloco.
             {
-                Relation Arch = P.PersonalityArchive.Find(r => r.Type == EnumRelationOwnerType.Player);
+                Relation Arch = P.PersonalityArchive.Find(r => r.OwnerType == EnumRelationOwnerType.Player);
 
                 if (Arch == null)
                     return;
@@ -1210,7 +1211,7 @@ namespace FMRTE_Framework.GameObjects
                 //Marca o jogador como WonderKid
                 Arch = Arch.Clone(RelationSubType.WonderKid);
 
-                Arch.PlayerID = this.MemoryAddress;
+                Arch.PlayerID = (uint)this.MemoryAddress;
                 Arch.ExtraValue = (byte)Constants.ArchivementsIds.WONDERKID;
                 Arch = null;
             }
@@ -1244,7 +1245,7 @@ namespace FMRTE_Framework.GameObjects
             }
             set
             {
-                uint address = value != null ? value.MemoryAddress : 0x2E;
+                uint address = value != null ? (uint)value.MemoryAddress : 0x2E;
 
                 Memory.WriteUInt32(address, this.MemoryAddress + Constants.PlayerOffsets.AGENT_ADDRESS);
             }
@@ -1278,11 +1279,11 @@ namespace FMRTE_Framework.GameObjects
 
             foreach (Team team in teams)
             {
-                uint teamAddress = team.MemoryAddress;
+                uint teamAddress = (uint)team.MemoryAddress;
 
                 // True when any of the club's teams is the target of a PlayerClubRelation. False
                 // for a club with no teams or a player with no relations.
-                if (relations.Exists(r => r is PlayerClubRelation && r.PlayerID == teamAddress))
+                if (relations.Exists(r => r is FormedAtClubRelation && r.PlayerID == teamAddress))
                     return true;
             }
 
@@ -1296,9 +1297,9 @@ namespace FMRTE_Framework.GameObjects
             if (relations == null || relations.Count == 0)
                 return false;
 
-            uint nationAddress = nation.MemoryAddress;
+            uint nationAddress = (uint)nation.MemoryAddress;
 
-            if (relations.Exists(r => r is PlayerNationRelation && r.PlayerID == nationAddress))
+            if (relations.Exists(r => r is FormedAtCountryRelation && r.PlayerID == nationAddress))
                 return true;
             else
                 return false;
@@ -1334,7 +1335,7 @@ namespace FMRTE_Framework.GameObjects
                 if(pers == null)
                     return false;
 
-                Relation rel = pers.Find(r => r.SubType == RelationSubType.RetiredInternational);
+                Relation rel = pers.Find(r => r.SubType == RelationSubType.RetiredFromInternationalFootball);
 
                 return rel != null ? true : false;
             }
@@ -1344,15 +1345,15 @@ namespace FMRTE_Framework.GameObjects
                 if (pers == null)
                     return;
 
-                Relation rel = pers.FirstOrDefault(r => r.SubType == RelationSubType.RetiredInternational);
+                Relation rel = pers.FirstOrDefault(r => r.SubType == RelationSubType.RetiredFromInternationalFootball);
 
                 if (rel != null)
                 {
                     if (value == true)
                     {
                         //apenas repete as propriedades de um outro relatório
-                        rel = rel.Clone(RelationSubType.RetiredInternational);
-                        rel.PlayerID = this.HasContract ? this.Contract.Club.MemoryAddress : World.Clubs.FirstOrDefault().MemoryAddress;
+                        rel = rel.Clone(RelationSubType.RetiredFromInternationalFootball);
+                        rel.PlayerID = this.HasContract ? (uint)this.Contract.Club.MemoryAddress : (uint)ObjectManager.Clubs.FirstOrDefault().MemoryAddress;
                         rel.ExtraValue = (byte)EnumRelationOwnerType.Player;
                     }
                 }
@@ -1366,12 +1367,12 @@ namespace FMRTE_Framework.GameObjects
                     var besteRel = pers.FirstOrDefault(r => r.SubType == RelationSubType.BestePlayer);
 
                     if (besteRel == null)
-                        besteRel = pers.FirstOrDefault(r => r.Type == EnumRelationOwnerType.Player);
+                        besteRel = pers.FirstOrDefault(r => r.OwnerType == EnumRelationOwnerType.Player);
 
                     if (besteRel == null)
                         return;
 
-                    besteRel = besteRel.Clone(RelationSubType.RetiredInternational);
+                    besteRel = besteRel.Clone(RelationSubType.RetiredFromInternationalFootball);
                 }
             }
         }

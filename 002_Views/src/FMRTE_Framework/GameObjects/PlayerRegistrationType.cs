@@ -9,5 +9,10 @@ namespace FMRTE_Framework.GameObjects
         UEFARegistration = 0,
         LibertadoresRegistration = 2,
         ClubWorldChampionshipRegistration = 0x10,
+        FirstTeam,
+        Reserve,
+        Under18,
+        Loan,
+        WaitingList,
     }
 }

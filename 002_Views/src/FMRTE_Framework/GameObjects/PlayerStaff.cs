@@ -8,6 +8,7 @@ namespace FMRTE_Framework.GameObjects
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
+    using FMRTE_Framework.Offsets;
 
     #region Class Declaration
     //<summary>
@@ -36,6 +37,14 @@ namespace FMRTE_Framework.GameObjects
             // Both addresses are assigned before this is passed to PSOF.StaffType, so that call
             // sees the final addresses.
             staffObject = new Staff(PSOF.StaffType(this));
+        }
+
+        /// <summary>
+        /// How far into a player-staff record lies the address the game knows the person by.
+        /// </summary>
+        internal static int playerStaffValueOffset
+        {
+            get { return PlayerStaffOffsets.AddressUsedInGame; }
         }
 
         #region Private Function
@@ -394,7 +403,7 @@ namespace FMRTE_Framework.GameObjects
             }
         }
 
-        public CoachTacticalAttributes TacticalAttributes
+        public TacticalAttributes TacticalAttributes
         {
             get { return PSOF.TacticalAttributes(staffObject); }
         }

@@ -1,4 +1,6 @@
 using System;
+using FMRTE_Framework.DataManagment;
+using FMRTE_Framework.Offsets;
 
 
 namespace FMRTE_Framework.GameObjects
@@ -12,17 +14,16 @@ namespace FMRTE_Framework.GameObjects
 
 		public DateTime InitDate
 		{
-			// Each date is an int at the offset, followed by a ushort flag four bytes later; any
-			// nonzero flag is passed as true.
-			get { return Serializer.ParseToDate(GameHelper.ReadInt(GetBaseAddress() + Offset.Player.playerUnhappiness.initDate), GameHelper.ReadUShort(GetBaseAddress() + Offset.Player.playerUnhappiness.initDate + 4) != 0); }
-            set { Serializer.WriteDate(value, GetBaseAddress() + Offset.Player.playerUnhappiness.initDate); }
+			// Each date is kept in the game's date format at its offset.
+			get { return ProcessManager.ReadDateTime(GetBaseAddress() + Offset.Player.playerUnhappiness.initDate); }
+            set { ProcessManager.WriteDateTime(value, GetBaseAddress() + Offset.Player.playerUnhappiness.initDate); }
 		}
 
 		public DateTime EndDate
 		{
-			// Uses the same layout as InitDate: an int value, then a ushort flag at offset + 4.
-			get { return Serializer.ParseToDate(GameHelper.ReadInt(GetBaseAddress() + Offset.Player.playerUnhappiness.endDate), GameHelper.ReadUShort(GetBaseAddress() + Offset.Player.playerUnhappiness.endDate + 4) != 0); }
-			set { Serializer.WriteDate(value, GetBaseAddress() + Offset.Player.playerUnhappiness.endDate); }
+			// Uses the same layout as InitDate.
+			get { return ProcessManager.ReadDateTime(GetBaseAddress() + Offset.Player.playerUnhappiness.endDate); }
+			set { ProcessManager.WriteDateTime(value, GetBaseAddress() + Offset.Player.playerUnhappiness.endDate); }
 		}
 
 		public Int16 Reason
@@ -36,6 +37,28 @@ namespace FMRTE_Framework.GameObjects
 			// The type is stored as one signed byte.
 			get { return (UnhappinessType)GameHelper.ReadSByteToInt(GetBaseAddress() + Offset.Player.playerUnhappiness.type); }
 			set { GameHelper.WriteSByte((sbyte)value, GetBaseAddress() + Offset.Player.playerUnhappiness.type); }
+		}
+	
+		/// <summary>
+		/// The unhappiness record's fields, as PlayerUnhappinessOffsets places them.
+		/// </summary>
+		private static class Offset
+		{
+			internal static class Player
+			{
+				internal static class playerUnhappiness
+				{
+					public static int initDate { get { return PlayerUnhappinessOffsets.InitDate; } }
+					public static int endDate { get { return PlayerUnhappinessOffsets.EndDate; } }
+					public static int reasonOff { get { return PlayerUnhappinessOffsets.Reason; } }
+					public static int type { get { return PlayerUnhappinessOffsets.Type; } }
+				}
+			}
+		}
+
+		private uint GetBaseAddress()
+		{
+			return wMemberOffset;
 		}
 	}
 }

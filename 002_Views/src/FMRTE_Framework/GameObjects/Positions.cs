@@ -403,5 +403,14 @@ namespace FMRTE_Framework.GameObjects
                 XmlHelper.SetXmlValue(value, XmlHelper.AppendHashTag(MemoryAddress + Offsets.PosWBR));
             }
         }
+    
+        /// <summary>
+        /// Where each position rating lies from the player's address (README, "Tables without
+        /// values").
+        /// </summary>
+        private static class Offsets
+        {
+            public static int PosGK, PosSWP, PosDL, PosDC, PosDR, PosWBL, PosWBR, PosDM, PosML, PosMC, PosMR, PosAML, PosAMC, PosAMR, PosST;
+        }
     }
 }

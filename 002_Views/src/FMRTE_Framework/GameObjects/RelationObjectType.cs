@@ -10,6 +10,8 @@ namespace FMRTE_Framework.GameObjects
         Country,
         Person,
         ClubV2,
-        Team
+        Team,
+        Competition,
+        YouthClub
     }
 }

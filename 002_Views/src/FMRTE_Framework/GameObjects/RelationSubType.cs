@@ -25,6 +25,21 @@ namespace FMRTE_Framework.GameObjects
         LibertadoresRegistration = 16,
         ClubWorldChampionshipRegistration = 17,
         InternationalWithdrawal = 18,
-        RetiredFromInternationalFootball = 19
+        RetiredFromInternationalFootball = 19,
+        Nothing = 20,
+        WonderKid = 21,
+        BestePlayer = 22,
+        Currently_Registered_First_Team = 23,
+        Currently_Registered_Reserve_Team = 24,
+        Currently_Registered_Under_18 = 25,
+        Currently_Registered_Loaned_Out = 26,
+        Waiting_List = 27,
+        First_Team = 28,
+        Reserve_Team = 29,
+        Under_18_Team = 30,
+        National_Team = 31,
+        National_U21_Team = 32,
+        National_U_20_Team = 33,
+        At = 34
     }
 }

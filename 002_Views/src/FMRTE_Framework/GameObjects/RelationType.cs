@@ -19,5 +19,6 @@ namespace FMRTE_Framework.GameObjects
         FormedAtClub = 0x48,
         InternationalWithdrawal = 0x51,
         GamesPlayed = 0x6a,
+        Unknown = 0,
     }
 }

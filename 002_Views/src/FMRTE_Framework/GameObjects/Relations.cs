@@ -431,7 +431,7 @@ namespace FMRTE_Framework.GameObjects
         /// </summary>
         public Type GetReasonPickerType(bool PositiveReason)
         {
-            return PositiveReason ? typeof(LikePersonReasons) : typeof(DislikePersonReasons);
+            return PositiveReason ? typeof(RelationLikesPersonReasons) : typeof(DislikePersonReasons);
         }
 
         internal override RelationSubType SubType
@@ -484,7 +484,7 @@ namespace FMRTE_Framework.GameObjects
         /// </summary>
         public Type GetReasonPickerType(bool PositiveReason)
         {
-            return typeof(LikeClubReasons);
+            return typeof(RelationLikesClubReason);
         }
 
         internal override RelationSubType SubType
@@ -520,7 +520,7 @@ namespace FMRTE_Framework.GameObjects
             // Initialising writes Yes into the game's memory, so every extra nationality set up
             // here is marked permanent. It uses the OtherNationality offset, not the like/dislike
             // one.
-            DatabaseProcesses.WriteRelationData((byte)RelationPermanent.Yes, ObjectAddress + Offsets.OtherNationality.Permanent);
+            DatabaseProcesses.WriteRelationData((byte)RelationPermanent.Permanent, ObjectAddress + Offsets.OtherNationality.Permanent);
         }
 
         internal override RelationSubType SubType

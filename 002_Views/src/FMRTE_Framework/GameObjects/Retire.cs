@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Field = FMRTE_Framework.Offsets.SponsorOffsets;
 
 
 namespace FMRTE_Framework.GameObjects
@@ -60,6 +61,14 @@ namespace FMRTE_Framework.GameObjects
         {
             get { return Memory.ReadDate(BaseAddress + (uint)Offset.StartDate, Game.Type == FMGame.FM07); }
             set { Memory.WriteDate(value, BaseAddress + (uint)Offset.StartDate); }
+        }
+
+        /// <summary>
+        /// A retirement record's dates (README, "Tables without values").
+        /// </summary>
+        private static class Offset
+        {
+            public static int Date, StartDate;
         }
     }
 

@@ -200,9 +200,9 @@ namespace FMRTE_Framework.GameObjects
         /// <summary>
         /// Gets the coach tactical attributes.
         /// </summary>
-        public CoachTacticalAttributes TacticalAttributes
+        public TacticalAttributes TacticalAttributes
         {
-            get { return new CoachTacticalAttributes(Address + STAFF_CONST.STAFF_ADDRESS_CHAIRMAN_BASE); }
+            get { return new TacticalAttributes(Address + STAFF_CONST.STAFF_ADDRESS_CHAIRMAN_BASE); }
         }
 
 

@@ -379,6 +379,7 @@ namespace FMRTE_Framework.GameObjects
 
 		public Team Team
 		{
+			get { return TeamAt(STAFF_TEAM); }
 			set
 			{
 			}
@@ -386,6 +387,7 @@ namespace FMRTE_Framework.GameObjects
 
 		public Team NationalTeam
 		{
+			get { return TeamAt(STAFF_NATIONAL_TEAM); }
 			set
 			{
 			}
@@ -411,7 +413,7 @@ namespace FMRTE_Framework.GameObjects
 		{
 			get
 			{
-				string positionInEnum = ((StaffJobType)this.JobId).ToString();
+				string positionInEnum = ((JobType)this.JobId).ToString();
                 
 				int result;
 				// An undefined enum value formats as digits, e.g. 99 gives "Unknown(99)".
@@ -441,10 +443,9 @@ namespace FMRTE_Framework.GameObjects
 			get
 			{
 				Contract contract = NationalTeamContract;
-				// Without a national contract this reads as Goalkeeper, and the setter does
-				// nothing.
+				// Without a national contract this reads as Free, and the setter does nothing.
 				if (contract == Contract.Null)
-					return JobType.Goalkeeper;
+					return JobType.Free;
 
 				return contract.Job;
 			}

@@ -28,6 +28,29 @@ namespace FMRTE_Framework.GameObjects {
             set { ProcessMemory.WriteSByte (Utils.ConvertStandardTo3BitScale (value), AddressResolver.Resolve (this.Offset + AttributeOffsets.Determination)); }
         }
 
+        /// <summary>
+        /// The level of discipline under the name the star ratings use.
+        /// </summary>
+        public SByte Discipline {
+            get { return LevelOfDiscipline; }
+            set { LevelOfDiscipline = value; }
+        }
+
+        public SByte Defense_R {
+            get { return Utils.Convert3BitScaleToStandard (ProcessMemory.ReadSByte (AddressResolver.Resolve (this.Offset + AttributeOffsets.Defense_R))); }
+            set { ProcessMemory.WriteSByte (Utils.ConvertStandardTo3BitScale (value), AddressResolver.Resolve (this.Offset + AttributeOffsets.Defense_R)); }
+        }
+
+        public SByte Defense_K {
+            get { return Utils.Convert3BitScaleToStandard (ProcessMemory.ReadSByte (AddressResolver.Resolve (this.Offset + AttributeOffsets.Defense_K))); }
+            set { ProcessMemory.WriteSByte (Utils.ConvertStandardTo3BitScale (value), AddressResolver.Resolve (this.Offset + AttributeOffsets.Defense_K)); }
+        }
+
+        public SByte Defense_U {
+            get { return Utils.Convert3BitScaleToStandard (ProcessMemory.ReadSByte (AddressResolver.Resolve (this.Offset + AttributeOffsets.Defense_U))); }
+            set { ProcessMemory.WriteSByte (Utils.ConvertStandardTo3BitScale (value), AddressResolver.Resolve (this.Offset + AttributeOffsets.Defense_U)); }
+        }
+
         public SByte JudgingPlayerAbility {
             get { return Utils.Convert3BitScaleToStandard (ProcessMemory.ReadSByte (AddressResolver.Resolve (this.Offset + AttributeOffsets.JudgingPlayerAbility))); }
             set { ProcessMemory.WriteSByte (Utils.ConvertStandardTo3BitScale (value), AddressResolver.Resolve (this.Offset + AttributeOffsets.JudgingPlayerAbility)); }

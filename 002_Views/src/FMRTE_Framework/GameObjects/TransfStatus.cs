@@ -12,5 +12,8 @@ namespace FMRTE_Framework.GameObjects
         LoanNone = 0,
         Loan = 2,
         LoanNotFor = 0x40,
+        Nonstatus,
+        Interested,
+        Listed,
     }
 }

@@ -42,5 +42,13 @@ namespace FMRTE_Framework.GameObjects
         {
             return string.Concat(this.Player, " : Date : ", this.Date);
         }
+    
+        private static class Offsets
+        {
+            /// <summary>
+            /// How far into a player's record lies the address the game knows the player by.
+            /// </summary>
+            public static int PlayerOffsetDiff { get { return FMRTE_Framework.Offsets.PlayerOffsets.AddressUsedInGame; } }
+        }
     }
 }

@@ -301,5 +301,13 @@ namespace FMRTE_Framework.GameObjects
             // reflects the game state at that moment.
             return string.Format("{0}{1}{2}{3}{4}{5}{6}{7}{8}", Player," : Buyer ",BuyerTeam," : Seller : ",SellerTeam," : Transfer Value : ",Value," : Status : ",Status);
         }
+    
+        private static class Offsets
+        {
+            /// <summary>
+            /// How far into a player's record lies the address the game knows the player by.
+            /// </summary>
+            public static int PlayerOffsetDiff { get { return FMRTE_Framework.Offsets.PlayerOffsets.AddressUsedInGame; } }
+        }
     }
 }

@@ -12,5 +12,13 @@ namespace FMRTE_Framework.Offsets
 
         public static int STRUCT_OFFSET;
         public static int CONTRACT_FLAG;
+        public static int Club;
+        public static int Team;
+        public static int JobType;
+        public static int ContractStarted;
+        public static int ContractExpiryDate;
+        public static int Wage;
+        public static int SquadNumber;
+        public static int CurrentInformation;
     }
 }

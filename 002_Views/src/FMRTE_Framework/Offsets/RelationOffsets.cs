@@ -34,5 +34,11 @@ namespace FMRTE_Framework.Offsets {
         /// one at 7.
         /// </summary>
         public static byte RelationSize = 12;
+
+        /// <summary>
+        /// The relation type and its second type under the names the relation classes use.
+        /// </summary>
+        public static byte Type { get { return RelationInfoType; } }
+        public static byte DetailedType { get { return RelationType2; } }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using FMRTE_Framework.Offsets;
 
 namespace FMRTE_Framework.GameObjects
 {
@@ -15,6 +16,30 @@ namespace FMRTE_Framework.GameObjects
         internal abstract RelationSubType SubType { get; set; }
 
         internal Relation(uint address) : base(address) { }
+
+        /// <summary>
+        /// Address of the person whose relation this is, and what kind of person that is; set by
+        /// the person that lists it.
+        /// </summary>
+        internal uint Owner { get; set; }
+        internal EnumRelationOwnerType OwnerType { get; set; }
+
+        internal uint PlayerID
+        {
+            get { return ObjectAddress; }
+            set { ObjectAddress = value; }
+        }
+
+        internal byte ExtraValue
+        {
+            get { return Value; }
+            set { Value = value; }
+        }
+
+        internal Relation Clone(RelationSubType subType)
+        {
+            return Setup(subType);
+        }
 
         internal virtual uint ObjectAddress
         {
@@ -90,16 +115,16 @@ namespace FMRTE_Framework.GameObjects
                     return RelationType.LikesPerson;
 
                 case RelationSubType.DeslikesPerson:
-                    return RelationType.DislikesPerson;
+                    return RelationType.DeslikesPerson;
 
                 case RelationSubType.LikesClub:
                     return RelationType.LikesClub;
 
                 case RelationSubType.DeslikesClub:
-                    return RelationType.DislikesClub;
+                    return RelationType.DeslikesClub;
 
                 case RelationSubType.RivalClub:
-                    return RelationType.Rival;
+                    return RelationType.RivalClub;
 
                 case RelationSubType.FormedAtCountry_0_21:
                 case RelationSubType.FormedAtCountry_15_21:
@@ -116,7 +141,7 @@ namespace FMRTE_Framework.GameObjects
                 case RelationSubType.SquadRegistration:
                 case RelationSubType.LibertadoresRegistration:
                 case RelationSubType.ClubWorldChampionshipRegistration:
-                    return RelationType.Registration;
+                    return RelationType.CompetitionRegistration;
 
                 case RelationSubType.LeagueRegistration:
                     // This throw ends Setup before any memory write happens.
@@ -137,6 +162,33 @@ namespace FMRTE_Framework.GameObjects
                 default:
                     return RelationType.Unknown;
 
+            }
+        }
+
+        /// <summary>
+        /// Where the relation classes keep their own fields within a relation (README, "Tables
+        /// without values").
+        /// </summary>
+        internal static class Offsets
+        {
+            internal static class LikeDislikeRelation
+            {
+                public static uint Permanent, Reason;
+            }
+
+            internal static class PlayerRelationStructure
+            {
+                public static uint PlayerRegistrationType, PlayerRegistrationApps;
+            }
+
+            internal static class TeamChoicesRelation
+            {
+                public static uint SquadIndex;
+            }
+
+            internal static class OtherNationality
+            {
+                public static uint Permanent;
             }
         }
 
@@ -161,16 +213,16 @@ namespace FMRTE_Framework.GameObjects
             {
 
                 case RelationSubType.LikesPerson:
-                    return new LikesPersonRelation(relationAddress);
+                    return new LikePersonRelation(relationAddress);
 
                 case RelationSubType.DeslikesPerson:
-                    return new DeslikesPersonRelation(relationAddress);
+                    return new DislikePersonRelation(relationAddress);
 
                 case RelationSubType.LikesClub:
                     return new LikesClubRelation(relationAddress);
 
                 case RelationSubType.DeslikesClub:
-                    return new DeslikesClubRelation(relationAddress);
+                    return new DislikesClubRelation(relationAddress);
                 case RelationSubType.RivalClub:
                     return new RivalClubRelation(relationAddress);
 
@@ -189,7 +241,7 @@ namespace FMRTE_Framework.GameObjects
                 case RelationSubType.SquadRegistration:
                 case RelationSubType.LibertadoresRegistration:
                 case RelationSubType.ClubWorldChampionshipRegistration:
-                    return new RegistrationRelation(relationAddress, relationSubType);
+                    return new CompetitionRegistrationRelation(relationAddress, relationSubType);
 
                 case RelationSubType.LeagueRegistration:
                     return new LeagueRegistrationRelation(relationAddress);
@@ -218,18 +270,18 @@ namespace FMRTE_Framework.GameObjects
             {
 
                 case RelationType.LikesPerson:
-                    return new LikesPersonRelation(relationAddress);
+                    return new LikePersonRelation(relationAddress);
 
-                case RelationType.DislikesPerson:
-                    return new DeslikesPersonRelation(relationAddress);
+                case RelationType.DeslikesPerson:
+                    return new DislikePersonRelation(relationAddress);
 
                 case RelationType.LikesClub:
                     return new LikesClubRelation(relationAddress);
 
-                case RelationType.DislikesClub:
-                    return new DeslikesClubRelation(relationAddress);
+                case RelationType.DeslikesClub:
+                    return new DislikesClubRelation(relationAddress);
 
-                case RelationType.Rival:
+                case RelationType.RivalClub:
                     return new RivalClubRelation(relationAddress);
 
                 case RelationType.FormedAtCountry:
@@ -241,8 +293,8 @@ namespace FMRTE_Framework.GameObjects
                 case RelationType.FormedAtClub:
                     return new FormedAtClubRelation(relationAddress);
 
-                case RelationType.Registration:
-                    return new RegistrationRelation(relationAddress);
+                case RelationType.CompetitionRegistration:
+                    return new CompetitionRegistrationRelation(relationAddress);
 
                 case RelationType.GamesPlayed:
                     return new GamesPlayedRelation(relationAddress);
@@ -265,9 +317,9 @@ namespace FMRTE_Framework.GameObjects
         internal static bool AreRelationsForSamePartysPair(Relation relation1, Relation relation2)
         {
 
-            // If either relation's object type checks as Invalid, the result is false before
+            // If either relation's object type is not a known one, the result is false before
             // owners are compared.
-            bool isNotValidParty = relation1.CheckProperty(PropertyName.ObjectType, BaseObjectType.Invalid) || relation2.CheckProperty(PropertyName.ObjectType, BaseObjectType.Invalid);
+            bool isNotValidParty = !Enum.IsDefined(typeof(RelationObjectType), relation1.ObjectType) || !Enum.IsDefined(typeof(RelationObjectType), relation2.ObjectType);
 
             if (isNotValidParty) return false;
 
