@@ -6,8 +6,14 @@ namespace FMRTE_Framework.Exceptions
 
     public class FMRTE_Exception : Exception
     {
-        private ExceptionType exceptionType;
-        public ExceptionType ExceptionType
+        public FMRTE_Exception(string message, Exception_Type exceptionType) : base(message)
+        {
+            this.message = message;
+            this.exceptionType = exceptionType;
+        }
+
+        private Exception_Type exceptionType;
+        public Exception_Type ExceptionType
         {
             get { return exceptionType; }
             set { exceptionType = value; }

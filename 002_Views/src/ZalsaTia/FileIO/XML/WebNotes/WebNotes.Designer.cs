@@ -1,6 +1,6 @@
 using System;
 
-namespace ZalsaTia.FileIO.XML.WebNotes
+namespace FMRTE_Framework.FileIO.XML.WebNotes
 {
     #region WebNotesCollection
     /// <summary>
