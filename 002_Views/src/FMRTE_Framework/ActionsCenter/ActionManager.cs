@@ -1,6 +1,3 @@
-using FMRTE_Framework.Database.MongoDB;
-using FMRTE_Framework.Database.XPDL;
-using FMRTE_Framework.Forms;
 using Microsoft.Win32;
 using System;
 using System.IO;
@@ -10,9 +7,8 @@ using System.Text;
 using System.Xml.Serialization;
 using System.Windows;
 using System.Collections.Generic;
-using FMRTE_Framework.Database.GIAW;
-using FMRTE_Framework.Logic.Scheduler;
 using FMRTE_Framework.ActionsCenter.XML;
+using FMRTE_Framework.Settings;
 using System.Linq;
 
 namespace FMRTE_Framework.ActionsCenter
@@ -85,7 +81,7 @@ namespace FMRTE_Framework.ActionsCenter
                 // The directory must already exist, or the exception ends up in the message box.
                 // FileMode.Create truncates the file, so each call replaces the previous error
                 // text.
-                var path = Path.Combine(InterfaceValues.MAIN_FILE_DIRECTORY, "Action Manager Files", "ActionManagerError.txt");
+                var path = Path.Combine(FMRTESettings.PreferencesFolder, "Action Manager Files", "ActionManagerError.txt");
 
                 using (var fs = new FileStream(path, FileMode.Create))
                 using (var sw = new StreamWriter(fs))
@@ -115,11 +111,6 @@ namespace FMRTE_Framework.ActionsCenter
                 if (!actions.Remove(pathArquivo)) { };
 
             actions.Add(pathArquivo, actionManager);
-
-            // Numbers are kept upper-cased, and the Contains check keeps repeated loads from
-            // adding the same number twice.
-            if (generatedNumbersAvailable.Contains(actionManager.getAction().RandomNumber.ToUpper()) == false)
-                generatedNumbersAvailable.Add(actionManager.getAction().RandomNumber.ToUpper());
         }
 
         /// <summary>
@@ -133,7 +124,7 @@ namespace FMRTE_Framework.ActionsCenter
             // Every name lookup here ignores case, so "Backup" and "BACKUP" count as one action.
             // The first action registered under a name keeps it, even when a different path is
             // passed.
-            if (ActionManager.getActionExporterByName(ActionManagerExporter.getActionName(actionManager)) == null)
+            if (ActionManager.getActionExporterByName(actionManager.Command) == null)
             {
                 ActionManager.saveActionManagerExporter(path, actionManager);
                 return true;
@@ -147,13 +138,13 @@ namespace FMRTE_Framework.ActionsCenter
         /// </summary>
         /// <param name="path"></param>
         /// <param name="actionManager"></param>
-        public static bool deactiveAction(string path, ActionManagerExporter actionManager)
+        public static bool createAndSaveNewAction(string path, ActionManagerExporter actionManager)
         {
             // The file is written only when registration succeeded. A name already present returns
             // false and nothing is saved.
             if (ActionManager.changeActionStatus(path, actionManager))
             {
-                ActionManager.saveActionXMLFile(ActionManagerExporter.getActionName(actionManager));
+                ActionManager.saveActionXMLFile(actionManager.Command);
                 return true;
             }
             else return false;
@@ -170,11 +161,11 @@ namespace FMRTE_Framework.ActionsCenter
             // with the same name keep their state.
             foreach (var actionPath in ActionManager.actions)
             {
-                if (ActionManagerExporter.getActionName(actionPath.Value).Equals(actionName, StringComparison.InvariantCultureIgnoreCase))
+                if (actionPath.Value.Command.Equals(actionName, StringComparison.InvariantCultureIgnoreCase))
                 {
                     // The flag is set before saving so that the written file carries the new
                     // state.
-                    ActionManagerExporter.setActive(actionPath.Value, false);
+                    actionPath.Value.Registered = false;
                     ActionManager.saveActionXMLFile(actionName);
                     return true;
                 }
@@ -192,11 +183,11 @@ namespace FMRTE_Framework.ActionsCenter
         {
             foreach (KeyValuePair<string, ActionManagerExporter> actionPath in ActionManager.actions)
             {
-                if (ActionManagerExporter.getActionName(actionPath.Value).Equals(actionName, StringComparison.InvariantCultureIgnoreCase))
+                if (actionPath.Value.Command.Equals(actionName, StringComparison.InvariantCultureIgnoreCase))
                 {
                     // The flag is set before saving so that the written file carries the new
                     // state.
-                    ActionManagerExporter.setActive(actionPath.Value, true);
+                    actionPath.Value.Registered = true;
                     ActionManager.saveActionXMLFile(actionName);
                     return true;
                 }
@@ -214,9 +205,9 @@ namespace FMRTE_Framework.ActionsCenter
         {
             foreach (KeyValuePair<string, ActionManagerExporter> actionPath in ActionManager.actions)
             {
-                if (ActionManagerExporter.getActionName(actionPath.Value).Equals(actionName, StringComparison.InvariantCultureIgnoreCase))
+                if (actionPath.Value.Command.Equals(actionName, StringComparison.InvariantCultureIgnoreCase))
                 {
-                    return ActionManagerExporter.getAction(actionPath.Value);
+                    return actionPath.Value.Actions;
                 }
             }
 
@@ -226,7 +217,7 @@ namespace FMRTE_Framework.ActionsCenter
         public static KeyValuePair<string, ActionManagerExporter> getKeyPairValueByActionName(string actionName)
         {
             foreach (KeyValuePair<string, ActionManagerExporter> actionPath in ActionManager.actions)
-                if (ActionManagerExporter.getActionName(actionPath.Value).Equals(actionName, StringComparison.InvariantCultureIgnoreCase))
+                if (actionPath.Value.Command.Equals(actionName, StringComparison.InvariantCultureIgnoreCase))
                     return actionPath;
 
             // KeyValuePair is a struct and cannot be null, so "not found" comes back as an empty
@@ -242,7 +233,7 @@ namespace FMRTE_Framework.ActionsCenter
         public static ActionManagerExporter getActionExporterByName(string actionName)
         {
             foreach (KeyValuePair<string, ActionManagerExporter> actionPath in ActionManager.actions)
-                if (ActionManagerExporter.getActionName(actionPath.Value).Equals(actionName, StringComparison.InvariantCultureIgnoreCase))
+                if (actionPath.Value.Command.Equals(actionName, StringComparison.InvariantCultureIgnoreCase))
                     return actionPath.Value;
 
             return null;
@@ -256,28 +247,11 @@ namespace FMRTE_Framework.ActionsCenter
         public static string getActionPathbyName(string actionName)
         {
             foreach (KeyValuePair<string, ActionManagerExporter> actionPath in ActionManager.actions)
-                if (ActionManagerExporter.getActionName(actionPath.Value).Equals(actionName, StringComparison.InvariantCultureIgnoreCase))
+                if (actionPath.Value.Command.Equals(actionName, StringComparison.InvariantCultureIgnoreCase))
                     return actionPath.Key;
 
             // An empty string means no action has that name.
             return "";
-        }
-
-        /// <summary>
-        /// Obtém o path de uma action através do randomNumber dela.
-        /// </summary>
-        /// <param name="actionName"></param>
-        /// <param name="expectedRandomNumber"></param>
-        /// <param name="destinationType"></param>
-        /// <returns></returns>
-        public static string getActionPathWithRandomNumber(string actionName, UInt32 expectedRandomNumber, DestinationType destinationType)
-        {
-            // While the container's method is Get, this fixed value is returned and the arguments
-            // are not used.
-            if (ActionManagerExporter.equals(ActionContainer.getActionInstance().getMethodUsed(), ActionContainer.ActionMethodUsed.Get))
-                return "SVN-001";
-
-            return getActionPathWithRandomNumberNonStatic(actionName, expectedRandomNumber, destinationType);
         }
 
         /// <summary>
@@ -290,14 +264,14 @@ namespace FMRTE_Framework.ActionsCenter
             {
                 // An exception from one file ends the loop, so the actions after it are not saved.
                 foreach (var actionPath in ActionManager.actions)
-                    ActionManager.saveActionXMLFile(path, ActionManagerExporter.getActionName(actionPath.Value));
+                    ActionManager.saveActionXMLFile(path, actionPath.Value.Command);
             }
             catch (Exception ex)
             {
                 MessageBoxResult messageBoxResult = MessageBox
                         .Show("Erro no método de ActionManager%deserializeFile", "FMRTE XP", MessageBoxButton.OK, MessageBoxImage.Error);
 
-                InterfaceValues.logger.Error(ex);
+                LogHelper.Logger.Error(ex);
             }
         }
 
@@ -337,7 +311,7 @@ namespace FMRTE_Framework.ActionsCenter
                 MessageBoxResult messageBoxResult = MessageBox
                         .Show("Erro no método de ActionManager%deserializeFile", "FMRTE XP", MessageBoxButton.OK, MessageBoxImage.Error);
 
-                InterfaceValues.logger.Error(ex);
+                LogHelper.Logger.Error(ex);
 
                 return false;
             }
@@ -354,9 +328,9 @@ namespace FMRTE_Framework.ActionsCenter
             // deactiveAction change only the first match.
             foreach (var actionPath in ActionManager.actions)
             {
-                if (ActionManagerExporter.getActionName(actionPath.Value).Equals(actionName, StringComparison.InvariantCultureIgnoreCase))
+                if (actionPath.Value.Command.Equals(actionName, StringComparison.InvariantCultureIgnoreCase))
                 {
-                    if (ActionManagerExporter.isActive(actionPath.Value)) return true;
+                    if (actionPath.Value.Registered) return true;
                 }
             }
 
@@ -390,7 +364,7 @@ namespace FMRTE_Framework.ActionsCenter
         /// desserializando ele e adicionando na hashtable
         /// </summary>
         /// <param name="path"></param>
-        public static void recoverActionsInDirectory(string path)
+        public static void loadAllPresets(string path)
         {
             try
             {
@@ -408,9 +382,101 @@ namespace FMRTE_Framework.ActionsCenter
                 // below. The parent call's loop still goes on to its next subdirectory.
                 string[] subdirectoryEntries = Directory.GetDirectories(path);
                 foreach (string subdirectory in subdirectoryEntries)
-                    ActionManager.recoverActionsInDirectory(subdirectory);
+                    ActionManager.loadAllPresets(subdirectory);
             }
             catch (Exception) { }
+        }
+
+        /// <summary>
+        /// Writes the action registered under the name to the file it is registered with, creating
+        /// the folder when it is missing.
+        /// </summary>
+        public static void saveActionXMLFile(string actionName)
+        {
+            writeActionXMLFile(getActionPathbyName(actionName), getActionExporterByName(actionName));
+        }
+
+        /// <summary>
+        /// Writes the action registered under the name into the given folder, under the file name it
+        /// is registered with.
+        /// </summary>
+        public static void saveActionXMLFile(string path, string actionName)
+        {
+            writeActionXMLFile(Path.Combine(path, Path.GetFileName(getActionPathbyName(actionName))), getActionExporterByName(actionName));
+        }
+
+        private static void writeActionXMLFile(string filePath, ActionManagerExporter actionManager)
+        {
+            string directory = Path.GetDirectoryName(filePath);
+            if (directory.Length > 0)
+                Directory.CreateDirectory(directory);
+
+            XmlSerializer serializer = new XmlSerializer(typeof(ActionManagerExporter));
+            using (TextWriter writer = new StreamWriter(filePath))
+                serializer.Serialize(writer, actionManager);
+        }
+
+        /// <summary>
+        /// True when an action with the name is loaded, whether or not it is active.
+        /// </summary>
+        public static bool IsRegistered(string actionName)
+        {
+            return getActionExporterByName(actionName) != null;
+        }
+
+        /// <summary>
+        /// The names of the active actions, grouped by category.
+        /// </summary>
+        public static Dictionary<string, List<string>> listRegisteredCommandsWithCategory()
+        {
+            return listRegisteredCommands(actionManager => true);
+        }
+
+        /// <summary>
+        /// The names of the active actions that hold an action for the destination, grouped by
+        /// category.
+        /// </summary>
+        public static Dictionary<string, List<string>> listRegisteredCommandsWithCategory(DestinationType destinationType)
+        {
+            return listRegisteredCommands(actionManager => actionManager.Actions.Actions.Exists(act => act.Destination == destinationType));
+        }
+
+        private static Dictionary<string, List<string>> listRegisteredCommands(Predicate<ActionManagerExporter> match)
+        {
+            Dictionary<string, List<string>> commands = new Dictionary<string, List<string>>();
+            foreach (ActionManagerExporter actionManager in actions.Values.Where(a => a.Registered && match(a)))
+            {
+                if (!commands.ContainsKey(actionManager.Category))
+                    commands.Add(actionManager.Category, new List<string>());
+                commands[actionManager.Category].Add(actionManager.Command);
+            }
+            return commands;
+        }
+
+        /// <summary>
+        /// Runs the actions of the named action on the object at the address, which is of the given
+        /// destination type. Actions meant for another kind of object are skipped.
+        /// </summary>
+        public static string ApplyTo(string actionName, UInt32 memoryAddress, DestinationType destinationType)
+        {
+            ActionList actionList = getActionByName(actionName);
+            bool executed = false;
+            if (actionList != null)
+                foreach (FMAction act in actionList.Actions)
+                    executed |= act.executeActionByMemoryAddress(memoryAddress, destinationType);
+
+            return (executed ? ActionResult.ActionExecuted : ActionResult.ActionNotExecuted).ToString();
+        }
+
+        /// <summary>
+        /// Runs the actions of the named action on the destinations they name.
+        /// </summary>
+        public static void doActions(string actionName)
+        {
+            ActionList actionList = getActionByName(actionName);
+            if (actionList != null)
+                foreach (FMAction act in actionList.Actions)
+                    act.executeAction();
         }
     }
 }

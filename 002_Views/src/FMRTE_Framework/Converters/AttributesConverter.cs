@@ -1,4 +1,5 @@
 using System;
+using FMRTE_Framework.Settings;
 
 namespace FMRTE_Framework.Converters
 {
@@ -9,7 +10,7 @@ namespace FMRTE_Framework.Converters
             sbyte returnValue;
             // Divides by the multiplier and rounds halves to even. Zero or negative results become
             // 1.
-            sbyte newValue = (sbyte)Math.Round((double)value / (double)da.beh.AttributesMultiplier);
+            sbyte newValue = (sbyte)Math.Round((double)value / (double)FMRTESettings.Config.AttributesMultiplier);
             returnValue = newValue > 0
                 ? newValue
                 : (sbyte)1;
@@ -18,7 +19,7 @@ namespace FMRTE_Framework.Converters
 
         public static sbyte setToGameAttributeValue(sbyte value)
         {
-            sbyte newValue = (sbyte)(value * da.beh.AttributesMultiplier);
+            sbyte newValue = (sbyte)(value * FMRTESettings.Config.AttributesMultiplier);
             return newValue;
         }
     }

@@ -39,31 +39,31 @@ namespace FMRTE_Framework.Converters
                 // Get Extension like [p/w] [¤/w]
                 string wageExtension = string.Empty;
                 
-                if (FMRTE_AppData.Settings == null)
+                if (FMRTESettings.Config == null)
                 {
-                    FMRTE_AppData.Settings.Load();
+                    FMRTESettings.Config.Load();
                 }
 
                 // A Wages value other than these three leaves the suffix empty, so the result ends
                 // with the space constant.
-                if (FMRTE_AppData.Settings.Wages == EnumWages.Weekly)
+                if (FMRTESettings.Config.Wages == EnumWages.Weekly)
                 {
-                    wageExtension = Essential.GetDataFromResource(Constants.IngameCurrencyWeek, Constants.IngameCurrencyWek);
+                    wageExtension = Constants.IngameCurrencyWek;
                 }
-                else if (FMRTE_AppData.Settings.Wages == EnumWages.Monthly)
+                else if (FMRTESettings.Config.Wages == EnumWages.Monthly)
                 {
-                    wageExtension = Essential.GetDataFromResource(Constants.IngameCurrencyMonth, Constants.IngameCurrencyMth);
+                    wageExtension = Constants.IngameCurrencyMth;
                 }
-                else if (FMRTE_AppData.Settings.Wages == EnumWages.Yearly)
+                else if (FMRTESettings.Config.Wages == EnumWages.Yearly)
                 {
-                    wageExtension = Essential.GetDataFromResource(Constants.IngameCurrencyYear, Constants.IngameCurrencyYr);
+                    wageExtension = Constants.IngameCurrencyYr;
                 }
 
-                retVal = FMRTE_AppData.Settings.Currency.Symbol + Constants.IngameCurrencyWageSpace + wageExtension;
+                retVal = FMRTESettings.Config.Currency.Symbol + Constants.IngameCurrencyWageSpace + wageExtension;
             }
             else
             {
-                retVal = FMRTE_AppData.Settings.Currency.Symbol;
+                retVal = FMRTESettings.Config.Currency.Symbol;
             }
 
             return retVal;
@@ -82,18 +82,18 @@ namespace FMRTE_Framework.Converters
             double retVal = value;
             if (isWage)
             {
-                if (FMRTE_AppData.Settings.Wages == EnumWages.Monthly)
+                if (FMRTESettings.Config.Wages == EnumWages.Monthly)
                 {
                     retVal *= 4.3;
                 }
-                else if (FMRTE_AppData.Settings.Wages == EnumWages.Yearly)
+                else if (FMRTESettings.Config.Wages == EnumWages.Yearly)
                 {
                     retVal *= 52.3;
                 }
             }
             // Math.Round uses banker's rounding, so an exact half goes to the even neighbour (2.5
             // becomes 2, 3.5 becomes 4).
-            int toRetVal = (int)Math.Round(Currency.poundToCurrency(retVal, FMRTE_AppData.Settings.Currency));
+            int toRetVal = (int)Math.Round(Currency.convertAmountToCurrentDoubleDouble(retVal, FMRTESettings.Config.Currency));
 
             return toRetVal;
         }
@@ -113,15 +113,15 @@ namespace FMRTE_Framework.Converters
             int toReturn;
             try
             {
-                val = Currency.CurrencyToPound(value, FMRTE_AppData.Settings.Currency);
+                val = Currency.convertAmountToCurrentDouble(value, FMRTESettings.Config.Currency);
 
                 if (isWage)
                 {
-                    if (FMRTE_AppData.Settings.Wages == EnumWages.Monthly)
+                    if (FMRTESettings.Config.Wages == EnumWages.Monthly)
                     {
                         val /= 4.3;
                     }
-                    else if (FMRTE_AppData.Settings.Wages == EnumWages.Yearly)
+                    else if (FMRTESettings.Config.Wages == EnumWages.Yearly)
                     {
                         val /= 52.3;
                     }
@@ -134,12 +134,23 @@ namespace FMRTE_Framework.Converters
                 // On any failure the caller gets 0 instead of an exception, after a message box is
                 // shown and the error is logged.
                 MessageBox.Show("Converting value to game currency error", "Converter error", MessageBoxButton.OK, MessageBoxImage.Error);
-                Debug.createErrorLog(ex);
+                LogHelper.Logger.Error(ex);
                 toReturn = 0;
             }
             return toReturn;
         }
 
         #endregion // Public Methods
+
+        /// <summary>
+        /// The wage suffixes, as the comment above shows them ([p/w]).
+        /// </summary>
+        private static class Constants
+        {
+            internal const string IngameCurrencyWageSpace = " ";
+            internal const string IngameCurrencyWek = "p/w";
+            internal const string IngameCurrencyMth = "p/m";
+            internal const string IngameCurrencyYr = "p/y";
+        }
     }
 }

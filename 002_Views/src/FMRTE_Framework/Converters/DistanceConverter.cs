@@ -58,7 +58,7 @@ namespace FMRTE_Framework.Converters
         {
             int retval;
             // Any Distance setting other than Meters passes the yard value through unchanged.
-            if (FMRTE_AppData.Settings.Distance == EnumDistance.Meters)
+            if (FMRTESettings.Config.Distance == EnumDistance.Meters)
             {
                 retval = yardsToMeters(val);
             }
@@ -77,7 +77,7 @@ namespace FMRTE_Framework.Converters
         public static int ConvertToGameDistance(byte val)
         {
             int retVal;
-            if (FMRTE_AppData.Settings.Distance == EnumDistance.Meters)
+            if (FMRTESettings.Config.Distance == EnumDistance.Meters)
             {
                 // The input is a byte, so values above 255 cannot be passed in. The result can
                 // still exceed 255: 255 meters gives 279 yards.

@@ -1,11 +1,12 @@
 using FMRTE_Framework.GameObjects;
+using FMRTE_Framework.Converters;
+using FMRTE_Framework.Settings;
 using FMRTE_Framework.StringManipulators;
-using FMRTE_Framework.SystemHandlers;
-using FMRTE_Framework.WorldData;
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows;
 
@@ -18,11 +19,11 @@ namespace FMRTE_Framework.FileIO
 		/// </summary>
 		/// <param name="p">The player whose history should be saved.</param>
 		/// <returns>True if successful.</returns>
-		public static bool savePlayerHistory(Player p)
+		public static bool SavePlayerHistory(Player p)
 		{
 			try {
-				string directory = getDayDirectory(Player.id(p));
-				DateTime gameTime = hDay.date;
+				string directory = getDayDirectory(p.ID);
+				DateTime gameTime = Global.IngameDate;
 				if(directory != "")
 				{
 					System.Globalization.CultureInfo previousCulture = Thread.CurrentThread.CurrentCulture;
@@ -34,7 +35,7 @@ namespace FMRTE_Framework.FileIO
 					string filepath = Path.Combine(directory, gameTime.Day.ToString().PadLeft(2, '0') + StringTable.get(23106) + gameTime.Month.ToString().PadLeft(2, '0') + StringTable.get(23106) + gameTime.Year + StringTable.get(23109));
 					Thread.CurrentThread.CurrentCulture = previousCulture;
 
-					int gameId = hDay.gameId;
+					int gameId = Global.CurrentSaveGame;
 					// The header is written as int game id, short zero-based day of year, short
 					// year, int player id. getPlayerHistoryData reads it back in this exact order
 					// and these widths, so both methods must change together.
@@ -43,27 +44,27 @@ namespace FMRTE_Framework.FileIO
 					bw.Write(gameId);
 					// DayOfYear starts at 1, so 1 January is stored as 0 and 31 December of a leap
 					// year as 365.
-					bw.Write((short) (hDay.date.DayOfYear - 1));
-					bw.Write((short) hDay.date.Year);
-					bw.Write(Player.id(p));
+					bw.Write((short) (Global.IngameDate.DayOfYear - 1));
+					bw.Write((short) Global.IngameDate.Year);
+					bw.Write(p.ID);
 					bw.Flush();
 					// The reader takes these five values as Int16 in this order, so the written
 					// widths must match.
-					bw.Write(Player.currentAbility(p));
-					bw.Write(Player.potentialAbility(p));
-					bw.Write(Player.currentReputation(p));
-					bw.Write(Player.homeReputation(p));
-					bw.Write(Player.worldReputation(p));
+					bw.Write(p.CA);
+					bw.Write(p.PA);
+					bw.Write(p.CurrentReputation);
+					bw.Write(p.HomeReputation);
+					bw.Write(p.WorldReputation);
 
 					// The group order here must match the readAttributes calls in
 					// getPlayerHistoryData, or every later value is read into the wrong field.
-					writeAttributes(Player.technicalAttributes(p), fs, "");
-					writeAttributes(Player.mentalAttributes(p), fs, "");
-					writeAttributes(Player.physicalAttributes(p), fs, "");
-					writeAttributes(Player.goalkeepingAttributes(p), fs, "");
-					writeAttributes(Player.hiddenAttributes(p), fs, "");
-					writeAttributes(Player.personalityAttributes(p), fs, "");
-					writeAttributes(Player.positionAttributes(p), fs, "");
+					writeAttributes(p.TechnicalAttributes, fs, "");
+					writeAttributes(p.MentalAttributes, fs, "");
+					writeAttributes(p.PhysicalAttributes, fs, "");
+					writeAttributes(p.GoalKeeperAttributes, fs, "");
+					writeAttributes(p.HiddenAttributes, fs, "");
+					writeAttributes(p.PersonalityAttributes, fs, "");
+					writeAttributes(p.Positions, fs, "");
 
 					fs.Flush();
 					bw.Close();
@@ -88,21 +89,21 @@ namespace FMRTE_Framework.FileIO
 		{
 			try
 			{
-				int current_id = hDay.gameId;
-				if(Directory.Exists(Path.Combine(ImportantFields.mfilepath, StringTable.get(23118))) == false)
+				int current_id = Global.CurrentSaveGame;
+				if(Directory.Exists(Path.Combine(FMRTESettings.PreferencesFolder, StringTable.get(23118))) == false)
 				{
-					DirectoryInfo dir = Directory.CreateDirectory(Path.Combine(ImportantFields.mfilepath, StringTable.get(23118)));
+					DirectoryInfo dir = Directory.CreateDirectory(Path.Combine(FMRTESettings.PreferencesFolder, StringTable.get(23118)));
 				}
-				if(Directory.Exists(Path.Combine(ImportantFields.mfilepath, StringTable.get(23118), (current_id).ToString())) == false)
+				if(Directory.Exists(Path.Combine(FMRTESettings.PreferencesFolder, StringTable.get(23118), (current_id).ToString())) == false)
 				{
-					DirectoryInfo dir = Directory.CreateDirectory(Path.Combine(ImportantFields.mfilepath, StringTable.get(23118), (current_id).ToString()));
+					DirectoryInfo dir = Directory.CreateDirectory(Path.Combine(FMRTESettings.PreferencesFolder, StringTable.get(23118), (current_id).ToString()));
 				}
-				if(Directory.Exists(Path.Combine(ImportantFields.mfilepath, StringTable.get(23118), (current_id).ToString(), (player_id).ToString())) == false)
+				if(Directory.Exists(Path.Combine(FMRTESettings.PreferencesFolder, StringTable.get(23118), (current_id).ToString(), (player_id).ToString())) == false)
 				{
-					DirectoryInfo dir = Directory.CreateDirectory(Path.Combine(ImportantFields.mfilepath, StringTable.get(23118), (current_id).ToString(), (player_id).ToString()));
+					DirectoryInfo dir = Directory.CreateDirectory(Path.Combine(FMRTESettings.PreferencesFolder, StringTable.get(23118), (current_id).ToString(), (player_id).ToString()));
 				}
 
-				return Path.Combine(ImportantFields.mfilepath, StringTable.get(23118), (current_id).ToString(), (player_id).ToString());
+				return Path.Combine(FMRTESettings.PreferencesFolder, StringTable.get(23118), (current_id).ToString(), (player_id).ToString());
 			}catch(Exception ex)
 			{
 				MessageBoxResult result = MessageBox.Show(ex.Message);
@@ -116,7 +117,7 @@ namespace FMRTE_Framework.FileIO
 		/// </summary>
 		/// <param name="player_id">The player identifier.</param>
 		/// <param name="gameTime">The game time.</param>
-		public static bool dayHistoryExists(int player_id, DateTime gameTime)
+		public static bool checkIfPlayerHasHistoryPointAtThisDate(int player_id, DateTime gameTime)
 		{
 			try
 			{
@@ -168,7 +169,7 @@ namespace FMRTE_Framework.FileIO
 				int main_player_id = br.ReadInt32();
 
 				// A file holding another player's id is rejected, and data stays null.
-				if(main_player_id != Player.id(p))
+				if(main_player_id != p.ID)
 					return false;
 				else
 				{
@@ -176,7 +177,7 @@ namespace FMRTE_Framework.FileIO
 				}
 				int m;
 				int d;
-				DateHelper.fromDayOfYear(year, days, out m, out d);
+				DateConverter.dataCalculation(year, days, out m, out d);
 				// A year of 1600 or less, or a month of 0 or less, means the header could not be
 				// turned into a date, so the file is rejected before a DateTime is built.
 				if(year <= 1600 || m <= 0)
@@ -190,13 +191,13 @@ namespace FMRTE_Framework.FileIO
 				data.Add(StringTable.get(6813), br.ReadInt16());
 				data.Add(StringTable.get(6778), br.ReadInt16());
 				data.Add(StringTable.get(6747), br.ReadInt16());
-				data = readAttributes(Player.technicalAttributes(p), br, "", data);
-				data = readAttributes(Player.mentalAttributes(p), br, "", data);
-				data = readAttributes(Player.physicalAttributes(p), br, "", data);
-				data = readAttributes(Player.goalkeepingAttributes(p), br, "", data);
-				data = readAttributes(Player.hiddenAttributes(p), br, "", data);
-				data = readAttributes(Player.personalityAttributes(p), br, "", data);
-				data = readAttributes(Player.positionAttributes(p), br, "", data);
+				data = readAttributes(p.TechnicalAttributes, br, "", data);
+				data = readAttributes(p.MentalAttributes, br, "", data);
+				data = readAttributes(p.PhysicalAttributes, br, "", data);
+				data = readAttributes(p.GoalKeeperAttributes, br, "", data);
+				data = readAttributes(p.HiddenAttributes, br, "", data);
+				data = readAttributes(p.PersonalityAttributes, br, "", data);
+				data = readAttributes(p.Positions, br, "", data);
 
 				// Closing the reader also closes the underlying stream.
 				br.Close();
@@ -220,7 +221,7 @@ namespace FMRTE_Framework.FileIO
 			try
 			{
 				Dictionary<DateTime, Dictionary<string, object>> data = new Dictionary<DateTime, Dictionary<string,object>>();
-				string directory = getDayDirectory(Player.id(p));
+				string directory = getDayDirectory(p.ID);
 
 				DirectoryInfo dir = new DirectoryInfo(directory);
 				FileInfo[] files = dir.GetFiles(StringTable.get(23160));
@@ -266,10 +267,10 @@ namespace FMRTE_Framework.FileIO
 			{
 				List<int> days = new List<int>();
 
-				int gameId = hDay.gameId;
+				int gameId = Global.CurrentSaveGame;
 				// This looks in the game folder, not the player folder, for names of the form game
 				// id, separator, player id, separator, number.
-				string directory = Path.Combine(ImportantFields.mfilepath, StringTable.get(23118), (gameId).ToString());
+				string directory = Path.Combine(FMRTESettings.PreferencesFolder, StringTable.get(23118), (gameId).ToString());
 
 
 				if(Directory.Exists(directory) == false)
@@ -283,9 +284,9 @@ namespace FMRTE_Framework.FileIO
 				{
 					string fileName2 = fileName.Replace(directory, "");
 
-					if(fileName2.StartsWith(gameId + StringTable.get(23106) + Player.id(p)))
+					if(fileName2.StartsWith(gameId + StringTable.get(23106) + p.ID))
 					{
-						string numberOne = fileName2.Replace(gameId + StringTable.get(23106) + Player.id(p) + StringTable.get(23106), "");
+						string numberOne = fileName2.Replace(gameId + StringTable.get(23106) + p.ID + StringTable.get(23106), "");
 
 						numberOne = numberOne.Replace(StringTable.get(23109), "");
 						int result = 0;
@@ -305,6 +306,32 @@ namespace FMRTE_Framework.FileIO
 				MessageBoxResult result = MessageBox.Show(ex.Message);
 				return new List<int>();
 			}
+		}
+
+		/// <summary>
+		/// Writes the group's attribute values (its sbyte properties) one byte each, in declaration
+		/// order; readAttributes reads them back in the same order.
+		/// </summary>
+		private static void writeAttributes(object group, FileStream fs, string prefix)
+		{
+			foreach (PropertyInfo property in attributeProperties(group))
+				fs.WriteByte((byte)(sbyte)property.GetValue(group, null));
+		}
+
+		/// <summary>
+		/// Adds the group's attribute values, read from the file, to data under prefix plus the
+		/// attribute's name.
+		/// </summary>
+		private static Dictionary<string, object> readAttributes(object group, BinaryReader br, string prefix, Dictionary<string, object> data)
+		{
+			foreach (PropertyInfo property in attributeProperties(group))
+				data[prefix + property.Name] = br.ReadSByte();
+			return data;
+		}
+
+		private static IEnumerable<PropertyInfo> attributeProperties(object group)
+		{
+			return group.GetType().GetProperties().Where(property => property.PropertyType == typeof(sbyte) && property.CanRead);
 		}
 	}
 }

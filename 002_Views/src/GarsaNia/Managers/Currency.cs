@@ -1,5 +1,3 @@
-using GarsaNia.Dataset;
-using GarsaNia.Interfaces;
 using System;
 using System.Linq;
 using System.Diagnostics;
@@ -43,7 +41,7 @@ namespace GarsaNia.Managers
         /// </summary>
         internal static double convertAmountToCurrentDoubleDouble(double value, Currency currency)
         {
-            double valueTotal = value * GameManager.getInstance().getCurrencyExchangeValueFor(currency);
+            double valueTotal = value * currency.Value;
 
             return Math.Round(valueTotal);
         }
@@ -52,14 +50,14 @@ namespace GarsaNia.Managers
         {
             // An int divided by a double is a floating-point division: 7 at a rate of 2 gives 3.5,
             // which rounds to 4, where integer division would give 3.
-            double valueTotal = value / GameManager.getInstance().getCurrencyExchangeValueFor(currency);
+            double valueTotal = value / currency.Value;
 
             return (int)Math.Round(valueTotal);
         }
 
         internal static double convertAmountToCurrentDouble(int value, Currency currency)
         {
-            double valueTotal = value / GameManager.getInstance().getCurrencyExchangeValueFor(currency);
+            double valueTotal = value / currency.Value;
 
             return Math.Round(valueTotal);
         }

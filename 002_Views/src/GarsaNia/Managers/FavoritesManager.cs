@@ -1,6 +1,5 @@
-using GarsaNia.Interfaces;
-using GarsaNia.ScriptHandler;
-using GarsaNia.Util;
+using FMRTE_Framework.GameObjects;
+using FMRTE_Framework.Settings;
 using log4net;
 using System;
 using System.Collections.Generic;
@@ -20,7 +19,7 @@ namespace GarsaNia.Managers
     {
         #region CONSTATNTS
         /// <summary>
-        /// Load and Save both build the path from AppData.BrainPath and this name.
+        /// Load and Save both build the path from FMRTESettings.PreferencesFolder and this name.
         /// </summary>
         private const string FILENAME = "favorites.xml";
         #endregion
@@ -48,6 +47,14 @@ namespace GarsaNia.Managers
         internal IFavoriteItemUpdated Callback { get; set; }
 
         /// <summary>
+        /// Registers the listener told when the custom favourites change; call it after each Load.
+        /// </summary>
+        public void LoadComplete(IFavoriteItemUpdated callback)
+        {
+            Callback = callback;
+        }
+
+        /// <summary>
         /// Get instance of favorites manager
         /// </summary>
         /// <returns>a new favorites manager. If one alrady exist, return the existing manager</returns>
@@ -72,7 +79,7 @@ namespace GarsaNia.Managers
 
         public FavoritesSaveGame GetCurrentSaveFavorites()
         {
-            int savegameID = GameManager.getInstance().CurrentSaveID;
+            int savegameID = Global.CurrentSaveGame;
             // A save with no entry gets an empty one added, so the next Save writes it out.
             FavoritesSaveGame game = _savegames.Find(p => p.ID == savegameID);
 
@@ -112,7 +119,7 @@ namespace GarsaNia.Managers
             try
             {
                 XmlSerializer serializer = new XmlSerializer(typeof(FavoritesManager));
-                string path = Path.Combine(AppData.BrainPath, FILENAME);
+                string path = Path.Combine(FMRTESettings.PreferencesFolder, FILENAME);
 
                 // With no file, the existing instance is returned as is and keeps any favorites
                 // not yet saved.
@@ -151,7 +158,7 @@ namespace GarsaNia.Managers
         /// </summary>
         public void Save()
         {
-            string path = Path.Combine(AppData.BrainPath, FILENAME);
+            string path = Path.Combine(FMRTESettings.PreferencesFolder, FILENAME);
 
             try
             {
@@ -183,7 +190,7 @@ namespace GarsaNia.Managers
         {
             // GetFavorites creates a missing entry, so the add always targets the list for the
             // current save.
-            FavoritesSaveGame game = GetFavorites(GameManager.getInstance().CurrentSaveID);
+            FavoritesSaveGame game = GetFavorites(Global.CurrentSaveGame);
 
             if (game != null)
             {
@@ -208,7 +215,7 @@ namespace GarsaNia.Managers
         /// <returns>true or false based on if remove was successful</returns>
         public bool RemoveItem(int id, string type)
         {
-            FavoritesSaveGame game = GetFavorites(GameManager.getInstance().CurrentSaveID);
+            FavoritesSaveGame game = GetFavorites(Global.CurrentSaveGame);
 
             if (game != null)
             {
@@ -233,7 +240,7 @@ namespace GarsaNia.Managers
         public bool HasItem(int id, string type)
         {
             // Even this query adds an empty entry for the current save if none exists.
-            FavoritesSaveGame game = GetFavorites(GameManager.getInstance().CurrentSaveID);
+            FavoritesSaveGame game = GetFavorites(Global.CurrentSaveGame);
 
             if (game != null)
             {

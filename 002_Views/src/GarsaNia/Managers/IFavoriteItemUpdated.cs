@@ -1,6 +1,6 @@
 namespace GarsaNia.Managers
 {
-    interface IFavoriteItemUpdated
+    public interface IFavoriteItemUpdated
     {
         /// <summary>
         /// Takes no arguments, so implementers learn only that custom favourites changed and must

@@ -4,11 +4,11 @@ using System.Globalization;
 using System.Reflection;
 using System.Collections.Generic;
 
-using ZalsaTia;
-using ZalsaTia.GameObjects;
+using FMRTE_Framework.GameObjects;
+using FMRTE_Framework.Settings;
 using System.Xml.Serialization;
 using Newtonsoft.Json;
-namespace ZalsaTia.ActionsCenter
+namespace FMRTE_Framework.ActionsCenter
 {
     [Serializable]
     [XmlRoot("Action")]
@@ -91,7 +91,7 @@ namespace ZalsaTia.ActionsCenter
                 case DestinationType.TeamStaffMembers:
                     return typeof(GameObjects.Staff);
                 case DestinationType.HumanPlayer:
-                    return typeof(GameObjects.HumanPlayer);
+                    return typeof(Gamer);
                 case DestinationType.PlayerStaff:
                     return typeof(PlayerStaff);
                 case DestinationType.Club:
@@ -120,7 +120,7 @@ namespace ZalsaTia.ActionsCenter
                 case DestinationType.TeamStaffMembers:
                     return typeof(GameObjects.Staff);
                 case DestinationType.HumanPlayer:
-                    return typeof(GameObjects.HumanPlayer);
+                    return typeof(Gamer);
                 case DestinationType.PlayerStaff:
                     return typeof(PlayerStaff);
                 case DestinationType.Club:
@@ -268,7 +268,7 @@ namespace ZalsaTia.ActionsCenter
                 bool enableAction;
 
                 // A HumanPlayer is only edited when FMAccess still finds a player with its ID;
-                // otherwise nothing is written and NoActionDone is returned.
+                // otherwise nothing is written and ActionFailedReadOnly is returned.
                 if (parent.GetType().Name.Equals("HumanPlayer"))
                 {
                     //handle the non pure value objects
@@ -283,7 +283,7 @@ namespace ZalsaTia.ActionsCenter
                 String valueReplace = Value;
                 if (property.CanWrite && enableAction)
                 {
-                    // A null Value throws here and ends in ActionFail through the catch below.
+                    // A null Value throws here and ends in ActionFailed through the catch below.
                     if (Value.Length > 0)
                     {
                         int val = 0;
@@ -327,7 +327,7 @@ namespace ZalsaTia.ActionsCenter
                     // Values that do not parse for the property type, or fall outside its range
                     // (such as 300 for a Byte), are skipped without an error. Types not listed
                     // here (String, Decimal) are never written. Both cases still return
-                    // ActionDoneWithSuccess.
+                    // ActionExecuted.
                     switch (property.PropertyType.Name)
                     {
                         case "Boolean":
@@ -391,15 +391,15 @@ namespace ZalsaTia.ActionsCenter
                 }
                 else
                 {
-                    return ActionReturnType.NoActionDone;
+                    return ActionReturnType.ActionFailedReadOnly;
                 }
             }
             catch (Exception e)
             {
-                FMLog.Instance.Error(e);
-                return ActionReturnType.ActionFail;
+                LogHelper.Logger.Error(e);
+                return ActionReturnType.ActionFailed;
             }
-            return ActionReturnType.ActionDoneWithSuccess;
+            return ActionReturnType.ActionExecuted;
         }
 
         private PropertyInfo findPropertyAndObject(Object parent, List<String> properties, out Object destination)

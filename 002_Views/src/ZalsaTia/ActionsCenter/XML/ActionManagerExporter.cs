@@ -1,11 +1,9 @@
 using System;
 using System.Xml.Serialization;
 using System.Xml;
-using ZalsaTia.ActionsCenter.XML;
-using GarsaNia.ScriptHandler;
-using GarsaNia.Managers;
+using FMRTE_Framework.ActionsCenter;
 
-namespace ZalsaTia.ActionsCenter.XML
+namespace FMRTE_Framework.ActionsCenter.XML
 {
     /// <summary>
     /// Read and written by XmlSerializer under the ActionManager root element; reading goes through
