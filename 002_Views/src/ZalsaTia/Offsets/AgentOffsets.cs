@@ -1,4 +1,4 @@
-namespace ZalsaTia.Offsets
+namespace FMRTE_Framework.Offsets
 {
     /// <summary>
     /// Offsets of agent fields. All stay 0 until setFM_11_0_0 runs, and no method resets them.

@@ -1,4 +1,4 @@
-namespace ZalsaTia.Offsets
+namespace FMRTE_Framework.Offsets
 {
     /// <summary>
     /// Offsets of finance fields in game memory. The fields are static, so whichever set method ran
