@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using FMRTE_Framework.Interfaces.FMInterfaces;
 using System.IO;
 using Newtonsoft.Json;
-using FMRTE_Framework.Interfaces.FMInterfaces.InternalStructures;
+using FMRTE_Framework.Converters;
+using FMRTE_Framework.Offsets;
 
 namespace FMRTE_Framework.GameObjects
 {
@@ -39,7 +39,7 @@ namespace FMRTE_Framework.GameObjects
 				// memory on every access.
 				if (string.IsNullOrEmpty(_name))
 				{
-					_name = theFM.FM.Memory.ReadString(_address + theFM.Information.Offsets.ClubOffsets.Name, true);
+					_name = theFM.FM.Memory.ReadString(_address + ClubOffsets.Name, true);
 					// A null read is mapped to empty so that ToString and the setter can use the
 					// value without a null check.
 					if (_name == null)
@@ -58,7 +58,7 @@ namespace FMRTE_Framework.GameObjects
 					// character of the old one. For example, old "Arsenal" (7) and new "Ars"
 					// become "Ars" plus four spaces.
 					value = value.PadRight(Name.Length);
-					theFM.FM.Memory.WriteString(_address + theFM.Information.Offsets.ClubOffsets.Name, value, oldLength);
+					theFM.FM.Memory.WriteString(_address + ClubOffsets.Name, value, oldLength);
 				}
 				// The cache is cleared so the next read returns what memory now holds, not the
 				// assigned value.
@@ -93,7 +93,7 @@ namespace FMRTE_Framework.GameObjects
 				// Unlike Name, a null read is returned as is and is retried on the next access.
 				if (string.IsNullOrEmpty(_shortName))
 				{
-					_shortName = theFM.FM.Memory.ReadString(_address + theFM.Information.Offsets.ClubOffsets.ShortName, true);
+					_shortName = theFM.FM.Memory.ReadString(_address + ClubOffsets.ShortName, true);
 				}
 				return _shortName;
 			}
@@ -106,7 +106,7 @@ namespace FMRTE_Framework.GameObjects
 		{
 			get
 			{
-				return (byte)theFM.FM.Memory.ReadInt(_address + theFM.Information.Offsets.ClubOffsets.TeamsListAddress, 1);
+				return (byte)theFM.FM.Memory.ReadInt(_address + ClubOffsets.NumberOfTeams, 1);
 			}
 		}
 
@@ -117,7 +117,7 @@ namespace FMRTE_Framework.GameObjects
 		{
 			get
 			{
-				return theFM.FM.Memory.ReadUInt(_address + theFM.Information.Offsets.ClubOffsets.TeamsListAddress);
+				return theFM.FM.Memory.ReadUInt(_address + ClubOffsets.TeamsListAddress);
 			}
 		}
 
@@ -152,14 +152,12 @@ namespace FMRTE_Framework.GameObjects
 		{
 			get
 			{
-				// This count is reached through a pointer stored at SubListOffset_Phys. Coaches
-				// and physios are read directly at the club address.
-				return theFM.FM.Memory.ReadInt(theFM.FM.Memory.ReadUInt(_address + theFM.Information.Offsets.ClubOffsets.SubListOffset_Phys), 1);
+				return theFM.FM.Memory.ReadInt(_address + ClubOffsets.DirectorNumber, 1);
 			}
 			set
 			{
 				// Values above 255 are cut to one byte, so 300 is stored as 44.
-				theFM.FM.Memory.WriteByte(theFM.FM.Memory.ReadUInt(_address + theFM.Information.Offsets.ClubOffsets.SubListOffset_Phys), (byte)value, 1);
+				theFM.FM.Memory.WriteByte(_address + ClubOffsets.DirectorNumber, (byte)value, 1);
 			}
 		}
 
@@ -170,7 +168,7 @@ namespace FMRTE_Framework.GameObjects
 		{
 			get
 			{
-				return theFM.FM.Memory.ReadUInt((uint)theFM.FM.Memory.ReadInt(_address + theFM.Information.Offsets.ClubOffsets.SubListOffset_Phys));
+				return theFM.FM.Memory.ReadUInt(_address + ClubOffsets.DirectorAddress);
 			}
 		}
 
@@ -182,11 +180,11 @@ namespace FMRTE_Framework.GameObjects
 		{
 			get
 			{
-				return theFM.FM.Memory.ReadInt(_address + theFM.Information.Offsets.ClubOffsets.SubListOffset_Sta, 1);
+				return theFM.FM.Memory.ReadInt(_address + ClubOffsets.NumberOfStaff, 1);
 			}
 			set
 			{
-				theFM.FM.Memory.WriteByte(_address + theFM.Information.Offsets.ClubOffsets.SubListOffset_Sta, (byte)value, 1);
+				theFM.FM.Memory.WriteByte(_address + ClubOffsets.NumberOfStaff, (byte)value, 1);
 			}
 		}
 
@@ -197,7 +195,7 @@ namespace FMRTE_Framework.GameObjects
 		{
 			get
 			{
-				return theFM.FM.Memory.ReadUInt(_address + theFM.Information.Offsets.ClubOffsets.SubListOffset_Sta);
+				return theFM.FM.Memory.ReadUInt(_address + ClubOffsets.CoachesAddress);
 			}
 		}
 
@@ -208,11 +206,11 @@ namespace FMRTE_Framework.GameObjects
 		{
 			get
 			{
-				return theFM.FM.Memory.ReadInt(_address + theFM.Information.Offsets.ClubOffsets.SubListOffset_Medi, 1);
+				return theFM.FM.Memory.ReadInt(_address + ClubOffsets.NumberOfPhysio, 1);
 			}
 			set
 			{
-				theFM.FM.Memory.WriteByte(_address + theFM.Information.Offsets.ClubOffsets.SubListOffset_Medi, (byte)value, 1);
+				theFM.FM.Memory.WriteByte(_address + ClubOffsets.NumberOfPhysio, (byte)value, 1);
 			}
 		}
 
@@ -223,7 +221,7 @@ namespace FMRTE_Framework.GameObjects
 		{
 			get
 			{
-				return theFM.FM.Memory.ReadUInt(_address + theFM.Information.Offsets.ClubOffsets.SubListOffset_Medi);
+				return theFM.FM.Memory.ReadUInt(_address + ClubOffsets.PhysioAddress);
 			}
 		}
 
@@ -303,7 +301,7 @@ namespace FMRTE_Framework.GameObjects
 		{
 			get
 			{
-				return (byte)theFM.FM.Memory.ReadInt(ClubDetailAddress + theFM.Information.Offsets.ClubOffsets.KitArrayAddress, 1);
+				return (byte)theFM.FM.Memory.ReadInt(ClubDetailAddress + ClubOffsets.KitsAndColours, 1);
 			}
 		}
 
@@ -320,7 +318,7 @@ namespace FMRTE_Framework.GameObjects
 				if (numKits < 100)
 				{
 					List<KitAndColours> kits = new List<KitAndColours>(numKits);
-					UInt32 offset = theFM.FM.Memory.ReadUInt(ClubDetailAddress + theFM.Information.Offsets.ClubOffsets.KitArrayAddress);
+					UInt32 offset = theFM.FM.Memory.ReadUInt(ClubDetailAddress + ClubOffsets.KitsAndColours);
 					for (int i = 0; i < numKits; i++)
 					{
 						// Each kit entry is a 4-byte pointer into the array at offset.
@@ -336,29 +334,29 @@ namespace FMRTE_Framework.GameObjects
 		/// <summary>
 		/// Represents the object ID in a short format only unique to this class of object
 		/// </summary>
-		public override int ID { get { return theFM.FM.Memory.ReadInt(_address + theFM.Information.Offsets.ClubOffsets.InternalID); } }
+		public override int ID { get { return theFM.FM.Memory.ReadInt(_address + ClubOffsets.ID); } }
 
-        public int RowID { get { return theFM.FM.Memory.ReadInt(_address + theFM.Information.Offsets.ClubOffsets.RowID); } }
+        public int RowID { get { return theFM.FM.Memory.ReadInt(_address + ClubOffsets.RowID); } }
 
-        public int ID2 { get { return theFM.FM.Memory.ReadInt(_address + theFM.Information.Offsets.ClubOffsets.ID2); } }
+        public int ID2 { get { return theFM.FM.Memory.ReadInt(_address + ClubOffsets.ID2); } }
 
         /// <summary>
         /// Direct accessor for the dataset asociated with this object (may not work with variable sets)
         /// </summary>
         [InternationalizedName("MaxAttend")]
-        public int MaximumAttendance { get { return theFM.FM.Memory.ReadInt(ClubDetailAddress + theFM.Information.Offsets.ClubOffsets.MaximumAttendance); } set { theFM.FM.Memory.WriteInt(value, ClubDetailAddress + theFM.Information.Offsets.ClubOffsets.MaximumAttendance); } }
+        public int MaximumAttendance { get { return theFM.FM.Memory.ReadInt(ClubDetailAddress + ClubOffsets.MaximumAttendance); } set { theFM.FM.Memory.WriteInt(value, ClubDetailAddress + ClubOffsets.MaximumAttendance); } }
 
 		/// <summary>
 		/// Direct accessor for the dataset asociated with this object (may not work with variable sets)
 		/// </summary>
 		[InternationalizedName("AvgAttend")]
-		public int AverageAttendance { get { return theFM.FM.Memory.ReadInt(ClubDetailAddress + theFM.Information.Offsets.ClubOffsets.AverageAttendance); } set { theFM.FM.Memory.WriteInt(value, ClubDetailAddress + theFM.Information.Offsets.ClubOffsets.AverageAttendance); } }
+		public int AverageAttendance { get { return theFM.FM.Memory.ReadInt(ClubDetailAddress + ClubOffsets.AverageAttendance); } set { theFM.FM.Memory.WriteInt(value, ClubDetailAddress + ClubOffsets.AverageAttendance); } }
 
 		/// <summary>
 		/// Direct accessor for the dataset asociated with this object (may not work with variable sets)
 		/// </summary>
 		[InternationalizedName("MinAttend")]
-		public int MinimumAttendance { get { return theFM.FM.Memory.ReadInt(ClubDetailAddress + theFM.Information.Offsets.ClubOffsets.MinimumAttendance); } set { theFM.FM.Memory.WriteInt(value, ClubDetailAddress + theFM.Information.Offsets.ClubOffsets.MinimumAttendance); } }
+		public int MinimumAttendance { get { return theFM.FM.Memory.ReadInt(ClubDetailAddress + ClubOffsets.MinimumAttendance); } set { theFM.FM.Memory.WriteInt(value, ClubDetailAddress + ClubOffsets.MinimumAttendance); } }
 
 
 		/// <summary>
@@ -368,11 +366,11 @@ namespace FMRTE_Framework.GameObjects
 		{ 
 			get 
 			{ 
-				return theFM.FM.Memory.ReadByte(ClubDetail2Address + theFM.Information.Offsets.ClubOffsets.Morale);
+				return theFM.FM.Memory.ReadByte(ClubDetail2Address + ClubOffsets.Morale);
 			} 
 			set 
 			{
-				theFM.FM.Memory.WriteByte(value, ClubDetail2Address + theFM.Information.Offsets.ClubOffsets.Morale); 
+				theFM.FM.Memory.WriteByte(value, ClubDetail2Address + ClubOffsets.Morale); 
 			} 
 		}
 		/// <summary>
@@ -389,11 +387,11 @@ namespace FMRTE_Framework.GameObjects
 			while (i < teams.Length)
 			{
 				Team t = teams[i];
-				foreach (Player pl in t.Squad)
+				foreach (Player pl in t.Players)
 				{
 					// Players are matched by memory address, not by ID.
-					if (p._address == pl._address)
-						return t._address;
+					if (p.MemoryAddress == pl.MemoryAddress)
+						return t.wMemberOffset;
 				}
 				i += 1;
 			}
@@ -409,17 +407,17 @@ namespace FMRTE_Framework.GameObjects
 		{
 			get
 			{
-				return theFM.FM.Memory.ReadByte(ClubDetail2Address + theFM.Information.Offsets.ClubOffsets.YouthFacilities);	
+				return theFM.FM.Memory.ReadByte(ClubDetail2Address + ClubOffsets.YouthAcademy);	
 			}
 			set
 			{
-                theFM.FM.Memory.WriteByte(value, ClubDetail2Address + theFM.Information.Offsets.ClubOffsets.YouthFacilities);
+                theFM.FM.Memory.WriteByte(value, ClubDetail2Address + ClubOffsets.YouthAcademy);
 			}
 		}
 
         private uint RelationsTotalOffset
         {
-            get { return _address + theFM.Information.Offsets.ClubOffsets.SubListOffset_RelationsTotal; }
+            get { return _address + ClubOffsets.Relations; }
         }
 
 
@@ -442,7 +440,6 @@ namespace FMRTE_Framework.GameObjects
 
         /// <summary>
         /// Gets an array off all relations of this club.
-        /// The first element of the array is always the "Focus Club" (this).
         /// </summary>
         public virtual FMArray<Relation> Relations
         {
@@ -454,13 +451,14 @@ namespace FMRTE_Framework.GameObjects
                 {
                     UInt32 offset = RelationsTotalOffset;
                     FMArray<Relation> relations = new FMArray<Relation>((int)Constants.MaxTeams);
-                    // The first element is the focus club's own entry at RelationsTotalOffset. The
-                    // relations read below follow it.
-                    relations.Add(offset);
+                    // Entry i is the relation whose address sits in the i-th 4-byte slot from
+                    // RelationsTotalOffset.
+                    relations.Address = offset;
 
                     for (int i = 0; i < numberOfRelations; i++)
                     {
-                        relations.Add(Relation.ReadUInt(relations.GetBaseAddress(i)));
+                        relations.Add(Relation.CreateRelation(theFM.FM.Memory.ReadUInt(relations.GetBaseAddress(i))));
+
                     }
                     return relations;
                 }
@@ -476,7 +474,8 @@ namespace FMRTE_Framework.GameObjects
 				if (string.IsNullOrEmpty(_searchableNames))
 				{
 					_searchableNames = string.Format("{0} {1}", Name, ShortName);
-                    _searchableNames = FMG3Ntranslation.TranslateFromFM(_searchableNames);
+                    _searchableNames = _searchableNames.RemoveDiacritics();
+
 				}
 
 				return _searchableNames;
@@ -497,11 +496,11 @@ namespace FMRTE_Framework.GameObjects
 					double _avgAge = 0.0;
 					// Only the first team's squad is counted. Teams is rebuilt from memory on
 					// every access.
-					double _totalPlayers = (Teams[0].Squad).Count;
+					double _totalPlayers = (Teams[0].Players).Count;
 				
 					if (_totalPlayers > 0)
 						{
-							foreach (Player player in Teams[0].Squad)
+							foreach (Player player in Teams[0].Players)
 							{
 							_avgAge += player.Age;
 							}
@@ -562,7 +561,7 @@ namespace FMRTE_Framework.GameObjects
 		{ 
 			get 
 			{ 
-				return new TacticalAttributes((uint)(ClubDetailAddress + theFM.Information.Offsets.ClubOffsets.TacticalAttributesOffset)); 
+				return new TacticalAttributes((uint)(ClubDetailAddress + ClubOffsets.TacticalAttributesOffset)); 
 			} 
 		}
 
@@ -574,7 +573,7 @@ namespace FMRTE_Framework.GameObjects
 		{ 
 			get 
 			{ 
-				return new SupportersProfile((uint)(ClubDetail2Address + theFM.Information.Offsets.ClubOffsets.SupportersProfileOffset));
+				return new SupportersProfile((uint)(ClubDetail2Address + ClubOffsets.SupportersProfileOffset));
 			} 
 		}
 
@@ -582,12 +581,12 @@ namespace FMRTE_Framework.GameObjects
 		{
             // The pointer is re-read on every access, so dependent properties follow wherever the
             // game currently keeps the detail block.
-            get { return theFM.FM.Memory.ReadUInt(_address + theFM.Information.Offsets.ClubOffsets.ClubDetailAddress); }
+            get { return theFM.FM.Memory.ReadUInt(_address + ClubOffsets.ClubDetailAddress); }
         }
 
         public virtual uint ClubDetail2Address
         {
-            get { return theFM.FM.Memory.ReadUInt(_address + theFM.Information.Offsets.ClubOffsets.ClubDetail2Address); }
+            get { return theFM.FM.Memory.ReadUInt(_address + ClubOffsets.ClubDetail2Address); }
         }
 	}
 }

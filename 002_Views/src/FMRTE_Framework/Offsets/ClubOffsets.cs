@@ -285,5 +285,19 @@ namespace FMRTE_Framework.Offsets
         public static short CoachesAddress = -1;
         public static short NumberOfStaff = -1;
         public static short MatchPreparation = -1;
+
+        /// <summary>
+        /// No version in the tree gives these values, so they stay 0.
+        /// </summary>
+        public static short RowID;
+        public static short ID2;
+        public static short ClubDetailAddress;
+        public static short ClubDetail2Address;
+        public static short TacticalAttributesOffset;
+        public static short SupportersProfileOffset;
+        public static short DirectorOfFootballPointer;
+        public static short LoansNumber;
+        public static short LinkedClubsPointer;
+
     }
 }

@@ -2,8 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using FMRTE_Framework.Offsets;
 
-namespace ZalsaTia.GameObjects
+namespace FMRTE_Framework.GameObjects
 {
     internal sealed partial class Club : AbstractClub 
     {
@@ -41,32 +42,32 @@ namespace ZalsaTia.GameObjects
 
         public byte MaxAffiliatedClubNumber
         {
-            get { return (byte)manager.ReadArrayCapacity(this.SafeAddress + ClubOffsets.AffiliatedClubsAddress, 4); }
+            get { return (byte)manager.ReadArrayCapacity(this.SafeAddress + ClubOffsets.AffiliationsListAddress, 4); }
         }
 
         public byte NumberOfAffiliatedClubs
         {
-            get { return (byte)manager.ReadArrayCount(this.SafeAddress + ClubOffsets.AffiliatedClubsAddress, 4); }
-            set { manager.WriteArrayCount(this.SafeAddress + ClubOffsets.AffiliatedClubsAddress, value, 4); }
+            get { return (byte)manager.ReadArrayCount(this.SafeAddress + ClubOffsets.AffiliationsListAddress, 4); }
+            set { manager.WriteArrayCount(this.SafeAddress + ClubOffsets.AffiliationsListAddress, value, 4); }
         }
 
         private uint AffiliatedClubsAddress
         {
-            get { return manager.ReadUint(this.SafeAddress + ClubOffsets.AffiliatedClubsAddress); }
+            get { return manager.ReadUint(this.SafeAddress + ClubOffsets.AffiliationsListAddress); }
         }
 
-        public CircularArray<Affiliation> Affiliations
+        public FMArray<Affiliation> Affiliations
         {
             get
             {
-                CircularArray<Affiliation> result = new CircularArray<Affiliation>(0x25);
+                FMArray<Affiliation> result = new FMArray<Affiliation>(0x25);
                 int size = this.NumberOfAffiliatedClubs;
                 if (size < 0x1000000)
                 {
                     uint pointer = this.AffiliatedClubsAddress;
-                    result.Capacity = (uint)(this.SafeAddress + ClubOffsets.AffiliatedClubsAddress);
+                    result.Address = (uint)(this.SafeAddress + ClubOffsets.AffiliationsListAddress);
                     for (uint i = 0; i < size; i++)
-                        result.Add(ManagerAffiliations.Instance.GetElement(manager.ReadUint(pointer + i * 0x04)));
+                        result.Add(new Affiliation(manager.ReadUint(pointer + i * 0x04)));
                 }
                 return result;
             }
@@ -78,11 +79,11 @@ namespace ZalsaTia.GameObjects
             {
                 // ScoutListStart holds a pointer to an array header, so the count is read one
                 // indirection further than for affiliations.
-                return manager.ReadArrayCount(manager.ReadUint(this.SafeAddress + ClubOffsets.ScoutListStart), 4);
+                return manager.ReadArrayCount(manager.ReadUint(this.SafeAddress + ClubOffsets.ScoutAddress), 4);
             }
             set 
             {
-                manager.WriteArrayCount(manager.ReadUint(this.SafeAddress + ClubOffsets.ScoutListStart), (byte)value, 4);
+                manager.WriteArrayCount(manager.ReadUint(this.SafeAddress + ClubOffsets.ScoutAddress), (byte)value, 4);
             }
         }
 
@@ -91,7 +92,7 @@ namespace ZalsaTia.GameObjects
             get 
             {
                 // The first uint of the scout header is the pointer to the element array.
-                return manager.ReadUint(manager.ReadUint(this.SafeAddress + ClubOffsets.ScoutListStart));
+                return manager.ReadUint(manager.ReadUint(this.SafeAddress + ClubOffsets.ScoutAddress));
             }
         }
 
@@ -99,14 +100,14 @@ namespace ZalsaTia.GameObjects
         {
             get
             {
-                uint chairmanAddress = manager.ReadUint(this.SafeAddress + ClubOffsets.ChairmanPointer);
+                uint chairmanAddress = manager.ReadUint(this.SafeAddress + ClubOffsets.Chairman);
                 // Linear search over all staff, matching on element address.
-                return ManagerStaff.Instance.Find(s => ManagerStaff.Instance.GetElementAddress(s) == chairmanAddress);
+                return ObjectManager.NonPlayingStaff.Find(s => s.wMemberOffset == chairmanAddress);
             }
             set
             {
                 // Stores newStaff's element address directly into the club's chairman pointer.
-                manager.Write(ManagerStaff.Instance.GetElementAddress(value), this.SafeAddress + ClubOffsets.ChairmanPointer);
+                manager.Write(value.wMemberOffset, this.SafeAddress + ClubOffsets.Chairman);
             }
         }
 
@@ -115,11 +116,11 @@ namespace ZalsaTia.GameObjects
             get
             {
                 uint directorOfFootballAddress = manager.ReadUint(this.SafeAddress + ClubOffsets.DirectorOfFootballPointer);
-                return ManagerStaff.Instance.Find(s => ManagerStaff.Instance.GetElementAddress(s) == directorOfFootballAddress);
+                return ObjectManager.NonPlayingStaff.Find(s => s.wMemberOffset == directorOfFootballAddress);
             }
             set
             {
-                manager.Write(ManagerStaff.Instance.GetElementAddress(value), this.SafeAddress + ClubOffsets.DirectorOfFootballPointer);
+                manager.Write(value.wMemberOffset, this.SafeAddress + ClubOffsets.DirectorOfFootballPointer);
             }
         }
 
@@ -152,15 +153,15 @@ namespace ZalsaTia.GameObjects
 
         private uint FinancesPointer
         {
-            get { return manager.ReadUint(this.SafeAddress + ClubOffsets.FinancesPointer); }
-            set { manager.Write(value, this.SafeAddress + ClubOffsets.FinancesPointer); }
+            get { return manager.ReadUint(this.SafeAddress + ClubOffsets.FinanceAddress); }
+            set { manager.Write(value, this.SafeAddress + ClubOffsets.FinanceAddress); }
         }
 
         private uint NationAddress
         {
             get
             {
-                uint value = manager.ReadUint(this.SafeAddress + ClubOffsets.CountryPointer);
+                uint value = manager.ReadUint(this.SafeAddress + ClubOffsets.Country);
                 return value;
             }
             set
@@ -168,7 +169,7 @@ namespace ZalsaTia.GameObjects
                 // The write only happens when the pointer already stored is above 0x1000000;
                 // otherwise the new nation is dropped without notice.
                 if (this.NationAddress > 0x1000000)
-                    manager.Write(value, this.SafeAddress + ClubOffsets.CountryPointer);
+                    manager.Write(value, this.SafeAddress + ClubOffsets.Country);
             }
         }
 
@@ -176,11 +177,11 @@ namespace ZalsaTia.GameObjects
         {
             get
             {
-                return ManagerNation.Instance.GetElement(this.NationAddress);
+                return new Nation(this.NationAddress);
             }
             set
             {
-                this.NationAddress = value.SafeAddress;
+                this.NationAddress = value.wMemberOffset;
             }
         }
 
@@ -188,13 +189,13 @@ namespace ZalsaTia.GameObjects
         {
             get
             {
-                Finances result = ManagerFinances.Instance.GetElement(this.FinancesPointer);
-                // Callers always get a Finances object. An uninitialized block is swapped for the
-                // shared empty instance.
+                Finances result = new Finances(this.FinancesPointer);
+                // Callers always get a Finances object. An uninitialized block is swapped for an
+                // empty one.
                 if (result.IsInitialized())
                     return result;
                 else
-                    return ManagerFinances.EmptyClass.Instance;
+                    return new Finances(0);
             }
         }
 
@@ -210,7 +211,7 @@ namespace ZalsaTia.GameObjects
         {
             get
             {
-                return (byte)manager.ReadArrayCount(manager.ReadUint(this.SafeAddress + ClubOffsets.SponsorsPointer), 4);
+                return (byte)manager.ReadArrayCount(manager.ReadUint(this.SafeAddress + ClubOffsets.Sponsors), 4);
             }
         }
 
@@ -218,15 +219,15 @@ namespace ZalsaTia.GameObjects
         {
             get
             {
-                return manager.ReadUint(this.SafeAddress + ClubOffsets.SponsorsPointer);
+                return manager.ReadUint(this.SafeAddress + ClubOffsets.Sponsors);
             }
         }
 
-        public CircularArray<Sponsor> Sponsors
+        public FMArray<Sponsor> Sponsors
         {
             get
             {
-                CircularArray<Sponsor> result = new CircularArray<Sponsor>(0x1C);
+                FMArray<Sponsor> result = new FMArray<Sponsor>(0x1C);
                 int size = this.NumberOfSponsors;
                 if (size < 0x1000000)
                 {
@@ -234,9 +235,9 @@ namespace ZalsaTia.GameObjects
                     // SponsorsAddress points at the array header. Its first uint is the start of
                     // the 4-byte element pointers.
                     uint pointer = manager.ReadUint(address);
-                    result.Capacity = address;
+                    result.Address = address;
                     for (int i = 0; i < size; i++)
-                        result.Add(ManagerSponsors.Instance.GetElement(manager.ReadUint((uint)(pointer + i * 0x04))));
+                        result.Add(new Sponsor(manager.ReadUint((uint)(pointer + i * 0x04))));
                 }
                 return result;
             }
@@ -246,11 +247,11 @@ namespace ZalsaTia.GameObjects
         {
             get
             {
-                return (ClubStatus)manager.ReadByte(this.safeAddress + ClubOffsets.ClubStatus);
+                return (ClubStatus)manager.ReadByte(this.safeAddress + ClubOffsets.Status);
             }
             set
             {
-                manager.Write((byte)value, this.safeAddress + ClubOffsets.ClubStatus);
+                manager.Write((byte)value, this.safeAddress + ClubOffsets.Status);
             }
         }
 
@@ -259,11 +260,11 @@ namespace ZalsaTia.GameObjects
         {
             get
             {
-                return manager.ReadByte(this.SafeAddress + ClubOffsets.TrainingFacilities);
+                return manager.ReadByte(this.SafeAddress + ClubOffsets.TrainingGround);
             }
             set
             {
-                manager.Write(value, this.SafeAddress + ClubOffsets.TrainingFacilities);
+                manager.Write(value, this.SafeAddress + ClubOffsets.TrainingGround);
             }
         }
 
@@ -271,7 +272,7 @@ namespace ZalsaTia.GameObjects
         {
             get
             {
-                return manager.ReadByte(this.SafeAddress + ClubOffsets.JuniorCoaching);
+                return manager.ReadByte(this.SafeAddress + ClubOffsets.YouthSetup);
             }
         }
 
@@ -288,8 +289,8 @@ namespace ZalsaTia.GameObjects
             get
             {
                 // An offset of 0 means the game has no clause array, giving a count of 0.
-                if (ClubOffsets.ClausesPointer != 0)
-                    return (byte)manager.ReadArrayCount(this.SafeAddress + ClubOffsets.ClausesPointer, 4);
+                if (ClubOffsets.PlayersClausesAddress != 0)
+                    return (byte)manager.ReadArrayCount(this.SafeAddress + ClubOffsets.PlayersClausesAddress, 4);
                 else
                     return (byte)0;
             }
@@ -307,11 +308,11 @@ namespace ZalsaTia.GameObjects
                 else
                 {
                     List<PlayerClause> result = new List<PlayerClause>(num);
-                    uint clausesAddress = manager.ReadUint(this.SafeAddress + ClubOffsets.ClausesPointer);
+                    uint clausesAddress = manager.ReadUint(this.SafeAddress + ClubOffsets.PlayersClausesAddress);
                     for (int i_clause = 0; i_clause < num; i_clause++)
                     {
                         uint clauseAddress = manager.ReadUint((uint)(clausesAddress + i_clause * 0x4));
-                        PlayerClause clause = ManagerPlayerClauses.Empty.Instance.GetElement(clauseAddress);
+                        PlayerClause clause = new PlayerClause(clauseAddress);
                         // When includeAllClauses is false, only clauses of type Unknown are kept;
                         // every other type is skipped.
                         if (includeAllClauses || clause.ThePlayerClauseType == ClauseType.Unknown)
@@ -335,11 +336,11 @@ namespace ZalsaTia.GameObjects
             }
         }
 
-        public CircularArray<ClubDebt> Loans
+        public FMArray<ClubDebt> Loans
         {
             get
             {
-                CircularArray<ClubDebt> result = new CircularArray<ClubDebt>(0x8);
+                FMArray<ClubDebt> result = new FMArray<ClubDebt>(0x8);
                 int size = this.NumberOfLoans;
                 if (size < 0x1000000)
                 {
@@ -347,9 +348,9 @@ namespace ZalsaTia.GameObjects
                     // The first uint of the inline header is the start of the 4-byte loan
                     // pointers.
                     uint pointer = manager.ReadUint(address);
-                    result.Capacity = address;
+                    result.Address = address;
                     for (int i = 0; i < size; i++)
-                        result.Add(ManagerLoans.Instance.GetElement(manager.ReadUint((uint)(pointer + i * 0x04))));
+                        result.Add(new ClubDebt(manager.ReadUint((uint)(pointer + i * 0x04))));
                 }
                 return result;
             }
@@ -362,8 +363,8 @@ namespace ZalsaTia.GameObjects
         /// </summary>
         public bool ReplaceCoach(Staff oldStaff, Staff newStaff)
         {
-            int count = this.NumberOfStaff;
-            uint staffPts = this.ClubStaffPtsAddress;
+            int count = this.NumberOfCoaches;
+            uint staffPts = this.CoachesListAddress;
             if (count < 0x1000000)
             {
                 for (int i = 0; i < count; i++)
@@ -373,11 +374,11 @@ namespace ZalsaTia.GameObjects
                     // non-coaching entries are skipped cheaply.
                     if (manager.ReadByte((cached = manager.ReadUint((uint)(staffPts + i * 0x04))) + StaffOffsets.StaffType) == (byte)StaffType.Coaching)
                     {
-                        Staff s = ManagerStaff.Instance.GetElement(cached);
-                        if (ManagerStaff.Instance.GetElementAddress(s)
-                            == ManagerStaff.Instance.GetElementAddress(oldStaff))
+                        Staff s = new Staff(cached);
+                        if (s.wMemberOffset
+                            == oldStaff.wMemberOffset)
                         {
-                            manager.Write(ManagerStaff.Instance.GetElementAddress(newStaff), (uint)(staffPts + i * 0x04));
+                            manager.Write(newStaff.wMemberOffset, (uint)(staffPts + i * 0x04));
                             return true;
                         }
                     }
@@ -393,8 +394,8 @@ namespace ZalsaTia.GameObjects
         /// </summary>
         public bool ReplaceMedicalStaff(Staff oldStaff, Staff newStaff)
         {
-            int count = this.NumberOfStaff;
-            uint staffPts = this.ClubStaffPtsAddress;
+            int count = this.NumberOfCoaches;
+            uint staffPts = this.CoachesListAddress;
             if (count < 0x1000000)
             {
                 for (int i = 0; i < count; i++)
@@ -402,11 +403,11 @@ namespace ZalsaTia.GameObjects
                     uint cached;
                     if (manager.ReadByte((cached = manager.ReadUint((uint)(staffPts + i * 0x04))) + StaffOffsets.StaffType) == (byte)StaffType.Medical)
                     {
-                        Staff s = ManagerStaff.Instance.GetElement(cached);
-                        if (ManagerStaff.Instance.GetElementAddress(s)
-                            == ManagerStaff.Instance.GetElementAddress(oldStaff))
+                        Staff s = new Staff(cached);
+                        if (s.wMemberOffset
+                            == oldStaff.wMemberOffset)
                         {
-                            manager.Write(ManagerStaff.Instance.GetElementAddress(newStaff), (uint)(staffPts + i * 0x04));
+                            manager.Write(newStaff.wMemberOffset, (uint)(staffPts + i * 0x04));
                             return true;
                         }
                     }
@@ -422,8 +423,8 @@ namespace ZalsaTia.GameObjects
         /// </summary>
         public bool ReplaceScout(Staff oldStaff, Staff newStaff)
         {
-            int count = this.NumberOfStaff;
-            uint staffPts = this.ClubStaffPtsAddress;
+            int count = this.NumberOfCoaches;
+            uint staffPts = this.CoachesListAddress;
             if (count < 0x1000000)
             {
                 for (int i = 0; i < count; i++)
@@ -431,11 +432,11 @@ namespace ZalsaTia.GameObjects
                     uint cached;
                     if (manager.ReadByte((cached = manager.ReadUint((uint)(staffPts + i * 0x04))) + StaffOffsets.StaffType) == (byte)StaffType.Scout)
                     {
-                        Staff s = ManagerStaff.Instance.GetElement(cached);
-                        if (ManagerStaff.Instance.GetElementAddress(s)
-                            == ManagerStaff.Instance.GetElementAddress(oldStaff))
+                        Staff s = new Staff(cached);
+                        if (s.wMemberOffset
+                            == oldStaff.wMemberOffset)
                         {
-                            manager.Write(ManagerStaff.Instance.GetElementAddress(newStaff), (uint)(staffPts + i * 0x04));
+                            manager.Write(newStaff.wMemberOffset, (uint)(staffPts + i * 0x04));
                             return true;
                         }
                     }
@@ -451,8 +452,8 @@ namespace ZalsaTia.GameObjects
         /// </summary>
         public bool ReplaceAdministrator(Staff oldStaff, Staff newStaff)
         {
-            int count = this.NumberOfStaff;
-            uint staffPts = this.ClubStaffPtsAddress;
+            int count = this.NumberOfCoaches;
+            uint staffPts = this.CoachesListAddress;
             if (count < 0x1000000)
             {
                 for (int i = 0; i < count; i++)
@@ -460,11 +461,11 @@ namespace ZalsaTia.GameObjects
                     uint cached;
                     if (manager.ReadByte((cached = manager.ReadUint((uint)(staffPts + i * 0x04))) + StaffOffsets.StaffType) == (byte)StaffType.Admin)
                     {
-                        Staff s = ManagerStaff.Instance.GetElement(cached);
-                        if (ManagerStaff.Instance.GetElementAddress(s)
-                            == ManagerStaff.Instance.GetElementAddress(oldStaff))
+                        Staff s = new Staff(cached);
+                        if (s.wMemberOffset
+                            == oldStaff.wMemberOffset)
                         {
-                            manager.Write(ManagerStaff.Instance.GetElementAddress(newStaff), (uint)(staffPts + i * 0x04));
+                            manager.Write(newStaff.wMemberOffset, (uint)(staffPts + i * 0x04));
                             return true;
                         }
                     }
@@ -494,7 +495,7 @@ namespace ZalsaTia.GameObjects
                 {
                     uint pointer = manager.ReadUint(this.SafeAddress + ClubOffsets.LinkedClubsPointer);
                     for (int i = 0; i < size; i++)
-                        result.Add(ManagerClub.Instance.GetElement(manager.ReadUint((uint)(pointer + i * 0x04))));
+                        result.Add(new Club(manager.ReadUint((uint)(pointer + i * 0x04))));
                 }
                 return result;
             }
@@ -512,8 +513,8 @@ namespace ZalsaTia.GameObjects
             {
                 // Clauses are compared by element address, so two entries pointing at the same
                 // clause are reported once.
-                if (valid.Find(other => ManagerPlayerClauses.Empty.Instance.GetElementAddress(other)
-                    == ManagerPlayerClauses.Empty.Instance.GetElementAddress(pc)) == null)
+                if (valid.Find(other => other.wMemberOffset
+                    == pc.wMemberOffset) == null)
                 {
                     valid.Add(pc);
                 }
@@ -522,18 +523,18 @@ namespace ZalsaTia.GameObjects
             StringBuilder sb = new StringBuilder();
             // Both the stored pointer and the address of the staff found for it must be non-zero
             // for the chairman to be named. Otherwise the line ends with None.
-            if (this.ChairmanAddress != 0 && ManagerStaff.Instance.GetElementAddress(this.Chairman) != 0)
+            if (manager.ReadUint(this.SafeAddress + ClubOffsets.Chairman) != 0 && this.Chairman.wMemberOffset != 0)
                 sb.AppendLine(String.Concat(
                     ToString(), " -> ", ImportantStrings.Chairman, ": ",
-                    ManagerClub.Instance.GetElementAddress(this), " -> ",
+                    this.wMemberOffset, " -> ",
                     GetFinancesHeader().ToString("X8").PadLeft(8, '0'), " -> ",
-                    ManagerStaff.Instance.GetElementAddress(this.Chairman)
+                    this.Chairman.wMemberOffset
                         .ToString("X8").PadLeft(8, '0')
                     ));
             else
                 sb.AppendLine(String.Concat(
                     ToString(), " -> ", ImportantStrings.Chairman, ": ",
-                    ManagerClub.Instance.GetElementAddress(this), " -> ",
+                    this.wMemberOffset, " -> ",
                     GetFinancesHeader().ToString("X8").PadLeft(8, '0'), " -> ",
                     ImportantStrings.None
                     ));
@@ -549,9 +550,11 @@ namespace ZalsaTia.GameObjects
 
         public int NumberOfSeasonTicketHolders
         {
-            // Stored as a 32-bit int at the club offset.
-            get { return manager.ReadInt(this.SafeAddress + (uint)ClubOffsets.NumberOfSeasonTicketHolders); }
-            set { manager.Write(value, this.SafeAddress + (uint)ClubOffsets.NumberOfSeasonTicketHolders); }
+            // Stored as a 32-bit int in the club's finances block.
+
+            get { return manager.ReadInt(this.FinancesPointer + (uint)FinancialOffsets.NumberOfSeasonTickerHolders); }
+            set { manager.Write(value, this.FinancesPointer + (uint)FinancialOffsets.NumberOfSeasonTickerHolders); }
+
         }
     }
 }
