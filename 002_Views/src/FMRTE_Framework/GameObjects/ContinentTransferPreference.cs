@@ -1,6 +1,7 @@
 using FMRTE_Framework.Helpers;
 using FMRTE_Framework.GameObjects.GameConstants;
 using System.Linq;
+using FMRTE_Framework.Offsets;
 namespace FMRTE_Framework.GameObjects
 {
     /// <summary>
@@ -19,13 +20,13 @@ namespace FMRTE_Framework.GameObjects
             get
             {
                 // Returns null when the stored id matches no loaded continent.
-                return GameData.Continents.FirstOrDefault(p => p.Id == Pool.ReadUShort(Address + (uint)Offset.CtpContinentId
+                return GameData.Continents.FirstOrDefault(p => p.ID == Pool.ReadUShort(Address + (uint)CountryOffsets.CtpContinentId
 ));
             }
             set
             {
                 // A null value throws before anything is written.
-                Pool.WriteUShort(value.Id, Address + (uint)Offset.CtpContinentId
+                Pool.WriteUShort((ushort)value.ID, Address + (uint)CountryOffsets.CtpContinentId
 );
             }
         }
@@ -34,12 +35,12 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return Pool.ReadSbyte(Address + (uint)Offset.CtpRating
+                return Pool.ReadSbyte(Address + (uint)CountryOffsets.CtpRating
 );
             }
             set
             {
-                Pool.WriteSbyte(value, Address + (uint)Offset.CtpRating
+                Pool.WriteSbyte(value, Address + (uint)CountryOffsets.CtpRating
 );
             }
         }
@@ -51,12 +52,12 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return Pool.ReadSbyte(Address + (uint)Offset.CtpMinimumAge
+                return Pool.ReadSbyte(Address + (uint)CountryOffsets.CtpMinimumAge
 );
             }
             set
             {
-                Pool.WriteSbyte(value, Address + (uint)Offset.CtpMinimumAge);
+                Pool.WriteSbyte(value, Address + (uint)CountryOffsets.CtpMinimumAge);
             }
         }
 
@@ -64,12 +65,12 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return Pool.ReadSbyte(Address + (uint)Offset.CtpMaximumAge
+                return Pool.ReadSbyte(Address + (uint)CountryOffsets.CtpMaximumAge
 );
             }
             set
             {
-                Pool.WriteSbyte(value, Address + (uint)Offset.CtpMaximumAge
+                Pool.WriteSbyte(value, Address + (uint)CountryOffsets.CtpMaximumAge
 );
             }
         }

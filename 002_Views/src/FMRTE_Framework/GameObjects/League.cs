@@ -1,4 +1,6 @@
 using FMRTE_Framework.FMDatabase;
+using FMRTE_Framework.Converters;
+using FMRTE_Framework.Offsets;
 using System;
 using System.Collections.Generic;
 using System.Windows.Media;
@@ -46,7 +48,7 @@ namespace FMRTE_Framework.GameObjects
 		{
 			get
 			{
-				return ((int)DataLoader.ReadUInt32(this.Offset + (uint)NumberOffset.ID_OFFSET));
+				return ((int)DataLoader.ReadUInt32(this.Offset + (uint)LeagueOffsets.Id));
 			}
 		}
 
@@ -54,7 +56,7 @@ namespace FMRTE_Framework.GameObjects
 		{
 			get
 			{
-				return ((int)DataLoader.ReadUInt32(this.Offset + (uint)NumberOffset.ID2_OFFSET));
+				return ((int)DataLoader.ReadUInt32(this.Offset + (uint)LeagueOffsets.ID2));
 			}
 		}
 
@@ -62,7 +64,7 @@ namespace FMRTE_Framework.GameObjects
 		{
 			get
 			{
-				return ((int)DataLoader.ReadUInt32(this.Offset + (uint)NumberOffset.RowID_OFFSET));
+				return ((int)DataLoader.ReadUInt32(this.Offset + (uint)LeagueOffsets.RowID));
 			}
 		}
 
@@ -75,7 +77,7 @@ namespace FMRTE_Framework.GameObjects
 		{
 			get
 			{
-				return DataLoader.ReadString(this.Offset + (uint)StringOffset.Name_OFFSET, (uint)NameOffset.Name, true);
+				return DataLoader.ReadString(this.Offset + (uint)LeagueOffsets.Name, (uint)LeagueOffsets.NameLength, true);
 			}
 		}
 
@@ -88,7 +90,7 @@ namespace FMRTE_Framework.GameObjects
                 if (string.IsNullOrEmpty(_searchableNames))
                 {
                     _searchableNames = this.ToString();
-                    _searchableNames = this.RemoveDiacritics(_searchableNames);
+                    _searchableNames = _searchableNames.RemoveDiacritics();
                 }
                 return _searchableNames;
             }
@@ -98,13 +100,13 @@ namespace FMRTE_Framework.GameObjects
 		{
 			get
 			{
-				uint continentID = DataLoader.ReadUInt32(this.Offset + (uint)ReferenceOffset.Continent_OFFSET);
+				uint continentID = DataLoader.ReadUInt32(this.Offset + (uint)LeagueOffsets.Continent);
 				// Ids at or below the default map to the DefaultForeignCountry entry, not to the
 				// stored id.
-				if (continentID > (uint)NumberConst.DefaultContinent)
-                    return ObjectRepository.Instance.Continent(continentID);
+				if (continentID > (uint)LeagueOffsets.DefaultContinent)
+                    return new Continent(continentID);
 				else
-					return ObjectRepository.Instance.Continent((uint)NumberConst.DefaultForeignCountry);
+					return new Continent((uint)LeagueOffsets.DefaultForeignCountry);
 			}
 		}
 
@@ -112,11 +114,11 @@ namespace FMRTE_Framework.GameObjects
 		{
 			get
 			{
-				uint nationID = DataLoader.ReadUInt32(this.Offset + (uint)ReferenceOffset.Nation_OFFSET);
-				if (nationID > (uint)NumberConst.DefaultNation)
-					return ObjectRepository.Instance.Nation(nationID);
+				uint nationID = DataLoader.ReadUInt32(this.Offset + (uint)LeagueOffsets.Nation);
+				if (nationID > (uint)LeagueOffsets.DefaultNation)
+					return new Nation(nationID);
 				else
-					return ObjectRepository.Instance.Nation((uint)NumberConst.DefaultForeignCountry);
+					return new Nation((uint)LeagueOffsets.DefaultForeignCountry);
 			}
 		}
 
@@ -124,11 +126,11 @@ namespace FMRTE_Framework.GameObjects
         {
 			get
 			{
-				return DataLoader.ReadByte(this.Offset + (uint)NumberOffset.PreviousReputation_OFFSET);
+				return DataLoader.ReadByte(this.Offset + (uint)LeagueOffsets.PreviousReputation);
 			}
 			set
 			{
-				DataLoader.WriteByte(value, this.Offset + (uint)NumberOffset.PreviousReputation_OFFSET);
+				DataLoader.WriteByte(value, this.Offset + (uint)LeagueOffsets.PreviousReputation);
 			}
         }
 
@@ -156,18 +158,18 @@ namespace FMRTE_Framework.GameObjects
         /// </summary>
         public uint GetOffsetDay(byte? levelToFind)
         {
-            uint day = DataLoader.ReadUInt32(this.Offset + (uint)NumberOffset.DayDate_OFFSET);
-            byte lenght = (byte)NumberConst.DefaultNbrDays;
+            uint day = DataLoader.ReadUInt32(this.Offset + (uint)LeagueOffsets.DayDate_OFFSET);
+            byte lenght = (byte)LeagueOffsets.DefaultNbrDays;
             if (!levelToFind.HasValue)
             {
-                lenght = (byte)DataLoader.ReadByte(day + (uint)NumberConst.LengthDays);
+                lenght = (byte)DataLoader.ReadByte(day + (uint)LeagueOffsets.LengthDays);
             }
             else
             {
                 lenght = levelToFind.Value;
             }
-            day = DataLoader.ReadUInt32(day + (uint)NumberConst.DefaulOffsetDays);
-            day = DataLoader.ReadUInt32(day + (uint)NumberConst.OffsetMultiplier * (lenght - (uint)NumberConst.DefaultLevelInDay));
+            day = DataLoader.ReadUInt32(day + (uint)LeagueOffsets.DefaulOffsetDays);
+            day = DataLoader.ReadUInt32(day + (uint)LeagueOffsets.OffsetMultiplier * (lenght - (uint)LeagueOffsets.DefaultLevelInDay));
             return day;
         }
 
@@ -175,10 +177,10 @@ namespace FMRTE_Framework.GameObjects
 		{
 			get
 			{
-				int idOffset = DataLoader.ReadInt32(this.Offset + (uint)NumberOffset.DayDate_OFFSET);
+				int idOffset = DataLoader.ReadInt32(this.Offset + (uint)LeagueOffsets.DayDate_OFFSET);
 				// Reads the level byte stored in the current day record. GetCurrentStageId passes
 				// it to GetOffsetDay.
-				byte stages = (byte)DataLoader.ReadByte((uint)(idOffset + (uint)NumberConst.LengthDays), true);
+				byte stages = (byte)DataLoader.ReadByte((uint)(idOffset + (uint)LeagueOffsets.LengthDays), true);
 				return stages;
 			}
 		}
@@ -194,7 +196,7 @@ namespace FMRTE_Framework.GameObjects
             {
                 uint idOffset = this.GetOffsetDay(null);
                 uint competitionId = DataLoader.ReadUInt32(idOffset);
-                if (ConstantId.InternationalFriendliesID == 0 || ConstantId.InternationalCompetitionsID == 0)
+                if (LeagueOffsets.InternationalFriendliesID == 0 || LeagueOffsets.InternationalCompetitionsID == 0)
                 {
                     List<object> stages = this.GetNumberStage(null);
                     
@@ -203,20 +205,20 @@ namespace FMRTE_Framework.GameObjects
                     Type stageType = stages[0].GetType();
                     if (stageType == typeof(Group))
                     {
-                        ConstantId.InternationalFriendliesID = this.GetCurrentStageId();
+                        LeagueOffsets.InternationalFriendliesID = this.GetCurrentStageId();
                         return LeagueType.Intercontinental_World_Competition;
                     }
                     else if (stageType == typeof(Standing))
                     {
-                        ConstantId.InternationalCompetitionsID = this.GetCurrentStageId();
+                        LeagueOffsets.InternationalCompetitionsID = this.GetCurrentStageId();
                         return LeagueType.Intercontinental_EUfA_Competition;
                     }
                     else
                         return LeagueType.Domestic;
                 }
-                else if (competitionId == ConstantId.InternationalFriendliesID)
+                else if (competitionId == LeagueOffsets.InternationalFriendliesID)
                     return LeagueType.IntenationalFriendlly;
-                else if (competitionId == ConstantId.InternationalCompetitionsID)
+                else if (competitionId == LeagueOffsets.InternationalCompetitionsID)
                     return LeagueType.IntenationalCompetition;
                 else
                     return LeagueType.Domestic;
@@ -247,32 +249,32 @@ namespace FMRTE_Framework.GameObjects
 
                 List<object> stageOfLeague = null;
                 // Levels beyond NumberOfDayInSeason give null.
-                if (cacheBall.HasValue && cacheBall.Value > (uint)ConstantId.NumberOfDayInSeason)
+                if (cacheBall.HasValue && cacheBall.Value > (uint)LeagueOffsets.NumberOfDayInSeason)
                     return null;
 
                 bool isVisitedParantagd = false;
-                int result = ConstantId.IsMultiIterration
-                    ? DataLoader.ReadByte(idOffset + (uint)ReferenceOffset.MostSelected_OFFSET)
-                    : DataLoader.ReadByte(idOffset + (uint)NumberOffset.fkEleByte_OFFSET, true);
+                int result = LeagueOffsets.IsMultiIterration
+                    ? DataLoader.ReadByte(idOffset + (uint)LeagueOffsets.MostSelected_OFFSET)
+                    : DataLoader.ReadByte(idOffset + (uint)LeagueOffsets.fkEleByte_OFFSET, true);
                 // A count of zero, or one at or above MAX_NUMBER_OF_STAGE, skips the standings
                 // layout and goes to the group layout.
-                if (result > 0 && result < (int)ConstantId.MAX_NUMBER_OF_STAGE)
+                if (result > 0 && result < (int)LeagueOffsets.MAX_NUMBER_OF_STAGE)
                 {
-                    uint listOfGroupOffset = DataLoader.ReadUInt32(idOffset + (uint)NumberOffset.fkEleByte_OFFSET);
+                    uint listOfGroupOffset = DataLoader.ReadUInt32(idOffset + (uint)LeagueOffsets.fkEleByte_OFFSET);
                     stageOfLeague = new List<object>(result);
                     for (int i = 0; i < result; ++i)
                     {
                         uint stageOffset;
                         // In multi-iteration mode the standings sit inline at Element_OFFSET
                         // spacing. Otherwise each slot holds a pointer to a standing.
-                        if (ConstantId.IsMultiIterration)
-                            stageOffset = (uint)(listOfGroupOffset + (uint)NumberOffset.Element_OFFSET * i);
+                        if (LeagueOffsets.IsMultiIterration)
+                            stageOffset = (uint)(listOfGroupOffset + (uint)LeagueOffsets.Element_OFFSET * i);
                         else
-                            stageOffset = DataLoader.ReadUInt32((uint)(listOfGroupOffset + (uint)NumberConst.OffsetMultiplier * i));
-                        Standing intermediate = ObjectRepository.Instance.Standing(stageOffset);
+                            stageOffset = DataLoader.ReadUInt32((uint)(listOfGroupOffset + (uint)LeagueOffsets.OffsetMultiplier * i));
+                        Standing intermediate = new Standing(stageOffset);
                         // One invalid standing discards the whole standings list, and the group
                         // layout is read instead.
-                        if (!intermediate.IsValid(result))
+                        if (intermediate.IsFakeObject(result))
                         {
                             isVisitedParantagd = true;
                             break;
@@ -291,23 +293,23 @@ namespace FMRTE_Framework.GameObjects
                     // Restores the day entry offset, because the group layout is read from the
                     // same entry.
                     idOffset = offset;
-                    int iNumberOfStage = DataLoader.ReadByte(idOffset + (uint)NumberOffset.Elenment2_OFFSET, true);
-                    if (iNumberOfStage > (int)ConstantId.MAX_NUMBER_OF_STAGE || iNumberOfStage < 0)
+                    int iNumberOfStage = DataLoader.ReadByte(idOffset + (uint)LeagueOffsets.Elenment2_OFFSET, true);
+                    if (iNumberOfStage > (int)LeagueOffsets.MAX_NUMBER_OF_STAGE || iNumberOfStage < 0)
                         return null;
-                    idOffset = DataLoader.ReadUInt32(idOffset + (uint)ReferenceOffset.Group_OFFSET);
+                    idOffset = DataLoader.ReadUInt32(idOffset + (uint)LeagueOffsets.Group_OFFSET);
                     stageOfLeague = new List<object>(iNumberOfStage);
                     for (int offsetByte = 0; offsetByte < iNumberOfStage; ++offsetByte)
                     {
-                        uint offsetId = DataLoader.ReadUInt32((uint)(idOffset + (uint)NumberConst.OffsetMultiplier * offsetByte));
+                        uint offsetId = DataLoader.ReadUInt32((uint)(idOffset + (uint)LeagueOffsets.OffsetMultiplier * offsetByte));
                         // The parent group number is only read from memory in multi-iteration
                         // mode. Otherwise it stays at the default.
-                        byte parent = (byte)NumberConst.DefaultGroupNumber;
-                        if (ConstantId.IsMultiIterration)
-                            parent = (byte)DataLoader.ReadByte(offsetId + (uint)ReferenceOffset.GroupID_OFFSET, true);
-                        offsetId = DataLoader.ReadUInt32(offsetId + (uint)ReferenceOffset.GroupID_OFFSET);
-                        Group group = ObjectRepository.Instance.Group(offsetId, parent);
+                        byte parent = (byte)LeagueOffsets.DefaultGroupNumber;
+                        if (LeagueOffsets.IsMultiIterration)
+                            parent = (byte)DataLoader.ReadByte(offsetId + (uint)LeagueOffsets.GroupID_OFFSET, true);
+                        offsetId = DataLoader.ReadUInt32(offsetId + (uint)LeagueOffsets.GroupID_OFFSET);
+                        Group group = new Group(offsetId, parent);
                         //If there is still one we can not handle..
-                        if (group.ID <= 0 || group.ID > (int)ConstantId.MaxGroupId || group.Name == null)
+                        if (group.ID <= 0 || group.ID > (int)LeagueOffsets.MaxGroupId || group.Name == null)
                             return null;
                         stageOfLeague.Add(group);
                     }
@@ -326,16 +328,16 @@ namespace FMRTE_Framework.GameObjects
 		{
 			get
 			{
-				uint offset = this.Offset + (uint)NumberOffset.BackgroundColor_OFFSET;
+				uint offset = this.Offset + (uint)LeagueOffsets.BackgroundColor_OFFSET;
 				return DataLoader.ReadColor(offset);
 			}
 			set
 			{
 				// A zero offset marks the colour as absent, so the write is skipped. The getter
 				// still reads at the bare object offset.
-				if ((uint)NumberOffset.BackgroundColor_OFFSET == 0)
+				if ((uint)LeagueOffsets.BackgroundColor_OFFSET == 0)
 					return;
-				uint offset = this.Offset + (uint)NumberOffset.BackgroundColor_OFFSET;
+				uint offset = this.Offset + (uint)LeagueOffsets.BackgroundColor_OFFSET;
 				DataLoader.WriteColor(value, offset);
 			}
 		}
@@ -344,14 +346,14 @@ namespace FMRTE_Framework.GameObjects
 		{
 			get
 			{
-				uint offset = this.Offset + (uint)NumberOffset.ForegroundColor_OFFSET;
+				uint offset = this.Offset + (uint)LeagueOffsets.ForegroundColor_OFFSET;
 				return DataLoader.ReadColor(offset);
 			}
 			set
 			{
-                if ((uint)NumberOffset.ForegroundColor_OFFSET == 0)
+                if ((uint)LeagueOffsets.ForegroundColor_OFFSET == 0)
 					return;
-				uint offset = this.Offset + (uint)NumberOffset.ForegroundColor_OFFSET;
+				uint offset = this.Offset + (uint)LeagueOffsets.ForegroundColor_OFFSET;
 				DataLoader.WriteColor(value, offset);
 			}
 		}
@@ -360,14 +362,14 @@ namespace FMRTE_Framework.GameObjects
 		{
 			get
 			{
-				uint offset = this.Offset + (uint)NumberOffset.TrimColor_OFFSET;
+				uint offset = this.Offset + (uint)LeagueOffsets.TrimColor_OFFSET;
 				return DataLoader.ReadColor(offset);
 			}
 			set
 			{
-				if ((uint)NumberOffset.TrimColor_OFFSET == 0)
+				if ((uint)LeagueOffsets.TrimColor_OFFSET == 0)
 					return;
-				uint offset = this.Offset + (uint)NumberOffset.TrimColor_OFFSET;
+				uint offset = this.Offset + (uint)LeagueOffsets.TrimColor_OFFSET;
 				DataLoader.WriteColor(value, offset);
 			}
 		}
@@ -376,14 +378,14 @@ namespace FMRTE_Framework.GameObjects
 		{
 			get
 			{
-				uint offset = this.Offset + (uint)NumberOffset.WinterBallColor_OFFSET;
+				uint offset = this.Offset + (uint)LeagueOffsets.WinterBallColor_OFFSET;
            		return DataLoader.ReadColor(offset);
 			}
 			set
 			{
-                if ((uint)NumberOffset.WinterBallColor_OFFSET == 0)
+                if ((uint)LeagueOffsets.WinterBallColor_OFFSET == 0)
 					return;
-				uint offset = this.Offset + (uint)NumberOffset.WinterBallColor_OFFSET;
+				uint offset = this.Offset + (uint)LeagueOffsets.WinterBallColor_OFFSET;
 				DataLoader.WriteColor(value, offset);
 			}
 		}
@@ -395,14 +397,14 @@ namespace FMRTE_Framework.GameObjects
 				// When IsDlc is 1 a fixed default date is returned instead of reading memory. The
 				// setter writes only when IsDlc is 0.
 				if (extraFields.IsDlc == 1)
-					return new DateTime((int)NumberConst.DefaultYear_M_20, (int)NumberConst.DefaultMonth, (int)NumberConst.DefaultDay);
-				uint offset = (uint)(this.Offset + (uint)NumberOffset.StartDate_OFFSET);
+					return new DateTime((int)LeagueOffsets.DefaultYear_M_20, (int)LeagueOffsets.DefaultMonth, (int)LeagueOffsets.DefaultDay);
+				uint offset = (uint)(this.Offset + (uint)LeagueOffsets.StartDate_OFFSET);
 				return DataLoader.ReadDate(offset, true);
 			}
             set
             {
                 if (extraFields.IsDlc == 0)
-                    DataLoader.WriteDate(value, (uint)(this.Offset + (uint)NumberOffset.StartDate_OFFSET));
+                    DataLoader.WriteDate(value, (uint)(this.Offset + (uint)LeagueOffsets.StartDate_OFFSET));
             }
 		}
 
@@ -411,16 +413,21 @@ namespace FMRTE_Framework.GameObjects
 			get
 			{
 				if (extraFields.IsDlc == 1)
-					return new DateTime((int)NumberConst.DefaultYear_M_20, (int)NumberConst.DefaultMonth, (int)NumberConst.DefaultDay);
-				uint offset = (uint)(this.Offset + (uint)NumberOffset.EndDate_OFFSET);
+					return new DateTime((int)LeagueOffsets.DefaultYear_M_20, (int)LeagueOffsets.DefaultMonth, (int)LeagueOffsets.DefaultDay);
+				uint offset = (uint)(this.Offset + (uint)LeagueOffsets.EndDate_OFFSET);
 				return DataLoader.ReadDate(offset, true);
 			}
             set
             {
                 if (extraFields.IsDlc == 0)
-                    DataLoader.WriteDate(value, (uint)(this.Offset + (uint)NumberOffset.EndDate_OFFSET));
+                    DataLoader.WriteDate(value, (uint)(this.Offset + (uint)LeagueOffsets.EndDate_OFFSET));
             }
 
+		}
+
+		public byte CommunityFlag
+		{
+			get { return DataLoader.ReadByte(this.Offset + (uint)LeagueOffsets.CommunityFlag); }
 		}
 
 		public List<PrizeMoney> PrizeMoney
@@ -433,25 +440,94 @@ namespace FMRTE_Framework.GameObjects
 				// Builds a byte pattern, then uses it to locate the extra prize block relative to
 				// this league.
 				StructBuffer stuct = new StructBuffer(this.Offset);
-				stuct.AddByte((uint)ConstantId.DefaultIdExtraPrize);
-				stuct.AddByte((uint)ConstantId.ExtraPrizeFlag);
-				stuct.AddByte((uint)NumberConst.DefaultNumberPrize_M_1);
-				stuct.AddByte((uint)NumberConst.DefaultNumberPrize_M_1);
-				stuct.AddByte((uint)NumberConst.DefaultNumberPrize_M_1);
-				int len = DataLoader.ReadByte(stuct.Find((uint)NumberOffset.ExtraPrize_OFFSET));
-				if (len == (uint)NumberConst.DefaultNullLength)
+				stuct.AddByte((uint)LeagueOffsets.DefaultIdExtraPrize);
+				stuct.AddByte((uint)LeagueOffsets.ExtraPrizeFlag);
+				stuct.AddByte((uint)LeagueOffsets.DefaultNumberPrize_M_1);
+				stuct.AddByte((uint)LeagueOffsets.DefaultNumberPrize_M_1);
+				stuct.AddByte((uint)LeagueOffsets.DefaultNumberPrize_M_1);
+				int len = DataLoader.ReadByte(stuct.Find((uint)LeagueOffsets.ExtraPrize_OFFSET));
+				if (len == (uint)LeagueOffsets.DefaultNullLength)
 					return new List<PrizeMoney>();
 				List<PrizeMoney> listPrize = new List<PrizeMoney>();
 				uint offsetLocal = stuct.ExtraPrizeOffset;
 				// Entry i lies at ExtraPrizeOffset + DefaultOffsetMultiplierBall * i and is
 				// numbered i + DefaultNewNumber.
-				for (int i = (int)NumberConst.DefaultIndexPrize; i < len; ++i)
+				for (int i = (int)LeagueOffsets.DefaultIndexPrize; i < len; ++i)
 				{
-					listPrize.Add(new PrizeMoney(this.Offset, (uint)(offsetLocal + (uint)NumberConst.DefaultOffsetMultiplierBall * i), (uint)(i + (uint)NumberConst.DefaultNewNumber)));
+					listPrize.Add(new PrizeMoney((uint)(offsetLocal + (uint)LeagueOffsets.DefaultOffsetMultiplierBall * i), (int)(i + (uint)LeagueOffsets.DefaultNewNumber)));
 				}
 				return listPrize;
 			}
         }
 
+	}
+
+	/// <summary>
+	/// The league's reputation and the flag that tells a downloaded competition (IsDlc 1) from one of
+	/// the game's own.
+	/// </summary>
+	internal sealed class LeagueExtraFields
+	{
+		private readonly League league;
+
+		public LeagueExtraFields(League league)
+		{
+			this.league = league;
+		}
+
+		public short Repputation
+		{
+			get { return DataLoader.ReadInt16(league.Offset + (uint)LeagueOffsets.Reputation); }
+			set { DataLoader.WriteInt16(value, league.Offset + (uint)LeagueOffsets.Reputation); }
+		}
+
+		public byte IsDlc
+		{
+			get { return DataLoader.ReadByte(league.Offset + (uint)LeagueOffsets.IsDlc); }
+		}
+	}
+
+	/// <summary>
+	/// A byte pattern looked for in the game's memory from a start address on.
+	/// </summary>
+	internal sealed class StructBuffer
+	{
+		private readonly uint start;
+		private readonly List<byte> pattern = new List<byte>();
+
+		public StructBuffer(uint start)
+		{
+			this.start = start;
+		}
+
+		/// <summary>
+		/// Address just past the pattern the last Find matched.
+		/// </summary>
+		public uint ExtraPrizeOffset { get; private set; }
+
+		public void AddByte(uint value)
+		{
+			pattern.Add((byte)value);
+		}
+
+		/// <summary>
+		/// Gives the address of the first match within range bytes from the start address, or the start
+		/// address itself when the pattern is not there.
+		/// </summary>
+		public uint Find(uint range)
+		{
+			for (uint address = start; address + pattern.Count <= start + range; address++)
+			{
+				int matched = 0;
+				while (matched < pattern.Count && DataLoader.ReadByte((uint)(address + matched)) == pattern[matched])
+					matched++;
+				if (matched == pattern.Count)
+				{
+					ExtraPrizeOffset = (uint)(address + matched);
+					return address;
+				}
+			}
+			return start;
+		}
 	}
 }

@@ -1,12 +1,14 @@
 using System;
 using System.Collections.Generic;
 using FMRTE_Framework.Utilities;
+using FMRTE_Framework.Offsets;
 
 namespace FMRTE_Framework.GameObjects
 {
     /// <summary>
     /// One nation record in the running game's memory. Every property reads or writes the live
-    /// process at the base offset plus a field offset from DbF.Nation, so each getter reads afresh
+    /// process at the base offset plus a field offset from CountryOffsets, so each getter reads afresh
+
     /// and each setter takes effect at once.
     /// </summary>
     internal sealed class Nation : AbstractClub
@@ -55,8 +57,8 @@ namespace FMRTE_Framework.GameObjects
 
         private uint CapitalAddress
         {
-            get { return Pointer.GetAddress(offset + DbF.Nation.Capital); }
-            set { Pointer.SetAddress(value, offset + DbF.Nation.Capital); }
+            get { return Pointer.GetAddress(offset + CountryOffsets.Capital); }
+            set { Pointer.SetAddress(value, offset + CountryOffsets.Capital); }
         }
 
         public City Capital
@@ -71,14 +73,14 @@ namespace FMRTE_Framework.GameObjects
                 }
                 else
                 {
-                    return City.Element(CapitalAddress);
+                    return new City(CapitalAddress);
                 }
             }
         }
 
         private uint ContinentAddress
         {
-            get { return Pointer.GetAddress(offset + DbF.Nation.Continent); }
+            get { return Pointer.GetAddress(offset + CountryOffsets.Continent); }
         }
 
         public Continent Continent
@@ -89,7 +91,7 @@ namespace FMRTE_Framework.GameObjects
                 // as inactive.
                 try
                 {
-                    return Continent.Element(ContinentAddress);
+                    return new Continent(ContinentAddress);
                 }
                 catch
                 {
@@ -102,38 +104,38 @@ namespace FMRTE_Framework.GameObjects
         {
             // The raw byte is cast straight to the enum, so a byte with no defined member still
             // casts without error.
-            get { return (CountryDevelopment)Byte(offset + DbF.Nation.Development); }
-            set { Byte(offset + DbF.Nation.Development, (byte)value); }
+            get { return (CountryDevelopment)Byte(offset + CountryOffsets.Development); }
+            set { Byte(offset + CountryOffsets.Development, (byte)value); }
         }
 
         public byte Economy
         {
-            get { return Byte(offset + DbF.Nation.Economy); }
-            set { Byte(offset + DbF.Nation.Economy, value); }
+            get { return Byte(offset + CountryOffsets.Economy); }
+            set { Byte(offset + CountryOffsets.Economy, value); }
         }
 
         public byte FIFAPosition
         {
-            get { return Byte(offset + DbF.Nation.FIFAPosition); }
-            set { Byte(offset + DbF.Nation.FIFAPosition, value); }
+            get { return Byte(offset + CountryOffsets.FIFAPosition); }
+            set { Byte(offset + CountryOffsets.FIFAPosition, value); }
         }
 
         public int FIFAScore
         {
-            get { return Int(offset + DbF.Nation.FIFAPoints); }
-            set { Int(offset + DbF.Nation.FIFAPoints, value); }
+            get { return Int(offset + CountryOffsets.FIFAPoints); }
+            set { Int(offset + CountryOffsets.FIFAPoints, value); }
         }
 
         public CountryImportance Importance
         {
-            get { return (CountryImportance)Byte(offset + DbF.Nation.Importance); }
-            set { Byte(offset + DbF.Nation.Importance, (byte)value); }
+            get { return (CountryImportance)Byte(offset + CountryOffsets.Importance); }
+            set { Byte(offset + CountryOffsets.Importance, (byte)value); }
         }
 
         public byte LeagueImportancy
         {
-            get { return Byte(offset + DbF.Nation.LeagueImportancy); }
-            set { Byte(offset + DbF.Nation.LeagueImportancy, value); }
+            get { return Byte(offset + CountryOffsets.LeagueImportancy); }
+            set { Byte(offset + CountryOffsets.LeagueImportancy, value); }
         }
 
         /// <summary>
@@ -148,27 +150,27 @@ namespace FMRTE_Framework.GameObjects
 
         public sbyte YearsToGainNationality
         {
-            get { return SByte(offset + DbF.Nation.YearsToGainNationality); }
-            set { SByte(offset + DbF.Nation.YearsToGainNationality, value); }
+            get { return SByte(offset + CountryOffsets.YearsToGainNationality); }
+            set { SByte(offset + CountryOffsets.YearsToGainNationality, value); }
         }
 
         public GainNationalityType GainNationalityType
         {
             // Stored signed. The enum is read and written through an sbyte.
-            get { return (GainNationalityType)SByte(offset + DbF.Nation.GainNationalityType); }
-            set { SByte(offset + DbF.Nation.GainNationalityType, (sbyte)value); }
+            get { return (GainNationalityType)SByte(offset + CountryOffsets.GainNationalityType); }
+            set { SByte(offset + CountryOffsets.GainNationalityType, (sbyte)value); }
         }
 
         private byte NumberOfKits
         {
             // The kit count sits inside the kits block at a fixed distance from its start, while
             // the start itself holds the pointer to the kit array.
-            get { return Byte(offset + DbF.Nation.Kits.Offset + (uint)DbF.Nation.Kits.NumberOfKits); }
+            get { return Byte(offset + CountryOffsets.Kits.Offset + (uint)CountryOffsets.Kits.NumberOfKits); }
         }
 
         private uint KitBaseAddress
         {
-            get { return Pointer.GetAddress(offset + DbF.Nation.Kits.Offset); }
+            get { return Pointer.GetAddress(offset + CountryOffsets.Kits.Offset); }
         }
 
         public Kit[] Kits
@@ -186,8 +188,8 @@ namespace FMRTE_Framework.GameObjects
                     {
                         // Kits lie back to back. If Kits.Length were 40, index 2 would be read at
                         // base + 80.
-                        var kitsOffset = (uint)(arrayAddress + index * DbF.Nation.Kits.Length);
-                        kits[index] = Kit.Item(kitsOffset);
+                        var kitsOffset = (uint)(arrayAddress + index * CountryOffsets.Kits.Length);
+                        kits[index] = new Kit(kitsOffset);
                     }
 
                     return kits;
@@ -199,12 +201,12 @@ namespace FMRTE_Framework.GameObjects
 
         public byte NumberOfLanguages
         {
-            get { return (byte)Pointer.GetCount(offset + DbF.Nation.Languages.Offset); }
+            get { return (byte)Pointer.GetCount(offset + CountryOffsets.Languages.Offset); }
         }
 
         public uint LanguagesAddress
         {
-            get { return Pointer.GetAddress(offset + DbF.Nation.Languages.Offset); }
+            get { return Pointer.GetAddress(offset + CountryOffsets.Languages.Offset); }
         }
 
         public LanguageKnowledge[] Languages
@@ -219,8 +221,8 @@ namespace FMRTE_Framework.GameObjects
                     var arrayAddress = LanguagesAddress;
                     for (uint index = 0; index < numberOfLocalities; index++)
                     {
-                        var localityOffset = (uint)(arrayAddress + index * DbF.Nation.Languages.Length);
-                        localities[index] = LanguageKnowledge.Element(localityOffset);
+                        var localityOffset = (uint)(arrayAddress + index * CountryOffsets.Languages.Length);
+                        localities[index] = new LanguageKnowledge(localityOffset);
                     }
 
                     return localities;
@@ -236,9 +238,9 @@ namespace FMRTE_Framework.GameObjects
             {
                 // An offset of 0 marks agreements as absent from this layout, so the count reads
                 // as 0 and the setter does nothing.
-                if (DbF.Nation.NationalityAgreements.Offset != 0)
+                if (CountryOffsets.NationalityAgreements.Offset != 0)
                 {
-                    return Pointer.GetCount(offset + DbF.Nation.NationalityAgreements.Offset);
+                    return Pointer.GetCount(offset + CountryOffsets.NationalityAgreements.Offset);
                 }
                 else
                 {
@@ -247,11 +249,11 @@ namespace FMRTE_Framework.GameObjects
             }
             set
             {
-                if (DbF.Nation.NationalityAgreements.Offset != 0)
+                if (CountryOffsets.NationalityAgreements.Offset != 0)
                 {
                     // Only the count is written, keeping the low byte, so 256 writes 0. The array
                     // it points to is left as it is.
-                    Pointer.SetCount(offset + DbF.Nation.NationalityAgreements.Offset, (byte)value);
+                    Pointer.SetCount(offset + CountryOffsets.NationalityAgreements.Offset, (byte)value);
                 }
             }
         }
@@ -267,11 +269,11 @@ namespace FMRTE_Framework.GameObjects
                 {
                     var agreements = new List<AgreementInfo>();
                     // When the offset is 0 the count is 0, so the loop does not run.
-                    var arrayAddress = Pointer.GetAddress(offset + DbF.Nation.NationalityAgreements.Offset);
+                    var arrayAddress = Pointer.GetAddress(offset + CountryOffsets.NationalityAgreements.Offset);
                     for (var index = 0; index < numberOfAgreements; index++)
                     {
-                        var agreementOffset = (uint)(arrayAddress + index * DbF.Nation.AgreementInfo.Length);
-                        var agreement = AgreementInfo.Element(agreementOffset);
+                        var agreementOffset = (uint)(arrayAddress + index * CountryOffsets.AgreementInfo.Length);
+                        var agreement = new AgreementInfo(agreementOffset);
                         agreements.Add(agreement);
                     }
 
@@ -286,9 +288,9 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                if (DbF.Nation.NationsTreatedAsUE.Offset != 0)
+                if (CountryOffsets.NationsTreatedAsUE.Offset != 0)
                 {
-                    return Pointer.GetCount(offset + DbF.Nation.NationsTreatedAsUE.Offset);
+                    return Pointer.GetCount(offset + CountryOffsets.NationsTreatedAsUE.Offset);
                 }
                 else
                 {
@@ -297,9 +299,9 @@ namespace FMRTE_Framework.GameObjects
             }
             set
             {
-                if (DbF.Nation.NationsTreatedAsUE.Offset != 0)
+                if (CountryOffsets.NationsTreatedAsUE.Offset != 0)
                 {
-                    Pointer.SetCount(offset + DbF.Nation.NationsTreatedAsUE.Offset, (byte)value);
+                    Pointer.SetCount(offset + CountryOffsets.NationsTreatedAsUE.Offset, (byte)value);
                 }
             }
         }
@@ -312,13 +314,13 @@ namespace FMRTE_Framework.GameObjects
                 if (numberOfNations < 100)
                 {
                     var nations = new List<TreatedAsUEInfo>();
-                    var arrayAddress = Pointer.GetAddress(offset + DbF.Nation.NationsTreatedAsUE.Offset);
+                    var arrayAddress = Pointer.GetAddress(offset + CountryOffsets.NationsTreatedAsUE.Offset);
                     for (var index = 0; index < numberOfNations; index++)
                     {
-                        var nationOffset = (uint)(arrayAddress + index * DbF.Nation.TreatedAsUEInfo.Length);
+                        var nationOffset = (uint)(arrayAddress + index * CountryOffsets.TreatedAsUEInfo.Length);
                         // Each slot here holds a pointer to the entry, so it takes one more
                         // dereference than agreements, which are read in place.
-                        var nation = TreatedAsUEInfo.Element(Pointer.GetAddress(nationOffset));
+                        var nation = new TreatedAsUEInfo(Pointer.GetAddress(nationOffset));
                         nations.Add(nation);
                     }
 
@@ -334,9 +336,9 @@ namespace FMRTE_Framework.GameObjects
             get
             {
                 // An offset of 0 means the layout has no coefficients, and the count reads as 0.
-                if (DbF.Nation.EuroCoefficients.Offset != 0)
+                if (CountryOffsets.EuroCoefficients.Offset != 0)
                 {
-                    return Pointer.GetCount(offset + DbF.Nation.EuroCoefficients.Offset);
+                    return Pointer.GetCount(offset + CountryOffsets.EuroCoefficients.Offset);
                 }
                 else
                 {
@@ -354,11 +356,11 @@ namespace FMRTE_Framework.GameObjects
                 if (numberOfCoefficients < 100)
                 {
                     var coefficients = new List<EuroCoefficient>();
-                    var arrayAddress = Pointer.GetAddress(offset + DbF.Nation.EuroCoefficients.Offset);
+                    var arrayAddress = Pointer.GetAddress(offset + CountryOffsets.EuroCoefficients.Offset);
                     for (var index = 0; index < numberOfCoefficients; index++)
                     {
-                        var coefficientOffset = (uint)(arrayAddress + index * DbF.Nation.EuroCoefficient.Length);
-                        var coefficient = EuroCoefficient.Element(coefficientOffset);
+                        var coefficientOffset = (uint)(arrayAddress + index * CountryOffsets.EuroCoefficient.Length);
+                        var coefficient = new EuroCoefficient(coefficientOffset);
                         coefficients.Add(coefficient);
                     }
 
@@ -374,7 +376,7 @@ namespace FMRTE_Framework.GameObjects
             get
             {
                 // The count is truncated to a byte before the 2048 check below.
-                return (byte)Pointer.GetCount(offset + DbF.Nation.NationTransferPreferences.Offset);
+                return (byte)Pointer.GetCount(offset + CountryOffsets.NationTransferPreferences.Offset);
             }
         }
 
@@ -388,11 +390,11 @@ namespace FMRTE_Framework.GameObjects
                 var count = NumberOfNationTransferPreferences;
                 if (count < 2048)
                 {
-                    var arrayAddress = Pointer.GetAddress(offset + DbF.Nation.NationTransferPreferences.Offset);
+                    var arrayAddress = Pointer.GetAddress(offset + CountryOffsets.NationTransferPreferences.Offset);
                     for (uint index = 0; index < count; index++)
                     {
                         // Entry i is read in place at base + Length * i.
-                        preferences.Add(NationTransferPreference.Element((uint)(arrayAddress + DbF.Nation.NationTransferPreferences.Length * index)));
+                        preferences.Add(new NationTransferPreference((uint)(arrayAddress + CountryOffsets.NationTransferPreferences.Length * index)));
                     }
                 }
 
@@ -404,7 +406,7 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return (byte)Pointer.GetCount(offset + DbF.Nation.ContinentTransferPreferences.Offset);
+                return (byte)Pointer.GetCount(offset + CountryOffsets.ContinentTransferPreferences.Offset);
             }
         }
 
@@ -417,10 +419,10 @@ namespace FMRTE_Framework.GameObjects
                 var count = NumberOfContinentTransferPreferences;
                 if (count < 2048)
                 {
-                    var arrayAddress = Pointer.GetAddress(offset + DbF.Nation.ContinentTransferPreferences.Offset);
+                    var arrayAddress = Pointer.GetAddress(offset + CountryOffsets.ContinentTransferPreferences.Offset);
                     for (uint index = 0; index < count; index++)
                     {
-                        preferences.Add(ContinentTransferPreference.Element((uint)(arrayAddress + DbF.Nation.ContinentTransferPreferences.Length * index)));
+                        preferences.Add(new ContinentTransferPreference((uint)(arrayAddress + CountryOffsets.ContinentTransferPreferences.Length * index)));
                     }
                 }
 
@@ -432,7 +434,7 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return (byte)Pointer.GetCount(offset + DbF.Nation.RegionTransferPreferences.Offset);
+                return (byte)Pointer.GetCount(offset + CountryOffsets.RegionTransferPreferences.Offset);
             }
         }
 
@@ -445,10 +447,10 @@ namespace FMRTE_Framework.GameObjects
                 var count = NumberOfRegionTransferPreferences;
                 if (count < 2048)
                 {
-                    var arrayAddress = Pointer.GetAddress(offset + DbF.Nation.RegionTransferPreferences.Offset);
+                    var arrayAddress = Pointer.GetAddress(offset + CountryOffsets.RegionTransferPreferences.Offset);
                     for (uint index = 0; index < count; index++)
                     {
-                        preferences.Add(RegionTransferPreference.Element((uint)(arrayAddress + DbF.Nation.RegionTransferPreferences.Length * index)));
+                        preferences.Add(new RegionTransferPreference((uint)(arrayAddress + CountryOffsets.RegionTransferPreferences.Length * index)));
                     }
                 }
 
@@ -460,7 +462,7 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return (byte)Pointer.GetCount(offset + DbF.Nation.TaxRules.Offset);
+                return (byte)Pointer.GetCount(offset + CountryOffsets.TaxRules.Offset);
             }
         }
 
@@ -473,10 +475,10 @@ namespace FMRTE_Framework.GameObjects
                 var count = NumberOfTaxRules;
                 if (count < 2048)
                 {
-                    var arrayAddress = Pointer.GetAddress(offset + DbF.Nation.TaxRules.Offset);
+                    var arrayAddress = Pointer.GetAddress(offset + CountryOffsets.TaxRules.Offset);
                     for (uint index = 0; index < count; index++)
                     {
-                        taxRules.Add(TaxRule.Element((uint)(arrayAddress + DbF.Nation.TaxRules.Length * index)));
+                        taxRules.Add(new TaxRule((uint)(arrayAddress + CountryOffsets.TaxRules.Length * index)));
                     }
                 }
 
@@ -487,37 +489,37 @@ namespace FMRTE_Framework.GameObjects
         public short YearAffiliatedFIFA
         {
             // Stored as a 16-bit year.
-            get { return Int16(offset + DbF.Nation.YearOfJoiningFIFA); }
-            set { Int16(offset + DbF.Nation.YearOfJoiningFIFA, (short)value); }
+            get { return Int16(offset + CountryOffsets.YearOfJoiningFIFA); }
+            set { Int16(offset + CountryOffsets.YearOfJoiningFIFA, (short)value); }
         }
 
         public short YearAffiliatedToFederation
         {
-            get { return Int16(offset + DbF.Nation.YearOfJoiningFederation); }
-            set { Int16(offset + DbF.Nation.YearOfJoiningFederation, (short)value); }
+            get { return Int16(offset + CountryOffsets.YearOfJoiningFederation); }
+            set { Int16(offset + CountryOffsets.YearOfJoiningFederation, (short)value); }
         }
 
         public short YearAssociationFormed
         {
-            get { return Int16(offset + DbF.Nation.YearAssociationFormed); }
-            set { Int16(offset + DbF.Nation.YearAssociationFormed, (short)value); }
+            get { return Int16(offset + CountryOffsets.YearAssociationFormed); }
+            set { Int16(offset + CountryOffsets.YearAssociationFormed, (short)value); }
         }
 
         public sbyte FaPatience
         {
-            get { return SByte(offset + DbF.Nation.FaPatience); }
-            set { SByte(offset + DbF.Nation.FaPatience, (sbyte)value); }
+            get { return SByte(offset + CountryOffsets.FaPatience); }
+            set { SByte(offset + CountryOffsets.FaPatience, (sbyte)value); }
         }
 
         public byte YouthRating
         {
             get
             {
-                // A DbF offset of 0 means the field is absent from this layout, so the getter
+                // A CountryOffsets offset of 0 means the field is absent from this layout, so the getter
                 // reports 0 and the setter ignores writes.
-                if (DbF.Nation.YouthRating > 0)
+                if (CountryOffsets.YouthRating > 0)
                 {
-                    return Byte(offset + DbF.Nation.YouthRating);
+                    return Byte(offset + CountryOffsets.YouthRating);
                 }
                 else
                 {
@@ -526,17 +528,17 @@ namespace FMRTE_Framework.GameObjects
             }
             set
             {
-                if (DbF.Nation.YouthRating > 0)
+                if (CountryOffsets.YouthRating > 0)
                 {
-                    Byte(offset + DbF.Nation.YouthRating, value);
+                    Byte(offset + CountryOffsets.YouthRating, value);
                 }
             }
         }
 
         public byte ForgeinManagerLikelihood
         {
-            get { return Byte(offset + DbF.Nation.ForgeinManagerLikelihood); }
-            set { Byte(offset + DbF.Nation.ForgeinManagerLikelihood, value); }
+            get { return Byte(offset + CountryOffsets.ForgeinManagerLikelihood); }
+            set { Byte(offset + CountryOffsets.ForgeinManagerLikelihood, value); }
         }
 
         public byte FaFinancialPower
@@ -545,9 +547,9 @@ namespace FMRTE_Framework.GameObjects
             {
                 // Same absent-field rule as YouthRating: an offset of 0 reads as 0 and ignores
                 // writes.
-                if (DbF.Nation.FaFinancialPower > 0)
+                if (CountryOffsets.FaFinancialPower > 0)
                 {
-                    return Byte(offset + DbF.Nation.FaFinancialPower);
+                    return Byte(offset + CountryOffsets.FaFinancialPower);
                 }
                 else
                 {
@@ -556,9 +558,9 @@ namespace FMRTE_Framework.GameObjects
             }
             set
             {
-                if (DbF.Nation.FaFinancialPower > 0)
+                if (CountryOffsets.FaFinancialPower > 0)
                 {
-                    Byte(offset + DbF.Nation.FaFinancialPower, value);
+                    Byte(offset + CountryOffsets.FaFinancialPower, value);
                 }
             }
         }

@@ -1,6 +1,7 @@
 using FMRTE_Framework.Helpers;
 using FMRTE_Framework.GameObjects.GameConstants;
 using System.Linq;
+using FMRTE_Framework.Offsets;
 namespace FMRTE_Framework.GameObjects
 {
     /// <summary>
@@ -20,13 +21,13 @@ namespace FMRTE_Framework.GameObjects
             {
                 // Returns null when the stored id matches no loaded nation. The id is re-read from
                 // memory for each nation the predicate tests.
-                return GameData.Nations.FirstOrDefault(p => p.Id == Pool.ReadUShort(Address + (uint)Offset.NtpNationId
+                return GameData.Nations.FirstOrDefault(p => p.ID == Pool.ReadUShort(Address + (uint)CountryOffsets.NtpNationId
 ));
             }
             set
             {
                 // A null value throws before anything is written.
-                Pool.WriteUShort(value.Id, Address + (uint)Offset.NtpNationId
+                Pool.WriteUShort((ushort)value.ID, Address + (uint)CountryOffsets.NtpNationId
 );
             }
         }
@@ -35,12 +36,12 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return Pool.ReadSbyte(Address + (uint)Offset.NtpRating
+                return Pool.ReadSbyte(Address + (uint)CountryOffsets.NtpRating
 );
             }
             set
             {
-                Pool.WriteSbyte(value, Address + (uint)Offset.NtpRating
+                Pool.WriteSbyte(value, Address + (uint)CountryOffsets.NtpRating
 );
             }
         }
@@ -49,12 +50,12 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return Pool.ReadSbyte(Address + (uint)Offset.NtpScoutingKnowledge
+                return Pool.ReadSbyte(Address + (uint)CountryOffsets.NtpScoutingKnowledge
 );
             }
             set
             {
-                Pool.WriteSbyte(value, Address + (uint)Offset.NtpScoutingKnowledge
+                Pool.WriteSbyte(value, Address + (uint)CountryOffsets.NtpScoutingKnowledge
 );
             }
         }
@@ -66,12 +67,12 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return Pool.ReadSbyte(Address + (uint)Offset.NtpMinimumAge
+                return Pool.ReadSbyte(Address + (uint)CountryOffsets.NtpMinimumAge
 );
             }
             set
             {
-                Pool.WriteSbyte(value, Address + (uint)Offset.NtpMinimumAge
+                Pool.WriteSbyte(value, Address + (uint)CountryOffsets.NtpMinimumAge
 );
             }
         }
@@ -80,12 +81,12 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return Pool.ReadSbyte(Address + (uint)Offset.NtpMaximumAge
+                return Pool.ReadSbyte(Address + (uint)CountryOffsets.NtpMaximumAge
 );
             }
             set
             {
-                Pool.WriteSbyte(value, Address + (uint)Offset.NtpMaximumAge
+                Pool.WriteSbyte(value, Address + (uint)CountryOffsets.NtpMaximumAge
 );
             }
         }

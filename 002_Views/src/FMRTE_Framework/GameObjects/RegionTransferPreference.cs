@@ -1,6 +1,7 @@
 using FMRTE_Framework.Helpers;
 using FMRTE_Framework.GameObjects.GameConstants;
 using System.Linq;
+using FMRTE_Framework.Offsets;
 
 
 namespace FMRTE_Framework.GameObjects
@@ -21,12 +22,12 @@ namespace FMRTE_Framework.GameObjects
             get
             {
                 // Returns null when the stored id matches no loaded region.
-                return GameData.LocalRegions.FirstOrDefault(p => p.Id == Pool.ReadUShort(Address + (uint)Offset.RtpRegionId));
+                return GameData.LocalRegions.FirstOrDefault(p => p.ID == Pool.ReadUShort(Address + (uint)CountryOffsets.RtpRegionId));
             }
             set
             {
                 // A null value throws before anything is written.
-                Pool.WriteUShort(value.Id, Address + (uint)Offset.RtpRegionId);
+                Pool.WriteUShort((ushort)value.ID, Address + (uint)CountryOffsets.RtpRegionId);
             }
         }
 
@@ -34,12 +35,12 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return Pool.ReadSbyte(Address + (uint)Offset.RtpRating
+                return Pool.ReadSbyte(Address + (uint)CountryOffsets.RtpRating
 );
             }
             set
             {
-                Pool.WriteSbyte(value, Address + (uint)Offset.RtpRating
+                Pool.WriteSbyte(value, Address + (uint)CountryOffsets.RtpRating
 );
             }
         }
@@ -51,12 +52,12 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return Pool.ReadSbyte(Address + (uint)Offset.RtpMinimumAge
+                return Pool.ReadSbyte(Address + (uint)CountryOffsets.RtpMinimumAge
 );
             }
             set
             {
-                Pool.WriteSbyte(value, Address + (uint)Offset.RtpMinimumAge);
+                Pool.WriteSbyte(value, Address + (uint)CountryOffsets.RtpMinimumAge);
             }
         }
 
@@ -64,12 +65,12 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return Pool.ReadSbyte(Address + (uint)Offset.RtpMaximumAge
+                return Pool.ReadSbyte(Address + (uint)CountryOffsets.RtpMaximumAge
 );
             }
             set
             {
-                Pool.WriteSbyte(value, Address + (uint)Offset.RtpMaximumAge
+                Pool.WriteSbyte(value, Address + (uint)CountryOffsets.RtpMaximumAge
 );
             }
         }

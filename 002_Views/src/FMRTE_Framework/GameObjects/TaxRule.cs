@@ -2,6 +2,8 @@ using FMRTE_Framework.GameObjects.GameConstants;
 using FMRTE_Framework.Helpers;
 using System.Collections.Generic;
 using System;
+using FMRTE_Framework.Offsets;
+using FMRTE_Framework.Converters;
 
 namespace FMRTE_Framework.GameObjects
 {
@@ -66,12 +68,12 @@ namespace FMRTE_Framework.GameObjects
             {
                 // Game units are converted with the current target's FM2016 flag. The getter and
                 // setter use the same flag, so a value read and written back stays consistent.
-                return CurrencyConverter.FromGame(Pool.ReadInt(Address + (uint)Offset.TaxRuleLowerAmount
-), Config.CurrentTarget.HasFM2016Support);
+                return CurrencyConverter.ConvertToUsedCurrency(Pool.ReadInt(Address + (uint)CountryOffsets.TaxRuleLowerAmount
+));
             }
             set
             {
-                Pool.WriteInt(CurrencyConverter.ToGame(value, Config.CurrentTarget.HasFM2016Support), Address + (uint)Offset.TaxRuleLowerAmount
+                Pool.WriteInt(CurrencyConverter.ConvertToGameCurrency(value), Address + (uint)CountryOffsets.TaxRuleLowerAmount
 );
             }
         }
@@ -80,12 +82,12 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return CurrencyConverter.FromGame(Pool.ReadInt(Address + (uint)Offset.TaxRuleUpperAmount
-), Config.CurrentTarget.HasFM2016Support);
+                return CurrencyConverter.ConvertToUsedCurrency(Pool.ReadInt(Address + (uint)CountryOffsets.TaxRuleUpperAmount
+));
             }
             set
             {
-                Pool.WriteInt(CurrencyConverter.ToGame(value, Config.CurrentTarget.HasFM2016Support), Address + (uint)Offset.TaxRuleUpperAmount
+                Pool.WriteInt(CurrencyConverter.ConvertToGameCurrency(value), Address + (uint)CountryOffsets.TaxRuleUpperAmount
 );
             }
         }
@@ -94,12 +96,12 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return CurrencyConverter.FromGame(Pool.ReadInt(Address + (uint)Offset.TaxRuleCappedAmount
-), Config.CurrentTarget.HasFM2016Support);
+                return CurrencyConverter.ConvertToUsedCurrency(Pool.ReadInt(Address + (uint)CountryOffsets.TaxRuleCappedAmount
+));
             }
             set
             {
-                Pool.WriteInt(CurrencyConverter.ToGame(value, Config.CurrentTarget.HasFM2016Support), Address + (uint)Offset.TaxRuleCappedAmount
+                Pool.WriteInt(CurrencyConverter.ConvertToGameCurrency(value), Address + (uint)CountryOffsets.TaxRuleCappedAmount
 );
             }
         }
@@ -108,11 +110,11 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return Pool.ReadShort(Address + (uint)Offset.TaxRuleTaxYear);
+                return Pool.ReadShort(Address + (uint)CountryOffsets.TaxRuleTaxYear);
             }
             set
             {
-                Pool.WriteShort(value, Address + (uint)Offset.TaxRuleTaxYear);
+                Pool.WriteShort(value, Address + (uint)CountryOffsets.TaxRuleTaxYear);
             }
         }
 
@@ -122,12 +124,12 @@ namespace FMRTE_Framework.GameObjects
             {
                 // The enum cast does no validation, so a byte with no matching TaxType still comes
                 // back as a number.
-                return (TaxType)Pool.ReadByte(Address + (uint)Offset.TaxRuleTaxType
+                return (TaxType)Pool.ReadByte(Address + (uint)CountryOffsets.TaxRuleTaxType
 );
             }
             set
             {
-                Pool.WriteByte((byte)value, Address + (uint)Offset.TaxRuleTaxType
+                Pool.WriteByte((byte)value, Address + (uint)CountryOffsets.TaxRuleTaxType
 );
             }
         }
@@ -136,12 +138,12 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return (TaxPersonType)Pool.ReadByte(Address + (uint)Offset.TaxRuleTaxPersonType
+                return (TaxPersonType)Pool.ReadByte(Address + (uint)CountryOffsets.TaxRuleTaxPersonType
 );
             }
             set
             {
-                Pool.WriteByte((byte)value, Address + (uint)Offset.TaxRuleTaxPersonType
+                Pool.WriteByte((byte)value, Address + (uint)CountryOffsets.TaxRuleTaxPersonType
 );
             }
         }
@@ -151,12 +153,12 @@ namespace FMRTE_Framework.GameObjects
             get
             {
                 // The rate is stored as-is, with no scaling, unlike the amounts.
-                return Pool.ReadFloat(Address + (uint)Offset.TaxRuleRate
+                return Pool.ReadFloat(Address + (uint)CountryOffsets.TaxRuleRate
 );
             }
             set
             {
-                Pool.WriteFloat(value, Address + (uint)Offset.TaxRuleRate
+                Pool.WriteFloat(value, Address + (uint)CountryOffsets.TaxRuleRate
 );
             }
         }

@@ -35,6 +35,19 @@ namespace FMRTE_Framework.Offsets {
         public static byte NumberOfTeams = 52;
         public static byte StandingsListAddress = 48;
 
+        /// <summary>
+        /// Offsets and constants League.cs reads that no version in the tree gives: they stay 0 (false).
+        /// InternationalFriendliesID and InternationalCompetitionsID are filled in by League.LeagueType.
+        /// </summary>
+        public static int ID2, RowID, NameLength, PreviousReputation, IsDlc, CommunityFlag;
+        public static int DayDate_OFFSET, fkEleByte_OFFSET, Element_OFFSET, Elenment2_OFFSET, MostSelected_OFFSET, Group_OFFSET, GroupID_OFFSET;
+        public static int BackgroundColor_OFFSET, ForegroundColor_OFFSET, TrimColor_OFFSET, WinterBallColor_OFFSET, StartDate_OFFSET, EndDate_OFFSET, ExtraPrize_OFFSET;
+        public static int DefaultContinent, DefaultNation, DefaultForeignCountry, DefaultNbrDays, LengthDays, DefaulOffsetDays, OffsetMultiplier, DefaultLevelInDay;
+        public static int DefaultGroupNumber, DefaultYear_M_20, DefaultMonth, DefaultDay, DefaultNumberPrize_M_1, DefaultNullLength, DefaultIndexPrize, DefaultOffsetMultiplierBall, DefaultNewNumber;
+        public static int InternationalFriendliesID, InternationalCompetitionsID, NumberOfDayInSeason, MAX_NUMBER_OF_STAGE, MaxGroupId, DefaultIdExtraPrize, ExtraPrizeFlag;
+        public static bool IsMultiIterration;
+
+
         public static void setDefaultValues() {
             Id = 0x14;
             Name = 0x3C;

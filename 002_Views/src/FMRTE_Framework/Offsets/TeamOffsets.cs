@@ -11,6 +11,8 @@ namespace FMRTE_Framework.Offsets
         public static int TeamID2Offset;
         public static int TeamClubPointerOffset;
         public static int TeamTypeOffset;
+        public static int TeamReputationOffset;
+
         public static int TeamPlayerCountOffset;
         public static int TeamPlayerListPointerOffset;
         public static int TeamStadiumPointerOffset;

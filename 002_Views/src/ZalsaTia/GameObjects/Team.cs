@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ZalsaTia.Data;
-using ZalsaTia.INI;
-using ZalsaTia.GUI_Lib;
+using MemoryOffsetHelper = FMRTE_Framework.Offsets.TeamOffsets;
 
-namespace ZalsaTia.GameObjects
+namespace FMRTE_Framework.GameObjects
 {
     /// <summary>
     /// Class for a team in the game.
@@ -71,7 +69,7 @@ namespace ZalsaTia.GameObjects
         /// <summary>
         /// ID of a team.
         /// </summary>
-        public override int ID => ReadValue(Offset + MemoryOffsetHelper.TeamIDOffset);
+        public override int ID => (int)MemoryHandler.Instance.GetPointerValue(Offset + MemoryOffsetHelper.TeamIDOffset);
 
         /// <summary>
         /// Row ID of the Team record.
@@ -113,7 +111,7 @@ namespace ZalsaTia.GameObjects
                 try
                 {
                     if (_club == null)
-                        _club = ClubManager.Instance.GetClubByID(ClubManager.Instance.GetClubIndexByAddress(this));
+                        _club = new Club(ClubAddress);
                     return _club;
                 }
                 catch { return null; }
@@ -165,10 +163,10 @@ namespace ZalsaTia.GameObjects
                         // only when none of them has this address.
                         _stadium = GameData.Stadiums.Find(s => s.Offset == stadiumAddress);
                         if (_stadium == null)
-                            _stadium = StadiumManager.Instance.GetStadiumByAddress(stadiumAddress);
+                            _stadium = new Stadium(stadiumAddress);
                     }
                     else
-                        _stadium = StadiumManager.Instance.GetStadiumByAddress(0);
+                        _stadium = new Stadium(0);
                 }
                 return _stadium;
             }
@@ -185,8 +183,8 @@ namespace ZalsaTia.GameObjects
         {
             get
             {
-                if (LeagueManager.Instance.IsValidLeague(LeagueAddress))
-                    return LeagueManager.Instance.GetCompetitionByLeagueID(LeagueAddress);
+                if (LeagueAddress > 0)
+                    return new League(LeagueAddress);
                 else
                     return null;
             }
@@ -198,8 +196,8 @@ namespace ZalsaTia.GameObjects
         {
             get
             {
-                if (LeagueManager.Instance.IsValidLeague(EuropeanLeagueAddress))
-                    return LeagueManager.Instance.GetCompetitionByLeagueID(EuropeanLeagueAddress);
+                if (EuropeanLeagueAddress > 0)
+                    return new League(EuropeanLeagueAddress);
                 else
                     return null;
             }
@@ -209,7 +207,7 @@ namespace ZalsaTia.GameObjects
         {
             get
             {
-                List<League> leagues = LeagueManager.Instance.Get(this);
+                List<League> leagues = this.Competitions;
                 // A null result from the manager counts as 0. The count is stored as a byte.
                 return leagues == null ? (byte)0 : (byte)leagues.Count;
             }
@@ -292,19 +290,19 @@ namespace ZalsaTia.GameObjects
                         uint individPlayerPTR = MemoryHandler.Instance.GetPointerValue(ptr + 4 * i);
                         int s = MemoryHandler.Instance.GetInt16ByPTR(individPlayerPTR + MemoryOffsetHelper.PlayerPositionOffset);
 
-                        if (s == ProgramConfig.GetCurrent().GameVersion.Constants.PersonType.Player)
-                            players.Add(PlayerManager.Instance.GetPlayerByID(individPlayerPTR));
+                        if (s == Constants.PersonType.Player)
+                            players.Add(new Player(individPlayerPTR));
                         else
                         {
                             // Entries whose person type is not Player are checked again through
                             // the staff position.
                             s = MemoryHandler.Instance.GetInt16ByPTR(individPlayerPTR + MemoryOffsetHelper.StaffPositionOffset);
 
-                            if (s != ProgramConfig.GetCurrent().GameVersion.Constants.PersonType.NoStaff || s > 0)
+                            if (s != Constants.PersonType.NoStaff || s > 0)
                             {
                                 // Staff entries are added only if they pass their own validation,
                                 // so the result can be shorter than NumberOfPlayers.
-                                PlayerStaff p = PlayerStaffManager.Instance.GetPlayerByID(individPlayerPTR);
+                                PlayerStaff p = new PlayerStaff(individPlayerPTR);
                                 if (p.ValidateObject())
                                     players.Add(p);
                             }
@@ -329,7 +327,7 @@ namespace ZalsaTia.GameObjects
                     {
                         uint respPlayerPTR = MemoryHandler.Instance.GetPointerValue(ptr + 4 * i);
                         // Unlike Players, every entry is kept, whatever its person type.
-                        players.Add(PlayerManager.Instance.GetPlayerByID(respPlayerPTR));
+                        players.Add(new Player(respPlayerPTR));
                     }
                     return players;
                 }
@@ -384,7 +382,8 @@ namespace ZalsaTia.GameObjects
                 for (int i = 0x00; i < num; i++)
                 {
                     uint respPlayerPTR = MemoryHandler.Instance.GetPointerValue(ptr + 4 * i);
-                    Player p = PlayerManager.Instance.GetPlayerByID(respPlayerPTR);
+                    Player p = new Player(respPlayerPTR);
+
                     // Entries are matched by address. Only the first match is overwritten, and the
                     // player count stays the same.
                     if (p.Offset == p1.Offset)
@@ -405,9 +404,10 @@ namespace ZalsaTia.GameObjects
         {
             string typeName = "";
             // When the lookup returns just "TeamType_", the unknown-type label is used instead.
-            bool translated = (typeName = Localization.GetString(string.Concat("TeamType_", (object)Type, ""), false)) != "TeamType_";
+            bool translated = (typeName = LanguageGuide.GetTranslation(string.Concat("TeamType_", (object)Type, ""), "")) != "TeamType_";
             if (!translated)
-                typeName = Localization.GetString("TeamType_Unknown");
+                typeName = LanguageGuide.GetTranslation("TeamType_Unknown", "");
+
 
             // The type name is added after the club name only when it is not empty.
             if (typeName != "")
@@ -461,6 +461,25 @@ namespace ZalsaTia.GameObjects
                     TeamFlags = (TeamFlags)(byte)((byte)flags & ~(byte)TeamFlags.LicensedKits);
                 }
             }
+        }
+    }
+
+    /// <summary>
+    /// Reads and writes the reputation of one team.
+    /// </summary>
+    internal sealed class TeamReputation
+    {
+        private readonly Team team;
+
+        public TeamReputation(Team team)
+        {
+            this.team = team;
+        }
+
+        public short Reputation
+        {
+            get => MemoryHandler.Instance.GetShortByPTR(team.Offset + MemoryOffsetHelper.TeamReputationOffset);
+            set => MemoryHandler.Instance.SetValueOfAddress(team.Offset + MemoryOffsetHelper.TeamReputationOffset, value, 2);
         }
     }
 }
