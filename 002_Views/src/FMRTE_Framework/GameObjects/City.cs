@@ -1,6 +1,8 @@
 using System;
 
 using System.Windows;
+using FMRTE_Framework.Converters;
+using FMRTE_Framework.Offsets;
 
 namespace FMRTE_Framework.GameObjects
 {
@@ -11,12 +13,9 @@ namespace FMRTE_Framework.GameObjects
             : base(uniqueID)
         { }
 
-        /// <summary>
-        /// The name field's offset depends on Varios.LOCALE, so the text returned follows that
-        /// locale setting.
-        /// </summary>
         public string Name
-        { get { return GameObjectDataTable.readStringSQL((int)UniqueID + Varios.LOCALE); } }
+
+        { get { return GameObjectDataTable.readStringSQL((int)UniqueID + CityOffsets.Name); } }
 
         public string SearchableNames
         {
@@ -27,7 +26,7 @@ namespace FMRTE_Framework.GameObjects
                 if (string.IsNullOrEmpty(_searchableNames))
                 {
                     this._searchableNames = this.Name;
-                    this._searchableNames = Varios.removeDiacritics(this._searchableNames);
+                    this._searchableNames = this._searchableNames.RemoveDiacritics();
                 }
                 return this._searchableNames;
             }
@@ -35,85 +34,85 @@ namespace FMRTE_Framework.GameObjects
 
         public override int ID
         {
-            get { return GameObjectDataTable.readintSQL((int)UniqueID + (uint)FieldIds.id); }
+            get { return GameObjectDataTable.readintSQL((int)UniqueID + (uint)CityOffsets.ID); }
         }
 
         public int ID2
         {
-            get { return GameObjectDataTable.readintSQL((int)UniqueID + (uint)FieldIds.id2); }
+            get { return GameObjectDataTable.readintSQL((int)UniqueID + (uint)CityOffsets.ID2); }
         }
 
         public int RowID
         {
-            get { return GameObjectDataTable.readintSQL((int)UniqueID + (uint)FieldIds.id3); }
+            get { return GameObjectDataTable.readintSQL((int)UniqueID + (uint)CityOffsets.RowID); }
         }
         public Nation Nation
         {
             get
             {
                 // Every field lives at UniqueID plus a fixed FieldIds offset.
-                UInt32 nationID = GameObjectDataTable.readUIntSQL((int)UniqueID + (uint)FieldIds.nation);
-                return Database.Nations.GetObjectByUniqueID(nationID);
+                UInt32 nationID = GameObjectDataTable.readUIntSQL((int)UniqueID + (uint)CityOffsets.Country);
+                return new Nation(nationID);
             }
             set
             {
                 // Unlike LocalRegion and Weather, there is no null check here, so value must not
                 // be null.
-                GameObjectDataTable.writeSQL(value.UniqueID, ((int)UniqueID + (uint)FieldIds.nation));
+                GameObjectDataTable.writeSQL(value.UniqueID, ((int)UniqueID + (uint)CityOffsets.Country));
             }
         }
 
         public float Latitude
         {
-            get { return GameObjectDataTable.readfloatSQL((long)this.UniqueID + (uint)FieldIds.latitude); }
-            set { GameObjectDataTable.writeSQL(value, (long)this.UniqueID + (uint)FieldIds.latitude); }
+            get { return GameObjectDataTable.readfloatSQL((long)this.UniqueID + (uint)CityOffsets.Latitude); }
+            set { GameObjectDataTable.writeSQL(value, (long)this.UniqueID + (uint)CityOffsets.Latitude); }
         }
         public float Longitude
         {
-            get { return GameObjectDataTable.readfloatSQL((long)this.UniqueID + (uint)FieldIds.longitude); }
-            set { GameObjectDataTable.writeSQL(value, (long)this.UniqueID + (uint)FieldIds.longitude); }
+            get { return GameObjectDataTable.readfloatSQL((long)this.UniqueID + (uint)CityOffsets.Longitude); }
+            set { GameObjectDataTable.writeSQL(value, (long)this.UniqueID + (uint)CityOffsets.Longitude); }
         }
         public Int16 Altitude
         {
-            get { return GameObjectDataTable.readshortSQL((long)this.UniqueID + (uint)FieldIds.altitude); }
-            set { GameObjectDataTable.writeSQL((Int16)value, (long)this.UniqueID + (uint)FieldIds.altitude); }
+            get { return GameObjectDataTable.readshortSQL((long)this.UniqueID + (uint)CityOffsets.Altitude); }
+            set { GameObjectDataTable.writeSQL((Int16)value, (long)this.UniqueID + (uint)CityOffsets.Altitude); }
         }
         public sbyte InhabintantsRange
         {
-            get { return GameObjectDataTable.readsbyteSQL((long)this.UniqueID + (uint)FieldIds.inhabintantsrange); }
-            set { GameObjectDataTable.writeSQL(value, (long)this.UniqueID + (uint)FieldIds.inhabintantsrange); }
+            get { return GameObjectDataTable.readsbyteSQL((long)this.UniqueID + (uint)CityOffsets.InhabintantsRange); }
+            set { GameObjectDataTable.writeSQL(value, (long)this.UniqueID + (uint)CityOffsets.InhabintantsRange); }
         }
         public sbyte Atraction
         {
-            get { return GameObjectDataTable.readsbyteSQL((long)this.UniqueID + (uint)FieldIds.atraction); }
-            set { GameObjectDataTable.writeSQL(value, (long)this.UniqueID + (uint)FieldIds.atraction); }
+            get { return GameObjectDataTable.readsbyteSQL((long)this.UniqueID + (uint)CityOffsets.Atraction); }
+            set { GameObjectDataTable.writeSQL(value, (long)this.UniqueID + (uint)CityOffsets.Atraction); }
         }
         public LocalRegion LocalRegion
         {
             get
             {
-                UInt32 localRegionID = GameObjectDataTable.readUIntSQL((int)UniqueID + (uint)FieldIds.localRegion);
-                return Database.LocalRegions.GetObjectByUniqueID(localRegionID);
+                UInt32 localRegionID = GameObjectDataTable.readUIntSQL((int)UniqueID + (uint)CityOffsets.LocalRegion);
+                return new LocalRegion(localRegionID);
             }
 
             set
             {
                 // A null value is ignored and the stored region stays as it was.
-                if (value != null) GameObjectDataTable.writeSQL(value.UniqueID, ((int)UniqueID + (uint)FieldIds.localRegion));
+                if (value != null) GameObjectDataTable.writeSQL(value.UniqueID, ((int)UniqueID + (uint)CityOffsets.LocalRegion));
             }
         }
         public Weather Weather
         {
             get
             {
-                UInt32 weatherID = GameObjectDataTable.readUIntSQL((int)UniqueID + (uint)FieldIds.weather);
-                return Database.Weathers.GetObjectByUniqueID(weatherID);
+                UInt32 weatherID = GameObjectDataTable.readUIntSQL((int)UniqueID + (uint)CityOffsets.Weather);
+                return new Weather(weatherID);
             }
 
             set
             {
                 // A null value is ignored and the stored weather stays as it was.
-                if (value != null) GameObjectDataTable.writeSQL(value.UniqueID, ((int)UniqueID + (uint)FieldIds.weather));
+                if (value != null) GameObjectDataTable.writeSQL(value.UniqueID, ((int)UniqueID + (uint)CityOffsets.Weather));
             }
         }
         public override string ToString()

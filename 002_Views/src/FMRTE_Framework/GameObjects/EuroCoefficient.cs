@@ -14,11 +14,11 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return ProcessMemory.ReadFloat(MemoryAddress.Resolve(this.uid));
+                return ProcessMemory.ReadFloat(SubAddress.Resolve(this.uid));
             }
             set
             {
-                ProcessMemory.WriteFloat(value, MemoryAddress.Resolve(this.uid));
+                ProcessMemory.WriteFloat(value, SubAddress.Resolve(this.uid));
             }
         }
     }

@@ -3,6 +3,8 @@ using System;
 namespace FMRTE_Framework.GameObjects
 {
     using System;
+    using FMRTE_Framework.Converters;
+    using FMRTE_Framework.Offsets;
 
     /// <summary>
     /// Editable view of a club's finances block. Except for Balance, each property reads or writes
@@ -24,7 +26,7 @@ namespace FMRTE_Framework.GameObjects
             // The first word points into the main module. Subtracting the module base makes it
             // comparable with a fixed table value wherever the module loaded. Example: 0x01A3C000
             // minus a base of 0x00400000 gives 0x0163C000.
-            uint vtable = ProcessMemory.ReadUInt(MemoryAddress.Resolve(this.uid)) - (uint)ProcessMemory.MainModule.BaseAddress;
+            uint vtable = ProcessMemory.ReadUInt(SubAddress.Resolve(this.uid)) - (uint)ProcessMemory.MainModule.BaseAddress;
             return vtable;
         }
 
@@ -32,8 +34,8 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                // The word stored at the Club offset is passed to Club.Load.
-                return Club.Load(ProcessMemory.ReadUInt(MemoryAddress.Resolve(this.uid + FinancesOffsets.Club)));
+                // The word stored at the Club offset is the club's address.
+                return new Club(ProcessMemory.ReadUInt(SubAddress.Resolve(this.uid + FinancialOffsets.Club)));
             }
         }
 
@@ -44,7 +46,7 @@ namespace FMRTE_Framework.GameObjects
         internal override bool Validate()
         {
             uint vtable = this.GetVTable();
-            uint expected = GameVTables.Get(GameVersion.Get(Engine.GetInstance())).Finances;
+            uint expected = (uint)Global.version.MemoryAddresses.RightFinancesValue;
             // An expected value of 0 means the version has no entry, so any vtable passes.
             return vtable == expected || expected == 0;
         }
@@ -70,11 +72,11 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return ConvertType.ToInt(ProcessMemory.ReadInt(MemoryAddress.Resolve(this.uid + FinancesOffsets.RemainingTransferBudget)), false);
+                return CurrencyConverter.ConvertToUsedCurrency(ProcessMemory.ReadInt(SubAddress.Resolve(this.uid + FinancialOffsets.RemainingTransferBudget)), false);
             }
             set
             {
-                ProcessMemory.WriteInt(ConvertType.ToValue(value, false), MemoryAddress.Resolve(this.uid + FinancesOffsets.RemainingTransferBudget));
+                ProcessMemory.WriteInt(CurrencyConverter.ConvertToGameCurrency(value, false), SubAddress.Resolve(this.uid + FinancialOffsets.RemainingTransferBudget));
             }
         }
 
@@ -83,11 +85,11 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return ConvertType.ToInt(ProcessMemory.ReadInt(MemoryAddress.Resolve(this.uid + FinancesOffsets.SeasonTransferBudget)), false);
+                return CurrencyConverter.ConvertToUsedCurrency(ProcessMemory.ReadInt(SubAddress.Resolve(this.uid + FinancialOffsets.SeasonTransferBudget)), false);
             }
             set
             {
-                ProcessMemory.WriteInt(ConvertType.ToValue(value, false), MemoryAddress.Resolve(this.uid + FinancesOffsets.SeasonTransferBudget));
+                ProcessMemory.WriteInt(CurrencyConverter.ConvertToGameCurrency(value, false), SubAddress.Resolve(this.uid + FinancialOffsets.SeasonTransferBudget));
             }
         }
 
@@ -99,11 +101,11 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return ProcessMemory.ReadSByte(MemoryAddress.Resolve(this.uid + FinancesOffsets.PercentageAvailable));
+                return ProcessMemory.ReadSByte(SubAddress.Resolve(this.uid + FinancialOffsets.TransferRevenueMadeAvailable));
             }
             set
             {
-                ProcessMemory.WriteSByte(value, MemoryAddress.Resolve(this.uid + FinancesOffsets.PercentageAvailable));
+                ProcessMemory.WriteSByte(value, SubAddress.Resolve(this.uid + FinancialOffsets.TransferRevenueMadeAvailable));
             }
         }
 
@@ -111,11 +113,11 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return ConvertType.ToInt(ProcessMemory.ReadInt(SubAddress.Resolve(this.uid + FinancesOffsets.WageBudget)), false);
+                return CurrencyConverter.ConvertToUsedCurrency(ProcessMemory.ReadInt(SubAddress.Resolve(this.uid + FinancialOffsets.WageBudget)), false);
             }
             set
             {
-                ProcessMemory.WriteInt(ConvertType.ToValue(value, false), SubAddress.Resolve(this.uid + FinancesOffsets.WageBudget));
+                ProcessMemory.WriteInt(CurrencyConverter.ConvertToGameCurrency(value, false), SubAddress.Resolve(this.uid + FinancialOffsets.WageBudget));
             }
         }
 
@@ -126,7 +128,7 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return ConvertType.ToInt(ProcessMemory.ReadInt(SubAddress.Resolve(this.uid + FinancesOffsets.WageBudgetUsed)), false);
+                return CurrencyConverter.ConvertToUsedCurrency(ProcessMemory.ReadInt(SubAddress.Resolve(this.uid + FinancialOffsets.WageBudgetUsed)), false);
             }
         }
 
@@ -134,11 +136,11 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return ConvertType.ToInt(ProcessMemory.ReadInt(SubAddress.Resolve(this.uid + FinancesOffsets.MaxWage)), false);
+                return CurrencyConverter.ConvertToUsedCurrency(ProcessMemory.ReadInt(SubAddress.Resolve(this.uid + FinancialOffsets.Wage)), false);
             }
             set
             {
-                ProcessMemory.WriteInt(ConvertType.ToValue(value, false), SubAddress.Resolve(this.uid + FinancesOffsets.MaxWage));
+                ProcessMemory.WriteInt(CurrencyConverter.ConvertToGameCurrency(value, false), SubAddress.Resolve(this.uid + FinancialOffsets.Wage));
             }
         }
 
@@ -146,12 +148,12 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                var r = ProcessMemory.ReadByte(MemoryAddress.Resolve(this.uid + FinancesOffsets.SugarDaddy));
+                var r = ProcessMemory.ReadByte(SubAddress.Resolve(this.uid + FinancialOffsets.SugarDaddy));
                 return r;
             }
             set
             {
-                ProcessMemory.WriteByte(value, MemoryAddress.Resolve(this.uid + FinancesOffsets.SugarDaddy));
+                ProcessMemory.WriteByte(value, SubAddress.Resolve(this.uid + FinancialOffsets.SugarDaddy));
             }
         }
 
@@ -160,11 +162,11 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return ProcessMemory.ReadDateTime(MemoryAddress.Resolve(this.uid + FinancesOffsets.EmbargoStartDate), false);
+                return ProcessMemory.ReadDateTime(SubAddress.Resolve(this.uid + FinancialOffsets.EmbargoStartDate), false);
             }
             set
             {
-                ProcessMemory.WriteDateTime(value, MemoryAddress.Resolve(this.uid + FinancesOffsets.EmbargoStartDate));
+                ProcessMemory.WriteDateTime(value, SubAddress.Resolve(this.uid + FinancialOffsets.EmbargoStartDate));
             }
         }
 
@@ -173,11 +175,11 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return ProcessMemory.ReadDateTime(MemoryAddress.Resolve(this.uid + FinancesOffsets.EmbargoEndDate), false);
+                return ProcessMemory.ReadDateTime(SubAddress.Resolve(this.uid + FinancialOffsets.EmbargoEndDate), false);
             }
             set
             {
-                ProcessMemory.WriteDateTime(value, MemoryAddress.Resolve(this.uid + FinancesOffsets.EmbargoEndDate));
+                ProcessMemory.WriteDateTime(value, SubAddress.Resolve(this.uid + FinancialOffsets.EmbargoEndDate));
             }
         }
 
@@ -189,11 +191,11 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return ProcessMemory.ReadDateTime(SubAddress.Resolve(this.uid + FinancesOffsets.EmbargoAppealDate), false);
+                return ProcessMemory.ReadDateTime(SubAddress.Resolve(this.uid + FinancialOffsets.EmbargoAppealDate), false);
             }
             set
             {
-                ProcessMemory.WriteDateTime(value, SubAddress.Resolve(this.uid + FinancesOffsets.EmbargoAppealDate));
+                ProcessMemory.WriteDateTime(value, SubAddress.Resolve(this.uid + FinancialOffsets.EmbargoAppealDate));
             }
         }
 
@@ -201,11 +203,11 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return ProcessMemory.ReadFloat(SubAddress.Resolve(this.uid + FinancesOffsets.AverageMatchTicketPrice));
+                return ProcessMemory.ReadFloat(SubAddress.Resolve(this.uid + FinancialOffsets.AvgMatchTicketPrice));
             }
             set
             {
-                ProcessMemory.WriteFloat(value, SubAddress.Resolve(this.uid + FinancesOffsets.AverageMatchTicketPrice));
+                ProcessMemory.WriteFloat(value, SubAddress.Resolve(this.uid + FinancialOffsets.AvgMatchTicketPrice));
             }
         }
 
@@ -213,11 +215,11 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return ProcessMemory.ReadFloat(SubAddress.Resolve(this.uid + FinancesOffsets.AverageSeasonTicketPrice));
+                return ProcessMemory.ReadFloat(SubAddress.Resolve(this.uid + FinancialOffsets.AvgSeasonTicketPrice));
             }
             set
             {
-                ProcessMemory.WriteFloat(value, SubAddress.Resolve(this.uid + FinancesOffsets.AverageSeasonTicketPrice));
+                ProcessMemory.WriteFloat(value, SubAddress.Resolve(this.uid + FinancialOffsets.AvgSeasonTicketPrice));
             }
         }
 
@@ -229,11 +231,11 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return ProcessMemory.ReadInt(SubAddress.Resolve(this.uid + FinancesOffsets.StadiumRentalPerYear));
+                return ProcessMemory.ReadInt(SubAddress.Resolve(this.uid + FinancialOffsets.StadiumRentalPerYear));
             }
             set
             {
-                ProcessMemory.WriteInt(value, SubAddress.Resolve(this.uid + FinancesOffsets.StadiumRentalPerYear));
+                ProcessMemory.WriteInt(value, SubAddress.Resolve(this.uid + FinancialOffsets.StadiumRentalPerYear));
             }
         }
 
@@ -245,14 +247,14 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                if (FinancesOffsets.CorporateFacilities > 0)
-                    return ProcessMemory.ReadByte(SubAddress.Resolve(this.uid + FinancesOffsets.CorporateFacilities));
+                if (FinancialOffsets.CorporateFacilities > 0)
+                    return ProcessMemory.ReadByte(SubAddress.Resolve(this.uid + FinancialOffsets.CorporateFacilities));
                 return 0;
             }
             set
             {
-                if (FinancesOffsets.CorporateFacilities > 0)
-                    ProcessMemory.WriteByte(value, SubAddress.Resolve(this.uid + FinancesOffsets.CorporateFacilities));
+                if (FinancialOffsets.CorporateFacilities > 0)
+                    ProcessMemory.WriteByte(value, SubAddress.Resolve(this.uid + FinancialOffsets.CorporateFacilities));
             }
         }
 
@@ -260,14 +262,14 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                if (FinancesOffsets.JuniorCoaching > 0)
-                    return ProcessMemory.ReadByte(SubAddress.Resolve(this.uid + FinancesOffsets.JuniorCoaching));
+                if (FinancialOffsets.JuniorCoaching > 0)
+                    return ProcessMemory.ReadByte(SubAddress.Resolve(this.uid + FinancialOffsets.JuniorCoaching));
                 return 0;
             }
             set
             {
-                if (FinancesOffsets.JuniorCoaching > 0)
-                    ProcessMemory.WriteByte(value, SubAddress.Resolve(this.uid + FinancesOffsets.JuniorCoaching));
+                if (FinancialOffsets.JuniorCoaching > 0)
+                    ProcessMemory.WriteByte(value, SubAddress.Resolve(this.uid + FinancialOffsets.JuniorCoaching));
             }
         }
 
@@ -275,14 +277,35 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                if (FinancesOffsets.YouthRecruitment > 0)
-                    return ProcessMemory.ReadByte(SubAddress.Resolve(this.uid + FinancesOffsets.YouthRecruitment));
+                if (FinancialOffsets.YouthRecruitment > 0)
+                    return ProcessMemory.ReadByte(SubAddress.Resolve(this.uid + FinancialOffsets.YouthRecruitment));
                 return 0;
             }
             set
             {
-                if (FinancesOffsets.YouthRecruitment > 0)
-                    ProcessMemory.WriteByte(value, SubAddress.Resolve(this.uid + FinancesOffsets.YouthRecruitment));
+                if (FinancialOffsets.YouthRecruitment > 0)
+                    ProcessMemory.WriteByte(value, SubAddress.Resolve(this.uid + FinancialOffsets.YouthRecruitment));
+            }
+        }
+    
+        /// <summary>
+        /// The balance of one finances record; NullCache belongs to none.
+        /// </summary>
+        private sealed class Cache
+        {
+            public static readonly Cache NullCache = new Cache(null);
+
+            private readonly Finances finances;
+
+            public Cache(Finances finances)
+            {
+                this.finances = finances;
+            }
+
+            public int Balance
+            {
+                get { return CurrencyConverter.ConvertToUsedCurrency(ProcessMemory.ReadInt(SubAddress.Resolve(this.finances.uid + FinancialOffsets.Balance)), false); }
+                set { ProcessMemory.WriteInt(CurrencyConverter.ConvertToGameCurrency(value, false), SubAddress.Resolve(this.finances.uid + FinancialOffsets.Balance)); }
             }
         }
     }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using FMRTE_Framework.Engine;
-using FMRTE_Framework.Language;
+using FMRTE_Framework.Converters;
 
 namespace FMRTE_Framework.GameObjects
 {
@@ -65,7 +65,7 @@ namespace FMRTE_Framework.GameObjects
             get
             {
                 var p = TeamAddress;
-                return Repository.GetTeam(p);
+                return new Team(p);
             }
             set { TeamAddress = value.Address; }
         }
@@ -174,7 +174,7 @@ namespace FMRTE_Framework.GameObjects
                 var num = NumberOfTeams;
                 // An empty group falls back to the repository's standings instead of an empty
                 // list.
-                if (num == 0) return Repository.GetGroupStandings();
+                if (num == 0) return new List<Standing>();
                 var standings = new List<Standing>(NumberOfTeams);
                 for (var index = 0; index < NumberOfTeams; index++)
                 {
@@ -184,10 +184,10 @@ namespace FMRTE_Framework.GameObjects
                     var addr = Memory.Game.IsX64
                         ? (uint) (Address + ((index) * 40))
                         : Reader.ReadUInt(Translator.TranslateAddress(Address + ((index) * 20)));
-                    var des = Repository.GetGroupStanding(addr);
+                    var des = new Standing(addr);
                     // A single out-of-range entry discards the whole list and falls back to the
                     // repository's standings, rather than returning a partial table.
-                    if (des.IsFakeObject(num)) return Repository.GetGroupStandings();
+                    if (des.IsFakeObject(num)) return new List<Standing>();
                     standings.Add(des);
                 }
 
@@ -248,7 +248,7 @@ namespace FMRTE_Framework.GameObjects
                 if (string.IsNullOrEmpty(_searchableNames))
                 {
                     _searchableNames = Name;
-                    _searchableNames = FMENormalizer.Normalize(_searchableNames);
+                    _searchableNames = _searchableNames.RemoveDiacritics();
                 }
                 return _searchableNames;
             }
@@ -260,13 +260,13 @@ namespace FMRTE_Framework.GameObjects
             set { Reader.WriteInt(value, Translator.TranslateAddress(Address + 36)); }
         }
 
-        public List<Language.Language> Languages
+        public List<Language> Languages
         {
             get
             {
                 var addr = Reader.ReadUInt(Translator.TranslateAddress(Address + 20));
                 var numLanguages = Reader.ReadByte(Translator.TranslateAddress(Address + 20 + 4));
-                var languages = new List<Language.Language>();
+                var languages = new List<Language>();
                 // A count of 10 or more is treated as unreadable, and an empty list is returned.
                 // Entries are 4-byte pointers.
                 if (numLanguages < 10)
@@ -274,7 +274,7 @@ namespace FMRTE_Framework.GameObjects
                     for (var i = 0; i < numLanguages; i++)
                     {
                         var linkAddr = addr + (4 * i);
-                        languages.Add(Repository.GetLanguage(Reader.ReadUInt(Translator.TranslateAddress(linkAddr))));
+                        languages.Add(new Language(Reader.ReadUInt(Translator.TranslateAddress(linkAddr))));
 
                     }
                 }
@@ -282,14 +282,14 @@ namespace FMRTE_Framework.GameObjects
             }
         }
 
-        public Language.Language Language
+        public Language Language
         {
             get { return Languages.FirstOrDefault(); }
             set
             {
                 // Only the first language slot is overwritten, and the count is left unchanged.
-                // Empty languages and addresses of 10000 or below are ignored.
-                if (value == LanguageManager.EmptyLanguage || value.Address <= 10000) return;
+                // A null language and addresses of 10000 or below are ignored.
+                if (value == null || value.Address <= 10000) return;
 
                 var addr = Reader.ReadUInt(Translator.TranslateAddress(Address + 20));
                 var numLanguages = Reader.ReadByte(Translator.TranslateAddress(Address + 20 + 4));
@@ -305,12 +305,12 @@ namespace FMRTE_Framework.GameObjects
             get
             {
                 var addr = Reader.ReadUInt(Translator.TranslateAddress(Address + 16));
-                return Repository.GetNation(addr);
+                return new Nation(addr);
             }
             set
             {
-                // Assigning NoNation leaves the stored nation untouched.
-                if (value != Nation.NoNation)
+                // Assigning null leaves the stored nation untouched.
+                if (value != null)
                     Reader.WriteInt(value.Address, Translator.TranslateAddress(Address + 16));
             }
         }

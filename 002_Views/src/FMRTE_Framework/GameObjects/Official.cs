@@ -2,6 +2,8 @@
 
 using System;
 using FMRTE_Framework;
+using FMRTE_Framework.Converters;
+using Hex = FMRTE_Framework.Offsets.OfficialOffsets;
 
 #endregion
 
@@ -49,10 +51,10 @@ namespace FMRTE_Framework.GameObjects
                 // it.
                 if (string.IsNullOrEmpty(_searchableNames))
                 {
-                    _searchableNames = new[]
+                    _searchableNames = string.Concat(new[]
                                            {
                                                FirstName, " ", LastName, " ", CommonName
-                                           }.Merge();
+                                           });
                     // Diacritics are stripped, so a stored "é" matches a typed "e".
                     _searchableNames = _searchableNames.RemoveDiacritics();
                 }
@@ -117,7 +119,7 @@ namespace FMRTE_Framework.GameObjects
                 // A common name replaces the full name; otherwise first and last name are joined
                 // with a space.
                 if (CommonName == "")
-                    return FirstName.Merge(" ", LastName);
+                    return string.Concat(FirstName, " ", LastName);
                 return CommonName;
             }
         }
@@ -195,7 +197,7 @@ namespace FMRTE_Framework.GameObjects
         }
         public Nation Nation
         {
-            get { return MemorySummary.NationByAddress(NationalityAddress); }
+            get { return new Nation(NationalityAddress); }
             // Only the nation's address is stored, and a null value throws here.
             set { NationalityAddress = value.BaseAddress;}
         }
@@ -226,7 +228,7 @@ namespace FMRTE_Framework.GameObjects
         
         public City CityOfBirth
         {
-            get { return MemorySummary.OrganisationParentByAddress(CityOfBirthAddress); }
+            get { return new City(CityOfBirthAddress); }
             // Only the city's address is stored, and a null value throws here.
             set { CityOfBirthAddress = value.BaseAddress; }
         }

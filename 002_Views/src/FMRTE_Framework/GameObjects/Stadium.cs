@@ -1,6 +1,8 @@
 using System;
 using System.Linq;
 using FM08LiveEditor;
+using FMRTE_Framework.Converters;
+using FMRTE_Framework.Offsets;
 using System.Windows.Media;
 
 namespace FMRTE_Framework.GameObjects
@@ -54,7 +56,7 @@ namespace FMRTE_Framework.GameObjects
                 // returned instead of reading from address zero.
                 if (this.BaseAddress > 0)
                 {
-                    return this.BaseAddress.GetChamp05RawInt32(DataAddressKeys.StadiumChamp05RawInt32RowID);
+                    return this.BaseAddress.GetChamp05RawInt32(StadiumOffsets.RowID);
                 }
 
                 return 0;
@@ -73,7 +75,7 @@ namespace FMRTE_Framework.GameObjects
                 // returned instead of reading from address zero.
                 if (this.BaseAddress > 0)
                 {
-                    return this.BaseAddress.GetChamp05RawInt32(DataAddressKeys.ChampionInformationChampion05RawInt32Id);
+                    return this.BaseAddress.GetChamp05RawInt32(StadiumOffsets.ID);
                 }
 
                 return 0;
@@ -92,7 +94,7 @@ namespace FMRTE_Framework.GameObjects
                 // returned instead of reading from address zero.
                 if (this.BaseAddress > 0)
                 {
-                    return this.BaseAddress.GetChamp05RawInt32(DataAddressKeys.Champion05RawInt32_2Class_Id);
+                    return this.BaseAddress.GetChamp05RawInt32(StadiumOffsets.ID2);
                 }
 
                 return 0;
@@ -117,11 +119,11 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                UInt32 locationBaseAddress = this.BaseAddress.GetChamp05RawPointer(DataAddressKeys.StadiumChamp05PointerLocation);
+                UInt32 locationBaseAddress = this.BaseAddress.GetChamp05RawPointer(StadiumOffsets.Location);
                 // A zero pointer means no city is linked, and null is returned.
                 if (locationBaseAddress > 0)
                 {
-                    return ChampDataManager.Instance.GetCityFromID((int)locationBaseAddress);
+                    return new City(locationBaseAddress);
                 }
 
                 return null;
@@ -132,7 +134,7 @@ namespace FMRTE_Framework.GameObjects
                 // the city.
                 if (value != null)
                 {
-                    this.BaseAddress.SetChamp05RawPointer((UInt32)value.BaseAddress, DataAddressKeys.StadiumChamp05PointerLocation);
+                    this.BaseAddress.SetChamp05RawPointer((UInt32)value.BaseAddress, StadiumOffsets.Location);
                 }
             }
         }
@@ -144,11 +146,11 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return this.BaseAddress.GetChamp05RawDate(DataAddressKeys.LocationChamp05ClassBuildDate, true);
+                return this.BaseAddress.GetChamp05RawDate(StadiumOffsets.BuildDate, true);
             }
             set
             {
-                this.BaseAddress.SetChamp05RawDate(value, DataAddressKeys.LocationChamp05ClassBuildDate);
+                this.BaseAddress.SetChamp05RawDate(value, StadiumOffsets.BuildDate);
             }
         }
 
@@ -159,11 +161,11 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return this.BaseAddress.GetChamp05RawDate(DataAddressKeys.LocationChamp05ClassReBuildDate, true);
+                return this.BaseAddress.GetChamp05RawDate(StadiumOffsets.ReBuildDate, true);
             }
             set
             {
-                this.BaseAddress.SetChamp05RawDate(value, DataAddressKeys.LocationChamp05ClassReBuildDate);
+                this.BaseAddress.SetChamp05RawDate(value, StadiumOffsets.ReBuildDate);
             }
         }
 
@@ -176,7 +178,7 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return (byte)DataAddressKeys.LocationChamp05ClassStadiumPitchLength;
+                return (byte)StadiumOffsets.Length;
             }
             set
             {
@@ -192,7 +194,7 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return (byte)DataAddressKeys.LocationChamp05ClassStadiumPitchWidth;
+                return (byte)StadiumOffsets.Width;
             }
             set
             {
@@ -208,7 +210,7 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return (byte)DataAddressKeys.LocationChamp05ClassStadiumPitchMaximumLength;
+                return (byte)StadiumOffsets.MaxLength;
             }
             set
             {
@@ -224,7 +226,7 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return (byte)DataAddressKeys.LocationChamp05ClassStadiumPitchMaximumWidth;
+                return (byte)StadiumOffsets.MaxWidth;
             }
             set
             {
@@ -238,14 +240,14 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                int capacityIndex = DataAddressKeys.StadiumCapacityIndexCurrent;
+                int capacityIndex = StadiumOffsets.StadiumCapacity;
                 // Each capacity property differs only in the index it passes. Reads and writes for
                 // the same property must use the same index.
                 return this.capacityFieldManager.GetCapacityField(capacityIndex);
             }
             set
             {
-                int capacityIndex = DataAddressKeys.StadiumCapacityIndexCurrent;
+                int capacityIndex = StadiumOffsets.StadiumCapacity;
                 this.capacityFieldManager.SetCapacityField(capacityIndex, value);
             }
         }
@@ -257,13 +259,13 @@ namespace FMRTE_Framework.GameObjects
         {
             get 
             {
-            int seatingIndex = DataAddressKeys.StadiumCapacityIndexSeating;
+            int seatingIndex = StadiumOffsets.SeatingCapacity;
                 
             return this.capacityFieldManager.GetCapacityField(seatingIndex);
             }
             set 
             {
-                int seatingIndex = DataAddressKeys.StadiumCapacityIndexSeating;
+                int seatingIndex = StadiumOffsets.SeatingCapacity;
 
                 this.capacityFieldManager.SetCapacityField(seatingIndex, value);
             }
@@ -276,12 +278,12 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                int allSeaterCompetitionsIndex = DataAddressKeys.StadiumCapacityIndexAllSeaterCompetitions;
+                int allSeaterCompetitionsIndex = StadiumOffsets.CapacityAllSeaterCompetitions;
                 return this.capacityFieldManager.GetCapacityField(allSeaterCompetitionsIndex);
             }
             set
             {
-                int allSeaterCompetitionsIndex = DataAddressKeys.StadiumCapacityIndexAllSeaterCompetitions;
+                int allSeaterCompetitionsIndex = StadiumOffsets.CapacityAllSeaterCompetitions;
 
                 this.capacityFieldManager.SetCapacityField(allSeaterCompetitionsIndex, value);
             }
@@ -294,12 +296,12 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                int expansionIndex = DataAddressKeys.StadiumCapacityIndexExpansion;
+                int expansionIndex = StadiumOffsets.ExpansionCapacity;
                 return this.capacityFieldManager.GetCapacityField(expansionIndex);
             }
             set
             {
-                int expansionIndex = DataAddressKeys.StadiumCapacityIndexExpansion;
+                int expansionIndex = StadiumOffsets.ExpansionCapacity;
 
                 this.capacityFieldManager.SetCapacityField(expansionIndex, value);
             }
@@ -312,12 +314,12 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                int usedCapacityIndex = DataAddressKeys.StadiumCapacityIndexUsed;
+                int usedCapacityIndex = StadiumOffsets.UsedCapacity;
                 return this.capacityFieldManager.GetCapacityField(usedCapacityIndex);
             }
             set
             {
-                int usedCapacityIndex = DataAddressKeys.StadiumCapacityIndexUsed;
+                int usedCapacityIndex = StadiumOffsets.UsedCapacity;
                 this.capacityFieldManager.SetCapacityField(usedCapacityIndex, value);
             }
         }
@@ -336,7 +338,7 @@ namespace FMRTE_Framework.GameObjects
                 if (String.IsNullOrEmpty(this._searchableNames))
                 {
                     this._searchableNames = this.Name;
-                    this._searchableNames = Helpers.SharedMethods.CleanCustomNameForManager(this._searchableNames);
+                    this._searchableNames = this._searchableNames.RemoveDiacritics();
                 }
 
                 return this._searchableNames;
@@ -350,22 +352,22 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                UInt32 tempLongName = this.BaseAddress.GetChamp05RawPointer(DataAddressKeys.BaseClassChamp05StringName);
+                UInt32 tempLongName = this.BaseAddress.GetChamp05RawPointer(StadiumOffsets.Name);
 
                 // A pointer of -1 means the stadium has no name record. A generic label built from
                 // the ID is returned instead.
                 if ((int)tempLongName == -1)
                 {
-                    return String.Format(Languages.GeneralLanguage.Stadium, this.ID);
+                    return String.Format(LanguageGuide.GetTranslation("GeneralLanguage_Stadium", "Stadium {0}"), this.ID);
                 }
                 else
                 {
-                    return LanguageManager.GetDBString(BaseAddress.GetChamp05RawPointer(DataAddressKeys.BaseClassChamp05StringName), true);
+                    return LanguageManager.GetDBString(BaseAddress.GetChamp05RawPointer(StadiumOffsets.Name), true);
                 }                
             }
             set
             {
-                UInt32 tempLongName = this.BaseAddress.GetChamp05RawPointer(DataAddressKeys.BaseClassChamp05StringName);
+                UInt32 tempLongName = this.BaseAddress.GetChamp05RawPointer(StadiumOffsets.Name);
 
                 // A pointer of -1 means there is no name record to write into, so the setter
                 // returns silently.
@@ -400,11 +402,11 @@ namespace FMRTE_Framework.GameObjects
             {
                 // All three roof and heating flags share this one byte. Each flag setter reads the
                 // whole byte first, so the other flags are written back with it.
-                return (StadiumExtras)this.BaseAddress.GetChamp05RawByte(DataAddressKeys.StadiumChamp05ByteStadiumExtra);
+                return (StadiumExtras)this.BaseAddress.GetChamp05RawByte(StadiumOffsets.Extras);
             }
             set
             {
-                this.BaseAddress.SetChamp05RawByte((byte)value, DataAddressKeys.StadiumChamp05ByteStadiumExtra);
+                this.BaseAddress.SetChamp05RawByte((byte)value, StadiumOffsets.Extras);
             }
         }
 
@@ -415,7 +417,7 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return this.StadiumExtra.HasFlag(StadiumExtras.Covered);
+                return this.StadiumExtra.HasFlag(StadiumExtras.Roof);
             }
             set
             {
@@ -424,23 +426,23 @@ namespace FMRTE_Framework.GameObjects
                 {
                     // OR-ing onto the value just read sets the Covered bit and keeps any other
                     // bits that were already set.
-                    this.StadiumExtra = StadiumExtra | StadiumExtras.Covered;
+                    this.StadiumExtra = StadiumExtra | StadiumExtras.Roof;
                 }
                 else
                 {
-                    this.StadiumExtra = StadiumExtra.Clear(StadiumExtras.Covered);
+                    this.StadiumExtra = StadiumExtra.Clear(StadiumExtras.Roof);
                 }
             }
         }
 
         /// <summary>
-        /// True if has a <see cref="StadiumExtras.RetractableRoof"/>.
+        /// True if has a <see cref="StadiumExtras.Roof"/>.
         /// </summary>
         public bool HasRetractableRoof
         {
             get
             {
-                return this.StadiumExtra.HasFlag(StadiumExtras.RetractableRoof);
+                return this.StadiumExtra.HasFlag(StadiumExtras.Roof);
             }
             set
             {
@@ -448,23 +450,23 @@ namespace FMRTE_Framework.GameObjects
                 {
                     // OR-ing onto the value just read sets the RetractableRoof bit and keeps any
                     // other bits that were already set.
-                    this.StadiumExtra = this.StadiumExtra | StadiumExtras.RetractableRoof;
+                    this.StadiumExtra = this.StadiumExtra | StadiumExtras.Roof;
                 }
                 else
                 {
-                    this.StadiumExtra = this.StadiumExtra.Clear(StadiumExtras.RetractableRoof);
+                    this.StadiumExtra = this.StadiumExtra.Clear(StadiumExtras.Roof);
                 }
             }
         }
 
         /// <summary>
-        /// True if has <see cref="StadiumExtras.UndersoilHeating"/>.
+        /// True if has <see cref="StadiumExtras.UnderSoilHeating"/>.
         /// </summary>
         public bool HasUndersoilHeating
         {
             get
             {
-                return this.StadiumExtra.HasFlag(StadiumExtras.UndersoilHeating);
+                return this.StadiumExtra.HasFlag(StadiumExtras.UnderSoilHeating);
             }
             set
             {
@@ -472,11 +474,11 @@ namespace FMRTE_Framework.GameObjects
                 {
                     // OR-ing onto the value just read sets the UndersoilHeating bit and keeps any
                     // other bits that were already set.
-                    this.StadiumExtra = this.StadiumExtra | StadiumExtras.UndersoilHeating;
+                    this.StadiumExtra = this.StadiumExtra | StadiumExtras.UnderSoilHeating;
                 }
                 else
                 {
-                    this.StadiumExtra = this.StadiumExtra.Clear(StadiumExtras.UndersoilHeating);
+                    this.StadiumExtra = this.StadiumExtra.Clear(StadiumExtras.UnderSoilHeating);
                 }
             }
         }
@@ -490,12 +492,12 @@ namespace FMRTE_Framework.GameObjects
             {
                 // The cast accepts any byte. A stored value with no matching PitchType member
                 // comes through as its number rather than failing.
-                return (PitchType)this.BaseAddress.GetChamp05RawByte(DataAddressKeys.LocationChamp05ClassPitchType);
+                return (PitchType)this.BaseAddress.GetChamp05RawByte(StadiumOffsets.PitchType);
             }
             set
             {
                 // The enum is narrowed to a single byte before it is written.
-                this.BaseAddress.SetChamp05RawByte((byte)value, DataAddressKeys.LocationChamp05ClassPitchType);
+                this.BaseAddress.SetChamp05RawByte((byte)value, StadiumOffsets.PitchType);
             }
         }
 
@@ -506,12 +508,12 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return this.BaseAddress.GetChamp05RawByte(DataAddressKeys.LocationChamp05ClassPitchCondition);
+                return this.BaseAddress.GetChamp05RawByte(StadiumOffsets.PitchCondition);
             }
             set
             {
                 // The byte is written as given, with no check against the stated condition range.
-                this.BaseAddress.SetChamp05RawByte(value, DataAddressKeys.LocationChamp05ClassPitchCondition);
+                this.BaseAddress.SetChamp05RawByte(value, StadiumOffsets.PitchCondition);
             }
         }
 
@@ -522,11 +524,11 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                UInt32 stadiumBaseAddress = this.BaseAddress.GetChamp05RawPointer(DataAddressKeys.LocationChamp05ClassAlternateCell);
+                UInt32 stadiumBaseAddress = this.BaseAddress.GetChamp05RawPointer(StadiumOffsets.NearbyStadium);
                 // A zero pointer means no alternate stadium is linked, and null is returned.
                 if (stadiumBaseAddress > 0)
                 {
-                    return ChampDataManager.Instance.GetStadiumFromID((int)stadiumBaseAddress);
+                    return new Stadium(stadiumBaseAddress);
                 }
 
                 return null;
@@ -537,7 +539,7 @@ namespace FMRTE_Framework.GameObjects
                 // the alternate stadium.
                 if (value != null)
                 {
-                    this.BaseAddress.SetChamp05RawPointer((UInt32)value.BaseAddress, DataAddressKeys.LocationChamp05ClassAlternateCell);
+                    this.BaseAddress.SetChamp05RawPointer((UInt32)value.BaseAddress, StadiumOffsets.NearbyStadium);
                 }
             }
         }
@@ -549,11 +551,11 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                UInt32 clubBaseAddress = this.BaseAddress.GetChamp05RawPointer(DataAddressKeys.LocationChamp05ClassOwnerClub);
+                UInt32 clubBaseAddress = this.BaseAddress.GetChamp05RawPointer(StadiumOffsets.Owner);
                 // A zero pointer means no owning club is linked, and null is returned.
                 if (clubBaseAddress > 0)
                 {
-                    return ChampDataManager.Instance.GetClubFromID((int)clubBaseAddress);
+                    return new Club(clubBaseAddress);
                 }
 
                 return null;
@@ -564,7 +566,7 @@ namespace FMRTE_Framework.GameObjects
                 // the owner.
                 if (value != null)
                 {
-                    this.BaseAddress.SetChamp05RawPointer((UInt32)value.BaseAddress, DataAddressKeys.LocationChamp05ClassOwnerClub);
+                    this.BaseAddress.SetChamp05RawPointer((UInt32)value.BaseAddress, StadiumOffsets.Owner);
                 }
             }
         }
@@ -578,7 +580,7 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return (byte)DataAddressKeys.LocationChamp05ClassDecay;
+                return (byte)StadiumOffsets.Decay;
             }
             set
             {
@@ -592,11 +594,11 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return this.BaseAddress.GetChamp05RawSingle(DataAddressKeys.LocationChamp05ClassLatitude);
+                return this.BaseAddress.GetChamp05RawSingle(StadiumOffsets.Latitude);
             }
             set
             {
-                this.BaseAddress.SetChamp05RawSingle(value, DataAddressKeys.LocationChamp05ClassLatitude);              
+                this.BaseAddress.SetChamp05RawSingle(value, StadiumOffsets.Latitude);              
             }
         }
 
@@ -607,11 +609,11 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return this.BaseAddress.GetChamp05RawSingle(DataAddressKeys.LocationChamp05ClassLongitude);
+                return this.BaseAddress.GetChamp05RawSingle(StadiumOffsets.Longitude);
             }
             set
             {
-                this.BaseAddress.SetChamp05RawSingle(value, DataAddressKeys.LocationChamp05ClassLongitude);
+                this.BaseAddress.SetChamp05RawSingle(value, StadiumOffsets.Longitude);
             }
         }
 
@@ -622,7 +624,7 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                byte isExtinct = this.BaseAddress.GetChamp05RawByte(DataAddressKeys.LocationChamp05ClassExtinct);
+                byte isExtinct = this.BaseAddress.GetChamp05RawByte(StadiumOffsets.Extinct);
 
                 // Only the exact Yes value reads as extinct. Any other byte, including values that
                 // match neither Yes nor No, reads as false.
@@ -638,7 +640,7 @@ namespace FMRTE_Framework.GameObjects
                     extinctValue = (byte)ExtinctStatus.Yes;
                 }
 
-                this.BaseAddress.SetChamp05RawByte(extinctValue, DataAddressKeys.LocationChamp05ClassExtinct);
+                this.BaseAddress.SetChamp05RawByte(extinctValue, StadiumOffsets.Extinct);
             }
         }
 
@@ -652,11 +654,11 @@ namespace FMRTE_Framework.GameObjects
             {
                 // This is kept as a raw byte rather than a bool, so any value the game stores is
                 // passed through as is.
-                return this.BaseAddress.GetChamp05RawByte(DataAddressKeys.LocationChamp05ClassIsTrainingGround);
+                return this.BaseAddress.GetChamp05RawByte(StadiumOffsets.IsTrainingGround);
             }
             set
             {
-                this.BaseAddress.SetChamp05RawByte(value, DataAddressKeys.LocationChamp05ClassIsTrainingGround);
+                this.BaseAddress.SetChamp05RawByte(value, StadiumOffsets.IsTrainingGround);
             }
         }
 
@@ -669,11 +671,11 @@ namespace FMRTE_Framework.GameObjects
             {
                 // The cast accepts any byte. A value with no matching member comes through as its
                 // number rather than failing.
-                return (PitchDeteriorationRate)this.BaseAddress.GetChamp05RawByte(DataAddressKeys.LocationChamp05ClassPitchDeteriorationRate);
+                return (PitchDeteriorationRate)this.BaseAddress.GetChamp05RawByte(StadiumOffsets.PitchDeteriorationRate);
             }
             set
             {
-                this.BaseAddress.SetChamp05RawByte((byte)value, DataAddressKeys.LocationChamp05ClassPitchDeteriorationRate);
+                this.BaseAddress.SetChamp05RawByte((byte)value, StadiumOffsets.PitchDeteriorationRate);
             }
         }
 
@@ -684,12 +686,12 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return this.BaseAddress.GetChamp05RawByte(DataAddressKeys.LocationChamp05ClassPitchRecoveryRates);
+                return this.BaseAddress.GetChamp05RawByte(StadiumOffsets.PitchRecoveryRate);
             }
             set
             {
                 // The byte is written as given, with no check against the stated range.
-                this.BaseAddress.SetChamp05RawByte(value, DataAddressKeys.LocationChamp05ClassPitchRecoveryRates);
+                this.BaseAddress.SetChamp05RawByte(value, StadiumOffsets.PitchRecoveryRate);
             }
         }
 
@@ -702,11 +704,11 @@ namespace FMRTE_Framework.GameObjects
             {
                 // The cast accepts any byte. A state with no matching member comes through as its
                 // number rather than failing.
-                return (StadiumState)this.BaseAddress.GetChamp05RawByte(DataAddressKeys.LocationChamp05ClassState);
+                return (StadiumState)this.BaseAddress.GetChamp05RawByte(StadiumOffsets.State);
             }
             set
             {
-                this.BaseAddress.SetChamp05RawByte((byte)value, DataAddressKeys.LocationChamp05ClassState);
+                this.BaseAddress.SetChamp05RawByte((byte)value, StadiumOffsets.State);
             }
         }
 
@@ -720,13 +722,13 @@ namespace FMRTE_Framework.GameObjects
             {
                 // The cast accepts any byte. A combination with no matching member comes through
                 // as its number.
-                return (StadiumMatches)this.BaseAddress.GetChamp05RawByte(DataAddressKeys.LocationChamp05ClassStatusInternational);
+                return (StadiumMatches)this.BaseAddress.GetChamp05RawByte(StadiumOffsets.UsedByNationalTeam);
             }
             set
             {
                 // Only one byte is stored, so the enum value is narrowed to a byte before it is
                 // written.
-                this.BaseAddress.SetChamp05RawByte((byte)value, DataAddressKeys.LocationChamp05ClassStatusInternational);
+                this.BaseAddress.SetChamp05RawByte((byte)value, StadiumOffsets.UsedByNationalTeam);
             }
         }
 
@@ -740,11 +742,11 @@ namespace FMRTE_Framework.GameObjects
             {
                 // The cast accepts any byte. A combination with no matching member comes through
                 // as its number.
-                return (StadiumMatches)this.BaseAddress.GetChamp05RawByte(DataAddressKeys.LocationChamp05ClassStatusInternationalU21);
+                return (StadiumMatches)this.BaseAddress.GetChamp05RawByte(StadiumOffsets.UsedByNationalU21Team);
             }
             set
             {
-                this.BaseAddress.SetChamp05RawByte((byte)value, DataAddressKeys.LocationChamp05ClassStatusInternationalU21);
+                this.BaseAddress.SetChamp05RawByte((byte)value, StadiumOffsets.UsedByNationalU21Team);
             }
         }
 
@@ -755,11 +757,11 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return this.BaseAddress.GetChamp05RawDate(DataAddressKeys.LocationChamp05ClassDateLastRelaid, true);
+                return this.BaseAddress.GetChamp05RawDate(StadiumOffsets.DatePitchLastRelaid, true);
             }
             set
             {
-                this.BaseAddress.SetChamp05RawDate(value, DataAddressKeys.LocationChamp05ClassDateLastRelaid);
+                this.BaseAddress.SetChamp05RawDate(value, StadiumOffsets.DatePitchLastRelaid);
             }
         }
 
@@ -770,11 +772,11 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return this.BaseAddress.GetChamp05RawDate(DataAddressKeys.LocationChamp05ClassDateNeedsRelaid, true);
+                return this.BaseAddress.GetChamp05RawDate(StadiumOffsets.PitchRelayRequiredDate, true);
             }
             set
             {
-                this.BaseAddress.SetChamp05RawDate(value, DataAddressKeys.LocationChamp05ClassDateNeedsRelaid);
+                this.BaseAddress.SetChamp05RawDate(value, StadiumOffsets.PitchRelayRequiredDate);
             }
         }
 
@@ -786,11 +788,11 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return this.BaseAddress.GetChamp05RawColour(DataAddressKeys.LocationChamp05ClassChairColour);
+                return this.BaseAddress.GetChamp05RawColour(StadiumOffsets.SeatColour);
             }
             set
             {
-                this.BaseAddress.SetChamp05RawColour(value, DataAddressKeys.LocationChamp05ClassChairColour);
+                this.BaseAddress.SetChamp05RawColour(value, StadiumOffsets.SeatColour);
             }
         }
 
@@ -806,12 +808,12 @@ namespace FMRTE_Framework.GameObjects
                 // time.
                 if (this.stadiumDetails == null)
                 {
-                    UInt32 ptr = this.BaseAddress.GetChamp05RawPointer(DataAddressKeys.LocationChamp05ClassPointerDetails);
+                    UInt32 ptr = this.BaseAddress.GetChamp05RawPointer(StadiumOffsets.StadiumDetails);
 
                     // A zero pointer means no details are linked, and null is returned.
                     if (ptr > 0)
                     {
-                        this.stadiumDetails = ChampDataManager.Instance.GetStadiumDetailsFromID(ptr);
+                        this.stadiumDetails = new StadiumDetails(ptr);
                     }
                     else
                     {
@@ -828,11 +830,11 @@ namespace FMRTE_Framework.GameObjects
                 if (value == null)
                 {
                     // clear the details pointer
-                    this.BaseAddress.SetChamp05RawPointer((UInt32)0, DataAddressKeys.LocationChamp05ClassPointerDetails);
+                    this.BaseAddress.SetChamp05RawPointer((UInt32)0, StadiumOffsets.StadiumDetails);
                 }
                 else
                 {
-                    this.BaseAddress.SetChamp05RawPointer((UInt32)value.BaseAddress, DataAddressKeys.LocationChamp05ClassPointerDetails);
+                    this.BaseAddress.SetChamp05RawPointer((UInt32)value.BaseAddress, StadiumOffsets.StadiumDetails);
                 }
 
                 // The cache is dropped instead of being set to the value passed in. The next get
@@ -842,5 +844,48 @@ namespace FMRTE_Framework.GameObjects
         }
 
         #endregion Overrides
+    }
+
+    /// <summary>
+    /// Reads and writes the stadium's capacity fields; the index of a field is its offset in the
+    /// stadium record.
+    /// </summary>
+    internal sealed class CapacityFieldManager
+    {
+        private readonly Stadium stadium;
+
+        public CapacityFieldManager(Stadium stadium)
+        {
+            this.stadium = stadium;
+        }
+
+        public int GetCapacityField(int index)
+        {
+            return this.stadium.BaseAddress.GetChamp05RawInt32(index);
+        }
+
+        public void SetCapacityField(int index, int value)
+        {
+            this.stadium.BaseAddress.SetChamp05RawInt32(value, index);
+        }
+    }
+
+    /// <summary>
+    /// The details record a stadium points to.
+    /// </summary>
+    internal sealed class StadiumDetails : BaseObject
+    {
+        public StadiumDetails(uint address) : base(address)
+        {
+        }
+    }
+
+    /// <summary>
+    /// The byte that tells whether a stadium no longer exists.
+    /// </summary>
+    internal enum ExtinctStatus : byte
+    {
+        No = 0,
+        Yes = 1,
     }
 }

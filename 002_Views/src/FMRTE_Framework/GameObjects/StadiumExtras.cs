@@ -13,4 +13,15 @@ namespace FMRTE_Framework.GameObjects
         Roof = 2,
         Floodlights = 0x40,
     }
+
+    internal static class StadiumExtrasExtensions
+    {
+        /// <summary>
+        /// The extras with the given flags cleared.
+        /// </summary>
+        public static StadiumExtras Clear(this StadiumExtras extras, StadiumExtras flags)
+        {
+            return extras & ~flags;
+        }
+    }
 }

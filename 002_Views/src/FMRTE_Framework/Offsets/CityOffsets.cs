@@ -17,5 +17,12 @@ namespace FMRTE_Framework.Offsets
         public static byte Country = 0x24;
         public static byte LocalRegion = 0x38;
         public static byte Weather = 0x30;
+
+        /// <summary>
+        /// No version in the tree gives these values, so they stay 0.
+        /// </summary>
+        public static byte ID2;
+        public static byte RowID;
+
     }
 }

@@ -42,5 +42,13 @@ namespace FMRTE_Framework.Offsets {
 		public static byte BuildDate = 176;
 		public static byte Extras = 182;
 		public static byte PitchCondition = 184;
+
+		/// <summary>
+		/// Offsets Stadium.cs reads that no version in the tree gives: they stay 0.
+		/// </summary>
+		public static int RowID, ID2, ReBuildDate, CapacityAllSeaterCompetitions, PitchType, NearbyStadium, Owner, Decay;
+		public static int Latitude, Longitude, Extinct, IsTrainingGround, PitchDeteriorationRate, PitchRecoveryRate, State;
+		public static int UsedByNationalTeam, UsedByNationalU21Team, DatePitchLastRelaid, PitchRelayRequiredDate, SeatColour, StadiumDetails;
+
 	}
 }

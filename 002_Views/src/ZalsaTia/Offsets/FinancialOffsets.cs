@@ -34,6 +34,12 @@ namespace FMRTE_Framework.Offsets
         public static short CorporateFacilities = -1;
 
         /// <summary>
+        /// No version in the tree gives these values, so they stay 0.
+        /// </summary>
+        public static short Club, EmbargoAppealDate, StadiumRentalPerYear, JuniorCoaching, YouthRecruitment;
+
+
+        /// <summary>
         /// Restores the values the fields start with.
         /// </summary>
         public static void setDefaultValues()
