@@ -1,6 +1,7 @@
 using FMRTE_Framework.Helpers;
 using FMRTE_Framework.GameObjects.GameConstants;
 using System.Linq;
+using FMRTE_Framework.DataManagment;
 using FMRTE_Framework.Offsets;
 namespace FMRTE_Framework.GameObjects
 {
@@ -20,7 +21,7 @@ namespace FMRTE_Framework.GameObjects
             get
             {
                 // Returns null when the stored id matches no loaded continent.
-                return GameData.Continents.FirstOrDefault(p => p.ID == Pool.ReadUShort(Address + (uint)CountryOffsets.CtpContinentId
+                return ObjectManager.Continents.FirstOrDefault(p => p.ID == Pool.ReadUShort(Address + (uint)CountryOffsets.CtpContinentId
 ));
             }
             set

@@ -1,6 +1,7 @@
 using FMRTE_Framework.Helpers;
 using FMRTE_Framework.GameObjects.GameConstants;
 using System.Linq;
+using FMRTE_Framework.DataManagment;
 using FMRTE_Framework.Offsets;
 namespace FMRTE_Framework.GameObjects
 {
@@ -21,7 +22,7 @@ namespace FMRTE_Framework.GameObjects
             {
                 // Returns null when the stored id matches no loaded nation. The id is re-read from
                 // memory for each nation the predicate tests.
-                return GameData.Nations.FirstOrDefault(p => p.ID == Pool.ReadUShort(Address + (uint)CountryOffsets.NtpNationId
+                return ObjectManager.Countries.FirstOrDefault(p => p.ID == Pool.ReadUShort(Address + (uint)CountryOffsets.NtpNationId
 ));
             }
             set

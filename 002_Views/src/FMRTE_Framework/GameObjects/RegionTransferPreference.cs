@@ -1,6 +1,7 @@
 using FMRTE_Framework.Helpers;
 using FMRTE_Framework.GameObjects.GameConstants;
 using System.Linq;
+using FMRTE_Framework.DataManagment;
 using FMRTE_Framework.Offsets;
 
 
@@ -22,7 +23,7 @@ namespace FMRTE_Framework.GameObjects
             get
             {
                 // Returns null when the stored id matches no loaded region.
-                return GameData.LocalRegions.FirstOrDefault(p => p.ID == Pool.ReadUShort(Address + (uint)CountryOffsets.RtpRegionId));
+                return ObjectManager.LocalRegions.FirstOrDefault(p => p.ID == Pool.ReadUShort(Address + (uint)CountryOffsets.RtpRegionId));
             }
             set
             {

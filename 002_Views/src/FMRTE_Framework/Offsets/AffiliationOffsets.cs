@@ -11,5 +11,11 @@ namespace FMRTE_Framework.Offsets {
 
         public static byte BenefitType = 48;
 
+        /// <summary>
+        /// No version in the tree gives this value, so it stays 0.
+        /// </summary>
+        public static byte Type;
+
+
     }
 }

@@ -20,5 +20,11 @@ namespace FMRTE_Framework.Offsets
         public static byte CountryNumber = 104;
         public static byte MatchAddress = 4;
         public static byte MatchNumber = 8;
+
+        /// <summary>
+        /// No version in the tree gives these values, so they stay 0.
+        /// </summary>
+        public static byte ContinentID, ContinentID2, ContinentRowID;
+
     }
 }

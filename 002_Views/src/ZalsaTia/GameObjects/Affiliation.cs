@@ -1,5 +1,7 @@
 using System;
-namespace ZalsaTia.GameObjects
+using FMRTE_Framework.Converters;
+using FMRTE_Framework.Offsets;
+namespace FMRTE_Framework.GameObjects
 {
 	/// <summary>
 	/// Every property reads or writes the running game's memory on each access. Nothing is cached,
@@ -11,29 +13,29 @@ namespace ZalsaTia.GameObjects
 		{
 			get
 			{
-				return GameMemory.ReadUInt32(AddressResolver.Resolve(this.ObjectAddress + Offsets.AffiliationParentClub));
+				return GameMemory.ReadUInt32(AddressResolver.Resolve(this.ObjectAddress + AffiliationOffsets.ParentClub));
 			}
 			set
 			{
-				GameMemory.WriteUInt32(value, AddressResolver.Resolve(this.ObjectAddress + Offsets.AffiliationParentClub));
+				GameMemory.WriteUInt32(value, AddressResolver.Resolve(this.ObjectAddress + AffiliationOffsets.ParentClub));
 			}
 		}
 		public uint FeederClubAddress
 		{
 			get
 			{
-				return GameMemory.ReadUInt32(AddressResolver.Resolve(this.ObjectAddress + Offsets.AffiliationFeederClub));
+				return GameMemory.ReadUInt32(AddressResolver.Resolve(this.ObjectAddress + AffiliationOffsets.FeederClub));
 			}
 			set
 			{
-				GameMemory.WriteUInt32(value, AddressResolver.Resolve(this.ObjectAddress + Offsets.AffiliationFeederClub));
+				GameMemory.WriteUInt32(value, AddressResolver.Resolve(this.ObjectAddress + AffiliationOffsets.FeederClub));
 			}
 		}
 		public Club ParentClub
 		{
 			get
 			{
-				return ObjectFactory.GetClub(this.ParentClubAddress);
+				return new Club(this.ParentClubAddress);
 			}
 			set
 			{
@@ -45,7 +47,7 @@ namespace ZalsaTia.GameObjects
 		{
 			get
 			{
-				return ObjectFactory.GetClub(this.FeederClubAddress);
+				return new Club(this.FeederClubAddress);
 			}
 			set
 			{
@@ -57,18 +59,18 @@ namespace ZalsaTia.GameObjects
 		{
 			get
 			{
-				return (AffiliationType)GameMemory.ReadByte(AddressResolver.Resolve(this.ObjectAddress + Offsets.AffiliationType));
+				return (AffiliationType)GameMemory.ReadByte(AddressResolver.Resolve(this.ObjectAddress + AffiliationOffsets.Type));
 			}
 			set
 			{
-				GameMemory.WriteByte((byte)value, AddressResolver.Resolve(this.ObjectAddress + Offsets.AffiliationType));
+				GameMemory.WriteByte((byte)value, AddressResolver.Resolve(this.ObjectAddress + AffiliationOffsets.Type));
 			}
 		}
 		public Benefits GetBenefits
 		{
 			get
 			{
-				return (Benefits)GameMemory.ReadInt32(AddressResolver.Resolve(this.ObjectAddress + Offsets.AffiliationBenefits));
+				return (Benefits)GameMemory.ReadInt32(AddressResolver.Resolve(this.ObjectAddress + AffiliationOffsets.Benefits));
 			}
 			set
 			{
@@ -77,29 +79,29 @@ namespace ZalsaTia.GameObjects
 				// field unchanged.
 				Benefits benefits = this.GetBenefits | value;
 				int value2 = (int)benefits;
-				GameMemory.WriteInt32(value2, AddressResolver.Resolve(this.ObjectAddress + Offsets.AffiliationBenefits));
+				GameMemory.WriteInt32(value2, AddressResolver.Resolve(this.ObjectAddress + AffiliationOffsets.Benefits));
 			}
 		}
 		public DateTime StartDate
 		{
 			get
 			{
-				return GameMemory.ReadDate(AddressResolver.Resolve(this.ObjectAddress + Offsets.AffiliationStartDate), VersionFlags.Get(37224) != 0);
+				return GameMemory.ReadDate(AddressResolver.Resolve(this.ObjectAddress + AffiliationOffsets.StartDate), VersionFlags.Get(37224) != 0);
 			}
 			set
 			{
-				GameMemory.WriteDate(value, AddressResolver.Resolve(this.ObjectAddress + Offsets.AffiliationStartDate));
+				GameMemory.WriteDate(value, AddressResolver.Resolve(this.ObjectAddress + AffiliationOffsets.StartDate));
 			}
 		}
 		public int AnnualPayment
 		{
 			get
 			{
-				return MoneyConverter.FromGame(GameMemory.ReadInt32(AddressResolver.Resolve(this.ObjectAddress + Offsets.AffiliationAnnualPayment)), VersionFlags.Get(37228) != 0);
+				return CurrencyConverter.ConvertToUsedCurrency(GameMemory.ReadInt32(AddressResolver.Resolve(this.ObjectAddress + AffiliationOffsets.AnnualPayment)));
 			}
 			set
 			{
-				GameMemory.WriteInt32(MoneyConverter.ToGame(value, VersionFlags.Get(37232) != 0), AddressResolver.Resolve(this.ObjectAddress + Offsets.AffiliationAnnualPayment));
+				GameMemory.WriteInt32(CurrencyConverter.ConvertToGameCurrency(value), AddressResolver.Resolve(this.ObjectAddress + AffiliationOffsets.AnnualPayment));
 			}
 		}
 		public Affiliation(uint thisObjectPointer) : base(thisObjectPointer)

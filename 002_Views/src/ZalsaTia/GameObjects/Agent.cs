@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 #pragma warning disable 747, 472, 612, 1591
 
-namespace ZalsaTia.GameObjects
+namespace FMRTE_Framework.GameObjects
 {
     /// <summary>
     /// Live view over an agent record in the running game's memory. Every property reads or writes

@@ -3,7 +3,7 @@ using System.Text;
 
 #pragma warning disable 1591
 
-namespace ZalsaTia.GameObjects
+namespace FMRTE_Framework.GameObjects
 {
 	sealed class Agreement : BaseObject
 	{

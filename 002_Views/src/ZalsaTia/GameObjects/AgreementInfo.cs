@@ -2,7 +2,7 @@ using System;
 
 #pragma warning disable 1591
 
-namespace ZalsaTia.GameObjects
+namespace FMRTE_Framework.GameObjects
 {
 	sealed class AgreementInfo : BaseObject
 	{

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using FMRTE_Framework.DataManagment;
 using System.Text;
 using FMRTE_Framework.Offsets;
 

@@ -1,7 +1,8 @@
 using System;
-using ZalsaTia.GameEnumerators;
+using FMRTE_Framework.Converters;
+using HexFieldPosition = FMRTE_Framework.Offsets.ClubDebtOffsets;
 
-namespace ZalsaTia.GameObjects
+namespace FMRTE_Framework.GameObjects
 {
     internal sealed class ClubDebt : BaseObject
     {
@@ -19,11 +20,11 @@ namespace ZalsaTia.GameObjects
                 // The same BackwardsGameEncoding is applied on read and write, so a value set here
                 // reads back unchanged. The uint-to-int cast is unchecked, so stored values above
                 // int.MaxValue read as negative.
-                return (int)this.BackwardsGameEncoding(this.ReadUInt(HexFieldPosition.ClubDebtAmount));
+                return CurrencyConverter.ConvertToUsedCurrency((int)this.ReadUInt(HexFieldPosition.ClubDebtAmount));
             }
             set
             {
-                this.WriteUInt(this.BackwardsGameEncoding((uint)value), HexFieldPosition.ClubDebtAmount);
+                this.WriteUInt((uint)CurrencyConverter.ConvertToGameCurrency(value), HexFieldPosition.ClubDebtAmount);
             }
         }
 

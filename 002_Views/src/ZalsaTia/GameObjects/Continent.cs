@@ -1,12 +1,12 @@
 using System;
 
-namespace ZalsaTia.GameObjects
+namespace FMRTE_Framework.GameObjects
 {
 	using System.Windows;
 	using System.Windows.Controls;
 
     using ZalsaTia.Formatters;
-    using ZalsaTia.GameForms;
+    using HexFieldPosition = FMRTE_Framework.Offsets.ContinentOffsets;
 
     internal sealed class Continent : BaseObject
     {
@@ -106,7 +106,7 @@ namespace ZalsaTia.GameObjects
         #region Overrides
 		public override int CompareTo(object obj)
 		{
-			var item = this.ObjectToType(obj);
+			var item = (Continent)obj;
 			// Orders by Name with a culture-sensitive comparison, so unnamed continents sort
 			// before named ones.
 			return this.Name.CompareTo(item.Name);

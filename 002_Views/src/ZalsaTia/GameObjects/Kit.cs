@@ -2,7 +2,7 @@ using System;
 using System.Windows.Media;
 using ZalsaTia.Database;
 
-namespace ZalsaTia.GameObjects
+namespace FMRTE_Framework.GameObjects
 {
     /// <summary>
     /// Unlike KitAndColours, fields here are located by adding DatabaseTableKeys values to the

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Media;
 using ZalsaTia.Database;
 
-namespace ZalsaTia.GameObjects
+namespace FMRTE_Framework.GameObjects
 {
     /// <summary>
     /// Colours and styles of one kit record. Every property goes to game memory on each access, so

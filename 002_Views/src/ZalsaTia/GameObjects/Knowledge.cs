@@ -1,6 +1,6 @@
 using ZalsaTia.Database;
 
-namespace ZalsaTia.GameObjects
+namespace FMRTE_Framework.GameObjects
 {
     internal sealed class Knowledge : BaseObject
     {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using FMRTE_Framework.DataManagment;
 using MemoryOffsetHelper = FMRTE_Framework.Offsets.TeamOffsets;
 
 namespace FMRTE_Framework.GameObjects
@@ -161,7 +162,7 @@ namespace FMRTE_Framework.GameObjects
                     {
                         // The already loaded stadiums are searched first. The manager is asked
                         // only when none of them has this address.
-                        _stadium = GameData.Stadiums.Find(s => s.Offset == stadiumAddress);
+                        _stadium = ObjectManager.Stadiums.Find(s => s.Offset == stadiumAddress);
                         if (_stadium == null)
                             _stadium = new Stadium(stadiumAddress);
                     }
@@ -222,7 +223,7 @@ namespace FMRTE_Framework.GameObjects
                 int opponentPTR = MemoryHandler.Instance.GetInt16ByPTR(nextMatchDataIndex + MemoryOffsetHelper.NextMatchOpponentIDOffset);
 
                 // The opponent is found by comparing this value with each team's address.
-                Team currentOpponentObject = GameData.Teams.FirstOrDefault(t => t.Offset == opponentPTR);
+                Team currentOpponentObject = ObjectManager.Teams.FirstOrDefault(t => t.Offset == opponentPTR);
 
                 if (currentOpponentObject != null)
                     return currentOpponentObject.Club;
@@ -250,7 +251,7 @@ namespace FMRTE_Framework.GameObjects
                 int currentCompetitionID = MemoryHandler.Instance.GetInt16ByPTR(nextMatchDataIndex + MemoryOffsetHelper.NextMatchCompetitionIndexOffset);
                 currentCompetitionID = MemoryHandler.Instance.GetInt16ByPTR(currentCompetitionID + MemoryOffsetHelper.NextMatchCompetitionIDOffset);
 
-                return GameData.Leagues.FirstOrDefault(l => l.Offset == currentCompetitionID);
+                return ObjectManager.Competitions.FirstOrDefault(l => l.Offset == currentCompetitionID);
             }
         }
 
@@ -340,7 +341,7 @@ namespace FMRTE_Framework.GameObjects
             get
             {
                 uint managerAddress = MemoryHandler.Instance.GetPointerValue(Offset + MemoryOffsetHelper.ManagerPointerOffset);
-                return GameData.Staff.Find(s => s.Offset == managerAddress);
+                return ObjectManager.NonPlayingStaff.Find(s => s.Offset == managerAddress);
             }
 
             set
