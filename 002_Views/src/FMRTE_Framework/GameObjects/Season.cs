@@ -1,4 +1,5 @@
 using FMRTE_Framework.Services;
+using GameAddresses = FMRTE_Framework.Offsets.WeatherOffsets;
 
 namespace FMRTE_Framework.GameObjects
 {
@@ -20,7 +21,7 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return string.Format(FMRTE_Framework.Properties.Resources.SeasonName, Type, FMRTE_Framework.Properties.Resources.SeasonNameSuffix);
+                return string.Format(LanguageGuide.GetTranslation("SeasonName", "{0}{1}"), Type, LanguageGuide.GetTranslation("SeasonNameSuffix", ""));
             }
         }
 
@@ -36,8 +37,8 @@ namespace FMRTE_Framework.GameObjects
         /// <summary>
         /// Wind, precipitation and temperature are all looked up by the season's own offset.
         /// </summary>
-        public Wind Wind { get { return GameObjectCache.Instance.GetWind(_offset); } }
-        public Precipitation Precipitation { get { return GameObjectCache.Instance.GetPrecipitation(_offset); } }
-        public Temperature Temperature { get { return GameObjectCache.Instance.GetTemperature(_offset); } }
+        public Wind Wind { get { return new Wind(_offset); } }
+        public Precipitation Precipitation { get { return new Precipitation(_offset); } }
+        public Temperature Temperature { get { return new Temperature(_offset); } }
     }
 }

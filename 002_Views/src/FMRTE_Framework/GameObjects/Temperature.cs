@@ -1,3 +1,5 @@
+using FMRTE_Framework.Offsets;
+
 namespace FMRTE_Framework.GameObjects
 {
     /// <summary>

@@ -1,5 +1,7 @@
 using FMRTE_Framework.Services;
+using GameAddresses = FMRTE_Framework.Offsets.WeatherOffsets;
 using System.Collections.Generic;
+using FMRTE_Framework.Converters;
 
 namespace FMRTE_Framework.GameObjects
 {
@@ -45,7 +47,7 @@ namespace FMRTE_Framework.GameObjects
                 if (string.IsNullOrEmpty(_searchableNames))
                 {
                     _searchableNames = Name;
-                    _searchableNames = StringService.RemoveSpecialCharacters(_searchableNames);
+                    _searchableNames = _searchableNames.RemoveDiacritics();
                 }
                 return _searchableNames;
             }
@@ -63,10 +65,10 @@ namespace FMRTE_Framework.GameObjects
                 // A new list is built on every read, always ordered winter, spring, summer,
                 // autumn, so index 0 is winter.
                 List<Season> result = new List<Season>();
-                result.Add(GameObjectCache.Instance.GetSeason(_offset + GameAddresses.Weather_Seasons_Winter, SeasonType.WINTER));
-                result.Add(GameObjectCache.Instance.GetSeason(_offset + GameAddresses.Weather_Seasons_Spring, SeasonType.SPRING));
-                result.Add(GameObjectCache.Instance.GetSeason(_offset + GameAddresses.Weather_Seasons_Sumer, SeasonType.SUMMER));
-                result.Add(GameObjectCache.Instance.GetSeason(_offset + GameAddresses.Weather_Seasons_Autumn, SeasonType.AUTUMN));
+                result.Add(new Season(_offset + GameAddresses.Weather_Seasons_Winter, SeasonType.WINTER));
+                result.Add(new Season(_offset + GameAddresses.Weather_Seasons_Spring, SeasonType.SPRING));
+                result.Add(new Season(_offset + GameAddresses.Weather_Seasons_Sumer, SeasonType.SUMMER));
+                result.Add(new Season(_offset + GameAddresses.Weather_Seasons_Autumn, SeasonType.AUTUMN));
 
                 return result;
             }

@@ -1,4 +1,5 @@
 using FMRTE_Framework.Services;
+using GameAddresses = FMRTE_Framework.Offsets.WeatherOffsets;
 
 namespace FMRTE_Framework.GameObjects
 {

@@ -1,6 +1,8 @@
 using System;
 using System.Linq;
 using System.Collections.Generic;
+using FMRTE_Framework.Converters;
+using FMRTE_Framework.Offsets;
 
 #pragma warning disable 747, 472, 612, 1591
 
@@ -18,6 +20,14 @@ namespace FMRTE_Framework.GameObjects
 		private string _commonName = string.Empty;
 
         public Agent(uint p_baseAddress) : base(p_baseAddress) { }
+
+        /// <summary>
+        /// Distance from the agent record to the address the game knows the agent by.
+        /// </summary>
+        internal static int agentValueOffset
+        {
+            get { return AgentOffsets.AddressUsedInGame; }
+        }
 
         internal override bool isLShowing()
         {
@@ -44,12 +54,12 @@ namespace FMRTE_Framework.GameObjects
 			get
 			{
 				// Built lazily from the names, with non-breaking spaces between them, then passed
-				// through UnHtml. The name setters reset it to empty so it is rebuilt.
+				// through RemoveDiacritics. The name setters reset it to empty so it is rebuilt.
 				if (string.IsNullOrEmpty(_searchableNames))
 				{
-                    _searchableNames = string.Concat(new string[] { this.FirstName, Misc.NonBreakingSpace, this.LastName,
-                        Misc.NonBreakingSpace, this.CommonName });
-					_searchableNames = UnHtml(_searchableNames);
+                    _searchableNames = string.Concat(new string[] { this.FirstName, "\u00A0", this.LastName,
+                        "\u00A0", this.CommonName });
+					_searchableNames = _searchableNames.RemoveDiacritics();
 				}
 
 				return _searchableNames;
@@ -58,33 +68,33 @@ namespace FMRTE_Framework.GameObjects
 
 		public UInt32 PersonMemoryAddress
 		{
-			get { return BaseAddress + PERSON_METADATA; }
+			get { return BaseAddress + AgentOffsets.AddressUsedInGame; }
 		}
 
         public UInt32 FirstNameAddress
         {
-            get { return this.Game.RAMHandler.AddressFromPtr(BaseAddress + FIRST_NAME_POINTER); }
+            get { return this.Game.RAMHandler.AddressFromPtr(BaseAddress + AgentOffsets.FirstName); }
             // Repointing the name clears the cached string, so the next read follows the new
             // pointer.
-            set { this.Game.RAMHandler.AddressToPtr(value, BaseAddress + FIRST_NAME_POINTER); _firstName = string.Empty; }
+            set { this.Game.RAMHandler.AddressToPtr(value, BaseAddress + AgentOffsets.FirstName); _firstName = string.Empty; }
         }
 
         public UInt32 LastNameAddress
         {
-            get { return this.Game.RAMHandler.AddressFromPtr(BaseAddress + LAST_NAME_POINTER); }
-            set { this.Game.RAMHandler.AddressToPtr(value, BaseAddress + LAST_NAME_POINTER); _lastName = string.Empty; }
+            get { return this.Game.RAMHandler.AddressFromPtr(BaseAddress + AgentOffsets.LastName); }
+            set { this.Game.RAMHandler.AddressToPtr(value, BaseAddress + AgentOffsets.LastName); _lastName = string.Empty; }
         }
         public UInt32 CommonNameAddress
         {
-            get { return this.Game.RAMHandler.AddressFromPtr(BaseAddress + COMMON_NAME_POINTER); }
-            set { this.Game.RAMHandler.AddressToPtr(value, BaseAddress + COMMON_NAME_POINTER); _commonName = string.Empty; }
+            get { return this.Game.RAMHandler.AddressFromPtr(BaseAddress + AgentOffsets.Nickname); }
+            set { this.Game.RAMHandler.AddressToPtr(value, BaseAddress + AgentOffsets.Nickname); _commonName = string.Empty; }
         }
 
 		public override Int32 ID
 		{
 			get	
 			{ 
-				return this.Game.RAMHandler.IntFromPtr(BaseAddress + PERS_ID);
+				return this.Game.RAMHandler.IntFromPtr(BaseAddress + AgentOffsets.Id);
 			}
 		}
 
@@ -94,7 +104,7 @@ namespace FMRTE_Framework.GameObjects
 			{ 
 				// A non-empty common name wins; otherwise first and last names are joined with a
 				// non-breaking space.
-				return this.CommonName == "" ? string.Format("{0}{1}{2}", FirstName, Misc.NonBreakingSpace, LastName) : this.CommonName;
+				return this.CommonName == "" ? string.Format("{0}{1}{2}", FirstName, "\u00A0", LastName) : this.CommonName;
 			}
 		}
 
@@ -163,37 +173,37 @@ namespace FMRTE_Framework.GameObjects
         public DateTime Born
         {
             // Stored as a day count from BaseDate. A stored 10 means BaseDate plus 10 days.
-            get { return BaseDate + TimeSpan.FromDays(this.Game.RAMHandler.IntFromPtr(BaseAddress + PERSON_METADATA + WHEN_BORN)); }
+            get { return BaseDate + TimeSpan.FromDays(this.Game.RAMHandler.IntFromPtr(BaseAddress + AgentOffsets.Born)); }
             // The cast drops any fractional day, so only the date part survives.
-            set { this.Game.RAMHandler.IntToPtr((int)(value - BaseDate).TotalDays, this.BaseAddress + PERSON_METADATA + WHEN_BORN); }
+            set { this.Game.RAMHandler.IntToPtr((int)(value - BaseDate).TotalDays, this.BaseAddress + AgentOffsets.Born); }
         }
 
         public int Age
         {
             // Whole days divided by 365 with integer division. 7304 days gives 20.
-            get { return Convert.ToInt32((Game.Today - this.Born).Days / 365); }
+            get { return Convert.ToInt32((Global.IngameDate - this.Born).Days / 365); }
         }
 
         private UInt32 NationalityAddress
 		{
-            get { return this.Game.RAMHandler.AddressFromPtr(BaseAddress + PERSON_METADATA + NATIONALITY_POINTER); }
-            set { this.Game.RAMHandler.AddressToPtr(value, this.BaseAddress + PERSON_METADATA + NATIONALITY_POINTER); }
+            get { return this.Game.RAMHandler.AddressFromPtr(BaseAddress + AgentOffsets.Nationality); }
+            set { this.Game.RAMHandler.AddressToPtr(value, this.BaseAddress + AgentOffsets.Nationality); }
 		}
 		public Nation Nation
 		{
-			get { return Nation.FromAddress(NationalityAddress); }
+			get { return new Nation(NationalityAddress); }
 			// Needs a non-null nation, since its BaseAddress is written as the pointer.
 			set { NationalityAddress = value.BaseAddress; }
 		}
 
         private UInt32 BasedAddress
         {
-            get { return this.Game.RAMHandler.AddressFromPtr(BaseAddress + PERSON_METADATA + BASED_POINTER); }
-            set { this.Game.RAMHandler.AddressToPtr(value, this.BaseAddress + PERSON_METADATA + BASED_POINTER); }
+            get { return this.Game.RAMHandler.AddressFromPtr(BaseAddress + AgentOffsets.Based); }
+            set { this.Game.RAMHandler.AddressToPtr(value, this.BaseAddress + AgentOffsets.Based); }
         }
         public Nation Based
         {
-            get { return Nation.FromAddress(BasedAddress); }
+            get { return new Nation(BasedAddress); }
             set { BasedAddress = value.BaseAddress; }
         }
 
@@ -204,20 +214,20 @@ namespace FMRTE_Framework.GameObjects
 
 		public SByte Patience
 		{
-			get { return this.Game.RAMHandler.sbyteFromPtr(BaseAddress + PATIENCE); } 
-			set { this.Game.RAMHandler.sbyteToPtr(value, this.BaseAddress + PATIENCE); }
+			get { return this.Game.RAMHandler.sbyteFromPtr(BaseAddress + AgentOffsets.Patience); } 
+			set { this.Game.RAMHandler.sbyteToPtr(value, this.BaseAddress + AgentOffsets.Patience); }
 		}
 
         public SByte AgentFeeDemands
         {
-            get { return this.Game.RAMHandler.sbyteFromPtr(BaseAddress + FEE_DEMANDS); }
-            set { this.Game.RAMHandler.sbyteToPtr(value, this.BaseAddress + FEE_DEMANDS); }
+            get { return this.Game.RAMHandler.sbyteFromPtr(BaseAddress + AgentOffsets.AgentFeeDemands); }
+            set { this.Game.RAMHandler.sbyteToPtr(value, this.BaseAddress + AgentOffsets.AgentFeeDemands); }
         }
 
         public SByte WillingnessToToutPlayers
         {
-            get { return this.Game.RAMHandler.sbyteFromPtr(BaseAddress + WILLS_TO_TOUT); }
-            set { this.Game.RAMHandler.sbyteToPtr(value, this.BaseAddress + WILLS_TO_TOUT); }
+            get { return this.Game.RAMHandler.sbyteFromPtr(BaseAddress + AgentOffsets.WillingnessToToutPlayers); }
+            set { this.Game.RAMHandler.sbyteToPtr(value, this.BaseAddress + AgentOffsets.WillingnessToToutPlayers); }
         }
 
         public Byte NumberOfClients
@@ -226,7 +236,7 @@ namespace FMRTE_Framework.GameObjects
             {
                 // The count sits 4 bytes past the client list pointer. The Byte cast keeps only
                 // the low 8 bits, so 300 would read as 44.
-                return (Byte)(this.Game.RAMHandler.IntFromPtr(this.BaseAddress + CLIENT_LIST_POINTER, 4));
+                return (Byte)(this.Game.RAMHandler.IntFromPtr(this.BaseAddress + AgentOffsets.ClientList, 4));
             }
         }
 
@@ -236,7 +246,7 @@ namespace FMRTE_Framework.GameObjects
 			{
 				List<Player> lClients = new List<Player>();
 
-                Int32 lClientList = this.Game.RAMHandler.IntFromPtr(BaseAddress + CLIENT_LIST_POINTER);
+                Int32 lClientList = this.Game.RAMHandler.IntFromPtr(BaseAddress + AgentOffsets.ClientList);
                 Byte lNumberOfClients = this.NumberOfClients;
 				for (int i = 0; i < lNumberOfClients; i++)
 				{
@@ -251,13 +261,13 @@ namespace FMRTE_Framework.GameObjects
                     {
                         // Subtracting the per-type offset turns the metadata address back into the
                         // object's base address.
-                        Player lClient = Player.FromAddress((UInt32)(lPersMet - PlayerPersTypeOffset));
+                        Player lClient = new Player((UInt32)(lPersMet - PlayerOffsets.AddressUsedInGame));
                         if (NORVATECUtilities.IsAllowed(lClient, AllowedType.Objects)) lClients.Add(lClient);
                     }
 
                     else if (lClassIndBinder == this.Game.Versions.Constants.PlayerStaffClassIndicatorBinder)
                     {
-                        PlayerStaff lClient = PlayerStaff.FromAddress((UInt32)(lPersMet - StaffPersTypeOffset));
+                        PlayerStaff lClient = new PlayerStaff((UInt32)(lPersMet - PlayerStaffOffsets.AddressUsedInGame));
                         if (NORVATECUtilities.IsAllowed(lClient, AllowedType.Objects)) lClients.Add(lClient);
                     }
 				}
@@ -268,19 +278,19 @@ namespace FMRTE_Framework.GameObjects
 
         private UInt32 RelationsAddress
         {
-            get { return Game.RAMHandler.AddressFromPtr(BaseAddress + RELATIONS_POINTER); }
+            get { return Game.RAMHandler.AddressFromPtr(BaseAddress + AgentOffsets.Relations); }
         }
 
         public Byte RelationsTotal
         {
             get 
             {
-                UInt32 lRelAdd = Game.RAMHandler.AddressFromPtr(BaseAddress + RELATIONS_POINTER);
-                return (Byte)Game.RAMHandler.IntFromPtr(lRelAdd, REL_TOTAL);
+                UInt32 lRelAdd = Game.RAMHandler.AddressFromPtr(BaseAddress + AgentOffsets.Relations);
+                return (Byte)Game.RAMHandler.IntFromPtr(lRelAdd, AgentOffsets.RelationsTotal);
             }
             set
             {
-                UInt32 lRelAdd = Game.RAMHandler.AddressFromPtr(BaseAddress + RELATIONS_POINTER);
+                UInt32 lRelAdd = Game.RAMHandler.AddressFromPtr(BaseAddress + AgentOffsets.Relations);
                 Game.RAMHandler.IntToPtr(lRelAdd, this.RelationsTotal + 1, 2);
             }
         }
@@ -289,35 +299,35 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                Int32 lRelAdd = Game.RAMHandler.IntFromPtr(BaseAddress + RELATIONS_POINTER);
+                Int32 lRelAdd = Game.RAMHandler.IntFromPtr(BaseAddress + AgentOffsets.Relations);
                 // Reports the byte at offset 14 of the relations block plus one. A stored 9 yields
                 // 10.
                 return (Byte)(Game.RAMHandler.ByteFromPtr((UInt32)lRelAdd, 6 + 8) + 1);
             }
         }
 
-		public NORVATECIndexed<Relation> Relations
+		public FMArray<Relation> Relations
         {
             get
             {
                 Int32 lLen = this.RelationsTotal;
-                // Totals of 99 or more return the shared Dummy collection instead of reading
+                // Totals of 99 or more return an empty collection instead of reading
                 // memory.
                 if ((lLen < 99))
                 {
                     UInt32 lRelPointer = this.RelationsAddress;
                 
-                    NORVATECIndexed<Relation> lNations = new NORVATECIndexed<Relation>((int)Constants.COLLECTION_CAPACITY);
-                    lNations.SetAddress(lRelPointer);
+                    FMArray<Relation> lNations = new FMArray<Relation>((int)Constants.COLLECTION_CAPACITY);
+                    lNations.Address = lRelPointer;
                     for (Int32 i = 0; i < lLen; i++)
                     {
                         // The collection computes each element's address from the relations base
                         // set above.
-                        lNations.Add(Relation.FromAddress(lNations.Address(i)));
+                        lNations.Add(Relation.CreateRelation(Game.RAMHandler.AddressFromPtr(lNations.GetBaseAddress(i))));
                     }
                     return lNations;
                 }
-                else return NORVATECIndexed<Relation>.Dummy;
+                else return new FMArray<Relation>(0);
             }
         }
 

@@ -1,12 +1,12 @@
 using System;
 using System.Windows.Media;
-using ZalsaTia.Database;
+using FMRTE_Framework.Offsets;
 
 namespace FMRTE_Framework.GameObjects
 {
     /// <summary>
-    /// Unlike KitAndColours, fields here are located by adding DatabaseTableKeys values to the
-    /// record key rather than DatabaseOffsets.
+    /// A nation's kit: its colours and type sit at the KitAndColoursOffsets offsets from the record
+    /// key.
     /// </summary>
     internal sealed class Kit : BaseObject
     {
@@ -18,12 +18,12 @@ namespace FMRTE_Framework.GameObjects
             {
                 // Background, Foreground and Trim each sit at their own table key, so writing one
                 // colour leaves the others untouched.
-                uint actualKey = uniqueKey + (uint)DatabaseTableKeys.useMemKeyA;
+                uint actualKey = uniqueKey + (uint)KitAndColoursOffsets.BackRGB;
                 return GameMemory.ReadColor(Game.ResolveAddress(actualKey));
             }
             set
             {
-                uint actualKey = uniqueKey + (uint)DatabaseTableKeys.useMemKeyA;
+                uint actualKey = uniqueKey + (uint)KitAndColoursOffsets.BackRGB;
                 GameMemory.WriteColor(value, Game.ResolveAddress(actualKey));
             }
         }
@@ -32,12 +32,12 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                uint actualKey = uniqueKey + (uint)DatabaseTableKeys.useMemKeyB;
+                uint actualKey = uniqueKey + (uint)KitAndColoursOffsets.ForeRGB;
                 return GameMemory.ReadColor(Game.ResolveAddress(actualKey));
             }
             set
             {
-                uint actualKey = uniqueKey + (uint)DatabaseTableKeys.useMemKeyB;
+                uint actualKey = uniqueKey + (uint)KitAndColoursOffsets.ForeRGB;
                 GameMemory.WriteColor(value, Game.ResolveAddress(actualKey));
             }
         }
@@ -46,12 +46,12 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                uint actualKey = uniqueKey + (uint)DatabaseTableKeys.useMemKeyC;
+                uint actualKey = uniqueKey + (uint)KitAndColoursOffsets.OutlineRGB;
                 return GameMemory.ReadColor(Game.ResolveAddress(actualKey));
             }
             set
             {
-                uint actualKey = uniqueKey + (uint)DatabaseTableKeys.useMemKeyC;
+                uint actualKey = uniqueKey + (uint)KitAndColoursOffsets.OutlineRGB;
                 GameMemory.WriteColor(value, Game.ResolveAddress(actualKey));
             }
         }
@@ -61,8 +61,8 @@ namespace FMRTE_Framework.GameObjects
         /// </summary>
         public byte Type
         {
-            get => GameMemory.ReadByte(Game.ResolveAddress(uniqueKey + (uint)DatabaseTableKeys.useMemKeyE));
-            set => GameMemory.WriteByte(value, Game.ResolveAddress(uniqueKey + (uint)DatabaseTableKeys.useMemKeyE));
+            get => GameMemory.ReadByte(Game.ResolveAddress(uniqueKey + (uint)KitAndColoursOffsets.Type));
+            set => GameMemory.WriteByte(value, Game.ResolveAddress(uniqueKey + (uint)KitAndColoursOffsets.Type));
         }
     }
 }

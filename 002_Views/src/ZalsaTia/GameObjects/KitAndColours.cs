@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Media;
-using ZalsaTia.Database;
+using FMRTE_Framework.Offsets;
 
 namespace FMRTE_Framework.GameObjects
 {
@@ -16,12 +16,12 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                uint actualKey = uniqueKey + DatabaseOffsets.kitAndColours.ForeRGB;
+                uint actualKey = uniqueKey + KitAndColoursOffsets.ForeRGB;
                 return GameMemory.ReadColor(Game.ResolveAddress(actualKey));
             }
             set
             {
-                uint actualKey = uniqueKey + DatabaseOffsets.kitAndColours.ForeRGB;
+                uint actualKey = uniqueKey + KitAndColoursOffsets.ForeRGB;
                 GameMemory.WriteColor(value, Game.ResolveAddress(actualKey));
             }
         }
@@ -30,12 +30,12 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                uint actualKey = uniqueKey + DatabaseOffsets.kitAndColours.BackRGB;
+                uint actualKey = uniqueKey + KitAndColoursOffsets.BackRGB;
                 return GameMemory.ReadColor(Game.ResolveAddress(actualKey));
             }
             set
             {
-                uint actualKey = uniqueKey + DatabaseOffsets.kitAndColours.BackRGB;
+                uint actualKey = uniqueKey + KitAndColoursOffsets.BackRGB;
                 GameMemory.WriteColor(value, Game.ResolveAddress(actualKey));
             }
         }
@@ -44,12 +44,12 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                uint actualKey = uniqueKey + DatabaseOffsets.kitAndColours.OutlineRGB;
+                uint actualKey = uniqueKey + KitAndColoursOffsets.OutlineRGB;
                 return GameMemory.ReadColor(Game.ResolveAddress(actualKey));
             }
             set
             {
-                uint actualKey = uniqueKey + DatabaseOffsets.kitAndColours.OutlineRGB;
+                uint actualKey = uniqueKey + KitAndColoursOffsets.OutlineRGB;
                 GameMemory.WriteColor(value, Game.ResolveAddress(actualKey));
             }
         }
@@ -58,12 +58,12 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                uint actualKey = uniqueKey + DatabaseOffsets.kitAndColours.NumberRGB;
+                uint actualKey = uniqueKey + KitAndColoursOffsets.NumberRGB;
                 return GameMemory.ReadColor(Game.ResolveAddress(actualKey));
             }
             set
             {
-                uint actualKey = uniqueKey + DatabaseOffsets.kitAndColours.NumberRGB;
+                uint actualKey = uniqueKey + KitAndColoursOffsets.NumberRGB;
                 GameMemory.WriteColor(value, Game.ResolveAddress(actualKey));
             }
         }
@@ -72,12 +72,12 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                uint actualKey = uniqueKey + DatabaseOffsets.kitAndColours.NumOutlineRGB;
+                uint actualKey = uniqueKey + KitAndColoursOffsets.NumOutlineRGB;
                 return GameMemory.ReadColor(Game.ResolveAddress(actualKey));
             }
             set
             {
-                uint actualKey = uniqueKey + DatabaseOffsets.kitAndColours.NumOutlineRGB;
+                uint actualKey = uniqueKey + KitAndColoursOffsets.NumOutlineRGB;
                 GameMemory.WriteColor(value, Game.ResolveAddress(actualKey));
             }
         }
@@ -85,28 +85,28 @@ namespace FMRTE_Framework.GameObjects
         public KitTypes KitType
         {
             // Casting an unnamed byte to KitTypes still succeeds and yields a bare number.
-            get => (KitTypes)GameMemory.ReadByte(Game.ResolveAddress(uniqueKey + DatabaseOffsets.kitAndColours.Type));
-            set => GameMemory.WriteByte((byte)value, Game.ResolveAddress(uniqueKey + DatabaseOffsets.kitAndColours.Type));
+            get => (KitTypes)GameMemory.ReadByte(Game.ResolveAddress(uniqueKey + KitAndColoursOffsets.Type));
+            set => GameMemory.WriteByte((byte)value, Game.ResolveAddress(uniqueKey + KitAndColoursOffsets.Type));
         }
 
         public byte KitStyle
         {
-            get => GameMemory.ReadByte(Game.ResolveAddress(uniqueKey + DatabaseOffsets.kitAndColours.Style));
-            set => GameMemory.WriteByte(value, Game.ResolveAddress(uniqueKey + DatabaseOffsets.kitAndColours.Style));
+            get => GameMemory.ReadByte(Game.ResolveAddress(uniqueKey + KitAndColoursOffsets.Style));
+            set => GameMemory.WriteByte(value, Game.ResolveAddress(uniqueKey + KitAndColoursOffsets.Style));
         }
 
         public KitNumber KitNumber
         {
             get
             {
-                var num = GameMemory.ReadByte(Game.ResolveAddress(uniqueKey + DatabaseOffsets.kitAndColours.NumStyle));
-                // The byte's meaning depends on refVersion. FM2006 stores the enum value directly.
-                // FM2007 maps 1 to arcs, 2 to plain name, 255 to number and name, and anything
+                var num = GameMemory.ReadByte(Game.ResolveAddress(uniqueKey + KitAndColoursOffsets.NumStyle));
+                // The byte's meaning depends on the game's year. 2006 stores the enum value directly.
+                // 2007 maps 1 to arcs, 2 to plain name, 255 to number and name, and anything
                 // else to number only. Any other version returns NumberOnly without using the
                 // byte.
-                if (refVersion == (uint)Constants.SupportedGame.FM2006)
+                if (GameVersion.CurrentVersion.Year == 2006)
                     return (KitNumber)num;
-                else if (refVersion == (uint)Constants.SupportedGame.FM2007)
+                else if (GameVersion.CurrentVersion.Year == 2007)
                     switch (num)
                     {
                         case 1:
@@ -121,15 +121,15 @@ namespace FMRTE_Framework.GameObjects
 
                 return KitNumber.NumberOnly;
             }
-            // The setter writes the enum's numeric value unchanged whatever refVersion is; only
+            // The setter writes the enum's numeric value unchanged whatever the year is; only
             // the getter translates.
-            set => GameMemory.WriteByte((byte)value, Game.ResolveAddress(uniqueKey + DatabaseOffsets.kitAndColours.NumStyle));
+            set => GameMemory.WriteByte((byte)value, Game.ResolveAddress(uniqueKey + KitAndColoursOffsets.NumStyle));
         }
 
         public KitPlayerType PlayerType
         {
-            get => (KitPlayerType)GameMemory.ReadByte(Game.ResolveAddress(uniqueKey + DatabaseOffsets.kitAndColours.PlayerType));
-            set => GameMemory.WriteByte((byte)value, Game.ResolveAddress(uniqueKey + DatabaseOffsets.kitAndColours.PlayerType));
+            get => (KitPlayerType)GameMemory.ReadByte(Game.ResolveAddress(uniqueKey + KitAndColoursOffsets.PlayerType));
+            set => GameMemory.WriteByte((byte)value, Game.ResolveAddress(uniqueKey + KitAndColoursOffsets.PlayerType));
         }
 
         public override string ToString()

@@ -1,4 +1,4 @@
-using ZalsaTia.Database;
+using FMRTE_Framework.Offsets;
 
 namespace FMRTE_Framework.GameObjects
 {
@@ -8,16 +8,16 @@ namespace FMRTE_Framework.GameObjects
 
         public Nation Country
         {
-            // Stores the nation's uniqueKey, resolved through NationDatabase when read; assigning
+            // Stores the nation's uniqueKey, the address a Nation is built on when read; assigning
             // null throws when uniqueKey is read.
-            get => Game.NationDatabase.GetNationByID(GameMemory.ReadValue(Game.ResolveAddress(uniqueKey + DatabaseOffsets.knowledge.Country)));
-            set => GameMemory.WriteValue(value.uniqueKey, Game.ResolveAddress(uniqueKey + DatabaseOffsets.knowledge.Country));
+            get => new Nation((uint)GameMemory.ReadValue(Game.ResolveAddress(uniqueKey + KnowledgeOffsets.Country)));
+            set => GameMemory.WriteValue(value.uniqueKey, Game.ResolveAddress(uniqueKey + KnowledgeOffsets.Country));
         }
 
         public byte Value
         {
-            get => GameMemory.ReadByte(Game.ResolveAddress(uniqueKey + DatabaseOffsets.knowledge.Value));
-            set => GameMemory.WriteByte(value, Game.ResolveAddress(uniqueKey + DatabaseOffsets.knowledge.Value));
+            get => GameMemory.ReadByte(Game.ResolveAddress(uniqueKey + KnowledgeOffsets.Value));
+            set => GameMemory.WriteByte(value, Game.ResolveAddress(uniqueKey + KnowledgeOffsets.Value));
         }
     }
 }

@@ -18,6 +18,11 @@ namespace FMRTE_Framework.Offsets
         public static byte AddressUsedInGame = 0;
         public static byte Id = 0;
         public static byte Relations = 0;
+        /// <summary>
+        /// No version in the tree gives this value, so it stays 0.
+        /// </summary>
+        public static byte RelationsTotal = 0;
+
 
         public static void setFM_11_0_0()
         {
