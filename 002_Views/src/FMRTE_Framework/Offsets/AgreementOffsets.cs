@@ -10,5 +10,10 @@ namespace FMRTE_Framework.Offsets
         /// </summary>
         public static byte ID = 20;
         public static byte Name = 28;
+
+        /// <summary>
+        /// No version in the tree gives these values, so they stay 0.
+        /// </summary>
+        public static byte ID2, RowID;
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using FMRTE_Framework.Offsets;
 
 #pragma warning disable 1591
 
@@ -11,14 +12,14 @@ namespace FMRTE_Framework.GameObjects
 
 		public Int32 ID
 		{
-			get { return this.Game.RAMHandler.IntFromPtr(BaseAddress + COMP_TW_ID); }
+			get { return this.Game.RAMHandler.IntFromPtr(BaseAddress + AgreementOffsets.ID); }
 		}
 
 		public Int32 ID2
 		{
 			get 
 			{
-				return this.Game.RAMHandler.IntFromPtr(BaseAddress + COMP_TW_ID2);
+				return this.Game.RAMHandler.IntFromPtr(BaseAddress + AgreementOffsets.ID2);
 			}
 		}
 
@@ -26,7 +27,7 @@ namespace FMRTE_Framework.GameObjects
 		{
 			get 
 			{
-				return this.Game.RAMHandler.IntFromPtr(BaseAddress + COMP_TW_ROW_ID);
+				return this.Game.RAMHandler.IntFromPtr(BaseAddress + AgreementOffsets.RowID);
 			}
 		}
 
@@ -34,7 +35,7 @@ namespace FMRTE_Framework.GameObjects
 		{
 			// The buffer is the UTF-16 maximum for MAX_STRING_LENGTH characters, (n + 1) * 2
 			// bytes. A limit of 100 reads 202 bytes.
-			get { return Game.RAMHandler.StringFromPtr(BaseAddress + ISSUES_TITLE, Encoding.Unicode.GetMaxByteCount(Constants.MAX_STRING_LENGTH)); }
+			get { return Game.RAMHandler.StringFromPtr(BaseAddress + AgreementOffsets.Name, Encoding.Unicode.GetMaxByteCount(Constants.MAX_STRING_LENGTH)); }
 		}
 
 		public override string ToString()

@@ -12,7 +12,7 @@ namespace FMRTE_Framework.GameObjects
         {
             // The first four bytes of this record hold the Agreement pointer. The setter needs a
             // non-null agreement.
-            get { return Agreement.FromAddress(Game.RAMHandler.AddressFromPtr(BaseAddress)); }
+            get { return new Agreement(Game.RAMHandler.AddressFromPtr(BaseAddress)); }
             set { Game.RAMHandler.AddressToPtr(value.BaseAddress, BaseAddress); }
         }
     }
