@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
-using FMRTE_Engine.Core.ReferenceTables;
-using FMRTE_Engine.Misc;
-using FMRTE_Engine.Core.FMRTEObject;
+using FMRTE_Framework.Offsets;
 namespace FMRTE_Framework.GameObjects
 {
     internal sealed partial class Award : BaseObject
@@ -24,7 +22,7 @@ namespace FMRTE_Framework.GameObjects
             get
             {
                 return this.Data.GetUTF16String(
-                    this.Data.GetPointer(this.wMemberOffset + (int)Award.Members.wName),
+                    this.Data.GetPointer(this.wMemberOffset + (int)AwardOffsets.wName),
                     FMRTE_Framework.Utility.StringConversionMethod.StringTable);
             }
         }
@@ -33,7 +31,7 @@ namespace FMRTE_Framework.GameObjects
             get
             {
                 return this.Data.GetUTF16String(
-                    this.Data.GetPointer(this.wMemberOffset + (int)Award.Members.wShortName),
+                    this.Data.GetPointer(this.wMemberOffset + (int)AwardOffsets.wShortName),
                     FMRTE_Framework.Utility.StringConversionMethod.StringTable);
             }
         }
@@ -59,83 +57,83 @@ namespace FMRTE_Framework.GameObjects
         /// </summary>
         public new Int32 ID
         {
-            get { return this.Data.GetInt32(this.wMemberOffset + (int)Award.Members.wID); }
+            get { return this.Data.GetInt32(this.wMemberOffset + (int)AwardOffsets.wID); }
         }
         public Int32 ID2
         {
-            get { return this.Data.GetInt32(this.wMemberOffset + (int)Award.Members.wID2); }
+            get { return this.Data.GetInt32(this.wMemberOffset + (int)AwardOffsets.wID2); }
         }
         public Int32 RowID
         {
-            get { return this.Data.GetInt32(this.wMemberOffset + (int)Award.Members.wRowID); }
+            get { return this.Data.GetInt32(this.wMemberOffset + (int)AwardOffsets.wRowID); }
         }
         public Nation Nation
         {
-            get { return Nation.GetNation(this.Data.GetUInt32(this.wMemberOffset + (int)Award.Members.wNation)); }
-            // This stores the nation's memory address, not its ID, because the getter resolves the
-            // stored value through GetNation. A null value throws.
+            get { return new Nation(this.Data.GetUInt32(this.wMemberOffset + (int)AwardOffsets.wNation)); }
+            // This stores the nation's memory address, not its ID, because the getter builds the
+            // Nation on the stored value. A null value throws.
             set
             {
                 this.Data.SetUInt32(value.wMemberOffset,
-                    this.wMemberOffset + (int)Award.Members.wNation);
+                    this.wMemberOffset + (int)AwardOffsets.wNation);
             }
         }
 
         public Continent Continent
         {
-            get { return Continent.GetContinent(this.Data.GetUInt32(this.wMemberOffset + (int)Award.Members.wContinent)); }
+            get { return new Continent(this.Data.GetUInt32(this.wMemberOffset + (int)AwardOffsets.wContinent)); }
             set
             {
                 this.Data.SetUInt32(value.wMemberOffset,
-                    this.wMemberOffset + (int)Award.Members.wContinent);
+                    this.wMemberOffset + (int)AwardOffsets.wContinent);
             }
         }
 
         public League Competition
         {
-            get { return League.GetLeague(this.Data.GetUInt32(this.wMemberOffset + (int)Award.Members.wCompetition)); }
+            get { return new League(this.Data.GetUInt32(this.wMemberOffset + (int)AwardOffsets.wCompetition)); }
             set
             {
                 this.Data.SetUInt32(value.wMemberOffset,
-                    this.wMemberOffset + (int)Award.Members.wCompetition);
+                    this.wMemberOffset + (int)AwardOffsets.wCompetition);
             }
         }
 
         public byte Reputation
         {
-            get { return this.Data.GetByte(this.wMemberOffset + (int)Award.Members.wReputation); }
+            get { return this.Data.GetByte(this.wMemberOffset + (int)AwardOffsets.wReputation); }
             // A single byte, so values are limited to 0-255. The write goes straight into the
             // running game.
             set
             {
-                this.Data.SetByte(value, this.wMemberOffset + (int)Award.Members.wReputation);
+                this.Data.SetByte(value, this.wMemberOffset + (int)AwardOffsets.wReputation);
             }
         }
 
         public byte NationalReputation
         {
-            get { return this.Data.GetByte(this.wMemberOffset + (int)Award.Members.wNationalReputation); }
+            get { return this.Data.GetByte(this.wMemberOffset + (int)AwardOffsets.wNationalReputation); }
             set
             {
-                this.Data.SetByte(value, this.wMemberOffset + (int)Award.Members.wNationalReputation);
+                this.Data.SetByte(value, this.wMemberOffset + (int)AwardOffsets.wNationalReputation);
             }
         }
 
         public byte WinnerHomeReputation
         {
-            get { return this.Data.GetByte(this.wMemberOffset + (int)Award.Members.wWinnerHomeReputation); }
+            get { return this.Data.GetByte(this.wMemberOffset + (int)AwardOffsets.wWinnerHomeReputation); }
             set
             {
-                this.Data.SetByte(value, this.wMemberOffset + (int)Award.Members.wWinnerHomeReputation);
+                this.Data.SetByte(value, this.wMemberOffset + (int)AwardOffsets.wWinnerHomeReputation);
             }
         }
 
         public byte WinnerWorldReputation
         {
-            get { return this.Data.GetByte(this.wMemberOffset + (int)Award.Members.wWinnerWorldReputation); }
+            get { return this.Data.GetByte(this.wMemberOffset + (int)AwardOffsets.wWinnerWorldReputation); }
             set
             {
-                this.Data.SetByte(value, this.wMemberOffset + (int)Award.Members.wWinnerWorldReputation);
+                this.Data.SetByte(value, this.wMemberOffset + (int)AwardOffsets.wWinnerWorldReputation);
             }
         }
         #endregion
