@@ -13,7 +13,6 @@ using FMRTE_Framework.GameObjects;
 using System.Reflection;
 using Mini_FMRTE.windows;
 using FMRTE_Framework.GameInterface;
-using FMRTE.Classes;
 
 //For Serializing
 using System.Xml;

@@ -3,7 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 
-namespace Mini_NORVATEC
+namespace Mini_FMRTE
 {
     public partial class Wizzard : Window
     {

@@ -1,9 +1,10 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Data;
 using System.Windows.Media.Animation;
 
-namespace Mini_NORVATEC
+namespace Mini_FMRTE
 {
     public partial class userAttributeItem : UserControl
     {
@@ -366,6 +367,20 @@ namespace Mini_NORVATEC
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Shows the chosen attribute of the object the poller found: its language text, and its
+        /// value bound by property path to mainFrm.currentObject, written back unless read-only.
+        /// </summary>
+        public void updateBindings()
+        {
+            if (Item == null)
+                return;
+            lblAttributeName.Content = Item.ToString();
+            txtValue.DataContext = mainFrm.currentObject;
+            txtValue.IsReadOnly = Item.ReadOnly;
+            txtValue.SetBinding(TextBox.TextProperty, new Binding(Item.AttributeName) { Mode = Item.ReadOnly ? BindingMode.OneWay : BindingMode.TwoWay });
         }
 
         /// <summary>

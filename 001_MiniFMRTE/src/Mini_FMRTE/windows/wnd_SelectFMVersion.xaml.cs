@@ -62,7 +62,7 @@ namespace Mini_FMRTE.windows
 
             foreach (FullGameVersions fgv in Enum.GetValues(typeof(FullGameVersions)))
             {
-                name = ((MainWindow)(Application.Current.MainWindow)).getString("/MainWindow/FMVersionSelect/Versions/" + fgv.ToString() + "/@Name", true);
+                name = mainFrm.getString("/MainWindow/FMVersionSelect/Versions/" + fgv.ToString() + "/@Name", true);
                 // Editions whose name lookup returns an empty string are left out of the list.
                 if (!name.Equals(String.Empty))
                 {

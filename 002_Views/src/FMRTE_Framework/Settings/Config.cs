@@ -5,6 +5,8 @@ using System.Windows;
 using System.Xml.Serialization;
 using log4net;
 using GarsaNia.Managers;
+using FMRTE_Framework.Offsets;
+using FMRTE = FMRTE_Framework.Settings.FMRTESettings;
 
 namespace FMRTE_Framework.Settings
 {
@@ -42,6 +44,22 @@ namespace FMRTE_Framework.Settings
 			this.runCurrentScreenInBackground = true;
 			this.debugMode = false;
 			this.trackingMode = false;
+			this.fmVersion = FullGameVersions.NOT_LOADED;
+		}
+
+		/// <summary>
+		/// The game version the user picked, remembered so the version dialog isn't shown again.
+		/// </summary>
+		public FullGameVersions FMVersion
+		{
+			get
+			{
+				return this.fmVersion;
+			}
+			set
+			{
+				this.fmVersion = value;
+			}
 		}
 
 		public int AuxID
@@ -227,6 +245,14 @@ namespace FMRTE_Framework.Settings
 
 		public Currency Currency
 		{
+			get
+			{
+				if (this.currencies == null)
+				{
+					return null;
+				}
+				return this.currencies.Find(c => c.Name == this.currencyName);
+			}
 			set
 			{
 				this.currencyName = value.Name;
@@ -506,6 +532,15 @@ namespace FMRTE_Framework.Settings
 			set
 			{
 				this.latestFMRTEVersionAvailable = value;
+			}
+		}
+
+		[XmlIgnore]
+		public bool NewVersionAvailable
+		{
+			get
+			{
+				return !string.IsNullOrEmpty(this.latestFMRTEVersionAvailable);
 			}
 		}
 
@@ -803,19 +838,19 @@ namespace FMRTE_Framework.Settings
 						{
 							Name = "euros",
 							Symbol = "€",
-							Multiplier = 1.0
+							Value = 1.0
 						});
 						FMRTE.Config.currencies.Add(new Currency
 						{
 							Name = "dollars",
 							Symbol = "$",
-							Multiplier = 1.14
+							Value = 1.14
 						});
 						FMRTE.Config.currencies.Add(new Currency
 						{
 							Name = "pounds",
 							Symbol = "£",
-							Multiplier = 0.9
+							Value = 0.9
 						});
 					}
 				}
@@ -869,8 +904,8 @@ namespace FMRTE_Framework.Settings
 			this.ratingsPath = "";
 			this.FreezeAttributesCanIncrease = true;
 			this.trackingMode = true;
-			this.distance = EnumDistance.Miles;
-			this.wages = EnumWages.Tenth;
+			this.distance = EnumDistance.Yards;
+			this.wages = EnumWages.Weekly;
 			this.hidePlayerAttributeReplacementMessage = false;
 			this.freezePlayersAtStartup = false;
 			this.showAdditionalFutureTransferInfo = true;
@@ -879,19 +914,19 @@ namespace FMRTE_Framework.Settings
 			{
 				Name = "euros",
 				Symbol = "€",
-				Multiplier = 1.0
+				Value = 1.0
 			});
 			this.Currencies.Add(new Currency
 			{
 				Name = "dollars",
 				Symbol = "$",
-				Multiplier = 1.14
+				Value = 1.14
 			});
 			this.Currencies.Add(new Currency
 			{
 				Name = "pounds",
 				Symbol = "£",
-				Multiplier = 0.9
+				Value = 0.9
 			});
 			this.currencyName = "euros";
 			this.hideAnalyticsMessage = false;
@@ -901,6 +936,7 @@ namespace FMRTE_Framework.Settings
 			this.lastTimeCheckedL = DateTime.MinValue;
 			this.lastTimeCheckedZ = DateTime.MinValue;
 			this.runCurrentScreenInBackground = true;
+			this.fmVersion = FullGameVersions.NOT_LOADED;
 			FMRTE.SetDefaultFileLocations(this);
 		}
 
@@ -1015,6 +1051,8 @@ namespace FMRTE_Framework.Settings
 		private bool windowMaximazed;
 
 		private int auxID;
+
+		private FullGameVersions fmVersion;
 
 		private double interfaceScale;
 
