@@ -57,14 +57,14 @@ internal class MainApplication2 : Application
             });
             services.AddSingleton(delegate (IServiceProvider provider)
             {
-                return new MainApplication(provider.GetRequiredService<ILogger>(), provider.GetRequiredService<SessionManager>(), StringTable.Get(10264));
+                return new ApplicationMonitor(provider.GetRequiredService<ILogger>(), provider.GetRequiredService<SessionManager>(), StringTable.Get(10264));
             });
-            services.AddSingleton((IServiceProvider provider) => new DialogService());
+            services.AddSingleton<MassEditSettings>((IServiceProvider provider) => new MainView3());
             services.AddSingleton(delegate (IServiceProvider provider)
             {
-                return new SettingsStore<UserProfileViewModel>(SelfHolder093.Logger, StringTable.Get(10691), StringTable.Get(10769));
+                return new SettingsStore<UserAccountViewModel>(SelfHolder093.Logger, StringTable.Get(10691), StringTable.Get(10769));
             });
-            services.AddSingleton(delegate (IServiceProvider provider)
+            services.AddSingleton<ISettingsStore<OAuthToken>>(delegate (IServiceProvider provider)
             {
                 return new SettingsStore<OAuthToken>(SelfHolder093.Logger, StringTable.Get(10752), StringTable.Get(11241));
             });
@@ -74,6 +74,12 @@ internal class MainApplication2 : Application
             {
                 return new ComponentBuilder(provider.GetRequiredService<ComponentRegistry>(), baseAddress, dataPath);
             });
+            services.AddSingleton<SessionManager>();
+            services.AddSingleton<LaunchOptions>();
+            services.AddSingleton<ComponentRegistry>();
+            services.AddSingleton((IServiceProvider provider) => provider.GetRequiredService<SettingsStore<UserAccountViewModel>>().Load());
+            services.AddSingleton<MainWindow>();
+            services.AddTransient<ExternalWindowViewModel>();
         });
         host = builder.Build();
         SelfHolder093.Logger.LogInformation(StringTable.Get(15557));

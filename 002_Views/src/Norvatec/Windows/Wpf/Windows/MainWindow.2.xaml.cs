@@ -11,7 +11,7 @@ using Microsoft.Extensions.Logging;
 
 using DotNetProjects.Wpf.Extended.Toolkit.Themes.VS2013.Dark;
 
-using Norvatec.Framework.GameObjects;
+using FMRTE_Framework.GameObjects;
 using Norvatec.Framework.IO;
 using Norvatec.Framework.WorkingEnvironment;
 using Fmrte.Licensing;

@@ -5,7 +5,7 @@ using System.Windows;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Threading;
-using Norvatec.Framework.GameObjects;
+using FMRTE_Framework.GameObjects;
 using Views;
 
 namespace Norvatec.Windows.Wpf.Windows

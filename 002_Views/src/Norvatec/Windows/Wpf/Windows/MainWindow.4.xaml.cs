@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows;
-using Norvatec.Framework.GameObjects;
+using FMRTE_Framework.GameObjects;
 using Fmrte.Mvvm.ViewModels.FutureTransfers;
 using Fmrte.Mvvm.ViewModels.Persons;
 using MaterialDesignThemes.Wpf;

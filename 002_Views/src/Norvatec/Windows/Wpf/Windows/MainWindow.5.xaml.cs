@@ -1,8 +1,8 @@
-using Norvatec.Framework.GameObjects;
+using FMRTE_Framework.GameObjects;
 
-using Norvatec.Licensing;
-using Norvatec.Mvvm.ViewModels.AdvancedSearch;
-using Norvatec.Mvvm.ViewModels.Facepack;
+using Fmrte.Licensing;
+using Fmrte.Mvvm.ViewModels.AdvancedSearch;
+using Fmrte.Mvvm.ViewModels.Facepack;
 using Norvatec.Windows.Wpf.Pages.Events;
 
 using System.Collections;

@@ -1,5 +1,5 @@
 using Norvatec.Framework;
-using Norvatec.Framework.GameObjects;
+using FMRTE_Framework.GameObjects;
 using Norvatec.Framework.Licensing;
 using Norvatec.Framework.Settings;
 using Fmrte.Licensing.Models;

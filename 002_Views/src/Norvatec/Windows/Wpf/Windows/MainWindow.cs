@@ -1,5 +1,5 @@
 using Norvatec.Framework;
-using Norvatec.Framework.GameObjects;
+using FMRTE_Framework.GameObjects;
 using Norvatec.Framework.Logging;
 using Norvatec.Localization;
 using Norvatec.Properties;

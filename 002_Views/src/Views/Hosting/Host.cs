@@ -1,0 +1,31 @@
+using System;
+using System.Windows;
+
+namespace Views;
+
+/// <summary>
+/// The services of the running host.
+/// </summary>
+internal static class Host
+{
+    internal static IServiceProvider p() => MainApplication2.Host.Services;
+}
+
+/// <summary>
+/// Shows a message over the main window.
+/// </summary>
+internal static class Messages
+{
+    internal static void p(IServiceProvider services, string message, string caption)
+    {
+        MessageBox.Show(Application.Current.MainWindow, message, caption ?? string.Empty);
+    }
+}
+
+/// <summary>
+/// Loads a menu view's markup.
+/// </summary>
+internal static class MenuBootstrapper
+{
+    internal static void p(MainMenuView view) => view.InitializeComponent();
+}
