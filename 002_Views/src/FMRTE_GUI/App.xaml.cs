@@ -11,10 +11,11 @@ namespace FMRTE_GUI
     internal partial class App : Application
     {
         /// <summary>
-        /// Hooked to the Startup event in App.xaml. The handler body is empty.
+        /// Hooked to the Startup event in App.xaml: opens the main window.
         /// </summary>
         private void Application_Startup(object sender, StartupEventArgs e)
         {
+            new mainFrm().Show();
         }
     }
 }

@@ -11,7 +11,7 @@ namespace FMRTE_GUI
         /// <summary>
         /// Normal applies when neither -install nor -uninstall is given.
         /// </summary>
-        private enum CmdParams
+        internal enum CmdParams
         {
             Install = 0,
             Uninstall,
@@ -25,23 +25,8 @@ namespace FMRTE_GUI
             try
             {
                 //Start the GUI
-                CmdParams p = CmdParams.Normal;
-                bool silentMode = false, miniHookMode = false;
-                string arg;
-                // Matching ignores case and unknown arguments are ignored; if both switches
-                // appear, the later one wins.
-                foreach (string s in args)
-                {
-                    arg = s;
-                    if (arg.Equals("-install", StringComparison.InvariantCultureIgnoreCase))
-                        p = CmdParams.Install;
-                    else if (arg.Equals("-uninstall", StringComparison.InvariantCultureIgnoreCase))
-                        p = CmdParams.Uninstall;
-                    else if (arg.Equals("-silent", StringComparison.InvariantCultureIgnoreCase))
-                        silentMode = true;
-                    else if (arg.Equals("-minihook", StringComparison.InvariantCultureIgnoreCase))
-                        miniHookMode = true;
-                }
+                bool silentMode, miniHookMode;
+                CmdParams p = ParseArgs(args, out silentMode, out miniHookMode);
                 if (p == CmdParams.Install)
                 {
                     // Runs the installers in this executable and in the assembly that holds
@@ -93,6 +78,28 @@ namespace FMRTE_GUI
             return;
         }
 
+
+        internal static CmdParams ParseArgs(string[] args, out bool silentMode, out bool miniHookMode)
+        {
+            CmdParams p = CmdParams.Normal;
+            silentMode = false; miniHookMode = false;
+            string arg;
+            // Matching ignores case and unknown arguments are ignored; if both switches
+            // appear, the later one wins.
+            foreach (string s in args)
+            {
+                arg = s;
+                if (arg.Equals("-install", StringComparison.InvariantCultureIgnoreCase))
+                    p = CmdParams.Install;
+                else if (arg.Equals("-uninstall", StringComparison.InvariantCultureIgnoreCase))
+                    p = CmdParams.Uninstall;
+                else if (arg.Equals("-silent", StringComparison.InvariantCultureIgnoreCase))
+                    silentMode = true;
+                else if (arg.Equals("-minihook", StringComparison.InvariantCultureIgnoreCase))
+                    miniHookMode = true;
+            }
+            return p;
+        }
 
         private static bool VerifyInstalled()
         {
