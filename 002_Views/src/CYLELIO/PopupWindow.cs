@@ -1,7 +1,7 @@
 using System;
 using System.Windows;
 
-namespace CYLELIO
+namespace FMRTE_GUI
 {
     public class PopupWindow : Window
     {
@@ -18,7 +18,7 @@ namespace CYLELIO
 
             // WPF throws if the owner window has not been shown yet, so MainWindow must be on
             // screen before any popup is built. Owned windows stay above their owner.
-            this.Owner = CYLELIO.MainWindow.getInstance();
+            this.Owner = FMRTE_GUI.MainWindow.getInstance();
             // Kept so that ShowWindow can restore ownership after HideOverlay clears it.
             _parent = this.Owner;
             fadeIn = false;
@@ -33,7 +33,7 @@ namespace CYLELIO
             base.OnActivated(e);
 
            // The overlay is shown on each activation only while fadeIn is set.
-           if(fadeIn) CYLELIO.MainWindow.getInstance().overlay.Visibility = System.Windows.Visibility.Visible;
+           if(fadeIn) FMRTE_GUI.MainWindow.getInstance().overlay.Visibility = System.Windows.Visibility.Visible;
         }
 
         /// <summary>
@@ -54,7 +54,7 @@ namespace CYLELIO
             // Detaches the popup from MainWindow. ShowWindow sets the owner again from _parent.
             this.Owner = null;
 
-            if (fadeIn)  CYLELIO.MainWindow.getInstance().overlay.Visibility = System.Windows.Visibility.Hidden;
+            if (fadeIn)  FMRTE_GUI.MainWindow.getInstance().overlay.Visibility = System.Windows.Visibility.Hidden;
         }
 
         /// <summary>

@@ -10,7 +10,7 @@ using System.Windows.Threading;
 using System.Configuration.Install;
 using Microsoft.Win32;
 
-namespace CYLELIO
+namespace FMRTE_GUI
 {
     /// <summary>
     /// Wizard states. UpdateUI shows the step for the current state, btnNext_Click moves forward
@@ -214,7 +214,7 @@ namespace CYLELIO
                         data = licenseManager.createRegistrationRequest(txtActivationKey.Text);
                     }
                     catch (Exception ex) {
-                        NORVATEC_Framework.ErrorLog.createErrorLog(ex);
+                        FMRTE_Framework.ErrorLog.createErrorLog(ex);
                     }
                     this.btnNext.Content = "Bitte warten...";
 

@@ -1,3 +1,4 @@
+using FMRTE_Framework.Settings;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,21 +9,10 @@ using System.Windows.Media.Animation;
 using System.Windows.Threading;
 using System.ComponentModel;
 using Microsoft.Win32;
-using FMRTE_GUI.Extensions;
-using FMRTE_GUI.Headers;
-using FMRTE_GUI.Windows;
 using FMPlayerSegment = FMRTE_Framework.Segments.Player;
 using Player = FMRTE_Framework.GameObjects.Player;
-using FMRTE_Framework.Enumerations;
 using FMRTE_Framework.GameObjects;
-using FMRTE_Framework.Segments;
-using FMRTE_Framework.Lookups;
-using FMRTE_Framework.Params;
 using FMRTE_GUI.Pages;
-using FMRTE_GUI.Win32;
-using FMRTE_GUI.Windows.ComponentAdder;
-using FMRTE_GUI.Lookups;
-using FMRTE_Framework.Reader;
 
 namespace FMRTE_GUI
 {
@@ -211,7 +201,7 @@ namespace FMRTE_GUI
         {
             // When the user preference turns this search off, the handler returns without calling
             // fillSearchList, so nothing of this type reaches the search page.
-            if (PreferencesLoader.beh.SearchForPlayers)
+            if (FMRTESettings.Config.SearchForPlayers)
             {
                 // The type of the argument selects the mode. A boxed int searches by exact Id. A
                 // string searches by name. searchByName always passes the text box string, so its
@@ -243,7 +233,7 @@ namespace FMRTE_GUI
 
         private void workerSearchClubs_DoWork(object sender, DoWorkEventArgs e)
         {
-            if (PreferencesLoader.beh.SearchForTeams)
+            if (FMRTESettings.Config.SearchForTeams)
             {
                 if (e.Argument is int)
                 {
@@ -266,7 +256,7 @@ namespace FMRTE_GUI
 
         private void workerSearchCities_DoWork(object sender, DoWorkEventArgs e)
         {
-            if (PreferencesLoader.beh.SearchForCities)
+            if (FMRTESettings.Config.SearchForCities)
             {
                 if (e.Argument is int)
                 {
@@ -287,7 +277,7 @@ namespace FMRTE_GUI
 
         private void workerSearchNations_DoWork(object sender, DoWorkEventArgs e)
         {
-            if (PreferencesLoader.beh.SearchForNations)
+            if (FMRTESettings.Config.SearchForNations)
             {
                 if (e.Argument is int)
                 {
@@ -306,7 +296,7 @@ namespace FMRTE_GUI
 
         private void workerSearchCompetitions_DoWork(object sender, DoWorkEventArgs e)
         {
-            if (PreferencesLoader.beh.SearchForCompetitions)
+            if (FMRTESettings.Config.SearchForCompetitions)
             {
                 if (e.Argument is int)
                 {
@@ -326,7 +316,7 @@ namespace FMRTE_GUI
 
         private void workerSearchInjuries_DoWork(object sender, DoWorkEventArgs e)
         {
-            if (PreferencesLoader.beh.SearchForInjuries)
+            if (FMRTESettings.Config.SearchForInjuries)
             {
                 if (e.Argument is int)
                 {
@@ -345,7 +335,7 @@ namespace FMRTE_GUI
 
         private void workerSearchStadiums_DoWork(object sender, DoWorkEventArgs e)
         {
-            if (PreferencesLoader.beh.SearchForStadiums)
+            if (FMRTESettings.Config.SearchForStadiums)
             {
                 if (e.Argument is int)
                 {
@@ -366,7 +356,7 @@ namespace FMRTE_GUI
 
         private void workerSearchAgent_DoWork(object sender, DoWorkEventArgs e)
         {
-            if (PreferencesLoader.beh.SearchForAgents)
+            if (FMRTESettings.Config.SearchForAgents)
             {
                 if (e.Argument is int)
                 {
@@ -385,7 +375,7 @@ namespace FMRTE_GUI
 
         private void workerSearchOfficial_DoWork(object sender, DoWorkEventArgs e)
         {
-            if (PreferencesLoader.beh.SearchForOfficials)
+            if (FMRTESettings.Config.SearchForOfficials)
             {
                 if (e.Argument is int)
                 {
@@ -406,7 +396,7 @@ namespace FMRTE_GUI
 
         private void workerSearchWeather_DoWork(object sender, DoWorkEventArgs e)
         {
-            if (PreferencesLoader.beh.SearchForWeather)
+            if (FMRTESettings.Config.SearchForWeather)
             {
                 if (e.Argument is int)
                 {

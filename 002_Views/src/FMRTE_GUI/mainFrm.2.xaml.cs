@@ -1,11 +1,6 @@
 using FMRTE_Framework;
-using FMRTE_Framework.Common;
-using FMRTE_Framework.FM_Framework;
 using FMRTE_Framework.GameObjects;
 using FMRTE_GUI.CustomControls.CloseableTabItem;
-using FMRTE_GUI.CustomControls.PageHeaderLabel;
-using FMRTE_GUI.CustomControls.Toolbar;
-using FMRTE_GUI.DialogForms;
 using FMRTE_GUI.Pages;
 using Microsoft.Win32;
 using System;

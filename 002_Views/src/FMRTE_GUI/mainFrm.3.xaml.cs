@@ -1,8 +1,6 @@
 using FMRTE_GUI.CustomControls.CloseableTabItem;
 using FMRTE_GUI.Pages;
 using FMRTE_Framework;
-using FMRTE_Framework.DataIO;
-using FMRTE_Framework.DataIO.JGR;
 using FMRTE_Framework.GameObjects;
 using Slps.ProtectionAttributes;
 using System;
@@ -15,7 +13,7 @@ namespace FMRTE_GUI
     /// <summary>
     /// Interaction logic for mainFrm.xaml
     /// </summary>
-    partial class mainFrm : Window, IXamlMLKeys
+    partial class mainFrm : Window
     {
         #region Add Objects Tabs
         /// <summary>

@@ -15,13 +15,8 @@ using System.Windows.Media.Effects;
 using System.Windows.Threading;
 using Microsoft.Licensing;
 
-using FMRTE_Framework.Helpers;
 using FMRTE_GUI.Pages;
 using FMRTE_GUI.windows;
-using FMRTE_GUI.Extensions;
-using FMRTE_GUI.ThemeSupport;
-using FMRTE_GUI.UserInterface;
-using FMRTE_Framework.Database;
 using FMRTE_Framework.Settings;
 using FMRTE_Framework.Exceptions;
 using FMRTE_Framework.GameObjects;
@@ -398,7 +393,7 @@ namespace FMRTE_GUI {
                 this.AllowsTransparency = false;
             }
 
-            AppConfig.Current.Load();
+            FMRTESettings.Config.Load();
 
             reloadSkin(true);
 
@@ -411,7 +406,7 @@ namespace FMRTE_GUI {
 
         private void Window_Loaded(object sender, RoutedEventArgs e) {
             try {
-                AppConfig.Current.Load();
+                FMRTESettings.Config.Load();
 
                 // The licence manager has to exist before worker_StartupNotices starts, because
                 // that worker calls GetLicense on it.
@@ -419,7 +414,7 @@ namespace FMRTE_GUI {
                 licenseManager.WizzardHandle(new wndActivationWizzard());
 
                 // The scale is written back to AppConfig in Window_Closing.
-                this.uiScaleSlider.Value = AppConfig.Current.InterfaceScale;
+                this.uiScaleSlider.Value = FMRTESettings.Config.InterfaceScale;
 
                 this.lblGameVersion.Content = string.Empty;
                 this.lblSaveGameInfo.Content = string.Empty;
@@ -466,7 +461,7 @@ namespace FMRTE_GUI {
         /// </summary>
         private void Window_Unloaded(object sender, RoutedEventArgs e) {
             this.saveSerachOptions();
-            AppConfig.Current.Save();
+            FMRTESettings.Config.Save();
 
             Application.Current.Shutdown();
         }
@@ -476,9 +471,9 @@ namespace FMRTE_GUI {
         /// the settings have been saved.
         /// </summary>
         private void Window_Closing(object sender, System.ComponentModel.CancelEventArgs e) {
-            AppConfig.Current.InterfaceScale = this.uiScaleSlider.Value;
+            FMRTESettings.Config.InterfaceScale = this.uiScaleSlider.Value;
             this.saveSerachOptions();
-            AppConfig.Current.Save();
+            FMRTESettings.Config.Save();
             this.stopAllWorkersAndThreads();
         }
 
@@ -492,7 +487,7 @@ namespace FMRTE_GUI {
                 // Activation Code
                 //---------------------
 
-                bool showActWizz = AppConfig.Current.ShowDonationMessage && this.licenseManager.GetLicense(true) == null;
+                bool showActWizz = FMRTESettings.Config.ShowDonationMessage && this.licenseManager.GetLicense(true) == null;
                 // The wizard appears only while the donation message setting is on and
                 // GetLicense(true) returns no licence.
                 if (showActWizz) {
@@ -514,7 +509,7 @@ namespace FMRTE_GUI {
                              }), null);
                 }
 
-                if (AppConfig.Current.ShowUpdateWarning == true)
+                if (FMRTESettings.Config.ShowUpdateWarning == true)
                     Application.Current.Dispatcher.BeginInvoke(DispatcherPriority.Normal,
                         new DispatcherOperationCallback(delegate {
                             wndShowWarning msg = new wndShowWarning();
@@ -534,8 +529,8 @@ namespace FMRTE_GUI {
                             // ShowUpdateWarning unchanged, so the warning returns on the next
                             // start.
                             if (msg.ShowDialog() == true) {
-                                AppConfig.Current.ShowUpdateWarning = !msg.DontShow;
-                                AppConfig.Current.Save();
+                                FMRTESettings.Config.ShowUpdateWarning = !msg.DontShow;
+                                FMRTESettings.Config.Save();
                             }
                             msg = null;
                             return null;
@@ -569,9 +564,9 @@ namespace FMRTE_GUI {
         /// and also skips it.
         /// </summary>
         private void worker_FMRTEUpdate_DoWork(object sender, DoWorkEventArgs e) {
-            var lastVersionCheckTime = AppConfig.Current.LastTimeCheckedVersion;
+            var lastVersionCheckTime = FMRTESettings.Config.LastTimeCheckedVersion;
             DateTime now = DateTime.Now;
-            var timeSpan = now.Subtract(AppConfig.Current.LastTimeCheckedVersion);
+            var timeSpan = now.Subtract(FMRTESettings.Config.LastTimeCheckedVersion);
             if (timeSpan.Days >= 1)
                 UpdateChecker.CheckForUpdates(false, null);
         }

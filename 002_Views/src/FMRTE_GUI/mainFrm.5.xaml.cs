@@ -1,13 +1,9 @@
+using FMRTE_Framework.Settings;
 using FMRTE_Framework.ActionsCenter;
-using FMRTE_Framework.ActionsCenter.XML;
 using FMRTE_Framework.DataManagment;
 using FMRTE_Framework.GameObjects;
 using FMRTE_GUI.Core.Exporters;
-using FMRTE_GUI.Core.Exporters.TypeExporters;
-using FMRTE_GUI.NotesManagment;
 using FMRTE_GUI.Pages;
-using FMRTE_GUI.SearchMethods;
-using FMRTE_GUI.SupportedGameVersions;
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -25,11 +21,7 @@ using System.Windows.Threading;
 using FMRTE_GUI.windows;
 using FMRTE_Framework.Exceptions;
 using System.Threading;
-using FMRTE_GUI.Pages.Staffs;
 using System.ServiceModel;
-using FMRTE_GUI.Pages.Players;
-using FMRTE_GUI.PerformanceManagment;
-using FMRTE_Framework.Logging;
 namespace FMRTE_GUI
 {
     /// <summary>
@@ -219,7 +211,7 @@ namespace FMRTE_GUI
                 if (currentGameVersion == null || !(currentGameVersion is FM2015_9_13_11) && !(currentGameVersion is FM2016_0_1_2) && !(currentGameVersion is FM2016_4_2) && !(currentGameVersion is FM2017_7_0_1))
                 {
 
-                    if (Opciones.FMRTE_Opciones.ShowCurrentScreenNotWorkingWarning)
+                    if (FMRTESettings.Config.ShowCurrentScreenNotWorkingWarning)
                     {
 
                         wndShowWarning wndWarning = new wndShowWarning();
@@ -234,15 +226,15 @@ namespace FMRTE_GUI
                         if (wndWarning.ShowDialog() == true)
                         {
                             // The option means "show", so the checkbox value is inverted.
-                            Opciones.FMRTE_Opciones.ShowCurrentScreenNotWorkingWarning = !wndWarning.DontShow;
-                            Opciones.FMRTE_Opciones.Save();
+                            FMRTESettings.Config.ShowCurrentScreenNotWorkingWarning = !wndWarning.DontShow;
+                            FMRTESettings.Config.Save();
                         }
                         wndWarning = null;
                     }
                 }
                 else
                 {
-                    if (Opciones.FMRTE_Opciones.ShowCurrentScreenWarning)
+                    if (FMRTESettings.Config.ShowCurrentScreenWarning)
                     {
                         wndShowWarning wndWarning = new wndShowWarning();
                         wndWarning.SetTitle = FMRTE_GUI.Opciones.StringsTranslator.TranslateString("CurrentScreenNotice");
@@ -254,8 +246,8 @@ namespace FMRTE_GUI
                         var res = wndWarning.ShowDialog();
                         if (res.HasValue && res.Value == true)
                         {
-                            Opciones.FMRTE_Opciones.ShowCurrentScreenWarning = !wndWarning.DontShow;
-                            Opciones.FMRTE_Opciones.Save();
+                            FMRTESettings.Config.ShowCurrentScreenWarning = !wndWarning.DontShow;
+                            FMRTESettings.Config.Save();
                         }
                         wndWarning = null;
                     }
@@ -373,7 +365,7 @@ namespace FMRTE_GUI
             chk_srchCities.IsChecked = true;
             // Search options are written to settings at once, so a later crash still keeps them.
             saveSerachOptions();
-            Opciones.FMRTE_Opciones.Save();
+            FMRTESettings.Config.Save();
         }
 
         private void btnSearchOptions_Clear_Click(object sender, RoutedEventArgs e)
@@ -389,7 +381,7 @@ namespace FMRTE_GUI
             chk_srchWeather.IsChecked = false;
             chk_srchCities.IsChecked = false;
             saveSerachOptions();
-            Opciones.FMRTE_Opciones.Save();
+            FMRTESettings.Config.Save();
         }
 
         //event
@@ -600,7 +592,7 @@ namespace FMRTE_GUI
                     if (!silent)
                     {
                         FMSession.State = SessionState.Closed;
-                        if (FMRTE_GUI.Opciones.FMRTE_Opciones.DebugMode)    // debug mode
+                        if (FMRTESettings.Config.DebugMode)    // debug mode
                             ErrorReporterCore.createDiagnosticsLog("Save was automatically closed (First savegame: " + CurrentSaveGameID + " |  Second Savegame: " + Global.CurrentSaveGame + ")");
                         stopAllWorkersAndThreads();
                         this.gameLoaded = false;

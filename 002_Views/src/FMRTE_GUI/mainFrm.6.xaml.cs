@@ -1,3 +1,4 @@
+using FMRTE_Framework.Settings;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -5,53 +6,19 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.ComponentModel;
-using FMRTE_Framework.Stadiums;
 using System.Threading;
 using System.Windows.Threading;
-using FMRTE_GUI.Model.Nation;
-using FMRTE_GUI.Model.Staff;
 using FMRTE_GUI.Pages;
 using FMRTE_Framework;
 using FMRTE_Framework.ActionsCenter;
 using FMRTE_Framework.Exceptions;
 using FMRTE_Framework.Freezer;
 using FMRTE_Framework.GameObjects;
-using FMRTE_Framework.General.Collections;
-using FMRTE_Framework.General.ExternalResources;
-using FMRTE_Framework.General.ExternalResources.Facepack;
-using FMRTE_Framework.General.Interfaces;
-using FMRTE_Framework.General.Login;
-using FMRTE_Framework.General.Logging;
-using FMRTE_Framework.General.MemoryManager;
-using FMRTE_Framework.General.Settings;
-using FMRTE_Framework.Global;
-using FMRTE_Framework.Localization;
-using FMRTE_Framework.Logging;
-using FMRTE_Framework.NationRegulation;
-using FMRTE_Framework.NationRegulation.Club;
-using FMRTE_Framework.NationRegulation.Player;
 using FMRTE_Framework.Scouting;
-using FMRTE_Framework.Scouting.Shortlist;
-using FMRTE_Framework.Shared;
-using FMRTE_Framework.UI.Notification;
 using Microsoft.Win32;
-using FMRTE_GUI.Classes.GameData.Manager;
-using FMRTE_GUI.Classes.GeneralSettings;
-using FMRTE_GUI.Classes.Graphics.Text;
-using FMRTE_GUI.Classes.Graphics.Facepack;
-using FMRTE_GUI.Controls.User;
-using FMRTE_GUI.Windows;
-using FMRTE_GUI.Windows.Staff;
-using FMRTE_GUI.Windows.Stadiums;
-using FMRTE_GUI.Windows.Weather;
-using FMRTE_GUI.Windows.Worldcup;
 using Newtonsoft.Json;
-using FMRTE_GUI.Classes.GraphicComponents;
 using FMRTE_GUI.Pages.NotificationManager;
-using FMRTE_GUI.Classes;
 using System.ServiceModel;
-using FMRTE_Framework.Serial.Asn1.Common.Enums.Placement;
-using FMRTE_GUI.Controls.DataGrid;
 using FilterOptions = FMRTE_Framework.Global.FilterOptions;
 
 namespace FMRTE_GUI
@@ -76,11 +43,11 @@ namespace FMRTE_GUI
                 // diagnostics log.
                 if (GameContext.MemoryManager == HackerType.StopAll)
                 {
-                    if (!GameSettings.DebugMode)
+                    if (!FMRTESettings.Config.DebugMode)
                     {
                         if (MessageBox.Show("debug.mode.activation.offers.more.info" + Environment.NewLine + Environment.NewLine + "Enable debug mode now?" + Environment.NewLine + Environment.NewLine + "Do you want to enable FMRTE debug mode?",
                                 "FMRTE Debug", MessageBoxButton.YesNo, MessageBoxImage.Error) == MessageBoxResult.Yes)
-                            GameSettings.DebugMode = true;
+                            FMRTESettings.Config.DebugMode = true;
                     }
                     else
                         MessageBox.Show("debug.mode.activation.offers.more.info" + Environment.NewLine + Environment.NewLine + "Enable debug mode now?",
@@ -192,7 +159,7 @@ namespace FMRTE_GUI
                 createErrorLog(ex, "Could not load player data");
                 // Settings are saved even on failure, so changes made earlier in this method
                 // persist.
-                GameSettings.Save();
+                FMRTESettings.Config.Save();
             }
         }
 

@@ -1,3 +1,4 @@
+using FMRTE_Framework.Settings;
 using System;
 using System.Collections.Generic;
 using System.Windows;
@@ -10,13 +11,10 @@ using System.Windows.Media.Imaging;
 using System.ComponentModel;
 using FMRTE_Framework;
 using FMRTE_GUI.Pages;
-using FMRTE_GUI.FilterList;
 using System.Windows.Navigation;
 using System.Text.RegularExpressions;
 using System.Windows.Threading;
-using FMRTE_Framework.GameObjects.Databases;
 using FMRTE_Framework.GameObjects;
-using FMRTE_GUI.ExtendedControls;
 
 
 
@@ -25,13 +23,12 @@ namespace FMRTE_GUI
     /// <summary>
     /// Interaction logic for mainFrm.xaml
     /// </summary>
-    partial class mainFrm : Window, IUpdatable
+    partial class mainFrm : Window
     {
         #region Search Tab
 
         // Search Tab
 
-        private delegate void DelegateSearchComplete<T>(List<T> r);
 
         private void workerSearchStaff_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -40,7 +37,7 @@ namespace FMRTE_GUI
             // Only an int (ID match) or a string (name pattern) argument produces a search. Any
             // other argument, or the setting being off, reports nothing at all, not even an empty
             // list.
-            if (Settings.BaseConfiguration.SearchForStaff)
+            if (FMRTESettings.Config.SearchForStaff)
                 if (e.Argument is int)
                 {
 
@@ -74,7 +71,7 @@ namespace FMRTE_GUI
         private void workerSearchAwards_DoWork(object sender, DoWorkEventArgs e)
         {
             List<Award> l;
-            if (Settings.BaseConfiguration.SearchForAwards)
+            if (FMRTESettings.Config.SearchForAwards)
                 if (e.Argument is int)
                 {
                     int id = (int)e.Argument;
@@ -103,7 +100,7 @@ namespace FMRTE_GUI
         private void workerSearchMediaSources_DoWork(object sender, DoWorkEventArgs e)
         {
             List<MediaSource> l;
-            if (Settings.BaseConfiguration.SearchForMediaSources)
+            if (FMRTESettings.Config.SearchForMediaSources)
                 if (e.Argument is int)
                 {
                     int id = (int)e.Argument;
@@ -260,46 +257,46 @@ namespace FMRTE_GUI
             // Each cast of IsChecked (bool?) throws if a box is in the indeterminate state, so
             // these checkboxes must stay two-state. Awards and media sources are not set here and
             // keep whatever value the settings already hold.
-            Settings.BaseConfiguration.SearchForCities = (bool)chk_srchCities.IsChecked;
-            Settings.BaseConfiguration.SearchForCompetitions = (bool)chk_srchCompetitions.IsChecked;
-            Settings.BaseConfiguration.SearchForInjuries = (bool)chk_srchInjuries.IsChecked;
-            Settings.BaseConfiguration.SearchForNations = (bool)chk_srchNations.IsChecked;
-            Settings.BaseConfiguration.SearchForOfficials = (bool)chk_srchOfficials.IsChecked;
-            Settings.BaseConfiguration.SearchForPlayers = (bool)chk_srchPlayers.IsChecked;
-            Settings.BaseConfiguration.SearchForStadiums = (bool)chk_srchStadiums.IsChecked;
-            Settings.BaseConfiguration.SearchForStaff = (bool)chk_srchStaff.IsChecked;
-            Settings.BaseConfiguration.SearchForTeams = (bool)chk_srchTeams.IsChecked;
-            Settings.BaseConfiguration.SearchForWeather = (bool)chk_srchWeather.IsChecked;
+            FMRTESettings.Config.SearchForCities = (bool)chk_srchCities.IsChecked;
+            FMRTESettings.Config.SearchForCompetitions = (bool)chk_srchCompetitions.IsChecked;
+            FMRTESettings.Config.SearchForInjuries = (bool)chk_srchInjuries.IsChecked;
+            FMRTESettings.Config.SearchForNations = (bool)chk_srchNations.IsChecked;
+            FMRTESettings.Config.SearchForOfficials = (bool)chk_srchOfficials.IsChecked;
+            FMRTESettings.Config.SearchForPlayers = (bool)chk_srchPlayers.IsChecked;
+            FMRTESettings.Config.SearchForStadiums = (bool)chk_srchStadiums.IsChecked;
+            FMRTESettings.Config.SearchForStaff = (bool)chk_srchStaff.IsChecked;
+            FMRTESettings.Config.SearchForTeams = (bool)chk_srchTeams.IsChecked;
+            FMRTESettings.Config.SearchForWeather = (bool)chk_srchWeather.IsChecked;
         }
 
         private void loadSearchOptions()
         {
-            this.chk_srchCities.IsChecked = Settings.BaseConfiguration.SearchForCities;
-            this.chk_srchCompetitions.IsChecked = Settings.BaseConfiguration.SearchForCompetitions;
-            this.chk_srchInjuries.IsChecked = Settings.BaseConfiguration.SearchForInjuries;
-            this.chk_srchNations.IsChecked = Settings.BaseConfiguration.SearchForNations;
-            this.chk_srchOfficials.IsChecked = Settings.BaseConfiguration.SearchForOfficials;
-            this.chk_srchPlayers.IsChecked = Settings.BaseConfiguration.SearchForPlayers;
-            this.chk_srchStadiums.IsChecked = Settings.BaseConfiguration.SearchForStadiums;
-            this.chk_srchStaff.IsChecked = Settings.BaseConfiguration.SearchForStaff;
-            this.chk_srchTeams.IsChecked = Settings.BaseConfiguration.SearchForTeams;
-            this.chk_srchWeather.IsChecked = Settings.BaseConfiguration.SearchForWeather;
+            this.chk_srchCities.IsChecked = FMRTESettings.Config.SearchForCities;
+            this.chk_srchCompetitions.IsChecked = FMRTESettings.Config.SearchForCompetitions;
+            this.chk_srchInjuries.IsChecked = FMRTESettings.Config.SearchForInjuries;
+            this.chk_srchNations.IsChecked = FMRTESettings.Config.SearchForNations;
+            this.chk_srchOfficials.IsChecked = FMRTESettings.Config.SearchForOfficials;
+            this.chk_srchPlayers.IsChecked = FMRTESettings.Config.SearchForPlayers;
+            this.chk_srchStadiums.IsChecked = FMRTESettings.Config.SearchForStadiums;
+            this.chk_srchStaff.IsChecked = FMRTESettings.Config.SearchForStaff;
+            this.chk_srchTeams.IsChecked = FMRTESettings.Config.SearchForTeams;
+            this.chk_srchWeather.IsChecked = FMRTESettings.Config.SearchForWeather;
         }
 
         private void chk_SearchOptions_Click(object sender, RoutedEventArgs e)
         {
             // Writes all ten options on any click, so the settings always match the boxes without
             // waiting for saveSerachOptions.
-            Settings.BaseConfiguration.SearchForCities = (bool)chk_srchCities.IsChecked;
-            Settings.BaseConfiguration.SearchForCompetitions = (bool)chk_srchCompetitions.IsChecked;
-            Settings.BaseConfiguration.SearchForInjuries = (bool)chk_srchInjuries.IsChecked;
-            Settings.BaseConfiguration.SearchForNations = (bool)chk_srchNations.IsChecked;
-            Settings.BaseConfiguration.SearchForOfficials = (bool)chk_srchOfficials.IsChecked;
-            Settings.BaseConfiguration.SearchForPlayers = (bool)chk_srchPlayers.IsChecked;
-            Settings.BaseConfiguration.SearchForStadiums = (bool)chk_srchStadiums.IsChecked;
-            Settings.BaseConfiguration.SearchForStaff = (bool)chk_srchStaff.IsChecked;
-            Settings.BaseConfiguration.SearchForTeams = (bool)chk_srchTeams.IsChecked;
-            Settings.BaseConfiguration.SearchForWeather = (bool)chk_srchWeather.IsChecked;
+            FMRTESettings.Config.SearchForCities = (bool)chk_srchCities.IsChecked;
+            FMRTESettings.Config.SearchForCompetitions = (bool)chk_srchCompetitions.IsChecked;
+            FMRTESettings.Config.SearchForInjuries = (bool)chk_srchInjuries.IsChecked;
+            FMRTESettings.Config.SearchForNations = (bool)chk_srchNations.IsChecked;
+            FMRTESettings.Config.SearchForOfficials = (bool)chk_srchOfficials.IsChecked;
+            FMRTESettings.Config.SearchForPlayers = (bool)chk_srchPlayers.IsChecked;
+            FMRTESettings.Config.SearchForStadiums = (bool)chk_srchStadiums.IsChecked;
+            FMRTESettings.Config.SearchForStaff = (bool)chk_srchStaff.IsChecked;
+            FMRTESettings.Config.SearchForTeams = (bool)chk_srchTeams.IsChecked;
+            FMRTESettings.Config.SearchForWeather = (bool)chk_srchWeather.IsChecked;
         }
 
 

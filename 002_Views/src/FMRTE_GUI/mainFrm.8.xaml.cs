@@ -1,4 +1,5 @@
 #region Imports Region
+using FMRTE_Framework.Settings;
 using Microsoft.Win32;
 using FMRTE_GUI.windows;
 using System;
@@ -17,7 +18,6 @@ using System.IO;
 using System.ComponentModel;
 using System.Windows.Threading;
 using System.Management;
-using FMRTE_GUI.lisensing;
 using Microsoft.Win32.SafeHandles;
 using Slps.ProtectionAttributes;
 using FMRTE_Framework.ActionsCenter;
@@ -173,7 +173,7 @@ namespace FMRTE_GUI {
         private void reloadLang() {
             try {
 
-                string externalLangFilePath = "Data\\Language\\" + fmData.beh.Language;
+                string externalLangFilePath = "Data\\Language\\" + FMRTESettings.Config.Language;
 
                 if (!File.Exists(externalLangFilePath)) {
                     loadInternalLangFile();
@@ -185,13 +185,13 @@ namespace FMRTE_GUI {
                 #region load external file
                 if (xmlData != null) {
                     xmlData.IsAsynchronous = false;
-                    xmlData.Source = new Uri("../Data/Language/" + fmData.beh.Language, UriKind.Absolute);
+                    xmlData.Source = new Uri("../Data/Language/" + FMRTESettings.Config.Language, UriKind.Absolute);
                 }
 
                 xmlData = Application.Current.TryFindResource("langFile") as XmlDataProvider;
                 if (xmlData != null) {
                     xmlData.IsAsynchronous = false;
-                    xmlData.Source = new Uri("../Data/Language/" + fmData.beh.Language, UriKind.Absolute);
+                    xmlData.Source = new Uri("../Data/Language/" + FMRTESettings.Config.Language, UriKind.Absolute);
                 }
 
                 string langVersion = getString("/Elements/Language/Version/@Value", true);
@@ -209,7 +209,7 @@ namespace FMRTE_GUI {
 
         private void loadInternalLangFile() {
 
-            fmData.beh.Language = "English";
+            FMRTESettings.Config.Language = "English";
 
             XmlDataProvider xmlData = Application.Current.TryFindResource("langFile") as XmlDataProvider;
             if (xmlData != null) {
@@ -224,7 +224,7 @@ namespace FMRTE_GUI {
                 xmlData.Source = new Uri("../Data/Language/English.xml", UriKind.Absolute);
             }
 
-            fmData.beh.Save();
+            FMRTESettings.Config.Save();
 
         }
 
@@ -411,11 +411,11 @@ namespace FMRTE_GUI {
 
 
 
-            if (fmData.beh.Shortlists != null) {
-                if (fmData.beh.Shortlists.Count > 0) {
+            if (FMRTESettings.Config.Shortlists != null) {
+                if (FMRTESettings.Config.Shortlists.Count > 0) {
                     this.menuShortlists.Items.Add(new Separator());
                 }
-                foreach (string shortlistPath in fmData.beh.Shortlists) {
+                foreach (string shortlistPath in FMRTESettings.Config.Shortlists) {
                     string name = Pages.shortlists.readShortlistName(shortlistPath);
                     if (name != String.Empty) {
 
@@ -441,14 +441,14 @@ namespace FMRTE_GUI {
             if (ofd.ShowDialog() == true) {
                 shortlistPath = ofd.FileName;
 
-                if (fmData.beh.Shortlists == null) {
-                    fmData.beh.Shortlists = new List<string>();
+                if (FMRTESettings.Config.Shortlists == null) {
+                    FMRTESettings.Config.Shortlists = new List<string>();
                 }
-                if (!fmData.beh.Shortlists.Contains(shortlistPath)) {
-                    fmData.beh.Shortlists.Add(shortlistPath);
+                if (!FMRTESettings.Config.Shortlists.Contains(shortlistPath)) {
+                    FMRTESettings.Config.Shortlists.Add(shortlistPath);
                 }
-                fmData.beh.LastShortlist = shortlistPath;
-                fmData.beh.Save();
+                FMRTESettings.Config.LastShortlist = shortlistPath;
+                FMRTESettings.Config.Save();
                 this.addShortlistTab(shortlistPath);
             }
         }
@@ -477,22 +477,6 @@ namespace FMRTE_GUI {
         #endregion
 
         #region IDE Generated Methods
-
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
-        public void InitializeComponent() {
-            if (_contentLoaded) {
-                return;
-            }
-            _contentLoaded = true;
-            System.Uri resourceLocater = new System.Uri("/FMRTE;component/mainfrm.xaml", System.UriKind.Relative);
-
-#line 1 "..\..\mainFrm.xaml"
-            System.Windows.Application.LoadComponent(this, resourceLocater);
-
-#line default
-#line hidden
-        }
 
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]

@@ -1,3 +1,4 @@
+using FMRTE_Framework.Settings;
 using System;
 using System.CodeDom.Compiler;
 using System.Collections;
@@ -13,7 +14,7 @@ using FMRTE_Framework;
 
 namespace FMRTE_GUI
 {
-    internal partial class mainFrm : System.Windows.Window, dy, IComponentConnector
+    internal partial class mainFrm : System.Windows.Window, IComponentConnector
     {
         public delegate void BasicDelegate();
 
@@ -359,8 +360,8 @@ namespace FMRTE_GUI
             {
                 Process.Start("https://donate.example/user");
             }
-            da.beh.ShowDonationMessage = !wnd.DontShow;
-            da.beh.Save();
+            FMRTESettings.Config.ShowDonationMessage = !wnd.DontShow;
+            FMRTESettings.Config.Save();
             wnd = null;
             return null;
         }

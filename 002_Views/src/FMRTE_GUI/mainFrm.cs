@@ -1,3 +1,4 @@
+using FMRTE_Framework.Settings;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -11,37 +12,26 @@ using System.ComponentModel;
 using System.Linq;
 using System.Threading;
 
-using FMRTE_GUI.Classes;
 using FMRTE_Framework;
 using FMRTE_GUI.Pages;
-using FMRTE_GUI.addons;
 using FMRTE_GUI.UserControls;
 using FMRTE_GUI.CustomControls.CloseableTabItem;
-using FMRTE_Framework.Enums;
 using FMRTE_Framework.GameObjects;
-using FMRTE_GUI.UserControls.ListView_ViewModelsAndDataTemplateSelector;
 using System.Reflection;
 using System.Windows.Controls.Primitives;
 using System.Windows.Interop;
 using System.Xml.Linq;
-using LicenseV2;
 using Brushes = System.Windows.Media.Brushes;
 using System.Collections.Concurrent;
-using FMRTE_GUI.Classes.FMRTE_ext;
-using FMRTE_GUI.Classes.Logger;
-using FMRTE_GUI.Classes.Windows.HelperWindows;
-using FMRTE_GUI.résources;
 using FMRTE_GUI.windows;
-using FMRTE_GUI.Windows.HelperWindows;
 using FMRTE_Framework.Freezer;
-using FMRTE_GUI.Windows.ChangeLog;
 using System.Windows.Media.Effects;
 namespace FMRTE_GUI
 {
     /// <summary>
     /// Interaction logic for frm_main.xaml, the MAIN and HOME window of the application
     /// </summary>
-    partial class mainFrm : Window, ImainFrm
+    partial class mainFrm : Window
     {
         private Pages.basePage paginaActual { get; set; }
         public static Dictionary<Type, object> lastScreen = new Dictionary<Type, object>();
@@ -183,10 +173,10 @@ namespace FMRTE_GUI
             {
                 // A null or empty setting falls back to the default skin. Any other value is taken
                 // as a path below the Skins folder.
-                if ( AppSettings.Settings.SkinInUse == null || AppSettings.Settings.SkinInUse == string.Empty )
+                if ( FMRTESettings.Config.SkinInUse == null || FMRTESettings.Config.SkinInUse == string.Empty )
                     return "Skins\\Default\\styles.xaml";
 
-                return "Skins\\" + AppSettings.Settings.SkinInUse;
+                return "Skins\\" + FMRTESettings.Config.SkinInUse;
             }
         }
 
@@ -233,7 +223,7 @@ namespace FMRTE_GUI
                 catch ( Exception )
                 {
                     // Reset to default theme
-                    AppSettings.Settings.SkinInUse = "Skins\\Default\\styles.xaml";
+                    FMRTESettings.Config.SkinInUse = "Skins\\Default\\styles.xaml";
                     Uri uri = new Uri( @"" + CurrentThemePath + "", UriKind.Absolute );
                     dic.Source = uri;
                 }

@@ -1,4 +1,3 @@
-using FMRTE_Framework.GameDB;
 using FMRTE_Framework.GameObjects;
 using System;
 using System.Collections.Generic;
@@ -10,11 +9,10 @@ using System.Windows.Navigation;
 using FMRTE_GUI.UserControls;
 using FMRTE_GUI.Pages;
 using FMRTE_Framework.ActionsCenter;
-using FMRTE_Framework.GameIO;
 
 namespace FMRTE_GUI
 {
-    internal partial class mainFrm : Window, ICurrentDisplayedEntity
+    internal partial class mainFrm : Window
     {
         /// <summary>
         /// Fills the title bar for a person's tab. Any exception is swallowed without logging, so

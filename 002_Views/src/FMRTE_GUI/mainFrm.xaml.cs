@@ -1,3 +1,4 @@
+using FMRTE_Framework.Settings;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -10,11 +11,8 @@ using System.ServiceModel;
 using FMRTE_GUI.CustomControls.CloseableTabItem;
 using FMRTE_Framework.GameObjects;
 using FMRTE_GUI.Pages;
-using FMRTE_GUI.InteractiveControls;
 using System.Drawing;
-using FMRTE_Framework.Conn_Files;
 using FMRTE_GUI.UserControls;
-using FMRTE_GUI.fee;
 using System.IO;
 using System.Reflection;
 using System.Windows.Threading;
@@ -46,7 +44,7 @@ namespace FMRTE_GUI
                     // Refresh only when the setting forces it or the page is not yet in
                     // pagesAlreadyLoaded. If that list is null and the setting is off, no refresh
                     // happens here.
-                    if (SettingsManager.Behaviour.AlwaysReloadScreens == true || (this.pagesAlreadyLoaded != null && !(this.pagesAlreadyLoaded.Contains(paginaActual)))) { 
+                    if (FMRTESettings.Config.AlwaysReloadScreens == true || (this.pagesAlreadyLoaded != null && !(this.pagesAlreadyLoaded.Contains(paginaActual)))) { 
                         btnRefresh_Click(btnRefresh, null);
                     }
                 } else if (item.Content is TabControl) { SelectedTabChangedAux((TabControl)item.Content); } else if (item.Content is String) {

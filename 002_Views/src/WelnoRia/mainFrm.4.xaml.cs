@@ -1,50 +1,12 @@
-using System;
-using System.Collections.Generic;
 using System.Windows;
-using Microsoft.Win32;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using System.Windows.Threading;
-using FMRTE_Framework.Info;
-using FMRTE_Framework.GameObjects;
-using FMRTE_Framework.Attributes;
-using FMRTE_Framework.ProcessFunctions;
-using WelnoRia.UserControls;
-using FMRTE_Framework.Managment;
-using WelnoRia.PopupControls;
-using WelnoRia.UserPages.Print;
-using WelnoRia.UserPages;
-using WelnoRia.ColumnSet;
-using WelnoRia.FilterClasses;
-using FMRTE_Framework.Writers;
-using FMRTE_Framework.Offsets;
-using FMRTE_Framework.DataManagment;
-using NET_Detector;
-using System.Collections;
-using FMRTE_Framework.CommentedHandlingInstructions;
-using WelnoRia.Freezer;
-using WelnoRia.UserPages.PresetManager;
-using System.Windows.Media.Effects;
-using WelnoRia.FreezerDataManager;
+using FMRTE_GUI.UserControls;
 
-namespace WelnoRia
+namespace FMRTE_GUI
 {
-    public partial class mainFrm : Window
+    internal partial class mainFrm : Window
     {
-        /// <summary>
-        /// Static, so one map is shared by every window and lives as long as the process; keying by
-        /// Type keeps at most one entry per type, and a later one replaces the earlier.
-        /// </summary>
-        public static Dictionary<Type, object> lastScreen = new Dictionary<Type, object>();
-        public static string buildV = "";
-
-        public delegate void BasicDelegate();
-
-        private delegate string DelegateGetSearchString();
-        private delegate void DelegateSearchComplete<T>(List<T> r);
-
-        public delegate void addSearchItemDelegate(ArrayList result, char type);
-
         #region topRegion
         /// <summary>
         /// Set to this in InitializeComponent.
@@ -103,6 +65,7 @@ namespace WelnoRia
         internal Button btnShowRetirements;
         internal Button btmPresetManager;
         internal Button btnFreezer;
+        internal Button btnNotifications;
         internal MenuItem menuFavorites;
         internal MenuItem menuFavorites_1;
         internal MenuItem menuShortlists;
@@ -165,6 +128,8 @@ namespace WelnoRia
         /// </summary>
         internal TabControl mainTabControl;
         #endregion
+
+        private bool _contentLoaded;
 
         /// <summary>
         /// Builds the whole visual tree in code and wires every handler. EndInit raises
@@ -257,6 +222,7 @@ namespace WelnoRia
             stackMenuBarIcons.Orientation = Orientation.Horizontal;
             gridMenubar.Children.Add(stackMenuBarIcons);
             btnUserPage = new Button();
+            btnUserPage.Click += btnHomePage_Click;
             stackMenuBarIcons.Children.Add(btnUserPage);
             btnSave = new Button();
             btnSave.Click += btnSave_Click;
@@ -297,6 +263,9 @@ namespace WelnoRia
             btnFreezer = new Button();
             btnFreezer.Click += btnFreezer_Click;
             stackMenuBarIcons1.Children.Add(btnFreezer);
+            btnNotifications = new Button();
+            btnNotifications.Click += btnNotifications_Click;
+            stackMenuBarIcons1.Children.Add(btnNotifications);
 
             Menu mainMenu = new Menu();
             stackMenuBar.Children.Add(mainMenu);

@@ -1,14 +1,15 @@
-using NORVATEC_Framework.Scouting;
-using NORVATEC_Framework.GameObjects;
-using NORVATEC_Framework;
+using FMRTE_Framework.Settings;
+using FMRTE_Framework.Scouting;
+using FMRTE_Framework.GameObjects;
+using FMRTE_Framework;
 using Microsoft.Win32;
 using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
-using NORVATEC_Framework.Converters;
-namespace CYLELIO.Pages
+using FMRTE_Framework.Converters;
+namespace FMRTE_GUI.Pages
 {
     /// <summary>
     /// Interaction logic for rating_settings.xaml
@@ -51,7 +52,7 @@ namespace CYLELIO.Pages
             // Does nothing when no XmlDataProvider named MyResources is in scope, because
             // TryFindResource and the as-cast both give null.
             XmlDataProvider xmlProvider = this.TryFindResource(@"MyResources") as XmlDataProvider;
-            if (xmlProvider != null) xmlProvider.Source = new Uri(@"material/language.xml?v=" + Globals.beh.Language, UriKind.Absolute);
+            if (xmlProvider != null) xmlProvider.Source = new Uri(@"material/language.xml?v=" + FMRTESettings.Config.Language, UriKind.Absolute);
         }
 
         private void button1_Click(object sender, RoutedEventArgs e)

@@ -1,3 +1,4 @@
+using FMRTE_Framework.Settings;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -9,19 +10,19 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
-using NORVATEC_Framework.ActionsCenter;
-using NORVATEC_Framework.Converters;
-using NORVATEC_Framework.GameObjects;
-using CYLELIO.windows;
-using CYLELIO.UserControls;
-using NORVATEC_Framework.FileIO;
+using FMRTE_Framework.ActionsCenter;
+using FMRTE_Framework.Converters;
+using FMRTE_Framework.GameObjects;
+using FMRTE_GUI.windows;
+using FMRTE_GUI.UserControls;
+using FMRTE_Framework.FileIO;
 using CYLELIO_VER4;
-using CYLELIO.Core.Exporters;
-using CYLELIO.Core.WPFListView;
-using CYLELIO.Core.Exporters.Scout;
-using CYLELIO.Pages.NotificationManager;
+using FMRTE_GUI.Core.Exporters;
+using FMRTE_GUI.Core.WPFListView;
+using FMRTE_GUI.Core.Exporters.Scout;
+using FMRTE_GUI.Pages.NotificationManager;
 
-namespace CYLELIO.Pages
+namespace FMRTE_GUI.Pages
 {
     /// <summary>
     /// Interaction logic for searchPage.xaml
@@ -86,10 +87,10 @@ namespace CYLELIO.Pages
             {
                 // The grid's move indexes line up with the saved list only when no saved entry was
                 // skipped as null or empty during the rebuild.
-                Common.sortColumns(da.beh.SearchClubsColumns, e.OldStartingIndex, e.NewStartingIndex);
+                Common.sortColumns(FMRTESettings.Config.SearchClubsColumns, e.OldStartingIndex, e.NewStartingIndex);
                 // The new order is persisted on every single drag, so it survives even if the page
                 // is never closed normally.
-                da.beh.Save();
+                FMRTESettings.Config.Save();
             }
         }
 
@@ -97,8 +98,8 @@ namespace CYLELIO.Pages
         {
             if (e.Action == NotifyCollectionChangedAction.Move)
             {
-                Common.sortColumns(da.beh.SearchPlayersColumns, e.OldStartingIndex, e.NewStartingIndex);
-                da.beh.Save();
+                Common.sortColumns(FMRTESettings.Config.SearchPlayersColumns, e.OldStartingIndex, e.NewStartingIndex);
+                FMRTESettings.Config.Save();
             }
         }
 
@@ -106,8 +107,8 @@ namespace CYLELIO.Pages
         {
             if (e.Action == NotifyCollectionChangedAction.Move)
             {
-                Common.sortColumns(da.beh.SearchStaffColumns, e.OldStartingIndex, e.NewStartingIndex);
-                da.beh.Save(); 
+                Common.sortColumns(FMRTESettings.Config.SearchStaffColumns, e.OldStartingIndex, e.NewStartingIndex);
+                FMRTESettings.Config.Save(); 
             }
         }
 
@@ -115,8 +116,8 @@ namespace CYLELIO.Pages
         {
             if (e.Action == NotifyCollectionChangedAction.Move)
             {
-                Common.sortColumns(da.beh.SearchNationsColumns, e.OldStartingIndex, e.NewStartingIndex);
-                da.beh.Save();
+                Common.sortColumns(FMRTESettings.Config.SearchNationsColumns, e.OldStartingIndex, e.NewStartingIndex);
+                FMRTESettings.Config.Save();
             }
         }
 
@@ -236,26 +237,26 @@ namespace CYLELIO.Pages
             this.gridPlayers.Columns.Clear();
             // When nothing is saved, a default set of columns is written to the settings. From
             // then on the saved list, not these defaults, drives the grid.
-            if (da.beh.SearchPlayersColumns == null || da.beh.SearchPlayersColumns.Count == 0)
+            if (FMRTESettings.Config.SearchPlayersColumns == null || FMRTESettings.Config.SearchPlayersColumns.Count == 0)
             {
-                da.beh.SearchPlayersColumns = new List<string>();
-                da.beh.SearchPlayersColumns.Add("Fullname");
-                da.beh.SearchPlayersColumns.Add("Club");
-                da.beh.SearchPlayersColumns.Add("Age");
-                da.beh.SearchPlayersColumns.Add("CA");
-                da.beh.SearchPlayersColumns.Add("Nation");
-                da.beh.SearchPlayersColumns.Add("Age");
-                da.beh.SearchPlayersColumns.Add("Position");
-                da.beh.SearchPlayersColumns.Add("Position2");
-                da.beh.SearchPlayersColumns.Add("Wage");
-                da.beh.SearchPlayersColumns.Add("PA");
-                da.beh.SearchPlayersColumns.Add("BestPosition");
-                da.beh.SearchPlayersColumns.Add("StrikersPM");
-                da.beh.Save();
+                FMRTESettings.Config.SearchPlayersColumns = new List<string>();
+                FMRTESettings.Config.SearchPlayersColumns.Add("Fullname");
+                FMRTESettings.Config.SearchPlayersColumns.Add("Club");
+                FMRTESettings.Config.SearchPlayersColumns.Add("Age");
+                FMRTESettings.Config.SearchPlayersColumns.Add("CA");
+                FMRTESettings.Config.SearchPlayersColumns.Add("Nation");
+                FMRTESettings.Config.SearchPlayersColumns.Add("Age");
+                FMRTESettings.Config.SearchPlayersColumns.Add("Position");
+                FMRTESettings.Config.SearchPlayersColumns.Add("Position2");
+                FMRTESettings.Config.SearchPlayersColumns.Add("Wage");
+                FMRTESettings.Config.SearchPlayersColumns.Add("PA");
+                FMRTESettings.Config.SearchPlayersColumns.Add("BestPosition");
+                FMRTESettings.Config.SearchPlayersColumns.Add("StrikersPM");
+                FMRTESettings.Config.Save();
             }
-            if (da.beh.SearchPlayersColumns != null)
+            if (FMRTESettings.Config.SearchPlayersColumns != null)
             {
-                foreach (string item in da.beh.SearchPlayersColumns)
+                foreach (string item in FMRTESettings.Config.SearchPlayersColumns)
                 {
                     if (item == null || item == string.Empty)
                         continue;
@@ -315,19 +316,19 @@ namespace CYLELIO.Pages
             createStaffContextMenu();
             this.gridStaff.Columns.Clear();
             this.listStaff.ItemsSource = staffResult;
-            if (da.beh.SearchStaffColumns == null || da.beh.SearchStaffColumns.Count == 0)
+            if (FMRTESettings.Config.SearchStaffColumns == null || FMRTESettings.Config.SearchStaffColumns.Count == 0)
             {
-                da.beh.SearchStaffColumns = new List<string>();
-                da.beh.SearchStaffColumns.Add("Club");
-                da.beh.SearchStaffColumns.Add("Age");
-                da.beh.SearchStaffColumns.Add("CA");
-                da.beh.SearchStaffColumns.Add("Nation");
-                da.beh.SearchStaffColumns.Add("Position2");
-                da.beh.Save();
+                FMRTESettings.Config.SearchStaffColumns = new List<string>();
+                FMRTESettings.Config.SearchStaffColumns.Add("Club");
+                FMRTESettings.Config.SearchStaffColumns.Add("Age");
+                FMRTESettings.Config.SearchStaffColumns.Add("CA");
+                FMRTESettings.Config.SearchStaffColumns.Add("Nation");
+                FMRTESettings.Config.SearchStaffColumns.Add("Position2");
+                FMRTESettings.Config.Save();
             }
-            if (da.beh.SearchStaffColumns != null)
+            if (FMRTESettings.Config.SearchStaffColumns != null)
             {
-                foreach (string item in da.beh.SearchStaffColumns)
+                foreach (string item in FMRTESettings.Config.SearchStaffColumns)
                 {
                     if (item == null || item == string.Empty)
                         continue;
@@ -682,20 +683,20 @@ namespace CYLELIO.Pages
             Nation nation = new Nation(1);
             // The default nation columns are written to the settings once. After that the saved
             // list controls the columns.
-            if (da.beh.SearchNationsColumns == null || da.beh.SearchNationsColumns.Count == 0)
+            if (FMRTESettings.Config.SearchNationsColumns == null || FMRTESettings.Config.SearchNationsColumns.Count == 0)
             {
-                da.beh.SearchNationsColumns = new List<string>();
-                da.beh.SearchNationsColumns.Add("Persona");
-                da.beh.SearchNationsColumns.Add("Age");
-                da.beh.SearchNationsColumns.Add("EnglishName");
-                da.beh.SearchNationsColumns.Add("Nationality");
-                da.beh.SearchNationsColumns.Add("BloodType");
-                da.beh.SearchNationsColumns.Add("NumberOfDaughters");
-                da.beh.Save();
+                FMRTESettings.Config.SearchNationsColumns = new List<string>();
+                FMRTESettings.Config.SearchNationsColumns.Add("Persona");
+                FMRTESettings.Config.SearchNationsColumns.Add("Age");
+                FMRTESettings.Config.SearchNationsColumns.Add("EnglishName");
+                FMRTESettings.Config.SearchNationsColumns.Add("Nationality");
+                FMRTESettings.Config.SearchNationsColumns.Add("BloodType");
+                FMRTESettings.Config.SearchNationsColumns.Add("NumberOfDaughters");
+                FMRTESettings.Config.Save();
             }
-            if (da.beh.SearchNationsColumns != null)
+            if (FMRTESettings.Config.SearchNationsColumns != null)
             {
-                foreach (string item in da.beh.SearchNationsColumns)
+                foreach (string item in FMRTESettings.Config.SearchNationsColumns)
                 {
                     if (item == null || item == string.Empty)
                         continue;
@@ -729,19 +730,19 @@ namespace CYLELIO.Pages
             createClubContextMenu();
             this.gridClubs.Columns.Clear();
             this.listClubs.ItemsSource = clubsResult;
-            if (da.beh.SearchClubsColumns == null || da.beh.SearchClubsColumns.Count == 0)
+            if (FMRTESettings.Config.SearchClubsColumns == null || FMRTESettings.Config.SearchClubsColumns.Count == 0)
             {
-                da.beh.SearchClubsColumns = new List<string>();
-                da.beh.SearchClubsColumns.Add("Club");
-                da.beh.SearchClubsColumns.Add("Nation");
-                da.beh.SearchClubsColumns.Add("Manager.DisplayedName");
-                da.beh.SearchClubsColumns.Add("Manager.Age");
-                da.beh.SearchClubsColumns.Add("Manager.Wage");
-                da.beh.Save();
+                FMRTESettings.Config.SearchClubsColumns = new List<string>();
+                FMRTESettings.Config.SearchClubsColumns.Add("Club");
+                FMRTESettings.Config.SearchClubsColumns.Add("Nation");
+                FMRTESettings.Config.SearchClubsColumns.Add("Manager.DisplayedName");
+                FMRTESettings.Config.SearchClubsColumns.Add("Manager.Age");
+                FMRTESettings.Config.SearchClubsColumns.Add("Manager.Wage");
+                FMRTESettings.Config.Save();
             }
-            if (da.beh.SearchClubsColumns != null)
+            if (FMRTESettings.Config.SearchClubsColumns != null)
             {
-                foreach (string item in da.beh.SearchClubsColumns)
+                foreach (string item in FMRTESettings.Config.SearchClubsColumns)
                 {
                     if (item == null || item == string.Empty)
                         continue;
@@ -1269,13 +1270,13 @@ namespace CYLELIO.Pages
 
             // The shortlist submenu appears only when shortlists are saved. Entries whose stored
             // name reads as empty are skipped.
-            if (da.beh.Shortlists != null && da.beh.Shortlists.Count > 0)
+            if (FMRTESettings.Config.Shortlists != null && FMRTESettings.Config.Shortlists.Count > 0)
             {
                 item = new MenuItem();
                 item.Header = mainFrm.getString("MenuPlayerAddToShortList");
                 this.listPlayers.ContextMenu.Items.Add(new Separator());
                 string player_name;
-                foreach (string file in da.beh.Shortlists)
+                foreach (string file in FMRTESettings.Config.Shortlists)
                 {
                     string fileToLook = file;
                     string shortlistName = shortlists.readShortlistName(fileToLook);

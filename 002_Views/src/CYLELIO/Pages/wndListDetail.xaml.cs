@@ -1,3 +1,4 @@
+using FMRTE_Framework.Settings;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -15,17 +16,17 @@ using System.Windows.Media.Animation;
 
 using System.Linq.Dynamic;
 
-using CYLELIO.UserControls;
-using NORVATEC_Framework.GameObjects;
-using CYLELIO.Core.Exporters;
-using CYLELIO.Core.WPFListView;
-using CYLELIO.windows;
-using NORVATEC_Framework.ActionsCenter;
-using NORVATEC_Framework.Converters;
-using NORVATEC_Framework.FileIO;
+using FMRTE_GUI.UserControls;
+using FMRTE_Framework.GameObjects;
+using FMRTE_GUI.Core.Exporters;
+using FMRTE_GUI.Core.WPFListView;
+using FMRTE_GUI.windows;
+using FMRTE_Framework.ActionsCenter;
+using FMRTE_Framework.Converters;
+using FMRTE_Framework.FileIO;
 using Microsoft.Win32;
 
-namespace CYLELIO.Pages
+namespace FMRTE_GUI.Pages
 {
     /// <summary>
     /// Interaction logic for club_PossibleSignings.xaml
@@ -81,8 +82,8 @@ namespace CYLELIO.Pages
             // in reloadPlayersColumns.
             if(e.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Move)
             {
-                NORVATEC_Framework.Converters.Common.sortColumns(AppState.beh.SearchPlayersColumns, e.OldStartingIndex, e.NewStartingIndex);
-                AppState.beh.Save();
+                FMRTE_Framework.Converters.Common.sortColumns(FMRTESettings.Config.SearchPlayersColumns, e.OldStartingIndex, e.NewStartingIndex);
+                FMRTESettings.Config.Save();
             }
         }
         #endregion
@@ -123,7 +124,7 @@ namespace CYLELIO.Pages
         }
 
         /// <summary>
-        /// Rebuilds the context menu and the columns from AppState.beh.SearchPlayersColumns, then
+        /// Rebuilds the context menu and the columns from FMRTESettings.Config.SearchPlayersColumns, then
         /// binds the players. ItemsSource is assigned last so rows are generated against the
         /// finished column set. Assigning it also drops any sorted query from an earlier header
         /// click.
@@ -135,26 +136,26 @@ namespace CYLELIO.Pages
             gridPlayers.Columns.Clear();
             // An empty or null column list is replaced by the defaults and saved at once, so the
             // next load reads them back.
-            if (AppState.beh.SearchPlayersColumns == null || AppState.beh.SearchPlayersColumns.Count == 0)
+            if (FMRTESettings.Config.SearchPlayersColumns == null || FMRTESettings.Config.SearchPlayersColumns.Count == 0)
             {
-                AppState.beh.SearchPlayersColumns = new List<string>();
-                AppState.beh.SearchPlayersColumns.Add("TotalScoutHits");
-                AppState.beh.SearchPlayersColumns.Add("DisplayedName");
-                AppState.beh.SearchPlayersColumns.Add("DisplayedPosition");
-                AppState.beh.SearchPlayersColumns.Add("DisplayedNationality");
-                AppState.beh.SearchPlayersColumns.Add("ClubInterests.Club.DisplayedName");
-                AppState.beh.SearchPlayersColumns.Add("DisplayedPosition");
-                AppState.beh.SearchPlayersColumns.Add("DisplayedAge");
-                AppState.beh.SearchPlayersColumns.Add("DisplayedTotalRating");
-                AppState.beh.SearchPlayersColumns.Add("Value");
-                AppState.beh.SearchPlayersColumns.Add("DisplayedPotentialRating");
-                AppState.beh.SearchPlayersColumns.Add("DisplayedCurrentAbility");
-                AppState.beh.SearchPlayersColumns.Add("DisplayedPotentialAbility");
-                AppState.beh.Save();
+                FMRTESettings.Config.SearchPlayersColumns = new List<string>();
+                FMRTESettings.Config.SearchPlayersColumns.Add("TotalScoutHits");
+                FMRTESettings.Config.SearchPlayersColumns.Add("DisplayedName");
+                FMRTESettings.Config.SearchPlayersColumns.Add("DisplayedPosition");
+                FMRTESettings.Config.SearchPlayersColumns.Add("DisplayedNationality");
+                FMRTESettings.Config.SearchPlayersColumns.Add("ClubInterests.Club.DisplayedName");
+                FMRTESettings.Config.SearchPlayersColumns.Add("DisplayedPosition");
+                FMRTESettings.Config.SearchPlayersColumns.Add("DisplayedAge");
+                FMRTESettings.Config.SearchPlayersColumns.Add("DisplayedTotalRating");
+                FMRTESettings.Config.SearchPlayersColumns.Add("Value");
+                FMRTESettings.Config.SearchPlayersColumns.Add("DisplayedPotentialRating");
+                FMRTESettings.Config.SearchPlayersColumns.Add("DisplayedCurrentAbility");
+                FMRTESettings.Config.SearchPlayersColumns.Add("DisplayedPotentialAbility");
+                FMRTESettings.Config.Save();
             }
-            if (AppState.beh.SearchPlayersColumns != null)
+            if (FMRTESettings.Config.SearchPlayersColumns != null)
             {
-                foreach (string property in AppState.beh.SearchPlayersColumns)
+                foreach (string property in FMRTESettings.Config.SearchPlayersColumns)
                 {
                     // Null or empty names produce no column but still occupy a slot in the saved
                     // list.
@@ -312,14 +313,14 @@ namespace CYLELIO.Pages
             // Each entry's Tag holds the stored shortlist key, which MenuPlayerAddToShortList
             // reads. The header shows the name read from it. Shortlists whose name reads back
             // empty get no entry, but the parent submenu is still added.
-            if (AppState.beh.Shortlists != null && AppState.beh.Shortlists.Count > 0)
+            if (FMRTESettings.Config.Shortlists != null && FMRTESettings.Config.Shortlists.Count > 0)
             {
                 MenuItem vsi;
                 kk = new MenuItem();
                 kk.Header = mainFrm.getString("World_Menu_AddToShortlists");
                 listPlayers.ContextMenu.Items.Add(new Separator());
 
-                foreach (string shortlistName in AppState.beh.Shortlists)
+                foreach (string shortlistName in FMRTESettings.Config.Shortlists)
                 {
                     string totalvalue=shortlists.readShortlistName(shortlistName);
 
@@ -385,7 +386,7 @@ namespace CYLELIO.Pages
         /// <param name="e">The <see cref="RoutedEventArgs"/> instance containing the event data.</param>
         private void MenuPlayerApplyCommand(object sender, System.Windows.RoutedEventArgs e)
         {
-            NORVATEC_Framework.Converters.Common.MenuPlayerApplyCommand(listPlayers, e);
+            FMRTE_Framework.Converters.Common.MenuPlayerApplyCommand(listPlayers, e);
         }
 
         /// <summary>Menus the player add to short list.</summary>
@@ -393,7 +394,7 @@ namespace CYLELIO.Pages
         /// <param name="e">The <see cref="RoutedEventArgs"/> instance containing the event data.</param>
         private void MenuPlayerAddToShortList(object sender, System.Windows.RoutedEventArgs e)
         {
-            NORVATEC_Framework.Converters.Common.MenuPlayerAddToShortList(listPlayers, e);
+            FMRTE_Framework.Converters.Common.MenuPlayerAddToShortList(listPlayers, e);
         }
 
         /// <summary>Menus the add to existing shortlist_ click.</summary>
@@ -403,7 +404,7 @@ namespace CYLELIO.Pages
         {
 
 
-            NORVATEC_Framework.Converters.Common.MenuAddToExistingShortlist_Click(listPlayers);
+            FMRTE_Framework.Converters.Common.MenuAddToExistingShortlist_Click(listPlayers);
         }
 
         /// <summary>Menus the new history point_ click.</summary>
@@ -435,7 +436,7 @@ namespace CYLELIO.Pages
         {
 
 
-            NORVATEC_Framework.Converters.Common.MenuAddToNewShortlist_Click(listPlayers);
+            FMRTE_Framework.Converters.Common.MenuAddToNewShortlist_Click(listPlayers);
         }
 
         /// <summary>Menus the copy name_ click.</summary>
@@ -452,14 +453,14 @@ namespace CYLELIO.Pages
                 {
                     Player g = (Player)o;
 
-                    NORVATEC_Framework.Converters.Common.setClipboardText(g.DisplayedName);
+                    FMRTE_Framework.Converters.Common.setClipboardText(g.DisplayedName);
 
 
                 } else if (o is Staff)
                 {
                     Staff s = (Staff)o;
 
-                    NORVATEC_Framework.Converters.Common.setClipboardText(s.DisplayedName);
+                    FMRTE_Framework.Converters.Common.setClipboardText(s.DisplayedName);
 
                 }
 
@@ -481,14 +482,14 @@ namespace CYLELIO.Pages
                     Player g = (Player)o;
 
                     // Appending string.Empty turns the numeric ID into its text.
-                    NORVATEC_Framework.Converters.Common.setClipboardText(g.ID + string.Empty);
+                    FMRTE_Framework.Converters.Common.setClipboardText(g.ID + string.Empty);
 
 
                 } else if (o is Staff)
                 {
                     Staff s = (Staff)o;
 
-                    NORVATEC_Framework.Converters.Common.setClipboardText(s.ID + string.Empty);
+                    FMRTE_Framework.Converters.Common.setClipboardText(s.ID + string.Empty);
 
                 }
             }

@@ -10,10 +10,10 @@ using System.IO;
 using System.Net;
 using System.Threading;
 using System.Xml.Serialization;
-using NORVATEC_Framework.FileIO.XML.WebNotes;
-using NORVATEC_Framework.Settings;
+using FMRTE_Framework.FileIO.XML.WebNotes;
+using FMRTE_Framework.Settings;
 
-namespace CYLELIO.windows
+namespace FMRTE_GUI.windows
 {
     public partial class windowToolTips : Window
     {
@@ -56,7 +56,7 @@ namespace CYLELIO.windows
             }
             catch (Exception ex)
             {
-                CYLELIO.mainFrm.createErrorLog(ex);
+                FMRTE_GUI.mainFrm.createErrorLog(ex);
             }
         }
 
@@ -95,7 +95,7 @@ namespace CYLELIO.windows
             }
             catch (Exception ex)
             {
-                CYLELIO.mainFrm.createErrorLog(ex);
+                FMRTE_GUI.mainFrm.createErrorLog(ex);
                 Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, new System.Windows.Threading.DispatcherOperationCallback((param0) =>
                 {
                     System.Windows.MessageBox.Show("An unexpected error occurred, please send the error.log file that was created in NORVATEC folder to support@notes-site.example", "ERROR - Data Update Thread", MessageBoxButton.OK, MessageBoxImage.Error);
@@ -222,7 +222,7 @@ namespace CYLELIO.windows
             }
             catch (Exception ex)
             {
-                CYLELIO.mainFrm.createErrorLog(ex);
+                FMRTE_GUI.mainFrm.createErrorLog(ex);
                 Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, new System.Windows.Threading.DispatcherOperationCallback((param0) =>
                 {
                     System.Windows.MessageBox.Show("An unexpected error occurred, please send the error.log file that was created in NORVATEC folder to support@notes-site.example", "ERROR - Data Update Thread", MessageBoxButton.OK, MessageBoxImage.Error);
@@ -330,7 +330,7 @@ namespace CYLELIO.windows
             }
             catch (Exception ex)
             {
-                CYLELIO.mainFrm.createErrorLog(ex);
+                FMRTE_GUI.mainFrm.createErrorLog(ex);
                 Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, new System.Windows.Threading.DispatcherOperationCallback((param0) =>
                 {
                     System.Windows.MessageBox.Show("An unexpected error occurred, please send the error.log file that was created in NORVATEC folder to support@notes-site.example", "ERROR - Data Update Thread", MessageBoxButton.OK, MessageBoxImage.Error);

@@ -4,13 +4,13 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
-using NORVATEC_Framework.GameObjects;
-using NORVATEC_Framework;
+using FMRTE_Framework.GameObjects;
+using FMRTE_Framework;
 using System.Text.RegularExpressions;
 using System.Collections;
 using System.Collections.Generic;
 
-namespace CYLELIO.windows
+namespace FMRTE_GUI.windows
 {
     /// <summary>
     /// Interaction logic for wnd_Swap.xaml

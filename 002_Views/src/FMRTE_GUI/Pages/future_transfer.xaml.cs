@@ -1,3 +1,4 @@
+using FMRTE_Framework.Settings;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;
@@ -88,7 +89,7 @@ namespace FMRTE_GUI.Pages
                 this.lblSeller.Content = currentT.Details.SellerTeam.Club.Name;
                 this.seller = currentT.Details.SellerTeam;
 
-                if(da.beh.ShowAdditionalFutureTransferInfo && currentT.Details.TransferType == FMRTE_Framework.GameObjects.TransferType.TransferOffer)
+                if(FMRTESettings.Config.ShowAdditionalFutureTransferInfo && currentT.Details.TransferType == FMRTE_Framework.GameObjects.TransferType.TransferOffer)
                 {
                     this.grpAdditionalClauses.Visibility = System.Windows.Visibility.Visible;
                     this.grpAdditionalFees.Visibility = System.Windows.Visibility.Visible;

@@ -1,3 +1,4 @@
+using FMRTE_Framework.Settings;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -453,7 +454,7 @@ namespace FMRTE_GUI.Pages
 
                 // Add-on clauses and fees are shown only when the setting allows it and the
                 // transfer is not a TransferOffer.
-                if (Settings.beh.ShowAdditionalFutureTransferInfo && currentT.Details.TransferType != TransferType.TransferOffer)
+                if (FMRTESettings.Config.ShowAdditionalFutureTransferInfo && currentT.Details.TransferType != TransferType.TransferOffer)
                 {
                     grpAdditionalClauses.Visibility = Visibility.Visible;
                     grpAdditionalFees.Visibility = Visibility.Visible;
@@ -586,14 +587,14 @@ namespace FMRTE_GUI.Pages
             menuAddToExistingShortlit.Header = mainFrm.getString("RES_1595");
             transfersList.ContextMenu.Items.Add(menuAddToExistingShortlit);
 
-            if (Settings.beh.Shortlists != null && Settings.beh.Shortlists.Count > 0)
+            if (FMRTESettings.Config.Shortlists != null && FMRTESettings.Config.Shortlists.Count > 0)
             {
                 MenuItem shortlistMenu;
                 shortlistMenu = new MenuItem();
                 shortlistMenu.Header = mainFrm.getString("RES_1596");
                 transfersList.ContextMenu.Items.Add(new Separator());
 
-                foreach (string file in Settings.beh.Shortlists)
+                foreach (string file in FMRTESettings.Config.Shortlists)
                 {
                     string slName = shortlists.readShortlistName(file);
                     // Shortlist files whose name reads as empty get no menu entry.

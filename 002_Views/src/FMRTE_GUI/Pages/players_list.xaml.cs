@@ -1,3 +1,4 @@
+using FMRTE_Framework.Settings;
 using System;
 using System.Linq;
 using System.Windows;
@@ -73,7 +74,7 @@ namespace FMRTE_GUI.Pages
         void PlayerColumns_CollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
         {
            if (e.Action ==  System.Collections.Specialized.NotifyCollectionChangedAction.Move)
-                 { FMRTE_Framework.Converters.Common.sortColumns(FMRTE_Framework.GameObjects.Global.beh.TeamPlayersColumns, e.OldStartingIndex, e.NewStartingIndex); FMRTE_Framework.GameObjects.Global.beh.Save(); }
+                 { FMRTE_Framework.Converters.Common.sortColumns(FMRTESettings.Config.TeamPlayersColumns, e.OldStartingIndex, e.NewStartingIndex); FMRTESettings.Config.Save(); }
         }
         
         /// <summary>
@@ -84,20 +85,20 @@ namespace FMRTE_GUI.Pages
             gridView1.Columns.Clear();
             // A missing or empty column list is replaced by the default set and saved at once, so
             // the page never shows zero columns.
-            if (FMRTE_Framework.GameObjects.Global.beh.TeamPlayersColumns == null || FMRTE_Framework.GameObjects.Global.beh.TeamPlayersColumns.Count == 0)
+            if (FMRTESettings.Config.TeamPlayersColumns == null || FMRTESettings.Config.TeamPlayersColumns.Count == 0)
             {
-                FMRTE_Framework.GameObjects.Global.beh.TeamPlayersColumns = new List<string>();
-                FMRTE_Framework.GameObjects.Global.beh.TeamPlayersColumns.Add(@"FormattedName");
-                FMRTE_Framework.GameObjects.Global.beh.TeamPlayersColumns.Add(@"CA");
-                FMRTE_Framework.GameObjects.Global.beh.TeamPlayersColumns.Add(@"Age");
-                FMRTE_Framework.GameObjects.Global.beh.TeamPlayersColumns.Add(@"ReformattedPosition");
-                FMRTE_Framework.GameObjects.Global.beh.TeamPlayersColumns.Add(@"Morale");
-                FMRTE_Framework.GameObjects.Global.beh.TeamPlayersColumns.Add(@"CurrentPerceivedAbilityCategoryDesc");
-                FMRTE_Framework.GameObjects.Global.beh.TeamPlayersColumns.Add(@"Inform");
-                FMRTE_Framework.GameObjects.Global.beh.TeamPlayersColumns.Add(@"ReformattedFitness");
-                FMRTE_Framework.GameObjects.Global.beh.TeamPlayersColumns.Add(@"OverallCondition");
-                FMRTE_Framework.GameObjects.Global.beh.TeamPlayersColumns.Add(@"Contract.Wage");
-                FMRTE_Framework.GameObjects.Global.beh.Save();
+                FMRTESettings.Config.TeamPlayersColumns = new List<string>();
+                FMRTESettings.Config.TeamPlayersColumns.Add(@"FormattedName");
+                FMRTESettings.Config.TeamPlayersColumns.Add(@"CA");
+                FMRTESettings.Config.TeamPlayersColumns.Add(@"Age");
+                FMRTESettings.Config.TeamPlayersColumns.Add(@"ReformattedPosition");
+                FMRTESettings.Config.TeamPlayersColumns.Add(@"Morale");
+                FMRTESettings.Config.TeamPlayersColumns.Add(@"CurrentPerceivedAbilityCategoryDesc");
+                FMRTESettings.Config.TeamPlayersColumns.Add(@"Inform");
+                FMRTESettings.Config.TeamPlayersColumns.Add(@"ReformattedFitness");
+                FMRTESettings.Config.TeamPlayersColumns.Add(@"OverallCondition");
+                FMRTESettings.Config.TeamPlayersColumns.Add(@"Contract.Wage");
+                FMRTESettings.Config.Save();
                 loadColumns();
             }
             else
@@ -255,7 +256,7 @@ namespace FMRTE_GUI.Pages
             createPlayersContextMenu();
             createCustomPresetsContextMenu();
             GridViewColumn newColumn = null;
-            foreach (string column in FMRTE_Framework.GameObjects.Global.beh.TeamPlayersColumns)
+            foreach (string column in FMRTESettings.Config.TeamPlayersColumns)
             {
                 string propertyStr = column;
                 // Null or empty entries in the saved list produce no column.
@@ -514,7 +515,7 @@ namespace FMRTE_GUI.Pages
             menuItem.Header = mainFrm.getString("AddSelectedPlayersToExistingShortlist");
             list1.ContextMenu.Items.Add(menuItem);
 
-            if (FMRTE_Framework.GameObjects.Global.beh.Shortlists != null && FMRTE_Framework.GameObjects.Global.beh.Shortlists.Count > 0)
+            if (FMRTESettings.Config.Shortlists != null && FMRTESettings.Config.Shortlists.Count > 0)
             {
                 String shortlistPath = "";
                 String shortlistName = "";
@@ -523,7 +524,7 @@ namespace FMRTE_GUI.Pages
                 list1.ContextMenu.Items.Add(new Separator());
                 // Shortlists whose name reads back empty are skipped. Each item's Tag holds the
                 // shortlist path that the add handler uses.
-                foreach (String shortlist in FMRTE_Framework.GameObjects.Global.beh.Shortlists)
+                foreach (String shortlist in FMRTESettings.Config.Shortlists)
                 {
                     shortlistPath = shortlist;
                     shortlistName = shortlists.readShortlistName(shortlistPath);

@@ -1,3 +1,4 @@
+using FMRTE_Framework.Settings;
 using FMRTE_Framework;
 using FMRTE_Framework.GameObjects;
 using System;
@@ -72,14 +73,14 @@ namespace FMRTE_GUI.Pages
             if (e.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Move)
             {
                 // Read before the shift overwrites this slot.
-                string tmp = MainWindow.beh.TeamStaffColumns[e.OldStartingIndex];
+                string tmp = FMRTESettings.Config.TeamStaffColumns[e.OldStartingIndex];
                 if (e.OldStartingIndex < e.NewStartingIndex)
                 {                    
                     for (int i = e.OldStartingIndex; i < e.NewStartingIndex; i++)
                     {
-                        MainWindow.beh.TeamStaffColumns[i] = MainWindow.beh.TeamStaffColumns[i + 1];
+                        FMRTESettings.Config.TeamStaffColumns[i] = FMRTESettings.Config.TeamStaffColumns[i + 1];
                     }
-                    MainWindow.beh.TeamStaffColumns[e.NewStartingIndex] = tmp;
+                    FMRTESettings.Config.TeamStaffColumns[e.NewStartingIndex] = tmp;
                 }
                 else
                 {
@@ -87,13 +88,13 @@ namespace FMRTE_GUI.Pages
                     // [A, D, B, C].
                     for (int i = e.OldStartingIndex; i > e.NewStartingIndex; i--)
                     {
-                        MainWindow.beh.TeamStaffColumns[i] = MainWindow.beh.TeamStaffColumns[i - 1];
+                        FMRTESettings.Config.TeamStaffColumns[i] = FMRTESettings.Config.TeamStaffColumns[i - 1];
                     }
-                    MainWindow.beh.TeamStaffColumns[e.NewStartingIndex] = tmp;
+                    FMRTESettings.Config.TeamStaffColumns[e.NewStartingIndex] = tmp;
                 }
                 // Saved at once; updateGrid reads this list back as the club column order on the
                 // next load.
-                MainWindow.beh.Save();
+                FMRTESettings.Config.Save();
             }
         }
         #endregion
@@ -398,31 +399,31 @@ namespace FMRTE_GUI.Pages
             List<string> columnsList = null;
             if(IsNationTeam)
             {
-                if(MainWindow.beh.NationStaffColumns == null || MainWindow.beh.NationStaffColumns.Count == 0)
+                if(FMRTESettings.Config.NationStaffColumns == null || FMRTESettings.Config.NationStaffColumns.Count == 0)
                 {
-                    MainWindow.beh.NationStaffColumns = new List<string>();
-                    MainWindow.beh.NationStaffColumns.Add("Name");
-                    MainWindow.beh.NationStaffColumns.Add("Birth_Date");
-                    MainWindow.beh.NationStaffColumns.Add("Nationality");
-                    MainWindow.beh.NationStaffColumns.Add("NationalJob");
-                    MainWindow.beh.NationStaffColumns.Add("List1");
-                    MainWindow.beh.Save();
+                    FMRTESettings.Config.NationStaffColumns = new List<string>();
+                    FMRTESettings.Config.NationStaffColumns.Add("Name");
+                    FMRTESettings.Config.NationStaffColumns.Add("Birth_Date");
+                    FMRTESettings.Config.NationStaffColumns.Add("Nationality");
+                    FMRTESettings.Config.NationStaffColumns.Add("NationalJob");
+                    FMRTESettings.Config.NationStaffColumns.Add("List1");
+                    FMRTESettings.Config.Save();
                 }
-                columnsList = MainWindow.beh.NationStaffColumns;
+                columnsList = FMRTESettings.Config.NationStaffColumns;
             }
             else
             {
-                if (MainWindow.beh.TeamStaffColumns == null || MainWindow.beh.TeamStaffColumns.Count == 0)
+                if (FMRTESettings.Config.TeamStaffColumns == null || FMRTESettings.Config.TeamStaffColumns.Count == 0)
                 {
-                    MainWindow.beh.TeamStaffColumns = new List<string>();
-                    MainWindow.beh.TeamStaffColumns.Add("Name");
-                    MainWindow.beh.TeamStaffColumns.Add("Nationality");
-                    MainWindow.beh.TeamStaffColumns.Add("Birth_Date");
-                    MainWindow.beh.TeamStaffColumns.Add("Job");
-                    MainWindow.beh.TeamStaffColumns.Add("List1");
-                    MainWindow.beh.Save();
+                    FMRTESettings.Config.TeamStaffColumns = new List<string>();
+                    FMRTESettings.Config.TeamStaffColumns.Add("Name");
+                    FMRTESettings.Config.TeamStaffColumns.Add("Nationality");
+                    FMRTESettings.Config.TeamStaffColumns.Add("Birth_Date");
+                    FMRTESettings.Config.TeamStaffColumns.Add("Job");
+                    FMRTESettings.Config.TeamStaffColumns.Add("List1");
+                    FMRTESettings.Config.Save();
                 }
-                columnsList = MainWindow.beh.TeamStaffColumns;
+                columnsList = FMRTESettings.Config.TeamStaffColumns;
             }
             if(columnsList != null)
             {

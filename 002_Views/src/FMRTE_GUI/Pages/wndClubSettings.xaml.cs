@@ -1,3 +1,4 @@
+using FMRTE_Framework.Settings;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
@@ -124,9 +125,9 @@ namespace FMRTE_GUI.Pages
         {
             // Saved tags containing a dot are TypeName.PropertyName entries from a grouped
             // sub-property; the others are plain Player property names.
-            if (da.beh.TeamPlayersColumns != null)
+            if (FMRTESettings.Config.TeamPlayersColumns != null)
             {
-                foreach (string column in da.beh.TeamPlayersColumns)
+                foreach (string column in FMRTESettings.Config.TeamPlayersColumns)
                 {
                     if (column != null && column != string.Empty)
                     {
@@ -245,15 +246,15 @@ namespace FMRTE_GUI.Pages
                 }
             }
             // The saved list is replaced wholesale, not merged.
-            da.beh.TeamPlayersColumns = null;
-            da.beh.TeamPlayersColumns = new List<string>();
+            FMRTESettings.Config.TeamPlayersColumns = null;
+            FMRTESettings.Config.TeamPlayersColumns = new List<string>();
             foreach (string col in columns)
             {
                 if (col != string.Empty && col != null)
-                    da.beh.TeamPlayersColumns.Add(col);
+                    FMRTESettings.Config.TeamPlayersColumns.Add(col);
             }
 
-            da.beh.Save();
+            FMRTESettings.Config.Save();
             return mainFrm.getString("tipStatusBarSaved");
         }
 

@@ -1,3 +1,4 @@
+using FMRTE_Framework.Settings;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -128,8 +129,8 @@ namespace FMRTE_GUI.Pages
         /// </summary>
         private void loadSavedSettings()
         {
-            if (da.beh.SearchPlayersColumns != null)
-                foreach (string s in da.beh.SearchPlayersColumns)
+            if (FMRTESettings.Config.SearchPlayersColumns != null)
+                foreach (string s in FMRTESettings.Config.SearchPlayersColumns)
                 {
                     ListBoxItem lbi;
                     if (s == null || (s == string.Empty))
@@ -166,9 +167,9 @@ namespace FMRTE_GUI.Pages
                         tvi.Visibility = Visibility.Collapsed;
                 }
 
-            if (da.beh.SearchStaffColumns != null)
+            if (FMRTESettings.Config.SearchStaffColumns != null)
             {
-                foreach (string s in da.beh.SearchStaffColumns)
+                foreach (string s in FMRTESettings.Config.SearchStaffColumns)
                 {
                     ListBoxItem lbi;
 
@@ -198,9 +199,9 @@ namespace FMRTE_GUI.Pages
                 }
             }
 
-            if (da.beh.SearchClubsColumns != null)
+            if (FMRTESettings.Config.SearchClubsColumns != null)
             {
-                foreach (string s in da.beh.SearchClubsColumns)
+                foreach (string s in FMRTESettings.Config.SearchClubsColumns)
                 {
                     ListBoxItem lbi;
 
@@ -426,16 +427,16 @@ namespace FMRTE_GUI.Pages
                 if ((listSelectedClub.Items[i] as ListBoxItem).Tag != null)
                     columns[i] = (string)(listSelectedClub.Items[i] as ListBoxItem).Tag;
             }
-            da.beh.SearchClubsColumns = null;
-            da.beh.SearchClubsColumns = new List<string>();
+            FMRTESettings.Config.SearchClubsColumns = null;
+            FMRTESettings.Config.SearchClubsColumns = new List<string>();
 
             foreach (string s in columns)
             {
                 if (s != string.Empty)
                     if (s != null)
-                        da.beh.SearchClubsColumns.Add(s);
+                        FMRTESettings.Config.SearchClubsColumns.Add(s);
             }
-            da.beh.Save();
+            FMRTESettings.Config.Save();
         }
 
         private void saveStaffColumns()
@@ -447,16 +448,16 @@ namespace FMRTE_GUI.Pages
                 if ((listSelectedStaff.Items[i] as ListBoxItem).Tag != null)
                     columns[i] = (string)(listSelectedStaff.Items[i] as ListBoxItem).Tag;
             }
-            da.beh.SearchStaffColumns = null;
-            da.beh.SearchStaffColumns = new List<string>();
+            FMRTESettings.Config.SearchStaffColumns = null;
+            FMRTESettings.Config.SearchStaffColumns = new List<string>();
 
             foreach (string s in columns)
             {
                 if (s != string.Empty)
                     if (s != null)
-                        da.beh.SearchStaffColumns.Add(s);
+                        FMRTESettings.Config.SearchStaffColumns.Add(s);
             }
-            da.beh.Save();
+            FMRTESettings.Config.Save();
         }
 
         private void savePlayerColumns()
@@ -468,16 +469,16 @@ namespace FMRTE_GUI.Pages
                 if ((listSelected.Items[i] as ListBoxItem).Tag != null)
                     columns[i] = (string)(listSelected.Items[i] as ListBoxItem).Tag;
             }
-            da.beh.SearchPlayersColumns = null;
-            da.beh.SearchPlayersColumns = new List<string>();
+            FMRTESettings.Config.SearchPlayersColumns = null;
+            FMRTESettings.Config.SearchPlayersColumns = new List<string>();
 
             foreach (string s in columns)
             {
                 if (s != string.Empty)
                     if (s != null)
-                        da.beh.SearchPlayersColumns.Add(s);
+                        FMRTESettings.Config.SearchPlayersColumns.Add(s);
             }
-            da.beh.Save();
+            FMRTESettings.Config.Save();
         }
 
         /// <summary>

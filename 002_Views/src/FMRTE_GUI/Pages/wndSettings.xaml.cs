@@ -38,9 +38,9 @@ namespace FMRTE_GUI.Pages
     {
       try
       {
-        if (da.beh.SkinInUse == null || da.beh.SkinInUse == string.Empty)
+        if (FMRTESettings.Config.SkinInUse == null || FMRTESettings.Config.SkinInUse == string.Empty)
         {
-          da.beh.SkinInUse = "Skins/Next";
+          FMRTESettings.Config.SkinInUse = "Skins/Next";
         }
 
         cmbSkin.Items.Clear();
@@ -61,7 +61,7 @@ namespace FMRTE_GUI.Pages
         // Set the current skin
         for (int i = 0; i < cmbSkin.Items.Count; i++)
         {
-          if (((SkinInfo)cmbSkin.Items[i]).Path.Equals(da.beh.SkinInUse, StringComparison.InvariantCultureIgnoreCase))
+          if (((SkinInfo)cmbSkin.Items[i]).Path.Equals(FMRTESettings.Config.SkinInUse, StringComparison.InvariantCultureIgnoreCase))
           {
             cmbSkin.SelectedIndex = i;
             break;
@@ -102,13 +102,13 @@ namespace FMRTE_GUI.Pages
     private void fillCurrencyCombo()
     {
       cmbCurrency.Items.Clear();
-      foreach (Currency currency in da.beh.Currencies)
+      foreach (Currency currency in FMRTESettings.Config.Currencies)
       {
         cmbCurrency.Items.Add(currency);
       }
-      if (da.beh.Currency != null)
+      if (FMRTESettings.Config.Currency != null)
       {
-        cmbCurrency.SelectedItem = da.beh.Currency;
+        cmbCurrency.SelectedItem = FMRTESettings.Config.Currency;
       }
       else if (cmbCurrency.Items.Count > 0)
       {
@@ -127,11 +127,11 @@ namespace FMRTE_GUI.Pages
       this.cmbShortDistance.SelectedValuePath = "Key";
       this.cmbShortDistance.DisplayMemberPath = "Value";
 
-      if (da.beh.Distance == FMRTE_Framework.Settings.EnumDistance.Yards)
+      if (FMRTESettings.Config.Distance == FMRTE_Framework.Settings.EnumDistance.Yards)
       {
         cmbShortDistance.SelectedValue = FMRTE_Framework.Settings.EnumDistance.Yards;
       }
-      else if (da.beh.Distance == FMRTE_Framework.Settings.EnumDistance.Meters)
+      else if (FMRTESettings.Config.Distance == FMRTE_Framework.Settings.EnumDistance.Meters)
       {
         cmbShortDistance.SelectedValue = FMRTE_Framework.Settings.EnumDistance.Meters;
       }
@@ -148,7 +148,7 @@ namespace FMRTE_GUI.Pages
       this.cmbWages.Items.Add(new KeyValuePair<FMRTE_Framework.Settings.EnumWages, string>(FMRTE_Framework.Settings.EnumWages.Yearly, mainFrm.getString("purchaseDate_Yearly", "purchaseDate")));
       this.cmbWages.SelectedValuePath = "Key";
       this.cmbWages.DisplayMemberPath = "Value";
-      this.cmbWages.SelectedValue = da.beh.Wages;
+      this.cmbWages.SelectedValue = FMRTESettings.Config.Wages;
     }
 
     /// <summary>
@@ -163,7 +163,7 @@ namespace FMRTE_GUI.Pages
       cmbLang.DisplayMemberPath = "LangName";
       cmbLang.SelectedValuePath = "FileName";
 
-      cmbLang.SelectedValue = AppDomain.CurrentDomain.BaseDirectory + "lang\\" + da.beh.Language;
+      cmbLang.SelectedValue = AppDomain.CurrentDomain.BaseDirectory + "lang\\" + FMRTESettings.Config.Language;
 
       refreshLangInfo();
     }
@@ -236,10 +236,10 @@ namespace FMRTE_GUI.Pages
         fillWagesCombo();
         loadSkinsInfo();
 
-        chkDebugMode.IsChecked = da.beh.DebugMode;
-        chkFreezeAtStartup.IsChecked = da.beh.FreezePlayersAtStartup;
-        chkShowAdditionalFutureTransferInfo.IsChecked = da.beh.ShowAdditionalFutureTransferInfo;
-        chkAlwaysReloadScreen.IsChecked = da.beh.AlwaysReloadScreens;
+        chkDebugMode.IsChecked = FMRTESettings.Config.DebugMode;
+        chkFreezeAtStartup.IsChecked = FMRTESettings.Config.FreezePlayersAtStartup;
+        chkShowAdditionalFutureTransferInfo.IsChecked = FMRTESettings.Config.ShowAdditionalFutureTransferInfo;
+        chkAlwaysReloadScreen.IsChecked = FMRTESettings.Config.AlwaysReloadScreens;
       }
       catch (Exception)
       {
@@ -260,23 +260,23 @@ namespace FMRTE_GUI.Pages
       btnCheckForUpdates.Visibility = Visibility.Collapsed;
       btnUpdateFMRTE.Visibility = Visibility.Collapsed;
 
-      if (false == da.beh.NewVersionAvailable)
+      if (false == FMRTESettings.Config.NewVersionAvailable)
       {
         btnCheckForUpdates.Visibility = Visibility.Visible;
 
-        if (DateTime.Now.Subtract(da.beh.LastTimeCheckedVersion).Days >= 7)
+        if (DateTime.Now.Subtract(FMRTESettings.Config.LastTimeCheckedVersion).Days >= 7)
         {
           lblFMRTENewVersionAvailable.Text = "Click the button to check for new updates!";
         }
         else
         {
-          lblFMRTEIsUpToDate.Text = "Last time checked (" + da.beh.LastTimeCheckedVersion.ToShortDateString() +
-            " - " + da.beh.LastTimeCheckedVersion.ToShortTimeString() + ") you had the latest version installed.";
+          lblFMRTEIsUpToDate.Text = "Last time checked (" + FMRTESettings.Config.LastTimeCheckedVersion.ToShortDateString() +
+            " - " + FMRTESettings.Config.LastTimeCheckedVersion.ToShortTimeString() + ") you had the latest version installed.";
         }
       }
       else
       {
-        lblFMRTENewVersionAvailable.Text = @"A new version is available. '" + da.beh.LatestVersionAvailable +
+        lblFMRTENewVersionAvailable.Text = @"A new version is available. '" + FMRTESettings.Config.LatestVersionAvailable +
           "' Click the button to download the new version.";
 
         btnUpdateFMRTE.Visibility = Visibility.Visible;
@@ -405,37 +405,37 @@ namespace FMRTE_GUI.Pages
     {
       if (cmbCurrency.SelectedItem != null)
       {
-        da.beh.Currency = (Currency)cmbCurrency.SelectedItem;
+        FMRTESettings.Config.Currency = (Currency)cmbCurrency.SelectedItem;
       }
       if (chkFreezeAtStartup.IsChecked != null)
       {
-        da.beh.FreezePlayersAtStartup = chkFreezeAtStartup.IsChecked.Value;
+        FMRTESettings.Config.FreezePlayersAtStartup = chkFreezeAtStartup.IsChecked.Value;
       }
       if (chkShowAdditionalFutureTransferInfo.IsChecked != null)
       {
-        da.beh.ShowAdditionalFutureTransferInfo = chkShowAdditionalFutureTransferInfo.IsChecked.Value;
+        FMRTESettings.Config.ShowAdditionalFutureTransferInfo = chkShowAdditionalFutureTransferInfo.IsChecked.Value;
       }
       if (chkAlwaysReloadScreen.IsChecked != null)
       {
-        da.beh.AlwaysReloadScreens = chkAlwaysReloadScreen.IsChecked.Value;
+        FMRTESettings.Config.AlwaysReloadScreens = chkAlwaysReloadScreen.IsChecked.Value;
       }
       if (chkDebugMode.IsChecked != null)
       {
-        da.beh.DebugMode = chkDebugMode.IsChecked.Value;
+        FMRTESettings.Config.DebugMode = chkDebugMode.IsChecked.Value;
       }
       if (cmbWages.SelectedItem != null)
       {
-        da.beh.Wages = (FMRTE_Framework.Settings.EnumWages)cmbWages.SelectedValue;
+        FMRTESettings.Config.Wages = (FMRTE_Framework.Settings.EnumWages)cmbWages.SelectedValue;
       }
       if (cmbShortDistance.SelectedItem != null)
       {
         if ((FMRTE_Framework.Settings.EnumDistance)cmbShortDistance.SelectedValue == FMRTE_Framework.Settings.EnumDistance.Yards)
         {
-          da.beh.Distance = FMRTE_Framework.Settings.EnumDistance.Yards;
+          FMRTESettings.Config.Distance = FMRTE_Framework.Settings.EnumDistance.Yards;
         }
         else if ((FMRTE_Framework.Settings.EnumDistance)cmbShortDistance.SelectedValue == FMRTE_Framework.Settings.EnumDistance.Meters)
         {
-          da.beh.Distance = FMRTE_Framework.Settings.EnumDistance.Meters;
+          FMRTESettings.Config.Distance = FMRTE_Framework.Settings.EnumDistance.Meters;
         }
       }
       // Saves the language
@@ -447,8 +447,8 @@ namespace FMRTE_GUI.Pages
         if (provider != null)
         {
           FileInfo file2 = new FileInfo(cmbLang.SelectedValue as string);
-          da.beh.Language = file2.Name;
-          provider.Source = new Uri(@"lang/" + da.beh.Language, UriKind.Absolute);
+          FMRTESettings.Config.Language = file2.Name;
+          provider.Source = new Uri(@"lang/" + FMRTESettings.Config.Language, UriKind.Absolute);
         }
       }
       catch (Exception)
@@ -461,9 +461,9 @@ namespace FMRTE_GUI.Pages
         if (cmbSkin.SelectedItem != null && cmbSkin.SelectedItem is SkinInfo)
         {
           SkinInfo info = (SkinInfo)cmbSkin.SelectedItem;
-          if (!da.beh.SkinInUse.Equals(info.Path, StringComparison.InvariantCultureIgnoreCase))
+          if (!FMRTESettings.Config.SkinInUse.Equals(info.Path, StringComparison.InvariantCultureIgnoreCase))
           {
-            da.beh.SkinInUse = info.Path;
+            FMRTESettings.Config.SkinInUse = info.Path;
             if (System.Windows.Application.Current.MainWindow is mainFrm)
             {
               ((mainFrm)System.Windows.Application.Current.MainWindow).reloadSkin(false);
@@ -475,7 +475,7 @@ namespace FMRTE_GUI.Pages
       {
       }
 
-      da.beh.Save();
+      FMRTESettings.Config.Save();
       return mainFrm.getString("TabSettings");
     }
     
@@ -534,8 +534,8 @@ namespace FMRTE_GUI.Pages
     /// <param name="e">The <see cref="System.Windows.RoutedEventArgs"/> instance containing the event data.</param>
     private void btnRestoreSettings_Click(object sender, System.Windows.RoutedEventArgs e)
     {
-      da.beh.Reset();
-      da.beh.Save();
+      FMRTESettings.Config.Reset();
+      FMRTESettings.Config.Save();
       load(0);
     }
 

@@ -1,3 +1,4 @@
+using FMRTE_Framework.Settings;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -100,7 +101,7 @@ namespace FMRTE_GUI.Pages
             try
             {
                 this.fillTree();
-                this.chkIncreaseAttributes.IsChecked = FMRTE_Framework.VersionInfo.beh.FreezeAttributesCanIncrease;
+                this.chkIncreaseAttributes.IsChecked = FMRTESettings.Config.FreezeAttributesCanIncrease;
                 this.loadSavedSettings();
             }
             catch (Exception ex)
@@ -112,10 +113,10 @@ namespace FMRTE_GUI.Pages
         private void loadSavedSettings()
         {
             // A null list means nothing was saved, so the list box is left as it is.
-            if (VersionInfo.beh.FreezerIgnorePlayerAttributes != null)
+            if (FMRTESettings.Config.FreezerIgnorePlayerAttributes != null)
             {
                 this.listSelected.Items.Clear();
-                foreach (string curItem in VersionInfo.beh.FreezerIgnorePlayerAttributes)
+                foreach (string curItem in FMRTESettings.Config.FreezerIgnorePlayerAttributes)
                 {
                     if ((curItem != null) && (curItem != string.Empty))
                     {
@@ -256,22 +257,22 @@ namespace FMRTE_GUI.Pages
             // Clear the list so that if the user
             // clicks save without clicking load first
             // it won't break anything
-            VersionInfo.beh.FreezerIgnorePlayerAttributes = null;
+            FMRTESettings.Config.FreezerIgnorePlayerAttributes = null;
             // The saved list is rebuilt in list box order, so the order the user arranged with
             // Up/Down is what gets stored.
-            VersionInfo.beh.FreezerIgnorePlayerAttributes = new List<string>();
+            FMRTESettings.Config.FreezerIgnorePlayerAttributes = new List<string>();
             // Add all items to the actual save list
             foreach (String s in ToRemove)
             {
                 if ((s != string.Empty) && (s != null))
-                { VersionInfo.beh.FreezerIgnorePlayerAttributes.Add(s); }
+                { FMRTESettings.Config.FreezerIgnorePlayerAttributes.Add(s); }
             }
             // Save the can't increase value
             if (this.chkIncreaseAttributes.IsChecked.HasValue)
             {
-                VersionInfo.beh.FreezeAttributesCanIncrease = this.chkIncreaseAttributes.IsChecked.Value;
+                FMRTESettings.Config.FreezeAttributesCanIncrease = this.chkIncreaseAttributes.IsChecked.Value;
             }
-            VersionInfo.beh.Save();
+            FMRTESettings.Config.Save();
             string user_msg = mainFrm.getString("Settings/SaveToBehaviourFile.Content");
             return user_msg;
         }

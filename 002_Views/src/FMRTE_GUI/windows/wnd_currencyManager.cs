@@ -1,3 +1,4 @@
+using FMRTE_Framework.Settings;
 using System.CodeDom.Compiler;
 using System;
 using System.Collections.Generic;
@@ -101,13 +102,13 @@ namespace FMRTE_GUI.windows
 		private void fillCurrencyCombo()
 		{
 			this.cmbCurrency.Items.Clear();
-			foreach (Currency currency in da.beh.Currencies)
+			foreach (Currency currency in FMRTESettings.Config.Currencies)
 			{
 				this.cmbCurrency.Items.Add(currency);
 			}
-			if (da.beh.Currency != null)
+			if (FMRTESettings.Config.Currency != null)
 			{
-				this.cmbCurrency.SelectedItem = da.beh.Currency;
+				this.cmbCurrency.SelectedItem = FMRTESettings.Config.Currency;
 			}
 		}
 
@@ -123,7 +124,7 @@ namespace FMRTE_GUI.windows
 		{
 			try
 			{
-				if (this.cmbCurrency.Items.Count == 1 || da.beh.Currencies.Count == 1)
+				if (this.cmbCurrency.Items.Count == 1 || FMRTESettings.Config.Currencies.Count == 1)
 				{
 					MessageBox.Show(gj.cig(-748126153), gj.cig(-748033575), MessageBoxButton.OK, MessageBoxImage.Asterisk);
 				}
@@ -131,12 +132,12 @@ namespace FMRTE_GUI.windows
 				{
 					if (this.cmbCurrency.SelectedItem != null)
 					{
-						da.beh.Currencies.Remove((Currency)this.cmbCurrency.SelectedItem);
-						if (da.beh.Currency == null)
+						FMRTESettings.Config.Currencies.Remove((Currency)this.cmbCurrency.SelectedItem);
+						if (FMRTESettings.Config.Currency == null)
 						{
-							da.beh.Currency = da.beh.Currencies[0];
+							FMRTESettings.Config.Currency = FMRTESettings.Config.Currencies[0];
 						}
-						da.beh.Save();
+						FMRTESettings.Config.Save();
 					}
 					this.fillCurrencyCombo();
 					this.cmbCurrency.SelectedIndex = 0;
@@ -169,17 +170,17 @@ namespace FMRTE_GUI.windows
 				{
 					this.currentC.Value = 1.0;
 				}
-				Currency currency = da.beh.Currencies.Find((Currency p) => p.Name == this.txtName.Text);
+				Currency currency = FMRTESettings.Config.Currencies.Find((Currency p) => p.Name == this.txtName.Text);
 				if (currency == null)
 				{
-					da.beh.Currencies.Add(this.currentC);
+					FMRTESettings.Config.Currencies.Add(this.currentC);
 				}
 				else
 				{
 					currency.Value = this.currentC.Value;
 					currency.Symbol = this.currentC.Symbol;
 				}
-				da.beh.Save();
+				FMRTESettings.Config.Save();
 				this.fillCurrencyCombo();
 			}
 			catch (Exception ex)

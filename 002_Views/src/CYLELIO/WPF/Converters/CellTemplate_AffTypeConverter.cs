@@ -5,7 +5,7 @@ using System.Windows.Data;
 using System.Windows.Media;
 using System.Globalization;
 
-namespace CYLELIO.WPF.Converters {
+namespace FMRTE_GUI.WPF.Converters {
     /// <summary>
     /// The resource key is built from the enum member name, e.g. a member X gives
     /// "UI_GeneralManager_AffTypeXMainText". Renaming a member changes the key it looks up. value
@@ -33,11 +33,11 @@ namespace CYLELIO.WPF.Converters {
     /// <summary>
     /// Same key pattern with "UI_GeneralManager_KitNumber"; value must be a boxed KitNumber.
     /// </summary>
-    [ValueConversion(typeof(NORVATEC_Framework.GameObjects.KitNumber), typeof(string))]
+    [ValueConversion(typeof(FMRTE_Framework.GameObjects.KitNumber), typeof(string))]
     public class CellTemplate_kitNumberConverter : IValueConverter {
         public object Convert(object value, Type targetType,
             object parameter, CultureInfo culture) {
-            NORVATEC_Framework.GameObjects.KitNumber kitNumber = (NORVATEC_Framework.GameObjects.KitNumber)value;
+            FMRTE_Framework.GameObjects.KitNumber kitNumber = (FMRTE_Framework.GameObjects.KitNumber)value;
             return mainFrm.getString("UI_GeneralManager_KitNumber" + kitNumber.ToString() + "MainText");
         }
 
@@ -53,11 +53,11 @@ namespace CYLELIO.WPF.Converters {
     /// <summary>
     /// Same key pattern with "UI_GeneralManager_KitType"; value must be a boxed KitTypes.
     /// </summary>
-    [ValueConversion(typeof(NORVATEC_Framework.GameObjects.KitTypes), typeof(string))]
+    [ValueConversion(typeof(FMRTE_Framework.GameObjects.KitTypes), typeof(string))]
     public class CellTemplate_kitTypeConverter : IValueConverter {
         public object Convert(object value, Type targetType,
             object parameter, CultureInfo culture) {
-            NORVATEC_Framework.GameObjects.KitTypes kitType = (NORVATEC_Framework.GameObjects.KitTypes)value;
+            FMRTE_Framework.GameObjects.KitTypes kitType = (FMRTE_Framework.GameObjects.KitTypes)value;
             return mainFrm.getString("UI_GeneralManager_KitType" + kitType.ToString() + "MainText");
         }
 
@@ -74,11 +74,11 @@ namespace CYLELIO.WPF.Converters {
     /// <summary>
     /// Same key pattern with "UI_GeneralManager_PlayerClause"; value must be a boxed ClauseType.
     /// </summary>
-    [ValueConversion(typeof(NORVATEC_Framework.GameObjects.ClauseType), typeof(string))]
+    [ValueConversion(typeof(FMRTE_Framework.GameObjects.ClauseType), typeof(string))]
     public class CellTemplate_PlayerClauseConverter : IValueConverter {
         public object Convert(object value, Type targetType,
             object parameter, CultureInfo culture) {
-            NORVATEC_Framework.GameObjects.ClauseType clauseType = (NORVATEC_Framework.GameObjects.ClauseType)value;
+            FMRTE_Framework.GameObjects.ClauseType clauseType = (FMRTE_Framework.GameObjects.ClauseType)value;
             return mainFrm.getString("UI_GeneralManager_PlayerClause" + clauseType.ToString() + "MainText");
         }
 
