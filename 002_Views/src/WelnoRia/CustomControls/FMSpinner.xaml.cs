@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 
-namespace WelnoRia.CustomControls
+namespace FMRTE_GUI.CustomControls
 {
     /// <summary>
     /// Tells the spinner whether to step the value up, step it down or replace it.

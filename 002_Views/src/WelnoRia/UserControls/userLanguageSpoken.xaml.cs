@@ -5,7 +5,7 @@ using FMRTE_Framework;
 using FMRTE_Framework.GameObjects;
 using FMRTE_Framework.DataManagment;
 
-namespace WelnoRia.UserControls
+namespace FMRTE_GUI.UserControls
 {
     /// <summary>
     /// Interaction logic for userLanguageSpoken.xaml

@@ -8,7 +8,7 @@ using FMRTE_Framework.GameObjects;
 using FMRTE_Framework.DataManagment;
 using System.Windows.Controls.Primitives;
 
-namespace WelnoRia.UserControls
+namespace FMRTE_GUI.UserControls
 {
     /// <summary>
     /// Interaction logic for userNationsTreatedAsUE.xaml

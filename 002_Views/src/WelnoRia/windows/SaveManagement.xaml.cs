@@ -3,9 +3,8 @@ using FMRTE_Framework.Exceptions;
 using FMRTE_Framework.Offsets;
 using System.Windows;
 using System.Windows.Controls;
-using WelnoRia.viewmodels;
 
-namespace WelnoRia.windows
+namespace FMRTE_GUI.windows
 {
     /// <summary>
     /// The kind of object a mass filter applies to. The default value is Player.

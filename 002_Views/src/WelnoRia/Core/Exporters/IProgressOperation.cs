@@ -5,7 +5,7 @@
  */
 using System;
 
-namespace WelnoRia.Core.Exporters
+namespace FMRTE_GUI.Core.Exporters
 {
     public interface IProgressOperation
     {
