@@ -177,7 +177,7 @@ namespace FMRTE_GUI
         /// The item is ignored, and callers pass null. Each call adds another About tab, because
         /// nothing checks for an existing one.
         /// </summary>
-        private void addAboutTab(object item)
+        private void addAboutTab(object item = null)
         {
             TabControl aboutTabControl = new TabControl();
             aboutTabControl.Background = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromScRgb(0, 255, 255, 255));

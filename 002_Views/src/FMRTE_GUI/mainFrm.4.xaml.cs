@@ -433,7 +433,7 @@ namespace FMRTE_GUI {
                 // The title reads lblBuild before the skin suffix is appended on the next line, so
                 // the title never shows the skin.
                 this.Title = "FM Real Time Editor :: " + this.lblBuild.Content + " :: by Vintor";
-                this.lblBuild.Content = this.lblBuild.Content + this.getString(" :: Skin: ") + CurrentThemePath;
+                this.lblBuild.Content = this.lblBuild.Content + getString(" :: Skin: ") + CurrentThemePath;
 
 
                 // The UI is reset before the workers start, so their dialogs open over a finished

@@ -185,13 +185,13 @@ namespace FMRTE_GUI {
                 #region load external file
                 if (xmlData != null) {
                     xmlData.IsAsynchronous = false;
-                    xmlData.Source = new Uri("../Data/Language/" + FMRTESettings.Config.Language, UriKind.Absolute);
+                    xmlData.Source = new Uri(AppDomain.CurrentDomain.BaseDirectory + "Data/Language/" + FMRTESettings.Config.Language, UriKind.Absolute);
                 }
 
                 xmlData = Application.Current.TryFindResource("langFile") as XmlDataProvider;
                 if (xmlData != null) {
                     xmlData.IsAsynchronous = false;
-                    xmlData.Source = new Uri("../Data/Language/" + FMRTESettings.Config.Language, UriKind.Absolute);
+                    xmlData.Source = new Uri(AppDomain.CurrentDomain.BaseDirectory + "Data/Language/" + FMRTESettings.Config.Language, UriKind.Absolute);
                 }
 
                 string langVersion = getString("/Elements/Language/Version/@Value", true);
@@ -214,14 +214,14 @@ namespace FMRTE_GUI {
             XmlDataProvider xmlData = Application.Current.TryFindResource("langFile") as XmlDataProvider;
             if (xmlData != null) {
                 xmlData.IsAsynchronous = false;
-                xmlData.Source = new Uri("../Data/Language/English.xml", UriKind.Absolute);
+                xmlData.Source = new Uri(AppDomain.CurrentDomain.BaseDirectory + "Data/Language/English.xml", UriKind.Absolute);
             }
 
             xmlData = this.TryFindResource("langFile") as XmlDataProvider;
 
             if (xmlData != null) {
                 xmlData.IsAsynchronous = false;
-                xmlData.Source = new Uri("../Data/Language/English.xml", UriKind.Absolute);
+                xmlData.Source = new Uri(AppDomain.CurrentDomain.BaseDirectory + "Data/Language/English.xml", UriKind.Absolute);
             }
 
             FMRTESettings.Config.Save();

@@ -164,7 +164,7 @@ namespace FMRTE_GUI
 
         public static string getFullThemePath
         {
-            get { return System.IO.Path.Combine( AppSettings.GetApplicationPath(), CurrentThemePath ); }
+            get { return System.IO.Path.Combine( AppDomain.CurrentDomain.BaseDirectory, CurrentThemePath ); }
         }
 
         public static string CurrentThemePath
@@ -217,14 +217,14 @@ namespace FMRTE_GUI
 
                 try
                 {
-                    Uri uri = new Uri( @"" + CurrentThemePath + "", UriKind.Absolute ); // throws exception if the file is not found
+                    Uri uri = new Uri( getFullThemePath, UriKind.Absolute ); // throws exception if the file is not found
                     dic.Source = uri;
                 }
                 catch ( Exception )
                 {
                     // Reset to default theme
-                    FMRTESettings.Config.SkinInUse = "Skins\\Default\\styles.xaml";
-                    Uri uri = new Uri( @"" + CurrentThemePath + "", UriKind.Absolute );
+                    FMRTESettings.Config.SkinInUse = "Default\\styles.xaml";
+                    Uri uri = new Uri( getFullThemePath, UriKind.Absolute );
                     dic.Source = uri;
                 }
 
