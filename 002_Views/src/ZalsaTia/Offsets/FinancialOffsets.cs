@@ -1,4 +1,4 @@
-namespace ZalsaTia.Offsets
+namespace FMRTE_Framework.Offsets
 {
     /// <summary>
     /// Offsets of finance fields in game memory. The fields are static, so whichever set method ran
@@ -32,6 +32,12 @@ namespace ZalsaTia.Offsets
         /// Stays -1 until setFM_10_2_0 or setFM_11_0_0 assigns it.
         /// </summary>
         public static short CorporateFacilities = -1;
+
+        /// <summary>
+        /// No version in the tree gives these values, so they stay 0.
+        /// </summary>
+        public static short Club, EmbargoAppealDate, StadiumRentalPerYear, JuniorCoaching, YouthRecruitment;
+
 
         /// <summary>
         /// Restores the values the fields start with.
