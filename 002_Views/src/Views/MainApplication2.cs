@@ -1,10 +1,10 @@
 using System;
+using Fmrte.Mvvm.ViewModels.User;
 using System.CodeDom.Compiler;
 using System.Diagnostics;
 using System.Net.Http;
 using System.Windows;
 using Norvatec.Framework.IO.Http.OAuth;
-using Fmrte.Mvvm.ViewModels.User;
 using Norvatec.Windows.Wpf.Windows;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;

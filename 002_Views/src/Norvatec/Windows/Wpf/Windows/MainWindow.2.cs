@@ -1,13 +1,13 @@
 #pragma warning disable CS0109
 
 using System;
-using System.Diagnostics;
-using System.Threading;
-using System.Threading.Tasks;
 using Fmrte.Mvvm.FavoritesMenu;
 using Fmrte.Mvvm.ViewModels;
 using Fmrte.Mvvm.ViewModels.Favorites;
 using Fmrte.Mvvm.ViewModels.Shortlists;
+using System.Diagnostics;
+using System.Threading;
+using System.Threading.Tasks;
 using Views;
 
 namespace Norvatec.Windows.Wpf.Windows
@@ -22,7 +22,7 @@ namespace Norvatec.Windows.Wpf.Windows
             loader.Owner = this;
             loader.folder = folder;
 
-            DispatcherAccessor.Current.PerformWithLoadingScreen(
+            DispatcherAccessor.Current.ShowLoading(
                 new Action<LoadingViewModel, CancellationToken>(loader.LoadFolderAsync),
                 null);
         }
@@ -105,7 +105,7 @@ namespace Norvatec.Windows.Wpf.Windows
         private object ResolveItem(object argument)
         {
             object result = null;
-            this.RestoreState();
+            this.ResetUi();
             return result;
         }
 

@@ -1,21 +1,6 @@
 using System;
-using System.ComponentModel;
-using System.Runtime.CompilerServices;
-using System.Windows;
-using System.Windows.Input;
-using System.Windows.Threading;
-
-using MaterialDesignThemes.Wpf;
-
-using Microsoft.Extensions.Logging;
-
 using DotNetProjects.Wpf.Extended.Toolkit.Themes.VS2013.Dark;
-
-using FMRTE_Framework.GameObjects;
-using Norvatec.Framework.IO;
 using Norvatec.Framework.WorkingEnvironment;
-using Fmrte.Licensing;
-using Fmrte.Mvvm.Messenger;
 using Fmrte.Mvvm.Messenger.Messaging;
 using Fmrte.Mvvm.ViewModels;
 using Fmrte.Mvvm.ViewModels.Favorites;
@@ -24,15 +9,7 @@ using Fmrte.Mvvm.ViewModels.Shortlists;
 using Norvatec.Windows.CustomDialogs.Views;
 using Norvatec.Windows.CustomDialogs.Views.Forms;
 using Norvatec.Windows.Wpf.Helpers;
-using Norvatec.Windows.Wpf.Pages;
 using Norvatec.Windows.Wpf.Properties;
-using MessageBox = System.Windows.MessageBox;
-
-using Binding = System.Windows.Data.Binding;
-using MenuItem = System.Windows.Controls.MenuItem;
-using Style = System.Windows.Style;
-using ToolTip = System.Windows.Controls.ToolTip;
-using Application = System.Windows.Application;
 using Fmrte.Mvvm.ViewModels.ShowMore;
 using Fmrte.Mvvm.ViewModels.QuickView;
 using Norvatec.Windows.Wpf.Common;
@@ -50,6 +27,28 @@ using Fmrte.Mvvm.ViewModels.GameData.Languages;
 using Fmrte.Mvvm.ViewModels.GameData.Video;
 using Fmrte.Mvvm.ViewModels.GameData.Audio;
 using Fmrte.Mvvm.ViewModels.Settings;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+using System.Windows;
+using System.Windows.Input;
+using System.Windows.Threading;
+
+using MaterialDesignThemes.Wpf;
+
+using Microsoft.Extensions.Logging;
+
+
+using FMRTE_Framework.GameObjects;
+using Norvatec.Framework.IO;
+using Fmrte.Licensing;
+using Norvatec.Windows.Wpf.Pages;
+using MessageBox = System.Windows.MessageBox;
+
+using Binding = System.Windows.Data.Binding;
+using MenuItem = System.Windows.Controls.MenuItem;
+using Style = System.Windows.Style;
+using ToolTip = System.Windows.Controls.ToolTip;
+using Application = System.Windows.Application;
 
 namespace Norvatec.Windows.Wpf.Windows;
 
@@ -71,10 +70,10 @@ internal partial class MainWindow
 
   public string StatusMessage
   {
-    get => Act;
+    get => statusMessage;
     set
     {
-      Act = value;
+      statusMessage = value;
 
       RaisePropertyChanged();
     }
@@ -131,12 +130,12 @@ internal partial class MainWindow
   /// </summary>
   private void RaisePropertyChanged([CallerMemberName] string name = null)
   {
-    if (propertyChangedHandler == null)
+    if (PropertyChanged == null)
     {
       return;
     }
 
-    propertyChangedHandler(this, new PropertyChangedEventArgs(name));
+    PropertyChanged(this, new PropertyChangedEventArgs(name));
   }
 
   #region Use-case public methods ____________
@@ -178,7 +177,7 @@ internal partial class MainWindow
     // The parameters are registered under the page type before InitializeState runs.
     ResourceMap.Register(pageType, parameters);
 
-    InitializeState();
+    InitializeWindowState();
   }
 
   public void NavigateToPage(string pageName)

@@ -1,10 +1,10 @@
 using System;
+using Fmrte.Mvvm.ViewModels.FutureTransfers;
+using Fmrte.Mvvm.ViewModels.Persons;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows;
 using FMRTE_Framework.GameObjects;
-using Fmrte.Mvvm.ViewModels.FutureTransfers;
-using Fmrte.Mvvm.ViewModels.Persons;
 using MaterialDesignThemes.Wpf;
 using Views;
 

@@ -1,8 +1,9 @@
 using FMRTE_Framework.GameObjects;
-
-using Fmrte.Licensing;
 using Fmrte.Mvvm.ViewModels.AdvancedSearch;
 using Fmrte.Mvvm.ViewModels.Facepack;
+
+using System;
+using LicenseStatus = Fmrte.Licensing.Models.LicenseStatusEnum;
 using Norvatec.Windows.Wpf.Pages.Events;
 
 using System.Collections;
@@ -63,7 +64,7 @@ internal partial class MainWindow : Window, INotifyPropertyChanged
         {
             if (LicenseStatusReader.p(Services) == LicenseStatus.Valid && CurrentDocument != null)
             {
-                SearchRunner.p(searchViewModel, Accessor.p(contentView.txtSearch));
+                SearchRunner.p(advancedSearchViewModel, Accessor.p(contentView.txtSearch));
                 Initializer.p(this);
             }
             else

@@ -1,5 +1,6 @@
-using Fmrte.Mvvm.ViewModels.Shortlists;
 using Serilog;
+using Fmrte.Mvvm.ViewModels.Shortlists;
+using System;
 using System.ComponentModel;
 using System.IO;
 using System.Windows;
@@ -175,7 +176,7 @@ internal partial class MainWindow : Window, INotifyPropertyChanged
         Log.Logger.Information(StringTable.Get(42761));
         // Tabs close first, so their pages unload before the services and the document are
         // released.
-        CloseAllTabs();
+        RemoveAllTabs();
         Services.Unload();
 
         CurrentDocument?.Dispose();
@@ -194,7 +195,7 @@ internal partial class MainWindow : Window, INotifyPropertyChanged
         StatusText = string.Empty;
         Toolbar.Reset();
         IsMenuEnabled = true;
-        UpdateTitle();
+        SetWindowTitle();
     }
 
     private void AddShortlistTab(Shortlist shortlist)
@@ -208,7 +209,7 @@ internal partial class MainWindow : Window, INotifyPropertyChanged
         shortlistsTab.Header = string.Concat(Localizer.Get(StringTable.Get(47528)), StringTable.Get(47495), shortlist.Name);
         shortlistsTab.Content = shortlistView;
         shortlistsTab.Tag = StringTable.Get(47499);
-        shortlistsTab.CanClose = true;
+        shortlistsTab.ShowCloseButton = true;
 
         // Show tab.
         ShowTab(shortlistsTab, true);

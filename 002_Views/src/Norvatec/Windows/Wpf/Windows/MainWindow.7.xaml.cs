@@ -1,9 +1,9 @@
 using Norvatec.Framework;
-using FMRTE_Framework.GameObjects;
 using Norvatec.Framework.Licensing;
 using Norvatec.Framework.Settings;
-using Fmrte.Licensing.Models;
 using Fmrte.Mvvm;
+using FMRTE_Framework.GameObjects;
+using Fmrte.Licensing.Models;
 using Norvatec.Windows.Wpf.Pages;
 using System;
 using System.ComponentModel;
@@ -100,7 +100,7 @@ internal partial class MainWindow : INotifyPropertyChanged
         tab.Content = new StartPage(isInitial, isRestore);
         tab.Tag = "TabName";
         tab.IsSelected = true;
-        OpenTab(tab, true);
+        ShowTab(tab, true);
     }
 
     private void RemoveAllTabs()
@@ -115,7 +115,7 @@ internal partial class MainWindow : INotifyPropertyChanged
 
     private static void RunLicensed(Action? action)
     {
-        var status = LicenseState.Current.Status;
+        var status = LicenseManager.Current.Status;
         if (status == LicenseStatusEnum.Valid)
         {
             action?.Invoke();
@@ -124,7 +124,7 @@ internal partial class MainWindow : INotifyPropertyChanged
 
         // Without a valid licence, the action runs only if activation reports it unlocked; a null
         // action is allowed.
-        LicenseActivation.Instance.Request(false, unlocked =>
+        DispatcherAccessor.Current.BeginActivation(false, unlocked =>
         {
             if (unlocked) action?.Invoke();
         });
@@ -139,7 +139,7 @@ internal partial class MainWindow : INotifyPropertyChanged
         tab.Header = o.GetType().Name;
         ProcessTabSelection(tab.Content);
         tab.IsSelected = true;
-        OpenTab(tab, true);
+        ShowTab(tab, true);
     }
 
     private void ProcessTabSelection(object? sender)

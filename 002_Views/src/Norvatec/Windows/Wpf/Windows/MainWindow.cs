@@ -1,11 +1,11 @@
 using Norvatec.Framework;
+using Norvatec.Localization;
+using Norvatec.Windows.Xaml.Windows;
+using Norvatec.Windows.Wpf.Pages.Settings;
 using FMRTE_Framework.GameObjects;
 using Norvatec.Framework.Logging;
-using Norvatec.Localization;
 using Norvatec.Properties;
-using Norvatec.Windows.Xaml.Windows;
 using Norvatec.Windows.Wpf.Pages;
-using Norvatec.Windows.Wpf.Pages.Settings;
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -131,7 +131,7 @@ internal partial class MainWindow : Window, INotifyPropertyChanged
                 {
                     Services.Refresh(false);
 
-                    UpdateStatus(false);
+                    ReportUpdateResult(false);
                 }
                 catch
                 {

@@ -1,14 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Threading;
-using System.Windows;
-using System.Windows.Controls;
-using System.Windows.Input;
-using System.Windows.Interop;
-using System.Windows.Shell;
-using System.Windows.Threading;
-using Norvatec.Framework.IO;
 using Norvatec.Framework.Lang;
 using Fmrte.Mvvm;
 using Fmrte.Mvvm.ViewModels;
@@ -19,6 +9,16 @@ using Fmrte.Mvvm.ViewModels.Favorites;
 using Fmrte.Mvvm.ViewModels.MassEdit;
 using Fmrte.Mvvm.ViewModels.Shortlists;
 using Fmrte.Mvvm.ViewModels.User;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Threading;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Interop;
+using System.Windows.Shell;
+using System.Windows.Threading;
+using Norvatec.Framework.IO;
 using MaterialDesignThemes.Wpf;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
@@ -56,7 +56,7 @@ internal partial class MainWindow : Window, INotifyPropertyChanged
     private UserAccountViewModel? UserAccount;
     private ICommand command = null!;
     private bool isClosing;
-    private FacepackInstallerViewModel facepackInstaller = null!;
+    private FacepackInstallerViewModel facepackInstallerViewModel = null!;
 
     internal MainWindow Window = null!;
     internal WindowChrome windowChrome = null!;
@@ -168,7 +168,7 @@ internal partial class MainWindow : Window, INotifyPropertyChanged
         // Each detached window gets its own view model from the service provider; it carries the
         // tab header and the current zoom so the new window starts at the same scale as the main
         // one.
-        ExternalWindowViewModel viewModel = ThemeResources.BorderColor.Host.Services.GetRequiredService<ExternalWindowViewModel>();
+        ExternalWindowViewModel viewModel = MainApplication2.Host.Services.GetRequiredService<ExternalWindowViewModel>();
         viewModel.MainWindowTab = tab!.Header;
         viewModel.Zoom = AppSettings.Instance.Zoom;
 
@@ -245,7 +245,7 @@ internal partial class MainWindow : Window, INotifyPropertyChanged
     {
         // The header is reloaded after logout so it reflects the signed-out state.
         UserSession.Current.Logout(AppSettings.Instance.Credentials);
-        headerViewModel.Reload(ThemeResources.BorderColor.Host.Services);
+        headerViewModel.Reload(MainApplication2.Host.Services);
     }
 
     protected override void OnSourceInitialized(EventArgs e)
