@@ -1,3 +1,4 @@
+using GarsaNia.LicenseManager;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -410,8 +411,8 @@ namespace FMRTE_GUI {
 
                 // The licence manager has to exist before worker_StartupNotices starts, because
                 // that worker calls GetLicense on it.
-                licenseManager = LicenseService.getNewinstance();
-                licenseManager.WizzardHandle(new wndActivationWizzard());
+                licenseManager = LicenseManager.getInstance();
+                licenseManager.setGUI(new wndActivationWizzard());
 
                 // The scale is written back to AppConfig in Window_Closing.
                 this.uiScaleSlider.Value = FMRTESettings.Config.InterfaceScale;
@@ -547,12 +548,12 @@ namespace FMRTE_GUI {
         }
 
         /// <summary>
-        /// This uses a fresh LicenseService instance, not licenseManager. It returns true when
+        /// This asks the licence manager directly, not through licenseManager. It returns true when
         /// permission is refused, and the check itself may show dialogs.
         /// </summary>
         private bool ShowActivationWizzard() {
             bool res = false;
-            if (!LicenseService.getNewinstance().CheckIfHasPermission(true, true))
+            if (!LicenseManager.getInstance().CheckIfHasPermission(true, true))
                 res = true;
             return res;
         }

@@ -122,7 +122,7 @@ namespace FMRTE_GUI
                     }
                 }
 
-                if (licenseManager.validateExecution(false, true))
+                if (licenseManager.CheckIfHasPermission(false, true))
                 {
                     SubscrivedEventsManager.getInstance().StartWorker();
                 }
@@ -270,7 +270,7 @@ namespace FMRTE_GUI
 
                     // Players are refreshed only while the licence check passes. The sleep below
                     // still runs, so the loop keeps polling.
-                    if (licenseManager.validateExecution(false,true))
+                    if (licenseManager.CheckIfHasPermission(false,true))
                     {
                         freezer.RefreshPlayers();
                     }

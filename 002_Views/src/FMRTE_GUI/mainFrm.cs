@@ -1,3 +1,4 @@
+using GarsaNia.LicenseManager;
 using FMRTE_Framework.Settings;
 using System;
 using System.Collections.Generic;
@@ -70,7 +71,7 @@ namespace FMRTE_GUI
                                       Colors_Scout_ExcellentRating,
                                       MenuSubItemBrushColor;
 
-        licenseManager licenseManager = null;
+        LicenseManager licenseManager = null;
         int currentDisplayed_BaseObjectAddress = -1;
         bool useTransparency = true;
         wndActionsManager windowActionsManager = null;

@@ -155,7 +155,7 @@ namespace FMRTE_GUI
                     } else if (SelectedTab.Tag is FMRTE_Framework.GameObjects.League) {
                         // Without a licence level above zero, leagues get the plain bar but still
                         // show their name.
-                        if (LicenseState.Level <= 0) {
+                        if (!licenseManager.CheckIfHasPermission(false, false)) {
                             setDefaultTopBar();
                         } else {
                             setLeagueTopColors(SelectedTab);

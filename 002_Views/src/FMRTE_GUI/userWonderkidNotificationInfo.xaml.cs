@@ -14,7 +14,6 @@ namespace FMRTE_GUI
     using System.Windows.Markup;
     using System.Windows.Media.Animation;
 
-    using Wpf.Util;
 
     /// <summary>
     /// Interaction logic for userWonderkidNotificationInfo.xaml

@@ -6,8 +6,6 @@ namespace FMRTE_GUI
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Markup;
-using FMRTE_GUI.Properties;
-    using Wpf.Util;
 
     /// <summary>
     /// Interaction logic for usrFieldPlayer.xaml

@@ -1,5 +1,4 @@
 using FMRTE_Framework.ActionsCenter;
-using FMRTE_Framework.ActionsCenter.XML;
 using System;
 using System.Collections.Generic;
 using System.Linq;

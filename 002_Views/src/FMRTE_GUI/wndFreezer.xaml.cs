@@ -6,11 +6,8 @@ using FMRTE_GUI.CustomControls;
 using System.ComponentModel;
 using System.Collections.Generic;
 using System;
-using FMRTE_Framework.Helpers;
 using System.Windows.Controls;
 using FMRTE_Framework.ActionsCenter;
-using FMRTE_GUI.FM_Helpers;
-using FMRTE_Framework.RulesBase;
 
 namespace FMRTE_GUI
 {

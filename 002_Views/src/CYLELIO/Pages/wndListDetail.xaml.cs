@@ -19,7 +19,6 @@ using System.Linq.Dynamic;
 using FMRTE_GUI.UserControls;
 using FMRTE_Framework.GameObjects;
 using FMRTE_GUI.Core.Exporters;
-using FMRTE_GUI.Core.WPFListView;
 using FMRTE_GUI.windows;
 using FMRTE_Framework.ActionsCenter;
 using FMRTE_Framework.Converters;

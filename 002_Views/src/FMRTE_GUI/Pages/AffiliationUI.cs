@@ -1,4 +1,3 @@
-using FMRTE_Framework.Core;
 using FMRTE_Framework.GameObjects;
 using System;
 using System.Windows;

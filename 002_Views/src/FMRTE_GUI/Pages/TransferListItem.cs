@@ -1,13 +1,9 @@
 using FMRTE_Framework.GameObjects;
-using FMRTE_Framework.Logic;
-using FMRTE_GUI.Resources.Controls;
-using FMRTE_Security;
 using System;
 using System.ComponentModel;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using System.Windows;
-using WPFToolkit.Extended.Controls;
 using System.Windows.Controls.Primitives;
 
 namespace FMRTE_GUI.Pages

@@ -1,5 +1,4 @@
 using FMRTE_Framework.GameObjects;
-using FMRTE_GUI.popups;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -15,7 +14,6 @@ using System.Windows.Shapes;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Collections.ObjectModel;
-using FMRTE_GUI.uc;
 using System.Collections.Specialized;
 using FMRTE_GUI.windows;
 using System.Windows.Threading;

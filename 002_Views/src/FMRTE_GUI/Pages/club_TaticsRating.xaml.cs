@@ -10,7 +10,6 @@ using System.Windows.Media.Imaging;
 using System.Windows.Interop;
 using System.Windows.Threading;
 using FMRTE_Framework.GameObjects;
-using FMRTE_Framework.Memory;
 using FMRTE_GUI.UserControls;
 using FMRTE_Framework.Scouting;
 

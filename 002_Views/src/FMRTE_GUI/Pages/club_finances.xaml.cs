@@ -7,7 +7,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Globalization;
 using System.Windows.Threading;
-using FMRTE_Win32_API;
 using System.Windows.Input;
 using FMRTE_GUI.Pages;
 

@@ -15,10 +15,7 @@ using System.Windows.Media;
 
 using System.Globalization;
 using FMRTE_Framework.GameObjects;
-using FMRTE_Framework.GameStructures;
-using FMRTE_Framework_UnitTests.GameObjects;
 using FMRTE_Framework.Converters;
-using FMRTE_GUI.Utils;
 
 namespace FMRTE_GUI.Pages
 {

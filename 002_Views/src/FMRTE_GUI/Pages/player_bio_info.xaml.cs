@@ -4,7 +4,6 @@ using FMRTE_GUI.windows;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
-using FMRTE_Framework.Converters.International;
 using FMRTE_Framework.Converters;
 using System.Windows.Threading;
 

@@ -1,6 +1,5 @@
 using FMRTE_Framework;
 using FMRTE_Framework.Converters;
-using FMRTE_Framework.FileConverters;
 using FMRTE_Framework.FileIO;
 using FMRTE_Framework.GameObjects;
 using FMRTE_GUI.windows;

@@ -3,11 +3,8 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using GARSANIA.GameObjects;
-using GarsaNia.Others;
 using System.Windows.Shapes;
 using FMRTE_Framework.GameObjects;
-using FMRTE_Framework.Others;
 using Newtonsoft.Json;
 
 namespace FMRTE_GUI.Pages

@@ -7,12 +7,8 @@ namespace FMRTE_GUI.Pages
 
     using FMRTE_GUI.windows;
     using FMRTE_Framework;
-    using FMRTE_Framework.General;
-    using FMRTE_Framework.Constants;
     using FMRTE_Framework.Converters;
     using FMRTE_Framework.GameObjects;
-    using FMRTE_Framework.Objects;
-    using FMRTE_GUI.helpers;
 
     /// <summary>
     /// Interaction logic for player_retire.xaml

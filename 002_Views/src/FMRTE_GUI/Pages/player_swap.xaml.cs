@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using FMRTE_Framework;
 using FMRTE_Framework.GameObjects;
-using FMRTE_GUI.Utils;
 using FMRTE_GUI.windows;
 
 namespace FMRTE_GUI.Pages

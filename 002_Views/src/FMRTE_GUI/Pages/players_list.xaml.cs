@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Collections.Generic;
 using System.Windows.Documents;
-using FMRTE;
 using System.Collections.ObjectModel;
 using System.Collections;
 using System.Windows.Data;
@@ -15,10 +14,6 @@ using FMRTE_Framework.FileIO;
 using FMRTE_Framework.ActionsCenter;
 using FMRTE_Framework.Converters;
 using System.ComponentModel;
-using FMRTE_GUI.Core.WPFListView;
-using FMRTE_GUI.Core.ViewModels.Tables;
-using FMRTE_Framework.GameObjects.FMDataBase;
-using FMRTE_Framework.Helpers;
 using FMRTE_GUI.Pages.NotificationManager;
 using FMRTE_GUI.Core;
 

@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
-using WPF.MDI.MdiXamlApp;
 using FMRTE_GUI;
 using FMRTE_Framework;
 

@@ -2,12 +2,8 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using FMRTE_Framework.GameObjects;
-using FMRTE_GUI.Resources.Common;
 using System.Windows.Data;
-using FMRTE_Framework.Logic;
 using FMRTE_Framework.Converters;
-using FMRTE_GUI.Resources.Controls;
-using WPFToolkit.Extended.Controls;
 
 
 namespace FMRTE_GUI.Pages

@@ -6,8 +6,6 @@ using FMRTE_Framework.GameObjects;
 using System.Reflection;
 using System.Collections.ObjectModel;
 using System.Xml;
-using FMRTE_GUI.Classes.Hashes;
-using FMRTE_RuntimeUtil.Resources;
 using System.Windows.Threading;
 using System.Windows.Media;
 using System.Windows.Controls;

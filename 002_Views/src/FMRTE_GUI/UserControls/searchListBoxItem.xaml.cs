@@ -6,7 +6,6 @@ using System.Windows.Media.Animation;
 using FMRTE_Framework.GameObjects;
 using FMRTE_GUI;
 using System.Windows.Media.Effects;
-using FMRTE_Framework.Enums;
 using FMRTE_GUI.Pages;
 using System.Windows.Threading;
 

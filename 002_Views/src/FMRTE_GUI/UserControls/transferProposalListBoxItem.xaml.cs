@@ -5,7 +5,6 @@ using System.Windows.Media.Animation;
 using FMRTE_Framework.GameObjects;
 using FMRTE_GUI;
 using System.Windows.Media.Effects;
-using FMRTE_Framework.Enums;
 
 namespace FMRTE_GUI.UserControls
 {

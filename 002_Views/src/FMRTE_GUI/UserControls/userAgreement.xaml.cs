@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using FMRTE_Framework.Enums;
 using FMRTE_Framework.GameObjects;
 using System.Windows.Threading;
 

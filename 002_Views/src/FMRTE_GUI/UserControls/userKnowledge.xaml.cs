@@ -1,5 +1,4 @@
 using FMRTE_GUI.windows;
-using FMRTE_Framework.BufferIO;
 using FMRTE_Framework.GameObjects;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,5 @@
 using FMRTE_Framework.Converters;
 using FMRTE_Framework.GameObjects;
-using FMRTE_Framework.Utils;
-using FMRTE_GUI.Utils;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

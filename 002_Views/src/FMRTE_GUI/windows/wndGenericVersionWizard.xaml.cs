@@ -10,7 +10,6 @@ using FMRTE_Framework.DataManagment;
 using FMRTE_GUI.UserControls;
 using FMRTE_GUI.Pages;
 using System.Globalization;
-using FMRTE_Framework.Crypto.Signature;
 using Slps.ProtectionAttributes;
 using Microsoft.Licensing;
 using FMRTE_Framework;

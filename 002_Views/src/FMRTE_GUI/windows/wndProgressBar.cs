@@ -1,4 +1,3 @@
-using highlighterClasses;
 using System;
 using System.ComponentModel;
 using System.Windows;

@@ -15,7 +15,6 @@ using System.Windows.Threading;
 using System.Runtime.Versioning;
 using System.Xaml;
 using GarsaNia.Managers;
-using mPack01;
 namespace FMRTE_GUI.windows
 {
 	internal class wnd_currencyManager : Window, IComponentConnector

@@ -1,5 +1,4 @@
 using FMRTE_Framework.GameObjects;
-using FMRTE_GUI.CustomClasses;
 using FMRTE_GUI.CustomControls;
 using Newtonsoft.Json;
 using System;
@@ -13,7 +12,6 @@ using System.Xml.Serialization;
 using FMRTE_GUI.windows;
 using System.Windows.Threading;
 using FMRTE_Framework;
-using FMRTE.classes;
 using System.Runtime.ConstrainedExecution;
 using System.Runtime.CompilerServices;
 

@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using FMRTE_Framework;
-using FMRTE_Framework.Xml;
 using FMRTE_Framework.GameObjects;
 
 namespace FMRTE_GUI.windows {

@@ -8,11 +8,8 @@ using System.IO;
 
 using Microsoft.Win32;
 
-using fmdbEngine2013;
 
-using FMRTE_GUI.languages;
 
-using FMRTE_GUI.ux_objects;
 using FMRTE_GUI.UserControls;
 using FMRTE_GUI.CustomControls;
 

@@ -5,9 +5,6 @@ using System.Windows.Controls;
 
 using FMRTE_GUI;
 using FMRTE_GUI.CustomControls;
-using FMRTE_Framework.Additional;
-using FMRTE_Framework.LanguageManagement;
-using FMRTE_Framework.MemoryAccess;
 
 namespace FMRTE_GUI.windows
 {

@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using FMRTE_Framework.GameObjects;
 using FMRTE_GUI.CustomControls;
-using FMRTE_GUI.Wizards;
 using Newtonsoft.Json.Linq;
 
 namespace FMRTE_GUI.windows

@@ -6,7 +6,6 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Threading;
 using FMRTE_Framework.GameObjects;
-using FMRTE_GUI.userControls;
 
 namespace FMRTE_GUI.windows
 {

@@ -5,7 +5,6 @@ using System.Linq;
 using FMRTE_Framework.GameObjects;
 using System.Windows;
 using System.Windows.Input;
-using FMRTE_GUI.frames;
 
 namespace FMRTE_GUI.windows
 {

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using FMRTE_GUI.classes;
 using FMRTE_Framework.GameObjects;
-using FMRTE_GUI.Wrappers;
 
 namespace FMRTE_GUI.windows
 {

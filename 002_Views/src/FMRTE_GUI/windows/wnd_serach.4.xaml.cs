@@ -1,6 +1,5 @@
 using FMRTE_Framework;
 using FMRTE_Framework.GameObjects;
-using FMRTE_Framework.Memory;
 using System;
 using System.Collections.Generic;
 using System.Windows;

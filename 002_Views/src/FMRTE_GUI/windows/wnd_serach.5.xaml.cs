@@ -1,10 +1,5 @@
-using FMRTE_Communication.services;
 using FMRTE_Framework;
-using FMRTE_Framework.Generators;
 using FMRTE_Framework.GameObjects;
-using FMRTE_GUI.services;
-using FMRTE_Framework.Serialization;
-using FMRTE_GUI.windows.Language;
 using Microsoft.Win32;
 using Microsoft.Windows.Controls.Primitives;
 using Newtonsoft.Json;
@@ -15,8 +10,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
-using FMRTE_GUI.GUI;
-using FMRTE_GUI.analytics_process;
 using static FMRTE_GUI.analytics_process.UserData;
 using static FMRTE_GUI.analytics_process.AnalyticsService;
 

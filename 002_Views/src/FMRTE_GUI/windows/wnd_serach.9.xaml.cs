@@ -1,5 +1,4 @@
 using FMRTE_Framework.GameObjects;
-using FMRTE_Framework.Locals;
 using FMRTE_Framework.Scouting;
 using System;
 using System.Collections.Generic;

@@ -1,16 +1,6 @@
-using FMRTE_BLL;
 using FMRTE_Framework;
-using FMRTE_GUI.Code;
 using FMRTE_GUI.UserControls;
 using FMRTE_GUI.windows;
-using FMRTE_GUI.windows.Core;
-using FMRTE_GUI.windows.Core.Filters;
-using FMRTE_GUI.windows.Core.Misc;
-using FMRTE_GUI.windows.custom;
-using FMRTE_GUI.windows.custom.core;
-using FMRTE_GUI.windows.custom.wndFilterControls;
-using FMRTE_GUI.windows.wndCoach;
-using FMRTE_GUI.windows.wndPlayer;
 using Microsoft.Win32;
 using Newtonsoft.Json;
 using System.Windows;
@@ -22,7 +12,6 @@ using C = FMRTE_GUI.UserControls.userPlayerPositions;
 using static FMRTE_Framework.GameObjects.BusinessObjects.Enums;
 using static FMRTE_GUI.Code.GUIHelper;
 using static FMRTE_GUI.Code.Helpers;
-using SPCalcService;
 
 namespace FMRTE_GUI.windows
 {

@@ -10,7 +10,6 @@ using System.Xml;
 using System.Xml.Serialization;
 using FMRTE_Framework;
 using FMRTE_Framework.GameObjects;
-using FMRTE_GUI.Properties;
 using Hardcodet.Wpf.TaskbarNotification;
 
 namespace FMRTE_GUI.Pages.NotificationManager

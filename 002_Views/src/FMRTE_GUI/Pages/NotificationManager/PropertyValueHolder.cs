@@ -4,8 +4,6 @@ using System.Xml.Serialization;
 using FMRTE_Framework;
 using FMRTE_Framework.Converters;
 using FMRTE_Framework.GameObjects;
-using FMRTE_GUI.Pages.BirthdayEditorPage;
-using FMRTE_GUI.Properties;
 
 namespace FMRTE_GUI.Pages.NotificationManager
 {
