@@ -1,8 +1,6 @@
 using FMRTE_GUI.CustomControls.CloseableTabItem;
 using FMRTE_GUI.Pages;
 using FMRTE_Framework;
-using FMRTE_Framework.DataIO;
-using FMRTE_Framework.DataIO.JGR;
 using FMRTE_Framework.GameObjects;
 using Slps.ProtectionAttributes;
 using System;
@@ -15,7 +13,7 @@ namespace FMRTE_GUI
     /// <summary>
     /// Interaction logic for mainFrm.xaml
     /// </summary>
-    partial class mainFrm : Window, IXamlMLKeys
+    partial class mainFrm : Window
     {
         #region Add Objects Tabs
         /// <summary>
@@ -179,7 +177,7 @@ namespace FMRTE_GUI
         /// The item is ignored, and callers pass null. Each call adds another About tab, because
         /// nothing checks for an existing one.
         /// </summary>
-        private void addAboutTab(object item)
+        private void addAboutTab(object item = null)
         {
             TabControl aboutTabControl = new TabControl();
             aboutTabControl.Background = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromScRgb(0, 255, 255, 255));

@@ -1,3 +1,4 @@
+using GarsaNia.LicenseManager;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -15,13 +16,8 @@ using System.Windows.Media.Effects;
 using System.Windows.Threading;
 using Microsoft.Licensing;
 
-using FMRTE_Framework.Helpers;
 using FMRTE_GUI.Pages;
 using FMRTE_GUI.windows;
-using FMRTE_GUI.Extensions;
-using FMRTE_GUI.ThemeSupport;
-using FMRTE_GUI.UserInterface;
-using FMRTE_Framework.Database;
 using FMRTE_Framework.Settings;
 using FMRTE_Framework.Exceptions;
 using FMRTE_Framework.GameObjects;
@@ -398,7 +394,7 @@ namespace FMRTE_GUI {
                 this.AllowsTransparency = false;
             }
 
-            AppConfig.Current.Load();
+            FMRTESettings.Config.Load();
 
             reloadSkin(true);
 
@@ -411,15 +407,15 @@ namespace FMRTE_GUI {
 
         private void Window_Loaded(object sender, RoutedEventArgs e) {
             try {
-                AppConfig.Current.Load();
+                FMRTESettings.Config.Load();
 
                 // The licence manager has to exist before worker_StartupNotices starts, because
                 // that worker calls GetLicense on it.
-                licenseManager = LicenseService.getNewinstance();
-                licenseManager.WizzardHandle(new wndActivationWizzard());
+                licenseManager = LicenseManager.getInstance();
+                licenseManager.setGUI(new wndActivationWizzard());
 
                 // The scale is written back to AppConfig in Window_Closing.
-                this.uiScaleSlider.Value = AppConfig.Current.InterfaceScale;
+                this.uiScaleSlider.Value = FMRTESettings.Config.InterfaceScale;
 
                 this.lblGameVersion.Content = string.Empty;
                 this.lblSaveGameInfo.Content = string.Empty;
@@ -438,7 +434,7 @@ namespace FMRTE_GUI {
                 // The title reads lblBuild before the skin suffix is appended on the next line, so
                 // the title never shows the skin.
                 this.Title = "FM Real Time Editor :: " + this.lblBuild.Content + " :: by Vintor";
-                this.lblBuild.Content = this.lblBuild.Content + this.getString(" :: Skin: ") + CurrentThemePath;
+                this.lblBuild.Content = this.lblBuild.Content + getString(" :: Skin: ") + CurrentThemePath;
 
 
                 // The UI is reset before the workers start, so their dialogs open over a finished
@@ -466,7 +462,7 @@ namespace FMRTE_GUI {
         /// </summary>
         private void Window_Unloaded(object sender, RoutedEventArgs e) {
             this.saveSerachOptions();
-            AppConfig.Current.Save();
+            FMRTESettings.Config.Save();
 
             Application.Current.Shutdown();
         }
@@ -476,9 +472,9 @@ namespace FMRTE_GUI {
         /// the settings have been saved.
         /// </summary>
         private void Window_Closing(object sender, System.ComponentModel.CancelEventArgs e) {
-            AppConfig.Current.InterfaceScale = this.uiScaleSlider.Value;
+            FMRTESettings.Config.InterfaceScale = this.uiScaleSlider.Value;
             this.saveSerachOptions();
-            AppConfig.Current.Save();
+            FMRTESettings.Config.Save();
             this.stopAllWorkersAndThreads();
         }
 
@@ -492,7 +488,7 @@ namespace FMRTE_GUI {
                 // Activation Code
                 //---------------------
 
-                bool showActWizz = AppConfig.Current.ShowDonationMessage && this.licenseManager.GetLicense(true) == null;
+                bool showActWizz = FMRTESettings.Config.ShowDonationMessage && this.licenseManager.GetLicense(true) == null;
                 // The wizard appears only while the donation message setting is on and
                 // GetLicense(true) returns no licence.
                 if (showActWizz) {
@@ -514,7 +510,7 @@ namespace FMRTE_GUI {
                              }), null);
                 }
 
-                if (AppConfig.Current.ShowUpdateWarning == true)
+                if (FMRTESettings.Config.ShowUpdateWarning == true)
                     Application.Current.Dispatcher.BeginInvoke(DispatcherPriority.Normal,
                         new DispatcherOperationCallback(delegate {
                             wndShowWarning msg = new wndShowWarning();
@@ -534,8 +530,8 @@ namespace FMRTE_GUI {
                             // ShowUpdateWarning unchanged, so the warning returns on the next
                             // start.
                             if (msg.ShowDialog() == true) {
-                                AppConfig.Current.ShowUpdateWarning = !msg.DontShow;
-                                AppConfig.Current.Save();
+                                FMRTESettings.Config.ShowUpdateWarning = !msg.DontShow;
+                                FMRTESettings.Config.Save();
                             }
                             msg = null;
                             return null;
@@ -552,12 +548,12 @@ namespace FMRTE_GUI {
         }
 
         /// <summary>
-        /// This uses a fresh LicenseService instance, not licenseManager. It returns true when
+        /// This asks the licence manager directly, not through licenseManager. It returns true when
         /// permission is refused, and the check itself may show dialogs.
         /// </summary>
         private bool ShowActivationWizzard() {
             bool res = false;
-            if (!LicenseService.getNewinstance().CheckIfHasPermission(true, true))
+            if (!LicenseManager.getInstance().CheckIfHasPermission(true, true))
                 res = true;
             return res;
         }
@@ -569,9 +565,9 @@ namespace FMRTE_GUI {
         /// and also skips it.
         /// </summary>
         private void worker_FMRTEUpdate_DoWork(object sender, DoWorkEventArgs e) {
-            var lastVersionCheckTime = AppConfig.Current.LastTimeCheckedVersion;
+            var lastVersionCheckTime = FMRTESettings.Config.LastTimeCheckedVersion;
             DateTime now = DateTime.Now;
-            var timeSpan = now.Subtract(AppConfig.Current.LastTimeCheckedVersion);
+            var timeSpan = now.Subtract(FMRTESettings.Config.LastTimeCheckedVersion);
             if (timeSpan.Days >= 1)
                 UpdateChecker.CheckForUpdates(false, null);
         }

@@ -1,4 +1,4 @@
-namespace ZalsaTia.Offsets
+namespace FMRTE_Framework.Offsets
 {
     /// <summary>
     /// Offsets of agent fields. All stay 0 until setFM_11_0_0 runs, and no method resets them.
@@ -18,6 +18,11 @@ namespace ZalsaTia.Offsets
         public static byte AddressUsedInGame = 0;
         public static byte Id = 0;
         public static byte Relations = 0;
+        /// <summary>
+        /// No version in the tree gives this value, so it stays 0.
+        /// </summary>
+        public static byte RelationsTotal = 0;
+
 
         public static void setFM_11_0_0()
         {

@@ -1,4 +1,14 @@
 using System;
+using Norvatec.Framework.Lang;
+using Fmrte.Mvvm;
+using Fmrte.Mvvm.ViewModels;
+using Fmrte.Mvvm.ViewModels.AdvancedSearch;
+using Fmrte.Mvvm.ViewModels.Exceptions;
+using Fmrte.Mvvm.ViewModels.Facepack;
+using Fmrte.Mvvm.ViewModels.Favorites;
+using Fmrte.Mvvm.ViewModels.MassEdit;
+using Fmrte.Mvvm.ViewModels.Shortlists;
+using Fmrte.Mvvm.ViewModels.User;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Threading;
@@ -9,16 +19,6 @@ using System.Windows.Interop;
 using System.Windows.Shell;
 using System.Windows.Threading;
 using Norvatec.Framework.IO;
-using Norvatec.Framework.Lang;
-using Norvatec.Mvvm;
-using Norvatec.Mvvm.ViewModels;
-using Norvatec.Mvvm.ViewModels.AdvancedSearch;
-using Norvatec.Mvvm.ViewModels.Exceptions;
-using Norvatec.Mvvm.ViewModels.Facepack;
-using Norvatec.Mvvm.ViewModels.Favorites;
-using Norvatec.Mvvm.ViewModels.MassEdit;
-using Norvatec.Mvvm.ViewModels.Shortlists;
-using Norvatec.Mvvm.ViewModels.User;
 using MaterialDesignThemes.Wpf;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
@@ -56,7 +56,7 @@ internal partial class MainWindow : Window, INotifyPropertyChanged
     private UserAccountViewModel? UserAccount;
     private ICommand command = null!;
     private bool isClosing;
-    private FacepackInstallerViewModel facepackInstaller = null!;
+    private FacepackInstallerViewModel facepackInstallerViewModel = null!;
 
     internal MainWindow Window = null!;
     internal WindowChrome windowChrome = null!;
@@ -168,7 +168,7 @@ internal partial class MainWindow : Window, INotifyPropertyChanged
         // Each detached window gets its own view model from the service provider; it carries the
         // tab header and the current zoom so the new window starts at the same scale as the main
         // one.
-        ExternalWindowViewModel viewModel = ThemeResources.BorderColor.Host.Services.GetRequiredService<ExternalWindowViewModel>();
+        ExternalWindowViewModel viewModel = MainApplication2.Host.Services.GetRequiredService<ExternalWindowViewModel>();
         viewModel.MainWindowTab = tab!.Header;
         viewModel.Zoom = AppSettings.Instance.Zoom;
 
@@ -245,7 +245,7 @@ internal partial class MainWindow : Window, INotifyPropertyChanged
     {
         // The header is reloaded after logout so it reflects the signed-out state.
         UserSession.Current.Logout(AppSettings.Instance.Credentials);
-        headerViewModel.Reload(ThemeResources.BorderColor.Host.Services);
+        headerViewModel.Reload(MainApplication2.Host.Services);
     }
 
     protected override void OnSourceInitialized(EventArgs e)
