@@ -9,6 +9,26 @@ namespace FMRTE_Framework
     /// </summary>
     internal static class Constants
     {
+        /// <summary>
+        /// Stand-in for the program's hidden constants: the program keeps these numbers out of
+        /// the reader's sight, and none is decoded here. Each lookup answers with its own id.
+        /// </summary>
+        public static int GetValue(int id)
+        {
+            return id;
+        }
+
+        public static string ClubLogosFolder;
+        public static int MaxTeams;
+        public static int COLLECTION_CAPACITY;
+        public static int MAX_STRING_LENGTH;
+
+        internal static class PersonType
+        {
+            public static short Player;
+            public static short NoStaff;
+        }
+
         internal static class PlayerOffsets
         {
             public static int TEAM_ID { get { return Offsets.PlayerOffsets.TeamAddress; } }

@@ -103,7 +103,7 @@ namespace FMRTE_Framework.DataManagment
                 }
                 else if (kind == addresses.OfficialValue)
                 {
-                    officials.Add(new Official((uint)person));
+                    officials.Add(new Official((uint)(person - Hex.PersonOffset)));
                 }
             }
 

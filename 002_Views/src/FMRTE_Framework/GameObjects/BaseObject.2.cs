@@ -33,6 +33,12 @@ namespace FMRTE_Framework.GameObjects
         internal uint MemOffset { get { return wMemberOffset; } }
         internal uint p { get { return wMemberOffset; } }
         internal uint KeyValue { get { return wMemberOffset; } }
+        internal uint uid { get { return wMemberOffset; } }
+        internal uint ptr { get { return wMemberOffset; } }
+        internal uint offset { get { return wMemberOffset; } }
+        internal uint _offset { get { return wMemberOffset; } }
+        internal uint safeAddress { get { return wMemberOffset; } }
+        internal uint ObjectAddress { get { return wMemberOffset; } }
 
         /// <summary>
         /// Reads the game's memory for the object's own members.
@@ -98,9 +104,32 @@ namespace FMRTE_Framework.GameObjects
     {
         public static readonly GameMemoryData Instance = new GameMemoryData();
 
-        public int GetInt32(long address)
+        /// <summary>
+        /// Longest text read, in characters.
+        /// </summary>
+        private const int MaxTextLength = 0x100;
+
+        public int GetInt32(long address) { return ProcessManager.ReadInt32(address); }
+        public uint GetUInt32(long address) { return (uint)ProcessManager.ReadInt32(address); }
+        public uint GetPointer(long address) { return (uint)ProcessManager.ReadInt32(address); }
+        public byte GetByte(long address) { return ProcessManager.ReadByte(address); }
+        public void SetUInt32(uint value, long address) { ProcessManager.WriteInt32((int)value, address); }
+        public void SetByte(byte value, long address) { ProcessManager.WriteByte(value, address); }
+
+        /// <summary>
+        /// The UTF-16 text at address, up to its terminating 0.
+        /// </summary>
+        public string GetUTF16String(uint address, FMRTE_Framework.Utility.StringConversionMethod method)
         {
-            return ProcessManager.ReadInt32(address);
+            System.Text.StringBuilder text = new System.Text.StringBuilder();
+            for (int i = 0; i < MaxTextLength; i++)
+            {
+                char c = (char)ProcessManager.ReadInt16(address + i * 2);
+                if (c == '\0')
+                    break;
+                text.Append(c);
+            }
+            return text.ToString();
         }
     }
 

@@ -17,11 +17,11 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return (BonusType)ProcessMemory.ReadByte(MemoryAddress.Resolve(this.uid + BonusOffsets.Type));
+                return (BonusType)ProcessMemory.ReadByte(SubAddress.Resolve(this.uid + BonusOffsets.Type));
             }
             set
             {
-                ProcessMemory.WriteByte((byte)value, MemoryAddress.Resolve(this.uid + BonusOffsets.Type));
+                ProcessMemory.WriteByte((byte)value, SubAddress.Resolve(this.uid + BonusOffsets.Type));
             }
         }
 
@@ -29,11 +29,11 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return ConvertType.ToInt(ProcessMemory.ReadInt(MemoryAddress.Resolve(this.uid + BonusOffsets.Value)), false);
+                return ConvertType.ToInt(ProcessMemory.ReadInt(SubAddress.Resolve(this.uid + BonusOffsets.Value)), false);
             }
             set
             {
-                ProcessMemory.WriteInt(ConvertType.ToValue(value, false), MemoryAddress.Resolve(this.uid + BonusOffsets.Value));
+                ProcessMemory.WriteInt(ConvertType.ToValue(value, false), SubAddress.Resolve(this.uid + BonusOffsets.Value));
             }
         }
     }

@@ -8,6 +8,12 @@ namespace FMRTE_Framework.GameObjects
         SellOnClause,
         PlayerBuyBack,
         AppearenceMoney,
-        Unknown
+        Unknown,
+        SalaryClub,
+        WorkingWithYouthClub,
+        Win,
+        Draw,
+        PlayerReservesFromPlayingForFirstTeam,
+        PlayerHoldersPercentage
     }
 }

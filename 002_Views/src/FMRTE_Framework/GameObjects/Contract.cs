@@ -52,7 +52,7 @@ namespace FMRTE_Framework.GameObjects
             get
             {
                 int address = ProcessManager.ReadInt32(MemoryAddress + ContractOffsets.Team);
-                return address == 0 ? null : Team.Instance((uint)address);
+                return address == 0 ? null : new Team((uint)address);
             }
         }
 

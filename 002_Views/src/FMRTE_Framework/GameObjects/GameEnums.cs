@@ -50,6 +50,10 @@ namespace FMRTE_Framework.GameObjects
         PerLeagueAppearence = 2,
         MinimumLeagueGoals = 3,
         Unknown = 4,
+        FirstTeam,
+        SubstituteOnBench,
+        SubstituteCameInto,
+        Starter,
     }
 
     /// <summary>

@@ -23,6 +23,7 @@ namespace FMRTE_Framework.GameObjects
         /// </summary>
         public static int ToClubCash(uint gameValue, bool inUsedCurrency) { return ValueConverter.FromGameValue((int)gameValue, inUsedCurrency); }
         public static uint ToClubCash(int value, bool inUsedCurrency) { return (uint)ValueConverter.ToGameValue(value, inUsedCurrency); }
+        public static int ToClubCash(uint gameValue) { return ToClubCash(gameValue, true); }
     }
 
     /// <summary>
@@ -62,11 +63,14 @@ namespace FMRTE_Framework.GameObjects
     {
         public static int ReadIntPtr(long address) { return ProcessManager.ReadInt32(address); }
         public static void WriteIntPtr(int value, long address) { ProcessManager.WriteInt32(value, address); }
+        public static byte ReadByte(long address) { return ProcessManager.ReadByte(address); }
         public static void WriteByte(byte value, long address) { ProcessManager.WriteByte(value, address); }
     }
 
     internal static class NUManager
     {
+        public static byte ReadByte(long address) { return ProcessManager.ReadByte(address); }
+        public static sbyte ReadSByte(long address) { return ProcessManager.ReadSByte(address); }
         public static int ReadInt(long address) { return ProcessManager.ReadInt32(address); }
         public static uint ReadUInt(long address) { return (uint)ProcessManager.ReadInt32(address); }
         public static void WriteInt(int value, long address) { ProcessManager.WriteInt32(value, address); }
@@ -110,6 +114,12 @@ namespace FMRTE_Framework.GameObjects
         public static int GetByteFromWord(IntPtr address, int mask) { return ProcessManager.ReadInt32(address.ToInt64()) & mask; }
     }
 
+    internal static class MemoryStream
+    {
+        public static byte ReadByte(long address) { return ProcessManager.ReadByte(address); }
+        public static void WriteByte(byte value, long address) { ProcessManager.WriteByte(value, address); }
+    }
+
     internal static class Bits
     {
         public static long GetBit(long address) { return address; }
@@ -124,6 +134,33 @@ namespace FMRTE_Framework.GameObjects
     /// <summary>
     /// Money between the game and the editor, as ValueConverter.
     /// </summary>
+    internal static class ConvertType
+    {
+        public static int ToInt(int gameValue, bool inUsedCurrency) { return ValueConverter.FromGameValue(gameValue, inUsedCurrency); }
+        public static int ToValue(int value, bool inUsedCurrency) { return ValueConverter.ToGameValue(value, inUsedCurrency); }
+    }
+
+    /// <summary>
+    /// Money amounts in the game's clauses, kept in 16 or 32 bits (README, "Tables without
+    /// values", for the width setting).
+    /// </summary>
+    /// <summary>
+    /// Clause amounts between the game and the editor, as ValueConverter.
+    /// </summary>
+    internal static class MathHelper
+    {
+        public static int CurrencyToValue(int gameValue, bool inUsedCurrency) { return ValueConverter.FromGameValue(gameValue, inUsedCurrency); }
+        public static int ValueToCurrency(int value, bool inUsedCurrency) { return ValueConverter.ToGameValue(value, inUsedCurrency); }
+    }
+
+    internal static class Varios
+    {
+        public static int option32bits;
+
+        public static int ScalarBytesToVal(int stored, bool sixteenBits) { return ValueConverter.FromGameValue(sixteenBits ? (short)stored : stored, true); }
+        public static int ScalarValToBytes(int value) { return ValueConverter.ToGameValue(value, true); }
+    }
+
     internal static class FA
     {
         public static int A32(int gameValue, bool inUsedCurrency) { return ValueConverter.FromGameValue(gameValue, inUsedCurrency); }

@@ -16,6 +16,11 @@ namespace FMRTE_Framework.GameObjects
         {
         }
 
+        private uint m_MemoryLocation
+        {
+            get { return wMemberOffset; }
+        }
+
         /// <summary>
         /// The same 0 to 127 range and the same conversion exceptions apply to every property
         /// below. Each one differs only in the offset added to the base.

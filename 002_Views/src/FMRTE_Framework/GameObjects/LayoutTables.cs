@@ -93,6 +93,18 @@ namespace FMRTE_Framework.GameObjects
         }
     }
 
+    /// <summary>
+    /// Where each role's ability lies in a staff member's roles block.
+    /// </summary>
+    internal static partial class Q_Processor
+    {
+        internal static class Offsets
+        {
+            public static int AssistantManagerRoleOffset, CoachRoleOffset, FitCoachRoleOffset, GKCoachRoleOffset, ManagerRoleOffset,
+                PhysioRoleOffset, ScoutRoleOffset, ChairmanRoleOffset, DirectorOfFootballRoleOffset, HeadofYouthDevRoleOffset;
+        }
+    }
+
     internal static class UIOffsets
     {
         public static uint TransferDatePlayerPerson, TransferDateValue;
@@ -124,27 +136,6 @@ namespace FMRTE_Framework.GameObjects
             {
                 public static uint ClubID;
                 public static byte Value;
-            }
-        }
-    }
-
-    internal static class GameConstants
-    {
-        internal static class General
-        {
-            public static int NULL;
-        }
-
-        internal static class Transfer
-        {
-            public static TransferStage OFFER;
-        }
-
-        internal static class Player
-        {
-            internal static class TrainingNewPosition
-            {
-                public static int REL_POSITION, REL_POSITION_VALUE, REL_POSITION_REAL_VALUE, UNK_BYTE_1, UNK_BYTE_2, UNK_BYTE_3, UNK_BYTE_4;
             }
         }
     }
@@ -213,5 +204,29 @@ namespace FMRTE_Framework.GameObjects
         public const string RightLongDesc = "Right";
         public const string CentreLongDesc = "Centre";
         public const string LeftLongDesc = "Left";
+    }
+}
+
+namespace FMRTE_Framework.GameObjects.GameConstants
+{
+    // Values the transfer and training objects compare with and offsets within their records
+    // (README, "Tables without values").
+
+    internal static class General
+    {
+        public static int NULL;
+    }
+
+    internal static class Transfer
+    {
+        public static TransferStage OFFER;
+    }
+
+    internal static class Player
+    {
+        internal static class TrainingNewPosition
+        {
+            public static int REL_POSITION, REL_POSITION_VALUE, REL_POSITION_REAL_VALUE, UNK_BYTE_1, UNK_BYTE_2, UNK_BYTE_3, UNK_BYTE_4;
+        }
     }
 }

@@ -39,12 +39,12 @@ internal sealed class LivedInCountry : BaseObject
 
             // An ID that matches a standard team resolves to that team's address; otherwise the ID
             // is tried as a nation ID.
-            team = ObjectManager.Teams.Find(_ => _.Id == teamId);
+            team = ObjectManager.Teams.Find(_ => _.ID == teamId);
             if (team != null)
             {
                 return team.Address;
             }
-            Nation nation = ObjectManager.Countries.Find(_ => _.Id == teamId);
+            Nation nation = ObjectManager.Countries.Find(_ => _.ID == teamId);
             // The length check keeps the slot index inside the nation's team array.
             if (nation != null && nation.Teams.Length > AvailableCountrySlotFromLists)
                 return nation.Teams[AvailableCountrySlotFromLists].Address;

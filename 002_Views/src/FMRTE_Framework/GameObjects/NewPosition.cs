@@ -19,6 +19,23 @@ namespace FMRTE_Framework.GameObjects
         AML = 9,
         AMC = 10,
         AMR = 11,
-        ST = 12
+        ST = 12,
+
+        // Position names the position training lists use; the game gives them no value.
+        NewPosition_RPR,
+        NewPosition_DM,
+        NewPosition_RPD,
+        NewPosition_LE,
+        NewPosition_D,
+        NewPosition_LD,
+        NewPosition_RD,
+        NewPosition_WBR,
+        NewPosition_DMC,
+        NewPosition_WBL,
+        NewPosition_RLD,
+        NewPosition_DMR,
+        NewPosition_DML,
+        NewPosition_MR,
+        NewPosition_RM
     }
 }

@@ -16,10 +16,16 @@ namespace FMRTE_Framework.GameObjects
     {
         private readonly int personMemoryAddress;
 
+        /// <summary>
+        /// Where the person's profile starts; a player-staff record moves it to its player part.
+        /// </summary>
+        internal uint _profileAddress;
+
         public Person(uint personAddress)
             : base(personAddress)
         {
             personMemoryAddress = (int)personAddress;
+            _profileAddress = personAddress;
         }
 
         public Person(int personAddress)
@@ -74,6 +80,11 @@ namespace FMRTE_Framework.GameObjects
         public int SID
         {
             get { return ID; }
+        }
+
+        public int RowNumber
+        {
+            get { return ItemRowNumber; }
         }
 
         public virtual Contract Contract

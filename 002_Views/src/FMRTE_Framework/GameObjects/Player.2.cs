@@ -40,6 +40,14 @@ namespace FMRTE_Framework.GameObjects
             get { return PlayerOffsets.AddressUsedInGame; }
         }
 
+        /// <summary>
+        /// The club the player's contract is with; null without one.
+        /// </summary>
+        public Club Club
+        {
+            get { return HasContract ? Contract.Club : null; }
+        }
+
         public List<Relation> PersonalityArchive
         {
             get { return Relations; }

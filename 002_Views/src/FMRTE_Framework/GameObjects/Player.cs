@@ -66,7 +66,7 @@ namespace FMRTE_Framework.GameObjects
                 uint addr = NationalTeamAddress;
                 // Values up to 0x1F are treated as no national team, so the 0x02 the setter writes
                 // for null reads back as null.
-                if (addr > 0x1F) return Team.Instance(addr);
+                if (addr > 0x1F) return new Team(addr);
                 else return null;
             }
             set
@@ -735,7 +735,7 @@ namespace FMRTE_Framework.GameObjects
                 {
                     PlayerStatic stats = new PlayerStatic(this);
                     lastRatingCalculation = Global.IngameDate;                   
-                    _Rating = Scout.RateThisPlayer(ref stats);
+                    _Rating = Scout.getPlayerIntensity(ref stats);
                     stats = null;
                     return _Rating;
                 }
@@ -747,7 +747,7 @@ namespace FMRTE_Framework.GameObjects
                     {
                         PlayerStatic stats = new PlayerStatic(this);
                         lastRatingCalculation = Global.IngameDate;
-                        _Rating = Scout.RateThisPlayer(ref stats);
+                        _Rating = Scout.getPlayerIntensity(ref stats);
                         stats = null;
                         return _Rating;
                     }
@@ -762,7 +762,7 @@ namespace FMRTE_Framework.GameObjects
             // Builds a fresh PlayerStatic on every call; positional ratings are not kept in
             // _Rating.
             PlayerStatic pl = new PlayerStatic(this);
-            return Scout.RateThisPlayerForPosition(pl, position);
+            return Scout.getPlayerPositionalIntensity(pl, position);
         }
         #endregion
 
@@ -1012,7 +1012,7 @@ namespace FMRTE_Framework.GameObjects
                         // Days come from the entry whose team's nation matches the primary nation
                         // of the current team's nation. The result is 0 when the list is missing
                         // or empty, there is no team, or no entry matches.
-                        Nation primaryNation = Team.Instance(teamAddress).Nation.PrimaryNation;
+                        Nation primaryNation = new Team(teamAddress).Nation.PrimaryNation;
 
                         if (primaryNation.MemoryAddress > 0x1F)
                         {
@@ -1035,7 +1035,7 @@ namespace FMRTE_Framework.GameObjects
 
                     if (teamAddress > 0x1F)
                     {
-                        Nation primaryNation = Team.Instance(teamAddress).Nation.PrimaryNation;
+                        Nation primaryNation = new Team(teamAddress).Nation.PrimaryNation;
 
                         if (primaryNation.MemoryAddress > 0x1F)
                         {
@@ -1241,7 +1241,7 @@ namespace FMRTE_Framework.GameObjects
                 if ((int)address == 0x2E)
                     return null;
                 else
-                    return Agent.Instance(address);
+                    return new Agent(address);
             }
             set
             {

@@ -25,6 +25,11 @@ namespace FMRTE_Framework.GameObjects
         Staff staffObject = Staff.Scout;
 
         /// <summary>
+        /// Start of the player-staff record.
+        /// </summary>
+        internal uint _actualAddress;
+
+        /// <summary>
         /// The base Player and _profileAddress get the address shifted by FM.StaffOffset.
         /// _actualAddress keeps the unshifted one, which most properties below add their own
         /// offsets to.
@@ -42,6 +47,19 @@ namespace FMRTE_Framework.GameObjects
         /// <summary>
         /// How far into a player-staff record lies the address the game knows the person by.
         /// </summary>
+        /// <summary>
+        /// Whether the person is the club's manager or its assistant manager.
+        /// </summary>
+        public bool ManagerObject
+        {
+            get { return PO.ManagerObject(this) != 0; }
+        }
+
+        public bool AssManagerObject
+        {
+            get { return PO.AssManagerObject(this) != 0; }
+        }
+
         internal static int playerStaffValueOffset
         {
             get { return PlayerStaffOffsets.AddressUsedInGame; }

@@ -48,7 +48,7 @@ namespace FMRTE_Framework.GameObjects
         private Team TeamAt(int field)
         {
             int address = ProcessManager.ReadInt32(Address + field);
-            return address == 0 ? null : Team.Instance((uint)address);
+            return address == 0 ? null : new Team((uint)address);
         }
 
         /// <summary>
@@ -88,6 +88,14 @@ namespace FMRTE_Framework.GameObjects
         {
             get { return (uint)ProcessManager.ReadInt32(Address + Settings.ContractDataOffset); }
             set { ProcessManager.WriteInt32((int)value, Address + Settings.ContractDataOffset); }
+        }
+
+        /// <summary>
+        /// The number a club's staff relations name the staff member by.
+        /// </summary>
+        public uint StaffLocalNumber
+        {
+            get { return (uint)ProcessManager.ReadInt32(_id + FM.StaffLocalNumber); }
         }
 
         public int JobId

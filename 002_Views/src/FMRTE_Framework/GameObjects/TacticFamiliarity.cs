@@ -1,3 +1,5 @@
+using FMRTE_Framework.Offsets;
+
 namespace FMRTE_Framework.GameObjects
 {
     /// <summary>
@@ -93,5 +95,39 @@ namespace FMRTE_Framework.GameObjects
         }
 
         #endregion
+    
+        private uint UnitBasePointer
+        {
+            get { return wMemberOffset; }
+        }
+
+        /// <summary>
+        /// The project configures no array shift, so the constructor's one is always used.
+        /// </summary>
+        private static class Config
+        {
+            public static int OffsetGet(int key)
+            {
+                return 0;
+            }
+        }
+
+        /// <summary>
+        /// The tactic areas, as TacticFamiliarityOffsets places them.
+        /// </summary>
+        private static class ControlId
+        {
+            internal static class TacticFamiliarity
+            {
+                public static int Formation { get { return TacticFamiliarityOffsets.Formation; } }
+                public static int Mentality { get { return TacticFamiliarityOffsets.Mentality; } }
+                public static int PassingStyle { get { return TacticFamiliarityOffsets.PassingStyle; } }
+                public static int CreativeFreedom { get { return TacticFamiliarityOffsets.CreativeFreedom; } }
+                public static int ClosingDown { get { return TacticFamiliarityOffsets.ClosingDown; } }
+                public static int Marking { get { return TacticFamiliarityOffsets.Marking; } }
+                public static int Tempo { get { return TacticFamiliarityOffsets.Tempo; } }
+                public static int Width { get { return TacticFamiliarityOffsets.Width; } }
+            }
+        }
     }
 }

@@ -14,9 +14,9 @@ namespace FMRTE_Framework.GameObjects
             return buyer == null ? 0 : buyer.Address;
         }
 
-        public static int GetOfferStatus(TransferInfo info)
+        public static TransferStage GetOfferStatus(TransferInfo info)
         {
-            return (int)info.Status;
+            return info.Status;
         }
 
         /// <summary>

@@ -21,7 +21,7 @@ namespace FMRTE_Framework.GameObjects
                 Memory.WriteUInt32(value.Address, Memory.ReadUInt32(this.Address));
                 // The nation's Id is kept in a second slot next to its pointer, so both are
                 // written together.
-                Memory.WriteInt32(value.Id, Memory.ReadUInt32(this.Address + UIOffsets.TreatedAsUENationID));
+                Memory.WriteInt32(value.ID, Memory.ReadUInt32(this.Address + UIOffsets.TreatedAsUENationID));
             }
         }
 

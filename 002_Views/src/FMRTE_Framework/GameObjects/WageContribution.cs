@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using FMRTE_Framework.DataManagment;
 
 namespace FMRTE_Framework.GameObjects
 {
@@ -82,10 +83,9 @@ namespace FMRTE_Framework.GameObjects
 
         public DateTime EndDate
         {
-            // The same LoansOffset shift applies here, and a non-zero shift also changes how the
-            // stored short is decoded as a date.
-            get { return DataConversionService.ConvertFromFmDate(MemoryService.ReadShort(GameAddresses.WageContributions_EndDate_Offset + _offset + FMVersionCache.CurrentFMVersionOffset.LoansOffset), FMVersionCache.CurrentFMVersionOffset.LoansOffset > 0); }
-            set { MemoryService.WriteShort(DataConversionService.ConvertFromDateToFM(value), GameAddresses.WageContributions_EndDate_Offset + _offset + FMVersionCache.CurrentFMVersionOffset.LoansOffset); }
+            // The same LoansOffset shift applies here; the date is kept in the game's date format.
+            get { return ProcessManager.ReadDateTime(GameAddresses.WageContributions_EndDate_Offset + _offset + FMVersionCache.CurrentFMVersionOffset.LoansOffset); }
+            set { ProcessManager.WriteDateTime(value, GameAddresses.WageContributions_EndDate_Offset + _offset + FMVersionCache.CurrentFMVersionOffset.LoansOffset); }
         }
 
         public override string ToString()
@@ -103,6 +103,38 @@ namespace FMRTE_Framework.GameObjects
             var toString = FMRTE_Framework.Properties.Resources.WageContribution_To_String;
 
             return string.Format(toString, payingClubString, receivingClubString, Amount, playerString);
+        }
+    
+        /// <summary>
+        /// A wage-contribution record's fields (README, "Tables without values").
+        /// </summary>
+        private static class GameAddresses
+        {
+            public static uint WageContributions_Row_Offset, WageContributions_ClubToPayID_Offset, WageContributions_Club_Offset,
+                WageContributions_Amount_Offset, WageContributions_EndDate_Offset;
+        }
+
+        private static class FMVersionCache
+        {
+            internal static class CurrentFMVersionOffset
+            {
+                public static uint LoansOffset;
+            }
+        }
+
+        /// <summary>
+        /// Money between the game and the editor, as ValueConverter: amounts always go through the
+        /// currency conversion, which leaves pounds as they are.
+        /// </summary>
+        private static class DataConversionService
+        {
+            public static int FromCurrency(int gameValue, bool isUKCurrency) { return isUKCurrency ? gameValue : ValueConverter.FromGameValue(gameValue, true); }
+            public static int ToCurrency(int value, bool isUKCurrency) { return isUKCurrency ? value : ValueConverter.ToGameValue(value, true); }
+        }
+
+        private static class ThemeService
+        {
+            public const bool IsUKCurrency = false;
         }
     }
 }

@@ -36,6 +36,19 @@ namespace FMRTE_Framework.GameObjects
             set { Value = value; }
         }
 
+        /// <summary>
+        /// The staff member a club's staff relation names; null when none is loaded.
+        /// </summary>
+        internal Staff StaffObject
+        {
+            get { return DataManagment.ObjectManager.NonPlayingStaff.Find(s => s.AddressUsedInGame == (int)ObjectAddress); }
+        }
+
+        internal byte StaffRelationship
+        {
+            get { return Value; }
+        }
+
         internal Relation Clone(RelationSubType subType)
         {
             return Setup(subType);
