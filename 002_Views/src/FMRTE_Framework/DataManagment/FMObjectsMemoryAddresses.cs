@@ -1,11 +1,12 @@
 namespace FMRTE_Framework.DataManagment
 {
 	using System.Collections.Generic;
+	using MemoryAddress = FMRTE_Framework.Attributes.MemoryAddressAttribute;
 	
 	/// <summary>
 	/// This class contains the memory addresses for all the objects.
 	/// </summary>
-    abstract internal class FMObjectsMemoryAddresses
+    abstract public class FMObjectsMemoryAddresses
     {
         #region Public Fields
 

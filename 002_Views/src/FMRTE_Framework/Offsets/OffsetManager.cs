@@ -12,7 +12,8 @@ namespace FMRTE_Framework.Offsets
         NONE,
         FM_11_0_0_152451,
         FM_11_1_0_157094_STEAM,
-        FM_11_1_0_157094_DVD
+        FM_11_1_0_157094_DVD,
+        NOT_LOADED
 
     }
     /// <summary>
@@ -23,6 +24,9 @@ namespace FMRTE_Framework.Offsets
         Loaded,
         NotLoaded,
         AmbiguousVersion,
-        WrongGameVersion
+        WrongGameVersion,
+        UNKNOWN,
+        NOT_DETECTED,
+        WSM_DETECTED
     }    
 }

@@ -1,11 +1,12 @@
 using GarsaNia.Managers;
+using FMRTE_Framework.DataManagment;
 
 namespace FMRTE_Framework.ProcessFunctions
 {
     using System;
     using System.Diagnostics;
 
-    internal class GameProcess
+    public class GameProcess
     {
         private Process process;
         public Process Process

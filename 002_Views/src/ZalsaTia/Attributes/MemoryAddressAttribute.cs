@@ -1,6 +1,6 @@
 using System;
 
-namespace ZalsaTia.Attributes
+namespace FMRTE_Framework.Attributes
 {
     public class MemoryAddressAttribute : System.Attribute
     {

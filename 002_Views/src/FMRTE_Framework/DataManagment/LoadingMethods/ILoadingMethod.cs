@@ -1,4 +1,3 @@
-using GARSANIA.GameObjects;
 using GarsaNia.Managers;
 
 namespace FMRTE_Framework.DataManagment.LoadingMethods
