@@ -1,4 +1,3 @@
-using GARSANIA.GameObjects;
 
 namespace FMRTE_Framework.FastDynamicPropertyAccessor
 {

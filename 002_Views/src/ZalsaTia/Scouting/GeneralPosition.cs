@@ -1,8 +1,8 @@
-using ZalsaTia.GameObjects;
+using FMRTE_Framework.GameObjects;
 using System;
 using System.Xml.Serialization;
 
-namespace ZalsaTia.Scouting
+namespace FMRTE_Framework.Scouting
 {
     /// <summary>
     /// Weighting profile for one general position. It is saved as XML holding Weight, AgePeak,

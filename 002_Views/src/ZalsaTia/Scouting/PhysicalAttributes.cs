@@ -1,7 +1,7 @@
 using System;
 using System.Xml.Serialization;
 
-namespace ZalsaTia.Scouting
+namespace FMRTE_Framework.Scouting
 {
     [XmlRoot("PhysicalAttributes")]
     [Serializable]

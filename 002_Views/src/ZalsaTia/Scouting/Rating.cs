@@ -1,6 +1,6 @@
-using ZalsaTia.GameObjects;
+using FMRTE_Framework.GameObjects;
 
-namespace ZalsaTia.Scouting
+namespace FMRTE_Framework.Scouting
 {
     /// <summary>
     /// Ratings for one player, with best positions given as general positions. Both ratings start

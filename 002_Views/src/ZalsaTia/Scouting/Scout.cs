@@ -3,20 +3,18 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Windows;
-using ZalsaTia.GameObjects;
-using ZalsaTia.ScreenReader;
-using ZalsaTia.Tools;
-using ZalsaTia.Variables;
+using FMRTE_Framework.GameObjects;
+using FMRTE_Framework.Settings;
 using System.Xml.Serialization;
-using ZalsaTia.FastDynamicPropertyAccessor;
+using FMRTE_Framework.FastDynamicPropertyAccessor;
 
-namespace ZalsaTia.Scouting
+namespace FMRTE_Framework.Scouting
 {
     [Serializable]
     public static class Scout
     {
         public static List<GeneralPosition> GeneralPositions;
-        static readonly string defaultGeneralPositionFile = Path.Combine(Files.AssemblyPath, Strings.Config, Strings.FreePlay);
+        static readonly string defaultGeneralPositionFile = Path.Combine(FMRTESettings.PreferencesFolder, Strings.Config, Strings.FreePlay);
         /// <summary>
         /// These are copied from D once, when the type is initialized. Later changes to
         /// D.pos_modifier or D.neg_modifier are not seen here.
@@ -30,12 +28,12 @@ namespace ZalsaTia.Scouting
             {
                 // The config folder under application data is created first because StreamWriter
                 // will not create missing directories.
-                DirectoryInfo di = Directory.CreateDirectory(Path.Combine(Files.ApplicationDataPath, Strings.Config));
+                DirectoryInfo di = Directory.CreateDirectory(Path.Combine(FMRTESettings.PreferencesFolder, Strings.Config));
                 foreach (GeneralPosition iPos in GeneralPositions)
                 {
                     // Derived counts are recalculated before serializing so that the saved
                     // profiles match their weights.
-                    iPos.Recalc();
+                    iPos.calculateMaxs();
                 }
                 XmlSerializer serializer = new XmlSerializer(typeof(List<GeneralPosition>));
                 using (TextWriter writer = new StreamWriter(path))
@@ -47,10 +45,10 @@ namespace ZalsaTia.Scouting
                 // value, so the parameterless save and load go back to the default file
                 // afterwards.
                 if (path.Equals(defaultGeneralPositionFile))
-                    Database.SetValue(Variable.GeneralPositionConfiguration, path);
+                    FMRTESettings.Config.RatingsPath = path;
                 else
-                    Database.SetValue(Variable.GeneralPositionConfiguration, String.Empty);
-                Database.Save(Variable.GeneralPositionConfiguration);
+                    FMRTESettings.Config.RatingsPath = String.Empty;
+                FMRTESettings.Config.Save();
                 return true;
             }
             catch (Exception e)
@@ -68,7 +66,7 @@ namespace ZalsaTia.Scouting
         }
 
         /// <summary>
-        /// This is the binary-format counterpart of saveScoutSettingsXML, with the same Recalc step
+        /// This is the binary-format counterpart of saveScoutSettingsXML, with the same calculateMaxs step
         /// and the same remembered-path rule.
         /// </summary>
         public static bool saveScoutSettingsOLD(string path)
@@ -76,20 +74,20 @@ namespace ZalsaTia.Scouting
             try
             {
 
-                DirectoryInfo di = Directory.CreateDirectory(Path.Combine(Files.ApplicationDataPath, Strings.Config));
+                DirectoryInfo di = Directory.CreateDirectory(Path.Combine(FMRTESettings.PreferencesFolder, Strings.Config));
                 foreach (GeneralPosition iPos in GeneralPositions)
                 {
-                    iPos.Recalc();
+                    iPos.calculateMaxs();
                 }
                 Stream file = File.Open(path, FileMode.Create);
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
                 bf.Serialize(file, GeneralPositions);
                 file.Close();
                 if (path.Equals(defaultGeneralPositionFile))
-                    Database.SetValue(Variable.GeneralPositionConfiguration, path);
+                    FMRTESettings.Config.RatingsPath = path;
                 else
-                    Database.SetValue(Variable.GeneralPositionConfiguration, string.Empty);
-                Database.Save(Variable.GeneralPositionConfiguration);
+                    FMRTESettings.Config.RatingsPath = string.Empty;
+                FMRTESettings.Config.Save();
                 return true;
             }
             catch (Exception e)
@@ -104,10 +102,10 @@ namespace ZalsaTia.Scouting
         /// </summary>
         public static bool saveScoutSettings()
         {
-            string path = Database.GetValue(Variable.GeneralPositionConfiguration);
+            string path = FMRTESettings.Config.RatingsPath;
             if (string.IsNullOrEmpty(path))
                 return saveScoutSettings(defaultGeneralPositionFile);
-            return saveScoutSettings(Database.GetValue(Variable.GeneralPositionConfiguration));
+            return saveScoutSettings(FMRTESettings.Config.RatingsPath);
         }
 
         public static bool loadScoutSettingsXML(string path)
@@ -119,21 +117,21 @@ namespace ZalsaTia.Scouting
                     XmlSerializer serializer = new XmlSerializer(typeof(List<GeneralPosition>));
                     // The deserialized object goes through Converter before assignment. If
                     // deserialization throws, GeneralPositions keeps its previous contents.
-                    GeneralPositions = Converter.StringToGeneralPositionList(serializer.Deserialize(reader));
+                    GeneralPositions = (List<GeneralPosition>)serializer.Deserialize(reader);
                     reader.Close();
                     // Profiles read from file are recalculated, so counts stored in the XML are
                     // not relied on.
                     foreach (GeneralPosition iPos in GeneralPositions)
                     {
-                        iPos.Recalc();
+                        iPos.calculateMaxs();
                     }
                 }
                 // The configured path is persisted only when it differs, ignoring case, from the
                 // stored one, which avoids a database save on every load.
-                if (string.IsNullOrEmpty(path) || Database.GetValue(Variable.GeneralPositionConfiguration) == null || !Database.GetValue(Variable.GeneralPositionConfiguration).Equals(path, StringComparison.CurrentCultureIgnoreCase))
+                if (string.IsNullOrEmpty(path) || FMRTESettings.Config.RatingsPath == null || !FMRTESettings.Config.RatingsPath.Equals(path, StringComparison.CurrentCultureIgnoreCase))
                 {
-                    Database.SetValue(Variable.GeneralPositionConfiguration, path);
-                    Database.Save(Variable.GeneralPositionConfiguration);
+                    FMRTESettings.Config.RatingsPath = path;
+                    FMRTESettings.Config.Save();
                 }
                 return true;
             }
@@ -160,11 +158,11 @@ namespace ZalsaTia.Scouting
             {
                 Stream file = File.Open(path, FileMode.Open);
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-                GeneralPositions = Converter.StringToGeneralPositionList(bf.Deserialize(file));
+                GeneralPositions = (List<GeneralPosition>)bf.Deserialize(file);
                 file.Close();
                 foreach (GeneralPosition iPos in GeneralPositions)
                 {
-                    iPos.Recalc();
+                    iPos.calculateMaxs();
                 }
                 return true;
             }
@@ -177,10 +175,10 @@ namespace ZalsaTia.Scouting
 
         public static bool loadScoutSettings()
         {
-            string path = Database.GetValue(Variable.GeneralPositionConfiguration);
+            string path = FMRTESettings.Config.RatingsPath;
             if (string.IsNullOrEmpty(path))
                 return loadScoutSettings(defaultGeneralPositionFile);
-            return loadScoutSettings(Database.GetValue(Variable.GeneralPositionConfiguration));
+            return loadScoutSettings(FMRTESettings.Config.RatingsPath);
         }
 
         public static void InitScout()
@@ -188,7 +186,7 @@ namespace ZalsaTia.Scouting
             // The list is reset before loading because loadDefaultGeneralSettings appends. Without
             // the reset, repeated initialization would duplicate every profile.
             GeneralPositions = new List<GeneralPosition>();
-            string path = Database.GetValue(Variable.GeneralPositionConfiguration);
+            string path = FMRTESettings.Config.RatingsPath;
             if (string.IsNullOrEmpty(path))
                 Scout.loadDefaultGeneralSettings();
             else
@@ -225,70 +223,70 @@ namespace ZalsaTia.Scouting
             {
                 //"Goalkeeper"
                 GeneralPosition goalie = new GeneralPosition();
-                goalie.TsName = EnumPlayerGeneralPositions.GK;
+                goalie.Position = EnumPlayerGeneralPositions.GK;
 
                 // The casts to sbyte wrap in an unchecked context, so D.gk_coef must fit in
                 // -128..127 to keep its value.
-                goalie.Goalkeeping.AerialAbility.Weight = (sbyte)D.gk_coef;
-                goalie.Goalkeeping.CommandOfArea.Weight = (sbyte)D.gk_coef;
-                goalie.Goalkeeping.Communication.Weight = (sbyte)D.gk_coef;
-                goalie.Goalkeeping.Eccentricity.Weight = (sbyte)D.gk_coef;
-                goalie.Goalkeeping.Handling.Weight = (sbyte)D.gk_coef;
-                goalie.Goalkeeping.Kicking.Weight = (sbyte)D.gk_coef;
-                goalie.Goalkeeping.OneOnOnes.Weight = (sbyte)D.gk_coef;
-                goalie.Goalkeeping.Reflexes.Weight = (sbyte)D.gk_coef;
-                goalie.Goalkeeping.RushingOut.Weight = (sbyte)D.gk_coef;
-                goalie.Goalkeeping.TendencyToPunch.Weight = (sbyte)D.gk_coef;
-                goalie.Goalkeeping.Throwing.Weight = (sbyte)D.gk_coef;
+                goalie.GoalKeeperAttributes.AerialAbility.Value = (sbyte)D.gk_coef;
+                goalie.GoalKeeperAttributes.CommandOfArea.Value = (sbyte)D.gk_coef;
+                goalie.GoalKeeperAttributes.Communication.Value = (sbyte)D.gk_coef;
+                goalie.GoalKeeperAttributes.Eccentricity.Value = (sbyte)D.gk_coef;
+                goalie.GoalKeeperAttributes.Handling.Value = (sbyte)D.gk_coef;
+                goalie.GoalKeeperAttributes.Kicking.Value = (sbyte)D.gk_coef;
+                goalie.GoalKeeperAttributes.OneOnOnes.Value = (sbyte)D.gk_coef;
+                goalie.GoalKeeperAttributes.Reflexes.Value = (sbyte)D.gk_coef;
+                goalie.GoalKeeperAttributes.RushingOut.Value = (sbyte)D.gk_coef;
+                goalie.GoalKeeperAttributes.TendencyToPunch.Value = (sbyte)D.gk_coef;
+                goalie.GoalKeeperAttributes.Throwing.Value = (sbyte)D.gk_coef;
 
-                goalie.Mental.Aggression.Weight = (sbyte)D.gk_coef;
+                goalie.MentalAttributes.Aggression.Value = (sbyte)D.gk_coef;
                 // These four goalkeeper attributes are marked key only when the coefficient is
                 // nonzero, so a zero coefficient never creates a key attribute with no weight.
-                goalie.Mental.Aggression.IsKey = D.gk_coef != 0;
-                goalie.Mental.Anticipation.Weight = (sbyte)D.gk_coef;
-                goalie.Mental.Bravery.Weight = (sbyte)D.gk_coef;
-                goalie.Mental.Composure.Weight = (sbyte)D.gk_coef;
-                goalie.Mental.Concentration.Weight = (sbyte)D.gk_coef;
-                goalie.Mental.Decisions.Weight = (sbyte)D.gk_coef;
-                goalie.Mental.Determination.Weight = (sbyte)D.gk_coef;
-                goalie.Mental.Flair.Weight = (sbyte)D.gk_coef;
-                goalie.Mental.Flair.IsKey = D.gk_coef != 0;
-                goalie.Mental.Leadership.Weight = (sbyte)D.gk_coef;
-                goalie.Mental.Leadership.IsKey = D.gk_coef != 0;
-                goalie.Mental.OffTheBall.Weight = (sbyte)D.gk_coef;
-                goalie.Mental.Positioning.Weight = (sbyte)D.gk_coef;
-                goalie.Mental.Teamwork.Weight = (sbyte)D.gk_coef;
-                goalie.Mental.Vision.Weight = (sbyte)D.gk_coef;
-                goalie.Mental.WorkRate.Weight = (sbyte)D.gk_coef;
+                goalie.MentalAttributes.Aggression.AbilityDependent = D.gk_coef != 0;
+                goalie.MentalAttributes.Anticipation.Value = (sbyte)D.gk_coef;
+                goalie.MentalAttributes.Bravery.Value = (sbyte)D.gk_coef;
+                goalie.MentalAttributes.Composure.Value = (sbyte)D.gk_coef;
+                goalie.MentalAttributes.Concentration.Value = (sbyte)D.gk_coef;
+                goalie.MentalAttributes.Decisions.Value = (sbyte)D.gk_coef;
+                goalie.MentalAttributes.Determination.Value = (sbyte)D.gk_coef;
+                goalie.MentalAttributes.Flair.Value = (sbyte)D.gk_coef;
+                goalie.MentalAttributes.Flair.AbilityDependent = D.gk_coef != 0;
+                goalie.MentalAttributes.Leadership.Value = (sbyte)D.gk_coef;
+                goalie.MentalAttributes.Leadership.AbilityDependent = D.gk_coef != 0;
+                goalie.MentalAttributes.OffTheBall.Value = (sbyte)D.gk_coef;
+                goalie.MentalAttributes.Positioning.Value = (sbyte)D.gk_coef;
+                goalie.MentalAttributes.Teamwork.Value = (sbyte)D.gk_coef;
+                goalie.MentalAttributes.Vision.Value = (sbyte)D.gk_coef;
+                goalie.MentalAttributes.Workrate.Value = (sbyte)D.gk_coef;
 
-                goalie.Physical.Acceleration.Weight = (sbyte)D.gk_coef;
-                goalie.Physical.Agility.Weight = (sbyte)D.gk_coef;
-                goalie.Physical.Balance.Weight = (sbyte)D.gk_coef;
-                goalie.Physical.JumpingReach.Weight = (sbyte)D.gk_coef;
-                goalie.Physical.LeftFoot.Weight = (sbyte)D.gk_coef;
-                goalie.Physical.NaturalFitness.Weight = (sbyte)D.gk_coef;
-                goalie.Physical.NaturalFitness.IsKey = D.gk_coef != 0;
-                goalie.Physical.Pace.Weight = (sbyte)D.gk_coef;
-                goalie.Physical.RightFoot.Weight = (sbyte)D.gk_coef;
-                goalie.Physical.Stamina.Weight = (sbyte)D.gk_coef;
-                goalie.Physical.Strength.Weight = (sbyte)D.gk_coef;
+                goalie.PhysicalAttributes.Acceleration.Value = (sbyte)D.gk_coef;
+                goalie.PhysicalAttributes.Agility.Value = (sbyte)D.gk_coef;
+                goalie.PhysicalAttributes.Balance.Value = (sbyte)D.gk_coef;
+                goalie.PhysicalAttributes.Jumping.Value = (sbyte)D.gk_coef;
+                goalie.PhysicalAttributes.LeftFoot.Value = (sbyte)D.gk_coef;
+                goalie.PhysicalAttributes.NaturalFitness.Value = (sbyte)D.gk_coef;
+                goalie.PhysicalAttributes.NaturalFitness.AbilityDependent = D.gk_coef != 0;
+                goalie.PhysicalAttributes.Pace.Value = (sbyte)D.gk_coef;
+                goalie.PhysicalAttributes.RightFoot.Value = (sbyte)D.gk_coef;
+                goalie.PhysicalAttributes.Stamina.Value = (sbyte)D.gk_coef;
+                goalie.PhysicalAttributes.Strength.Value = (sbyte)D.gk_coef;
 
                 GeneralPositions.Add(goalie);
 
                 // The built-in list has no SW or FS profile. Lookups by position create those on
                 // demand.
-                GeneralPositions.Add(GeneralPosition.GeneralPositionWithDefaultPosition(EnumPlayerGeneralPositions.DR));
-                GeneralPositions.Add(GeneralPosition.GeneralPositionWithDefaultPosition(EnumPlayerGeneralPositions.DL));
-                GeneralPositions.Add(GeneralPosition.GeneralPositionWithDefaultPosition(EnumPlayerGeneralPositions.DC));
-                GeneralPositions.Add(GeneralPosition.GeneralPositionWithDefaultPosition(EnumPlayerGeneralPositions.WBR));
-                GeneralPositions.Add(GeneralPosition.GeneralPositionWithDefaultPosition(EnumPlayerGeneralPositions.WBL));
-                GeneralPositions.Add(GeneralPosition.GeneralPositionWithDefaultPosition(EnumPlayerGeneralPositions.DMC));
-                GeneralPositions.Add(GeneralPosition.GeneralPositionWithDefaultPosition(EnumPlayerGeneralPositions.ML));
-                GeneralPositions.Add(GeneralPosition.GeneralPositionWithDefaultPosition(EnumPlayerGeneralPositions.MC));
-                GeneralPositions.Add(GeneralPosition.GeneralPositionWithDefaultPosition(EnumPlayerGeneralPositions.MR));
-                GeneralPositions.Add(GeneralPosition.GeneralPositionWithDefaultPosition(EnumPlayerGeneralPositions.AML));
-                GeneralPositions.Add(GeneralPosition.GeneralPositionWithDefaultPosition(EnumPlayerGeneralPositions.AMC));
-                GeneralPositions.Add(GeneralPosition.GeneralPositionWithDefaultPosition(EnumPlayerGeneralPositions.AMR));
+                GeneralPositions.Add(new GeneralPosition(EnumPlayerGeneralPositions.FB));
+                GeneralPositions.Add(new GeneralPosition(EnumPlayerGeneralPositions.FB));
+                GeneralPositions.Add(new GeneralPosition(EnumPlayerGeneralPositions.CB));
+                GeneralPositions.Add(new GeneralPosition(EnumPlayerGeneralPositions.WB));
+                GeneralPositions.Add(new GeneralPosition(EnumPlayerGeneralPositions.WB));
+                GeneralPositions.Add(new GeneralPosition(EnumPlayerGeneralPositions.DM));
+                GeneralPositions.Add(new GeneralPosition(EnumPlayerGeneralPositions.WM));
+                GeneralPositions.Add(new GeneralPosition(EnumPlayerGeneralPositions.M));
+                GeneralPositions.Add(new GeneralPosition(EnumPlayerGeneralPositions.WM));
+                GeneralPositions.Add(new GeneralPosition(EnumPlayerGeneralPositions.WG));
+                GeneralPositions.Add(new GeneralPosition(EnumPlayerGeneralPositions.AM));
+                GeneralPositions.Add(new GeneralPosition(EnumPlayerGeneralPositions.WG));
             }
         }
 
@@ -310,14 +308,14 @@ namespace ZalsaTia.Scouting
             byte modPosCnt = 0;
             byte modNegCnt = 0;
             short MI = (short)(p.CAAveGrades - p.AveGrades); //pos or neg modifier from average grades
-            // Recalc runs first so that PositiveCount and NegativeCount reflect the profile's
+            // calculateMaxs runs first so that SumPositiveValues and SumNegativeValues reflect the profile's
             // current weights before they are used as divisors below.
-            iPos.Recalc();
-            negCount = iPos.NegativeCount;
-            posCount = iPos.PositiveCount;
+            iPos.calculateMaxs();
+            negCount = iPos.SumNegativeValues;
+            posCount = iPos.SumPositiveValues;
 
-            object[] playerGroups = { p.Goalkeeping, p.Technical, p.Hidden, p.Mental, p.Physical, p.Personality };
-            object[] positionGroups = { iPos.Goalkeeping, iPos.Technical, iPos.Hidden, iPos.Mental, iPos.Physical, iPos.Personality };
+            object[] playerGroups = { p.GoalKeeperAttributes, p.TechnicalAttributes, p.HiddenAttributes, p.MentalAttributes, p.PhysicalAttributes, p.PersonalityAttributes };
+            object[] positionGroups = { iPos.GoalKeeperAttributes, iPos.TechnicalAttributes, iPos.HiddenAttributes, iPos.MentalAttributes, iPos.PhysicalAttributes, iPos.PersonalityAttributes };
             for (int g = 0; g < playerGroups.Length; g++)
             {
                 object playerGroup = playerGroups[g];
@@ -335,14 +333,14 @@ namespace ZalsaTia.Scouting
                     int value = (sbyte)pi.GetValue(playerGroup, null);
                     value *= D.attribute_factor;
                     double modified = 0.0;
-                    if (attr.IsKey)
+                    if (attr.AbilityDependent)
                     {
                         modified = value + MI * pos_modifier * D.modifier_factor;
-                        modified *= attr.Weight;
+                        modified *= attr.Value;
                     }
                     else
                     {
-                        modified = attr.Weight * value;
+                        modified = attr.Value * value;
                     }
                     if (modified > 0)
                     {
@@ -354,7 +352,7 @@ namespace ZalsaTia.Scouting
                         modNegSum += modified;
                         modNegCnt++;
                     }
-                    double plain = attr.Weight * value;
+                    double plain = attr.Value * value;
                     if (plain > 0)
                     {
                         posSum += plain;
@@ -436,24 +434,24 @@ namespace ZalsaTia.Scouting
                 int value = (sbyte)playerAccessor.Get(playerGroup);
                 value *= D.attribute_factor;
                 double modified = 0.0;
-                if (attr.IsKey)
+                if (attr.AbilityDependent)
                 {
                     modified = value + MI * pos_modifier * D.modifier_factor;
                     if (modified > 0)
-                        modified *= attr.Weight;
+                        modified *= attr.Value;
                     else
-                        modified = D.attribute_min * attr.Weight;
+                        modified = D.attribute_min * attr.Value;
                 }
                 else
                 {
-                    modified = attr.Weight * value;
+                    modified = attr.Value * value;
                 }
                 modTotal = modTotal + modified;
                 if (modified < 0)
                 {
                     modNegative = modNegative + modified;
                 }
-                double plain = attr.Weight * value;
+                double plain = attr.Value * value;
                 total = total + plain;
                 if (plain < 0)
                 {
@@ -473,29 +471,29 @@ namespace ZalsaTia.Scouting
             }
             // Attributes with a zero or negative weight are skipped entirely, so only positively
             // weighted attributes feed any of the four sums.
-            if (attr.Weight > 0)
+            if (attr.Value > 0)
             {
                 value *= D.attribute_factor;
                 double modified = 0.0;
-                if (attr.IsKey)
+                if (attr.AbilityDependent)
                 {
                     modified = value + modifier;
                     // A key attribute whose shifted value is not above zero contributes
-                    // D.attribute_min * Weight rather than a negative product. This keeps a poor
+                    // D.attribute_min * Value rather than a negative product. This keeps a poor
                     // form from pushing a key attribute below that floor.
                     if (modified > 0)
-                        modified *= attr.Weight;
+                        modified *= attr.Value;
                     else
-                        modified = D.attribute_min * attr.Weight;
+                        modified = D.attribute_min * attr.Value;
                 }
                 else
-                    modified = attr.Weight * value;
+                    modified = attr.Value * value;
                 modTotal = modTotal + modified;
                 if (modified < 0)
                     modNegative = modNegative + modified;
-                // plain ignores the form modifier and IsKey, which gives the unmodified rating
+                // plain ignores the form modifier and AbilityDependent, which gives the unmodified rating
                 // that cal_intensity_by_p turns into giv_ratio.
-                double plain = attr.Weight * value;
+                double plain = attr.Value * value;
                 total = total + plain;
                 if (plain < 0)
                     negative = negative + plain;
@@ -518,16 +516,16 @@ namespace ZalsaTia.Scouting
             }
             else
             {
-                posCount = iPos.PositiveCount;
+                posCount = iPos.SumPositiveValues;
                 // Key attributes get this form bonus or penalty. MI is the gap between CAAveGrades
                 // and AveGrades, so a player grading above his average gets a positive shift.
                 double modifier = MI * pos_modifier;
                 double ageFactor = 1.0;
                 // Age reduces only the form modifier, never the attribute values, and only for
-                // ages above the profile's MaxAge. Each year over takes D.age_factor off the
+                // ages above the profile's AgePeak. Each year over takes D.age_factor off the
                 // factor, so 3 years over gives 1 - 3 * D.age_factor.
-                if (p.Age > iPos.MaxAge)
-                    ageFactor -= (p.Age - iPos.MaxAge) * D.age_factor;
+                if (p.Age > iPos.AgePeak)
+                    ageFactor -= (p.Age - iPos.AgePeak) * D.age_factor;
                 // Once the age factor drops below zero, the modifier is zeroed rather than
                 // inverted, so old age never turns a good form into a penalty.
                 if (ageFactor >= 0)
@@ -535,82 +533,82 @@ namespace ZalsaTia.Scouting
                 else
                     modifier = 0.0;
 
-                add_attribute_intensity(p.Goalkeeping.AerialAbility, iPos.Goalkeeping.AerialAbility, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Goalkeeping.CommandOfArea, iPos.Goalkeeping.CommandOfArea, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Goalkeeping.Communication, iPos.Goalkeeping.Communication, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Goalkeeping.Eccentricity, iPos.Goalkeeping.Eccentricity, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Goalkeeping.Handling, iPos.Goalkeeping.Handling, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Goalkeeping.Kicking, iPos.Goalkeeping.Kicking, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Goalkeeping.OneOnOnes, iPos.Goalkeeping.OneOnOnes, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Goalkeeping.Reflexes, iPos.Goalkeeping.Reflexes, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Goalkeeping.RushingOut, iPos.Goalkeeping.RushingOut, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Goalkeeping.TendencyToPunch, iPos.Goalkeeping.TendencyToPunch, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Goalkeeping.Throwing, iPos.Goalkeeping.Throwing, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.GoalKeeperAttributes.AerialAbility, iPos.GoalKeeperAttributes.AerialAbility, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.GoalKeeperAttributes.CommandOfArea, iPos.GoalKeeperAttributes.CommandOfArea, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.GoalKeeperAttributes.Communication, iPos.GoalKeeperAttributes.Communication, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.GoalKeeperAttributes.Eccentricity, iPos.GoalKeeperAttributes.Eccentricity, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.GoalKeeperAttributes.Handling, iPos.GoalKeeperAttributes.Handling, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.GoalKeeperAttributes.Kicking, iPos.GoalKeeperAttributes.Kicking, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.GoalKeeperAttributes.OneOnOnes, iPos.GoalKeeperAttributes.OneOnOnes, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.GoalKeeperAttributes.Reflexes, iPos.GoalKeeperAttributes.Reflexes, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.GoalKeeperAttributes.RushingOut, iPos.GoalKeeperAttributes.RushingOut, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.GoalKeeperAttributes.TendencyToPunch, iPos.GoalKeeperAttributes.TendencyToPunch, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.GoalKeeperAttributes.Throwing, iPos.GoalKeeperAttributes.Throwing, modifier, ref negative, ref total, ref modNegative, ref modTotal);
 
-                add_attribute_intensity(p.Technical.Corners, iPos.Technical.Corners, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Technical.Crossing, iPos.Technical.Crossing, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Technical.Dribbling, iPos.Technical.Dribbling, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Technical.Finishing, iPos.Technical.Finishing, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Technical.FirstTouch, iPos.Technical.FirstTouch, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Technical.FreeKicks, iPos.Technical.FreeKicks, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Technical.Heading, iPos.Technical.Heading, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Technical.LongShots, iPos.Technical.LongShots, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Technical.LongThrows, iPos.Technical.LongThrows, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Technical.Marking, iPos.Technical.Marking, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Technical.Passing, iPos.Technical.Passing, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Technical.PenaltyTaking, iPos.Technical.PenaltyTaking, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Technical.Tackling, iPos.Technical.Tackling, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Technical.Technique, iPos.Technical.Technique, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.TechnicalAttributes.Corners, iPos.TechnicalAttributes.Corners, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.TechnicalAttributes.Crossing, iPos.TechnicalAttributes.Crossing, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.TechnicalAttributes.Dribbling, iPos.TechnicalAttributes.Dribbling, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.TechnicalAttributes.Finishing, iPos.TechnicalAttributes.Finishing, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.TechnicalAttributes.FirstTouch, iPos.TechnicalAttributes.FirstTouch, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.TechnicalAttributes.Freekicks, iPos.TechnicalAttributes.Freekicks, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.TechnicalAttributes.Heading, iPos.TechnicalAttributes.Heading, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.TechnicalAttributes.LongShots, iPos.TechnicalAttributes.LongShots, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.TechnicalAttributes.Longthrows, iPos.TechnicalAttributes.Longthrows, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.TechnicalAttributes.Marking, iPos.TechnicalAttributes.Marking, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.TechnicalAttributes.Passing, iPos.TechnicalAttributes.Passing, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.TechnicalAttributes.PenaltyTaking, iPos.TechnicalAttributes.PenaltyTaking, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.TechnicalAttributes.Tackling, iPos.TechnicalAttributes.Tackling, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.TechnicalAttributes.Technique, iPos.TechnicalAttributes.Technique, modifier, ref negative, ref total, ref modNegative, ref modTotal);
 
-                add_attribute_intensity(p.Hidden.Consistency, iPos.Hidden.Consistency, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Hidden.Dirtiness, iPos.Hidden.Dirtiness, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Hidden.ImportantMatches, iPos.Hidden.ImportantMatches, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Hidden.InjuryProneness, iPos.Hidden.InjuryProneness, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Hidden.Versatility, iPos.Hidden.Versatility, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.HiddenAttributes.Consistency, iPos.HiddenAttributes.Consistency, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.HiddenAttributes.Dirtiness, iPos.HiddenAttributes.Dirtiness, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.HiddenAttributes.ImportantMatches, iPos.HiddenAttributes.ImportantMatches, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.HiddenAttributes.InjuryProness, iPos.HiddenAttributes.InjuryProness, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.HiddenAttributes.Versatility, iPos.HiddenAttributes.Versatility, modifier, ref negative, ref total, ref modNegative, ref modTotal);
 
-                add_attribute_intensity(p.Mental.Aggression, iPos.Mental.Aggression, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Mental.Anticipation, iPos.Mental.Anticipation, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Mental.Bravery, iPos.Mental.Bravery, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Mental.Composure, iPos.Mental.Composure, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Mental.Concentration, iPos.Mental.Concentration, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Mental.Decisions, iPos.Mental.Decisions, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Mental.Determination, iPos.Mental.Determination, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Mental.Flair, iPos.Mental.Flair, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Mental.Leadership, iPos.Mental.Leadership, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Mental.OffTheBall, iPos.Mental.OffTheBall, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Mental.Positioning, iPos.Mental.Positioning, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Mental.Teamwork, iPos.Mental.Teamwork, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Mental.Vision, iPos.Mental.Vision, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Mental.WorkRate, iPos.Mental.WorkRate, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.MentalAttributes.Aggression, iPos.MentalAttributes.Aggression, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.MentalAttributes.Anticipation, iPos.MentalAttributes.Anticipation, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.MentalAttributes.Bravery, iPos.MentalAttributes.Bravery, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.MentalAttributes.Composure, iPos.MentalAttributes.Composure, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.MentalAttributes.Concentration, iPos.MentalAttributes.Concentration, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.MentalAttributes.Decisions, iPos.MentalAttributes.Decisions, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.MentalAttributes.Determination, iPos.MentalAttributes.Determination, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.MentalAttributes.Flair, iPos.MentalAttributes.Flair, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.MentalAttributes.Leadership, iPos.MentalAttributes.Leadership, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.MentalAttributes.OffTheBall, iPos.MentalAttributes.OffTheBall, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.MentalAttributes.Positioning, iPos.MentalAttributes.Positioning, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.MentalAttributes.Teamwork, iPos.MentalAttributes.Teamwork, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.MentalAttributes.Vision, iPos.MentalAttributes.Vision, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.MentalAttributes.Workrate, iPos.MentalAttributes.Workrate, modifier, ref negative, ref total, ref modNegative, ref modTotal);
 
-                add_attribute_intensity(p.Physical.Acceleration, iPos.Physical.Acceleration, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Physical.Agility, iPos.Physical.Agility, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Physical.Balance, iPos.Physical.Balance, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Physical.JumpingReach, iPos.Physical.JumpingReach, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Physical.LeftFoot, iPos.Physical.LeftFoot, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Physical.NaturalFitness, iPos.Physical.NaturalFitness, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Physical.Pace, iPos.Physical.Pace, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Physical.RightFoot, iPos.Physical.RightFoot, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Physical.Stamina, iPos.Physical.Stamina, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Physical.Strength, iPos.Physical.Strength, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.PhysicalAttributes.Acceleration, iPos.PhysicalAttributes.Acceleration, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.PhysicalAttributes.Agility, iPos.PhysicalAttributes.Agility, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.PhysicalAttributes.Balance, iPos.PhysicalAttributes.Balance, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.PhysicalAttributes.Jumping, iPos.PhysicalAttributes.Jumping, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.PhysicalAttributes.LeftFoot, iPos.PhysicalAttributes.LeftFoot, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.PhysicalAttributes.NaturalFitness, iPos.PhysicalAttributes.NaturalFitness, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.PhysicalAttributes.Pace, iPos.PhysicalAttributes.Pace, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.PhysicalAttributes.RightFoot, iPos.PhysicalAttributes.RightFoot, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.PhysicalAttributes.Stamina, iPos.PhysicalAttributes.Stamina, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.PhysicalAttributes.Strength, iPos.PhysicalAttributes.Strength, modifier, ref negative, ref total, ref modNegative, ref modTotal);
 
-                add_attribute_intensity(p.Personality.Adaptability, iPos.Personality.Adaptability, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Personality.Ambition, iPos.Personality.Ambition, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Personality.Controversy, iPos.Personality.Controversy, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Personality.Loyalty, iPos.Personality.Loyalty, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Personality.Pressure, iPos.Personality.Pressure, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Personality.Professionalism, iPos.Personality.Professionalism, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Personality.Sportsmanship, iPos.Personality.Sportsmanship, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.Personality.Temperament, iPos.Personality.Temperament, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.PersonalityAttributes.Adaptability, iPos.PersonalityAttributes.Adaptability, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.PersonalityAttributes.Ambition, iPos.PersonalityAttributes.Ambition, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.PersonalityAttributes.Controversy, iPos.PersonalityAttributes.Controversy, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.PersonalityAttributes.Loyalty, iPos.PersonalityAttributes.Loyalty, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.PersonalityAttributes.Pressure, iPos.PersonalityAttributes.Pressure, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.PersonalityAttributes.Professional, iPos.PersonalityAttributes.Professional, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.PersonalityAttributes.Sportsmanship, iPos.PersonalityAttributes.Sportsmanship, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.PersonalityAttributes.Temperament, iPos.PersonalityAttributes.Temperament, modifier, ref negative, ref total, ref modNegative, ref modTotal);
 
                 // negative already holds the sum of negative contributions, and total contains
                 // them too, so this counts each negative contribution twice. modTotal and
                 // modNegative follow the same rule.
                 total += negative;
                 modTotal += modNegative;
-                // Both ratings are averaged over the profile's PositiveCount rather than over the
+                // Both ratings are averaged over the profile's SumPositiveValues rather than over the
                 // attributes actually summed, then scaled by D.rating_scale. For example, a total
-                // of 40 over a PositiveCount of 8 gives 5 * D.rating_scale.
+                // of 40 over a SumPositiveValues of 8 gives 5 * D.rating_scale.
                 double ratio = total / posCount * D.rating_scale;
                 double sim = modTotal / posCount * D.rating_scale;
 
@@ -642,7 +640,7 @@ namespace ZalsaTia.Scouting
             return val + neg_int;
         }
 
-        internal static PlayerRating getPlayerIntensity(ref PlayerStatic p0)
+        internal static PlayerRating RateThisPlayer(ref PlayerStatic p0)
         {
             // Profiles are loaded lazily on first use.
             if (GeneralPositions == null) Scout.InitScout();
@@ -654,31 +652,31 @@ namespace ZalsaTia.Scouting
                 // The comparison is strict, so on equal ratings the profile earlier in
                 // GeneralPositions wins. A position is picked only when its rating exceeds
                 // PlayerRating's initial value.
-                if (giv_ratio > pr.ConsistencyRating)
+                if (giv_ratio > pr.ActualRating)
                 {
-                    pr.ExpectedGeneralPosition = iPos.TsName;
-                    pr.ConsistencyRating = giv_ratio;
+                    pr.ActualBestPos = iPos.Position;
+                    pr.ActualRating = giv_ratio;
                 }
                 // The expected and preferred positions are chosen independently and may differ:
                 // one by the plain rating, the other by the form-adjusted one.
-                if (giv_sim > pr.SilhouetteRating)
+                if (giv_sim > pr.PotentialRating)
                 {
-                    pr.PreferedGeneralPosition = iPos.TsName;
-                    pr.SilhouetteRating = giv_sim;
+                    pr.PotentialBestPos = iPos.Position;
+                    pr.PotentialRating = giv_sim;
                 }
             }
             return pr;
         }
 
-        internal static PlayerRating getPlayerIntensityByPosition(ref PlayerStatic p0, EnumPlayerGeneralPositions tsName)
+        internal static PlayerRating getGeneralPositionRating(ref PlayerStatic p0, EnumPlayerGeneralPositions tsName)
         {
             PlayerRating pr = new PlayerRating();
             GeneralPosition gp = null;
-            // GeneralPositions must already be initialized here, since, unlike getPlayerIntensity,
+            // GeneralPositions must already be initialized here, since, unlike RateThisPlayer,
             // this does not call InitScout.
             foreach (GeneralPosition iPos in GeneralPositions)
             {
-                if (iPos.TsName == tsName)
+                if (iPos.Position == tsName)
                 {
                     gp = iPos;
                     break;
@@ -688,30 +686,30 @@ namespace ZalsaTia.Scouting
             // Later lookups then reuse it, and the next save writes it out.
             if (gp == null)
             {
-                gp = GeneralPosition.GeneralPositionWithDefaultPosition(tsName);
+                gp = new GeneralPosition(tsName);
                 GeneralPositions.Add(gp);
             }
             double giv_ratio, giv_sim;
             cal_intensity_by_p(ref p0, gp, out giv_ratio, out giv_sim);
-            pr.ConsistencyRating = giv_ratio;
-            pr.SilhouetteRating = giv_sim;
-            pr.ExpectedGeneralPosition = tsName;
-            pr.PreferedGeneralPosition = tsName;
+            pr.ActualRating = giv_ratio;
+            pr.PotentialRating = giv_sim;
+            pr.ActualBestPos = tsName;
+            pr.PotentialBestPos = tsName;
             return pr;
         }
 
-        internal static PlayerPositionalRating getPlayerPositionalIntensity(PlayerStatic p0, EnumPlayerPositions TS)
+        internal static PlayerPositionalRating getPositionalPositionRating(PlayerStatic p0, EnumPlayerPositions TS)
         {
             // The ref binds to this method's own parameter, so the caller's variable is never
             // reassigned.
-            return getPlayerPositionalIntensity(ref p0, TS);
+            return getPositionalPositionRating(ref p0, TS);
         }
 
-        internal static PlayerPositionalRating getPlayerPositionalIntensity(ref PlayerStatic p0, EnumPlayerPositions TS)
+        internal static PlayerPositionalRating getPositionalPositionRating(ref PlayerStatic p0, EnumPlayerPositions TS)
         {
             PlayerPositionalRating ppr = new PlayerPositionalRating();
             GeneralPosition gp = null;
-            EnumPlayerGeneralPositions tsName = EnumPlayerGeneralPositions.Undefined;
+            EnumPlayerGeneralPositions tsName = (EnumPlayerGeneralPositions)(-1);
             sbyte pos_v = (sbyte)0;
             switch (TS)
             {
@@ -730,73 +728,73 @@ namespace ZalsaTia.Scouting
                 case EnumPlayerPositions.DL:
                     {
                         pos_v = p0.Positions.DL;
-                        tsName = EnumPlayerGeneralPositions.DL;
+                        tsName = EnumPlayerGeneralPositions.FB;
                     }
                     break;
                 case EnumPlayerPositions.DC:
                     {
                         pos_v = p0.Positions.DC;
-                        tsName = EnumPlayerGeneralPositions.DC;
+                        tsName = EnumPlayerGeneralPositions.CB;
                     }
                     break;
                 case EnumPlayerPositions.DR:
                     {
                         pos_v = p0.Positions.DR;
-                        tsName = EnumPlayerGeneralPositions.DR;
+                        tsName = EnumPlayerGeneralPositions.FB;
                     }
                     break;
                 case EnumPlayerPositions.WBL:
                     {
                         pos_v = p0.Positions.WBL;
-                        tsName = EnumPlayerGeneralPositions.WBL;
+                        tsName = EnumPlayerGeneralPositions.WB;
                     }
                     break;
                 case EnumPlayerPositions.WBR:
                     {
                         pos_v = p0.Positions.WBR;
-                        tsName = EnumPlayerGeneralPositions.WBR;
+                        tsName = EnumPlayerGeneralPositions.WB;
                     }
                     break;
                 case EnumPlayerPositions.DMC:
                     {
                         pos_v = p0.Positions.DMC;
-                        tsName = EnumPlayerGeneralPositions.DMC;
+                        tsName = EnumPlayerGeneralPositions.DM;
                     }
                     break;
                 case EnumPlayerPositions.ML:
                     {
                         pos_v = p0.Positions.ML;
-                        tsName = EnumPlayerGeneralPositions.ML;
+                        tsName = EnumPlayerGeneralPositions.WM;
                     }
                     break;
                 case EnumPlayerPositions.MC:
                     {
                         pos_v = p0.Positions.MC;
-                        tsName = EnumPlayerGeneralPositions.MC;
+                        tsName = EnumPlayerGeneralPositions.M;
                     }
                     break;
                 case EnumPlayerPositions.MR:
                     {
                         pos_v = p0.Positions.MR;
-                        tsName = EnumPlayerGeneralPositions.MR;
+                        tsName = EnumPlayerGeneralPositions.WM;
                     }
                     break;
                 case EnumPlayerPositions.AML:
                     {
                         pos_v = p0.Positions.AML;
-                        tsName = EnumPlayerGeneralPositions.AML;
+                        tsName = EnumPlayerGeneralPositions.WG;
                     }
                     break;
                 case EnumPlayerPositions.AMC:
                     {
                         pos_v = p0.Positions.AMC;
-                        tsName = EnumPlayerGeneralPositions.AMC;
+                        tsName = EnumPlayerGeneralPositions.AM;
                     }
                     break;
                 case EnumPlayerPositions.AMR:
                     {
                         pos_v = p0.Positions.AMR;
-                        tsName = EnumPlayerGeneralPositions.AMR;
+                        tsName = EnumPlayerGeneralPositions.WG;
                     }
                     break;
                 case EnumPlayerPositions.FS:
@@ -818,7 +816,7 @@ namespace ZalsaTia.Scouting
             }
             foreach (GeneralPosition iPos in GeneralPositions)
             {
-                if (iPos.TsName == tsName)
+                if (iPos.Position == tsName)
                 {
                     gp = iPos;
                     break;
@@ -826,17 +824,17 @@ namespace ZalsaTia.Scouting
             }
             if (gp == null)
             {
-                gp = GeneralPosition.GeneralPositionWithDefaultPosition(tsName);
+                gp = new GeneralPosition(tsName);
                 GeneralPositions.Add(gp);
             }
             double giv_ratio, giv_sim;
             cal_intensity_by_p(ref p0, gp, out giv_ratio, out giv_sim);
             // Both ratings are rescaled by the player's own grade for this position through
             // ConvGradePintens.
-            ppr.ConsistencyRating = ConvGradePintens(pos_v, giv_ratio);
-            ppr.SilhouetteRating = ConvGradePintens(pos_v, giv_sim);
-            ppr.SelectedPosition = TS;
-            ppr.PreferedPosition = TS;
+            ppr.ActualRating = ConvGradePintens(pos_v, giv_ratio);
+            ppr.PotentialRating = ConvGradePintens(pos_v, giv_sim);
+            ppr.ActualBestPos = TS;
+            ppr.PotentialBestPos = TS;
             return ppr;
         }
 

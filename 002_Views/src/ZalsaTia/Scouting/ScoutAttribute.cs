@@ -1,7 +1,7 @@
 using System;
 using System.Xml.Serialization;
 
-namespace ZalsaTia.Scouting
+namespace FMRTE_Framework.Scouting
 {
     /// <summary>
     /// One attribute weight. Value defaults to -1 and, being an sbyte, ranges from -128 to 127;
