@@ -457,13 +457,13 @@ namespace FMRTE_Framework.ActionsCenter
         /// Runs the actions of the named action on the object at the address, which is of the given
         /// destination type. Actions meant for another kind of object are skipped.
         /// </summary>
-        public static string ApplyTo(string actionName, UInt32 memoryAddress, DestinationType destinationType)
+        public static string ApplyTo(string actionName, int memoryAddress, DestinationType destinationType)
         {
             ActionList actionList = getActionByName(actionName);
             bool executed = false;
             if (actionList != null)
                 foreach (FMAction act in actionList.Actions)
-                    executed |= act.executeActionByMemoryAddress(memoryAddress, destinationType);
+                    executed |= act.executeActionByMemoryAddress((UInt32)memoryAddress, destinationType);
 
             return (executed ? ActionResult.ActionExecuted : ActionResult.ActionNotExecuted).ToString();
         }

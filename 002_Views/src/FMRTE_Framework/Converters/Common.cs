@@ -23,6 +23,14 @@ namespace FMRTE_Framework.Converters
 {
     public class Common
     {
+        /// <summary>
+        /// The symbol of the currency the settings show amounts in.
+        /// </summary>
+        public static string GetCurrentCurrencySymb(bool isWage = false)
+        {
+            return CurrencyConverter.GetCurrentCurrencySymb(isWage);
+        }
+
         public static void SortPlayer(string sortBy, ListSortDirection direction, ListView list)
         {
             try

@@ -1,6 +1,5 @@
-using ZalsaTia.DataManagment;
-using ZalsaTia.GameObjects;
-using WelnoRia;
+using FMRTE_Framework.GameObjects;
+using FMRTE_Framework.Settings;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -19,7 +18,7 @@ using MessageBox = System.Windows.MessageBox;
 using ListBox = System.Windows.Controls.ListBox;
 using TextBox = System.Windows.Controls.TextBox;
 
-namespace ZalsaTia.WonderKid_Generator
+namespace FMRTE_Framework.WonderKid_Generator
 {
     /// <summary>
     /// Turns a player into a high-ability youngster. Attribute values are drawn per band from three
@@ -284,7 +283,7 @@ namespace ZalsaTia.WonderKid_Generator
                 }
 
                 // A single Attacker rating adds both the FS and TS lists.
-                if (p.Positions.Attacker > 15)
+                if (p.Positions.Striker > 15)
                 {
                     EnumPlayerGeneralPositions posO = EnumPlayerGeneralPositions.FS;
 
@@ -405,7 +404,7 @@ namespace ZalsaTia.WonderKid_Generator
                     System.Windows.MessageBox.Show("An unexpected error occurred, please send the error.log file that was created in NORVATEC folder to support@toolvendor.example", "ERROR - Data Update Thread", MessageBoxButton.OK, MessageBoxImage.Error);
                     return null;
                 }, null);
-                mainFrm.createErrorLog(error);
+                LogHelper.Logger.Error(error);
             }
         }
 
