@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 using System.Linq;
-using FMRTE_Framework.Helpers;
+using FMRTE_Framework.Settings;
 using log4net;
 
 
@@ -153,7 +153,7 @@ namespace FMRTE_Framework.BackupManager
             if (!File.Exists(sFileToBackup))
             {
                 //Log Error and return
-                Logger.Log.Error(string.Format("The file to backup: {0} doesn't exists.", sFileToBackup));
+                LogHelper.Logger.Error(string.Format("The file to backup: {0} doesn't exists.", sFileToBackup));
                 return;
             }
 
@@ -185,7 +185,7 @@ namespace FMRTE_Framework.BackupManager
 
             newBackupFile.FilePath = destFileLocation;
             newBackupFile.FileSize = new FileInfo(destFileLocation).Length;
-            newBackupFile.FmrteVersion = Constant.Version;
+            newBackupFile.FmrteVersion = typeof(BackupManager).Assembly.GetName().Version.ToString();
             newBackupFile.Hash = hashString;
             newBackupFile.HashAlgorithm = hashAlgorithm;
             newBackupFile.Date = now;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 using System.Xml.Serialization;
+using FMRTE_Framework.Settings;
 
 namespace FMRTE_Framework.BackupManager
 {
@@ -21,7 +22,7 @@ namespace FMRTE_Framework.BackupManager
 
             BackupManager target = null;
             // SerializeBackupList writes to this same path.
-            String outputPath = Path.Combine(Helpers.Constant.AppDataFolder, "backupVersions.xml");
+            String outputPath = Path.Combine(FMRTESettings.PreferencesFolder, "backupVersions.xml");
 
 
 
@@ -91,12 +92,12 @@ namespace FMRTE_Framework.BackupManager
         {
             BackupManager backList = BackupManager.Instance();
 
-            String outputPath = Path.Combine(Helpers.Constant.AppDataFolder, "backupVersions.xml");
+            String outputPath = Path.Combine(FMRTESettings.PreferencesFolder, "backupVersions.xml");
 
             // Only needed on the first save, before anything has created the folder.
-            if (!Directory.Exists(Helpers.Constant.AppDataFolder))
+            if (!Directory.Exists(FMRTESettings.PreferencesFolder))
             {
-                var di = Directory.CreateDirectory(Helpers.Constant.AppDataFolder);
+                var di = Directory.CreateDirectory(FMRTESettings.PreferencesFolder);
             }
 
             XmlSerializer serializer = new XmlSerializer(typeof(BackupManager));

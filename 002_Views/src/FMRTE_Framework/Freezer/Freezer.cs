@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Xml.Serialization;
+using FMRTE_Framework.DataManagment;
 using FMRTE_Framework.GameObjects;
 using FMRTE_Framework.Settings;
 

@@ -1,12 +1,45 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using FMRTE_Framework.DataManagment;
 using FMRTE_Framework.GameObjects;
 
 namespace FMRTE_Framework.ActionsCenter
 {
     public partial class FMAction
     {
+        /// <summary>
+        /// Runs the action on the destination destID names: its index in the loaded list of its
+        /// kind (for the team and club groups, the index of the team or club).
+        /// </summary>
+        private bool executeChangeAttribute(String destID, String extra)
+        {
+            int index;
+            if (!Int32.TryParse(destID, out index) || index < 0)
+                return false;
+
+            switch (_Destination)
+            {
+                case DestinationType.Player:
+                    return index < ObjectManager.Players.Count && applyToGameObject(ObjectManager.Players[index]);
+                case DestinationType.TeamPlayers:
+                    return index < ObjectManager.Teams.Count && applyToPlayerList(ObjectManager.Teams[index].Players);
+                case DestinationType.Staff:
+                    return index < ObjectManager.NonPlayingStaff.Count && applyToGameObject(ObjectManager.NonPlayingStaff[index]);
+                case DestinationType.HumanPlayer:
+                    return index < ObjectManager.Gamers.Count && applyToGameObject(ObjectManager.Gamers[index]);
+                case DestinationType.Team:
+                    return index < ObjectManager.Teams.Count && applyToGameObject(ObjectManager.Teams[index]);
+                case DestinationType.Club:
+                    return index < ObjectManager.Clubs.Count && applyToGameObject(ObjectManager.Clubs[index]);
+                case DestinationType.City:
+                    return index < ObjectManager.Cities.Count && applyToGameObject(ObjectManager.Cities[index]);
+                case DestinationType.Nation:
+                    return index < ObjectManager.Countries.Count && applyToGameObject(ObjectManager.Countries[index]);
+            }
+            return false;
+        }
+
         /// <summary>
         /// Runs the action on the object at the address. originType is the kind of that object; an
         /// action meant for another kind of object is not run.

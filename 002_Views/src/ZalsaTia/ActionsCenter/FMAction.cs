@@ -4,6 +4,7 @@ using System.Globalization;
 using System.Reflection;
 using System.Collections.Generic;
 
+using FMRTE_Framework.DataManagment;
 using FMRTE_Framework.GameObjects;
 using FMRTE_Framework.Settings;
 using System.Xml.Serialization;
@@ -267,12 +268,12 @@ namespace FMRTE_Framework.ActionsCenter
             {
                 bool enableAction;
 
-                // A HumanPlayer is only edited when FMAccess still finds a player with its ID;
-                // otherwise nothing is written and ActionFailedReadOnly is returned.
-                if (parent.GetType().Name.Equals("HumanPlayer"))
+                // A human player is only edited while the loaded game still holds a gamer with its
+                // ID; otherwise nothing is written and ActionFailedReadOnly is returned.
+                if (parent.GetType().Name.Equals("Gamer"))
                 {
                     //handle the non pure value objects
-                    if ((FMAccess.Instance.getPlayerByID(((HumanPlayer)parent).ID))!=null)
+                    if (ObjectManager.Gamers.Exists(gamer => gamer.ID == ((Gamer)parent).ID))
                         enableAction = true;
                     else
                         enableAction = false;
