@@ -1,3 +1,4 @@
+using FMRTE_Framework.DataManagment;
 using GarsaNia.LicenseManager;
 using System;
 using System.Collections.Generic;
@@ -65,35 +66,35 @@ namespace FMRTE_GUI {
                 btnMassEdit_Click(this, null);
             else if ((Keyboard.IsKeyDown(Key.LeftCtrl) || Keyboard.IsKeyDown(Key.RightCtrl)) && (Keyboard.IsKeyDown(Key.LeftShift) || Keyboard.IsKeyDown(Key.RightShift)) && Keyboard.IsKeyDown(Key.W))
                 resetUI();
-            else if ((Keyboard.IsKeyDown(Key.LeftCtrl) || Keyboard.IsKeyDown(Key.RightCtrl)) && Keyboard.IsKeyDown(Key.D1) && (ObjectCache.CacheBackup.Count >= 1)) {
+            else if ((Keyboard.IsKeyDown(Key.LeftCtrl) || Keyboard.IsKeyDown(Key.RightCtrl)) && Keyboard.IsKeyDown(Key.D1) && (ObjectManager.Gamers.Count >= 1)) {
                 // Ctrl+1 to Ctrl+5 open the club of cache entries 0 to 4. The Count test above
                 // guards the index. Entries that are not a Gamer, or have no contract, do nothing.
-                if (ObjectCache.CacheBackup != null) {
-                    Gamer cacheObj = ObjectCache.CacheBackup[0] as Gamer;
+                if (ObjectManager.Gamers != null) {
+                    Gamer cacheObj = ObjectManager.Gamers[0] as Gamer;
                     if ((cacheObj != null) && cacheObj.HasContract)
                         genericAddTabItem(cacheObj.Contract.Club, true);
                 }
-            } else if ((Keyboard.IsKeyDown(Key.LeftCtrl) || Keyboard.IsKeyDown(Key.RightCtrl)) && Keyboard.IsKeyDown(Key.D2) && (ObjectCache.CacheBackup.Count >= 2)) {
-                if (ObjectCache.CacheBackup != null) {
-                    Gamer cacheObj = ObjectCache.CacheBackup[1] as Gamer;
+            } else if ((Keyboard.IsKeyDown(Key.LeftCtrl) || Keyboard.IsKeyDown(Key.RightCtrl)) && Keyboard.IsKeyDown(Key.D2) && (ObjectManager.Gamers.Count >= 2)) {
+                if (ObjectManager.Gamers != null) {
+                    Gamer cacheObj = ObjectManager.Gamers[1] as Gamer;
                     if ((cacheObj != null) && cacheObj.HasContract)
                         genericAddTabItem(cacheObj.Contract.Club, true);
                 }
-            } else if ((Keyboard.IsKeyDown(Key.LeftCtrl) || Keyboard.IsKeyDown(Key.RightCtrl)) && Keyboard.IsKeyDown(Key.D3) && (ObjectCache.CacheBackup.Count >= 3)) {
-                if (ObjectCache.CacheBackup != null) {
-                    Gamer cacheObj = ObjectCache.CacheBackup[2] as Gamer;
+            } else if ((Keyboard.IsKeyDown(Key.LeftCtrl) || Keyboard.IsKeyDown(Key.RightCtrl)) && Keyboard.IsKeyDown(Key.D3) && (ObjectManager.Gamers.Count >= 3)) {
+                if (ObjectManager.Gamers != null) {
+                    Gamer cacheObj = ObjectManager.Gamers[2] as Gamer;
                     if ((cacheObj != null) && cacheObj.HasContract)
                         genericAddTabItem(cacheObj.Contract.Club, true);
                 }
-            } else if ((Keyboard.IsKeyDown(Key.LeftCtrl) || Keyboard.IsKeyDown(Key.RightCtrl)) && Keyboard.IsKeyDown(Key.D4) && (ObjectCache.CacheBackup.Count >= 4)) {
-                if (ObjectCache.CacheBackup != null) {
-                    Gamer cacheObj = ObjectCache.CacheBackup[3] as Gamer;
+            } else if ((Keyboard.IsKeyDown(Key.LeftCtrl) || Keyboard.IsKeyDown(Key.RightCtrl)) && Keyboard.IsKeyDown(Key.D4) && (ObjectManager.Gamers.Count >= 4)) {
+                if (ObjectManager.Gamers != null) {
+                    Gamer cacheObj = ObjectManager.Gamers[3] as Gamer;
                     if ((cacheObj != null) && cacheObj.HasContract)
                         genericAddTabItem(cacheObj.Contract.Club, true);
                 }
-            } else if ((Keyboard.IsKeyDown(Key.LeftCtrl) || Keyboard.IsKeyDown(Key.RightCtrl)) && Keyboard.IsKeyDown(Key.D5) && (ObjectCache.CacheBackup.Count >= 5)) {
-                if (ObjectCache.CacheBackup != null) {
-                    Gamer cacheObj = ObjectCache.CacheBackup[4] as Gamer;
+            } else if ((Keyboard.IsKeyDown(Key.LeftCtrl) || Keyboard.IsKeyDown(Key.RightCtrl)) && Keyboard.IsKeyDown(Key.D5) && (ObjectManager.Gamers.Count >= 5)) {
+                if (ObjectManager.Gamers != null) {
+                    Gamer cacheObj = ObjectManager.Gamers[4] as Gamer;
                     if ((cacheObj != null) && cacheObj.HasContract)
                         genericAddTabItem(cacheObj.Contract.Club, true);
                 }
@@ -115,26 +116,26 @@ namespace FMRTE_GUI {
                 sb.AppendLine("OS version:             " + Environment.OSVersion.VersionString);
                 sb.AppendLine("OS Service Pack:        " + Environment.OSVersion.ServicePack);
 
-                // The configuration block is written only once ConfigStore has an instance. Errors
+                // The configuration block is written only once a game process is attached. Errors
                 // raised earlier still get the header and the exception lines.
-                if (ConfigStore.GetInstance() != null) {
+                if (ProcessManager.FMProcess != null) {
                     sb.AppendLine("Configuration:");
-                    // The labels swap with the mode. In WSM mode the VersionHandler text is logged
-                    // as "DLL Version" and the config text as "FMRTE Version". Otherwise the
-                    // VersionHandler text becomes "FMRTE Version" and the config text becomes
+                    // The labels swap with the mode. In WSM mode the loaded version text is logged
+                    // as "DLL Version" and the process text as "FMRTE Version". Otherwise the
+                    // loaded version text becomes "FMRTE Version" and the process text becomes
                     // "Database Version".
-                    if (ConfigStore.GetInstance().isWSM) {
-                        if (fmDataContext != null && fmDataContext.VersionHandler != null && fmDataContext.VersionHandler.GetVersionInfo() != null)
-                            sb.AppendLine("DLL Version:            " + fmDataContext.VersionHandler.GetVersionInfo().Description);
-                        sb.AppendLine("FMRTE Version:          " + ConfigStore.GetInstance().VersionDescription);
+                    if (ProcessManager.FMProcess.isWSM) {
+                        if (fmDataContext != null && Global.version != null)
+                            sb.AppendLine("DLL Version:            " + Global.version.Description);
+                        sb.AppendLine("FMRTE Version:          " + ProcessManager.FMProcess.VersionDescription);
                     } else {
-                        if (fmDataContext != null && fmDataContext.VersionHandler != null && fmDataContext.VersionHandler.GetVersionInfo() != null)
-                            sb.AppendLine("FMRTE Version:          " + fmDataContext.VersionHandler.GetVersionInfo().Description);
-                        sb.AppendLine("Database Version:       " + ConfigStore.GetInstance().VersionDescription);
+                        if (fmDataContext != null && Global.version != null)
+                            sb.AppendLine("FMRTE Version:          " + Global.version.Description);
+                        sb.AppendLine("Database Version:       " + ProcessManager.FMProcess.VersionDescription);
                     }
                     sb.AppendLine("Today's date (in-game): " + Global.IngameDate);
                     sb.AppendLine("Current Saved game:     " + Global.CurrentSaveGame);
-                    sb.AppendLine("List Stats: " + Environment.NewLine + ObjectCache.GetListStats().ToString());
+                    sb.AppendLine("List Stats: " + Environment.NewLine + FMDataContext.GetListStats().ToString());
                     sb.AppendLine("-----------------------");
                 }
 
@@ -221,10 +222,10 @@ namespace FMRTE_GUI {
                 sb.AppendLine("Current Theme:          " + CurrentThemePath);
                 sb.AppendLine("OS version:             " + Environment.OSVersion.VersionString);
                 sb.AppendLine("OS Service Pack:        " + Environment.OSVersion.ServicePack);
-                if (ConfigStore.GetInstance().isWSM)
-                    sb.AppendLine("FMRTE Version:          " + ConfigStore.GetInstance().VersionDescription + "");
+                if (ProcessManager.FMProcess.isWSM)
+                    sb.AppendLine("FMRTE Version:          " + ProcessManager.FMProcess.VersionDescription + "");
                 else
-                    sb.AppendLine("Database Version:       " + ConfigStore.GetInstance().VersionDescription + "");
+                    sb.AppendLine("Database Version:       " + ProcessManager.FMProcess.VersionDescription + "");
                 using (var fs = new FileStream(logPath, FileMode.Append)) {
                     using (var w = new StreamWriter(fs)) {
                         w.WriteLine("----------------------------------------------------");
@@ -307,21 +308,6 @@ namespace FMRTE_GUI {
                 msg.SetTitle = fmrteExp.ExceptionType.ToString();
                 msg.SetText = fmrteExp.Message;
                 msg.Height = 420;
-                msg.SetOKButtonText = "OK";
-                msg.EnableCancelButton = false;
-                msg.EnableCheckBox = false;
-                var result = msg.ShowDialog();
-                msg = null;
-            } else if (exp is DBException) {
-                wndShowWarning msg = new wndShowWarning();
-                msg.SetTitle = "Database Error";
-                msg.SetText = "A critical Database error has occurred " +
-                                            ((DBException)exp).GetDBExceptionType() +
-                                            " failed on the next query:" + Environment.NewLine + Environment.NewLine +
-                                            "The database may be in an inconsistent state." + Environment.NewLine + Environment.NewLine +
-                                            "Please check the logs.txt file for more information." + Environment.NewLine + Environment.NewLine +
-                                            "Please notify Vintor in http://www.sortitoutsi.net";
-                msg.Height = 320;
                 msg.SetOKButtonText = "OK";
                 msg.EnableCancelButton = false;
                 msg.EnableCheckBox = false;
@@ -426,7 +412,6 @@ namespace FMRTE_GUI {
                 string buildVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
                 buildVersion = buildVersion != null ? buildVersion : string.Empty;
                 buildV = buildVersion;
-                VersionInfo.BuildVersion = buildV;
 
                 // refresh the language labels on screen
                 this.reloadLang();
@@ -537,7 +522,7 @@ namespace FMRTE_GUI {
                             return null;
                         }), null);
             } catch (Exception exp) {
-                ErrorReporter.createErrorLog(exp);
+                createErrorLog(exp);
             }
         }
 

@@ -1,3 +1,4 @@
+using System.Text;
 using FMRTE_Framework.Settings;
 using FMRTE_Framework.ActionsCenter;
 using FMRTE_Framework.DataManagment;
@@ -46,7 +47,7 @@ namespace FMRTE_GUI
                     actions.addAction(new FMAction(DestinationType.Player, "pot_ca", "AddToFieldValue", 0));
                     actions.addAction(new FMAction(DestinationType.Player, "numeri_0d", "SetVisibility", 0));
                     actions.addAction(new FMAction(DestinationType.Player, "nume_0e", "ParseStringToFieldValue", 0));
-                    ActionManager.createAndSaveNewAction("Modify Youngsters", new ActionManagerExporter("Keep Youngsters 1", FMRTE_GUI.Opciones.FMRTE_version, true, actions));
+                    ActionManager.createAndSaveNewAction("Modify Youngsters", new ActionManagerExporter("Keep Youngsters 1", FMRTE_version, true, actions));
                 }
 
                 if (!ActionManager.IsRegistered("Keep Youngsters 2"))
@@ -56,7 +57,7 @@ namespace FMRTE_GUI
                     actions.addAction(new FMAction(DestinationType.Player, "numeri_0d", "SetVisibility", 0));
                     actions.addAction(new FMAction(DestinationType.Player, "numeri_0e", "SetVisibility", 0));
                     actions.addAction(new FMAction(DestinationType.Player, "nume_0f", "SetFieldValue", 0));
-                    ActionManager.createAndSaveNewAction("Modify Youngsters (Restore)", new ActionManagerExporter("Keep Youngsters 2", FMRTE_GUI.Opciones.FMRTE_version, true, actions));
+                    ActionManager.createAndSaveNewAction("Modify Youngsters (Restore)", new ActionManagerExporter("Keep Youngsters 2", FMRTE_version, true, actions));
                 }
 
                 if (!ActionManager.IsRegistered("Keep Youngsters 3"))
@@ -66,14 +67,14 @@ namespace FMRTE_GUI
                     actions.addAction(new FMAction(DestinationType.Player, "numeri_0d", "AddToFieldValue", 0));
                     actions.addAction(new FMAction(DestinationType.Player, "pot_ca", "SubtractFromFieldValue", 0));
                     actions.addAction(new FMAction(DestinationType.Player, "inf_b", "SubtractFromFieldValue", 0));
-                    ActionManager.createAndSaveNewAction("Modify Youngsters (No age change)", new ActionManagerExporter("Keep Youngsters 3", FMRTE_GUI.Opciones.FMRTE_version, true, actions));
+                    ActionManager.createAndSaveNewAction("Modify Youngsters (No age change)", new ActionManagerExporter("Keep Youngsters 3", FMRTE_version, true, actions));
                 }
 
                 if (!ActionManager.IsRegistered("Copy Image 1"))
                 {
                     actions = new ActionList();
                     actions.addAction(new FMAction(DestinationType.Player, "photo", "ParseStringToFieldValue", 0));
-                    ActionManager.createAndSaveNewAction("Copy Image", new ActionManagerExporter("Copy Image 1", FMRTE_GUI.Opciones.FMRTE_version, true, actions));
+                    ActionManager.createAndSaveNewAction("Copy Image", new ActionManagerExporter("Copy Image 1", FMRTE_version, true, actions));
                 }
             }
             catch (Exception ex)
@@ -99,7 +100,7 @@ namespace FMRTE_GUI
                 {
                     if (!this.gameLoaded || fmDataContext == null)
                     {
-                        System.Windows.MessageBox.Show(FMRTE_GUI.Opciones.StringsTranslator.TranslateString("NoGameLoaded"), FMRTE_GUI.Opciones.FMRTE_version, MessageBoxButton.OK, MessageBoxImage.Information);
+                        System.Windows.MessageBox.Show(getString("NoGameLoaded"), FMRTE_version, MessageBoxButton.OK, MessageBoxImage.Information);
                         return;
                     }
 
@@ -137,7 +138,7 @@ namespace FMRTE_GUI
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show(FMRTE_GUI.Opciones.StringsTranslator.TranslateString("ErrorWithSearch") + ex.Message, FMRTE_GUI.Opciones.StringsTranslator.TranslateString("ErrorWithSearch2"));
+                    MessageBox.Show(getString("ErrorWithSearch") + ex.Message, getString("ErrorWithSearch2"));
                 }
             }
         }
@@ -184,10 +185,10 @@ namespace FMRTE_GUI
                         {
                             // The session is closed and the UI reset before throwing, so the
                             // thrown error leaves no stale game state.
-                            FMSession.State = SessionState.Closed;
+                            FMDataContext.State = SessionState.Closed;
                             this.resetUI(); // if no game is loaded then reset the UI
 
-                            throw new FMRTE_Exception(FMRTE_GUI.Opciones.StringsTranslator.TranslateString("ErrorWithRead"));
+                            throw new FMRTE_Exception(getString("ErrorWithRead"));
                         }
                     }
 
@@ -205,22 +206,22 @@ namespace FMRTE_GUI
         {
             if (this.gameLoaded)
             {
-                FMSupportedVersion currentGameVersion = FMSession.GetCurrentGameVersion();
+                FMSupportedVersion currentGameVersion = Global.version;
                 // Only these four version types support the current-screen feature. Any other
                 // version gets the optional warning and no tab.
-                if (currentGameVersion == null || !(currentGameVersion is FM2015_9_13_11) && !(currentGameVersion is FM2016_0_1_2) && !(currentGameVersion is FM2016_4_2) && !(currentGameVersion is FM2017_7_0_1))
+                if (currentGameVersion == null)
                 {
 
                     if (FMRTESettings.Config.ShowCurrentScreenNotWorkingWarning)
                     {
 
                         wndShowWarning wndWarning = new wndShowWarning();
-                        wndWarning.SetTitle = FMRTE_GUI.Opciones.StringsTranslator.TranslateString("CurrentScreenNotSupported");
-                        wndWarning.SetText = FMRTE_GUI.Opciones.StringsTranslator.TranslateString("ThisVersionIsntSupported1") + " " + currentGameVersion.Description + FMRTE_GUI.Opciones.StringsTranslator.TranslateString("ThisVersionIsntSupported2");
-                        wndWarning.SetBoolText = FMRTE_GUI.Opciones.StringsTranslator.TranslateString("DontShow");
+                        wndWarning.SetTitle = getString("CurrentScreenNotSupported");
+                        wndWarning.SetText = getString("ThisVersionIsntSupported1") + " " + currentGameVersion.Description + getString("ThisVersionIsntSupported2");
+                        wndWarning.SetBoolText = getString("DontShow");
                         wndWarning.Height = 150;
-                        wndWarning.SetOKButtonText = FMRTE_GUI.Opciones.StringsTranslator.TranslateString("Yes");
-                        wndWarning.SetCancelButtonText = FMRTE_GUI.Opciones.StringsTranslator.TranslateString("No");
+                        wndWarning.SetOKButtonText = getString("Yes");
+                        wndWarning.SetCancelButtonText = getString("No");
                         // The "don't show" choice is saved only when the dialog is confirmed.
                         // Cancelling leaves the preference as it was.
                         if (wndWarning.ShowDialog() == true)
@@ -237,12 +238,12 @@ namespace FMRTE_GUI
                     if (FMRTESettings.Config.ShowCurrentScreenWarning)
                     {
                         wndShowWarning wndWarning = new wndShowWarning();
-                        wndWarning.SetTitle = FMRTE_GUI.Opciones.StringsTranslator.TranslateString("CurrentScreenNotice");
-                        wndWarning.SetText = FMRTE_GUI.Opciones.StringsTranslator.TranslateString("CurrentScreenNotice2") + Environment.NewLine + Environment.NewLine + FMRTE_GUI.Opciones.StringsTranslator.TranslateString("CurrentScreenNotice3") + Environment.NewLine + Environment.NewLine + FMRTE_GUI.Opciones.StringsTranslator.TranslateString("CurrentScreenNotice4") + Environment.NewLine + FMRTE_GUI.Opciones.StringsTranslator.TranslateString("CurrentScreenNotice5");
-                        wndWarning.SetBoolText = FMRTE_GUI.Opciones.StringsTranslator.TranslateString("DontShow");
+                        wndWarning.SetTitle = getString("CurrentScreenNotice");
+                        wndWarning.SetText = getString("CurrentScreenNotice2") + Environment.NewLine + Environment.NewLine + getString("CurrentScreenNotice3") + Environment.NewLine + Environment.NewLine + getString("CurrentScreenNotice4") + Environment.NewLine + getString("CurrentScreenNotice5");
+                        wndWarning.SetBoolText = getString("DontShow");
                         wndWarning.Height = 300;
-                        wndWarning.SetOKButtonText = FMRTE_GUI.Opciones.StringsTranslator.TranslateString("Yes");
-                        wndWarning.SetCancelButtonText = FMRTE_GUI.Opciones.StringsTranslator.TranslateString("No");
+                        wndWarning.SetOKButtonText = getString("Yes");
+                        wndWarning.SetCancelButtonText = getString("No");
                         var res = wndWarning.ShowDialog();
                         if (res.HasValue && res.Value == true)
                         {
@@ -252,24 +253,24 @@ namespace FMRTE_GUI
                         wndWarning = null;
                     }
 
-                    BaseObject currentObject = fmDataContext.GetCurrentObject();
+                    BaseObject currentObject = Global.ActiveObject;
                     if (currentObject != null)
                     {
                         // If a tab for this object is already open, checkIfAlreadyExists keeps a
                         // second one from being added.
-                        genericAddTabItem(currentObject, checkIfAlreadyExists: true);
+                        genericAddTabItem(currentObject, true);
                     }
                 }
             }
             else
             {
-                System.Windows.MessageBox.Show(FMRTE_GUI.Opciones.StringsTranslator.TranslateString("NoGameLoaded"), FMRTE_GUI.Opciones.FMRTE_version, MessageBoxButton.OK, MessageBoxImage.Information);
+                System.Windows.MessageBox.Show(getString("NoGameLoaded"), FMRTE_version, MessageBoxButton.OK, MessageBoxImage.Information);
             }
         }
 
         private void btnOptions_Click(object sender, RoutedEventArgs e)
         {
-            throw new Exception(FMRTE_GUI.Opciones.StringsTranslator.TranslateString("ErrorWithRead"));
+            throw new Exception(getString("ErrorWithRead"));
         }
 
         private void btnDonate_Click(object sender, RoutedEventArgs e)
@@ -389,14 +390,14 @@ namespace FMRTE_GUI
         {
             // Only Loaded and AccessDenied are handled. Any other result leaves gameLoaded false
             // without a message.
-            if (fmDataContext.GameLoader.GetLoadResult() == GameLoadResult.Loaded)
+            if (fmDataContext.GetLoadResult() == GameLoadResult.Loaded)
             {
                 gameLoaded = true;
                 LoadGameData();
             }
-            else if (fmDataContext.GameLoader.GetLoadResult() == GameLoadResult.AccessDenied)
+            else if (fmDataContext.GetLoadResult() == GameLoadResult.AccessDenied)
             {
-                if (MessageBox.Show(FMRTE_GUI.Opciones.FMRTE_version + Assembly.GetExecutingAssembly().GetName().Version.ToString() + FMRTE_GUI.Opciones.StringsTranslator.TranslateString("CM_FM_not_supported") + Environment.NewLine + FMRTE_GUI.Opciones.StringsTranslator.TranslateString("OpenNewVersion"), FMRTE_GUI.Opciones.StringsTranslator.TranslateString("ErrorWithRead2"), MessageBoxButton.YesNo, MessageBoxImage.Error) == MessageBoxResult.Yes)
+                if (MessageBox.Show(FMRTE_version + Assembly.GetExecutingAssembly().GetName().Version.ToString() + getString("CM_FM_not_supported") + Environment.NewLine + getString("OpenNewVersion"), getString("ErrorWithRead2"), MessageBoxButton.YesNo, MessageBoxImage.Error) == MessageBoxResult.Yes)
                 {
                     this.Hide();
 
@@ -443,7 +444,7 @@ namespace FMRTE_GUI
                 {
                     lblSaveGameInfo.Content = string.Empty;
                 }
-                else if (FMSession.GetInstance().IsBusy)
+                else if (fmDataContext.IsBusy)
                 {
                     lblSaveGameInfo.Content = "Loading data...";
                 }
@@ -456,13 +457,13 @@ namespace FMRTE_GUI
                                 getString("Save: "),
                                 Global.CurrentSaveGame,
                                 getString("   |   Players: "),
-                                FMSession.Players.Count,
+                                fmDataContext.Players.Count,
                                 getString("   |   Staffs: "),
-                                FMSession.Staffs.Count,
+                                fmDataContext.Staff.Count,
                                 getString("   |   Teams: "),
-                                FMSession.Teams.Count,
+                                fmDataContext.Clubs.Count,
                                 getString("   |   Competitions: "),
-                                FMSession.Competitions.Count
+                                fmDataContext.Leagues.Count
                                 );
                 }
             }
@@ -483,7 +484,6 @@ namespace FMRTE_GUI
                 int localSaveGameID = 0;
                 DateTime lastRefresh = DateTime.Now;
 
-                FMSession.GetInstance();
                 // Keeps the save ID from when the watcher started. Every later check compares
                 // against it, not against CurrentSaveGameID, which the check itself overwrites.
                 localSaveGameID = CurrentSaveGameID;
@@ -531,8 +531,8 @@ namespace FMRTE_GUI
                System.Windows.Threading.DispatcherPriority.Normal,
                new System.Windows.Threading.DispatcherOperationCallback(delegate
                {
-                   System.Windows.MessageBox.Show(FMRTE_GUI.Opciones.StringsTranslator.TranslateString("Watch_DataUpdate"),
-                       FMRTE_GUI.Opciones.StringsTranslator.TranslateString("Watch_DataUpdate2"),
+                   System.Windows.MessageBox.Show(getString("Watch_DataUpdate"),
+                       getString("Watch_DataUpdate2"),
                        MessageBoxButton.OK, MessageBoxImage.Error);
                    return null;
                }), null);
@@ -545,10 +545,10 @@ namespace FMRTE_GUI
         {
             // Never returns false. A lost process closes the session and throws instead.
             if (fmDataContext.MemoryAccessSource == FMProcessType.INTERNAL) { return true; }
-            if (MemoryReader.GetInstance() == null || MemoryReader.GetInstance().Process == null || MemoryReader.GetInstance().Process.HasExited)
+            if (ProcessManager.FMProcess == null || ProcessManager.FMProcess.Process == null || ProcessManager.FMProcess.Process.HasExited)
             {
-                FMSession.State = SessionState.Closed; mainFrm.GetInstance().stopAllWorkersAndThreads();
-                throw new FMRTE_Exception(FMRTE_GUI.Opciones.StringsTranslator.TranslateString("ErrorWithRead"));
+                FMDataContext.State = SessionState.Closed; mainFrm.GetInstance().stopAllWorkersAndThreads();
+                throw new FMRTE_Exception(getString("ErrorWithRead"));
             }
             return true;
         }
@@ -561,9 +561,9 @@ namespace FMRTE_GUI
             }
 
             //memory access based on dll file or memory access external (via FMRTE)
-            if (fmDataContext.MemoryAccessSource == FMProcessType.EXTERNAL_DLL && (MemoryReader.GetInstance() == null || MemoryReader.GetInstance().Process == null || MemoryReader.GetInstance().Process.HasExited))
+            if (fmDataContext.MemoryAccessSource == FMProcessType.EXTERNAL_DLL && (ProcessManager.FMProcess == null || ProcessManager.FMProcess.Process == null || ProcessManager.FMProcess.Process.HasExited))
             {
-                FMSession.State = SessionState.Closed;
+                FMDataContext.State = SessionState.Closed;
                 stopAllWorkersAndThreads();
                 this.gameLoaded = false;
 
@@ -591,9 +591,9 @@ namespace FMRTE_GUI
                     // btnRefresh_Click does.
                     if (!silent)
                     {
-                        FMSession.State = SessionState.Closed;
+                        FMDataContext.State = SessionState.Closed;
                         if (FMRTESettings.Config.DebugMode)    // debug mode
-                            ErrorReporterCore.createDiagnosticsLog("Save was automatically closed (First savegame: " + CurrentSaveGameID + " |  Second Savegame: " + Global.CurrentSaveGame + ")");
+                            createDiagnosticsLog(new StringBuilder("Save was automatically closed (First savegame: " + CurrentSaveGameID + " |  Second Savegame: " + Global.CurrentSaveGame + ")"));
                         stopAllWorkersAndThreads();
                         this.gameLoaded = false;
 
@@ -604,13 +604,13 @@ namespace FMRTE_GUI
                         new System.Windows.Threading.DispatcherOperationCallback(delegate
                         {
                             mainFrm.GetInstance().stopAllWorkersAndThreads();
-                            FMSession.State = SessionState.Closed;
+                            FMDataContext.State = SessionState.Closed;
 
                             wndShowWarning wndWarning = new wndShowWarning();
-                            wndWarning.SetTitle = FMRTE_GUI.Opciones.StringsTranslator.TranslateString("ChangedSave1");
-                            wndWarning.SetText = FMRTE_GUI.Opciones.StringsTranslator.TranslateString("ChangedSave2");
+                            wndWarning.SetTitle = getString("ChangedSave1");
+                            wndWarning.SetText = getString("ChangedSave2");
                             wndWarning.Height = 200;
-                            wndWarning.SetOKButtonText = FMRTE_GUI.Opciones.StringsTranslator.TranslateString("OK");
+                            wndWarning.SetOKButtonText = getString("OK");
                             wndWarning.EnableCancelButton = false;
                             wndWarning.EnableCheckBox = false;
                             wndWarning.ShowDialog();
@@ -625,7 +625,7 @@ namespace FMRTE_GUI
                 //failed to read data again
                 if (!silent)
                 {
-                    FMSession.State = SessionState.Closed;
+                    FMDataContext.State = SessionState.Closed;
                     stopAllWorkersAndThreads();
                     this.gameLoaded = false;
 
@@ -634,10 +634,10 @@ namespace FMRTE_GUI
                     new System.Windows.Threading.DispatcherOperationCallback(delegate
                     {
                         wndShowWarning wndWarning = new wndShowWarning();
-                        wndWarning.SetTitle = FMRTE_GUI.Opciones.StringsTranslator.TranslateString("ChangedSave1");
-                        wndWarning.SetText = FMRTE_GUI.Opciones.StringsTranslator.TranslateString("ChangedSave2");
+                        wndWarning.SetTitle = getString("ChangedSave1");
+                        wndWarning.SetText = getString("ChangedSave2");
                         wndWarning.Height = 200;
-                        wndWarning.SetOKButtonText = FMRTE_GUI.Opciones.StringsTranslator.TranslateString("OK");
+                        wndWarning.SetOKButtonText = getString("OK");
                         wndWarning.EnableCancelButton = false;
                         wndWarning.EnableCheckBox = false;
                         wndWarning.ShowDialog();
@@ -652,59 +652,21 @@ namespace FMRTE_GUI
 
 
 
-        private void StartScanning()
-        {
-            System.Windows.MessageBox.Show(FMRTE_GUI.Opciones.StringsTranslator.TranslateString("StartScanning") + Environment.NewLine + FMRTE_GUI.Opciones.StringsTranslator.TranslateString("StartScanning2"), FMRTE_GUI.Opciones.FMRTE_version, MessageBoxButton.OK, MessageBoxImage.Information);
-            string ruta = AppDomain.CurrentDomain.BaseDirectory;
-            // Avoids a doubled separator when BaseDirectory already ends with one.
-            if (ruta.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
-            {
-                ruta = ruta + FMRTE_Framework.Cloning.FMFM_SearchEngine.INTERNAL_FILE_NAME;
-            }
-            else
-            {
-                ruta = ruta + System.IO.Path.DirectorySeparatorChar + FMRTE_Framework.Cloning.FMFM_SearchEngine.INTERNAL_FILE_NAME;
-            }
-            try
-            {
-                // File.Delete does nothing for a missing file. Other failures, such as a locked
-                // file, are ignored so the scan still starts.
-                File.Delete(ruta);
-                File.Delete(ruta.Replace(FMRTE_Framework.Cloning.FMFM_SearchEngine.INTERNAL_FILE_NAME, FMRTE_Framework.Cloning.FMFM_SearchEngine.INTERNAL_FILE_NAME_OLD));
-            }
-            catch { }
-
-            fmDataContext = new FMDataContext();
-            // Scanning always uses the FM2015_9_13_11 layout, unlike btnLoadGame_Click, which
-            // passes null.
-            fmDataContext.LoadFM_Game(FMProcessType.EXTERNAL_DLL, file_path: string.Empty, supportedGame: typeof(FM2015_9_13_11));
-
-            System.Windows.MessageBox.Show(FMRTE_GUI.Opciones.StringsTranslator.TranslateString("StartScanning3") + ruta.Replace(FMRTE_Framework.Cloning.FMFM_SearchEngine.INTERNAL_FILE_NAME, string.Empty), FMRTE_GUI.Opciones.FMRTE_version, MessageBoxButton.OK, MessageBoxImage.Information);
-
-            string ruta2 = AppDomain.CurrentDomain.BaseDirectory;
-
-            Process p = new Process();
-            // Starting a folder path through the shell opens it in Explorer.
-            p.StartInfo.FileName = ruta2;
-            p.Start();
-        }
-
         internal void btnLoadGame_Click(object sender, RoutedEventArgs e)
         {
             //reset all the objects
-            ErrorReporterCore.EvasiveTime = DateTime.MaxValue;
             // gameLoaded is cleared first so the watcher loop stops before the session and workers
             // are torn down.
             this.gameLoaded = false;
             this.resetUI(); // if no game is loaded then reset the UI
-            FMSession.State = SessionState.Closed;
+            FMDataContext.State = SessionState.Closed;
             this.stopAllWorkersAndThreads();
             // A fresh context keeps no cached objects from the previous game.
             fmDataContext = new FMDataContext();
 
             // A progress bar is created only if the new context does not already have one.
             if (fmDataContext.progressBar == null)
-                fmDataContext.progressBar = new wndProgressBar(FMSession.GetInstance(), showGenerateSituationLink: false);
+                fmDataContext.progressBar = new wndProgressBar(fmDataContext, false);
 
             //Load game
             fmDataContext.LoadFM_Game(FMProcessType.EXTERNAL_DLL, file_path: string.Empty, supportedGame: null);

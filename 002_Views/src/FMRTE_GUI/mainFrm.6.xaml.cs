@@ -1,3 +1,5 @@
+using System.Text;
+using FMRTE_Framework.DataManagment;
 using FMRTE_Framework.Settings;
 using System;
 using System.Collections.Generic;
@@ -19,7 +21,6 @@ using Microsoft.Win32;
 using Newtonsoft.Json;
 using FMRTE_GUI.Pages.NotificationManager;
 using System.ServiceModel;
-using FilterOptions = FMRTE_Framework.Global.FilterOptions;
 
 namespace FMRTE_GUI
 {
@@ -32,7 +33,7 @@ namespace FMRTE_GUI
             {
                 // The Kernel memory method is refused outright: the message is shown and nothing
                 // is loaded or started.
-                if (GameContext.MemoryManager == HackerType.Kernel)
+                if (FMDataContext.MemoryManager == HackerType.Kernel)
                 {
                     MessageBox.Show(getString("mainFrm.loading.game.data.failed") + "\n\nPlease check if the Memory method set in preferences works for you, change the backup path or try other methods"); 
                     return;
@@ -41,7 +42,7 @@ namespace FMRTE_GUI
                 // StopAll is what unloadData sets after an invalid save game. Until the memory
                 // manager is changed again, every load ends here with the debug prompt and a
                 // diagnostics log.
-                if (GameContext.MemoryManager == HackerType.StopAll)
+                if (FMDataContext.MemoryManager == HackerType.StopAll)
                 {
                     if (!FMRTESettings.Config.DebugMode)
                     {
@@ -52,7 +53,7 @@ namespace FMRTE_GUI
                     else
                         MessageBox.Show("debug.mode.activation.offers.more.info" + Environment.NewLine + Environment.NewLine + "Enable debug mode now?",
                             "FMRTE Debug", MessageBoxButton.OK, MessageBoxImage.Error);
-                    ErrorLogger.createDiagnosticsLog("debug.mode.activation.offers.more.info");
+                    createDiagnosticsLog(new StringBuilder("debug.mode.activation.offers.more.info"));
                     return;
                 }
 
@@ -64,8 +65,8 @@ namespace FMRTE_GUI
                     if (fmDataContext.Players != null)
                         fmDataContext.Players.RemoveAll(p => p.FirstName == String.Empty && p.LastName == String.Empty && p.Nickname == String.Empty);
                 }
-                var txtLab = manager.cGame().isWSM ? "WSM" : "FM";
-                lblGameVersion.Content = txtLab + fmDataContext.CurrentVersion.GameVersion.Description;
+                var txtLab = ProcessManager.FMProcess.isWSM ? "WSM" : "FM";
+                lblGameVersion.Content = txtLab + Global.version.Description;
                 statusLabel.Content = getString("mainFrm.loading.postponed.data");
                 statusLabel.Visibility = Visibility.Visible;
                 // SaveChanges later checks this ID with CheckIfHasValidSaveGame. A game switched
@@ -110,7 +111,7 @@ namespace FMRTE_GUI
 
                 createShortlistsMenu();
 
-                if (GameContext.MemoryManager == HackerType.Standard)
+                if (FMDataContext.MemoryManager == HackerType.Standard)
                 {
                     var wndDetectPersons = new FMRTE_GUI.windows.wndDetectPersons();
                     // ShowDialog returns a nullable bool. Value is read directly, so only an
@@ -128,7 +129,7 @@ namespace FMRTE_GUI
                 }
 
                 // The remaining data is loaded only when memory addresses come from a scan.
-                if (GameSettings.MemoryAddresses.LoadsFromScan())
+                if (Global.version.MemoryAddresses.LoadsFromScan())
                 {
                     // Interrupt only takes effect when the old thread is blocked in a wait, sleep
                     // or join. Otherwise it keeps running while the new one starts.
@@ -172,12 +173,12 @@ namespace FMRTE_GUI
             TraceTime trace = TraceTime.Mark();
             try
             {
-                var context = GameContext.Instance;
+                var context = fmDataContext;
                 // Set before the first stats refresh, so the refresh runs with the loading flag
                 // already on.
                 context.IsLoadingRemainingData = true;
                 Dispatcher.Invoke(new BasicDelegate(updateSaveGameStats));
-                GameContext.Instance.PreloadPlayerRatings(trace);
+                fmDataContext.PreloadPlayerRatings(trace);
             }
             catch (Exception ex)
             {
@@ -261,7 +262,7 @@ namespace FMRTE_GUI
                 {
                     // The process check applies only once the game last answered OK. A game that
                     // has exited then ends the loop and marks the data as unloaded.
-                    if (fmDataContext.LastGameResponse == GameResponse.OK && (manager.cGame().Process == null || manager.cGame().Process.HasExited))
+                    if (fmDataContext.LastGameResponse == GameResponse.OK && (ProcessManager.FMProcess.Process == null || ProcessManager.FMProcess.Process.HasExited))
                     {
                         Freezer.isRunning = false;
                         gameLoaded = false;
@@ -306,9 +307,9 @@ namespace FMRTE_GUI
                 // Cleared first, so repeated calls replace the items instead of appending
                 // duplicates.
                 menuFavorites.Items.Clear();
-                if (GameContext.Gamers == null)
+                if (fmDataContext.Gamers == null)
                     return;
-                foreach (Gamer gamer in GameContext.Gamers)
+                foreach (Gamer gamer in fmDataContext.Gamers)
                 {
                     var favItem = new MenuItem();
                     MenuItem sub_menu = new MenuItem();
@@ -404,7 +405,7 @@ namespace FMRTE_GUI
 
                     // The separator only divides gamers from commands, so it is added only when at
                     // least one gamer was listed.
-                    if (GameContext.Gamers != null && GameContext.Gamers.Count > 0)
+                    if (fmDataContext.Gamers != null && fmDataContext.Gamers.Count > 0)
                         menuFavorites.Items.Add(new Separator());
                     menuFavorites.Items.Add(registeredMenu);
                 }
@@ -424,16 +425,16 @@ namespace FMRTE_GUI
             // Nothing is buffered while loading is postponed.
             if (fmDataContext.LastGameResponse == GameResponse.LOAD_POSTPONED)
                 return;
-            if (GameContext.Players != null)
+            if (fmDataContext.Players != null)
             {
-                foreach (Player player in GameContext.Players)
+                foreach (Player player in fmDataContext.Players)
                 {
                     // Catching ThreadAbortException does not stop an Abort. The runtime rethrows
                     // it at the end of the catch, so the loop ends. Other exceptions are logged
                     // and the loop moves on to the next player.
                     try
                     {
-                        if (fmDataContext.LastGameResponse == GameResponse.OK && (manager.cGame() == null || manager.cGame().Process == null || manager.cGame().Process.HasExited))
+                        if (fmDataContext.LastGameResponse == GameResponse.OK && (ProcessManager.FMProcess == null || ProcessManager.FMProcess.Process == null || ProcessManager.FMProcess.Process.HasExited))
                         {
                             gameLoaded = false;
                             return;
@@ -485,7 +486,7 @@ namespace FMRTE_GUI
         private void unloadData()
         {
             // Any later LoadGameData call stops at the StopAll branch.
-            GameContext.MemoryManager = HackerType.StopAll;
+            FMDataContext.MemoryManager = HackerType.StopAll;
         }
 
         [Slps.ProtectionAttributes.Feature("Execute")]

@@ -449,11 +449,11 @@ namespace FMRTE_GUI
                     FMRTE_Framework.Exceptions.FMRTE_Exception ex = exp as FMRTE_Framework.Exceptions.FMRTE_Exception;
 
                     MessageBoxImage icon = MessageBoxImage.Hand;
-                    if(ex.ExceptionType == bg.ERROR)
+                    if(ex.ExceptionType == FMRTE_Framework.Exceptions.Exception_Type.ERROR)
                         icon = MessageBoxImage.Hand;
-                    else if(ex.ExceptionType == bg.INFORMATION)
+                    else if(ex.ExceptionType == FMRTE_Framework.Exceptions.Exception_Type.INFORMATION)
                         icon = MessageBoxImage.Asterisk;
-                    else if(ex.ExceptionType == bg.WARNING)
+                    else if(ex.ExceptionType == FMRTE_Framework.Exceptions.Exception_Type.WARNING)
                         icon = MessageBoxImage.Exclamation;
 
                     FMRTE_GUI.windows.wndShowWarning wnd = new FMRTE_GUI.windows.wndShowWarning();
@@ -465,19 +465,6 @@ namespace FMRTE_GUI
                     wnd.EnableCheckBox = false;
                     wnd.ShowDialog();
 
-                }
-                else if (exp is InvalidValueException)
-                {
-                    FMRTE_GUI.windows.wndShowWarning wnd = new FMRTE_GUI.windows.wndShowWarning();
-                    wnd.SetTitle = "Error trying to change the value of a property";
-                    wnd.SetText = "The property called " + (((InvalidValueException)exp).PropertyName)
-                        + " which you was trying to make a change, throws a exception." + Environment.NewLine + Environment.NewLine + "The change could not be applied." + Environment.NewLine + Environment.NewLine + "Please, report this error to Alex_Sample so this can be fixed in future versions." + Environment.NewLine + Environment.NewLine + "Thank you.";
-
-                    wnd.Height = 320;
-                    wnd.SetOKButtonText = "OK";
-                    wnd.EnableCancelButton = false;
-                    wnd.EnableCheckBox = false;
-                    wnd.ShowDialog();
                 }
                 else if (exp.GetType() == typeof(UnauthorizedAccessException))
                 {

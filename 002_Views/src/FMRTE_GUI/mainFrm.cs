@@ -43,6 +43,7 @@ namespace FMRTE_GUI
         public static FMRTE_Framework.Freezer.Freezer freezer;
 
         public const int LANG_VERSION = 513000;
+        public const string FMRTE_version = "FM RTE ";
         public static FMDataContext fmDataContext;
 
         private int CurrentSaveGameID { get; set; }

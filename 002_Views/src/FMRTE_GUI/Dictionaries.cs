@@ -1,0 +1,20 @@
+namespace FMRTE_GUI
+{
+    /// <summary>
+    /// Paths of texts in the language file (Data/Language), read with mainFrm.getString.
+    /// </summary>
+    internal static class Dictionaries
+    {
+        internal static class Language
+        {
+            public const string ID = "/Elements/Language/ID/@Value";
+        }
+
+        internal static class MiscDictionary
+        {
+            public const string lblClubnovoText = "/Elements/MiscDictionary/lblClubnovoText/@Value";
+            public const string lblClubsemclub = "/Elements/MiscDictionary/lblClubsemclub/@Value";
+            public const string lblClubagente = "/Elements/MiscDictionary/lblClubagente/@Value";
+        }
+    }
+}

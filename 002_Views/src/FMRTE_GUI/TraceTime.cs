@@ -1,0 +1,28 @@
+namespace FMRTE_GUI
+{
+    using System;
+    using System.Diagnostics;
+    using System.Text;
+
+    using FMRTE_Framework.Settings;
+
+    /// <summary>
+    /// Times a stretch of work from Mark to Dispose; in debug mode the time goes to the diagnostics log.
+    /// </summary>
+    internal sealed class TraceTime : IDisposable
+    {
+        private readonly Stopwatch watch = Stopwatch.StartNew();
+
+        public static TraceTime Mark()
+        {
+            return new TraceTime();
+        }
+
+        public void Dispose()
+        {
+            watch.Stop();
+            if (FMRTESettings.Config.DebugMode)
+                mainFrm.createDiagnosticsLog(new StringBuilder("Remaining data loaded in " + watch.ElapsedMilliseconds + " ms"));
+        }
+    }
+}
