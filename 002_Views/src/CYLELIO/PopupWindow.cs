@@ -16,9 +16,9 @@ namespace FMRTE_GUI
             fadeIn = true;
             _parent = null;
 
-            // WPF throws if the owner window has not been shown yet, so MainWindow must be on
+            // WPF throws if the owner window has not been shown yet, so mainFrm must be on
             // screen before any popup is built. Owned windows stay above their owner.
-            this.Owner = FMRTE_GUI.MainWindow.getInstance();
+            this.Owner = mainFrm.GetInstance();
             // Kept so that ShowWindow can restore ownership after HideOverlay clears it.
             _parent = this.Owner;
             fadeIn = false;
@@ -33,7 +33,7 @@ namespace FMRTE_GUI
             base.OnActivated(e);
 
            // The overlay is shown on each activation only while fadeIn is set.
-           if(fadeIn) FMRTE_GUI.MainWindow.getInstance().overlay.Visibility = System.Windows.Visibility.Visible;
+           if(fadeIn) mainFrm.GetInstance().overlay.Visibility = System.Windows.Visibility.Visible;
         }
 
         /// <summary>
@@ -51,10 +51,10 @@ namespace FMRTE_GUI
         /// </summary>
         protected void HideOverlay()
         {
-            // Detaches the popup from MainWindow. ShowWindow sets the owner again from _parent.
+            // Detaches the popup from mainFrm. ShowWindow sets the owner again from _parent.
             this.Owner = null;
 
-            if (fadeIn)  FMRTE_GUI.MainWindow.getInstance().overlay.Visibility = System.Windows.Visibility.Hidden;
+            if (fadeIn)  mainFrm.GetInstance().overlay.Visibility = System.Windows.Visibility.Hidden;
         }
 
         /// <summary>

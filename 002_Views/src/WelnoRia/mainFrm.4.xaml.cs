@@ -127,6 +127,10 @@ namespace FMRTE_GUI
         /// take that space instead.
         /// </summary>
         internal TabControl mainTabControl;
+        /// <summary>
+        /// Laid over the whole window while a popup window is open; hidden otherwise.
+        /// </summary>
+        internal Border overlay;
         #endregion
 
         private bool _contentLoaded;
@@ -147,7 +151,13 @@ namespace FMRTE_GUI
             PreviewKeyDown += Window_PreviewKeyDown;
 
             LayoutRoot = new DockPanel();
-            Content = LayoutRoot;
+            overlay = new Border();
+            overlay.Background = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(128, 0, 0, 0));
+            overlay.Visibility = Visibility.Hidden;
+            Grid root = new Grid();
+            root.Children.Add(LayoutRoot);
+            root.Children.Add(overlay);
+            Content = root;
 
             // title bar
             stackTop = new StackPanel();

@@ -130,7 +130,7 @@ namespace FMRTE_GUI.Pages
    mainFrm mainWindow = Application.Current.MainWindow as mainFrm;
    if (mainWindow != null && clkLbl_Language.Tag != null)
    {
-    mainWindow.genericAddTabItem(clkLbl_Language.Tag, true);
+    mainFrm.GetInstance().genericAddTabItem(clkLbl_Language.Tag, true);
    }
   }
  }

@@ -115,7 +115,7 @@ namespace FMRTE_GUI.Pages
    mainFrm mainWindow = Application.Current.MainWindow as mainFrm;
    if (mainWindow != null)
    {
-    mainWindow.genericAddTabItem(button.Tag, true);
+    mainFrm.GetInstance().genericAddTabItem(button.Tag, true);
    }
   }
  }

@@ -87,7 +87,7 @@ namespace FMRTE_GUI.Pages
 			swapped = true;
 			txtNotes.Text = "";
 			grpNotes.Background = green;
-			return MainWindow3.getString("Swapped succesfully!");
+			return mainFrm.getString("Swapped succesfully!");
 		}
 
 		private void NumberTextBox_PreviewTextInput(object sender, TextCompositionEventArgs e)
@@ -103,7 +103,7 @@ namespace FMRTE_GUI.Pages
 			try
 			{
 				var dialog = new SearchWindow
-				             	{InfoLabel = {Content = MainWindow3.getString("Cancel")}, PromptLabel = {Content = MainWindow3.getString("Select Player")}, Mode = SearchWindow.SearchMode.Player};
+				             	{InfoLabel = {Content = mainFrm.getString("Cancel")}, PromptLabel = {Content = mainFrm.getString("Select Player")}, Mode = SearchWindow.SearchMode.Player};
 				var dialogResult = dialog.ShowDialog();
 				// Cancelling, or a key that is not an int, leaves otherP and the page unchanged.
 				if(dialogResult.GetValueOrDefault() && dialog.SelectedKey is int)
@@ -123,9 +123,9 @@ namespace FMRTE_GUI.Pages
 			// Reset first, so any branch that does not set valid keeps save disabled.
 			valid = false;
 			var sb = new StringBuilder();
-			grpSwap.Header = MainWindow3.getString("ID_120");
+			grpSwap.Header = mainFrm.getString("ID_120");
 			grpSwap.IsEnabled = true;
-			txtSwapWith.Content = MainWindow3.getString("ID_45");
+			txtSwapWith.Content = mainFrm.getString("ID_45");
 			txtSwapWithFrom.Content = string.Empty;
 			grpNotes.Background = null;
 

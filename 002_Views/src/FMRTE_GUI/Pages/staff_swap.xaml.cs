@@ -218,7 +218,7 @@ namespace FMRTE_GUI.Pages
                 {
                     this.staffSwap.StaffB = null;
                     updatePersonInfo_B();
-                    this.txtNotes.Text = MainWindow3.getString("staff_swap_same_person");
+                    this.txtNotes.Text = mainFrm.getString("staff_swap_same_person");
                     this.grpNotes.Visibility = System.Windows.Visibility.Visible;
 
                     return;
@@ -300,7 +300,7 @@ namespace FMRTE_GUI.Pages
 
                             // Both modes stay None here, so validateSwap replaces this note with
                             // the staff_swap_both_swap text and leaves valid true.
-                            this.txtNotes.Text = MainWindow3.getString("staff_swap_none_selected");
+                            this.txtNotes.Text = mainFrm.getString("staff_swap_none_selected");
                         }
 
                     }
@@ -499,7 +499,7 @@ namespace FMRTE_GUI.Pages
                 // difference in spelling or case marks the swap invalid.
                 if (this.staffSwap.StaffA.ContractJob != this.staffSwap.StaffB.ContractJob)
                 {
-                    this.txtNotes.Text = MainWindow3.getString("staff_swap_roles_to_fix");
+                    this.txtNotes.Text = mainFrm.getString("staff_swap_roles_to_fix");
                     this.grpClubA.Background = red;
                     this.grpClubB.Background = red;
                     this.valid = false;
@@ -513,7 +513,7 @@ namespace FMRTE_GUI.Pages
 
                 if (this.staffSwap.StaffA.NationalTeamJob != this.staffSwap.StaffB.NationalTeamJob)
                 {
-                    this.txtNotes.Text = MainWindow3.getString("staff_swap_roles_to_fix");
+                    this.txtNotes.Text = mainFrm.getString("staff_swap_roles_to_fix");
                     this.grpNationalTeamA.Background = red;
                     this.grpNationalTeamB.Background = red;
                     this.valid = false;
@@ -529,7 +529,7 @@ namespace FMRTE_GUI.Pages
                 // Cross check here
                 if (this.staffSwap.StaffA.ContractJob != this.staffSwap.StaffB.NationalTeamJob)
                 {
-                    this.txtNotes.Text = MainWindow3.getString("staff_swap_roles_to_fix");
+                    this.txtNotes.Text = mainFrm.getString("staff_swap_roles_to_fix");
                     this.grpClubA.Background = red;
                     this.grpNationalTeamB.Background = red;
                     this.valid = false;
@@ -543,7 +543,7 @@ namespace FMRTE_GUI.Pages
                 this.grpClubA.Background = null;
                 if (this.staffSwap.StaffB.ContractJob != this.staffSwap.StaffA.NationalTeamJob)
                 {
-                    this.txtNotes.Text = MainWindow3.getString("staff_swap_roles_to_fix");
+                    this.txtNotes.Text = mainFrm.getString("staff_swap_roles_to_fix");
                     this.grpClubB.Background = red;
                     this.grpNationalTeamA.Background = red;
                     this.valid = false;
@@ -553,7 +553,7 @@ namespace FMRTE_GUI.Pages
             {
                 // No chosen mode still counts as valid here; this text replaces any note
                 // checkCompatibility wrote.
-                this.txtNotes.Text = MainWindow3.getString("staff_swap_both_swap");
+                this.txtNotes.Text = mainFrm.getString("staff_swap_both_swap");
             }
 
             // The notes group appears only when some branch left text in the box.
@@ -574,14 +574,14 @@ namespace FMRTE_GUI.Pages
             {
                 if (this.valid == false)
                 {
-                    throw new Exception(MainWindow3.getString("staff_swap_fix_issues"));
+                    throw new Exception(mainFrm.getString("staff_swap_fix_issues"));
                 }
 
                 if (this.swapped == false)
                 {
                     if (this.staffSwap.StaffA == null || this.staffSwap.StaffB == null)
                     {
-                        throw new Exception(MainWindow3.getString("staff_swap_no_input"));
+                        throw new Exception(mainFrm.getString("staff_swap_no_input"));
                     }
 
                     // The flag is set before Swap is called, so a Swap that throws or returns
@@ -591,7 +591,7 @@ namespace FMRTE_GUI.Pages
                     // success text below is returned either way.
                     if (this.staffSwap.Swap(this.staffSwap.StaffA, this.staffSwap.StaffB, this.staffSwap.SwapTypeLeft, this.staffSwap.SwapTypeRight) == true)
                     {
-                        this.txtNotes.Text = MainWindow3.getString("staff_swap_success");
+                        this.txtNotes.Text = mainFrm.getString("staff_swap_success");
                         this.grpClubA.Background = green;
                         this.grpClubB.Background = green;
                         this.grpNationalTeamA.Background = green;
@@ -604,7 +604,7 @@ namespace FMRTE_GUI.Pages
                     this.updatePersonInfo_B();
 
 
-                    return MainWindow3.getString("staff_swap_success");
+                    return mainFrm.getString("staff_swap_success");
                 }
             }
             catch (Exception ex)
@@ -618,15 +618,15 @@ namespace FMRTE_GUI.Pages
                     switch (((SwapException)ex).ExceptionType)
                     {
                         case ExceptionKind.SETTINGS_NOT_LOADED:
-                            message = MainWindow3.getString("staff_swap_error_settings");
+                            message = mainFrm.getString("staff_swap_error_settings");
                             break;
 
                         case ExceptionKind.PARSE_ERROR:
-                            message = MainWindow3.getString("staff_swap_error_read");
+                            message = mainFrm.getString("staff_swap_error_read");
                             break;
 
                         case ExceptionKind.STATE:
-                            message = MainWindow3.getString("staff_swap_roles_to_fix");
+                            message = mainFrm.getString("staff_swap_roles_to_fix");
                             break;
                     }
                     // The code is appended for every SwapException, so the dialog shows it even
@@ -675,8 +675,8 @@ namespace FMRTE_GUI.Pages
             try
             {
                 SearchWindow srch = new SearchWindow();
-                srch.InfoLabel.Content = MainWindow3.getString("staff_swap_open_search");
-                srch.PromptLabel.Content = MainWindow3.getString("staff_swap_open_search_prompt");
+                srch.InfoLabel.Content = mainFrm.getString("staff_swap_open_search");
+                srch.PromptLabel.Content = mainFrm.getString("staff_swap_open_search_prompt");
                 srch.Mode = SearchWindow.SearchMode.Staff;
                 // ShowDialog returns a nullable bool, so == true also rejects a cancelled or
                 // closed window, and the is int check guards the cast below.

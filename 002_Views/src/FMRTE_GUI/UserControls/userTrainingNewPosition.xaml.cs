@@ -1,6 +1,6 @@
 /*
  * Shows and edits the value of the TrainingNewPosition held in the public newPosition field, which
- * must be set before load. load labels the row through MainWindow3.GetStringOrDefault, binds
+ * must be set before load. load labels the row through mainFrm.getString, binds
  * txtValue with an explicit trigger, and passes the box to PropertyPathHelper.cwu. The same call
  * runs again each time the box loses focus. save hands this control to PropertyPathHelper.cxc and,
  * if that throws, queues an error box and logs the exception.
@@ -37,7 +37,7 @@ namespace FMRTE_GUI.UserControls
                 // same text is passed as the second argument.
                 string strPosition = newPosition.Position.ToString();
                 
-                lblNewPosition.Content = Dialogs.MainWindow3.GetStringOrDefault(StringTable.dod(251795492) + strPosition + StringTable.dod(251871697), strPosition);
+                lblNewPosition.Content = mainFrm.getString(StringTable.dod(251795492) + strPosition + StringTable.dod(251871697), strPosition);
                 
                 txtValue.DataContext = newPosition;
                 txtValue.SetBinding(TextBox.TextProperty, new Binding(StringTable.dod(251885261))
@@ -62,7 +62,7 @@ namespace FMRTE_GUI.UserControls
                 // BeginInvoke queues the message box instead of showing it at once, so save goes
                 // on to log the error and returns before the box appears.
                 dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, new System.Windows.Threading.DispatcherOperationCallback(delegate { MessageBox.Show(StringTable.dod(251874500), StringTable.dod(251872125), MessageBoxButton.OK, MessageBoxImage.Hand); return null; }), null);
-                Dialogs.MainWindow3.LogError(ex);
+                mainFrm.createErrorLog(ex);
             }
         }
 
