@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace FMRTE_GUI.Pages
+{
+    /// <summary>
+    /// A page of the About tab.
+    /// </summary>
+    internal partial class editor_helpers : UserControl
+    {
+        public editor_helpers()
+        {
+            InitializeComponent();
+        }
+    }
+}
