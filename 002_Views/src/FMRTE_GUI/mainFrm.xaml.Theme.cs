@@ -1,3 +1,4 @@
+using FMRTE_Framework.Settings;
 using FMRTE_Framework.GameObjects;
 using System;
 using System.Collections.Generic;
@@ -392,10 +393,10 @@ namespace FMRTE_GUI
         {
             try
             {
-                if (dataHandler.TesterObject.Shortlists != null)
+                if (FMRTESettings.Config.Shortlists != null)
                 {
                     // Records how many shortlists the menu was built from. -1 marks a null list.
-                    this.lastPlayerContextMenuShortlists = dataHandler.TesterObject.Shortlists.Count;
+                    this.lastPlayerContextMenuShortlists = FMRTESettings.Config.Shortlists.Count;
                 }
                 else
                 {
@@ -430,7 +431,7 @@ namespace FMRTE_GUI
                 TmpMenuItem.Header = getString("lang1532");
                 playerContextMenu.Items.Add(TmpMenuItem);
                 
-                if ((dataHandler.TesterObject.Shortlists == null) || (dataHandler.TesterObject.Shortlists.Count <= 0))
+                if ((FMRTESettings.Config.Shortlists == null) || (FMRTESettings.Config.Shortlists.Count <= 0))
                 {
                     // With no shortlists, the method returns here. That means neither the
                     // shortlist submenu nor the registered commands submenu is added.
@@ -440,7 +441,7 @@ namespace FMRTE_GUI
                 TmpMenuItem = new MenuItem();
                 TmpMenuItem.Header = getString("lang1539");
                 playerContextMenu.Items.Add(new Separator());
-                foreach (var item in dataHandler.TesterObject.Shortlists)
+                foreach (var item in FMRTESettings.Config.Shortlists)
                 {
                     var tmpName = shortlists.readShortlistName(item);
                     // Shortlists with an empty name get no entry. If every name is empty, the
