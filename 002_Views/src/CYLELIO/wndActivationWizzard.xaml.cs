@@ -9,6 +9,7 @@ using System.Diagnostics;
 using System.Windows.Threading;
 using System.Configuration.Install;
 using Microsoft.Win32;
+using GarsaNia.LicenseManager;
 
 namespace FMRTE_GUI
 {
@@ -44,7 +45,7 @@ namespace FMRTE_GUI
         /// <summary>
         /// Shared instance; Reset hands this same manager a new window.
         /// </summary>
-        private LicenseManager.LicenseManager licenseManager = LicenseManager.LicenseManager.getInstance();
+        private LicenseManager licenseManager = LicenseManager.getInstance();
 
         /// Konstruktor
         /// fügt einen Closing EventHandler ein
@@ -214,7 +215,7 @@ namespace FMRTE_GUI
                         data = licenseManager.createRegistrationRequest(txtActivationKey.Text);
                     }
                     catch (Exception ex) {
-                        FMRTE_Framework.ErrorLog.createErrorLog(ex);
+                        mainFrm.createErrorLog(ex);
                     }
                     this.btnNext.Content = "Bitte warten...";
 

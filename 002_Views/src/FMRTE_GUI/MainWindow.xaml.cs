@@ -9,7 +9,6 @@ using System.Windows.Media.Animation;
 using System.Windows.Threading;
 using System.ComponentModel;
 using Microsoft.Win32;
-using FMPlayerSegment = FMRTE_Framework.Segments.Player;
 using Player = FMRTE_Framework.GameObjects.Player;
 using FMRTE_Framework.GameObjects;
 using FMRTE_GUI.Pages;
@@ -211,7 +210,7 @@ namespace FMRTE_GUI
                     int id = (int)e.Argument;
                     // List<T>.FindAll returns a new list, which is empty rather than null when
                     // nothing matches. An empty list is still sent to fillSearchList.
-                    List<Player> results = mainFrm.fmDataContext.Players.FindAll(delegate(Player elem) { return elem.Id == id; });
+                    List<Player> results = mainFrm.fmDataContext.Players.FindAll(delegate(Player elem) { return elem.ID == id; });
                     // Dispatcher.Invoke is synchronous. The worker thread waits until
                     // fillSearchList has run on the thread that owns searchLoader, because WPF
                     // controls may only be touched from their own thread. Each worker makes its
@@ -225,7 +224,7 @@ namespace FMRTE_GUI
                     // The match is a case-insensitive substring test that uses the current
                     // culture's ToLower. For example, "rov" matches "Bristol Rovers". Empty text
                     // matches every element, because any string contains the empty string.
-                    List<Player> results = mainFrm.fmDataContext.Players.FindAll(delegate (Player elem) { return elem.Name.ToLower().Contains(txt.ToLower()); });
+                    List<Player> results = mainFrm.fmDataContext.Players.FindAll(delegate (Player elem) { return elem.DisplayedName.ToLower().Contains(txt.ToLower()); });
                     this.searchLoader.Dispatcher.Invoke(new DelegateSearchComplete<Player>(this.fillSearchList<Player>), results);
                 }
             }
@@ -240,7 +239,7 @@ namespace FMRTE_GUI
                     int id = (int)e.Argument;
                     // Here the Id test on Clubs can return more than one element if ids repeat.
                     // Every match is passed on.
-                    List<Club> results = mainFrm.fmDataContext.Clubs.FindAll(delegate(Club elem) { return elem.Id == id; });
+                    List<Club> results = mainFrm.fmDataContext.Clubs.FindAll(delegate(Club elem) { return elem.ID == id; });
                     this.searchLoader.Dispatcher.Invoke(new DelegateSearchComplete<Club>(this.fillSearchList<Club>), results);
                 }
                 else if (e.Argument is string)
@@ -263,7 +262,7 @@ namespace FMRTE_GUI
                     int id = (int)e.Argument;
                     // Same pattern as the other searches. Only the list read and the preference
                     // flag SearchForCities differ.
-                    List<City> results = mainFrm.fmDataContext.Cities.FindAll(delegate(City elem) { return elem.Id == id; });
+                    List<City> results = mainFrm.fmDataContext.Cities.FindAll(delegate(City elem) { return elem.ID == id; });
                     this.searchLoader.Dispatcher.Invoke(new DelegateSearchComplete<City>(this.fillSearchList<City>), results);
                 }
                 else if (e.Argument is string)
@@ -282,7 +281,7 @@ namespace FMRTE_GUI
                 if (e.Argument is int)
                 {
                     int id = (int)e.Argument;
-                    List<Nation> results = mainFrm.fmDataContext.Nations.FindAll(delegate(Nation elem) { return elem.Id == id; });
+                    List<Nation> results = mainFrm.fmDataContext.Nations.FindAll(delegate(Nation elem) { return elem.ID == id; });
                     this.searchLoader.Dispatcher.Invoke(new DelegateSearchComplete<Nation>(this.fillSearchList<Nation>), results);
                 }
                 else if (e.Argument is string)
@@ -302,7 +301,7 @@ namespace FMRTE_GUI
                 {
                     int id = (int)e.Argument;
                     // Competition searches read the Leagues list, so the results are typed League.
-                    List<League> results = mainFrm.fmDataContext.Leagues.FindAll(delegate(League elem) { return elem.Id == id; });
+                    List<League> results = mainFrm.fmDataContext.Leagues.FindAll(delegate(League elem) { return elem.ID == id; });
                     this.searchLoader.Dispatcher.Invoke(new DelegateSearchComplete<League>(this.fillSearchList<League>), results);
                 }
                 else if (e.Argument is string)
@@ -321,7 +320,7 @@ namespace FMRTE_GUI
                 if (e.Argument is int)
                 {
                     int id = (int)e.Argument;
-                    List<Injury> results = mainFrm.fmDataContext.Injuries.FindAll(delegate(Injury elem) { return elem.Id == id; });
+                    List<Injury> results = mainFrm.fmDataContext.Injuries.FindAll(delegate(Injury elem) { return elem.ID == id; });
                     this.searchLoader.Dispatcher.Invoke(new DelegateSearchComplete<Injury>(this.fillSearchList<Injury>), results);
                 }
                 else if (e.Argument is string)
@@ -342,7 +341,7 @@ namespace FMRTE_GUI
                     int id = (int)e.Argument;
                     // Stadium names go through the same lowercase comparison, so "park" matches
                     // "Villa Park".
-                    List<Stadium> results = mainFrm.fmDataContext.Stadiums.FindAll(delegate(Stadium elem) { return elem.Id == id; });
+                    List<Stadium> results = mainFrm.fmDataContext.Stadiums.FindAll(delegate(Stadium elem) { return elem.ID == id; });
                     this.searchLoader.Dispatcher.Invoke(new DelegateSearchComplete<Stadium>(this.fillSearchList<Stadium>), results);
                 }
                 else if (e.Argument is string)
@@ -361,13 +360,13 @@ namespace FMRTE_GUI
                 if (e.Argument is int)
                 {
                     int id = (int)e.Argument;
-                    List<Agent> results = mainFrm.fmDataContext.Agents.FindAll(delegate(Agent elem) { return elem.Id == id; });
+                    List<Agent> results = mainFrm.fmDataContext.Agents.FindAll(delegate(Agent elem) { return elem.ID == id; });
                     this.searchLoader.Dispatcher.Invoke(new DelegateSearchComplete<Agent>(this.fillSearchList<Agent>), results);
                 }
                 else if (e.Argument is string)
                 {
                     string txt = (string)e.Argument;
-                    List<Agent> results = mainFrm.fmDataContext.Agents.FindAll(delegate(Agent elem) { return elem.Name.ToLower().Contains(txt.ToLower()); });
+                    List<Agent> results = mainFrm.fmDataContext.Agents.FindAll(delegate(Agent elem) { return elem.DisplayedName.ToLower().Contains(txt.ToLower()); });
                     this.searchLoader.Dispatcher.Invoke(new DelegateSearchComplete<Agent>(this.fillSearchList<Agent>), results);
                 }
             }
@@ -382,13 +381,13 @@ namespace FMRTE_GUI
                     int id = (int)e.Argument;
                     // The Officials list is filtered on the worker thread. Only the finished list
                     // crosses to the UI thread.
-                    List<Official> results = mainFrm.fmDataContext.Officials.FindAll(delegate(Official elem) { return elem.Id == id; });
+                    List<Official> results = mainFrm.fmDataContext.Officials.FindAll(delegate(Official elem) { return elem.ID == id; });
                     this.searchLoader.Dispatcher.Invoke(new DelegateSearchComplete<Official>(this.fillSearchList<Official>), results);
                 }
                 else if (e.Argument is string)
                 {
                     string txt = (string)e.Argument;
-                    List<Official> results = mainFrm.fmDataContext.Officials.FindAll(delegate(Official elem) { return elem.Name.ToLower().Contains(txt.ToLower()); });
+                    List<Official> results = mainFrm.fmDataContext.Officials.FindAll(delegate(Official elem) { return elem.DisplayedName.ToLower().Contains(txt.ToLower()); });
                     this.searchLoader.Dispatcher.Invoke(new DelegateSearchComplete<Official>(this.fillSearchList<Official>), results);
                 }
             }
@@ -403,7 +402,7 @@ namespace FMRTE_GUI
                     int id = (int)e.Argument;
                     // Weather searches read the Weathers list and pass Weather as the type
                     // argument for fillSearchList.
-                    List<Weather> results = mainFrm.fmDataContext.Weathers.FindAll(delegate(Weather elem) { return elem.Id == id; });
+                    List<Weather> results = mainFrm.fmDataContext.Weathers.FindAll(delegate(Weather elem) { return elem.ID == id; });
                     this.searchLoader.Dispatcher.Invoke(new DelegateSearchComplete<Weather>(this.fillSearchList<Weather>), results);
                 }
                 else if (e.Argument is string)

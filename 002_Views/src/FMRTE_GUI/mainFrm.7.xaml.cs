@@ -90,7 +90,7 @@ namespace FMRTE_GUI
 
                         l = fmDataContext.Awards.FindAll((Award p) =>
                         {
-                            return (CompararStingsRegex(p.Description, s));
+                            return (CompararStingsRegex(p.Name, s));
                         }
                              );
                         searchLoader.Dispatcher.Invoke(new DelegateSearchComplete<Award>(fillSearchList<Award>), l);
