@@ -9,8 +9,9 @@ using System.Diagnostics;
 using System.Windows.Threading;
 using System.Configuration.Install;
 using Microsoft.Win32;
+using GarsaNia.LicenseManager;
 
-namespace CYLELIO
+namespace FMRTE_GUI
 {
     /// <summary>
     /// Wizard states. UpdateUI shows the step for the current state, btnNext_Click moves forward
@@ -44,7 +45,7 @@ namespace CYLELIO
         /// <summary>
         /// Shared instance; Reset hands this same manager a new window.
         /// </summary>
-        private LicenseManager.LicenseManager licenseManager = LicenseManager.LicenseManager.getInstance();
+        private LicenseManager licenseManager = LicenseManager.getInstance();
 
         /// Konstruktor
         /// fügt einen Closing EventHandler ein
@@ -214,7 +215,7 @@ namespace CYLELIO
                         data = licenseManager.createRegistrationRequest(txtActivationKey.Text);
                     }
                     catch (Exception ex) {
-                        NORVATEC_Framework.ErrorLog.createErrorLog(ex);
+                        mainFrm.createErrorLog(ex);
                     }
                     this.btnNext.Content = "Bitte warten...";
 

@@ -1,3 +1,4 @@
+using FMRTE_Framework.Settings;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,21 +9,9 @@ using System.Windows.Media.Animation;
 using System.Windows.Threading;
 using System.ComponentModel;
 using Microsoft.Win32;
-using FMRTE_GUI.Extensions;
-using FMRTE_GUI.Headers;
-using FMRTE_GUI.Windows;
-using FMPlayerSegment = FMRTE_Framework.Segments.Player;
 using Player = FMRTE_Framework.GameObjects.Player;
-using FMRTE_Framework.Enumerations;
 using FMRTE_Framework.GameObjects;
-using FMRTE_Framework.Segments;
-using FMRTE_Framework.Lookups;
-using FMRTE_Framework.Params;
 using FMRTE_GUI.Pages;
-using FMRTE_GUI.Win32;
-using FMRTE_GUI.Windows.ComponentAdder;
-using FMRTE_GUI.Lookups;
-using FMRTE_Framework.Reader;
 
 namespace FMRTE_GUI
 {
@@ -211,7 +200,7 @@ namespace FMRTE_GUI
         {
             // When the user preference turns this search off, the handler returns without calling
             // fillSearchList, so nothing of this type reaches the search page.
-            if (PreferencesLoader.beh.SearchForPlayers)
+            if (FMRTESettings.Config.SearchForPlayers)
             {
                 // The type of the argument selects the mode. A boxed int searches by exact Id. A
                 // string searches by name. searchByName always passes the text box string, so its
@@ -221,7 +210,7 @@ namespace FMRTE_GUI
                     int id = (int)e.Argument;
                     // List<T>.FindAll returns a new list, which is empty rather than null when
                     // nothing matches. An empty list is still sent to fillSearchList.
-                    List<Player> results = mainFrm.fmDataContext.Players.FindAll(delegate(Player elem) { return elem.Id == id; });
+                    List<Player> results = mainFrm.fmDataContext.Players.FindAll(delegate(Player elem) { return elem.ID == id; });
                     // Dispatcher.Invoke is synchronous. The worker thread waits until
                     // fillSearchList has run on the thread that owns searchLoader, because WPF
                     // controls may only be touched from their own thread. Each worker makes its
@@ -235,7 +224,7 @@ namespace FMRTE_GUI
                     // The match is a case-insensitive substring test that uses the current
                     // culture's ToLower. For example, "rov" matches "Bristol Rovers". Empty text
                     // matches every element, because any string contains the empty string.
-                    List<Player> results = mainFrm.fmDataContext.Players.FindAll(delegate (Player elem) { return elem.Name.ToLower().Contains(txt.ToLower()); });
+                    List<Player> results = mainFrm.fmDataContext.Players.FindAll(delegate (Player elem) { return elem.DisplayedName.ToLower().Contains(txt.ToLower()); });
                     this.searchLoader.Dispatcher.Invoke(new DelegateSearchComplete<Player>(this.fillSearchList<Player>), results);
                 }
             }
@@ -243,14 +232,14 @@ namespace FMRTE_GUI
 
         private void workerSearchClubs_DoWork(object sender, DoWorkEventArgs e)
         {
-            if (PreferencesLoader.beh.SearchForTeams)
+            if (FMRTESettings.Config.SearchForTeams)
             {
                 if (e.Argument is int)
                 {
                     int id = (int)e.Argument;
                     // Here the Id test on Clubs can return more than one element if ids repeat.
                     // Every match is passed on.
-                    List<Club> results = mainFrm.fmDataContext.Clubs.FindAll(delegate(Club elem) { return elem.Id == id; });
+                    List<Club> results = mainFrm.fmDataContext.Clubs.FindAll(delegate(Club elem) { return elem.ID == id; });
                     this.searchLoader.Dispatcher.Invoke(new DelegateSearchComplete<Club>(this.fillSearchList<Club>), results);
                 }
                 else if (e.Argument is string)
@@ -266,14 +255,14 @@ namespace FMRTE_GUI
 
         private void workerSearchCities_DoWork(object sender, DoWorkEventArgs e)
         {
-            if (PreferencesLoader.beh.SearchForCities)
+            if (FMRTESettings.Config.SearchForCities)
             {
                 if (e.Argument is int)
                 {
                     int id = (int)e.Argument;
                     // Same pattern as the other searches. Only the list read and the preference
                     // flag SearchForCities differ.
-                    List<City> results = mainFrm.fmDataContext.Cities.FindAll(delegate(City elem) { return elem.Id == id; });
+                    List<City> results = mainFrm.fmDataContext.Cities.FindAll(delegate(City elem) { return elem.ID == id; });
                     this.searchLoader.Dispatcher.Invoke(new DelegateSearchComplete<City>(this.fillSearchList<City>), results);
                 }
                 else if (e.Argument is string)
@@ -287,12 +276,12 @@ namespace FMRTE_GUI
 
         private void workerSearchNations_DoWork(object sender, DoWorkEventArgs e)
         {
-            if (PreferencesLoader.beh.SearchForNations)
+            if (FMRTESettings.Config.SearchForNations)
             {
                 if (e.Argument is int)
                 {
                     int id = (int)e.Argument;
-                    List<Nation> results = mainFrm.fmDataContext.Nations.FindAll(delegate(Nation elem) { return elem.Id == id; });
+                    List<Nation> results = mainFrm.fmDataContext.Nations.FindAll(delegate(Nation elem) { return elem.ID == id; });
                     this.searchLoader.Dispatcher.Invoke(new DelegateSearchComplete<Nation>(this.fillSearchList<Nation>), results);
                 }
                 else if (e.Argument is string)
@@ -306,13 +295,13 @@ namespace FMRTE_GUI
 
         private void workerSearchCompetitions_DoWork(object sender, DoWorkEventArgs e)
         {
-            if (PreferencesLoader.beh.SearchForCompetitions)
+            if (FMRTESettings.Config.SearchForCompetitions)
             {
                 if (e.Argument is int)
                 {
                     int id = (int)e.Argument;
                     // Competition searches read the Leagues list, so the results are typed League.
-                    List<League> results = mainFrm.fmDataContext.Leagues.FindAll(delegate(League elem) { return elem.Id == id; });
+                    List<League> results = mainFrm.fmDataContext.Leagues.FindAll(delegate(League elem) { return elem.ID == id; });
                     this.searchLoader.Dispatcher.Invoke(new DelegateSearchComplete<League>(this.fillSearchList<League>), results);
                 }
                 else if (e.Argument is string)
@@ -326,12 +315,12 @@ namespace FMRTE_GUI
 
         private void workerSearchInjuries_DoWork(object sender, DoWorkEventArgs e)
         {
-            if (PreferencesLoader.beh.SearchForInjuries)
+            if (FMRTESettings.Config.SearchForInjuries)
             {
                 if (e.Argument is int)
                 {
                     int id = (int)e.Argument;
-                    List<Injury> results = mainFrm.fmDataContext.Injuries.FindAll(delegate(Injury elem) { return elem.Id == id; });
+                    List<Injury> results = mainFrm.fmDataContext.Injuries.FindAll(delegate(Injury elem) { return elem.ID == id; });
                     this.searchLoader.Dispatcher.Invoke(new DelegateSearchComplete<Injury>(this.fillSearchList<Injury>), results);
                 }
                 else if (e.Argument is string)
@@ -345,14 +334,14 @@ namespace FMRTE_GUI
 
         private void workerSearchStadiums_DoWork(object sender, DoWorkEventArgs e)
         {
-            if (PreferencesLoader.beh.SearchForStadiums)
+            if (FMRTESettings.Config.SearchForStadiums)
             {
                 if (e.Argument is int)
                 {
                     int id = (int)e.Argument;
                     // Stadium names go through the same lowercase comparison, so "park" matches
                     // "Villa Park".
-                    List<Stadium> results = mainFrm.fmDataContext.Stadiums.FindAll(delegate(Stadium elem) { return elem.Id == id; });
+                    List<Stadium> results = mainFrm.fmDataContext.Stadiums.FindAll(delegate(Stadium elem) { return elem.ID == id; });
                     this.searchLoader.Dispatcher.Invoke(new DelegateSearchComplete<Stadium>(this.fillSearchList<Stadium>), results);
                 }
                 else if (e.Argument is string)
@@ -366,18 +355,18 @@ namespace FMRTE_GUI
 
         private void workerSearchAgent_DoWork(object sender, DoWorkEventArgs e)
         {
-            if (PreferencesLoader.beh.SearchForAgents)
+            if (FMRTESettings.Config.SearchForAgents)
             {
                 if (e.Argument is int)
                 {
                     int id = (int)e.Argument;
-                    List<Agent> results = mainFrm.fmDataContext.Agents.FindAll(delegate(Agent elem) { return elem.Id == id; });
+                    List<Agent> results = mainFrm.fmDataContext.Agents.FindAll(delegate(Agent elem) { return elem.ID == id; });
                     this.searchLoader.Dispatcher.Invoke(new DelegateSearchComplete<Agent>(this.fillSearchList<Agent>), results);
                 }
                 else if (e.Argument is string)
                 {
                     string txt = (string)e.Argument;
-                    List<Agent> results = mainFrm.fmDataContext.Agents.FindAll(delegate(Agent elem) { return elem.Name.ToLower().Contains(txt.ToLower()); });
+                    List<Agent> results = mainFrm.fmDataContext.Agents.FindAll(delegate(Agent elem) { return elem.DisplayedName.ToLower().Contains(txt.ToLower()); });
                     this.searchLoader.Dispatcher.Invoke(new DelegateSearchComplete<Agent>(this.fillSearchList<Agent>), results);
                 }
             }
@@ -385,20 +374,20 @@ namespace FMRTE_GUI
 
         private void workerSearchOfficial_DoWork(object sender, DoWorkEventArgs e)
         {
-            if (PreferencesLoader.beh.SearchForOfficials)
+            if (FMRTESettings.Config.SearchForOfficials)
             {
                 if (e.Argument is int)
                 {
                     int id = (int)e.Argument;
                     // The Officials list is filtered on the worker thread. Only the finished list
                     // crosses to the UI thread.
-                    List<Official> results = mainFrm.fmDataContext.Officials.FindAll(delegate(Official elem) { return elem.Id == id; });
+                    List<Official> results = mainFrm.fmDataContext.Officials.FindAll(delegate(Official elem) { return elem.ID == id; });
                     this.searchLoader.Dispatcher.Invoke(new DelegateSearchComplete<Official>(this.fillSearchList<Official>), results);
                 }
                 else if (e.Argument is string)
                 {
                     string txt = (string)e.Argument;
-                    List<Official> results = mainFrm.fmDataContext.Officials.FindAll(delegate(Official elem) { return elem.Name.ToLower().Contains(txt.ToLower()); });
+                    List<Official> results = mainFrm.fmDataContext.Officials.FindAll(delegate(Official elem) { return elem.DisplayedName.ToLower().Contains(txt.ToLower()); });
                     this.searchLoader.Dispatcher.Invoke(new DelegateSearchComplete<Official>(this.fillSearchList<Official>), results);
                 }
             }
@@ -406,14 +395,14 @@ namespace FMRTE_GUI
 
         private void workerSearchWeather_DoWork(object sender, DoWorkEventArgs e)
         {
-            if (PreferencesLoader.beh.SearchForWeather)
+            if (FMRTESettings.Config.SearchForWeather)
             {
                 if (e.Argument is int)
                 {
                     int id = (int)e.Argument;
                     // Weather searches read the Weathers list and pass Weather as the type
                     // argument for fillSearchList.
-                    List<Weather> results = mainFrm.fmDataContext.Weathers.FindAll(delegate(Weather elem) { return elem.Id == id; });
+                    List<Weather> results = mainFrm.fmDataContext.Weathers.FindAll(delegate(Weather elem) { return elem.ID == id; });
                     this.searchLoader.Dispatcher.Invoke(new DelegateSearchComplete<Weather>(this.fillSearchList<Weather>), results);
                 }
                 else if (e.Argument is string)

@@ -1,3 +1,5 @@
+using FMRTE_Framework.DataManagment;
+using GarsaNia.LicenseManager;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -15,13 +17,8 @@ using System.Windows.Media.Effects;
 using System.Windows.Threading;
 using Microsoft.Licensing;
 
-using FMRTE_Framework.Helpers;
 using FMRTE_GUI.Pages;
 using FMRTE_GUI.windows;
-using FMRTE_GUI.Extensions;
-using FMRTE_GUI.ThemeSupport;
-using FMRTE_GUI.UserInterface;
-using FMRTE_Framework.Database;
 using FMRTE_Framework.Settings;
 using FMRTE_Framework.Exceptions;
 using FMRTE_Framework.GameObjects;
@@ -69,35 +66,35 @@ namespace FMRTE_GUI {
                 btnMassEdit_Click(this, null);
             else if ((Keyboard.IsKeyDown(Key.LeftCtrl) || Keyboard.IsKeyDown(Key.RightCtrl)) && (Keyboard.IsKeyDown(Key.LeftShift) || Keyboard.IsKeyDown(Key.RightShift)) && Keyboard.IsKeyDown(Key.W))
                 resetUI();
-            else if ((Keyboard.IsKeyDown(Key.LeftCtrl) || Keyboard.IsKeyDown(Key.RightCtrl)) && Keyboard.IsKeyDown(Key.D1) && (ObjectCache.CacheBackup.Count >= 1)) {
+            else if ((Keyboard.IsKeyDown(Key.LeftCtrl) || Keyboard.IsKeyDown(Key.RightCtrl)) && Keyboard.IsKeyDown(Key.D1) && (ObjectManager.Gamers.Count >= 1)) {
                 // Ctrl+1 to Ctrl+5 open the club of cache entries 0 to 4. The Count test above
                 // guards the index. Entries that are not a Gamer, or have no contract, do nothing.
-                if (ObjectCache.CacheBackup != null) {
-                    Gamer cacheObj = ObjectCache.CacheBackup[0] as Gamer;
+                if (ObjectManager.Gamers != null) {
+                    Gamer cacheObj = ObjectManager.Gamers[0] as Gamer;
                     if ((cacheObj != null) && cacheObj.HasContract)
                         genericAddTabItem(cacheObj.Contract.Club, true);
                 }
-            } else if ((Keyboard.IsKeyDown(Key.LeftCtrl) || Keyboard.IsKeyDown(Key.RightCtrl)) && Keyboard.IsKeyDown(Key.D2) && (ObjectCache.CacheBackup.Count >= 2)) {
-                if (ObjectCache.CacheBackup != null) {
-                    Gamer cacheObj = ObjectCache.CacheBackup[1] as Gamer;
+            } else if ((Keyboard.IsKeyDown(Key.LeftCtrl) || Keyboard.IsKeyDown(Key.RightCtrl)) && Keyboard.IsKeyDown(Key.D2) && (ObjectManager.Gamers.Count >= 2)) {
+                if (ObjectManager.Gamers != null) {
+                    Gamer cacheObj = ObjectManager.Gamers[1] as Gamer;
                     if ((cacheObj != null) && cacheObj.HasContract)
                         genericAddTabItem(cacheObj.Contract.Club, true);
                 }
-            } else if ((Keyboard.IsKeyDown(Key.LeftCtrl) || Keyboard.IsKeyDown(Key.RightCtrl)) && Keyboard.IsKeyDown(Key.D3) && (ObjectCache.CacheBackup.Count >= 3)) {
-                if (ObjectCache.CacheBackup != null) {
-                    Gamer cacheObj = ObjectCache.CacheBackup[2] as Gamer;
+            } else if ((Keyboard.IsKeyDown(Key.LeftCtrl) || Keyboard.IsKeyDown(Key.RightCtrl)) && Keyboard.IsKeyDown(Key.D3) && (ObjectManager.Gamers.Count >= 3)) {
+                if (ObjectManager.Gamers != null) {
+                    Gamer cacheObj = ObjectManager.Gamers[2] as Gamer;
                     if ((cacheObj != null) && cacheObj.HasContract)
                         genericAddTabItem(cacheObj.Contract.Club, true);
                 }
-            } else if ((Keyboard.IsKeyDown(Key.LeftCtrl) || Keyboard.IsKeyDown(Key.RightCtrl)) && Keyboard.IsKeyDown(Key.D4) && (ObjectCache.CacheBackup.Count >= 4)) {
-                if (ObjectCache.CacheBackup != null) {
-                    Gamer cacheObj = ObjectCache.CacheBackup[3] as Gamer;
+            } else if ((Keyboard.IsKeyDown(Key.LeftCtrl) || Keyboard.IsKeyDown(Key.RightCtrl)) && Keyboard.IsKeyDown(Key.D4) && (ObjectManager.Gamers.Count >= 4)) {
+                if (ObjectManager.Gamers != null) {
+                    Gamer cacheObj = ObjectManager.Gamers[3] as Gamer;
                     if ((cacheObj != null) && cacheObj.HasContract)
                         genericAddTabItem(cacheObj.Contract.Club, true);
                 }
-            } else if ((Keyboard.IsKeyDown(Key.LeftCtrl) || Keyboard.IsKeyDown(Key.RightCtrl)) && Keyboard.IsKeyDown(Key.D5) && (ObjectCache.CacheBackup.Count >= 5)) {
-                if (ObjectCache.CacheBackup != null) {
-                    Gamer cacheObj = ObjectCache.CacheBackup[4] as Gamer;
+            } else if ((Keyboard.IsKeyDown(Key.LeftCtrl) || Keyboard.IsKeyDown(Key.RightCtrl)) && Keyboard.IsKeyDown(Key.D5) && (ObjectManager.Gamers.Count >= 5)) {
+                if (ObjectManager.Gamers != null) {
+                    Gamer cacheObj = ObjectManager.Gamers[4] as Gamer;
                     if ((cacheObj != null) && cacheObj.HasContract)
                         genericAddTabItem(cacheObj.Contract.Club, true);
                 }
@@ -119,26 +116,26 @@ namespace FMRTE_GUI {
                 sb.AppendLine("OS version:             " + Environment.OSVersion.VersionString);
                 sb.AppendLine("OS Service Pack:        " + Environment.OSVersion.ServicePack);
 
-                // The configuration block is written only once ConfigStore has an instance. Errors
+                // The configuration block is written only once a game process is attached. Errors
                 // raised earlier still get the header and the exception lines.
-                if (ConfigStore.GetInstance() != null) {
+                if (ProcessManager.FMProcess != null) {
                     sb.AppendLine("Configuration:");
-                    // The labels swap with the mode. In WSM mode the VersionHandler text is logged
-                    // as "DLL Version" and the config text as "FMRTE Version". Otherwise the
-                    // VersionHandler text becomes "FMRTE Version" and the config text becomes
+                    // The labels swap with the mode. In WSM mode the loaded version text is logged
+                    // as "DLL Version" and the process text as "FMRTE Version". Otherwise the
+                    // loaded version text becomes "FMRTE Version" and the process text becomes
                     // "Database Version".
-                    if (ConfigStore.GetInstance().isWSM) {
-                        if (fmDataContext != null && fmDataContext.VersionHandler != null && fmDataContext.VersionHandler.GetVersionInfo() != null)
-                            sb.AppendLine("DLL Version:            " + fmDataContext.VersionHandler.GetVersionInfo().Description);
-                        sb.AppendLine("FMRTE Version:          " + ConfigStore.GetInstance().VersionDescription);
+                    if (ProcessManager.FMProcess.isWSM) {
+                        if (fmDataContext != null && Global.version != null)
+                            sb.AppendLine("DLL Version:            " + Global.version.Description);
+                        sb.AppendLine("FMRTE Version:          " + ProcessManager.FMProcess.VersionDescription);
                     } else {
-                        if (fmDataContext != null && fmDataContext.VersionHandler != null && fmDataContext.VersionHandler.GetVersionInfo() != null)
-                            sb.AppendLine("FMRTE Version:          " + fmDataContext.VersionHandler.GetVersionInfo().Description);
-                        sb.AppendLine("Database Version:       " + ConfigStore.GetInstance().VersionDescription);
+                        if (fmDataContext != null && Global.version != null)
+                            sb.AppendLine("FMRTE Version:          " + Global.version.Description);
+                        sb.AppendLine("Database Version:       " + ProcessManager.FMProcess.VersionDescription);
                     }
                     sb.AppendLine("Today's date (in-game): " + Global.IngameDate);
                     sb.AppendLine("Current Saved game:     " + Global.CurrentSaveGame);
-                    sb.AppendLine("List Stats: " + Environment.NewLine + ObjectCache.GetListStats().ToString());
+                    sb.AppendLine("List Stats: " + Environment.NewLine + FMDataContext.GetListStats().ToString());
                     sb.AppendLine("-----------------------");
                 }
 
@@ -225,10 +222,10 @@ namespace FMRTE_GUI {
                 sb.AppendLine("Current Theme:          " + CurrentThemePath);
                 sb.AppendLine("OS version:             " + Environment.OSVersion.VersionString);
                 sb.AppendLine("OS Service Pack:        " + Environment.OSVersion.ServicePack);
-                if (ConfigStore.GetInstance().isWSM)
-                    sb.AppendLine("FMRTE Version:          " + ConfigStore.GetInstance().VersionDescription + "");
+                if (ProcessManager.FMProcess.isWSM)
+                    sb.AppendLine("FMRTE Version:          " + ProcessManager.FMProcess.VersionDescription + "");
                 else
-                    sb.AppendLine("Database Version:       " + ConfigStore.GetInstance().VersionDescription + "");
+                    sb.AppendLine("Database Version:       " + ProcessManager.FMProcess.VersionDescription + "");
                 using (var fs = new FileStream(logPath, FileMode.Append)) {
                     using (var w = new StreamWriter(fs)) {
                         w.WriteLine("----------------------------------------------------");
@@ -316,21 +313,6 @@ namespace FMRTE_GUI {
                 msg.EnableCheckBox = false;
                 var result = msg.ShowDialog();
                 msg = null;
-            } else if (exp is DBException) {
-                wndShowWarning msg = new wndShowWarning();
-                msg.SetTitle = "Database Error";
-                msg.SetText = "A critical Database error has occurred " +
-                                            ((DBException)exp).GetDBExceptionType() +
-                                            " failed on the next query:" + Environment.NewLine + Environment.NewLine +
-                                            "The database may be in an inconsistent state." + Environment.NewLine + Environment.NewLine +
-                                            "Please check the logs.txt file for more information." + Environment.NewLine + Environment.NewLine +
-                                            "Please notify Vintor in http://www.sortitoutsi.net";
-                msg.Height = 320;
-                msg.SetOKButtonText = "OK";
-                msg.EnableCancelButton = false;
-                msg.EnableCheckBox = false;
-                var result = msg.ShowDialog();
-                msg = null;
             } else
                 MessageBox.Show("A unhandled exception has occurred. " + Environment.NewLine + exp.Message, "Error", MessageBoxButton.OK, MessageBoxImage.Error);
 
@@ -398,7 +380,7 @@ namespace FMRTE_GUI {
                 this.AllowsTransparency = false;
             }
 
-            AppConfig.Current.Load();
+            FMRTESettings.Config.Load();
 
             reloadSkin(true);
 
@@ -411,15 +393,15 @@ namespace FMRTE_GUI {
 
         private void Window_Loaded(object sender, RoutedEventArgs e) {
             try {
-                AppConfig.Current.Load();
+                FMRTESettings.Config.Load();
 
                 // The licence manager has to exist before worker_StartupNotices starts, because
                 // that worker calls GetLicense on it.
-                licenseManager = LicenseService.getNewinstance();
-                licenseManager.WizzardHandle(new wndActivationWizzard());
+                licenseManager = LicenseManager.getInstance();
+                licenseManager.setGUI(new wndActivationWizzard());
 
                 // The scale is written back to AppConfig in Window_Closing.
-                this.uiScaleSlider.Value = AppConfig.Current.InterfaceScale;
+                this.uiScaleSlider.Value = FMRTESettings.Config.InterfaceScale;
 
                 this.lblGameVersion.Content = string.Empty;
                 this.lblSaveGameInfo.Content = string.Empty;
@@ -430,7 +412,6 @@ namespace FMRTE_GUI {
                 string buildVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
                 buildVersion = buildVersion != null ? buildVersion : string.Empty;
                 buildV = buildVersion;
-                VersionInfo.BuildVersion = buildV;
 
                 // refresh the language labels on screen
                 this.reloadLang();
@@ -438,7 +419,7 @@ namespace FMRTE_GUI {
                 // The title reads lblBuild before the skin suffix is appended on the next line, so
                 // the title never shows the skin.
                 this.Title = "FM Real Time Editor :: " + this.lblBuild.Content + " :: by Vintor";
-                this.lblBuild.Content = this.lblBuild.Content + this.getString(" :: Skin: ") + CurrentThemePath;
+                this.lblBuild.Content = this.lblBuild.Content + getString(" :: Skin: ") + CurrentThemePath;
 
 
                 // The UI is reset before the workers start, so their dialogs open over a finished
@@ -466,7 +447,7 @@ namespace FMRTE_GUI {
         /// </summary>
         private void Window_Unloaded(object sender, RoutedEventArgs e) {
             this.saveSerachOptions();
-            AppConfig.Current.Save();
+            FMRTESettings.Config.Save();
 
             Application.Current.Shutdown();
         }
@@ -476,9 +457,9 @@ namespace FMRTE_GUI {
         /// the settings have been saved.
         /// </summary>
         private void Window_Closing(object sender, System.ComponentModel.CancelEventArgs e) {
-            AppConfig.Current.InterfaceScale = this.uiScaleSlider.Value;
+            FMRTESettings.Config.InterfaceScale = this.uiScaleSlider.Value;
             this.saveSerachOptions();
-            AppConfig.Current.Save();
+            FMRTESettings.Config.Save();
             this.stopAllWorkersAndThreads();
         }
 
@@ -492,7 +473,7 @@ namespace FMRTE_GUI {
                 // Activation Code
                 //---------------------
 
-                bool showActWizz = AppConfig.Current.ShowDonationMessage && this.licenseManager.GetLicense(true) == null;
+                bool showActWizz = FMRTESettings.Config.ShowDonationMessage && this.licenseManager.GetLicense(true) == null;
                 // The wizard appears only while the donation message setting is on and
                 // GetLicense(true) returns no licence.
                 if (showActWizz) {
@@ -514,7 +495,7 @@ namespace FMRTE_GUI {
                              }), null);
                 }
 
-                if (AppConfig.Current.ShowUpdateWarning == true)
+                if (FMRTESettings.Config.ShowUpdateWarning == true)
                     Application.Current.Dispatcher.BeginInvoke(DispatcherPriority.Normal,
                         new DispatcherOperationCallback(delegate {
                             wndShowWarning msg = new wndShowWarning();
@@ -534,14 +515,14 @@ namespace FMRTE_GUI {
                             // ShowUpdateWarning unchanged, so the warning returns on the next
                             // start.
                             if (msg.ShowDialog() == true) {
-                                AppConfig.Current.ShowUpdateWarning = !msg.DontShow;
-                                AppConfig.Current.Save();
+                                FMRTESettings.Config.ShowUpdateWarning = !msg.DontShow;
+                                FMRTESettings.Config.Save();
                             }
                             msg = null;
                             return null;
                         }), null);
             } catch (Exception exp) {
-                ErrorReporter.createErrorLog(exp);
+                createErrorLog(exp);
             }
         }
 
@@ -552,12 +533,12 @@ namespace FMRTE_GUI {
         }
 
         /// <summary>
-        /// This uses a fresh LicenseService instance, not licenseManager. It returns true when
+        /// This asks the licence manager directly, not through licenseManager. It returns true when
         /// permission is refused, and the check itself may show dialogs.
         /// </summary>
         private bool ShowActivationWizzard() {
             bool res = false;
-            if (!LicenseService.getNewinstance().CheckIfHasPermission(true, true))
+            if (!LicenseManager.getInstance().CheckIfHasPermission(true, true))
                 res = true;
             return res;
         }
@@ -569,9 +550,9 @@ namespace FMRTE_GUI {
         /// and also skips it.
         /// </summary>
         private void worker_FMRTEUpdate_DoWork(object sender, DoWorkEventArgs e) {
-            var lastVersionCheckTime = AppConfig.Current.LastTimeCheckedVersion;
+            var lastVersionCheckTime = FMRTESettings.Config.LastTimeCheckedVersion;
             DateTime now = DateTime.Now;
-            var timeSpan = now.Subtract(AppConfig.Current.LastTimeCheckedVersion);
+            var timeSpan = now.Subtract(FMRTESettings.Config.LastTimeCheckedVersion);
             if (timeSpan.Days >= 1)
                 UpdateChecker.CheckForUpdates(false, null);
         }

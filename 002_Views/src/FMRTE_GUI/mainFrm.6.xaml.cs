@@ -1,3 +1,6 @@
+using System.Text;
+using FMRTE_Framework.DataManagment;
+using FMRTE_Framework.Settings;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -5,54 +8,19 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.ComponentModel;
-using FMRTE_Framework.Stadiums;
 using System.Threading;
 using System.Windows.Threading;
-using FMRTE_GUI.Model.Nation;
-using FMRTE_GUI.Model.Staff;
 using FMRTE_GUI.Pages;
 using FMRTE_Framework;
 using FMRTE_Framework.ActionsCenter;
 using FMRTE_Framework.Exceptions;
 using FMRTE_Framework.Freezer;
 using FMRTE_Framework.GameObjects;
-using FMRTE_Framework.General.Collections;
-using FMRTE_Framework.General.ExternalResources;
-using FMRTE_Framework.General.ExternalResources.Facepack;
-using FMRTE_Framework.General.Interfaces;
-using FMRTE_Framework.General.Login;
-using FMRTE_Framework.General.Logging;
-using FMRTE_Framework.General.MemoryManager;
-using FMRTE_Framework.General.Settings;
-using FMRTE_Framework.Global;
-using FMRTE_Framework.Localization;
-using FMRTE_Framework.Logging;
-using FMRTE_Framework.NationRegulation;
-using FMRTE_Framework.NationRegulation.Club;
-using FMRTE_Framework.NationRegulation.Player;
 using FMRTE_Framework.Scouting;
-using FMRTE_Framework.Scouting.Shortlist;
-using FMRTE_Framework.Shared;
-using FMRTE_Framework.UI.Notification;
 using Microsoft.Win32;
-using FMRTE_GUI.Classes.GameData.Manager;
-using FMRTE_GUI.Classes.GeneralSettings;
-using FMRTE_GUI.Classes.Graphics.Text;
-using FMRTE_GUI.Classes.Graphics.Facepack;
-using FMRTE_GUI.Controls.User;
-using FMRTE_GUI.Windows;
-using FMRTE_GUI.Windows.Staff;
-using FMRTE_GUI.Windows.Stadiums;
-using FMRTE_GUI.Windows.Weather;
-using FMRTE_GUI.Windows.Worldcup;
 using Newtonsoft.Json;
-using FMRTE_GUI.Classes.GraphicComponents;
 using FMRTE_GUI.Pages.NotificationManager;
-using FMRTE_GUI.Classes;
 using System.ServiceModel;
-using FMRTE_Framework.Serial.Asn1.Common.Enums.Placement;
-using FMRTE_GUI.Controls.DataGrid;
-using FilterOptions = FMRTE_Framework.Global.FilterOptions;
 
 namespace FMRTE_GUI
 {
@@ -65,7 +33,7 @@ namespace FMRTE_GUI
             {
                 // The Kernel memory method is refused outright: the message is shown and nothing
                 // is loaded or started.
-                if (GameContext.MemoryManager == HackerType.Kernel)
+                if (FMDataContext.MemoryManager == HackerType.Kernel)
                 {
                     MessageBox.Show(getString("mainFrm.loading.game.data.failed") + "\n\nPlease check if the Memory method set in preferences works for you, change the backup path or try other methods"); 
                     return;
@@ -74,18 +42,18 @@ namespace FMRTE_GUI
                 // StopAll is what unloadData sets after an invalid save game. Until the memory
                 // manager is changed again, every load ends here with the debug prompt and a
                 // diagnostics log.
-                if (GameContext.MemoryManager == HackerType.StopAll)
+                if (FMDataContext.MemoryManager == HackerType.StopAll)
                 {
-                    if (!GameSettings.DebugMode)
+                    if (!FMRTESettings.Config.DebugMode)
                     {
                         if (MessageBox.Show("debug.mode.activation.offers.more.info" + Environment.NewLine + Environment.NewLine + "Enable debug mode now?" + Environment.NewLine + Environment.NewLine + "Do you want to enable FMRTE debug mode?",
                                 "FMRTE Debug", MessageBoxButton.YesNo, MessageBoxImage.Error) == MessageBoxResult.Yes)
-                            GameSettings.DebugMode = true;
+                            FMRTESettings.Config.DebugMode = true;
                     }
                     else
                         MessageBox.Show("debug.mode.activation.offers.more.info" + Environment.NewLine + Environment.NewLine + "Enable debug mode now?",
                             "FMRTE Debug", MessageBoxButton.OK, MessageBoxImage.Error);
-                    ErrorLogger.createDiagnosticsLog("debug.mode.activation.offers.more.info");
+                    createDiagnosticsLog(new StringBuilder("debug.mode.activation.offers.more.info"));
                     return;
                 }
 
@@ -97,8 +65,8 @@ namespace FMRTE_GUI
                     if (fmDataContext.Players != null)
                         fmDataContext.Players.RemoveAll(p => p.FirstName == String.Empty && p.LastName == String.Empty && p.Nickname == String.Empty);
                 }
-                var txtLab = manager.cGame().isWSM ? "WSM" : "FM";
-                lblGameVersion.Content = txtLab + fmDataContext.CurrentVersion.GameVersion.Description;
+                var txtLab = ProcessManager.FMProcess.isWSM ? "WSM" : "FM";
+                lblGameVersion.Content = txtLab + Global.version.Description;
                 statusLabel.Content = getString("mainFrm.loading.postponed.data");
                 statusLabel.Visibility = Visibility.Visible;
                 // SaveChanges later checks this ID with CheckIfHasValidSaveGame. A game switched
@@ -143,7 +111,7 @@ namespace FMRTE_GUI
 
                 createShortlistsMenu();
 
-                if (GameContext.MemoryManager == HackerType.Standard)
+                if (FMDataContext.MemoryManager == HackerType.Standard)
                 {
                     var wndDetectPersons = new FMRTE_GUI.windows.wndDetectPersons();
                     // ShowDialog returns a nullable bool. Value is read directly, so only an
@@ -155,13 +123,13 @@ namespace FMRTE_GUI
                     }
                 }
 
-                if (licenseManager.validateExecution(false, true))
+                if (licenseManager.CheckIfHasPermission(false, true))
                 {
                     SubscrivedEventsManager.getInstance().StartWorker();
                 }
 
                 // The remaining data is loaded only when memory addresses come from a scan.
-                if (GameSettings.MemoryAddresses.LoadsFromScan())
+                if (Global.version.MemoryAddresses.LoadsFromScan())
                 {
                     // Interrupt only takes effect when the old thread is blocked in a wait, sleep
                     // or join. Otherwise it keeps running while the new one starts.
@@ -192,7 +160,7 @@ namespace FMRTE_GUI
                 createErrorLog(ex, "Could not load player data");
                 // Settings are saved even on failure, so changes made earlier in this method
                 // persist.
-                GameSettings.Save();
+                FMRTESettings.Config.Save();
             }
         }
 
@@ -205,12 +173,12 @@ namespace FMRTE_GUI
             TraceTime trace = TraceTime.Mark();
             try
             {
-                var context = GameContext.Instance;
+                var context = fmDataContext;
                 // Set before the first stats refresh, so the refresh runs with the loading flag
                 // already on.
                 context.IsLoadingRemainingData = true;
                 Dispatcher.Invoke(new BasicDelegate(updateSaveGameStats));
-                GameContext.Instance.PreloadPlayerRatings(trace);
+                fmDataContext.PreloadPlayerRatings(trace);
             }
             catch (Exception ex)
             {
@@ -294,7 +262,7 @@ namespace FMRTE_GUI
                 {
                     // The process check applies only once the game last answered OK. A game that
                     // has exited then ends the loop and marks the data as unloaded.
-                    if (fmDataContext.LastGameResponse == GameResponse.OK && (manager.cGame().Process == null || manager.cGame().Process.HasExited))
+                    if (fmDataContext.LastGameResponse == GameResponse.OK && (ProcessManager.FMProcess.Process == null || ProcessManager.FMProcess.Process.HasExited))
                     {
                         Freezer.isRunning = false;
                         gameLoaded = false;
@@ -303,7 +271,7 @@ namespace FMRTE_GUI
 
                     // Players are refreshed only while the licence check passes. The sleep below
                     // still runs, so the loop keeps polling.
-                    if (licenseManager.validateExecution(false,true))
+                    if (licenseManager.CheckIfHasPermission(false,true))
                     {
                         freezer.RefreshPlayers();
                     }
@@ -339,9 +307,9 @@ namespace FMRTE_GUI
                 // Cleared first, so repeated calls replace the items instead of appending
                 // duplicates.
                 menuFavorites.Items.Clear();
-                if (GameContext.Gamers == null)
+                if (fmDataContext.Gamers == null)
                     return;
-                foreach (Gamer gamer in GameContext.Gamers)
+                foreach (Gamer gamer in fmDataContext.Gamers)
                 {
                     var favItem = new MenuItem();
                     MenuItem sub_menu = new MenuItem();
@@ -437,7 +405,7 @@ namespace FMRTE_GUI
 
                     // The separator only divides gamers from commands, so it is added only when at
                     // least one gamer was listed.
-                    if (GameContext.Gamers != null && GameContext.Gamers.Count > 0)
+                    if (fmDataContext.Gamers != null && fmDataContext.Gamers.Count > 0)
                         menuFavorites.Items.Add(new Separator());
                     menuFavorites.Items.Add(registeredMenu);
                 }
@@ -457,16 +425,16 @@ namespace FMRTE_GUI
             // Nothing is buffered while loading is postponed.
             if (fmDataContext.LastGameResponse == GameResponse.LOAD_POSTPONED)
                 return;
-            if (GameContext.Players != null)
+            if (fmDataContext.Players != null)
             {
-                foreach (Player player in GameContext.Players)
+                foreach (Player player in fmDataContext.Players)
                 {
                     // Catching ThreadAbortException does not stop an Abort. The runtime rethrows
                     // it at the end of the catch, so the loop ends. Other exceptions are logged
                     // and the loop moves on to the next player.
                     try
                     {
-                        if (fmDataContext.LastGameResponse == GameResponse.OK && (manager.cGame() == null || manager.cGame().Process == null || manager.cGame().Process.HasExited))
+                        if (fmDataContext.LastGameResponse == GameResponse.OK && (ProcessManager.FMProcess == null || ProcessManager.FMProcess.Process == null || ProcessManager.FMProcess.Process.HasExited))
                         {
                             gameLoaded = false;
                             return;
@@ -518,7 +486,7 @@ namespace FMRTE_GUI
         private void unloadData()
         {
             // Any later LoadGameData call stops at the StopAll branch.
-            GameContext.MemoryManager = HackerType.StopAll;
+            FMDataContext.MemoryManager = HackerType.StopAll;
         }
 
         [Slps.ProtectionAttributes.Feature("Execute")]

@@ -1,3 +1,4 @@
+using FMRTE_Framework.Settings;
 using System;
 using System.Collections.Generic;
 using System.Windows;
@@ -10,13 +11,10 @@ using System.Windows.Media.Imaging;
 using System.ComponentModel;
 using FMRTE_Framework;
 using FMRTE_GUI.Pages;
-using FMRTE_GUI.FilterList;
 using System.Windows.Navigation;
 using System.Text.RegularExpressions;
 using System.Windows.Threading;
-using FMRTE_Framework.GameObjects.Databases;
 using FMRTE_Framework.GameObjects;
-using FMRTE_GUI.ExtendedControls;
 
 
 
@@ -25,13 +23,12 @@ namespace FMRTE_GUI
     /// <summary>
     /// Interaction logic for mainFrm.xaml
     /// </summary>
-    partial class mainFrm : Window, IUpdatable
+    partial class mainFrm : Window
     {
         #region Search Tab
 
         // Search Tab
 
-        private delegate void DelegateSearchComplete<T>(List<T> r);
 
         private void workerSearchStaff_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -40,7 +37,7 @@ namespace FMRTE_GUI
             // Only an int (ID match) or a string (name pattern) argument produces a search. Any
             // other argument, or the setting being off, reports nothing at all, not even an empty
             // list.
-            if (Settings.BaseConfiguration.SearchForStaff)
+            if (FMRTESettings.Config.SearchForStaff)
                 if (e.Argument is int)
                 {
 
@@ -74,7 +71,7 @@ namespace FMRTE_GUI
         private void workerSearchAwards_DoWork(object sender, DoWorkEventArgs e)
         {
             List<Award> l;
-            if (Settings.BaseConfiguration.SearchForAwards)
+            if (FMRTESettings.Config.SearchForAwards)
                 if (e.Argument is int)
                 {
                     int id = (int)e.Argument;
@@ -93,7 +90,7 @@ namespace FMRTE_GUI
 
                         l = fmDataContext.Awards.FindAll((Award p) =>
                         {
-                            return (CompararStingsRegex(p.Description, s));
+                            return (CompararStingsRegex(p.Name, s));
                         }
                              );
                         searchLoader.Dispatcher.Invoke(new DelegateSearchComplete<Award>(fillSearchList<Award>), l);
@@ -103,7 +100,7 @@ namespace FMRTE_GUI
         private void workerSearchMediaSources_DoWork(object sender, DoWorkEventArgs e)
         {
             List<MediaSource> l;
-            if (Settings.BaseConfiguration.SearchForMediaSources)
+            if (FMRTESettings.Config.SearchForMediaSources)
                 if (e.Argument is int)
                 {
                     int id = (int)e.Argument;
@@ -161,7 +158,7 @@ namespace FMRTE_GUI
             }
             catch (Exception e)
             {
-                MessageBox.Show(Language.Lang.mainFrmMessSearchErro + e.Message);
+                MessageBox.Show(Lang.mainFrmMessSearchErro + e.Message);
             }
         }
 
@@ -260,46 +257,46 @@ namespace FMRTE_GUI
             // Each cast of IsChecked (bool?) throws if a box is in the indeterminate state, so
             // these checkboxes must stay two-state. Awards and media sources are not set here and
             // keep whatever value the settings already hold.
-            Settings.BaseConfiguration.SearchForCities = (bool)chk_srchCities.IsChecked;
-            Settings.BaseConfiguration.SearchForCompetitions = (bool)chk_srchCompetitions.IsChecked;
-            Settings.BaseConfiguration.SearchForInjuries = (bool)chk_srchInjuries.IsChecked;
-            Settings.BaseConfiguration.SearchForNations = (bool)chk_srchNations.IsChecked;
-            Settings.BaseConfiguration.SearchForOfficials = (bool)chk_srchOfficials.IsChecked;
-            Settings.BaseConfiguration.SearchForPlayers = (bool)chk_srchPlayers.IsChecked;
-            Settings.BaseConfiguration.SearchForStadiums = (bool)chk_srchStadiums.IsChecked;
-            Settings.BaseConfiguration.SearchForStaff = (bool)chk_srchStaff.IsChecked;
-            Settings.BaseConfiguration.SearchForTeams = (bool)chk_srchTeams.IsChecked;
-            Settings.BaseConfiguration.SearchForWeather = (bool)chk_srchWeather.IsChecked;
+            FMRTESettings.Config.SearchForCities = (bool)chk_srchCities.IsChecked;
+            FMRTESettings.Config.SearchForCompetitions = (bool)chk_srchCompetitions.IsChecked;
+            FMRTESettings.Config.SearchForInjuries = (bool)chk_srchInjuries.IsChecked;
+            FMRTESettings.Config.SearchForNations = (bool)chk_srchNations.IsChecked;
+            FMRTESettings.Config.SearchForOfficials = (bool)chk_srchOfficials.IsChecked;
+            FMRTESettings.Config.SearchForPlayers = (bool)chk_srchPlayers.IsChecked;
+            FMRTESettings.Config.SearchForStadiums = (bool)chk_srchStadiums.IsChecked;
+            FMRTESettings.Config.SearchForStaff = (bool)chk_srchStaff.IsChecked;
+            FMRTESettings.Config.SearchForTeams = (bool)chk_srchTeams.IsChecked;
+            FMRTESettings.Config.SearchForWeather = (bool)chk_srchWeather.IsChecked;
         }
 
         private void loadSearchOptions()
         {
-            this.chk_srchCities.IsChecked = Settings.BaseConfiguration.SearchForCities;
-            this.chk_srchCompetitions.IsChecked = Settings.BaseConfiguration.SearchForCompetitions;
-            this.chk_srchInjuries.IsChecked = Settings.BaseConfiguration.SearchForInjuries;
-            this.chk_srchNations.IsChecked = Settings.BaseConfiguration.SearchForNations;
-            this.chk_srchOfficials.IsChecked = Settings.BaseConfiguration.SearchForOfficials;
-            this.chk_srchPlayers.IsChecked = Settings.BaseConfiguration.SearchForPlayers;
-            this.chk_srchStadiums.IsChecked = Settings.BaseConfiguration.SearchForStadiums;
-            this.chk_srchStaff.IsChecked = Settings.BaseConfiguration.SearchForStaff;
-            this.chk_srchTeams.IsChecked = Settings.BaseConfiguration.SearchForTeams;
-            this.chk_srchWeather.IsChecked = Settings.BaseConfiguration.SearchForWeather;
+            this.chk_srchCities.IsChecked = FMRTESettings.Config.SearchForCities;
+            this.chk_srchCompetitions.IsChecked = FMRTESettings.Config.SearchForCompetitions;
+            this.chk_srchInjuries.IsChecked = FMRTESettings.Config.SearchForInjuries;
+            this.chk_srchNations.IsChecked = FMRTESettings.Config.SearchForNations;
+            this.chk_srchOfficials.IsChecked = FMRTESettings.Config.SearchForOfficials;
+            this.chk_srchPlayers.IsChecked = FMRTESettings.Config.SearchForPlayers;
+            this.chk_srchStadiums.IsChecked = FMRTESettings.Config.SearchForStadiums;
+            this.chk_srchStaff.IsChecked = FMRTESettings.Config.SearchForStaff;
+            this.chk_srchTeams.IsChecked = FMRTESettings.Config.SearchForTeams;
+            this.chk_srchWeather.IsChecked = FMRTESettings.Config.SearchForWeather;
         }
 
         private void chk_SearchOptions_Click(object sender, RoutedEventArgs e)
         {
             // Writes all ten options on any click, so the settings always match the boxes without
             // waiting for saveSerachOptions.
-            Settings.BaseConfiguration.SearchForCities = (bool)chk_srchCities.IsChecked;
-            Settings.BaseConfiguration.SearchForCompetitions = (bool)chk_srchCompetitions.IsChecked;
-            Settings.BaseConfiguration.SearchForInjuries = (bool)chk_srchInjuries.IsChecked;
-            Settings.BaseConfiguration.SearchForNations = (bool)chk_srchNations.IsChecked;
-            Settings.BaseConfiguration.SearchForOfficials = (bool)chk_srchOfficials.IsChecked;
-            Settings.BaseConfiguration.SearchForPlayers = (bool)chk_srchPlayers.IsChecked;
-            Settings.BaseConfiguration.SearchForStadiums = (bool)chk_srchStadiums.IsChecked;
-            Settings.BaseConfiguration.SearchForStaff = (bool)chk_srchStaff.IsChecked;
-            Settings.BaseConfiguration.SearchForTeams = (bool)chk_srchTeams.IsChecked;
-            Settings.BaseConfiguration.SearchForWeather = (bool)chk_srchWeather.IsChecked;
+            FMRTESettings.Config.SearchForCities = (bool)chk_srchCities.IsChecked;
+            FMRTESettings.Config.SearchForCompetitions = (bool)chk_srchCompetitions.IsChecked;
+            FMRTESettings.Config.SearchForInjuries = (bool)chk_srchInjuries.IsChecked;
+            FMRTESettings.Config.SearchForNations = (bool)chk_srchNations.IsChecked;
+            FMRTESettings.Config.SearchForOfficials = (bool)chk_srchOfficials.IsChecked;
+            FMRTESettings.Config.SearchForPlayers = (bool)chk_srchPlayers.IsChecked;
+            FMRTESettings.Config.SearchForStadiums = (bool)chk_srchStadiums.IsChecked;
+            FMRTESettings.Config.SearchForStaff = (bool)chk_srchStaff.IsChecked;
+            FMRTESettings.Config.SearchForTeams = (bool)chk_srchTeams.IsChecked;
+            FMRTESettings.Config.SearchForWeather = (bool)chk_srchWeather.IsChecked;
         }
 
 
@@ -366,9 +363,9 @@ namespace FMRTE_GUI
                 int n = number;
 
                 if (n <= 0)
-                    lblCurrentName.Content = staff.DisplayedName + Language.Lang.mainFrmPrimitiveInfoAndValue + staff.Age + Language.Lang.mainFrmPrimitiveInfoAge + getString(Dictionaries.Language.ID) + Language.Lang.mainFrmPrimitiveInfoID;
+                    lblCurrentName.Content = staff.DisplayedName + Lang.mainFrmPrimitiveInfoAndValue + staff.Age + Lang.mainFrmPrimitiveInfoAge + getString(Dictionaries.Language.ID) + Lang.mainFrmPrimitiveInfoID;
                 else
-                    lblCurrentName.Content = n + Language.Lang.mainFrmPrimitiveInfoNumber + staff.DisplayedName + Language.Lang.mainFrmPrimitiveInfoAndValue + staff.Age + Language.Lang.mainFrmPrimitiveInfoAge + getString(Dictionaries.Language.ID) + Language.Lang.mainFrmPrimitiveInfoID;
+                    lblCurrentName.Content = n + Lang.mainFrmPrimitiveInfoNumber + staff.DisplayedName + Lang.mainFrmPrimitiveInfoAndValue + staff.Age + Lang.mainFrmPrimitiveInfoAge + getString(Dictionaries.Language.ID) + Lang.mainFrmPrimitiveInfoID;
 
                 // A loan contract takes precedence over the parent contract, so the header shows
                 // the club the person is currently at.
@@ -417,9 +414,9 @@ namespace FMRTE_GUI
                 // Same layout as setPlayerStaffTopColors, but uses the AndTall text between name
                 // and age.
                 if (n <= 0)
-                    lblCurrentName.Content = player.DisplayedName + Language.Lang.mainFrmPrimitiveInfoAndTall + player.Age + Language.Lang.mainFrmPrimitiveInfoAge + getString(Dictionaries.Language.ID) + Language.Lang.mainFrmPrimitiveInfoID;
+                    lblCurrentName.Content = player.DisplayedName + Lang.mainFrmPrimitiveInfoAndTall + player.Age + Lang.mainFrmPrimitiveInfoAge + getString(Dictionaries.Language.ID) + Lang.mainFrmPrimitiveInfoID;
                 else
-                    lblCurrentName.Content = n + Language.Lang.mainFrmPrimitiveInfoNumber + player.DisplayedName + Language.Lang.mainFrmPrimitiveInfoAndTall + player.Age + Language.Lang.mainFrmPrimitiveInfoAge + getString(Dictionaries.Language.ID) + Language.Lang.mainFrmPrimitiveInfoID;
+                    lblCurrentName.Content = n + Lang.mainFrmPrimitiveInfoNumber + player.DisplayedName + Lang.mainFrmPrimitiveInfoAndTall + player.Age + Lang.mainFrmPrimitiveInfoAge + getString(Dictionaries.Language.ID) + Lang.mainFrmPrimitiveInfoID;
 
                 if (player.HasLoanContract)
                 {
@@ -457,7 +454,7 @@ namespace FMRTE_GUI
             try
             {
                 Staff staff = (Staff)item.Tag;
-                lblCurrentName.Content = staff.DisplayedName + Language.Lang.mainFrmPrimitiveInfoAndValue + staff.Age + Language.Lang.mainFrmPrimitiveInfoAge + getString(Dictionaries.Language.ID) + Language.Lang.mainFrmPrimitiveInfoID;
+                lblCurrentName.Content = staff.DisplayedName + Lang.mainFrmPrimitiveInfoAndValue + staff.Age + Lang.mainFrmPrimitiveInfoAge + getString(Dictionaries.Language.ID) + Lang.mainFrmPrimitiveInfoID;
 
                 if (staff.HasContract)
                 {
@@ -474,13 +471,13 @@ namespace FMRTE_GUI
                     // nation or club.
                     if (staff.NationalTeam != null)
                     {
-                        lblClub.Content = staff.NationalTeam + Language.Lang.mainFrmPrimitiveInfoAge + staff.NationalTeamJob;
+                        lblClub.Content = staff.NationalTeam + Lang.mainFrmPrimitiveInfoAge + staff.NationalTeamJob;
                         lblClub.Tag = new Nation(staff.NationalTeam.ClubAddress);
                     }
                     else
                         if (staff.Team != null)
                         {
-                            lblClub.Content = staff.Team.Club.ShortName + Language.Lang.mainFrmPrimitiveInfoAge + staff.TeamJob;
+                            lblClub.Content = staff.Team.Club.ShortName + Lang.mainFrmPrimitiveInfoAge + staff.TeamJob;
                             lblClub.Tag = new Club(staff.Team.ClubAddress);
                         }
                         else
@@ -505,7 +502,7 @@ namespace FMRTE_GUI
             try
             {
                 Agent agent = (Agent)item.Tag;
-                lblCurrentName.Content = agent.DisplayedName + Language.Lang.mainFrmPrimitiveInfoAndValue + agent.Age + Language.Lang.mainFrmPrimitiveInfoAge + getString(Dictionaries.Language.ID) + Language.Lang.mainFrmPrimitiveInfoID;
+                lblCurrentName.Content = agent.DisplayedName + Lang.mainFrmPrimitiveInfoAndValue + agent.Age + Lang.mainFrmPrimitiveInfoAge + getString(Dictionaries.Language.ID) + Lang.mainFrmPrimitiveInfoID;
 
                 setTopColorNation(agent.Nation);
                 lblNation.Content = agent.Nation.Name;

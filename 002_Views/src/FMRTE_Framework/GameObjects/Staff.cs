@@ -2,12 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using FMRTE_Framework.Intersects_Structures;
-using FMRTE_Framework.Lists;
-using FMRTE_Framework.Memory.FM2016;
-using FMRTE_Framework.Memory;
 
-using FMRTE_Framework.Windows;
 
 
 namespace FMRTE_Framework.GameObjects
@@ -15,7 +10,7 @@ namespace FMRTE_Framework.GameObjects
 	/// <summary>
 	/// Object that stores the .Player array within memory
 	/// </summary>
-	internal class Staff : Person
+	internal partial class Staff : Person
 	{
 		internal bool _contractDeactivated;
 		internal bool _playerIdExchanged;
@@ -384,6 +379,7 @@ namespace FMRTE_Framework.GameObjects
 
 		public Team Team
 		{
+			get { return TeamAt(STAFF_TEAM); }
 			set
 			{
 			}
@@ -391,6 +387,7 @@ namespace FMRTE_Framework.GameObjects
 
 		public Team NationalTeam
 		{
+			get { return TeamAt(STAFF_NATIONAL_TEAM); }
 			set
 			{
 			}
@@ -416,7 +413,7 @@ namespace FMRTE_Framework.GameObjects
 		{
 			get
 			{
-				string positionInEnum = ((StaffJobType)this.JobId).ToString();
+				string positionInEnum = ((JobType)this.JobId).ToString();
                 
 				int result;
 				// An undefined enum value formats as digits, e.g. 99 gives "Unknown(99)".
@@ -446,10 +443,9 @@ namespace FMRTE_Framework.GameObjects
 			get
 			{
 				Contract contract = NationalTeamContract;
-				// Without a national contract this reads as Goalkeeper, and the setter does
-				// nothing.
+				// Without a national contract this reads as Free, and the setter does nothing.
 				if (contract == Contract.Null)
-					return JobType.Goalkeeper;
+					return JobType.Free;
 
 				return contract.Job;
 			}

@@ -1,5 +1,4 @@
 using System;
-using FMRTE_Framework.InternalObjects;
 
 namespace FMRTE_Framework.GameObjects
 {
@@ -42,6 +41,14 @@ namespace FMRTE_Framework.GameObjects
         public override string ToString()
         {
             return string.Concat(this.Player, " : Date : ", this.Date);
+        }
+    
+        private static class Offsets
+        {
+            /// <summary>
+            /// How far into a player's record lies the address the game knows the player by.
+            /// </summary>
+            public static int PlayerOffsetDiff { get { return FMRTE_Framework.Offsets.PlayerOffsets.AddressUsedInGame; } }
         }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using FMRTE_Framework.InternalObjects;
 
 namespace FMRTE_Framework.GameObjects
 {
@@ -301,6 +300,14 @@ namespace FMRTE_Framework.GameObjects
             // Every call reads Player, both teams, Value and Status from live memory, so the text
             // reflects the game state at that moment.
             return string.Format("{0}{1}{2}{3}{4}{5}{6}{7}{8}", Player," : Buyer ",BuyerTeam," : Seller : ",SellerTeam," : Transfer Value : ",Value," : Status : ",Status);
+        }
+    
+        private static class Offsets
+        {
+            /// <summary>
+            /// How far into a player's record lies the address the game knows the player by.
+            /// </summary>
+            public static int PlayerOffsetDiff { get { return FMRTE_Framework.Offsets.PlayerOffsets.AddressUsedInGame; } }
         }
     }
 }

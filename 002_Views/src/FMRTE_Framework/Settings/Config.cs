@@ -5,6 +5,8 @@ using System.Windows;
 using System.Xml.Serialization;
 using log4net;
 using GarsaNia.Managers;
+using FMRTE_Framework.Offsets;
+using FMRTE = FMRTE_Framework.Settings.FMRTESettings;
 
 namespace FMRTE_Framework.Settings
 {
@@ -42,6 +44,22 @@ namespace FMRTE_Framework.Settings
 			this.runCurrentScreenInBackground = true;
 			this.debugMode = false;
 			this.trackingMode = false;
+			this.fmVersion = FullGameVersions.NOT_LOADED;
+		}
+
+		/// <summary>
+		/// The game version the user picked, remembered so the version dialog isn't shown again.
+		/// </summary>
+		public FullGameVersions FMVersion
+		{
+			get
+			{
+				return this.fmVersion;
+			}
+			set
+			{
+				this.fmVersion = value;
+			}
 		}
 
 		public int AuxID
@@ -227,6 +245,14 @@ namespace FMRTE_Framework.Settings
 
 		public Currency Currency
 		{
+			get
+			{
+				if (this.currencies == null)
+				{
+					return null;
+				}
+				return this.currencies.Find(c => c.Name == this.currencyName);
+			}
 			set
 			{
 				this.currencyName = value.Name;
@@ -506,6 +532,15 @@ namespace FMRTE_Framework.Settings
 			set
 			{
 				this.latestFMRTEVersionAvailable = value;
+			}
+		}
+
+		[XmlIgnore]
+		public bool NewVersionAvailable
+		{
+			get
+			{
+				return !string.IsNullOrEmpty(this.latestFMRTEVersionAvailable);
 			}
 		}
 
@@ -803,19 +838,19 @@ namespace FMRTE_Framework.Settings
 						{
 							Name = "euros",
 							Symbol = "€",
-							Multiplier = 1.0
+							Value = 1.0
 						});
 						FMRTE.Config.currencies.Add(new Currency
 						{
 							Name = "dollars",
 							Symbol = "$",
-							Multiplier = 1.14
+							Value = 1.14
 						});
 						FMRTE.Config.currencies.Add(new Currency
 						{
 							Name = "pounds",
 							Symbol = "£",
-							Multiplier = 0.9
+							Value = 0.9
 						});
 					}
 				}
@@ -840,15 +875,23 @@ namespace FMRTE_Framework.Settings
 			}
 			catch (Exception ex)
 			{
-				if (ex.GetType() == typeof(UnauthorizedAccessException))
-				{
-					MessageBox.Show("You don't have the right authorizations to save this file! Choose another directory.", "Permission Error", MessageBoxButton.OK, MessageBoxImage.Hand);
-				}
-				else
-				{
-					MessageBoxResult messageBoxResult = MessageBox.Show("Error saving file " + path + "\nDo you want to send an error report to the developer now?" + ex.ToString());
-				}
+				ShowSaveError(path, ex);
 				LogHelper.Logger.Error(ex);
+			}
+		}
+
+		/// <summary>
+		/// Kept out of Save, so that Save also runs where no WPF assembly is at hand (the tests under Mono).
+		/// </summary>
+		private static void ShowSaveError(string path, Exception ex)
+		{
+			if (ex.GetType() == typeof(UnauthorizedAccessException))
+			{
+				MessageBox.Show("You don't have the right authorizations to save this file! Choose another directory.", "Permission Error", MessageBoxButton.OK, MessageBoxImage.Hand);
+			}
+			else
+			{
+				MessageBoxResult messageBoxResult = MessageBox.Show("Error saving file " + path + "\nDo you want to send an error report to the developer now?" + ex.ToString());
 			}
 		}
 
@@ -869,8 +912,8 @@ namespace FMRTE_Framework.Settings
 			this.ratingsPath = "";
 			this.FreezeAttributesCanIncrease = true;
 			this.trackingMode = true;
-			this.distance = EnumDistance.Miles;
-			this.wages = EnumWages.Tenth;
+			this.distance = EnumDistance.Yards;
+			this.wages = EnumWages.Weekly;
 			this.hidePlayerAttributeReplacementMessage = false;
 			this.freezePlayersAtStartup = false;
 			this.showAdditionalFutureTransferInfo = true;
@@ -879,19 +922,19 @@ namespace FMRTE_Framework.Settings
 			{
 				Name = "euros",
 				Symbol = "€",
-				Multiplier = 1.0
+				Value = 1.0
 			});
 			this.Currencies.Add(new Currency
 			{
 				Name = "dollars",
 				Symbol = "$",
-				Multiplier = 1.14
+				Value = 1.14
 			});
 			this.Currencies.Add(new Currency
 			{
 				Name = "pounds",
 				Symbol = "£",
-				Multiplier = 0.9
+				Value = 0.9
 			});
 			this.currencyName = "euros";
 			this.hideAnalyticsMessage = false;
@@ -901,6 +944,7 @@ namespace FMRTE_Framework.Settings
 			this.lastTimeCheckedL = DateTime.MinValue;
 			this.lastTimeCheckedZ = DateTime.MinValue;
 			this.runCurrentScreenInBackground = true;
+			this.fmVersion = FullGameVersions.NOT_LOADED;
 			FMRTE.SetDefaultFileLocations(this);
 		}
 
@@ -1015,6 +1059,8 @@ namespace FMRTE_Framework.Settings
 		private bool windowMaximazed;
 
 		private int auxID;
+
+		private FullGameVersions fmVersion;
 
 		private double interfaceScale;
 

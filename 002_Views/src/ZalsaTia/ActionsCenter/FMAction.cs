@@ -4,11 +4,12 @@ using System.Globalization;
 using System.Reflection;
 using System.Collections.Generic;
 
-using ZalsaTia;
-using ZalsaTia.GameObjects;
+using FMRTE_Framework.DataManagment;
+using FMRTE_Framework.GameObjects;
+using FMRTE_Framework.Settings;
 using System.Xml.Serialization;
 using Newtonsoft.Json;
-namespace ZalsaTia.ActionsCenter
+namespace FMRTE_Framework.ActionsCenter
 {
     [Serializable]
     [XmlRoot("Action")]
@@ -91,7 +92,7 @@ namespace ZalsaTia.ActionsCenter
                 case DestinationType.TeamStaffMembers:
                     return typeof(GameObjects.Staff);
                 case DestinationType.HumanPlayer:
-                    return typeof(GameObjects.HumanPlayer);
+                    return typeof(Gamer);
                 case DestinationType.PlayerStaff:
                     return typeof(PlayerStaff);
                 case DestinationType.Club:
@@ -120,7 +121,7 @@ namespace ZalsaTia.ActionsCenter
                 case DestinationType.TeamStaffMembers:
                     return typeof(GameObjects.Staff);
                 case DestinationType.HumanPlayer:
-                    return typeof(GameObjects.HumanPlayer);
+                    return typeof(Gamer);
                 case DestinationType.PlayerStaff:
                     return typeof(PlayerStaff);
                 case DestinationType.Club:
@@ -267,12 +268,12 @@ namespace ZalsaTia.ActionsCenter
             {
                 bool enableAction;
 
-                // A HumanPlayer is only edited when FMAccess still finds a player with its ID;
-                // otherwise nothing is written and NoActionDone is returned.
-                if (parent.GetType().Name.Equals("HumanPlayer"))
+                // A human player is only edited while the loaded game still holds a gamer with its
+                // ID; otherwise nothing is written and ActionFailedReadOnly is returned.
+                if (parent.GetType().Name.Equals("Gamer"))
                 {
                     //handle the non pure value objects
-                    if ((FMAccess.Instance.getPlayerByID(((HumanPlayer)parent).ID))!=null)
+                    if (ObjectManager.Gamers.Exists(gamer => gamer.ID == ((Gamer)parent).ID))
                         enableAction = true;
                     else
                         enableAction = false;
@@ -283,7 +284,7 @@ namespace ZalsaTia.ActionsCenter
                 String valueReplace = Value;
                 if (property.CanWrite && enableAction)
                 {
-                    // A null Value throws here and ends in ActionFail through the catch below.
+                    // A null Value throws here and ends in ActionFailed through the catch below.
                     if (Value.Length > 0)
                     {
                         int val = 0;
@@ -327,7 +328,7 @@ namespace ZalsaTia.ActionsCenter
                     // Values that do not parse for the property type, or fall outside its range
                     // (such as 300 for a Byte), are skipped without an error. Types not listed
                     // here (String, Decimal) are never written. Both cases still return
-                    // ActionDoneWithSuccess.
+                    // ActionExecuted.
                     switch (property.PropertyType.Name)
                     {
                         case "Boolean":
@@ -391,15 +392,15 @@ namespace ZalsaTia.ActionsCenter
                 }
                 else
                 {
-                    return ActionReturnType.NoActionDone;
+                    return ActionReturnType.ActionFailedReadOnly;
                 }
             }
             catch (Exception e)
             {
-                FMLog.Instance.Error(e);
-                return ActionReturnType.ActionFail;
+                LogHelper.Logger.Error(e);
+                return ActionReturnType.ActionFailed;
             }
-            return ActionReturnType.ActionDoneWithSuccess;
+            return ActionReturnType.ActionExecuted;
         }
 
         private PropertyInfo findPropertyAndObject(Object parent, List<String> properties, out Object destination)

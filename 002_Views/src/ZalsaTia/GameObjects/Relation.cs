@@ -1,10 +1,7 @@
-using ZalsaTia.GameObjects.Constants.Addresses;
-using ZalsaTia.GameObjects.Person;
-using ZalsaTia.GameObjects.UI;
-using ZalsaTia.Memory;
 using System;
+using FMRTE_Framework.Offsets;
 
-namespace ZalsaTia.GameObjects
+namespace FMRTE_Framework.GameObjects
 {
     /// <summary>
     /// Base for views over one relation record in game memory. Each property here reads or writes
@@ -19,6 +16,30 @@ namespace ZalsaTia.GameObjects
         internal abstract RelationSubType SubType { get; set; }
 
         internal Relation(uint address) : base(address) { }
+
+        /// <summary>
+        /// Address of the person whose relation this is, and what kind of person that is; set by
+        /// the person that lists it.
+        /// </summary>
+        internal uint Owner { get; set; }
+        internal EnumRelationOwnerType OwnerType { get; set; }
+
+        internal uint PlayerID
+        {
+            get { return ObjectAddress; }
+            set { ObjectAddress = value; }
+        }
+
+        internal byte ExtraValue
+        {
+            get { return Value; }
+            set { Value = value; }
+        }
+
+        internal Relation Clone(RelationSubType subType)
+        {
+            return Setup(subType);
+        }
 
         internal virtual uint ObjectAddress
         {
@@ -53,6 +74,14 @@ namespace ZalsaTia.GameObjects
         internal virtual void InitalizeProperties()
         {
             // Used by child classes.
+            Initialise();
+        }
+
+        /// <summary>
+        /// The defaults most relation classes write, reached through InitalizeProperties.
+        /// </summary>
+        internal virtual void Initialise()
+        {
         }
 
         /// <summary>
@@ -86,16 +115,16 @@ namespace ZalsaTia.GameObjects
                     return RelationType.LikesPerson;
 
                 case RelationSubType.DeslikesPerson:
-                    return RelationType.DislikesPerson;
+                    return RelationType.DeslikesPerson;
 
                 case RelationSubType.LikesClub:
                     return RelationType.LikesClub;
 
                 case RelationSubType.DeslikesClub:
-                    return RelationType.DislikesClub;
+                    return RelationType.DeslikesClub;
 
                 case RelationSubType.RivalClub:
-                    return RelationType.Rival;
+                    return RelationType.RivalClub;
 
                 case RelationSubType.FormedAtCountry_0_21:
                 case RelationSubType.FormedAtCountry_15_21:
@@ -112,7 +141,7 @@ namespace ZalsaTia.GameObjects
                 case RelationSubType.SquadRegistration:
                 case RelationSubType.LibertadoresRegistration:
                 case RelationSubType.ClubWorldChampionshipRegistration:
-                    return RelationType.Registration;
+                    return RelationType.CompetitionRegistration;
 
                 case RelationSubType.LeagueRegistration:
                     // This throw ends Setup before any memory write happens.
@@ -133,6 +162,33 @@ namespace ZalsaTia.GameObjects
                 default:
                     return RelationType.Unknown;
 
+            }
+        }
+
+        /// <summary>
+        /// Where the relation classes keep their own fields within a relation (README, "Tables
+        /// without values").
+        /// </summary>
+        internal static class Offsets
+        {
+            internal static class LikeDislikeRelation
+            {
+                public static uint Permanent, Reason;
+            }
+
+            internal static class PlayerRelationStructure
+            {
+                public static uint PlayerRegistrationType, PlayerRegistrationApps;
+            }
+
+            internal static class TeamChoicesRelation
+            {
+                public static uint SquadIndex;
+            }
+
+            internal static class OtherNationality
+            {
+                public static uint Permanent;
             }
         }
 
@@ -157,16 +213,16 @@ namespace ZalsaTia.GameObjects
             {
 
                 case RelationSubType.LikesPerson:
-                    return new LikesPersonRelation(relationAddress);
+                    return new LikePersonRelation(relationAddress);
 
                 case RelationSubType.DeslikesPerson:
-                    return new DeslikesPersonRelation(relationAddress);
+                    return new DislikePersonRelation(relationAddress);
 
                 case RelationSubType.LikesClub:
                     return new LikesClubRelation(relationAddress);
 
                 case RelationSubType.DeslikesClub:
-                    return new DeslikesClubRelation(relationAddress);
+                    return new DislikesClubRelation(relationAddress);
                 case RelationSubType.RivalClub:
                     return new RivalClubRelation(relationAddress);
 
@@ -185,7 +241,7 @@ namespace ZalsaTia.GameObjects
                 case RelationSubType.SquadRegistration:
                 case RelationSubType.LibertadoresRegistration:
                 case RelationSubType.ClubWorldChampionshipRegistration:
-                    return new RegistrationRelation(relationAddress, relationSubType);
+                    return new CompetitionRegistrationRelation(relationAddress, relationSubType);
 
                 case RelationSubType.LeagueRegistration:
                     return new LeagueRegistrationRelation(relationAddress);
@@ -214,18 +270,18 @@ namespace ZalsaTia.GameObjects
             {
 
                 case RelationType.LikesPerson:
-                    return new LikesPersonRelation(relationAddress);
+                    return new LikePersonRelation(relationAddress);
 
-                case RelationType.DislikesPerson:
-                    return new DeslikesPersonRelation(relationAddress);
+                case RelationType.DeslikesPerson:
+                    return new DislikePersonRelation(relationAddress);
 
                 case RelationType.LikesClub:
                     return new LikesClubRelation(relationAddress);
 
-                case RelationType.DislikesClub:
-                    return new DeslikesClubRelation(relationAddress);
+                case RelationType.DeslikesClub:
+                    return new DislikesClubRelation(relationAddress);
 
-                case RelationType.Rival:
+                case RelationType.RivalClub:
                     return new RivalClubRelation(relationAddress);
 
                 case RelationType.FormedAtCountry:
@@ -237,8 +293,8 @@ namespace ZalsaTia.GameObjects
                 case RelationType.FormedAtClub:
                     return new FormedAtClubRelation(relationAddress);
 
-                case RelationType.Registration:
-                    return new RegistrationRelation(relationAddress);
+                case RelationType.CompetitionRegistration:
+                    return new CompetitionRegistrationRelation(relationAddress);
 
                 case RelationType.GamesPlayed:
                     return new GamesPlayedRelation(relationAddress);
@@ -261,9 +317,9 @@ namespace ZalsaTia.GameObjects
         internal static bool AreRelationsForSamePartysPair(Relation relation1, Relation relation2)
         {
 
-            // If either relation's object type checks as Invalid, the result is false before
+            // If either relation's object type is not a known one, the result is false before
             // owners are compared.
-            bool isNotValidParty = relation1.CheckProperty(PropertyName.ObjectType, BaseObjectType.Invalid) || relation2.CheckProperty(PropertyName.ObjectType, BaseObjectType.Invalid);
+            bool isNotValidParty = !Enum.IsDefined(typeof(RelationObjectType), relation1.ObjectType) || !Enum.IsDefined(typeof(RelationObjectType), relation2.ObjectType);
 
             if (isNotValidParty) return false;
 

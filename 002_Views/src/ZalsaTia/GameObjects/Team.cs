@@ -1,11 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ZalsaTia.Data;
-using ZalsaTia.INI;
-using ZalsaTia.GUI_Lib;
+using FMRTE_Framework.DataManagment;
+using MemoryOffsetHelper = FMRTE_Framework.Offsets.TeamOffsets;
 
-namespace ZalsaTia.GameObjects
+namespace FMRTE_Framework.GameObjects
 {
     /// <summary>
     /// Class for a team in the game.
@@ -71,7 +70,7 @@ namespace ZalsaTia.GameObjects
         /// <summary>
         /// ID of a team.
         /// </summary>
-        public override int ID => ReadValue(Offset + MemoryOffsetHelper.TeamIDOffset);
+        public override int ID => (int)MemoryHandler.Instance.GetPointerValue(Offset + MemoryOffsetHelper.TeamIDOffset);
 
         /// <summary>
         /// Row ID of the Team record.
@@ -113,7 +112,7 @@ namespace ZalsaTia.GameObjects
                 try
                 {
                     if (_club == null)
-                        _club = ClubManager.Instance.GetClubByID(ClubManager.Instance.GetClubIndexByAddress(this));
+                        _club = new Club(ClubAddress);
                     return _club;
                 }
                 catch { return null; }
@@ -163,12 +162,12 @@ namespace ZalsaTia.GameObjects
                     {
                         // The already loaded stadiums are searched first. The manager is asked
                         // only when none of them has this address.
-                        _stadium = GameData.Stadiums.Find(s => s.Offset == stadiumAddress);
+                        _stadium = ObjectManager.Stadiums.Find(s => s.Offset == stadiumAddress);
                         if (_stadium == null)
-                            _stadium = StadiumManager.Instance.GetStadiumByAddress(stadiumAddress);
+                            _stadium = new Stadium(stadiumAddress);
                     }
                     else
-                        _stadium = StadiumManager.Instance.GetStadiumByAddress(0);
+                        _stadium = new Stadium(0);
                 }
                 return _stadium;
             }
@@ -185,8 +184,8 @@ namespace ZalsaTia.GameObjects
         {
             get
             {
-                if (LeagueManager.Instance.IsValidLeague(LeagueAddress))
-                    return LeagueManager.Instance.GetCompetitionByLeagueID(LeagueAddress);
+                if (LeagueAddress > 0)
+                    return new League(LeagueAddress);
                 else
                     return null;
             }
@@ -198,8 +197,8 @@ namespace ZalsaTia.GameObjects
         {
             get
             {
-                if (LeagueManager.Instance.IsValidLeague(EuropeanLeagueAddress))
-                    return LeagueManager.Instance.GetCompetitionByLeagueID(EuropeanLeagueAddress);
+                if (EuropeanLeagueAddress > 0)
+                    return new League(EuropeanLeagueAddress);
                 else
                     return null;
             }
@@ -209,7 +208,7 @@ namespace ZalsaTia.GameObjects
         {
             get
             {
-                List<League> leagues = LeagueManager.Instance.Get(this);
+                List<League> leagues = this.Competitions;
                 // A null result from the manager counts as 0. The count is stored as a byte.
                 return leagues == null ? (byte)0 : (byte)leagues.Count;
             }
@@ -224,7 +223,7 @@ namespace ZalsaTia.GameObjects
                 int opponentPTR = MemoryHandler.Instance.GetInt16ByPTR(nextMatchDataIndex + MemoryOffsetHelper.NextMatchOpponentIDOffset);
 
                 // The opponent is found by comparing this value with each team's address.
-                Team currentOpponentObject = GameData.Teams.FirstOrDefault(t => t.Offset == opponentPTR);
+                Team currentOpponentObject = ObjectManager.Teams.FirstOrDefault(t => t.Offset == opponentPTR);
 
                 if (currentOpponentObject != null)
                     return currentOpponentObject.Club;
@@ -252,7 +251,7 @@ namespace ZalsaTia.GameObjects
                 int currentCompetitionID = MemoryHandler.Instance.GetInt16ByPTR(nextMatchDataIndex + MemoryOffsetHelper.NextMatchCompetitionIndexOffset);
                 currentCompetitionID = MemoryHandler.Instance.GetInt16ByPTR(currentCompetitionID + MemoryOffsetHelper.NextMatchCompetitionIDOffset);
 
-                return GameData.Leagues.FirstOrDefault(l => l.Offset == currentCompetitionID);
+                return ObjectManager.Competitions.FirstOrDefault(l => l.Offset == currentCompetitionID);
             }
         }
 
@@ -292,19 +291,19 @@ namespace ZalsaTia.GameObjects
                         uint individPlayerPTR = MemoryHandler.Instance.GetPointerValue(ptr + 4 * i);
                         int s = MemoryHandler.Instance.GetInt16ByPTR(individPlayerPTR + MemoryOffsetHelper.PlayerPositionOffset);
 
-                        if (s == ProgramConfig.GetCurrent().GameVersion.Constants.PersonType.Player)
-                            players.Add(PlayerManager.Instance.GetPlayerByID(individPlayerPTR));
+                        if (s == Constants.PersonType.Player)
+                            players.Add(new Player(individPlayerPTR));
                         else
                         {
                             // Entries whose person type is not Player are checked again through
                             // the staff position.
                             s = MemoryHandler.Instance.GetInt16ByPTR(individPlayerPTR + MemoryOffsetHelper.StaffPositionOffset);
 
-                            if (s != ProgramConfig.GetCurrent().GameVersion.Constants.PersonType.NoStaff || s > 0)
+                            if (s != Constants.PersonType.NoStaff || s > 0)
                             {
                                 // Staff entries are added only if they pass their own validation,
                                 // so the result can be shorter than NumberOfPlayers.
-                                PlayerStaff p = PlayerStaffManager.Instance.GetPlayerByID(individPlayerPTR);
+                                PlayerStaff p = new PlayerStaff(individPlayerPTR);
                                 if (p.ValidateObject())
                                     players.Add(p);
                             }
@@ -329,7 +328,7 @@ namespace ZalsaTia.GameObjects
                     {
                         uint respPlayerPTR = MemoryHandler.Instance.GetPointerValue(ptr + 4 * i);
                         // Unlike Players, every entry is kept, whatever its person type.
-                        players.Add(PlayerManager.Instance.GetPlayerByID(respPlayerPTR));
+                        players.Add(new Player(respPlayerPTR));
                     }
                     return players;
                 }
@@ -342,7 +341,7 @@ namespace ZalsaTia.GameObjects
             get
             {
                 uint managerAddress = MemoryHandler.Instance.GetPointerValue(Offset + MemoryOffsetHelper.ManagerPointerOffset);
-                return GameData.Staff.Find(s => s.Offset == managerAddress);
+                return ObjectManager.NonPlayingStaff.Find(s => s.Offset == managerAddress);
             }
 
             set
@@ -384,7 +383,8 @@ namespace ZalsaTia.GameObjects
                 for (int i = 0x00; i < num; i++)
                 {
                     uint respPlayerPTR = MemoryHandler.Instance.GetPointerValue(ptr + 4 * i);
-                    Player p = PlayerManager.Instance.GetPlayerByID(respPlayerPTR);
+                    Player p = new Player(respPlayerPTR);
+
                     // Entries are matched by address. Only the first match is overwritten, and the
                     // player count stays the same.
                     if (p.Offset == p1.Offset)
@@ -405,9 +405,10 @@ namespace ZalsaTia.GameObjects
         {
             string typeName = "";
             // When the lookup returns just "TeamType_", the unknown-type label is used instead.
-            bool translated = (typeName = Localization.GetString(string.Concat("TeamType_", (object)Type, ""), false)) != "TeamType_";
+            bool translated = (typeName = LanguageGuide.GetTranslation(string.Concat("TeamType_", (object)Type, ""), "")) != "TeamType_";
             if (!translated)
-                typeName = Localization.GetString("TeamType_Unknown");
+                typeName = LanguageGuide.GetTranslation("TeamType_Unknown", "");
+
 
             // The type name is added after the club name only when it is not empty.
             if (typeName != "")
@@ -461,6 +462,25 @@ namespace ZalsaTia.GameObjects
                     TeamFlags = (TeamFlags)(byte)((byte)flags & ~(byte)TeamFlags.LicensedKits);
                 }
             }
+        }
+    }
+
+    /// <summary>
+    /// Reads and writes the reputation of one team.
+    /// </summary>
+    internal sealed class TeamReputation
+    {
+        private readonly Team team;
+
+        public TeamReputation(Team team)
+        {
+            this.team = team;
+        }
+
+        public short Reputation
+        {
+            get => MemoryHandler.Instance.GetShortByPTR(team.Offset + MemoryOffsetHelper.TeamReputationOffset);
+            set => MemoryHandler.Instance.SetValueOfAddress(team.Offset + MemoryOffsetHelper.TeamReputationOffset, value, 2);
         }
     }
 }
