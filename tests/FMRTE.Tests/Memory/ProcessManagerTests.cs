@@ -34,3 +34,62 @@ namespace FMRTE.Tests.Memory
         }
     }
 }
+
+namespace FMRTE.Tests.Memory
+{
+    public class SupportedVersionTests
+    {
+        // CurrentDateTime in the tables of SupportedVersions/DVD_11_1 and STEAM_11_1, whose builds
+        // share the version text 11.1.0f157094.
+        private const int DvdDate = 39249272, SteamDate = 39245136;
+
+        private static void LayOut(int address, short year)
+        {
+            TestMemory.Map(address, 4);
+            Marshal.WriteInt16((IntPtr)address, 100);
+            Marshal.WriteInt16((IntPtr)address, 2, year);
+        }
+
+        [Fact]
+        public void PicksTheBuildWhoseDateIsPlausible()
+        {
+            LayOut(DvdDate, 2011);
+            LayOut(SteamDate, 0);
+            TestMemory.AttachToSelf("11.1.0f157094");
+
+            ProcessManager.LoadProcess(FMRTE_Framework.Offsets.FullGameVersions.NONE);
+
+            Assert.Equal(FMRTE_Framework.Offsets.GameLoadedStatus.Loaded, ProcessManager.isLoaded);
+            Assert.Equal("11.1.0.157094 DVD", ProcessManager.Version.Description);
+        }
+
+        [Fact]
+        public void RefusesAnotherBuildOrNoSaveGame()
+        {
+            LayOut(DvdDate, 2008);
+            LayOut(SteamDate, 0);
+            TestMemory.AttachToSelf("11.1.0f157094");
+            ProcessManager.LoadProcess(FMRTE_Framework.Offsets.FullGameVersions.NONE);
+            Assert.Equal(FMRTE_Framework.Offsets.GameLoadedStatus.WrongGameVersion, ProcessManager.isLoaded);
+            Assert.Null(ProcessManager.Version);
+
+            LayOut(DvdDate, 2011);
+            TestMemory.AttachToSelf("11.1.0f157095");
+            ProcessManager.LoadProcess(FMRTE_Framework.Offsets.FullGameVersions.NONE);
+            Assert.Null(ProcessManager.Version);
+        }
+
+        [Fact]
+        public void AmongAcceptingBuildsTheChosenOneWins()
+        {
+            LayOut(DvdDate, 2011);
+            LayOut(SteamDate, 2011);
+            TestMemory.AttachToSelf("11.1.0f157094");
+
+            ProcessManager.LoadProcess(FMRTE_Framework.Offsets.FullGameVersions.FM_11_1_0_157094_STEAM);
+            Assert.Equal("11.1.0.157094 STEAM", ProcessManager.Version.Description);
+            ProcessManager.LoadProcess(FMRTE_Framework.Offsets.FullGameVersions.FM_11_1_0_157094_DVD);
+            Assert.Equal("11.1.0.157094 DVD", ProcessManager.Version.Description);
+        }
+    }
+}

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
 using FMRTE_Framework.DataManagment;
@@ -21,12 +22,17 @@ namespace FMRTE.Tests.Memory
 
         private const int PROT_READ_WRITE = 3, MAP_PRIVATE_ANONYMOUS = 0x22, MAP_32BIT = 0x40, MAP_FIXED_NOREPLACE = 0x100000;
 
+        private static readonly HashSet<long> mappedPages = new HashSet<long>();
+
         /// <summary>
-        /// Zeroed memory of size bytes at a low address; at the given address when it is not 0.
+        /// Memory of size bytes (within one page when an address is given) at a low address; at the
+        /// given address when it is not 0.
         /// </summary>
         public static int Map(int address, int size)
         {
             long page = address & ~0xFFF;
+            if (address != 0 && !mappedPages.Add(page))
+                return address;
             int flags = MAP_PRIVATE_ANONYMOUS | (address == 0 ? MAP_32BIT : MAP_FIXED_NOREPLACE);
             long mapped = (long)mmap((IntPtr)page, (UIntPtr)(uint)(size + address - page), PROT_READ_WRITE, flags, -1, IntPtr.Zero);
             if (mapped == -1 || (address != 0 && mapped != page))

@@ -164,7 +164,7 @@ namespace FMRTE_Framework.DataManagment
 
         #region Reading
 
-        public static byte[] ReadBytes(int address, int count)
+        public static byte[] ReadBytes(long address, int count)
         {
             byte[] buffer = new byte[count];
             IntPtr read;
@@ -172,42 +172,42 @@ namespace FMRTE_Framework.DataManagment
             return buffer;
         }
 
-        public static byte ReadByte(int address)
+        public static byte ReadByte(long address)
         {
             return ReadBytes(address, 1)[0];
         }
 
-        public static sbyte ReadSByte(int address)
+        public static sbyte ReadSByte(long address)
         {
             return (sbyte)ReadByte(address);
         }
 
-        public static short ReadInt16(int address)
+        public static short ReadInt16(long address)
         {
             return BitConverter.ToInt16(ReadBytes(address, 2), 0);
         }
 
-        public static ushort ReadUInt16(int address)
+        public static ushort ReadUInt16(long address)
         {
             return BitConverter.ToUInt16(ReadBytes(address, 2), 0);
         }
 
-        public static int ReadInt32(int address)
+        public static int ReadInt32(long address)
         {
             return BitConverter.ToInt32(ReadBytes(address, 4), 0);
         }
 
-        public static uint ReadUInt32(int address)
+        public static uint ReadUInt32(long address)
         {
             return BitConverter.ToUInt32(ReadBytes(address, 4), 0);
         }
 
-        public static long ReadInt64(int address)
+        public static long ReadInt64(long address)
         {
             return BitConverter.ToInt64(ReadBytes(address, 8), 0);
         }
 
-        public static float ReadFloat(int address)
+        public static float ReadFloat(long address)
         {
             return BitConverter.ToSingle(ReadBytes(address, 4), 0);
         }
@@ -216,7 +216,7 @@ namespace FMRTE_Framework.DataManagment
         /// A game date is a zero-based day of the year (2 bytes) followed by the year (2 bytes).
         /// A value that is no date gives default(DateTime).
         /// </summary>
-        public static DateTime ReadDateTime(int address)
+        public static DateTime ReadDateTime(long address)
         {
             int month, day;
             short year = ReadInt16(address + 2);
@@ -225,11 +225,12 @@ namespace FMRTE_Framework.DataManagment
         }
 
         /// <summary>
-        /// Reads at most maxBytes bytes and ends the text at the first NUL character.
+        /// Reads at most maxBytes bytes and ends the text at the first NUL character. Game text is
+        /// UTF-16 unless an encoding is given.
         /// </summary>
-        public static string ReadString(int address, int maxBytes, Encoding encoding)
+        public static string ReadString(long address, int maxBytes, Encoding encoding = null)
         {
-            string text = encoding.GetString(ReadBytes(address, maxBytes));
+            string text = (encoding ?? Encoding.Unicode).GetString(ReadBytes(address, maxBytes));
             int end = text.IndexOf('\0');
             return end < 0 ? text : text.Substring(0, end);
         }
@@ -238,53 +239,53 @@ namespace FMRTE_Framework.DataManagment
 
         #region Writing
 
-        public static void WriteBytes(byte[] value, int address)
+        public static void WriteBytes(byte[] value, long address)
         {
             IntPtr written;
             MemoryAPI.WriteProcessMemory(fmProcess.Pointer, (IntPtr)address, value, (uint)value.Length, out written);
         }
 
-        public static void WriteByte(byte value, int address)
+        public static void WriteByte(byte value, long address)
         {
             WriteBytes(new byte[] { value }, address);
         }
 
-        public static void WriteSByte(sbyte value, int address)
+        public static void WriteSByte(sbyte value, long address)
         {
             WriteByte((byte)value, address);
         }
 
-        public static void WriteInt16(short value, int address)
+        public static void WriteInt16(short value, long address)
         {
             WriteBytes(BitConverter.GetBytes(value), address);
         }
 
-        public static void WriteUInt16(ushort value, int address)
+        public static void WriteUInt16(ushort value, long address)
         {
             WriteBytes(BitConverter.GetBytes(value), address);
         }
 
-        public static void WriteInt32(int value, int address)
+        public static void WriteInt32(int value, long address)
         {
             WriteBytes(BitConverter.GetBytes(value), address);
         }
 
-        public static void WriteUInt32(uint value, int address)
+        public static void WriteUInt32(uint value, long address)
         {
             WriteBytes(BitConverter.GetBytes(value), address);
         }
 
-        public static void WriteInt64(long value, int address)
+        public static void WriteInt64(long value, long address)
         {
             WriteBytes(BitConverter.GetBytes(value), address);
         }
 
-        public static void WriteFloat(float value, int address)
+        public static void WriteFloat(float value, long address)
         {
             WriteBytes(BitConverter.GetBytes(value), address);
         }
 
-        public static void WriteDateTime(DateTime value, int address)
+        public static void WriteDateTime(DateTime value, long address)
         {
             WriteInt16((short)(value.DayOfYear - 1), address);
             WriteInt16((short)value.Year, address + 2);
@@ -293,9 +294,9 @@ namespace FMRTE_Framework.DataManagment
         /// <summary>
         /// Writes the text and one NUL character.
         /// </summary>
-        public static void WriteString(string value, int address, Encoding encoding)
+        public static void WriteString(string value, long address, Encoding encoding = null)
         {
-            WriteBytes(encoding.GetBytes(value + '\0'), address);
+            WriteBytes((encoding ?? Encoding.Unicode).GetBytes(value + '\0'), address);
         }
 
         #endregion

@@ -2,7 +2,6 @@ using System;
 using FMRTE_Framework.DataManagment;
 using FMRTE_Framework.Attributes;
 using FMRTE_Framework.ProcessFunctions;
-using FMRTE_Framework.Managment;
 using FMRTE_Framework.Offsets;
 using FMRTE_Framework.GameObjects;
 

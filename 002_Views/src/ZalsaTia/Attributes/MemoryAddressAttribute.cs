@@ -14,6 +14,12 @@ namespace FMRTE_Framework.Attributes
         public int BytesToSkip { get { return bytes; } set { bytes = value; } }
         public int Address { get { return add; } set { add = value; } }
         /// <summary>
+        /// Offset is the Address; PointerOffset is how far into the object the pointer lies (the
+        /// versions set it as ActiveObject's BytesToSkip).
+        /// </summary>
+        public int Offset { get { return Address; } set { Address = value; } }
+        public int PointerOffset { get { return BytesToSkip; } set { BytesToSkip = value; } }
+        /// <summary>
         /// Sets every field. LenghtAtSecondStep starts false here, as it does with the other
         /// constructors.
         /// </summary>

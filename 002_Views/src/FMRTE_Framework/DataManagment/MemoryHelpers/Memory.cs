@@ -7,36 +7,36 @@ namespace FMRTE_Framework
     /// Memory helper of the game objects (Player, Official, Retire, Tendency, Training...): forwards
     /// to ProcessManager.
     /// </summary>
-    public static class Memory
+    internal static partial class Memory
     {
-        public static byte ReadByte(long address) { return ProcessManager.ReadByte((int)address); }
-        public static void WriteByte(byte value, long address) { ProcessManager.WriteByte(value, (int)address); }
-        public static sbyte ReadSignedByte(long address) { return ProcessManager.ReadSByte((int)address); }
-        public static void WriteSignedByte(sbyte value, long address) { ProcessManager.WriteSByte(value, (int)address); }
-        public static short ReadShort(long address) { return ProcessManager.ReadInt16((int)address); }
-        public static void WriteShort(short value, long address) { ProcessManager.WriteInt16(value, (int)address); }
-        public static short ReadInt16(long address) { return ProcessManager.ReadInt16((int)address); }
-        public static void WriteInt16(short value, long address) { ProcessManager.WriteInt16(value, (int)address); }
-        public static int ReadInt(long address) { return ProcessManager.ReadInt32((int)address); }
-        public static void WriteInt(int value, long address) { ProcessManager.WriteInt32(value, (int)address); }
-        public static void Write(int value, long address) { ProcessManager.WriteInt32(value, (int)address); }
-        public static int ReadInt32(long address) { return ProcessManager.ReadInt32((int)address); }
-        public static void WriteInt32(int value, long address) { ProcessManager.WriteInt32(value, (int)address); }
-        public static uint ReadUInt(long address) { return ProcessManager.ReadUInt32((int)address); }
-        public static void WriteUInt(uint value, long address) { ProcessManager.WriteUInt32(value, (int)address); }
-        public static uint ReadUInt32(long address) { return ProcessManager.ReadUInt32((int)address); }
-        public static void WriteUInt32(uint value, long address) { ProcessManager.WriteUInt32(value, (int)address); }
-        public static long ReadInt64(long address) { return ProcessManager.ReadInt64((int)address); }
-        public static void WriteInt64(long value, long address) { ProcessManager.WriteInt64(value, (int)address); }
+        public static byte ReadByte(long address) { return ProcessManager.ReadByte(address); }
+        public static void WriteByte(byte value, long address) { ProcessManager.WriteByte(value, address); }
+        public static sbyte ReadSignedByte(long address) { return ProcessManager.ReadSByte(address); }
+        public static void WriteSignedByte(sbyte value, long address) { ProcessManager.WriteSByte(value, address); }
+        public static short ReadShort(long address) { return ProcessManager.ReadInt16(address); }
+        public static void WriteShort(short value, long address) { ProcessManager.WriteInt16(value, address); }
+        public static short ReadInt16(long address) { return ProcessManager.ReadInt16(address); }
+        public static void WriteInt16(short value, long address) { ProcessManager.WriteInt16(value, address); }
+        public static int ReadInt(long address) { return ProcessManager.ReadInt32(address); }
+        public static void WriteInt(int value, long address) { ProcessManager.WriteInt32(value, address); }
+        public static void Write(int value, long address) { ProcessManager.WriteInt32(value, address); }
+        public static int ReadInt32(long address) { return ProcessManager.ReadInt32(address); }
+        public static void WriteInt32(int value, long address) { ProcessManager.WriteInt32(value, address); }
+        public static uint ReadUInt(long address) { return ProcessManager.ReadUInt32(address); }
+        public static void WriteUInt(uint value, long address) { ProcessManager.WriteUInt32(value, address); }
+        public static uint ReadUInt32(long address) { return ProcessManager.ReadUInt32(address); }
+        public static void WriteUInt32(uint value, long address) { ProcessManager.WriteUInt32(value, address); }
+        public static long ReadInt64(long address) { return ProcessManager.ReadInt64(address); }
+        public static void WriteInt64(long value, long address) { ProcessManager.WriteInt64(value, address); }
 
         /// <summary>
         /// The flag tells date layouts of other game builds apart; the supported builds store every
         /// date one way (see ProcessManager.ReadDateTime).
         /// </summary>
-        public static DateTime ReadDate(long address, bool flag) { return ProcessManager.ReadDateTime((int)address); }
-        public static void WriteDate(DateTime value, long address) { ProcessManager.WriteDateTime(value, (int)address); }
-        public static DateTime ReadDateTime(long address, bool flag) { return ProcessManager.ReadDateTime((int)address); }
-        public static void WriteDateTime(DateTime value, long address) { ProcessManager.WriteDateTime(value, (int)address); }
+        public static DateTime ReadDate(long address, bool flag) { return ProcessManager.ReadDateTime(address); }
+        public static void WriteDate(DateTime value, long address) { ProcessManager.WriteDateTime(value, address); }
+        public static DateTime ReadDateTime(long address, bool flag) { return ProcessManager.ReadDateTime(address); }
+        public static void WriteDateTime(DateTime value, long address) { ProcessManager.WriteDateTime(value, address); }
 
         /// <summary>
         /// A game list starts with a pointer to its first item and one past its last item: the
@@ -56,11 +56,11 @@ namespace FMRTE_Framework
         }
 
         /// <summary>
-        /// isPointer: the address holds a pointer to the text. Game text is UTF-16.
+        /// isPointer: the address holds a pointer to the text.
         /// </summary>
         public static string ReadString(long address, bool isPointer)
         {
-            return ProcessManager.ReadString(isPointer ? ProcessManager.ReadInt32((int)address) : (int)address, 512, System.Text.Encoding.Unicode);
+            return ProcessManager.ReadString(isPointer ? ProcessManager.ReadInt32(address) : address, 512);
         }
 
         /// <summary>
@@ -68,7 +68,7 @@ namespace FMRTE_Framework
         /// </summary>
         public static void WriteString(long address, string value, int length)
         {
-            ProcessManager.WriteString(value.Length > length ? value.Substring(0, length) : value, (int)address, System.Text.Encoding.Unicode);
+            ProcessManager.WriteString(value.Length > length ? value.Substring(0, length) : value, address);
         }
     }
 }

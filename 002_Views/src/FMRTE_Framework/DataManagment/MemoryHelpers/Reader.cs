@@ -5,15 +5,15 @@ namespace FMRTE_Framework
     /// <summary>
     /// Memory helper of the competition groups: forwards to ProcessManager.
     /// </summary>
-    public static class Reader
+    internal static partial class Reader
     {
-        public static byte ReadByte(long address) { return ProcessManager.ReadByte((int)address); }
-        public static void WriteByte(byte value, long address) { ProcessManager.WriteByte(value, (int)address); }
-        public static short ReadShort(long address) { return ProcessManager.ReadInt16((int)address); }
-        public static void WriteShort(short value, long address) { ProcessManager.WriteInt16(value, (int)address); }
-        public static int ReadInt(long address) { return ProcessManager.ReadInt32((int)address); }
-        public static void WriteInt(int value, long address) { ProcessManager.WriteInt32(value, (int)address); }
-        public static uint ReadUInt(long address) { return ProcessManager.ReadUInt32((int)address); }
+        public static byte ReadByte(long address) { return ProcessManager.ReadByte(address); }
+        public static void WriteByte(byte value, long address) { ProcessManager.WriteByte(value, address); }
+        public static short ReadShort(long address) { return ProcessManager.ReadInt16(address); }
+        public static void WriteShort(short value, long address) { ProcessManager.WriteInt16(value, address); }
+        public static int ReadInt(long address) { return ProcessManager.ReadInt32(address); }
+        public static void WriteInt(int value, long address) { ProcessManager.WriteInt32(value, address); }
+        public static uint ReadUInt(long address) { return ProcessManager.ReadUInt32(address); }
         public static string ReadString(long address, bool isPointer) { return Memory.ReadString(address, isPointer); }
     }
 }
