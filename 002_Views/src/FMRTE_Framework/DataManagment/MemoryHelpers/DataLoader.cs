@@ -16,6 +16,8 @@ namespace FMRTE_Framework.FMDatabase
         /// </summary>
         public static byte ReadByte(long address, bool flag) { return ProcessManager.ReadByte(address); }
         public static void WriteByte(byte value, long address) { ProcessManager.WriteByte(value, address); }
+        public static short ReadInt16(long address) { return ProcessManager.ReadInt16(address); }
+        public static void WriteInt16(short value, long address) { ProcessManager.WriteInt16(value, address); }
         public static int ReadInt32(long address) { return ProcessManager.ReadInt32(address); }
         public static uint ReadUInt32(long address) { return ProcessManager.ReadUInt32(address); }
         public static DateTime ReadDate(long address, bool flag) { return ProcessManager.ReadDateTime(address); }

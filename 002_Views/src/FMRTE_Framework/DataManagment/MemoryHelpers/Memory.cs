@@ -19,10 +19,14 @@ namespace FMRTE_Framework
         public static void WriteInt16(short value, long address) { ProcessManager.WriteInt16(value, address); }
         public static int ReadInt(long address) { return ProcessManager.ReadInt32(address); }
         public static void WriteInt(int value, long address) { ProcessManager.WriteInt32(value, address); }
+        public static void Write(byte value, long address) { ProcessManager.WriteByte(value, address); }
+        public static void Write(short value, long address) { ProcessManager.WriteInt16(value, address); }
         public static void Write(int value, long address) { ProcessManager.WriteInt32(value, address); }
+        public static void Write(uint value, long address) { ProcessManager.WriteUInt32(value, address); }
         public static int ReadInt32(long address) { return ProcessManager.ReadInt32(address); }
         public static void WriteInt32(int value, long address) { ProcessManager.WriteInt32(value, address); }
         public static uint ReadUInt(long address) { return ProcessManager.ReadUInt32(address); }
+        public static uint ReadUint(long address) { return ProcessManager.ReadUInt32(address); }
         public static void WriteUInt(uint value, long address) { ProcessManager.WriteUInt32(value, address); }
         public static uint ReadUInt32(long address) { return ProcessManager.ReadUInt32(address); }
         public static void WriteUInt32(uint value, long address) { ProcessManager.WriteUInt32(value, address); }
@@ -39,12 +43,20 @@ namespace FMRTE_Framework
         public static void WriteDateTime(DateTime value, long address) { ProcessManager.WriteDateTime(value, address); }
 
         /// <summary>
-        /// A game list starts with a pointer to its first item and one past its last item: the
-        /// count is their distance over the item size.
+        /// A game list holds a pointer to its first item, one past its last item and one past its
+        /// room: the count is the distance of the first two over the item size.
         /// </summary>
         public static int ReadArrayCount(long address, long itemSize)
         {
             return (int)((ReadUInt32(address + 4) - (long)ReadUInt32(address)) / itemSize);
+        }
+
+        /// <summary>
+        /// How many items the list has room for: the third pointer ends its room.
+        /// </summary>
+        public static int ReadArrayCapacity(long address, long itemSize)
+        {
+            return (int)((ReadUInt32(address + 8) - (long)ReadUInt32(address)) / itemSize);
         }
 
         /// <summary>
@@ -60,7 +72,7 @@ namespace FMRTE_Framework
         /// </summary>
         public static string ReadString(long address, bool isPointer)
         {
-            return ProcessManager.ReadString(isPointer ? ProcessManager.ReadInt32(address) : address, 512);
+            return ProcessManager.ReadString(isPointer ? ProcessManager.ReadUInt32(address) : address, 512);
         }
 
         /// <summary>
@@ -69,6 +81,24 @@ namespace FMRTE_Framework
         public static void WriteString(long address, string value, int length)
         {
             ProcessManager.WriteString(value.Length > length ? value.Substring(0, length) : value, address);
+        }
+
+        /// <summary>
+        /// Memory helper of the media sources (Memory.MemoryManager).
+        /// </summary>
+        internal static class MemoryManager
+        {
+            public static byte ReadByte(long address) { return ProcessManager.ReadByte(address); }
+            public static void WriteByte(byte value, long address) { ProcessManager.WriteByte(value, address); }
+            public static int ReadInt(long address) { return ProcessManager.ReadInt32(address); }
+            public static void WriteInt(int value, long address) { ProcessManager.WriteInt32(value, address); }
+            public static uint ReadUInt(long address) { return ProcessManager.ReadUInt32(address); }
+            public static void WriteUInt(uint value, long address) { ProcessManager.WriteUInt32(value, address); }
+
+            /// <summary>
+            /// The address holds a pointer to the text.
+            /// </summary>
+            public static string ReadString(long address) { return Memory.ReadString(address, true); }
         }
     }
 }
