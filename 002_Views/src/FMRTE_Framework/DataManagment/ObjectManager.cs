@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using FMRTE_Framework.GameObjects;
 using FMRTE_Framework.Offsets;
+using MemoryAddress = FMRTE_Framework.Attributes.MemoryAddressAttribute;
 
 namespace FMRTE_Framework.DataManagment
 {
@@ -103,7 +104,7 @@ namespace FMRTE_Framework.DataManagment
                 }
                 else if (kind == addresses.OfficialValue)
                 {
-                    officials.Add(new Official((uint)(person - Hex.PersonOffset)));
+                    officials.Add(new Official((uint)(person - OfficialOffsets.PersonOffset)));
                 }
             }
 

@@ -1,11 +1,12 @@
 using FMRTE_Framework.DataManagment;
+using FMRTE_Framework.GameObjects;
 
-namespace FMRTE_Framework.GameObjects
+namespace FMRTE_Framework
 {
     /// <summary>
     /// The loaded game's kind and data as the person-side objects ask for them.
     /// </summary>
-    internal static partial class Game
+    internal partial class Game
     {
         /// <summary>
         /// The game year the loaded version belongs to, by its major number.

@@ -93,18 +93,6 @@ namespace FMRTE_Framework.GameObjects
         }
     }
 
-    /// <summary>
-    /// Where each role's ability lies in a staff member's roles block.
-    /// </summary>
-    internal static partial class Q_Processor
-    {
-        internal static class Offsets
-        {
-            public static int AssistantManagerRoleOffset, CoachRoleOffset, FitCoachRoleOffset, GKCoachRoleOffset, ManagerRoleOffset,
-                PhysioRoleOffset, ScoutRoleOffset, ChairmanRoleOffset, DirectorOfFootballRoleOffset, HeadofYouthDevRoleOffset;
-        }
-    }
-
     internal static class UIOffsets
     {
         public static uint TransferDatePlayerPerson, TransferDateValue;
@@ -227,6 +215,21 @@ namespace FMRTE_Framework.GameObjects.GameConstants
         internal static class TrainingNewPosition
         {
             public static int REL_POSITION, REL_POSITION_VALUE, REL_POSITION_REAL_VALUE, UNK_BYTE_1, UNK_BYTE_2, UNK_BYTE_3, UNK_BYTE_4;
+        }
+    }
+}
+
+namespace FMRTE_Framework
+{
+    /// <summary>
+    /// Where each role's ability lies in a staff member's roles block.
+    /// </summary>
+    internal static partial class Q_Processor
+    {
+        internal static class Offsets
+        {
+            public static int AssistantManagerRoleOffset, CoachRoleOffset, FitCoachRoleOffset, GKCoachRoleOffset, ManagerRoleOffset,
+                PhysioRoleOffset, ScoutRoleOffset, ChairmanRoleOffset, DirectorOfFootballRoleOffset, HeadofYouthDevRoleOffset;
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using FMRTE_Framework.DataManagment;
+using FMRTE_Framework.Services;
 
 namespace FMRTE_Framework.GameObjects
 {
@@ -43,10 +44,10 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                // A pointer with no value means no paying club is set, and the NULL placeholder is
+                // A pointer of 0 means no paying club is set, and the NULL placeholder is
                 // returned.
                 var clubOffset = MemoryService.ReadPointer(GameAddresses.WageContributions_ClubToPayID_Offset + _offset);
-                return clubOffset.HasValue ? GameObjectCache.Instance.GetClub(clubOffset.Value) : GameObjectCache.NULL;
+                return clubOffset != 0 ? GameObjectCache.Instance.GetClub(clubOffset) : GameObjectCache.NULL;
             }
             set
             {
@@ -62,7 +63,7 @@ namespace FMRTE_Framework.GameObjects
             get
             {
                 var clubOffset = MemoryService.ReadPointer(GameAddresses.WageContributions_Club_Offset + _offset);
-                return clubOffset.HasValue ? GameObjectCache.Instance.GetClub(clubOffset.Value) : GameObjectCache.NULL;
+                return clubOffset != 0 ? GameObjectCache.Instance.GetClub(clubOffset) : GameObjectCache.NULL;
             }
             set
             {
