@@ -47,6 +47,8 @@ namespace FMRTE_Framework.GameObjects
         public static int Sportsmanship { get { return SkillOffsets.Sportmanship; } }
         public static int Temperament { get { return SkillOffsets.Temperament; } }
         public static int Controversy { get { return SkillOffsets.Controversy; } }
+
+        public static int Determination;
     }
 
     /// <summary>

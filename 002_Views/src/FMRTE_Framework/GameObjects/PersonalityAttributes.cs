@@ -30,6 +30,21 @@ namespace FMRTE_Framework.GameObjects
         }
 
         /// <summary>
+        /// Professionalism, under the name the staff lists use.
+        /// </summary>
+        public sbyte Professionalism
+        {
+            get { return Professional; }
+            set { Professional = value; }
+        }
+
+        public sbyte Determination
+        {
+            get { return ProcessMemory.ReadSByte(AddressResolver.Resolve(BaseAddress + PersonalityAttributesEnum.Determination)); }
+            set { ProcessMemory.Write(value, AddressResolver.Resolve(BaseAddress + PersonalityAttributesEnum.Determination)); }
+        }
+
+        /// <summary>
         /// Ambition attribute.
         /// </summary>
         public sbyte Ambition

@@ -48,6 +48,80 @@ namespace FMRTE_Framework.GameObjects
             get { return HasContract ? Contract.Club : null; }
         }
 
+        #region Names the editors use
+
+        public int Id
+        {
+            get { return ID; }
+        }
+
+        public string Name
+        {
+            get { return DisplayedName; }
+        }
+
+        public string SearchableNames
+        {
+            get { return string.Concat(FirstName, " ", Nickname, " ", LastName); }
+        }
+
+        public short Fitness
+        {
+            get { return MatchSharpness; }
+            set { MatchSharpness = value; }
+        }
+
+        public short Jadeness
+        {
+            get { return Jadedness; }
+            set { Jadedness = value; }
+        }
+
+        public bool InternationalRetirement
+        {
+            get { return HasInternationalRetirement; }
+            set { HasInternationalRetirement = value; }
+        }
+
+        public List<Nation> NationalitiesList
+        {
+            get { return Nations; }
+        }
+
+        public Team Team
+        {
+            get
+            {
+                uint address = TeamAddress;
+                return address > 0x1F ? new Team(address) : null;
+            }
+        }
+
+        public uint FutureContractAddress
+        {
+            get { return (uint)ProcessManager.ReadInt32(MemoryAddress + PlayerOffsets.FutureContractAddress); }
+        }
+
+        public byte Ethnicity
+        {
+            get { return ProcessManager.ReadByte(MemoryAddress + PlayerOffsets.Ethnicity); }
+            set { ProcessManager.WriteByte(value, MemoryAddress + PlayerOffsets.Ethnicity); }
+        }
+
+        public byte HairColour
+        {
+            get { return ProcessManager.ReadByte(MemoryAddress + PlayerOffsets.HairColour); }
+            set { ProcessManager.WriteByte(value, MemoryAddress + PlayerOffsets.HairColour); }
+        }
+
+        public byte SkinColour
+        {
+            get { return ProcessManager.ReadByte(MemoryAddress + PlayerOffsets.SkinColour); }
+            set { ProcessManager.WriteByte(value, MemoryAddress + PlayerOffsets.SkinColour); }
+        }
+
+        #endregion
+
         public List<Relation> PersonalityArchive
         {
             get { return Relations; }

@@ -253,6 +253,41 @@ namespace FMRTE_Framework.GameObjects
 
         #endregion
 
+        /// <summary>
+        /// Shooting and set-piece stars, banded as the player-staff ones: under 85 is 0 up to 268
+        /// and more for 6. The three mental skills weigh 2 each.
+        /// </summary>
+        [ShowInGUI(false)]
+        public byte Stars_Shooting
+        {
+            get { return StarLevel(Coaching.Technical * 3 + Coaching.Attacking * 2 + MentalSkills * 2); }
+        }
+
+        [ShowInGUI(false)]
+        public byte Stars_Set_Pieces
+        {
+            get { return StarLevel((Coaching.Attacking + Coaching.Mental + Coaching.Technical) * 3 + MentalSkills * 2); }
+        }
+
+        private int MentalSkills
+        {
+            get { return Attributes.Motivating + Attributes.Determination + Attributes.Discipline; }
+        }
+
+        internal static byte StarLevel(int sum)
+        {
+            return sum < 85 ? (byte)0 : sum < 118 ? (byte)1 : sum < 155 ? (byte)2 : sum < 193 ? (byte)3 :
+                sum < 231 ? (byte)4 : sum < 268 ? (byte)5 : (byte)6;
+        }
+
+        /// <summary>
+        /// The star levels as one group.
+        /// </summary>
+        public StaffRating StaffRating
+        {
+            get { return new StaffRating(this); }
+        }
+
         #region Knowledge and personality
 
         private const int KNOWLEDGE_MASK = 0;
@@ -416,5 +451,28 @@ namespace FMRTE_Framework.GameObjects
         public byte SecondPreferedFormation { get { return staff.SecondPreferedFormation; } set { staff.SecondPreferedFormation = value; } }
         public byte DefensiveFormation { get { return staff.DefensiveFormation; } set { staff.DefensiveFormation = value; } }
         public byte AttackingFormation { get { return staff.AttackingFormation; } set { staff.AttackingFormation = value; } }
+    }
+
+    /// <summary>
+    /// A staff member's star levels under the names the mini editor shows.
+    /// </summary>
+    internal sealed class StaffRating
+    {
+        private readonly Staff staff;
+
+        public StaffRating(Staff staff)
+        {
+            this.staff = staff;
+        }
+
+        public byte Strength { get { return staff.Stars_Strength_Aerobics; } }
+        public byte Aerobic { get { return staff.Stars_Strength_Aerobics; } }
+        public byte Goalkeeping { get { return staff.Stars_Goalkeeper; } }
+        public byte Tactics { get { return staff.Stars_Tactics; } }
+        public byte BallControl { get { return staff.Stars_Ball_Control; } }
+        public byte Defending { get { return staff.Stars_Defense; } }
+        public byte Attacking { get { return staff.Stars_Attack; } }
+        public byte Shooting { get { return staff.Stars_Shooting; } }
+        public byte SetPieces { get { return staff.Stars_Set_Pieces; } }
     }
 }

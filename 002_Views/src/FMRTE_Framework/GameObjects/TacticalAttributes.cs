@@ -107,5 +107,31 @@ namespace FMRTE_Framework.GameObjects {
             set { Bit.SetBits(value, Bits.GetBit(Offset + (UInt32)Constants.GetValue(40888))); }
         }
 
+    
+        /// <summary>
+        /// Offside, under the name the mini editor shows.
+        /// </summary>
+        public byte OffSide {
+            get { return Offside; }
+            set { Offside = value; }
+        }
+
+        public byte Pressing {
+            get { return Bit.GetByte(Bits.GetBit(Offset + Fields.Pressing)); }
+            set { Bit.SetBits(value, Bits.GetBit(Offset + Fields.Pressing)); }
+        }
+
+        public byte UseOfSubstitutions {
+            get { return Bit.GetByte(Bits.GetBit(Offset + Fields.UseOfSubstitutions)); }
+            set { Bit.SetBits(value, Bits.GetBit(Offset + Fields.UseOfSubstitutions)); }
+        }
+
+        /// <summary>
+        /// Where the two tactics the hidden table gives no place for lie (README, "Tables without
+        /// values").
+        /// </summary>
+        private static class Fields {
+            public static uint Pressing, UseOfSubstitutions;
+        }
     }
 }
