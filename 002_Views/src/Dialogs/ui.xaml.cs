@@ -15,28 +15,28 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 
-namespace Dialogs
+namespace FMRTE_GUI.Core.WPFListView
 {
-    internal static class ListViewSorting
+    internal static class ListViewSorter
     {
         /// <summary>
         /// An optional comparer on the ListView. When set, Sort passes it the property and
-        /// direction and assigns it as the view's CustomSort. Sort casts it to ListViewComparer, so
+        /// direction and assigns it as the view's CustomSort. Sort casts it to ListViewCustomComparer, so
         /// it must be that type.
         /// </summary>
         public static DependencyProperty CustomSorterProperty =
-            DependencyProperty.RegisterAttached("CustomSorter", typeof(IComparer), typeof(ListViewSorting));
+            DependencyProperty.RegisterAttached("CustomSorter", typeof(IComparer), typeof(ListViewSorter));
 
         /// <summary>
         /// Set on a GridViewColumn; only the Path of a Binding is read from it, giving the property
         /// to sort by. A column without it, or holding another BindingBase, ignores clicks.
         /// </summary>
         public static DependencyProperty SortBindingMemberProperty =
-            DependencyProperty.RegisterAttached("SortBy", typeof(BindingBase), typeof(ListViewSorting));
+            DependencyProperty.RegisterAttached("SortBy", typeof(BindingBase), typeof(ListViewSorter));
 
         // value = true/false, set to enable/disable ListViewSorting on the listView
         public static readonly DependencyProperty IsListviewSortableProperty =
-            DependencyProperty.RegisterAttached("EnableSorting", typeof(bool), typeof(ListViewSorting),
+            DependencyProperty.RegisterAttached("EnableSorting", typeof(bool), typeof(ListViewSorter),
             new FrameworkPropertyMetadata(false, new PropertyChangedCallback(OnListViewSortingChanged)));
 
         #region accessors
@@ -195,7 +195,7 @@ namespace Dialogs
                         {
                             int STAAAAAAAART = System.Environment.TickCount;
 
-                            ((FMRTE_GUI.Util.ListViewComparer)customSorter).SetSortDescriptor(sortBy, direction);
+                            ((ListViewCustomComparer)customSorter).SortBy(sortBy, direction);
                             // On a ListCollectionView, assigning CustomSort clears
                             // SortDescriptions, so the two modes never combine.
                             dataView.CustomSort = customSorter;

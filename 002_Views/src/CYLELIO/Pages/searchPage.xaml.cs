@@ -369,7 +369,7 @@ namespace FMRTE_GUI.Pages
             // City columns come from a semicolon-separated resource. A trailing ";" yields an
             // empty last entry, which the loop skips; for example, "A;B;" gives three entries and
             // two columns.
-            var cityCols = CYLELIO_VER4.Properties.Resources.lblCityCols;
+            var cityCols = Properties.Resources.lblCityCols;
             collCityArray = cityCols.Split(new char[] { ';' });
             if (collCityArray != null)
             {
@@ -409,7 +409,7 @@ namespace FMRTE_GUI.Pages
             this.gridCompetitions.Columns.Clear();
             string[] collCompetitionsArray = null;
             this.listCompetitions.ItemsSource = competitionsResult;
-            var competitionCols = CYLELIO_VER4.Properties.Resources.lblCompetitionCols;
+            var competitionCols = Properties.Resources.lblCompetitionCols;
             collCompetitionsArray = competitionCols.Split(new char[] { ';' });
             if (collCompetitionsArray != null)
             {
@@ -448,7 +448,7 @@ namespace FMRTE_GUI.Pages
             this.gridWeather.Columns.Clear();
             string[] collWeatherArray = null;
             this.listWeather.ItemsSource = weatherResult;
-            var weatherCols = CYLELIO_VER4.Properties.Resources.lblWeatherCols;
+            var weatherCols = Properties.Resources.lblWeatherCols;
             collWeatherArray = weatherCols.Split(new char[] { ';' });
             if (collWeatherArray != null)
             {
@@ -486,7 +486,7 @@ namespace FMRTE_GUI.Pages
             this.gridStadiums.Columns.Clear();
             string[] collStadiumArray = null;
             this.listStadiums.ItemsSource = stadiumResult;
-            var stadiumCols = CYLELIO_VER4.Properties.Resources.lblStadiumCols;
+            var stadiumCols = Properties.Resources.lblStadiumCols;
             collStadiumArray = stadiumCols.Split(new char[] { ';' });
             if (collStadiumArray != null)
             {
@@ -499,17 +499,17 @@ namespace FMRTE_GUI.Pages
                     // These three names are compared without regard to case and get fixed header
                     // keys. Everything else is looked up under the colStadium prefix, so "A.B"
                     // becomes "colStadiumA/BCol".
-                    if (item.Equals(CYLELIO_VER4.Properties.Resources.textCapacity, StringComparison.InvariantCultureIgnoreCase))
+                    if (item.Equals(Properties.Resources.textCapacity, StringComparison.InvariantCultureIgnoreCase))
                     {
                         gvc.Header = mainFrm.getString("colMatchCapacityCol", true);
                     }
                     else
-                        if (item.Equals(CYLELIO_VER4.Properties.Resources.textStyle, StringComparison.InvariantCultureIgnoreCase))
+                        if (item.Equals(Properties.Resources.textStyle, StringComparison.InvariantCultureIgnoreCase))
                         {
                             gvc.Header = mainFrm.getString("colListStyleCol", true);
                         }
                         else 
-                            if (item.Equals(CYLELIO_VER4.Properties.Resources.TextStatus, StringComparison.InvariantCultureIgnoreCase))
+                            if (item.Equals(Properties.Resources.TextStatus, StringComparison.InvariantCultureIgnoreCase))
                             {
                                 gvc.Header = mainFrm.getString("colStatusCol", true);
                             }
@@ -542,7 +542,7 @@ namespace FMRTE_GUI.Pages
             this.gridAgent.Columns.Clear();
             string[] collAgentArray = null;
             this.listAgent.ItemsSource = agentResult;
-            var agentCols = CYLELIO_VER4.Properties.Resources.lblAgentCols;
+            var agentCols = Properties.Resources.lblAgentCols;
             collAgentArray = agentCols.Split(new char[] { ';' });
             if (collAgentArray != null)
             {
@@ -592,7 +592,7 @@ namespace FMRTE_GUI.Pages
             this.gridOfficial.Columns.Clear();
             string[] collOfficialArray = null;
             this.listOfficial.ItemsSource = officialResult;
-            var officialCols = CYLELIO_VER4.Properties.Resources.lblOfficialCols;
+            var officialCols = Properties.Resources.lblOfficialCols;
             collOfficialArray = officialCols.Split(new char[] { ';' });
             if (collOfficialArray != null)
             {
@@ -636,7 +636,7 @@ namespace FMRTE_GUI.Pages
             this.gridInjuries.Columns.Clear();
             string[] collInjuryArray = null;
             this.listInjuries.ItemsSource = injuriesResult;
-            var injuryCols = CYLELIO_VER4.Properties.Resources.lblInjuryCols;
+            var injuryCols = Properties.Resources.lblInjuryCols;
             collInjuryArray = injuryCols.Split(new char[] { ';' });
             if (collInjuryArray != null)
             {
@@ -800,7 +800,7 @@ namespace FMRTE_GUI.Pages
             this.gridAwards.Columns.Clear();
             string[] collAwardArray = null;
             this.listAwards.ItemsSource = awardsResult;
-            var awardCols = CYLELIO_VER4.Properties.Resources.lblAwardCols;
+            var awardCols = Properties.Resources.lblAwardCols;
             collAwardArray = awardCols.Split(new char[] { ';' });
             if (collAwardArray != null)
             {
@@ -839,7 +839,7 @@ namespace FMRTE_GUI.Pages
             this.gridMediaSources.Columns.Clear();
             string[] collMediaSourceArray = null;
             this.listMediaSources.ItemsSource = mediaSourcesResult;
-            var mediaSourceCols = CYLELIO_VER4.Properties.Resources.lblMediaSourceCols;
+            var mediaSourceCols = Properties.Resources.lblMediaSourceCols;
             collMediaSourceArray = mediaSourceCols.Split(new char[] { ';' });
             if (collMediaSourceArray != null)
             {

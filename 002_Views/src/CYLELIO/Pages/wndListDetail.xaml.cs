@@ -1,3 +1,4 @@
+using FMRTE_GUI.Core.WPFListView;
 using FMRTE_Framework.Settings;
 using System;
 using System.Collections;
