@@ -158,7 +158,7 @@ namespace FMRTE_GUI
             }
             catch (Exception e)
             {
-                MessageBox.Show(Lang.mainFrmMessSearchErro + e.Message);
+                MessageBox.Show(Properties.Resources.mainFrmMessSearchErro + e.Message);
             }
         }
 
@@ -363,9 +363,9 @@ namespace FMRTE_GUI
                 int n = number;
 
                 if (n <= 0)
-                    lblCurrentName.Content = staff.DisplayedName + Lang.mainFrmPrimitiveInfoAndValue + staff.Age + Lang.mainFrmPrimitiveInfoAge + getString(Dictionaries.Language.ID) + Lang.mainFrmPrimitiveInfoID;
+                    lblCurrentName.Content = staff.DisplayedName + Properties.Resources.mainFrmPrimitiveInfoAndValue + staff.Age + Properties.Resources.mainFrmPrimitiveInfoAge + getString(Dictionaries.Language.ID) + Properties.Resources.mainFrmPrimitiveInfoID;
                 else
-                    lblCurrentName.Content = n + Lang.mainFrmPrimitiveInfoNumber + staff.DisplayedName + Lang.mainFrmPrimitiveInfoAndValue + staff.Age + Lang.mainFrmPrimitiveInfoAge + getString(Dictionaries.Language.ID) + Lang.mainFrmPrimitiveInfoID;
+                    lblCurrentName.Content = n + Properties.Resources.mainFrmPrimitiveInfoNumber + staff.DisplayedName + Properties.Resources.mainFrmPrimitiveInfoAndValue + staff.Age + Properties.Resources.mainFrmPrimitiveInfoAge + getString(Dictionaries.Language.ID) + Properties.Resources.mainFrmPrimitiveInfoID;
 
                 // A loan contract takes precedence over the parent contract, so the header shows
                 // the club the person is currently at.
@@ -414,9 +414,9 @@ namespace FMRTE_GUI
                 // Same layout as setPlayerStaffTopColors, but uses the AndTall text between name
                 // and age.
                 if (n <= 0)
-                    lblCurrentName.Content = player.DisplayedName + Lang.mainFrmPrimitiveInfoAndTall + player.Age + Lang.mainFrmPrimitiveInfoAge + getString(Dictionaries.Language.ID) + Lang.mainFrmPrimitiveInfoID;
+                    lblCurrentName.Content = player.DisplayedName + Properties.Resources.mainFrmPrimitiveInfoAndTall + player.Age + Properties.Resources.mainFrmPrimitiveInfoAge + getString(Dictionaries.Language.ID) + Properties.Resources.mainFrmPrimitiveInfoID;
                 else
-                    lblCurrentName.Content = n + Lang.mainFrmPrimitiveInfoNumber + player.DisplayedName + Lang.mainFrmPrimitiveInfoAndTall + player.Age + Lang.mainFrmPrimitiveInfoAge + getString(Dictionaries.Language.ID) + Lang.mainFrmPrimitiveInfoID;
+                    lblCurrentName.Content = n + Properties.Resources.mainFrmPrimitiveInfoNumber + player.DisplayedName + Properties.Resources.mainFrmPrimitiveInfoAndTall + player.Age + Properties.Resources.mainFrmPrimitiveInfoAge + getString(Dictionaries.Language.ID) + Properties.Resources.mainFrmPrimitiveInfoID;
 
                 if (player.HasLoanContract)
                 {
@@ -454,7 +454,7 @@ namespace FMRTE_GUI
             try
             {
                 Staff staff = (Staff)item.Tag;
-                lblCurrentName.Content = staff.DisplayedName + Lang.mainFrmPrimitiveInfoAndValue + staff.Age + Lang.mainFrmPrimitiveInfoAge + getString(Dictionaries.Language.ID) + Lang.mainFrmPrimitiveInfoID;
+                lblCurrentName.Content = staff.DisplayedName + Properties.Resources.mainFrmPrimitiveInfoAndValue + staff.Age + Properties.Resources.mainFrmPrimitiveInfoAge + getString(Dictionaries.Language.ID) + Properties.Resources.mainFrmPrimitiveInfoID;
 
                 if (staff.HasContract)
                 {
@@ -471,13 +471,13 @@ namespace FMRTE_GUI
                     // nation or club.
                     if (staff.NationalTeam != null)
                     {
-                        lblClub.Content = staff.NationalTeam + Lang.mainFrmPrimitiveInfoAge + staff.NationalTeamJob;
+                        lblClub.Content = staff.NationalTeam + Properties.Resources.mainFrmPrimitiveInfoAge + staff.NationalTeamJob;
                         lblClub.Tag = new Nation(staff.NationalTeam.ClubAddress);
                     }
                     else
                         if (staff.Team != null)
                         {
-                            lblClub.Content = staff.Team.Club.ShortName + Lang.mainFrmPrimitiveInfoAge + staff.TeamJob;
+                            lblClub.Content = staff.Team.Club.ShortName + Properties.Resources.mainFrmPrimitiveInfoAge + staff.TeamJob;
                             lblClub.Tag = new Club(staff.Team.ClubAddress);
                         }
                         else
@@ -502,7 +502,7 @@ namespace FMRTE_GUI
             try
             {
                 Agent agent = (Agent)item.Tag;
-                lblCurrentName.Content = agent.DisplayedName + Lang.mainFrmPrimitiveInfoAndValue + agent.Age + Lang.mainFrmPrimitiveInfoAge + getString(Dictionaries.Language.ID) + Lang.mainFrmPrimitiveInfoID;
+                lblCurrentName.Content = agent.DisplayedName + Properties.Resources.mainFrmPrimitiveInfoAndValue + agent.Age + Properties.Resources.mainFrmPrimitiveInfoAge + getString(Dictionaries.Language.ID) + Properties.Resources.mainFrmPrimitiveInfoID;
 
                 setTopColorNation(agent.Nation);
                 lblNation.Content = agent.Nation.Name;

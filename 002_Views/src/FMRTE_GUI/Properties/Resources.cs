@@ -1,9 +1,9 @@
 namespace FMRTE_GUI.Properties
 {
     /// <summary>
-    /// Fixed texts of the search results: the columns each result tab shows (property paths of the
-    /// game objects, split at ';'), the pieces the column headers and bindings are built from, and
-    /// the header templates of a sorted column.
+    /// Fixed texts: the columns each search result tab shows (property paths of the game objects,
+    /// split at ';'), the pieces the column headers and bindings are built from, the header
+    /// templates of a sorted column, and the texts joined around the person in the top bar.
     /// </summary>
     internal static class Resources
     {
@@ -39,5 +39,12 @@ namespace FMRTE_GUI.Properties
 
         public const string DataGridSortUpTemplate = "HeaderTemplateArrowUp";
         public const string DataGridSortDownTemplate = "HeaderTemplateArrowDown";
+
+        public const string mainFrmMessSearchErro = "Could not list the search results: ";
+        public const string mainFrmPrimitiveInfoNumber = ". ";
+        public const string mainFrmPrimitiveInfoAndValue = ", age ";
+        public const string mainFrmPrimitiveInfoAndTall = ", age ";
+        public const string mainFrmPrimitiveInfoAge = " - ";
+        public const string mainFrmPrimitiveInfoID = "";
     }
 }
