@@ -115,31 +115,36 @@ namespace FMRTE_GUI
 
         /// <summary>
         /// Attaches to the game and reads every list. A game that is not running gives NotDetected,
-        /// one the system refuses to open gives AccessDenied.
+        /// one the system refuses to open gives AccessDenied, one with no save game loaded (or of a
+        /// build the editor does not support) NotLoaded.
         /// </summary>
         private void Load()
         {
             State = SessionState.Loading;
             try
             {
+                // A game that exited since the last load is searched for again.
+                if (ProcessManager.FMProcess == null || ProcessManager.FMProcess.Process.HasExited)
+                    ProcessManager.isLoaded = GameLoadedStatus.UNKNOWN;
                 if (!ProcessManager.gameDetected)
                 {
                     loadResult = GameLoadResult.NotDetected;
                     return;
                 }
                 ProcessManager.FMProcess = ProcessManager.LoadProcess(FMRTESettings.Config.FMVersion);
-                ObjectManager.dataUpdate();
-                if (ObjectManager.DataLoaded != GameLoadedStatus.Loaded)
+                if (ProcessManager.FMProcess.Pointer == IntPtr.Zero)
+                {
+                    loadResult = GameLoadResult.AccessDenied;
+                    return;
+                }
+                if (!new FMGameData().validSaveGame)
                 {
                     loadResult = GameLoadResult.NotLoaded;
                     return;
                 }
+                ObjectManager.dataUpdate();
                 LastGameResponse = GameResponse.OK;
-                loadResult = GameLoadResult.Loaded;
-            }
-            catch (Exception ex) when (ex is Win32Exception || ex is UnauthorizedAccessException)
-            {
-                loadResult = GameLoadResult.AccessDenied;
+                loadResult = ObjectManager.DataLoaded == GameLoadedStatus.Loaded ? GameLoadResult.Loaded : GameLoadResult.NotLoaded;
             }
             finally
             {
