@@ -1,3 +1,4 @@
+using FMRTE_Framework.Settings;
 using FMRTE_GUI.Pages.NotificationManager;
 using System.Collections.Generic;
 using System.Linq;
@@ -66,22 +67,22 @@ namespace FMRTE_GUI
 
             // A null or empty saved list is refilled with the defaults and saved. Clearing every
             // column therefore brings the defaults back on the next load.
-            if (DataAccess.Gui.WonderKidsNotificationColumns == null || DataAccess.Gui.WonderKidsNotificationColumns.Count == 0)
+            if (FMRTESettings.Config.WonderKidsNotificationColumns == null || FMRTESettings.Config.WonderKidsNotificationColumns.Count == 0)
             {
                 // Na primeira vez, coloca os default
-                DataAccess.Gui.WonderKidsNotificationColumns = new List<string>();
-                DataAccess.Gui.WonderKidsNotificationColumns.Add("DisplayedName");
-                DataAccess.Gui.WonderKidsNotificationColumns.Add("CurrentClub");
-                DataAccess.Gui.WonderKidsNotificationColumns.Add("Nat");
-                DataAccess.Gui.WonderKidsNotificationColumns.Add("Nat2");
-                DataAccess.Gui.WonderKidsNotificationColumns.Add("Age");
-                DataAccess.Gui.WonderKidsNotificationColumns.Add("Wage");
-                DataAccess.Gui.WonderKidsNotificationColumns.Add("TransferValue");
-                DataAccess.Gui.WonderKidsNotificationColumns.Add("Gsm");
-                DataAccess.Gui.WonderKidsNotificationColumns.Add("CurrentAbilityPercentIndicator");
-                DataAccess.Gui.WonderKidsNotificationColumns.Add("StrongestFoot");
+                FMRTESettings.Config.WonderKidsNotificationColumns = new List<string>();
+                FMRTESettings.Config.WonderKidsNotificationColumns.Add("DisplayedName");
+                FMRTESettings.Config.WonderKidsNotificationColumns.Add("CurrentClub");
+                FMRTESettings.Config.WonderKidsNotificationColumns.Add("Nat");
+                FMRTESettings.Config.WonderKidsNotificationColumns.Add("Nat2");
+                FMRTESettings.Config.WonderKidsNotificationColumns.Add("Age");
+                FMRTESettings.Config.WonderKidsNotificationColumns.Add("Wage");
+                FMRTESettings.Config.WonderKidsNotificationColumns.Add("TransferValue");
+                FMRTESettings.Config.WonderKidsNotificationColumns.Add("Gsm");
+                FMRTESettings.Config.WonderKidsNotificationColumns.Add("CurrentAbilityPercentIndicator");
+                FMRTESettings.Config.WonderKidsNotificationColumns.Add("StrongestFoot");
 
-                DataAccess.Gui.Save();
+                FMRTESettings.Config.Save();
 
             }
             this.loadColumns();
@@ -92,7 +93,7 @@ namespace FMRTE_GUI
             createPlayersContextMenu();
             GridViewColumn column = null;
 
-            foreach (string column_property in DataAccess.Gui.WonderKidsNotificationColumns)
+            foreach (string column_property in FMRTESettings.Config.WonderKidsNotificationColumns)
             {
                 // Null or empty entries in the saved list produce no column.
                 if (null == column_property || column_property == string.Empty)
@@ -179,14 +180,14 @@ namespace FMRTE_GUI
             listNewWonderkids.ContextMenu.Items.Add(mitem);
 
             // Add quick add to shortlist
-            if (DataAccess.Gui.Shortlists != null && DataAccess.Gui.Shortlists.Count > 0)
+            if (FMRTESettings.Config.Shortlists != null && FMRTESettings.Config.Shortlists.Count > 0)
             {
                 MenuItem shortlistMenuItem = new MenuItem();
                 shortlistMenuItem.Header = mainFrm.getString("%quicklyAddSelectedPlayersToExistingShortlist/Header");
 
                 listNewWonderkids.ContextMenu.Items.Add(new Separator());
 
-                foreach (string shortlistFile in DataAccess.Gui.Shortlists)
+                foreach (string shortlistFile in FMRTESettings.Config.Shortlists)
                 {
                     // Shortlists whose name reads back empty get no quick-add entry.
                     string shortlist_name = shortlists.readShortlistName(shortlistFile);

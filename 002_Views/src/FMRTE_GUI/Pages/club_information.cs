@@ -1,3 +1,4 @@
+using FMRTE_Framework.Settings;
 using System;
 using System.Collections.Generic;
 using System.Windows;
@@ -34,7 +35,7 @@ namespace FMRTE_GUI.Pages {
             {
                 // The language setting is appended to a fixed prefix, so the combined string has
                 // to form an absolute URI, or the Uri constructor throws.
-                provider.Source = new Uri(EncryptedStrings.Get(-748063394) + AppSettings.Current.Language, UriKind.Absolute);
+                provider.Source = new Uri(EncryptedStrings.Get(-748063394) + FMRTESettings.Config.Language, UriKind.Absolute);
             }
         }
 

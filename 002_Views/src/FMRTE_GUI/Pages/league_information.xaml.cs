@@ -1,3 +1,4 @@
+using FMRTE_Framework.Settings;
 using FMRTE_Framework;
 using FMRTE_Framework.GameObjects;
 using System;
@@ -62,7 +63,7 @@ namespace FMRTE_GUI.Pages
         public void reloadLang()
         {
             XmlDataProvider langProvider = this.TryFindResource("LangProviderNamespace") as XmlDataProvider;
-            if (langProvider != null) langProvider.Source = new Uri("pack://application:,,,/FMRTE;component/languages/" + FMRTE_Framework.Settings.Current.Language, UriKind.Absolute);   
+            if (langProvider != null) langProvider.Source = new Uri("pack://application:,,,/FMRTE;component/languages/" + FMRTESettings.Config.Language, UriKind.Absolute);   
         }
 
         public override void load(int ptr)

@@ -1,3 +1,4 @@
+using FMRTE_Framework.Settings;
 using System;
 using System.Collections.Generic;
 using System.Windows;
@@ -27,7 +28,7 @@ namespace FMRTE_GUI.Pages
             // Nothing is changed when no "lang" resource is found.
             System.Windows.Data.XmlDataProvider objLang = this.TryFindResource("lang") as XmlDataProvider;
             if (objLang != null)
-                objLang.Source = new Uri(@"Languages/Languages_" + AppSettings.Behaviour.Language, UriKind.Absolute);
+                objLang.Source = new Uri(@"Languages/Languages_" + FMRTESettings.Config.Language, UriKind.Absolute);
         }
 
         public override void load(int ptr)

@@ -1,6 +1,7 @@
 #pragma warning disable 1591
 
 namespace FMRTE_GUI.Pages {
+    using FMRTE_Framework.Settings;
     using System;
     using System.Windows;
     using System.Windows.Controls;
@@ -35,7 +36,7 @@ namespace FMRTE_GUI.Pages {
 
         public void reloadLang() {
             XmlDataProvider dp = this.TryFindResource("langData") as XmlDataProvider;
-            if (dp != null) dp.Source = new Uri(@"lang\" + Global.Settings.Language, UriKind.Absolute);
+            if (dp != null) dp.Source = new Uri(@"lang\" + FMRTESettings.Config.Language, UriKind.Absolute);
         }
 
         private void button1_Click(object sender, RoutedEventArgs e) {

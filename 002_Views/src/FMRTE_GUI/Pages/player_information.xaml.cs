@@ -1,3 +1,4 @@
+using FMRTE_Framework.Settings;
 using FMRTE_Framework;
 using FMRTE_Framework.Converters;
 using FMRTE_Framework.FileIO;
@@ -59,7 +60,7 @@ namespace FMRTE_GUI.Pages
             // The language only changes when the "lang" resource exists; without it the call does
             // nothing.
             if (xll != null)
-                xll.Source = new Uri("lang\\lang_data_" + UserSettings.Behavior.Language, UriKind.Absolute);
+                xll.Source = new Uri("lang\\lang_data_" + FMRTESettings.Config.Language, UriKind.Absolute);
         }
 
         #region Miscellaneous
@@ -192,7 +193,7 @@ namespace FMRTE_GUI.Pages
 
             try
             {
-                if (!UserSettings.Behavior.HidePlayerAttributeReplacementMessage)
+                if (!FMRTESettings.Config.HidePlayerAttributeReplacementMessage)
                 {
                     wndShowWarning wndWarning = new wndShowWarning();
 
@@ -208,8 +209,8 @@ namespace FMRTE_GUI.Pages
 
                     // The "don't show" choice is stored and saved even when the user cancels, so a
                     // cancelled dialog can still switch the warning off for later presets.
-                    UserSettings.Behavior.HidePlayerAttributeReplacementMessage = wndWarning.DontShow;
-                    UserSettings.Behavior.Save();
+                    FMRTESettings.Config.HidePlayerAttributeReplacementMessage = wndWarning.DontShow;
+                    FMRTESettings.Config.Save();
 
                     wndWarning = null;
                 }
@@ -265,7 +266,7 @@ namespace FMRTE_GUI.Pages
 
             try
             {
-                if (!UserSettings.Behavior.HidePlayerAttributeReplacementMessage)
+                if (!FMRTESettings.Config.HidePlayerAttributeReplacementMessage)
                 {
                     wndShowWarning wndWarning = new wndShowWarning();
 
@@ -277,8 +278,8 @@ namespace FMRTE_GUI.Pages
                     if (wndWarning.ShowDialog() == true)
                         ret = true;
 
-                    UserSettings.Behavior.HidePlayerAttributeReplacementMessage = wndWarning.DontShow;
-                    UserSettings.Behavior.Save();
+                    FMRTESettings.Config.HidePlayerAttributeReplacementMessage = wndWarning.DontShow;
+                    FMRTESettings.Config.Save();
 
                     wndWarning = null;
                 }
@@ -331,7 +332,7 @@ namespace FMRTE_GUI.Pages
 
             try
             {
-                if (!UserSettings.Behavior.HidePlayerAttributeReplacementMessage)
+                if (!FMRTESettings.Config.HidePlayerAttributeReplacementMessage)
                 {
                     wndShowWarning wndWarning = new wndShowWarning();
 
@@ -343,8 +344,8 @@ namespace FMRTE_GUI.Pages
                     if (wndWarning.ShowDialog() == true)
                         ret = true;
 
-                    UserSettings.Behavior.HidePlayerAttributeReplacementMessage = wndWarning.DontShow;
-                    UserSettings.Behavior.Save();
+                    FMRTESettings.Config.HidePlayerAttributeReplacementMessage = wndWarning.DontShow;
+                    FMRTESettings.Config.Save();
 
                     wndWarning = null;
                 }
@@ -358,7 +359,7 @@ namespace FMRTE_GUI.Pages
 
                     // With AttributesMultiplier equal to 1, the attribute value is five times the
                     // other scale: 100 here against 20. atr2 is 1 on both scales.
-                    if (UserSettings.Behavior.AttributesMultiplier == 1)
+                    if (FMRTESettings.Config.AttributesMultiplier == 1)
                     {
                         atr = 100;
                         atr2 = 1;
@@ -407,7 +408,7 @@ namespace FMRTE_GUI.Pages
 
             try
             {
-                if (!UserSettings.Behavior.HidePlayerAttributeReplacementMessage)
+                if (!FMRTESettings.Config.HidePlayerAttributeReplacementMessage)
                 {
                     wndShowWarning wndWarning = new wndShowWarning();
 
@@ -419,8 +420,8 @@ namespace FMRTE_GUI.Pages
                     if (wndWarning.ShowDialog() == true)
                         ret = true;
 
-                    UserSettings.Behavior.HidePlayerAttributeReplacementMessage = wndWarning.DontShow;
-                    UserSettings.Behavior.Save();
+                    FMRTESettings.Config.HidePlayerAttributeReplacementMessage = wndWarning.DontShow;
+                    FMRTESettings.Config.Save();
 
                     wndWarning = null;
                 }
@@ -435,7 +436,7 @@ namespace FMRTE_GUI.Pages
                     // The scale rule is the same as in the legend preset: 80 against 16 for
                     // attributes, and 10 against 2 for the overridden hidden and personality
                     // fields.
-                    if (UserSettings.Behavior.AttributesMultiplier == 1)
+                    if (FMRTESettings.Config.AttributesMultiplier == 1)
                     {
                         atr = 80;
                         atr2 = 10;
@@ -481,7 +482,7 @@ namespace FMRTE_GUI.Pages
 
             try
             {
-                if (!UserSettings.Behavior.HidePlayerAttributeReplacementMessage)
+                if (!FMRTESettings.Config.HidePlayerAttributeReplacementMessage)
                 {
                     wndShowWarning wndWarning = new wndShowWarning();
 
@@ -493,8 +494,8 @@ namespace FMRTE_GUI.Pages
                     if (wndWarning.ShowDialog() == true)
                         ret = true;
 
-                    UserSettings.Behavior.HidePlayerAttributeReplacementMessage = wndWarning.DontShow;
-                    UserSettings.Behavior.Save();
+                    FMRTESettings.Config.HidePlayerAttributeReplacementMessage = wndWarning.DontShow;
+                    FMRTESettings.Config.Save();
 
                     wndWarning = null;
                 }
@@ -506,7 +507,7 @@ namespace FMRTE_GUI.Pages
                     sbyte atr = 0;
                     sbyte atr2 = 0;
 
-                    if (UserSettings.Behavior.AttributesMultiplier == 1)
+                    if (FMRTESettings.Config.AttributesMultiplier == 1)
                     {
                         atr = 70;
                         atr2 = 15;
@@ -546,7 +547,7 @@ namespace FMRTE_GUI.Pages
 
             try
             {
-                if (!UserSettings.Behavior.HidePlayerAttributeReplacementMessage)
+                if (!FMRTESettings.Config.HidePlayerAttributeReplacementMessage)
                 {
                     wndShowWarning wndWarning = new wndShowWarning();
 
@@ -558,8 +559,8 @@ namespace FMRTE_GUI.Pages
                     if (wndWarning.ShowDialog() == true)
                         ret = true;
 
-                    UserSettings.Behavior.HidePlayerAttributeReplacementMessage = wndWarning.DontShow;
-                    UserSettings.Behavior.Save();
+                    FMRTESettings.Config.HidePlayerAttributeReplacementMessage = wndWarning.DontShow;
+                    FMRTESettings.Config.Save();
 
                     wndWarning = null;
                 }
@@ -571,7 +572,7 @@ namespace FMRTE_GUI.Pages
                     sbyte atr = 0;
                     sbyte atr2 = 0;
 
-                    if (UserSettings.Behavior.AttributesMultiplier == 1)
+                    if (FMRTESettings.Config.AttributesMultiplier == 1)
                     {
                         atr = 60;
                         atr2 = 20;
@@ -616,7 +617,7 @@ namespace FMRTE_GUI.Pages
 
             try
             {
-                if (!UserSettings.Behavior.HidePlayerAttributeReplacementMessage)
+                if (!FMRTESettings.Config.HidePlayerAttributeReplacementMessage)
                 {
                     wndShowWarning wndWarning = new wndShowWarning();
 
@@ -628,8 +629,8 @@ namespace FMRTE_GUI.Pages
                     if (wndWarning.ShowDialog() == true)
                         ret = true;
 
-                    UserSettings.Behavior.HidePlayerAttributeReplacementMessage = wndWarning.DontShow;
-                    UserSettings.Behavior.Save();
+                    FMRTESettings.Config.HidePlayerAttributeReplacementMessage = wndWarning.DontShow;
+                    FMRTESettings.Config.Save();
 
                     wndWarning = null;
                 }
@@ -641,7 +642,7 @@ namespace FMRTE_GUI.Pages
                     sbyte atr = 0;
                     sbyte atr2 = 0;
 
-                    if (UserSettings.Behavior.AttributesMultiplier == 1)
+                    if (FMRTESettings.Config.AttributesMultiplier == 1)
                     {
                         atr = 50;
                         atr2 = 20;
@@ -683,7 +684,7 @@ namespace FMRTE_GUI.Pages
 
             try
             {
-                if (!UserSettings.Behavior.HidePlayerAttributeReplacementMessage)
+                if (!FMRTESettings.Config.HidePlayerAttributeReplacementMessage)
                 {
                     wndShowWarning wndWarning = new wndShowWarning();
 
@@ -695,8 +696,8 @@ namespace FMRTE_GUI.Pages
                     if (wndWarning.ShowDialog() == true)
                         ret = true;
 
-                    UserSettings.Behavior.HidePlayerAttributeReplacementMessage = wndWarning.DontShow;
-                    UserSettings.Behavior.Save();
+                    FMRTESettings.Config.HidePlayerAttributeReplacementMessage = wndWarning.DontShow;
+                    FMRTESettings.Config.Save();
 
                     wndWarning = null;
                 }
@@ -710,7 +711,7 @@ namespace FMRTE_GUI.Pages
                     // This preset sets no override fields, so injury proneness, dirtiness,
                     // controversy and temperament take the same value as every other attribute.
                     // That is 10 or 5 depending on the scale.
-                    if (UserSettings.Behavior.AttributesMultiplier == 1)
+                    if (FMRTESettings.Config.AttributesMultiplier == 1)
                         atr = 10;
                     else
                         atr = 5;
@@ -743,7 +744,7 @@ namespace FMRTE_GUI.Pages
 
             try
             {
-                if (!UserSettings.Behavior.HidePlayerAttributeReplacementMessage)
+                if (!FMRTESettings.Config.HidePlayerAttributeReplacementMessage)
                 {
                     wndShowWarning wndWarning = new wndShowWarning();
 
@@ -755,8 +756,8 @@ namespace FMRTE_GUI.Pages
                     if (wndWarning.ShowDialog() == true)
                         ret = true;
 
-                    UserSettings.Behavior.HidePlayerAttributeReplacementMessage = wndWarning.DontShow;
-                    UserSettings.Behavior.Save();
+                    FMRTESettings.Config.HidePlayerAttributeReplacementMessage = wndWarning.DontShow;
+                    FMRTESettings.Config.Save();
 
                     wndWarning = null;
                 }
@@ -768,7 +769,7 @@ namespace FMRTE_GUI.Pages
                 {
                     sbyte atr = 0;
 
-                    if (UserSettings.Behavior.AttributesMultiplier == 1)
+                    if (FMRTESettings.Config.AttributesMultiplier == 1)
                         atr = 5;
                     else
                         atr = 1;
@@ -2043,7 +2044,7 @@ namespace FMRTE_GUI.Pages
 
             bool ret = false;
 
-            if (!UserSettings.Behavior.HidePlayerAttributeReplacementMessage)
+            if (!FMRTESettings.Config.HidePlayerAttributeReplacementMessage)
             {
                 wndShowWarning wndWarning = new wndShowWarning();
 
@@ -2055,8 +2056,8 @@ namespace FMRTE_GUI.Pages
                 if (wndWarning.ShowDialog() == true)
                     ret = true;
 
-                UserSettings.Behavior.HidePlayerAttributeReplacementMessage = wndWarning.DontShow;
-                UserSettings.Behavior.Save();
+                FMRTESettings.Config.HidePlayerAttributeReplacementMessage = wndWarning.DontShow;
+                FMRTESettings.Config.Save();
 
                 wndWarning = null;
             }

@@ -1,3 +1,4 @@
+using FMRTE_Framework.Settings;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -144,12 +145,12 @@ namespace FMRTE_GUI.Pages
             list1.ContextMenu.Items.Add(menuItem);
             // The shortlist submenu and its separator appear only when at least one shortlist is
             // configured.
-            if (GlobalSettings.Behaviour.Shortlists != null && GlobalSettings.Behaviour.Shortlists.Count > 0)
+            if (FMRTESettings.Config.Shortlists != null && FMRTESettings.Config.Shortlists.Count > 0)
             {
                 menuItem = new MenuItem();
                 menuItem.Header = mainFrm.getString("AddPlayersToShortlistTitle");
                 list1.ContextMenu.Items.Add(new Separator());
-                foreach (string slname in GlobalSettings.Behaviour.Shortlists)
+                foreach (string slname in FMRTESettings.Config.Shortlists)
                 {
                     string lname = shortlists.readShortlistName(slname);
                     // Shortlists whose name reads back empty are left out, so the submenu can end

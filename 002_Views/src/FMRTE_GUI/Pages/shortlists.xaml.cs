@@ -1,3 +1,4 @@
+using FMRTE_Framework.Settings;
 using GarsaNia;
 using FMRTE_Framework;
 using FMRTE_Framework.ActionsCenter;
@@ -61,7 +62,7 @@ namespace FMRTE_GUI.Pages
             // this point playersResult is still null, so the grid starts empty.
             if (Global.CurrentSaveGame != 0)
             {
-                if (AppSettings.Behavior.LastShortlist != null && AppSettings.Behavior.LastShortlist != string.Empty)
+                if (FMRTESettings.Config.LastShortlist != null && FMRTESettings.Config.LastShortlist != string.Empty)
                 {
                     reloadPlayersColumns();
                 }
@@ -214,27 +215,27 @@ namespace FMRTE_GUI.Pages
 
             // An empty or missing column list is replaced with defaults and saved, so the loop
             // below always has columns to build.
-            if (AppSettings.Behavior.SearchPlayersColumns == null || AppSettings.Behavior.SearchPlayersColumns.Count == 0)
+            if (FMRTESettings.Config.SearchPlayersColumns == null || FMRTESettings.Config.SearchPlayersColumns.Count == 0)
             {
-                AppSettings.Behavior.SearchPlayersColumns = new List<string>();
-                AppSettings.Behavior.SearchPlayersColumns.Add("Player.DATA.NAME");
-                AppSettings.Behavior.SearchPlayersColumns.Add("Player.DATA.NATIONALITY");
-                AppSettings.Behavior.SearchPlayersColumns.Add("Player.DATA.SECOND_NAT");
-                AppSettings.Behavior.SearchPlayersColumns.Add("Player.DATA.CITIZEN_OF");
-                AppSettings.Behavior.SearchPlayersColumns.Add("Player.DATA.CITY_OF_BIRTH");
-                AppSettings.Behavior.SearchPlayersColumns.Add("Player.DATA.SECOND_NAT");
-                AppSettings.Behavior.SearchPlayersColumns.Add("Player.CLUB.LAST_CLUB");
-                AppSettings.Behavior.SearchPlayersColumns.Add("Player.CLUB.CLUB");
-                AppSettings.Behavior.SearchPlayersColumns.Add("Player.CLUB.PLN");
-                AppSettings.Behavior.SearchPlayersColumns.Add("Player.DATA.DOB");
-                AppSettings.Behavior.SearchPlayersColumns.Add("Player.CLUB.OVERALL");
-                AppSettings.Behavior.SearchPlayersColumns.Add("Player.CLUB.WAGE");
-                AppSettings.Behavior.Save();
+                FMRTESettings.Config.SearchPlayersColumns = new List<string>();
+                FMRTESettings.Config.SearchPlayersColumns.Add("Player.DATA.NAME");
+                FMRTESettings.Config.SearchPlayersColumns.Add("Player.DATA.NATIONALITY");
+                FMRTESettings.Config.SearchPlayersColumns.Add("Player.DATA.SECOND_NAT");
+                FMRTESettings.Config.SearchPlayersColumns.Add("Player.DATA.CITIZEN_OF");
+                FMRTESettings.Config.SearchPlayersColumns.Add("Player.DATA.CITY_OF_BIRTH");
+                FMRTESettings.Config.SearchPlayersColumns.Add("Player.DATA.SECOND_NAT");
+                FMRTESettings.Config.SearchPlayersColumns.Add("Player.CLUB.LAST_CLUB");
+                FMRTESettings.Config.SearchPlayersColumns.Add("Player.CLUB.CLUB");
+                FMRTESettings.Config.SearchPlayersColumns.Add("Player.CLUB.PLN");
+                FMRTESettings.Config.SearchPlayersColumns.Add("Player.DATA.DOB");
+                FMRTESettings.Config.SearchPlayersColumns.Add("Player.CLUB.OVERALL");
+                FMRTESettings.Config.SearchPlayersColumns.Add("Player.CLUB.WAGE");
+                FMRTESettings.Config.Save();
             }
 
-            if (AppSettings.Behavior.SearchPlayersColumns != null)
+            if (FMRTESettings.Config.SearchPlayersColumns != null)
             {
-                foreach (string att in AppSettings.Behavior.SearchPlayersColumns)
+                foreach (string att in FMRTESettings.Config.SearchPlayersColumns)
                 {
                     // Blank entries in the saved column list are skipped and do not become
                     // columns.
@@ -324,14 +325,14 @@ namespace FMRTE_GUI.Pages
             mnClearList.Header = mainFrm.getString("Shortlists_ClearList");
             btnLoad.ContextMenu.Items.Add(mnClearList);
 
-            if (AppSettings.Behavior.Shortlists != null)
+            if (FMRTESettings.Config.Shortlists != null)
             {
-                if (AppSettings.Behavior.Shortlists.Count > 0)
+                if (FMRTESettings.Config.Shortlists.Count > 0)
                 {
                     btnLoad.ContextMenu.Items.Add(new Separator());
                 }
 
-                foreach (string item in AppSettings.Behavior.Shortlists)
+                foreach (string item in FMRTESettings.Config.Shortlists)
                 {
                     // Files that are missing or unreadable give an empty name and get no menu
                     // entry, but they stay in settings.
@@ -351,7 +352,7 @@ namespace FMRTE_GUI.Pages
 
         private void showShortlistName()
         {
-            if (AppSettings.Behavior.LastShortlist != null && AppSettings.Behavior.LastShortlist != string.Empty)
+            if (FMRTESettings.Config.LastShortlist != null && FMRTESettings.Config.LastShortlist != string.Empty)
             {
                 // Nothing is shown while no list is loaded. The name comes from LastShortlist, not
                 // from the file that was last read.
@@ -365,7 +366,7 @@ namespace FMRTE_GUI.Pages
                         object param0
                     )
                     {
-                        Players.Header = mainFrm.getString("Space_SL") + " '" + shortlists.readShortlistName(AppSettings.Behavior.LastShortlist) + "' : " + playersResult.Count + "  " + mainFrm.getString("Space_Players") + "]";
+                        Players.Header = mainFrm.getString("Space_SL") + " '" + shortlists.readShortlistName(FMRTESettings.Config.LastShortlist) + "' : " + playersResult.Count + "  " + mainFrm.getString("Space_Players") + "]";
                         return null;
                     }), null);
                 }
@@ -393,22 +394,22 @@ namespace FMRTE_GUI.Pages
         }
 
         /// <summary>
-        /// Changes the settings in memory only. AppSettings.Behavior.Save is not called here.
+        /// Changes the settings in memory only. FMRTESettings.Config.Save is not called here.
         /// </summary>
         public static void addShortlistToSettings(string filename)
         {
             try
             {
-                if (AppSettings.Behavior.Shortlists == null)
+                if (FMRTESettings.Config.Shortlists == null)
                 {
-                    AppSettings.Behavior.Shortlists = new List<string>();
+                    FMRTESettings.Config.Shortlists = new List<string>();
                 }
 
                 // Contains is case-sensitive, so a path that differs only in letter case is added
                 // as a second entry.
-                if (!AppSettings.Behavior.Shortlists.Contains(filename))
-                    AppSettings.Behavior.Shortlists.Add(filename);
-                AppSettings.Behavior.LastShortlist = filename;
+                if (!FMRTESettings.Config.Shortlists.Contains(filename))
+                    FMRTESettings.Config.Shortlists.Add(filename);
+                FMRTESettings.Config.LastShortlist = filename;
 
                 if (Application.Current.MainWindow is mainFrm)
                 {
@@ -438,15 +439,15 @@ namespace FMRTE_GUI.Pages
 
         private void MenuClearListShortlist_Click(object sender, RoutedEventArgs e)
         {
-            if (AppSettings.Behavior.Shortlists != null)
+            if (FMRTESettings.Config.Shortlists != null)
             {
-                AppSettings.Behavior.Shortlists.Clear();
+                FMRTESettings.Config.Shortlists.Clear();
             }
 
             // After the in-memory list is emptied, it is set to null and saved. LastShortlist is
             // left unchanged.
-            AppSettings.Behavior.Shortlists = null;
-            AppSettings.Behavior.Save();
+            FMRTESettings.Config.Shortlists = null;
+            FMRTESettings.Config.Save();
             loadContextMenu();
         }
 
@@ -467,15 +468,15 @@ namespace FMRTE_GUI.Pages
                 // updated, so a later viewShortList of the same path reads the file again.
                 playersResult = loadShortlist(path);
 
-                if (AppSettings.Behavior.Shortlists == null)
+                if (FMRTESettings.Config.Shortlists == null)
                 {
-                    AppSettings.Behavior.Shortlists = new List<string>();
+                    FMRTESettings.Config.Shortlists = new List<string>();
                 }
 
-                if (!AppSettings.Behavior.Shortlists.Contains(path))
-                    AppSettings.Behavior.Shortlists.Add(path);
-                AppSettings.Behavior.LastShortlist = path;
-                AppSettings.Behavior.Save();
+                if (!FMRTESettings.Config.Shortlists.Contains(path))
+                    FMRTESettings.Config.Shortlists.Add(path);
+                FMRTESettings.Config.LastShortlist = path;
+                FMRTESettings.Config.Save();
                 loadContextMenu();
             }
             // Runs even when the dialog is cancelled, which rebinds the current list.
@@ -571,16 +572,16 @@ namespace FMRTE_GUI.Pages
 
             // The menu is rebuilt on every reload, so the list of shortlists and the registered
             // commands follow the current settings.
-            if (AppSettings.Behavior.Shortlists != null)
+            if (FMRTESettings.Config.Shortlists != null)
             {
-                if (AppSettings.Behavior.Shortlists.Count > 0)
+                if (FMRTESettings.Config.Shortlists.Count > 0)
                 {
                     MenuItem mnAddShortlist = new MenuItem();
                     mnAddShortlist.Header = mainFrm.getString("mnuAddShortlist_Header");
 
                     listPlayers.ContextMenu.Items.Add(new Separator());
 
-                    foreach (string item in AppSettings.Behavior.Shortlists)
+                    foreach (string item in FMRTESettings.Config.Shortlists)
                     {
                         String name = shortlists.readShortlistName(item);
 
@@ -676,13 +677,13 @@ namespace FMRTE_GUI.Pages
             {
                 playersResult.Remove(p);
 
-                string name = shortlists.readShortlistName(AppSettings.Behavior.LastShortlist);
+                string name = shortlists.readShortlistName(FMRTESettings.Config.LastShortlist);
                 // The file is rewritten after each removed player. It is then read back, so the
                 // list takes the order of Global.Data.
-                shortlists.saveShortlist(AppSettings.Behavior.LastShortlist, name, playersResult);
+                shortlists.saveShortlist(FMRTESettings.Config.LastShortlist, name, playersResult);
             }
 
-            playersResult = loadShortlist(AppSettings.Behavior.LastShortlist);
+            playersResult = loadShortlist(FMRTESettings.Config.LastShortlist);
             reloadPlayersColumns();
         }
 

@@ -1,3 +1,4 @@
+using FMRTE_Framework.Settings;
 using System;
 using System.Globalization;
 using System.Windows;
@@ -29,7 +30,7 @@ namespace FMRTE_GUI.Pages {
         public void reloadLang() {
             XmlDataProvider provider = this.TryFindResource("LANG_RESOURCE_KEY") as XmlDataProvider;
             if (provider != null) {
-                provider.Source = new Uri("LANG_PATH_PREFIX" + AppSettings.Current.Language, UriKind.Absolute);
+                provider.Source = new Uri("LANG_PATH_PREFIX" + FMRTESettings.Config.Language, UriKind.Absolute);
             }
         }
 

@@ -1,3 +1,4 @@
+using FMRTE_Framework.Settings;
 using FMRTE_Framework;
 using FMRTE_Framework.Converters;
 using FMRTE_Framework.GameObjects;
@@ -36,7 +37,7 @@ namespace FMRTE_GUI.Pages
             // The provider needs an absolute URI. The configured language is appended to the base
             // string, so a new setting takes effect on the next load.
             if (xmlPDataProvider != null)
-                xmlPDataProvider.Source = new System.Uri(StringCipher.Decrypt(-748063394) + FMRTE_Settings.Instance.Language, System.UriKind.Absolute);
+                xmlPDataProvider.Source = new System.Uri(StringCipher.Decrypt(-748063394) + FMRTESettings.Config.Language, System.UriKind.Absolute);
         }
         private void button1_Click(object sender, RoutedEventArgs e) { }
         private void Page_Unloaded(object sender, RoutedEventArgs e) { }
@@ -231,7 +232,7 @@ namespace FMRTE_GUI.Pages
                 // For the top four presets the wider value is five times the narrow one: 20
                 // becomes 100, 16 becomes 80, 14 becomes 70, 12 becomes 60, 10 becomes 50. Poor
                 // uses 10 for 5, and Very Poor uses 5 for 1.
-                if (FMRTE_Settings.Instance.AttributesMultiplier == 1)
+                if (FMRTESettings.Config.AttributesMultiplier == 1)
                     beyond20 = 100;
                 else
                     beyond20 = 20;
@@ -262,7 +263,7 @@ namespace FMRTE_GUI.Pages
             try
             {
                 sbyte value = 16;
-                if (FMRTE_Settings.Instance.AttributesMultiplier == 1)
+                if (FMRTESettings.Config.AttributesMultiplier == 1)
                     value = 80;
                 else
                     value = 16;
@@ -291,7 +292,7 @@ namespace FMRTE_GUI.Pages
             try
             {
                 sbyte value = 14;
-                if (FMRTE_Settings.Instance.AttributesMultiplier == 1)
+                if (FMRTESettings.Config.AttributesMultiplier == 1)
                     value = 70;
                 else
                     value = 14;
@@ -319,7 +320,7 @@ namespace FMRTE_GUI.Pages
             try
             {
                 sbyte value = 12;
-                if (FMRTE_Settings.Instance.AttributesMultiplier == 1)
+                if (FMRTESettings.Config.AttributesMultiplier == 1)
                     value = 60;
                 else
                     value = 12;
@@ -347,7 +348,7 @@ namespace FMRTE_GUI.Pages
             try
             {
                 sbyte value = 10;
-                if (FMRTE_Settings.Instance.AttributesMultiplier == 1)
+                if (FMRTESettings.Config.AttributesMultiplier == 1)
                     value = 50;
                 else
                     value = 10;
@@ -376,7 +377,7 @@ namespace FMRTE_GUI.Pages
             {
                 // Here the wider value is 10 against 5, not five times.
                 sbyte value = 5;
-                if (FMRTE_Settings.Instance.AttributesMultiplier == 1)
+                if (FMRTESettings.Config.AttributesMultiplier == 1)
                     value = 10;
                 else
                     value = 5;
@@ -405,7 +406,7 @@ namespace FMRTE_GUI.Pages
             {
                 // Here the wider value is 5 against 1.
                 sbyte value = 1;
-                if (FMRTE_Settings.Instance.AttributesMultiplier == 1)
+                if (FMRTESettings.Config.AttributesMultiplier == 1)
                     value = 5;
                 else
                     value = 1;
