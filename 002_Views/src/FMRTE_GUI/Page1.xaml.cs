@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Forms;
-using WPFCustomMessageBox;
 
 namespace FMRTE_GUI
 {

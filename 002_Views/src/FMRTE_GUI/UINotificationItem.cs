@@ -1,5 +1,5 @@
 using FMRTE_GUI.Pages;
-using static FMRTE_GUI.Pages.NotificationManager;
+using FMRTE_GUI.Pages.NotificationManager;
 
 namespace FMRTE_GUI
 {
