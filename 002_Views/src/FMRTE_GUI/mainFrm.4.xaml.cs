@@ -1,3 +1,4 @@
+using FMRTE_Framework.Helpers;
 using FMRTE_Framework.DataManagment;
 using GarsaNia.LicenseManager;
 using System;

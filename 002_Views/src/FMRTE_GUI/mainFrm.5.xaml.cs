@@ -1,3 +1,4 @@
+using FMRTE_Framework.ActionsCenter.XML;
 using System.Text;
 using FMRTE_Framework.Settings;
 using FMRTE_Framework.ActionsCenter;

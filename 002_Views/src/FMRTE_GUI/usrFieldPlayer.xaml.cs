@@ -1,3 +1,4 @@
+using FMRTE_GUI.Properties;
 using System.Windows;
 using System.Windows.Controls;
 

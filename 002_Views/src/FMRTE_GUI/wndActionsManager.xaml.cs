@@ -1,3 +1,4 @@
+using FMRTE_Framework.ActionsCenter.XML;
 using FMRTE_Framework.ActionsCenter;
 using System;
 using System.Collections.Generic;

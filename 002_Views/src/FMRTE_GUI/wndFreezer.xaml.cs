@@ -1,3 +1,4 @@
+using FMRTE_Framework.Helpers;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;

@@ -1,3 +1,5 @@
+using FMRTE_GUI.Core.WPFListView;
+using FMRTE_Framework.Helpers;
 using FMRTE_Framework.Settings;
 using System;
 using System.Linq;

@@ -1,3 +1,4 @@
+using FMRTE_GUI.Properties;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -1,3 +1,4 @@
+using FMRTE_GUI.Properties;
 using System;
 using System.Reflection;
 using System.Xml.Serialization;
