@@ -1,3 +1,4 @@
+using FMRTE_Framework.CheckForUpdates;
 using FMRTE_Framework.Helpers;
 using FMRTE_Framework.DataManagment;
 using GarsaNia.LicenseManager;
@@ -555,7 +556,7 @@ namespace FMRTE_GUI {
             DateTime now = DateTime.Now;
             var timeSpan = now.Subtract(FMRTESettings.Config.LastTimeCheckedVersion);
             if (timeSpan.Days >= 1)
-                UpdateChecker.CheckForUpdates(false, null);
+                CheckUpdates.GetInstance();
         }
 
         private void checkForUpdates() {
