@@ -14,16 +14,9 @@ namespace FMRTE_Framework.GameObjects
         public static void WriteByte(byte value, long address) { ProcessManager.WriteByte(value, address); }
     }
 
-    internal static class Converter
+    internal static partial class Converter
     {
         public static uint ToUInt32(long value) { return (uint)value; }
-
-        /// <summary>
-        /// A club's money between the game and the editor, as ValueConverter.
-        /// </summary>
-        public static int ToClubCash(uint gameValue, bool inUsedCurrency) { return ValueConverter.FromGameValue((int)gameValue, inUsedCurrency); }
-        public static uint ToClubCash(int value, bool inUsedCurrency) { return (uint)ValueConverter.ToGameValue(value, inUsedCurrency); }
-        public static int ToClubCash(uint gameValue) { return ToClubCash(gameValue, true); }
     }
 
     /// <summary>
@@ -129,42 +122,6 @@ namespace FMRTE_Framework.GameObjects
     {
         public static byte GetByte(long address) { return ProcessManager.ReadByte(address); }
         public static void SetBits(byte value, long address) { ProcessManager.WriteByte(value, address); }
-    }
-
-    /// <summary>
-    /// Money between the game and the editor, as ValueConverter.
-    /// </summary>
-    internal static class ConvertType
-    {
-        public static int ToInt(int gameValue, bool inUsedCurrency) { return ValueConverter.FromGameValue(gameValue, inUsedCurrency); }
-        public static int ToValue(int value, bool inUsedCurrency) { return ValueConverter.ToGameValue(value, inUsedCurrency); }
-    }
-
-    /// <summary>
-    /// Money amounts in the game's clauses, kept in 16 or 32 bits (README, "Tables without
-    /// values", for the width setting).
-    /// </summary>
-    /// <summary>
-    /// Clause amounts between the game and the editor, as ValueConverter.
-    /// </summary>
-    internal static class MathHelper
-    {
-        public static int CurrencyToValue(int gameValue, bool inUsedCurrency) { return ValueConverter.FromGameValue(gameValue, inUsedCurrency); }
-        public static int ValueToCurrency(int value, bool inUsedCurrency) { return ValueConverter.ToGameValue(value, inUsedCurrency); }
-    }
-
-    internal static class Varios
-    {
-        public static int option32bits;
-
-        public static int ScalarBytesToVal(int stored, bool sixteenBits) { return ValueConverter.FromGameValue(sixteenBits ? (short)stored : stored, true); }
-        public static int ScalarValToBytes(int value) { return ValueConverter.ToGameValue(value, true); }
-    }
-
-    internal static class FA
-    {
-        public static int A32(int gameValue, bool inUsedCurrency) { return ValueConverter.FromGameValue(gameValue, inUsedCurrency); }
-        public static int O32(int value, bool inUsedCurrency) { return ValueConverter.ToGameValue(value, inUsedCurrency); }
     }
 
     internal static class Utils

@@ -17,4 +17,50 @@ namespace FMRTE_Framework.GameObjects
             return inUsedCurrency ? CurrencyConverter.ConvertToGameCurrency(value) : value;
         }
     }
+
+    internal static partial class Converter
+    {
+        /// <summary>
+        /// A club's money between the game and the editor, as ValueConverter.
+        /// </summary>
+        public static int ToClubCash(uint gameValue, bool inUsedCurrency) { return ValueConverter.FromGameValue((int)gameValue, inUsedCurrency); }
+        public static uint ToClubCash(int value, bool inUsedCurrency) { return (uint)ValueConverter.ToGameValue(value, inUsedCurrency); }
+        public static int ToClubCash(uint gameValue) { return ToClubCash(gameValue, true); }
+    }
+
+    /// <summary>
+    /// Money between the game and the editor, as ValueConverter.
+    /// </summary>
+    internal static class ConvertType
+    {
+        public static int ToInt(int gameValue, bool inUsedCurrency) { return ValueConverter.FromGameValue(gameValue, inUsedCurrency); }
+        public static int ToValue(int value, bool inUsedCurrency) { return ValueConverter.ToGameValue(value, inUsedCurrency); }
+    }
+
+    internal static class FA
+    {
+        public static int A32(int gameValue, bool inUsedCurrency) { return ValueConverter.FromGameValue(gameValue, inUsedCurrency); }
+        public static int O32(int value, bool inUsedCurrency) { return ValueConverter.ToGameValue(value, inUsedCurrency); }
+    }
+
+    /// <summary>
+    /// Money amounts in the game's clauses, kept in 16 or 32 bits (README, "Tables without
+    /// values", for the width setting).
+    /// </summary>
+    /// <summary>
+    /// Clause amounts between the game and the editor, as ValueConverter.
+    /// </summary>
+    internal static class MathHelper
+    {
+        public static int CurrencyToValue(int gameValue, bool inUsedCurrency) { return ValueConverter.FromGameValue(gameValue, inUsedCurrency); }
+        public static int ValueToCurrency(int value, bool inUsedCurrency) { return ValueConverter.ToGameValue(value, inUsedCurrency); }
+    }
+
+    internal static class Varios
+    {
+        public static int option32bits;
+
+        public static int ScalarBytesToVal(int stored, bool sixteenBits) { return ValueConverter.FromGameValue(sixteenBits ? (short)stored : stored, true); }
+        public static int ScalarValToBytes(int value) { return ValueConverter.ToGameValue(value, true); }
+    }
 }
