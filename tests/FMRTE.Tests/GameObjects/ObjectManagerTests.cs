@@ -1,0 +1,41 @@
+using FMRTE_Framework.DataManagment;
+using FMRTE_Framework.Offsets;
+using Xunit;
+
+namespace FMRTE.Tests.GameObjects
+{
+    public class ObjectManagerTests
+    {
+        [Fact]
+        public void PersonsAreLoadedByTheKindTheirFirstWordNames()
+        {
+            var game = new GameLayout();
+            var addresses = game.Version.MemoryAddresses;
+            int player = game.Block(PlayerOffsets.PlayerLength);
+            int staff = game.Block(StaffOffsets.StaffLength);
+            int gamer = game.Block(StaffOffsets.StaffLength);
+            game.Int(player + PlayerOffsets.AddressUsedInGame, addresses.PlayerValue);
+            game.Int(staff + StaffOffsets.AddressUsedInGame, addresses.StaffValue);
+            game.Int(gamer + StaffOffsets.AddressUsedInGame, addresses.GamerValue);
+
+            // The persons list: its descriptor's word points to the list, whose words BytesToSkip in
+            // point to the first element and past the last; each element points to a person.
+            int list = game.Block(addresses.Persons.BytesToSkip + 8);
+            int elements = game.Block(12);
+            game.Int(elements, player + PlayerOffsets.AddressUsedInGame);
+            game.Int(elements + 4, staff + StaffOffsets.AddressUsedInGame);
+            game.Int(elements + 8, gamer + StaffOffsets.AddressUsedInGame);
+            game.Int(list + addresses.Persons.BytesToSkip, elements);
+            game.Int(list + addresses.Persons.BytesToSkip + 4, elements + 12);
+            game.Int(addresses.Persons.Address, list);
+
+            ObjectManager.dataUpdate();
+
+            Assert.Equal(GameLoadedStatus.Loaded, ObjectManager.DataLoaded);
+            Assert.Equal(player, Assert.Single(ObjectManager.Players).MemoryAddress);
+            Assert.Equal(gamer + StaffOffsets.AddressUsedInGame, Assert.Single(ObjectManager.Gamers).PersonMemoryAddress);
+            Assert.Equal(2, ObjectManager.NonPlayingStaff.Count);
+            Assert.Empty(ObjectManager.Clubs);
+        }
+    }
+}
