@@ -15,7 +15,7 @@ namespace FMRTE_Framework.Freezer
     /// were frozen: RefreshPlayers writes back every value the game changed since. Which people are
     /// frozen is kept per save game in a FreezerConfig file.
     /// </summary>
-    public class Freezer
+    internal class Freezer
     {
         public const int REFRESH_INTERVAL_SECS = 5;
 

@@ -574,11 +574,11 @@ namespace FMRTE_Framework.Scouting
                 add_attribute_intensity(p.MentalAttributes.Decisions, iPos.MentalAttributes.Decisions, modifier, ref negative, ref total, ref modNegative, ref modTotal);
                 add_attribute_intensity(p.MentalAttributes.Determination, iPos.MentalAttributes.Determination, modifier, ref negative, ref total, ref modNegative, ref modTotal);
                 add_attribute_intensity(p.MentalAttributes.Flair, iPos.MentalAttributes.Flair, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.MentalAttributes.Leadership, iPos.MentalAttributes.Leadership, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.MentalAttributes.Influence, iPos.MentalAttributes.Leadership, modifier, ref negative, ref total, ref modNegative, ref modTotal);
                 add_attribute_intensity(p.MentalAttributes.OffTheBall, iPos.MentalAttributes.OffTheBall, modifier, ref negative, ref total, ref modNegative, ref modTotal);
                 add_attribute_intensity(p.MentalAttributes.Positioning, iPos.MentalAttributes.Positioning, modifier, ref negative, ref total, ref modNegative, ref modTotal);
                 add_attribute_intensity(p.MentalAttributes.Teamwork, iPos.MentalAttributes.Teamwork, modifier, ref negative, ref total, ref modNegative, ref modTotal);
-                add_attribute_intensity(p.MentalAttributes.Vision, iPos.MentalAttributes.Vision, modifier, ref negative, ref total, ref modNegative, ref modTotal);
+                add_attribute_intensity(p.MentalAttributes.Creativity, iPos.MentalAttributes.Vision, modifier, ref negative, ref total, ref modNegative, ref modTotal);
                 add_attribute_intensity(p.MentalAttributes.Workrate, iPos.MentalAttributes.Workrate, modifier, ref negative, ref total, ref modNegative, ref modTotal);
 
                 add_attribute_intensity(p.PhysicalAttributes.Acceleration, iPos.PhysicalAttributes.Acceleration, modifier, ref negative, ref total, ref modNegative, ref modTotal);
@@ -715,97 +715,97 @@ namespace FMRTE_Framework.Scouting
             {
                 case EnumPlayerPositions.GK:
                     {
-                        pos_v = p0.Positions.GK;
+                        pos_v = p0.Positions.Goalkeeper;
                         tsName = EnumPlayerGeneralPositions.GK;
                     }
                     break;
                 case EnumPlayerPositions.SW:
                     {
-                        pos_v = p0.Positions.SW;
+                        pos_v = p0.Positions.Sweeper;
                         tsName = EnumPlayerGeneralPositions.SW;
                     }
                     break;
                 case EnumPlayerPositions.DL:
                     {
-                        pos_v = p0.Positions.DL;
+                        pos_v = p0.Positions.DefenderLeft;
                         tsName = EnumPlayerGeneralPositions.FB;
                     }
                     break;
                 case EnumPlayerPositions.DC:
                     {
-                        pos_v = p0.Positions.DC;
+                        pos_v = p0.Positions.DefenderCentral;
                         tsName = EnumPlayerGeneralPositions.CB;
                     }
                     break;
                 case EnumPlayerPositions.DR:
                     {
-                        pos_v = p0.Positions.DR;
+                        pos_v = p0.Positions.DefenderRight;
                         tsName = EnumPlayerGeneralPositions.FB;
                     }
                     break;
                 case EnumPlayerPositions.WBL:
                     {
-                        pos_v = p0.Positions.WBL;
+                        pos_v = p0.Positions.WingBackLeft;
                         tsName = EnumPlayerGeneralPositions.WB;
                     }
                     break;
                 case EnumPlayerPositions.WBR:
                     {
-                        pos_v = p0.Positions.WBR;
+                        pos_v = p0.Positions.WingBackRight;
                         tsName = EnumPlayerGeneralPositions.WB;
                     }
                     break;
                 case EnumPlayerPositions.DMC:
                     {
-                        pos_v = p0.Positions.DMC;
+                        pos_v = p0.Positions.DefensiveMidfielder;
                         tsName = EnumPlayerGeneralPositions.DM;
                     }
                     break;
                 case EnumPlayerPositions.ML:
                     {
-                        pos_v = p0.Positions.ML;
+                        pos_v = p0.Positions.MidfielderLeft;
                         tsName = EnumPlayerGeneralPositions.WM;
                     }
                     break;
                 case EnumPlayerPositions.MC:
                     {
-                        pos_v = p0.Positions.MC;
+                        pos_v = p0.Positions.MidfielderCentral;
                         tsName = EnumPlayerGeneralPositions.M;
                     }
                     break;
                 case EnumPlayerPositions.MR:
                     {
-                        pos_v = p0.Positions.MR;
+                        pos_v = p0.Positions.MidfielderRight;
                         tsName = EnumPlayerGeneralPositions.WM;
                     }
                     break;
                 case EnumPlayerPositions.AML:
                     {
-                        pos_v = p0.Positions.AML;
+                        pos_v = p0.Positions.AttackingMidLeft;
                         tsName = EnumPlayerGeneralPositions.WG;
                     }
                     break;
                 case EnumPlayerPositions.AMC:
                     {
-                        pos_v = p0.Positions.AMC;
+                        pos_v = p0.Positions.AttackingMidCentral;
                         tsName = EnumPlayerGeneralPositions.AM;
                     }
                     break;
                 case EnumPlayerPositions.AMR:
                     {
-                        pos_v = p0.Positions.AMR;
+                        pos_v = p0.Positions.AttackingMidRight;
                         tsName = EnumPlayerGeneralPositions.WG;
                     }
                     break;
                 case EnumPlayerPositions.FS:
                     {
-                        pos_v = p0.Positions.FS;
+                        pos_v = p0.Positions.Striker;
                         tsName = EnumPlayerGeneralPositions.FS;
                     }
                     break;
                 case EnumPlayerPositions.TS:
                     {
-                        pos_v = p0.Positions.FS;
+                        pos_v = p0.Positions.Striker;
                         tsName = EnumPlayerGeneralPositions.FS;
                     }
                     break;

@@ -25,7 +25,7 @@ namespace FMRTE_Framework.WonderKid_Generator
     /// probability sets, chosen per attribute by the player's positions. Settings live in
     /// WonderKidGenerator\settings.xml under the application base directory.
     /// </summary>
-    public static class WonderKidGenerator
+    internal static class WonderKidGenerator
     {
         /// <summary>
         /// One instance is shared by every draw. In .NET Framework, Random objects created back to
