@@ -6,7 +6,6 @@ using Xunit;
 
 namespace FMRTE.Tests.Services
 {
-    [Collection("FMRTESettings")]
     public class CurrencyTests
     {
         [Fact]
