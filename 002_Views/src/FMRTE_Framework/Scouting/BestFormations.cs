@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows;
 using System.Xml;
 using System.Xml.Serialization;
@@ -42,19 +43,19 @@ namespace FMRTE_Framework.Scouting
             Formation f = new Formation();
 
             #region Default 4-4-2
-            f.Name = "4-4-2 (G-4-4-2) GK LOK-LC50-ROK-CR-ML-MC-MR-DC-AMC-ST-ST"; // Default 4-4-2 (G-4-4-2)
+            f.TaticName = "4-4-2 (G-4-4-2) GK LOK-LC50-ROK-CR-ML-MC-MR-DC-AMC-ST-ST"; // Default 4-4-2 (G-4-4-2)
             // Position indexes as defined by FM:
-            f.Positions[0] = EnumPlayerPositions.GK;
-            f.Positions[1] = EnumPlayerPositions.DL;
-            f.Positions[2] = EnumPlayerPositions.DC;
-            f.Positions[3] = EnumPlayerPositions.DC;
-            f.Positions[4] = EnumPlayerPositions.DR;
-            f.Positions[5] = EnumPlayerPositions.ML;
-            f.Positions[6] = EnumPlayerPositions.MC;
-            f.Positions[7] = EnumPlayerPositions.MC;
-            f.Positions[8] = EnumPlayerPositions.MR;
-            f.Positions[9] = EnumPlayerPositions.AMC;
-            f.Positions[10] = EnumPlayerPositions.ST;
+            f.FormationPositions[0] = EnumPlayerPositions.GK;
+            f.FormationPositions[1] = EnumPlayerPositions.DL;
+            f.FormationPositions[2] = EnumPlayerPositions.DC;
+            f.FormationPositions[3] = EnumPlayerPositions.DC;
+            f.FormationPositions[4] = EnumPlayerPositions.DR;
+            f.FormationPositions[5] = EnumPlayerPositions.ML;
+            f.FormationPositions[6] = EnumPlayerPositions.MC;
+            f.FormationPositions[7] = EnumPlayerPositions.MC;
+            f.FormationPositions[8] = EnumPlayerPositions.MR;
+            f.FormationPositions[9] = EnumPlayerPositions.AMC;
+            f.FormationPositions[10] = EnumPlayerPositions.FS;
 
             Formations.Add(f);
 
@@ -65,20 +66,20 @@ namespace FMRTE_Framework.Scouting
             // A new instance is needed for every entry. Reusing f would change the formation that
             // was already added to the list.
             f = new Formation();
-            f.Name =
+            f.TaticName =
                 "4-4-2 (D-4-4-1-1) GK LOK-DC-DC-ROK-CR-DM-MC-MC-CR-AMC-ST"; // Standard 4-4-2 (D-4-4-1-1)
             // Position indexes as defined by FM:
-            f.Positions[0] = EnumPlayerPositions.GK;
-            f.Positions[1] = EnumPlayerPositions.DL;
-            f.Positions[2] = EnumPlayerPositions.DC;
-            f.Positions[3] = EnumPlayerPositions.DC;
-            f.Positions[4] = EnumPlayerPositions.DR;
-            f.Positions[5] = EnumPlayerPositions.ML;
-            f.Positions[6] = EnumPlayerPositions.DM;
-            f.Positions[7] = EnumPlayerPositions.MC;
-            f.Positions[8] = EnumPlayerPositions.MR;
-            f.Positions[9] = EnumPlayerPositions.ST;
-            f.Positions[10] = EnumPlayerPositions.ST;
+            f.FormationPositions[0] = EnumPlayerPositions.GK;
+            f.FormationPositions[1] = EnumPlayerPositions.DL;
+            f.FormationPositions[2] = EnumPlayerPositions.DC;
+            f.FormationPositions[3] = EnumPlayerPositions.DC;
+            f.FormationPositions[4] = EnumPlayerPositions.DR;
+            f.FormationPositions[5] = EnumPlayerPositions.ML;
+            f.FormationPositions[6] = EnumPlayerPositions.DMC;
+            f.FormationPositions[7] = EnumPlayerPositions.MC;
+            f.FormationPositions[8] = EnumPlayerPositions.MR;
+            f.FormationPositions[9] = EnumPlayerPositions.FS;
+            f.FormationPositions[10] = EnumPlayerPositions.FS;
 
             Formations.Add(f);
 
@@ -87,20 +88,20 @@ namespace FMRTE_Framework.Scouting
             #region Standard 4-4-1-1 (D-4-4-1-1)
 
             f = new Formation();
-            f.Name =
+            f.TaticName =
                 "4-4-2 (D-4-4-1-1) GK LOK-DC-DC-ROK-CR-DM-MC-MC-CR-AMC-ST"; // Standard 4-4-2 (D-4-4-1-1)
             // Position indexes as defined by FM:
-            f.Positions[0] = EnumPlayerPositions.GK;
-            f.Positions[1] = EnumPlayerPositions.DL;
-            f.Positions[2] = EnumPlayerPositions.DC;
-            f.Positions[3] = EnumPlayerPositions.DC;
-            f.Positions[4] = EnumPlayerPositions.DR;
-            f.Positions[5] = EnumPlayerPositions.ML;
-            f.Positions[6] = EnumPlayerPositions.DM;
-            f.Positions[7] = EnumPlayerPositions.MC;
-            f.Positions[8] = EnumPlayerPositions.MR;
-            f.Positions[9] = EnumPlayerPositions.ST;
-            f.Positions[10] = EnumPlayerPositions.ST;
+            f.FormationPositions[0] = EnumPlayerPositions.GK;
+            f.FormationPositions[1] = EnumPlayerPositions.DL;
+            f.FormationPositions[2] = EnumPlayerPositions.DC;
+            f.FormationPositions[3] = EnumPlayerPositions.DC;
+            f.FormationPositions[4] = EnumPlayerPositions.DR;
+            f.FormationPositions[5] = EnumPlayerPositions.ML;
+            f.FormationPositions[6] = EnumPlayerPositions.DMC;
+            f.FormationPositions[7] = EnumPlayerPositions.MC;
+            f.FormationPositions[8] = EnumPlayerPositions.MR;
+            f.FormationPositions[9] = EnumPlayerPositions.FS;
+            f.FormationPositions[10] = EnumPlayerPositions.FS;
 
             Formations.Add(f);
 
@@ -110,19 +111,19 @@ namespace FMRTE_Framework.Scouting
 
             f = new Formation();
             // 4-2-2-2 (A-4-2-2-2)
-            f.Name = "4-4-2 (A-4-2-2-2) GK LOK-D-ROK-DMC-DMC-CR-CL-COL-COL-ST-ST";
+            f.TaticName = "4-4-2 (A-4-2-2-2) GK LOK-D-ROK-DMC-DMC-CR-CL-COL-COL-ST-ST";
             // Position indexes as defined by FM:
-            f.Positions[0] = EnumPlayerPositions.GK;
-            f.Positions[1] = EnumPlayerPositions.DL;
-            f.Positions[2] = EnumPlayerPositions.DC;
-            f.Positions[3] = EnumPlayerPositions.DC;
-            f.Positions[4] = EnumPlayerPositions.DR;
-            f.Positions[5] = EnumPlayerPositions.DM;
-            f.Positions[6] = EnumPlayerPositions.DM;
-            f.Positions[7] = EnumPlayerPositions.ML;
-            f.Positions[8] = EnumPlayerPositions.MR;
-            f.Positions[9] = EnumPlayerPositions.AML;
-            f.Positions[10] = EnumPlayerPositions.ST;
+            f.FormationPositions[0] = EnumPlayerPositions.GK;
+            f.FormationPositions[1] = EnumPlayerPositions.DL;
+            f.FormationPositions[2] = EnumPlayerPositions.DC;
+            f.FormationPositions[3] = EnumPlayerPositions.DC;
+            f.FormationPositions[4] = EnumPlayerPositions.DR;
+            f.FormationPositions[5] = EnumPlayerPositions.DMC;
+            f.FormationPositions[6] = EnumPlayerPositions.DMC;
+            f.FormationPositions[7] = EnumPlayerPositions.ML;
+            f.FormationPositions[8] = EnumPlayerPositions.MR;
+            f.FormationPositions[9] = EnumPlayerPositions.AML;
+            f.FormationPositions[10] = EnumPlayerPositions.FS;
 
             Formations.Add(f);
             #endregion
@@ -130,20 +131,20 @@ namespace FMRTE_Framework.Scouting
             #region 4-3-3 (B-4-3-3)
 
             f = new Formation();
-            f.Name =
+            f.TaticName =
                 "4-4-2 (B-4-3-3) GK LOK-DL-DC-DC-ROK-DMC-MC-CR-ML-MR-ST";
             // Position indexes as defined by FM:
-            f.Positions[0] = EnumPlayerPositions.GK;
-            f.Positions[1] = EnumPlayerPositions.DL;
-            f.Positions[2] = EnumPlayerPositions.DC;
-            f.Positions[3] = EnumPlayerPositions.DC;
-            f.Positions[4] = EnumPlayerPositions.DR;
-            f.Positions[5] = EnumPlayerPositions.DM;
-            f.Positions[6] = EnumPlayerPositions.MC;
-            f.Positions[7] = EnumPlayerPositions.MC;
-            f.Positions[8] = EnumPlayerPositions.MR;
-            f.Positions[9] = EnumPlayerPositions.ML;
-            f.Positions[10] = EnumPlayerPositions.ST;
+            f.FormationPositions[0] = EnumPlayerPositions.GK;
+            f.FormationPositions[1] = EnumPlayerPositions.DL;
+            f.FormationPositions[2] = EnumPlayerPositions.DC;
+            f.FormationPositions[3] = EnumPlayerPositions.DC;
+            f.FormationPositions[4] = EnumPlayerPositions.DR;
+            f.FormationPositions[5] = EnumPlayerPositions.DMC;
+            f.FormationPositions[6] = EnumPlayerPositions.MC;
+            f.FormationPositions[7] = EnumPlayerPositions.MC;
+            f.FormationPositions[8] = EnumPlayerPositions.MR;
+            f.FormationPositions[9] = EnumPlayerPositions.ML;
+            f.FormationPositions[10] = EnumPlayerPositions.FS;
 
             Formations.Add(f);
             #endregion
@@ -152,20 +153,20 @@ namespace FMRTE_Framework.Scouting
 
             f = new Formation();
             // 4-3-1-2 (E-4-3-1-2)
-            f.Name =
+            f.TaticName =
                 "4-3-1-2 (E-4-3-1-2) GK LOK-DL-DC-DC-ROK-DM-MC-CR-BBL-ST-ST";
             // Position indexes as defined by FM:
-            f.Positions[0] = EnumPlayerPositions.GK;
-            f.Positions[1] = EnumPlayerPositions.DL;
-            f.Positions[2] = EnumPlayerPositions.DC;
-            f.Positions[3] = EnumPlayerPositions.DC;
-            f.Positions[4] = EnumPlayerPositions.DR;
-            f.Positions[5] = EnumPlayerPositions.DM;
-            f.Positions[6] = EnumPlayerPositions.MC;
-            f.Positions[7] = EnumPlayerPositions.MC;
-            f.Positions[8] = EnumPlayerPositions.MR;
-            f.Positions[9] = EnumPlayerPositions.AMC;
-            f.Positions[10] = EnumPlayerPositions.ST;
+            f.FormationPositions[0] = EnumPlayerPositions.GK;
+            f.FormationPositions[1] = EnumPlayerPositions.DL;
+            f.FormationPositions[2] = EnumPlayerPositions.DC;
+            f.FormationPositions[3] = EnumPlayerPositions.DC;
+            f.FormationPositions[4] = EnumPlayerPositions.DR;
+            f.FormationPositions[5] = EnumPlayerPositions.DMC;
+            f.FormationPositions[6] = EnumPlayerPositions.MC;
+            f.FormationPositions[7] = EnumPlayerPositions.MC;
+            f.FormationPositions[8] = EnumPlayerPositions.MR;
+            f.FormationPositions[9] = EnumPlayerPositions.AMC;
+            f.FormationPositions[10] = EnumPlayerPositions.FS;
 
             Formations.Add(f);
             #endregion
@@ -175,10 +176,33 @@ namespace FMRTE_Framework.Scouting
         }
 
         private void LoadDefaultFormations() {
-            // The list is rebuilt only from the XML files, so an empty or missing folder leaves no
-            // formations.
+            // The list is rebuilt from the XML files; an empty or missing folder gets the default
+            // formations, which are then written there.
             Formations = new List<Formation>();
             LoadCustomFormations();
+            if (Formations.Count == 0)
+                InitFormationDefaults();
+        }
+
+        /// <summary>
+        /// Puts the best eleven of the rated players into the formation's slots, the best rated
+        /// player for each slot in turn, and returns the formation's average rating.
+        /// </summary>
+        private double CalculateFormationScoreForTeam(Formation formation, short teamId) {
+            formation.BestTeam = new List<KeyValuePair<uint, short>>();
+            if (PlayerPositionalRatings == null)
+                return 0.0;
+
+            for (short slot = 0; slot < formation.FormationPositions.Length; slot++) {
+                EnumPlayerPositions position = formation.GetPosition(slot);
+                var candidates = PlayerPositionalRatings
+                    .Where(p => !formation.BestTeam.Exists(b => b.Key == p.Key) && p.Value.Exists(r => r.ActualBestPos == position))
+                    .OrderByDescending(p => p.Value.Find(r => r.ActualBestPos == position).ActualRating);
+                foreach (var best in candidates.Take(1))
+                    formation.BestTeam.Add(new KeyValuePair<uint, short>(best.Key, slot));
+            }
+
+            return formation.calculateTotal(PlayerPositionalRatings);
         }
 
         /// <summary>
@@ -194,7 +218,7 @@ namespace FMRTE_Framework.Scouting
                 var score = CalculateFormationScoreForTeam(formation, teamId);
                 // Scores are appended without clearing, so calling this again on the same instance
                 // adds another full set of entries.
-                CompatibilityScores.Add(new KeyValuePair<string, double>(formation.Name, score));
+                CompatibilityScores.Add(new KeyValuePair<string, double>(formation.TaticName, score));
                 if (score > highestScore) {
                     highestScore = score;
                     bestFormation = formation;
@@ -208,29 +232,29 @@ namespace FMRTE_Framework.Scouting
             // Each call replaces the dictionary, so ratings from an earlier squad are dropped.
             PlayerPositionalRatings = new Dictionary<uint, List<PlayerPositionalRating>>();
             foreach (var player in players) {
-                // Every player gets sixteen ratings in this fixed order, starting with GK, ST, DC,
-                // and ending with SC.
+                // Every player gets sixteen ratings in this fixed order, starting with GK, FS, DC,
+                // and ending with TS.
                 var ratings = new List<PlayerPositionalRating>();
-                ratings.Add(player.GetPlayerPositionalRating(EnumPlayerPositions.GK));
-                ratings.Add(player.GetPlayerPositionalRating(EnumPlayerPositions.ST));
-                ratings.Add(player.GetPlayerPositionalRating(EnumPlayerPositions.DC));
-                ratings.Add(player.GetPlayerPositionalRating(EnumPlayerPositions.DRC));
-                ratings.Add(player.GetPlayerPositionalRating(EnumPlayerPositions.DR));
-                ratings.Add(player.GetPlayerPositionalRating(EnumPlayerPositions.DL));
-                ratings.Add(player.GetPlayerPositionalRating(EnumPlayerPositions.DMC));
-                ratings.Add(player.GetPlayerPositionalRating(EnumPlayerPositions.DM));
-                ratings.Add(player.GetPlayerPositionalRating(EnumPlayerPositions.MC));
-                ratings.Add(player.GetPlayerPositionalRating(EnumPlayerPositions.ML));
-                ratings.Add(player.GetPlayerPositionalRating(EnumPlayerPositions.MR));
-                ratings.Add(player.GetPlayerPositionalRating(EnumPlayerPositions.AMC));
-                ratings.Add(player.GetPlayerPositionalRating(EnumPlayerPositions.AM));
-                ratings.Add(player.GetPlayerPositionalRating(EnumPlayerPositions.AML));
-                ratings.Add(player.GetPlayerPositionalRating(EnumPlayerPositions.AMR));
-                ratings.Add(player.GetPlayerPositionalRating(EnumPlayerPositions.SC));
+                ratings.Add(player.PositionRate(EnumPlayerPositions.GK));
+                ratings.Add(player.PositionRate(EnumPlayerPositions.FS));
+                ratings.Add(player.PositionRate(EnumPlayerPositions.DC));
+                ratings.Add(player.PositionRate(EnumPlayerPositions.DC));
+                ratings.Add(player.PositionRate(EnumPlayerPositions.DR));
+                ratings.Add(player.PositionRate(EnumPlayerPositions.DL));
+                ratings.Add(player.PositionRate(EnumPlayerPositions.DMC));
+                ratings.Add(player.PositionRate(EnumPlayerPositions.DMC));
+                ratings.Add(player.PositionRate(EnumPlayerPositions.MC));
+                ratings.Add(player.PositionRate(EnumPlayerPositions.ML));
+                ratings.Add(player.PositionRate(EnumPlayerPositions.MR));
+                ratings.Add(player.PositionRate(EnumPlayerPositions.AMC));
+                ratings.Add(player.PositionRate(EnumPlayerPositions.AMC));
+                ratings.Add(player.PositionRate(EnumPlayerPositions.AML));
+                ratings.Add(player.PositionRate(EnumPlayerPositions.AMR));
+                ratings.Add(player.PositionRate(EnumPlayerPositions.TS));
 
-                // Dictionary.Add throws ArgumentException if two players share a UniqueId, which
+                // Dictionary.Add throws ArgumentException if two players share an address, which
                 // stops the load partway.
-                PlayerPositionalRatings.Add(player.UniqueId, ratings);
+                PlayerPositionalRatings.Add((uint)player.MemoryAddress, ratings);
             }
         }
 
@@ -238,7 +262,7 @@ namespace FMRTE_Framework.Scouting
             try {
                 // The path ends in a separator, which Save relies on when it appends the file
                 // name.
-                string path = Path.Combine(Utilities.Instance.GetApplicationPath(), @"Resources\Formations\");
+                string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"Resources\Formations\");
                 var s = new XmlSerializer(typeof (Formation));
 
                 // Each file has its own try block, so a bad file is reported and skipped while the
@@ -275,7 +299,7 @@ namespace FMRTE_Framework.Scouting
         {
             try
             {
-                string path = Path.Combine(Utilities.Instance.GetApplicationPath(), @"Resources\Formations\");
+                string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"Resources\Formations\");
                 var s = new XmlSerializer(typeof(Formation));
 
                 // The outer catch swallows everything. The first write that throws, for example on
@@ -286,7 +310,7 @@ namespace FMRTE_Framework.Scouting
                     // The file name comes straight from the formation name. Two formations with
                     // the same name write the same file, so the later one overwrites the earlier
                     // one.
-                    TextWriter w = new StreamWriter(path + "Formation_" + formation.Name + ".xml");
+                    TextWriter w = new StreamWriter(path + "Formation_" + formation.TaticName + ".xml");
                     try
                     {
                         s.Serialize(w, formation);

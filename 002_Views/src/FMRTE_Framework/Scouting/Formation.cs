@@ -1,5 +1,4 @@
 using FMRTE_Framework.GameObjects;
-using FMRTE_Framework.Services.Renderers;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 
@@ -24,17 +23,17 @@ namespace FMRTE_Framework.Scouting
         /// to other slots.
         /// </summary>
         private EnumPlayerPositions[] _formationPositions =
-            { EnumPlayerPositions.GK_GoalKeeper,
-                EnumPlayerPositions.RL_RightDefender, 
-                EnumPlayerPositions.SWC_CentralDefender,
-                EnumPlayerPositions.SWC_CentralDefender2,
-                EnumPlayerPositions.DMC_DefensiveMidfielder,
-                EnumPlayerPositions.DMC_DefensiveMidfielder2,
-                EnumPlayerPositions.MLC_CentralLeftMidfielder,
-                EnumPlayerPositions.MRC_CentralRightMidfielder,
-                EnumPlayerPositions.FRC_CentralRightForward,
-                EnumPlayerPositions.FLC_CentralLeftForward,
-                EnumPlayerPositions.LL_LeftDefender 
+            { EnumPlayerPositions.GK,
+                EnumPlayerPositions.DR, 
+                EnumPlayerPositions.DC,
+                EnumPlayerPositions.DC,
+                EnumPlayerPositions.DMC,
+                EnumPlayerPositions.DMC,
+                EnumPlayerPositions.MC,
+                EnumPlayerPositions.MC,
+                EnumPlayerPositions.FS,
+                EnumPlayerPositions.FS,
+                EnumPlayerPositions.DL 
             };
 
         [XmlElement("Positions")]
@@ -53,9 +52,9 @@ namespace FMRTE_Framework.Scouting
         {
             List<short> _positions = new List<short>();
 
-            short _position = (short)EnumPlayerPositions.GK_GoalKeeper;
+            short _position = (short)EnumPlayerPositions.GK;
             // Assumes the enum values from GK to AM are contiguous.
-            while (_position <= (short)EnumPlayerPositions.AM_AttackingMidfielder)
+            while (_position <= (short)EnumPlayerPositions.AMC)
             {
                 _positions.Add(_position);
 
@@ -92,9 +91,9 @@ namespace FMRTE_Framework.Scouting
 
             foreach (KeyValuePair<uint, short> _keyPair in _bestTeam)
             {
-                Player _player = PlayerService.GetPlayer(_keyPair.Key);
+                Player _player = new Player(_keyPair.Key);
 
-                _total += PlayersRatings[_keyPair.Key].Find(c => c.Position == this.GetPosition(_keyPair.Value)).PositionalRating;
+                _total += PlayersRatings[_keyPair.Key].Find(c => c.ActualBestPos == this.GetPosition(_keyPair.Value)).ActualRating;
                 _order++;
             }//foreach (KeyValuePair<uint, short> _keyPair in _bestTeam)
 
@@ -111,9 +110,9 @@ namespace FMRTE_Framework.Scouting
                 // If several entries share this index, the last one wins; an empty slot returns 0.
                 if (_keyPair.Value == index)
                 {
-                    Player _player = PlayerService.GetPlayer(_keyPair.Key);
+                    Player _player = new Player(_keyPair.Key);
 
-                    _total = _player.GetRatingForPosition(this.GetPosition(_keyPair.Value));
+                    _total = _player.PositionRate(this.GetPosition(_keyPair.Value)).ActualRating;
                 }
             }//foreach (KeyValuePair<uint, short> _keyPair in _bestTeam)
 
@@ -124,7 +123,7 @@ namespace FMRTE_Framework.Scouting
         {
             foreach (KeyValuePair<uint, short> _keyPair in _bestTeam)
             {
-                Player _player = PlayerService.GetPlayer(_keyPair.Key);
+                Player _player = new Player(_keyPair.Key);
             }//foreach (KeyValuePair<uint, short> _keyPair in _bestTeam)
         }
 
