@@ -1,6 +1,7 @@
 using System.Runtime.CompilerServices;
 
-// The game objects are internal; the editors built over the framework and its tests use them.
+// The build writes no assembly attributes (GenerateAssemblyInfo is off), so the assemblies that use
+// the framework's internal classes (the game objects among them) are named here.
 [assembly: InternalsVisibleTo("FMRTE")]
 [assembly: InternalsVisibleTo("mini-FMRTE")]
 [assembly: InternalsVisibleTo("Norvatec")]
