@@ -18,6 +18,12 @@ namespace FMRTE_Framework
             return id;
         }
 
+        /// <summary>
+        /// The players list's columns a sort can ask for by name.
+        /// </summary>
+        public const string PlayerColumnPositions = nameof(Player.Positions);
+        public const string PlayerColumnInformation = nameof(Player.Information);
+
         public static string ClubLogosFolder;
         public static int MaxTeams;
         public static int COLLECTION_CAPACITY;
@@ -59,6 +65,8 @@ namespace FMRTE_Framework
             public static int AGENT_ADDRESS;
             public static int INTERESTED_CLUBS;
             public static uint LIVED_COUNTIES;
+            public static int AVERAGE_GRADES;
+            public static int CA_AVERAGE_GRADES;
         }
 
         internal static class CareerOffsets

@@ -18,6 +18,7 @@ namespace FMRTE_Framework.DataManagment
         public static List<Staff> NonPlayingStaff = new List<Staff>();
         public static List<Gamer> Gamers = new List<Gamer>();
         public static List<Official> Officials = new List<Official>();
+        public static List<Agent> Agents = new List<Agent>();
         public static List<Club> Clubs = new List<Club>();
         public static List<Team> Teams = new List<Team>();
         public static List<Nation> Countries = new List<Nation>();
@@ -33,6 +34,9 @@ namespace FMRTE_Framework.DataManagment
         public static List<Agreement> Agreements = new List<Agreement>();
         public static List<ClubDebt> ClubsDebts = new List<ClubDebt>();
         public static List<TransferInfo> TransfInfo = new List<TransferInfo>();
+        public static List<TransferDate> TransferDates = new List<TransferDate>();
+        public static List<Award> Awards = new List<Award>();
+        public static List<MediaSource> MediaSources = new List<MediaSource>();
         public static List<Retire> Retirements = new List<Retire>();
 
         /// <summary>
@@ -64,6 +68,9 @@ namespace FMRTE_Framework.DataManagment
             Agreements = Load(addresses.Agreement, a => new Agreement(a));
             ClubsDebts = Load(addresses.ClubsDebt, a => new ClubDebt(a));
             TransfInfo = Load(addresses.TransfersInfo, a => new TransferInfo(a));
+            TransferDates = Load(addresses.TransfersDate, a => new TransferDate(a));
+            Awards = Load(addresses.Awards, a => new Award(a));
+            MediaSources = Load(addresses.MediaSource, a => new MediaSource(a));
             Retirements = Load(addresses.RetireDates, a => new Retire(a));
 
             DataLoaded = GameLoadedStatus.Loaded;
@@ -80,6 +87,7 @@ namespace FMRTE_Framework.DataManagment
             List<Staff> staff = new List<Staff>();
             List<Gamer> gamers = new List<Gamer>();
             List<Official> officials = new List<Official>();
+            List<Agent> agents = new List<Agent>();
 
             foreach (int person in RecordAddresses(addresses.Persons))
             {
@@ -106,12 +114,17 @@ namespace FMRTE_Framework.DataManagment
                 {
                     officials.Add(new Official((uint)(person - OfficialOffsets.PersonOffset)));
                 }
+                else if (kind == addresses.AgentValue)
+                {
+                    agents.Add(new Agent((uint)(person - Agent.agentValueOffset)));
+                }
             }
 
             Players = players;
             NonPlayingStaff = staff;
             Gamers = gamers;
             Officials = officials;
+            Agents = agents;
         }
 
         private static List<T> Load<T>(MemoryAddress list, Func<uint, T> create)

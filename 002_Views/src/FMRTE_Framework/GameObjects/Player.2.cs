@@ -97,6 +97,19 @@ namespace FMRTE_Framework.GameObjects
             }
         }
 
+        /// <summary>
+        /// The player's average grades, overall and at the current ability.
+        /// </summary>
+        public short AveGrades
+        {
+            get { return ProcessManager.ReadInt16(MemoryAddress + Constants.PlayerOffsets.AVERAGE_GRADES); }
+        }
+
+        public short CAAveGrades
+        {
+            get { return ProcessManager.ReadInt16(MemoryAddress + Constants.PlayerOffsets.CA_AVERAGE_GRADES); }
+        }
+
         public uint FutureContractAddress
         {
             get { return (uint)ProcessManager.ReadInt32(MemoryAddress + PlayerOffsets.FutureContractAddress); }

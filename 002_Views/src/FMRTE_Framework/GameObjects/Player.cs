@@ -735,7 +735,7 @@ namespace FMRTE_Framework.GameObjects
                 {
                     PlayerStatic stats = new PlayerStatic(this);
                     lastRatingCalculation = Global.IngameDate;                   
-                    _Rating = Scout.getPlayerIntensity(ref stats);
+                    _Rating = Scout.RateThisPlayer(ref stats);
                     stats = null;
                     return _Rating;
                 }
@@ -747,7 +747,7 @@ namespace FMRTE_Framework.GameObjects
                     {
                         PlayerStatic stats = new PlayerStatic(this);
                         lastRatingCalculation = Global.IngameDate;
-                        _Rating = Scout.getPlayerIntensity(ref stats);
+                        _Rating = Scout.RateThisPlayer(ref stats);
                         stats = null;
                         return _Rating;
                     }
@@ -762,7 +762,7 @@ namespace FMRTE_Framework.GameObjects
             // Builds a fresh PlayerStatic on every call; positional ratings are not kept in
             // _Rating.
             PlayerStatic pl = new PlayerStatic(this);
-            return Scout.getPlayerPositionalIntensity(pl, position);
+            return Scout.getPositionalPositionRating(pl, position);
         }
         #endregion
 

@@ -30,6 +30,8 @@ namespace FMRTE_Framework.GameObjects
             // copy.
             CA = player.CA;
             PA = player.PA;
+            AveGrades = player.AveGrades;
+            CAAveGrades = player.CAAveGrades;
             #region GKAttributesInjection
             // All eleven goal keeper values are taken, even for outfield players, so a reset
             // writes back exactly what was read.
@@ -112,6 +114,11 @@ namespace FMRTE_Framework.GameObjects
         /// Players PA
         /// </summary>
         public short PA { get; set; }
+        /// <summary>
+        /// Player's average grades, overall and at the current ability
+        /// </summary>
+        public short AveGrades { get; set; }
+        public short CAAveGrades { get; set; }
         /// <summary>
         /// Player's age
         /// </summary>

@@ -25,6 +25,21 @@ namespace FMRTE_Framework.GameObjects
         }
 
 
+        /// <summary>
+        /// How many familiarity records a team's tactics hold, and how far apart they lie (README,
+        /// "Tables without values").
+        /// </summary>
+        public static int RecordsCount;
+        public static int RecordSize;
+
+        /// <summary>
+        /// The index-th familiarity record of the team tactics at teamTacticsAddress.
+        /// </summary>
+        public static TacticFamiliarity ReadFamiliarity(uint teamTacticsAddress, int index)
+        {
+            return new TacticFamiliarity(teamTacticsAddress, index * RecordSize);
+        }
+
         #region Properties
 
         public byte Formation

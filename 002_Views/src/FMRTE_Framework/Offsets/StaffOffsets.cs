@@ -92,6 +92,11 @@ namespace FMRTE_Framework.Offsets
         public static byte Tendencies = 44;
 
         /// <summary>
+        /// The staff kind byte the club's staff lists read; the project holds no value for it.
+        /// </summary>
+        public static byte StaffType;
+
+        /// <summary>
         /// Restores the initial values. Every field is reassigned, so any earlier version setting
         /// is undone.
         /// </summary>
