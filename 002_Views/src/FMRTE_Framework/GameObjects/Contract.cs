@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using FMRTE_Framework.DataManagment;
 using FMRTE_Framework.Offsets;
 
@@ -98,6 +99,119 @@ namespace FMRTE_Framework.GameObjects
             get { return ProcessManager.ReadInt32(MemoryAddress + ContractOffsets.Wage); }
             set { ProcessManager.WriteInt32(value, MemoryAddress + ContractOffsets.Wage); }
         }
+
+        public int WagePerWeek
+        {
+            get { return Wage; }
+            set { Wage = value; }
+        }
+
+        public int Wages
+        {
+            get { return Wage; }
+            set { Wage = value; }
+        }
+
+        public int Value
+        {
+            get { return ValueConverter.FromGameValue(ProcessManager.ReadInt32(MemoryAddress + ContractOffsets.Value), true); }
+            set { ProcessManager.WriteInt32(ValueConverter.ToGameValue(value, true), MemoryAddress + ContractOffsets.Value); }
+        }
+
+        public byte ContractType
+        {
+            get { return ProcessManager.ReadByte(MemoryAddress + ContractOffsets.ContractType); }
+            set { ProcessManager.WriteByte(value, MemoryAddress + ContractOffsets.ContractType); }
+        }
+
+        public TeamStatus TeamStatus
+        {
+            get { return (TeamStatus)ProcessManager.ReadSByte(MemoryAddress + ContractOffsets.TeamStatus); }
+            set { ProcessManager.WriteSByte((sbyte)value, MemoryAddress + ContractOffsets.TeamStatus); }
+        }
+
+        /// <summary>
+        /// The address the game knows the contracted person by.
+        /// </summary>
+        public int PersonPointer
+        {
+            get { return ProcessManager.ReadInt32(MemoryAddress + ContractOffsets.PersonPointer); }
+            set { ProcessManager.WriteInt32(value, MemoryAddress + ContractOffsets.PersonPointer); }
+        }
+
+        public byte Happiness
+        {
+            get { return ProcessManager.ReadByte(MemoryAddress + ContractOffsets.Happiness); }
+            set { ProcessManager.WriteByte(value, MemoryAddress + ContractOffsets.Happiness); }
+        }
+
+        public byte NumberOfUnhappinessMotives
+        {
+            get { return ProcessManager.ReadByte(MemoryAddress + ContractOffsets.NumberOfUnhappinessMotives); }
+            set { ProcessManager.WriteByte(value, MemoryAddress + ContractOffsets.NumberOfUnhappinessMotives); }
+        }
+
+        #region Clauses and bonuses
+
+        /// <summary>
+        /// A game list (first, past-the-last and room pointers) of clause or bonus records.
+        /// </summary>
+        private int ListCount(int listOffset, int recordSize)
+        {
+            return FMRTE_Framework.Memory.ReadArrayCount(MemoryAddress + listOffset, recordSize);
+        }
+
+        private List<T> ListRecords<T>(int listOffset, int recordSize, Func<uint, T> create)
+        {
+            List<T> records = new List<T>();
+            uint first = (uint)ProcessManager.ReadInt32(MemoryAddress + listOffset);
+            int count = recordSize > 0 ? ListCount(listOffset, recordSize) : 0;
+            for (int i = 0; i < count; i++)
+                records.Add(create((uint)(first + i * recordSize)));
+            return records;
+        }
+
+        public int NumberOfClausules
+        {
+            get { return ContractOffsets.ClausuleSize > 0 ? ListCount(ContractOffsets.Clausules, ContractOffsets.ClausuleSize) : 0; }
+        }
+
+        /// <summary>
+        /// How many clauses the list has room for.
+        /// </summary>
+        public int MaxClausules
+        {
+            get { return ContractOffsets.ClausuleSize > 0 ? FMRTE_Framework.Memory.ReadArrayCapacity(MemoryAddress + ContractOffsets.Clausules, ContractOffsets.ClausuleSize) : 0; }
+        }
+
+        public List<Clausule> Clausules
+        {
+            get { return ListRecords(ContractOffsets.Clausules, ContractOffsets.ClausuleSize, a => new Clausule(a)); }
+        }
+
+        /// <summary>
+        /// Takes the next clause of the list's room; null when the list is full.
+        /// </summary>
+        public Clausule AddNewClausule()
+        {
+            int count = NumberOfClausules;
+            if (count >= MaxClausules)
+                return null;
+            FMRTE_Framework.Memory.WriteArrayCount(MemoryAddress + ContractOffsets.Clausules, count + 1, ContractOffsets.ClausuleSize);
+            return Clausules[count];
+        }
+
+        public int NumberOfBonus
+        {
+            get { return ContractOffsets.BonusSize > 0 ? ListCount(ContractOffsets.Bonus, ContractOffsets.BonusSize) : 0; }
+        }
+
+        public List<Bonus> Bonus
+        {
+            get { return ListRecords(ContractOffsets.Bonus, ContractOffsets.BonusSize, a => new Bonus(a)); }
+        }
+
+        #endregion
 
         public sbyte SquadNumber
         {

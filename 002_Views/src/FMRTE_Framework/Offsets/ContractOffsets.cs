@@ -20,5 +20,15 @@ namespace FMRTE_Framework.Offsets
         public static int Wage;
         public static int SquadNumber;
         public static int CurrentInformation;
+        public static int Value;
+        public static int ContractType;
+        public static int TeamStatus;
+        public static int PersonPointer;
+        public static int Happiness;
+        public static int NumberOfUnhappinessMotives;
+        public static int Clausules;
+        public static int ClausuleSize;
+        public static int Bonus;
+        public static int BonusSize;
     }
 }
