@@ -144,6 +144,18 @@ namespace FMRTE_Framework.GameObjects
             return nameAddress == 0 ? string.Empty : new PersonName((uint)nameAddress).Name;
         }
 
+        public string SearchableNames
+        {
+            get
+            {
+                // With an empty nickname the result has two spaces, e.g. "Ann", "", "Lee" gives
+                // "Ann  Lee".
+                string[] search = { FirstName, " ", Nickname, " ", LastName };
+
+                return String.Concat(search);
+            }
+        }
+
         /// <summary>
         /// The nickname when there is one, else first and last name.
         /// </summary>

@@ -60,11 +60,6 @@ namespace FMRTE_Framework.GameObjects
             get { return DisplayedName; }
         }
 
-        public string SearchableNames
-        {
-            get { return string.Concat(FirstName, " ", Nickname, " ", LastName); }
-        }
-
         public short Fitness
         {
             get { return MatchSharpness; }

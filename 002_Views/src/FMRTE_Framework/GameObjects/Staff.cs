@@ -27,18 +27,6 @@ namespace FMRTE_Framework.GameObjects
 		}
 
 
-		public string SearchableNames
-		{
-			get
-			{
-				// With an empty nickname the result has two spaces, e.g. "Ann", "", "Lee" gives
-				// "Ann  Lee".
-				string[] search = { FirstName, " ", Nickname, " ", LastName };
-
-				return String.Concat(search);
-			}
-		}
-
 		public virtual uint ManagerAddress
 		{
 			get
