@@ -226,6 +226,18 @@ namespace FMRTE_Framework.GameObjects
 		}
 
 		/// <summary>
+		/// The club's logo file in the logo folder (clubs\ID\logo.png), null when none is there.
+		/// </summary>
+		public string TeamLogoImage
+		{
+			get
+			{
+				string logo = Path.Combine(Constants.ClubLogosFolder ?? string.Empty, "clubs", ID.ToString(), "logo.png");
+				return File.Exists(logo) ? logo : null;
+			}
+		}
+
+		/// <summary>
 		/// function to write or remove the club logo data in the club's logo folder
 		/// </summary>
 		/// <param name="filepath">base folder</param>

@@ -6,9 +6,13 @@ using FMRTE_Framework.Offsets;
 
 namespace FMRTE_Framework.GameObjects
 {
-    using BytecodeEncryptor;
     internal sealed class City : BaseObject
     {
+        /// <summary>
+        /// Stands for "no city": the record at address 0.
+        /// </summary>
+        public static readonly City Default = new City(0);
+
         public City(UInt32 uniqueID)
             : base(uniqueID)
         { }

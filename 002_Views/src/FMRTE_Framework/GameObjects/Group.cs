@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using FMRTE_Framework.Engine;
 using FMRTE_Framework.Converters;
+using FMRTE_Framework.Offsets;
 
 namespace FMRTE_Framework.GameObjects
 {
@@ -57,7 +57,7 @@ namespace FMRTE_Framework.GameObjects
         public uint TeamAddress
         {
             get { return Reader.ReadUInt(Translator.TranslateAddress(Address + 4)); }
-            set { Reader.WriteInt(value, Translator.TranslateAddress(Address + 4)); }
+            set { Reader.WriteInt((int)value, Translator.TranslateAddress(Address + 4)); }
         }
 
         public Team Team
@@ -166,6 +166,14 @@ namespace FMRTE_Framework.GameObjects
             get { return _numberOfTeams == 255 ? Reader.ReadByte(Translator.TranslateAddress(Address - 4)) : _numberOfTeams; }
         }
 
+        /// <summary>
+        /// The record holds a pointer to the group's name at LeagueOffsets.GroupName.
+        /// </summary>
+        public string Name
+        {
+            get { return Reader.ReadString(Translator.TranslateAddress(Address + (uint)LeagueOffsets.GroupName), true); }
+        }
+
         public List<Standing> Standings
         {
             get
@@ -201,6 +209,11 @@ namespace FMRTE_Framework.GameObjects
 
     internal sealed class LocalRegion : BaseObject
     {
+        /// <summary>
+        /// Stands for "no localregion": the record at address 0.
+        /// </summary>
+        public static readonly LocalRegion Default = new LocalRegion(0);
+
         public LocalRegion(uint address)
             : base(address)
         {
@@ -295,7 +308,7 @@ namespace FMRTE_Framework.GameObjects
                 var numLanguages = Reader.ReadByte(Translator.TranslateAddress(Address + 20 + 4));
                 if (numLanguages < 10)
                 {
-                    Reader.WriteInt(value.Address, Translator.TranslateAddress(addr));
+                    Reader.WriteInt((int)value.Address, Translator.TranslateAddress(addr));
                 }
             }
         }
@@ -311,7 +324,7 @@ namespace FMRTE_Framework.GameObjects
             {
                 // Assigning null leaves the stored nation untouched.
                 if (value != null)
-                    Reader.WriteInt(value.Address, Translator.TranslateAddress(Address + 16));
+                    Reader.WriteInt((int)value.Address, Translator.TranslateAddress(Address + 16));
             }
         }
 

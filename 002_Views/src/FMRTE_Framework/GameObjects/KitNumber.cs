@@ -1,7 +1,8 @@
 namespace FMRTE_Framework.GameObjects
 {
     /// <summary>
-    /// Implicit values 0 to 5, so reordering members changes their numbers.
+    /// Implicit values 0 to 9, so reordering members changes their numbers. The last four are the
+    /// number styles KitAndColours.KitNumber reads.
     /// </summary>
     public enum KitNumber
     {
@@ -10,6 +11,10 @@ namespace FMRTE_Framework.GameObjects
         ThirdKit,
         GK_HomeKit,
         GK_AwayKit,
-        GK_ThirdKit
+        GK_ThirdKit,
+        NameOnlyArcs,
+        NameOnlyPlain,
+        NumberAndName,
+        NumberOnly
     }
 }

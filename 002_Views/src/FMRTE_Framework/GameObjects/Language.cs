@@ -1,9 +1,9 @@
 using System.Linq;
 using System.Text;
-using FMRTE_Framework.Generic;
 using System.Windows;
 using log4net;
-using KnowledgeConstants;
+using FMRTE_Framework.Converters;
+using FMRTE_Framework.Offsets;
 
 
 namespace FMRTE_Framework.GameObjects
@@ -16,21 +16,21 @@ namespace FMRTE_Framework.GameObjects
 
         public int ID
         {
-            get { return FM.Reader.ReadInt32(Offset + C.LANGUAGE_U32_ID); }
+            get { return FM.Reader.ReadInt32(Offset + LanguageOffsets.ID); }
             // Writes go straight into the running game's memory.
-            set { FM.Writer.Write(value, Offset + C.LANGUAGE_U32_ID); }
+            set { FM.Writer.Write(value, Offset + LanguageOffsets.ID); }
         }
 
 
         public int RowID
         {
-            get { return FM.Reader.ReadInt32(Offset + C.languages_U32_ROWID); }
+            get { return FM.Reader.ReadInt32(Offset + LanguageOffsets.RowID); }
         }
 
         public string Name
         {
-            // The name is reached through a pointer and cut to the name length limit.
-            get { return FMRTE.GetString(FM.Reader.ReadUInt32(Offset + C.LANGUAGE_U32_LPSZNAME), FM.Params.StringLimits.Name); }
+            // The name is reached through a pointer.
+            get { return Memory.ReadString(Offset + LanguageOffsets.Name, true); }
         }
 
         public string SearchableNames
@@ -42,7 +42,7 @@ namespace FMRTE_Framework.GameObjects
                 if (string.IsNullOrEmpty(_searchableNames))
                 {
                     _searchableNames = this.ToString();  //New comma separated string containing:  Name
-                    _searchableNames = FMRTE.RemoveAccents(_searchableNames);
+                    _searchableNames = _searchableNames.RemoveDiacritics();
                 }
                 return _searchableNames;
             }
@@ -50,14 +50,14 @@ namespace FMRTE_Framework.GameObjects
 
         public byte Influence
         {
-            get { return FM.Reader.ReadByte(Offset + C.LANGUAGE_U8_BINFLUENCE); }
-            set { FM.Writer.Write(value, Offset + C.LANGUAGE_U8_BINFLUENCE); }
+            get { return FM.Reader.ReadByte(Offset + LanguageOffsets.Influence); }
+            set { FM.Writer.Write(value, Offset + LanguageOffsets.Influence); }
         }
 
         public byte Difficulty
         {
-            get { return FM.Reader.ReadByte(Offset + C.LANGUAGE_U8_BDIFFICULTY); }
-            set { FM.Writer.Write(value, Offset + C.LANGUAGE_U8_BDIFFICULTY); }
+            get { return FM.Reader.ReadByte(Offset + LanguageOffsets.Difficulty); }
+            set { FM.Writer.Write(value, Offset + LanguageOffsets.Difficulty); }
         }
 
         public override string ToString()

@@ -11,6 +11,21 @@ namespace FMRTE_Framework.GameObjects
             return fallback;
         }
     }
+
+    /// <summary>
+    /// Texts of the game's database (stadium names), read where a record points.
+    /// </summary>
+    internal static class LanguageManager
+    {
+        /// <summary>
+        /// The text at address. The flag tells text layouts of other game builds apart; the
+        /// supported builds store every text one way.
+        /// </summary>
+        public static string GetDBString(uint address, bool flag = false)
+        {
+            return Memory.ReadString(address, false);
+        }
+    }
 }
 
 namespace FMRTE_Framework.GameObjects.GameConstants

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using FMRTE_Framework.Utilities;
+using FMRTE_Framework.DataManagment;
 using FMRTE_Framework.Offsets;
 
 namespace FMRTE_Framework.GameObjects
@@ -565,9 +565,24 @@ namespace FMRTE_Framework.GameObjects
             }
         }
 
+        public int X { get { return Int(offset + CountryOffsets.X); } }
+        public int Y { get { return Int(offset + CountryOffsets.Y); } }
+        public int Z { get { return Int(offset + CountryOffsets.Z); } }
+
         public override string ToString()
         {
             return Name;
         }
+
+        // The nation's own reads and writes: one call reads the field, and a second argument
+        // writes it.
+        private static byte Byte(long address) { return ProcessManager.ReadByte(address); }
+        private static void Byte(long address, byte value) { ProcessManager.WriteByte(value, address); }
+        private static sbyte SByte(long address) { return ProcessManager.ReadSByte(address); }
+        private static void SByte(long address, sbyte value) { ProcessManager.WriteSByte(value, address); }
+        private static short Int16(long address) { return ProcessManager.ReadInt16(address); }
+        private static void Int16(long address, short value) { ProcessManager.WriteInt16(value, address); }
+        private static int Int(long address) { return ProcessManager.ReadInt32(address); }
+        private static void Int(long address, int value) { ProcessManager.WriteInt32(value, address); }
     }
 }

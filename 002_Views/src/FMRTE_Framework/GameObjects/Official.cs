@@ -143,15 +143,15 @@ namespace FMRTE_Framework.GameObjects
                 // An empty string also counts as not cached, so a name that really is empty is
                 // read from game memory again on every access.
                 if (string.IsNullOrEmpty(_firstName))
-                    _firstName = FirstNameStructure.Text;
+                    _firstName = FirstNameStructure.Name;
                 return _firstName;
             }
             set
             {
-                FirstNameStructure.Text = value;
+                FirstNameStructure.Name = value;
                 // Reading back after the write keeps the cache equal to what the structure holds
                 // rather than to the value passed in.
-                _firstName = FirstNameStructure.Text;
+                _firstName = FirstNameStructure.Name;
                 _searchableNames = string.Empty;
             }
         }
@@ -160,13 +160,13 @@ namespace FMRTE_Framework.GameObjects
             get
             {
                 if (string.IsNullOrEmpty(_lastName))
-                    _lastName = LastNameStructure.Text;
+                    _lastName = LastNameStructure.Name;
                 return _lastName;
             }
             set
             {
-                LastNameStructure.Text = value;
-                _lastName = LastNameStructure.Text;
+                LastNameStructure.Name = value;
+                _lastName = LastNameStructure.Name;
                 _searchableNames = string.Empty;
             }
         }
@@ -175,13 +175,13 @@ namespace FMRTE_Framework.GameObjects
             get
             {
                 if (string.IsNullOrEmpty(_commonName))
-                    _commonName = CommonNameStructure.Text;
+                    _commonName = CommonNameStructure.Name;
                 return _commonName;
             }
             set
             {
-                CommonNameStructure.Text = value;
-                _commonName = CommonNameStructure.Text;
+                CommonNameStructure.Name = value;
+                _commonName = CommonNameStructure.Name;
                 _searchableNames = string.Empty;
             }
         }
@@ -208,12 +208,12 @@ namespace FMRTE_Framework.GameObjects
         public int CA
         {
             get { return Memory.ReadShort(BaseAddress + Hex.CurrentAbilityOffset);}
-            set { Memory.WriteShort(value, BaseAddress + Hex.CurrentAbilityOffset); }
+            set { Memory.WriteShort((short)value, BaseAddress + Hex.CurrentAbilityOffset); }
         }
         public int PA
         {
             get { return Memory.ReadShort(BaseAddress + Hex.PotentialAbilityOffset); }
-            set { Memory.WriteShort(value, BaseAddress + Hex.PotentialAbilityOffset); }
+            set { Memory.WriteShort((short)value, BaseAddress + Hex.PotentialAbilityOffset); }
         }
         public short Reputation
         {

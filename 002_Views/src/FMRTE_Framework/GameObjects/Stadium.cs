@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using FM08LiveEditor;
 using FMRTE_Framework.Converters;
 using FMRTE_Framework.Offsets;
 using System.Windows.Media;

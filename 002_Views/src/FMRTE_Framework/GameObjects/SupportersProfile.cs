@@ -1,8 +1,4 @@
 using System;
-using FMRTE_Framework.Utils.Types;
-using FMRTE_Framework.Utils;
-using FMRTE_Framework.Game_Database;
-using FMRTE_Framework.Memory;
 
 namespace FMRTE_Framework.GameObjects
 {

@@ -65,10 +65,10 @@ namespace FMRTE_Framework.GameObjects
                 // A new list is built on every read, always ordered winter, spring, summer,
                 // autumn, so index 0 is winter.
                 List<Season> result = new List<Season>();
-                result.Add(new Season(_offset + GameAddresses.Weather_Seasons_Winter, SeasonType.WINTER));
-                result.Add(new Season(_offset + GameAddresses.Weather_Seasons_Spring, SeasonType.SPRING));
-                result.Add(new Season(_offset + GameAddresses.Weather_Seasons_Sumer, SeasonType.SUMMER));
-                result.Add(new Season(_offset + GameAddresses.Weather_Seasons_Autumn, SeasonType.AUTUMN));
+                result.Add(new Season(_offset + GameAddresses.Weather_Seasons_Winter, SeasonType.Winter));
+                result.Add(new Season(_offset + GameAddresses.Weather_Seasons_Spring, SeasonType.Spring));
+                result.Add(new Season(_offset + GameAddresses.Weather_Seasons_Sumer, SeasonType.Summer));
+                result.Add(new Season(_offset + GameAddresses.Weather_Seasons_Autumn, SeasonType.Autumn));
 
                 return result;
             }

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using FMRTE_Framework.Converters;
+using FMRTE_Framework.Offsets;
 
 namespace FMRTE_Framework.GameObjects
 {
@@ -15,6 +17,13 @@ namespace FMRTE_Framework.GameObjects
         /// SearchableNames keeps a value.
         /// </summary>
         public MediaSource(uint ptrOffset) : base(ptrOffset) { }
+
+        private uint BasePointer { get { return wMemberOffset; } }
+
+        /// <summary>
+        /// Opens the scope and style after the name in ToString, which closes it.
+        /// </summary>
+        internal const string Delimiter = " (";
 
         /// <summary>
         /// Validate that this object is set and valid
@@ -104,7 +113,7 @@ namespace FMRTE_Framework.GameObjects
                 if (String.IsNullOrEmpty(_searchableNames))
                 {
                     _searchableNames = this.Name;
-                    _searchableNames = FMRTE_Framework.Utilities.GetSearchableString(_searchableNames);
+                    _searchableNames = _searchableNames.RemoveDiacritics();
                 }
                 return _searchableNames;
             }
@@ -371,7 +380,7 @@ namespace FMRTE_Framework.GameObjects
 		{
 			// This produces the name, the delimiter, the scope and style member names separated by
 			// a space, and then a closing ")".
-			return string.Concat(this.Name, Helpers.Delimiter, this.Scope, " ", this.Style, ")"); 
+			return string.Concat(this.Name, MediaSource.Delimiter, this.Scope, " ", this.Style, ")"); 
 		}
 	}
 
@@ -381,6 +390,8 @@ namespace FMRTE_Framework.GameObjects
     internal sealed class MediaType : BaseObject
     {
         public MediaType(uint ptrOffset) : base(ptrOffset) { }
+
+        private uint BasePointer { get { return wMemberOffset; } }
 
         public MediaTypes Type
         {
@@ -412,6 +423,8 @@ namespace FMRTE_Framework.GameObjects
     internal sealed class MediaClub : BaseObject
     {
         public MediaClub(uint ptrOffset) : base(ptrOffset) { }
+
+        private uint BasePointer { get { return wMemberOffset; } }
 
         /// <summary>
         /// Club referred to by this entry (stored by the club's ID2)
@@ -457,7 +470,7 @@ namespace FMRTE_Framework.GameObjects
             // When the string at this offset is empty, only the club's own text is returned,
             // without a delimiter.
             if (String.IsNullOrEmpty(URL)) return this.Club.ToString();
-            else return String.Concat(this.Club.ToString(), Helpers.Delimiter, this.URL);
+            else return String.Concat(this.Club.ToString(), MediaSource.Delimiter, this.URL);
         }
     }
 }

@@ -25,6 +25,7 @@ namespace FMRTE_Framework.Offsets
         public static int YouthRating;
         public static int ForgeinManagerLikelihood;
         public static int FaFinancialPower;
+        public static int X, Y, Z;
 
         public static class Kits { public static int Offset, NumberOfKits, Length; }
         public static class Languages { public static int Offset, Length; }

@@ -6,15 +6,15 @@ namespace FMRTE_Framework.Offsets
     /// </summary>
     public sealed class KitAndColoursOffsets
     {
-        public static int ForeRGB;
-        public static int BackRGB;
-        public static int OutlineRGB;
-        public static int NumberRGB;
-        public static int NumOutlineRGB;
-        public static int Type;
-        public static int Style;
-        public static int NumStyle;
-        public static int PlayerType;
+        public static uint ForeRGB;
+        public static uint BackRGB;
+        public static uint OutlineRGB;
+        public static uint NumberRGB;
+        public static uint NumOutlineRGB;
+        public static uint Type;
+        public static uint Style;
+        public static uint NumStyle;
+        public static uint PlayerType;
 
         public static void setDefaultValues() { }
         public static void setFM_10_2_0() { }

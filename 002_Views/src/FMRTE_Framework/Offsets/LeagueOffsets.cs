@@ -44,7 +44,7 @@ namespace FMRTE_Framework.Offsets {
         public static int BackgroundColor_OFFSET, ForegroundColor_OFFSET, TrimColor_OFFSET, WinterBallColor_OFFSET, StartDate_OFFSET, EndDate_OFFSET, ExtraPrize_OFFSET;
         public static int DefaultContinent, DefaultNation, DefaultForeignCountry, DefaultNbrDays, LengthDays, DefaulOffsetDays, OffsetMultiplier, DefaultLevelInDay;
         public static int DefaultGroupNumber, DefaultYear_M_20, DefaultMonth, DefaultDay, DefaultNumberPrize_M_1, DefaultNullLength, DefaultIndexPrize, DefaultOffsetMultiplierBall, DefaultNewNumber;
-        public static int InternationalFriendliesID, InternationalCompetitionsID, NumberOfDayInSeason, MAX_NUMBER_OF_STAGE, MaxGroupId, DefaultIdExtraPrize, ExtraPrizeFlag;
+        public static int GroupName, InternationalFriendliesID, InternationalCompetitionsID, NumberOfDayInSeason, MAX_NUMBER_OF_STAGE, MaxGroupId, DefaultIdExtraPrize, ExtraPrizeFlag;
         public static bool IsMultiIterration;
 
 

@@ -3,6 +3,11 @@ namespace FMRTE_Framework.Offsets
     public sealed class LanguageOffsets
     {
         public static byte ID = 20, Name = 28, Influence = 40, Difficulty = 41;
+
+        /// <summary>
+        /// No version in the tree gives its value, so it stays 0.
+        /// </summary>
+        public static byte RowID;
     }
 
     public sealed class LanguageKnowledgeOffsets

@@ -7,31 +7,31 @@ namespace FMRTE_Framework.Offsets
     /// </summary>
     public sealed class WeatherOffsets
     {
-        public static int Weather_ID;
-        public static int Weather_ID_2;
-        public static int Weather_RowID;
-        public static int Weather_Name;
-        public static int Weather_Seasons_Winter;
-        public static int Weather_Seasons_Spring;
-        public static int Weather_Seasons_Sumer;
-        public static int Weather_Seasons_Autumn;
-        public static int Season_StartDay_Offset;
-        public static int Wind_Calm_Offset;
-        public static int Wind_Breez_Offset;
-        public static int Wind_Gusty_Offset;
-        public static int Wind_Strong_Offset;
-        public static int Wind_Gale_Offset;
-        public static int Freezing;
-        public static int Cold;
-        public static int Mild;
-        public static int Fine;
-        public static int Warm;
-        public static int Hot;
-        public static int VeryHot;
-        public static int Dry;
-        public static int Wet;
-        public static int Drizzle;
-        public static int Shower;
-        public static int DownPour;
+        public static uint Weather_ID;
+        public static uint Weather_ID_2;
+        public static uint Weather_RowID;
+        public static uint Weather_Name;
+        public static uint Weather_Seasons_Winter;
+        public static uint Weather_Seasons_Spring;
+        public static uint Weather_Seasons_Sumer;
+        public static uint Weather_Seasons_Autumn;
+        public static uint Season_StartDay_Offset;
+        public static uint Wind_Calm_Offset;
+        public static uint Wind_Breez_Offset;
+        public static uint Wind_Gusty_Offset;
+        public static uint Wind_Strong_Offset;
+        public static uint Wind_Gale_Offset;
+        public static uint Freezing;
+        public static uint Cold;
+        public static uint Mild;
+        public static uint Fine;
+        public static uint Warm;
+        public static uint Hot;
+        public static uint VeryHot;
+        public static uint Dry;
+        public static uint Wet;
+        public static uint Drizzle;
+        public static uint Shower;
+        public static uint DownPour;
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using FMRTE_Framework.Converters;
 using FMRTE_Framework.Offsets;
+using VersionFlags = FMRTE_Framework.GameObjects.ConstantTable;
 namespace FMRTE_Framework.GameObjects
 {
 	/// <summary>

@@ -36,9 +36,9 @@ namespace FMRTE_Framework.GameObjects
 
             else
             {
-                int lType = this.Game.RAMHandler.IntFromPtr(this.BaseAddress + 0x9E58);
-                int lLong = this.Game.RAMHandler.IntFromPtr(this.BaseAddress + 0x9E58 + 0x21AF8);
-                int lLat = this.Game.RAMHandler.IntFromPtr(this.BaseAddress + 0x9E58 - 0x21AA8);
+                int lType = Game.RAMHandler.IntFromPtr(this.BaseAddress + 0x9E58);
+                int lLong = Game.RAMHandler.IntFromPtr(this.BaseAddress + 0x9E58 + 0x21AF8);
+                int lLat = Game.RAMHandler.IntFromPtr(this.BaseAddress + 0x9E58 - 0x21AA8);
                 // The record is hidden when the word at 0x9E58 equals one of two known values, or
                 // when it and its two neighbours, 0x21AF8 above and 0x21AA8 below, hold the same
                 // value.
@@ -66,6 +66,11 @@ namespace FMRTE_Framework.GameObjects
 			}
 		}
 
+        /// <summary>
+        /// The day the agent's birth date is counted from.
+        /// </summary>
+        private static DateTime BaseDate { get { return AgentOffsets.BaseDate; } }
+
 		public UInt32 PersonMemoryAddress
 		{
 			get { return BaseAddress + AgentOffsets.AddressUsedInGame; }
@@ -73,28 +78,28 @@ namespace FMRTE_Framework.GameObjects
 
         public UInt32 FirstNameAddress
         {
-            get { return this.Game.RAMHandler.AddressFromPtr(BaseAddress + AgentOffsets.FirstName); }
+            get { return Game.RAMHandler.AddressFromPtr(BaseAddress + AgentOffsets.FirstName); }
             // Repointing the name clears the cached string, so the next read follows the new
             // pointer.
-            set { this.Game.RAMHandler.AddressToPtr(value, BaseAddress + AgentOffsets.FirstName); _firstName = string.Empty; }
+            set { Game.RAMHandler.AddressToPtr(value, BaseAddress + AgentOffsets.FirstName); _firstName = string.Empty; }
         }
 
         public UInt32 LastNameAddress
         {
-            get { return this.Game.RAMHandler.AddressFromPtr(BaseAddress + AgentOffsets.LastName); }
-            set { this.Game.RAMHandler.AddressToPtr(value, BaseAddress + AgentOffsets.LastName); _lastName = string.Empty; }
+            get { return Game.RAMHandler.AddressFromPtr(BaseAddress + AgentOffsets.LastName); }
+            set { Game.RAMHandler.AddressToPtr(value, BaseAddress + AgentOffsets.LastName); _lastName = string.Empty; }
         }
         public UInt32 CommonNameAddress
         {
-            get { return this.Game.RAMHandler.AddressFromPtr(BaseAddress + AgentOffsets.Nickname); }
-            set { this.Game.RAMHandler.AddressToPtr(value, BaseAddress + AgentOffsets.Nickname); _commonName = string.Empty; }
+            get { return Game.RAMHandler.AddressFromPtr(BaseAddress + AgentOffsets.Nickname); }
+            set { Game.RAMHandler.AddressToPtr(value, BaseAddress + AgentOffsets.Nickname); _commonName = string.Empty; }
         }
 
 		public override Int32 ID
 		{
 			get	
 			{ 
-				return this.Game.RAMHandler.IntFromPtr(BaseAddress + AgentOffsets.Id);
+				return Game.RAMHandler.IntFromPtr(BaseAddress + AgentOffsets.Id);
 			}
 		}
 
@@ -110,17 +115,17 @@ namespace FMRTE_Framework.GameObjects
 
         internal PersonName FirstNameStructure
         {
-            get { return this.Game.RAMHandler.StructForAddress<PersonName>(this.FirstNameAddress); }
+            get { return new PersonName(this.FirstNameAddress); }
         }
 
         internal PersonName LastNameStructure
         {
-            get { return this.Game.RAMHandler.StructForAddress<PersonName>(this.LastNameAddress); }
+            get { return new PersonName(this.LastNameAddress); }
         }
 
         internal PersonName CommonNameStructure
         {
-            get { return this.Game.RAMHandler.StructForAddress<PersonName>(this.CommonNameAddress); }
+            get { return new PersonName(this.CommonNameAddress); }
         }
 
         public string FirstName
@@ -129,7 +134,7 @@ namespace FMRTE_Framework.GameObjects
             {
                 // An empty cache means not loaded, so a name that is empty in memory is read again
                 // on every access.
-                if (string.IsNullOrEmpty(_firstName)) _firstName = this.FirstNameStructure.Value;
+                if (string.IsNullOrEmpty(_firstName)) _firstName = this.FirstNameStructure.Name;
                 return _firstName;
             }
             set
@@ -137,8 +142,8 @@ namespace FMRTE_Framework.GameObjects
                 // The write goes through one structure read, and the next line re-reads a fresh
                 // one. The cache then holds what memory actually stores rather than the requested
                 // string.
-                this.FirstNameStructure.Value = value;
-                _firstName = this.FirstNameStructure.Value; _searchableNames = string.Empty;
+                this.FirstNameStructure.Name = value;
+                _firstName = this.FirstNameStructure.Name; _searchableNames = string.Empty;
             }
         }
 
@@ -146,13 +151,13 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                if (string.IsNullOrEmpty(_lastName)) _lastName = this.LastNameStructure.Value;
+                if (string.IsNullOrEmpty(_lastName)) _lastName = this.LastNameStructure.Name;
                 return _lastName;
             }
             set
             {
-                this.LastNameStructure.Value = value;
-                _lastName = this.LastNameStructure.Value; _searchableNames = string.Empty;
+                this.LastNameStructure.Name = value;
+                _lastName = this.LastNameStructure.Name; _searchableNames = string.Empty;
             }
         }
 
@@ -160,22 +165,22 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                if (string.IsNullOrEmpty(_commonName)) _commonName = this.CommonNameStructure.Value;
+                if (string.IsNullOrEmpty(_commonName)) _commonName = this.CommonNameStructure.Name;
                 return _commonName;
             }
             set
             {
-                this.CommonNameStructure.Value = value;
-                _commonName = this.CommonNameStructure.Value; _searchableNames = string.Empty;
+                this.CommonNameStructure.Name = value;
+                _commonName = this.CommonNameStructure.Name; _searchableNames = string.Empty;
             }
         }
 
         public DateTime Born
         {
             // Stored as a day count from BaseDate. A stored 10 means BaseDate plus 10 days.
-            get { return BaseDate + TimeSpan.FromDays(this.Game.RAMHandler.IntFromPtr(BaseAddress + AgentOffsets.Born)); }
+            get { return BaseDate + TimeSpan.FromDays(Game.RAMHandler.IntFromPtr(BaseAddress + AgentOffsets.Born)); }
             // The cast drops any fractional day, so only the date part survives.
-            set { this.Game.RAMHandler.IntToPtr((int)(value - BaseDate).TotalDays, this.BaseAddress + AgentOffsets.Born); }
+            set { Game.RAMHandler.IntToPtr((int)(value - BaseDate).TotalDays, this.BaseAddress + AgentOffsets.Born); }
         }
 
         public int Age
@@ -186,8 +191,8 @@ namespace FMRTE_Framework.GameObjects
 
         private UInt32 NationalityAddress
 		{
-            get { return this.Game.RAMHandler.AddressFromPtr(BaseAddress + AgentOffsets.Nationality); }
-            set { this.Game.RAMHandler.AddressToPtr(value, this.BaseAddress + AgentOffsets.Nationality); }
+            get { return Game.RAMHandler.AddressFromPtr(BaseAddress + AgentOffsets.Nationality); }
+            set { Game.RAMHandler.AddressToPtr(value, this.BaseAddress + AgentOffsets.Nationality); }
 		}
 		public Nation Nation
 		{
@@ -198,8 +203,8 @@ namespace FMRTE_Framework.GameObjects
 
         private UInt32 BasedAddress
         {
-            get { return this.Game.RAMHandler.AddressFromPtr(BaseAddress + AgentOffsets.Based); }
-            set { this.Game.RAMHandler.AddressToPtr(value, this.BaseAddress + AgentOffsets.Based); }
+            get { return Game.RAMHandler.AddressFromPtr(BaseAddress + AgentOffsets.Based); }
+            set { Game.RAMHandler.AddressToPtr(value, this.BaseAddress + AgentOffsets.Based); }
         }
         public Nation Based
         {
@@ -214,20 +219,20 @@ namespace FMRTE_Framework.GameObjects
 
 		public SByte Patience
 		{
-			get { return this.Game.RAMHandler.sbyteFromPtr(BaseAddress + AgentOffsets.Patience); } 
-			set { this.Game.RAMHandler.sbyteToPtr(value, this.BaseAddress + AgentOffsets.Patience); }
+			get { return Game.RAMHandler.sbyteFromPtr(BaseAddress + AgentOffsets.Patience); } 
+			set { Game.RAMHandler.sbyteToPtr(value, this.BaseAddress + AgentOffsets.Patience); }
 		}
 
         public SByte AgentFeeDemands
         {
-            get { return this.Game.RAMHandler.sbyteFromPtr(BaseAddress + AgentOffsets.AgentFeeDemands); }
-            set { this.Game.RAMHandler.sbyteToPtr(value, this.BaseAddress + AgentOffsets.AgentFeeDemands); }
+            get { return Game.RAMHandler.sbyteFromPtr(BaseAddress + AgentOffsets.AgentFeeDemands); }
+            set { Game.RAMHandler.sbyteToPtr(value, this.BaseAddress + AgentOffsets.AgentFeeDemands); }
         }
 
         public SByte WillingnessToToutPlayers
         {
-            get { return this.Game.RAMHandler.sbyteFromPtr(BaseAddress + AgentOffsets.WillingnessToToutPlayers); }
-            set { this.Game.RAMHandler.sbyteToPtr(value, this.BaseAddress + AgentOffsets.WillingnessToToutPlayers); }
+            get { return Game.RAMHandler.sbyteFromPtr(BaseAddress + AgentOffsets.WillingnessToToutPlayers); }
+            set { Game.RAMHandler.sbyteToPtr(value, this.BaseAddress + AgentOffsets.WillingnessToToutPlayers); }
         }
 
         public Byte NumberOfClients
@@ -236,7 +241,7 @@ namespace FMRTE_Framework.GameObjects
             {
                 // The count sits 4 bytes past the client list pointer. The Byte cast keeps only
                 // the low 8 bits, so 300 would read as 44.
-                return (Byte)(this.Game.RAMHandler.IntFromPtr(this.BaseAddress + AgentOffsets.ClientList, 4));
+                return (Byte)(Game.RAMHandler.IntFromPtr(this.BaseAddress + AgentOffsets.ClientList, 4));
             }
         }
 
@@ -246,18 +251,18 @@ namespace FMRTE_Framework.GameObjects
 			{
 				List<Player> lClients = new List<Player>();
 
-                Int32 lClientList = this.Game.RAMHandler.IntFromPtr(BaseAddress + AgentOffsets.ClientList);
+                Int32 lClientList = Game.RAMHandler.IntFromPtr(BaseAddress + AgentOffsets.ClientList);
                 Byte lNumberOfClients = this.NumberOfClients;
 				for (int i = 0; i < lNumberOfClients; i++)
 				{
                     // Each 4-byte slot points at the client's person metadata, whose first int
                     // identifies the class.
-                    UInt32 lPersMet = this.Game.RAMHandler.AddressFromPtr((UInt32)(lClientList + 4 * i));
-                    Int32 lClassIndBinder = this.Game.RAMHandler.IntFromPtr(lPersMet);
+                    UInt32 lPersMet = Game.RAMHandler.AddressFromPtr((UInt32)(lClientList + 4 * i));
+                    Int32 lClassIndBinder = Game.RAMHandler.IntFromPtr(lPersMet);
 
                     // Only players and player staff are returned. Other class indicators are
                     // skipped, as are clients that NORVATECUtilities.IsAllowed rejects.
-                    if (lClassIndBinder == this.Game.Versions.Constants.PlayerClassIndicatorBinder)
+                    if (lClassIndBinder == Global.version.MemoryAddresses.PlayerValue)
                     {
                         // Subtracting the per-type offset turns the metadata address back into the
                         // object's base address.
@@ -265,7 +270,7 @@ namespace FMRTE_Framework.GameObjects
                         if (NORVATECUtilities.IsAllowed(lClient, AllowedType.Objects)) lClients.Add(lClient);
                     }
 
-                    else if (lClassIndBinder == this.Game.Versions.Constants.PlayerStaffClassIndicatorBinder)
+                    else if (lClassIndBinder == Global.version.MemoryAddresses.PlayerStaffValue)
                     {
                         PlayerStaff lClient = new PlayerStaff((UInt32)(lPersMet - PlayerStaffOffsets.AddressUsedInGame));
                         if (NORVATECUtilities.IsAllowed(lClient, AllowedType.Objects)) lClients.Add(lClient);

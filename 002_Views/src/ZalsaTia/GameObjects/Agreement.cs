@@ -12,14 +12,14 @@ namespace FMRTE_Framework.GameObjects
 
 		public Int32 ID
 		{
-			get { return this.Game.RAMHandler.IntFromPtr(BaseAddress + AgreementOffsets.ID); }
+			get { return Game.RAMHandler.IntFromPtr(BaseAddress + AgreementOffsets.ID); }
 		}
 
 		public Int32 ID2
 		{
 			get 
 			{
-				return this.Game.RAMHandler.IntFromPtr(BaseAddress + AgreementOffsets.ID2);
+				return Game.RAMHandler.IntFromPtr(BaseAddress + AgreementOffsets.ID2);
 			}
 		}
 
@@ -27,7 +27,7 @@ namespace FMRTE_Framework.GameObjects
 		{
 			get 
 			{
-				return this.Game.RAMHandler.IntFromPtr(BaseAddress + AgreementOffsets.RowID);
+				return Game.RAMHandler.IntFromPtr(BaseAddress + AgreementOffsets.RowID);
 			}
 		}
 

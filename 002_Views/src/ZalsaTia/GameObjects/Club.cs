@@ -4,12 +4,18 @@ using System.Linq;
 using FMRTE_Framework.DataManagment;
 using System.Text;
 using FMRTE_Framework.Offsets;
+using manager = FMRTE_Framework.Memory;
 
 namespace FMRTE_Framework.GameObjects
 {
     internal sealed partial class Club : AbstractClub 
     {
         private bool includeAllClauses;
+
+        /// <summary>
+        /// Stands for "no club": the record at address 0.
+        /// </summary>
+        public static readonly Club Default = new Club(0);
 
         public Club(uint address) : base(address)
         {
@@ -39,6 +45,14 @@ namespace FMRTE_Framework.GameObjects
                 }
             }
             return false;
+        }
+
+        /// <summary>
+        /// A national team's club record is its nation's.
+        /// </summary>
+        public bool IsNationalTeam()
+        {
+            return ObjectManager.Countries.Exists(n => n.wMemberOffset == this.wMemberOffset);
         }
 
         public byte MaxAffiliatedClubNumber

@@ -5,11 +5,15 @@ namespace FMRTE_Framework.GameObjects
 	using System.Windows;
 	using System.Windows.Controls;
 
-    using ZalsaTia.Formatters;
     using HexFieldPosition = FMRTE_Framework.Offsets.ContinentOffsets;
 
     internal sealed class Continent : BaseObject
     {
+        /// <summary>
+        /// Stands for "no continent": the record at address 0.
+        /// </summary>
+        public static readonly Continent Default = new Continent(0);
+
         public Continent(uint dbAddress)
 			: base(dbAddress)
         {

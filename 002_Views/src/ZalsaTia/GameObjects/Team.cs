@@ -68,6 +68,14 @@ namespace FMRTE_Framework.GameObjects
         }
 
         /// <summary>
+        /// A team read from no record has address 0.
+        /// </summary>
+        private bool HasValidAddress()
+        {
+            return Offset != 0;
+        }
+
+        /// <summary>
         /// ID of a team.
         /// </summary>
         public override int ID => (int)MemoryHandler.Instance.GetPointerValue(Offset + MemoryOffsetHelper.TeamIDOffset);
@@ -122,6 +130,22 @@ namespace FMRTE_Framework.GameObjects
                 _club = null;
                 this.ClubAddress = value.Offset;
             }
+        }
+
+        /// <summary>
+        /// A national team's club record is its nation's.
+        /// </summary>
+        public bool IsNationalTeam()
+        {
+            return ObjectManager.Countries.Exists(n => n.wMemberOffset == ClubAddress);
+        }
+
+        /// <summary>
+        /// The nation a national team plays for, or the nation of the team's club.
+        /// </summary>
+        public Nation Nation
+        {
+            get { return IsNationalTeam() ? new Nation(ClubAddress) : Club.Nation; }
         }
 
         public short Reputation

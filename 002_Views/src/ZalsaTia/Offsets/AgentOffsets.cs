@@ -22,6 +22,11 @@ namespace FMRTE_Framework.Offsets
         /// No version in the tree gives this value, so it stays 0.
         /// </summary>
         public static byte RelationsTotal = 0;
+        /// <summary>
+        /// The day an agent's birth date is counted from. No version in the tree gives it, so it
+        /// stays default(DateTime).
+        /// </summary>
+        public static System.DateTime BaseDate;
 
 
         public static void setFM_11_0_0()
