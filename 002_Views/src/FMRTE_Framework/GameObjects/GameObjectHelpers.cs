@@ -14,15 +14,9 @@ namespace FMRTE_Framework.GameObjects
         public static void WriteByte(byte value, long address) { ProcessManager.WriteByte(value, address); }
     }
 
-    internal static class Converter
+    internal static partial class Converter
     {
         public static uint ToUInt32(long value) { return (uint)value; }
-
-        /// <summary>
-        /// A club's money between the game and the editor, as ValueConverter.
-        /// </summary>
-        public static int ToClubCash(uint gameValue, bool inUsedCurrency) { return ValueConverter.FromGameValue((int)gameValue, inUsedCurrency); }
-        public static uint ToClubCash(int value, bool inUsedCurrency) { return (uint)ValueConverter.ToGameValue(value, inUsedCurrency); }
     }
 
     /// <summary>
@@ -62,11 +56,14 @@ namespace FMRTE_Framework.GameObjects
     {
         public static int ReadIntPtr(long address) { return ProcessManager.ReadInt32(address); }
         public static void WriteIntPtr(int value, long address) { ProcessManager.WriteInt32(value, address); }
+        public static byte ReadByte(long address) { return ProcessManager.ReadByte(address); }
         public static void WriteByte(byte value, long address) { ProcessManager.WriteByte(value, address); }
     }
 
     internal static class NUManager
     {
+        public static byte ReadByte(long address) { return ProcessManager.ReadByte(address); }
+        public static sbyte ReadSByte(long address) { return ProcessManager.ReadSByte(address); }
         public static int ReadInt(long address) { return ProcessManager.ReadInt32(address); }
         public static uint ReadUInt(long address) { return (uint)ProcessManager.ReadInt32(address); }
         public static void WriteInt(int value, long address) { ProcessManager.WriteInt32(value, address); }
@@ -110,6 +107,12 @@ namespace FMRTE_Framework.GameObjects
         public static int GetByteFromWord(IntPtr address, int mask) { return ProcessManager.ReadInt32(address.ToInt64()) & mask; }
     }
 
+    internal static class MemoryStream
+    {
+        public static byte ReadByte(long address) { return ProcessManager.ReadByte(address); }
+        public static void WriteByte(byte value, long address) { ProcessManager.WriteByte(value, address); }
+    }
+
     internal static class Bits
     {
         public static long GetBit(long address) { return address; }
@@ -119,15 +122,6 @@ namespace FMRTE_Framework.GameObjects
     {
         public static byte GetByte(long address) { return ProcessManager.ReadByte(address); }
         public static void SetBits(byte value, long address) { ProcessManager.WriteByte(value, address); }
-    }
-
-    /// <summary>
-    /// Money between the game and the editor, as ValueConverter.
-    /// </summary>
-    internal static class FA
-    {
-        public static int A32(int gameValue, bool inUsedCurrency) { return ValueConverter.FromGameValue(gameValue, inUsedCurrency); }
-        public static int O32(int value, bool inUsedCurrency) { return ValueConverter.ToGameValue(value, inUsedCurrency); }
     }
 
     internal static class Utils
