@@ -12,7 +12,6 @@ using System.Windows.Threading;
 using FMRTE_Framework.GameObjects;
 using System.Reflection;
 using Mini_FMRTE.windows;
-using FMRTE_Framework.GameInterface;
 
 //For Serializing
 using System.Xml;
@@ -674,9 +673,9 @@ namespace Mini_FMRTE
         #region CurrentObject
 
         /// <summary>
-        /// Static and public, so code outside this window reads the object last shown.
+        /// Static and internal, so code outside this window reads the object last shown.
         /// </summary>
-        public static BaseObject currentObject;
+        internal static BaseObject currentObject;
 
         private Thread threadCurrentObj = null;
         /// <summary>
