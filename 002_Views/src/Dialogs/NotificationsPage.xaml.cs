@@ -14,9 +14,8 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Data;
 using System.Windows.Controls;
-using FMRTE_GUI.UtilitiesClasses;
 
-namespace Dialogs
+namespace FMRTE_GUI.Pages
 {
     /// <summary>
     /// Interaction logic for NotificationsPage.xaml

@@ -331,7 +331,7 @@ namespace FMRTE_GUI
                 subscribedTabControl.Padding = new System.Windows.Thickness { Left = 3, Right = 3, Top = 3, Bottom = 3 };
                 subscribedTabControl.TabStripPlacement = Dock.Top;
 
-                notifications notificationsTabControl = new notifications();
+                NotificationsPage notificationsTabControl = new NotificationsPage();
                 subscribedTabControl.Items.Add(new TabItem { Header = getString("<Notifications_Tab>"), Content = notificationsTabControl, Tag = 0 });
 
                 subscribed_events eventsTabControl = new subscribed_events();
