@@ -1,3 +1,4 @@
+using FMRTE_Framework.DataManagment;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -111,7 +112,7 @@ namespace FMRTE_GUI.Pages.NotificationManager
                         // The save game and date were captured at start, so the worker ends for
                         // good once another save is opened or the application leaves the Running
                         // state.
-                        if (FMRTE_Framework.GameObjects.Global.CurrentSaveGame != saveGameID || GlobalVariables.ApplicationState != ApplicationState.Running)
+                        if (FMRTE_Framework.GameObjects.Global.CurrentSaveGame != saveGameID || FMDataContext.State != SessionState.Open)
                             return;
 
                         DateTime d = FMRTE_Framework.GameObjects.Global.IngameDate;
@@ -126,7 +127,7 @@ namespace FMRTE_GUI.Pages.NotificationManager
 
                                 Notification notification = null;
 
-                                if (GlobalVariables.ApplicationState == ApplicationState.Running && evt.Subscribed && (notification = evt.CheckEvent()) != null)
+                                if (FMDataContext.State == SessionState.Open && evt.Subscribed && (notification = evt.CheckEvent()) != null)
                                 {
                                     notificationManager.AddNotification(notification);
                                 }
@@ -346,8 +347,8 @@ namespace FMRTE_GUI.Pages.NotificationManager
 
         private List<int> GetCurrentWonderKids()
         {
-            if (GlobalVariables.ManagerPlayers != null)
-                return GlobalVariables.ManagerPlayers.Where(player => player.IsWonderKid).Select(p => p.ID).ToList();
+            if (ObjectManager.Players != null)
+                return ObjectManager.Players.Where(player => player.IsWonderKid).Select(p => p.ID).ToList();
             return null;
 
         }
