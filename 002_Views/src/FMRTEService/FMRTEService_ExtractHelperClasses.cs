@@ -5,10 +5,6 @@ using FMRTE_Framework.GameObjects;
 using System.ServiceModel.Web;
 using System.ServiceModel.Channels;
 using log4net;
-using System.Xml.XPath;
-using System.Security.Cryptography;
-using Newtonsoft.Json;
-using Org.BouncyCastle.Utilities.Encoders;
 
 namespace FMRTEService
 {
@@ -22,20 +18,20 @@ namespace FMRTEService
         private ServicePlayerGoalKeeperAttributes ConvertPlayerToGKAttributes(Player goPlayer)
         {
             ServicePlayerGoalKeeperAttributes goalkeeperAttributes = new ServicePlayerGoalKeeperAttributes();
-            // Every line reads through goalkeeper_attributes without a null check. If goPlayer or
+            // Every line reads through GoalKeeperAttributes without a null check. If goPlayer or
             // that group is missing, the first read fails and nothing is returned. The same rule
             // holds for the hidden, mental, technical, physical and personality converters.
-            goalkeeperAttributes.GoalKeepingAerialReach = goPlayer.goalkeeper_attributes.aerial_reach;
-            goalkeeperAttributes.GoalKeepingCommandOfArea = goPlayer.goalkeeper_attributes.command_of_area;
-            goalkeeperAttributes.GoalKeepingCommunication = goPlayer.goalkeeper_attributes.communication;
-            goalkeeperAttributes.GoalKeepingEccentricity = goPlayer.goalkeeper_attributes.eccentricity;
-            goalkeeperAttributes.GoalKeepingHandling = goPlayer.goalkeeper_attributes.handling;
-            goalkeeperAttributes.GoalKeepingKicking = goPlayer.goalkeeper_attributes.kicking;
-            goalkeeperAttributes.GoalKeepingOneOnOnes = goPlayer.goalkeeper_attributes.one_on_ones;
-            goalkeeperAttributes.GoalKeepingReflexes = goPlayer.goalkeeper_attributes.reflexes;
-            goalkeeperAttributes.GoalKeepingRushingOut = goPlayer.goalkeeper_attributes.rushing_out;
-            goalkeeperAttributes.GoalKeepingTendencyToPunch = goPlayer.goalkeeper_attributes.tendency_to_punch;
-            goalkeeperAttributes.GoalKeepingThrowing = goPlayer.goalkeeper_attributes.throwing;
+            goalkeeperAttributes.AerialReach = goPlayer.GoalKeeperAttributes.AerialAbility;
+            goalkeeperAttributes.CommandOfArea = goPlayer.GoalKeeperAttributes.CommandOfArea;
+            goalkeeperAttributes.Communication = goPlayer.GoalKeeperAttributes.Communication;
+            goalkeeperAttributes.Eccentricity = goPlayer.GoalKeeperAttributes.Eccentricity;
+            goalkeeperAttributes.Handling = goPlayer.GoalKeeperAttributes.Handling;
+            goalkeeperAttributes.Kicking = goPlayer.GoalKeeperAttributes.Kicking;
+            goalkeeperAttributes.OneVsOnes = goPlayer.GoalKeeperAttributes.OneOnOnes;
+            goalkeeperAttributes.Reflexes = goPlayer.GoalKeeperAttributes.Reflexes;
+            goalkeeperAttributes.Rushingtendency = goPlayer.GoalKeeperAttributes.RushingOut;
+            goalkeeperAttributes.PunchingTendency = goPlayer.GoalKeeperAttributes.TendencyToPunch;
+            goalkeeperAttributes.Throwing = goPlayer.GoalKeeperAttributes.Throwing;
             return goalkeeperAttributes;
         }
 
@@ -49,13 +45,11 @@ namespace FMRTEService
             ServicePlayerHiddenAttributes hiddenAttributes = new ServicePlayerHiddenAttributes();
             // Only five hidden values are copied. Any hidden attribute the player holds beyond
             // these never reaches the client.
-            hiddenAttributes.Consistency = goPlayer.hidden_attributes.consistency;
-            // The transfer field is named DirtinessIngame while the source is plain dirtiness. The
-            // names differ on purpose, so match on meaning, not spelling, when adding fields.
-            hiddenAttributes.DirtinessIngame = goPlayer.hidden_attributes.dirtiness;
-            hiddenAttributes.ImportantMatches = goPlayer.hidden_attributes.important_matches;
-            hiddenAttributes.InjuryProneness = goPlayer.hidden_attributes.injury_proneness;
-            hiddenAttributes.Versatility = goPlayer.hidden_attributes.versatility;
+            hiddenAttributes.Consistency = goPlayer.HiddenAttributes.Consistency;
+            hiddenAttributes.Dirtiness = goPlayer.HiddenAttributes.Dirtiness;
+            hiddenAttributes.ImportantMatches = goPlayer.HiddenAttributes.ImportantMatches;
+            hiddenAttributes.InjuryProneness = goPlayer.HiddenAttributes.InjuryProness;
+            hiddenAttributes.Versatility = goPlayer.HiddenAttributes.Versatility;
             return hiddenAttributes;
         }
 
@@ -67,20 +61,20 @@ namespace FMRTEService
         private ServicePlayerMentalAttributes ConvertPlayerToMentalAttributes(Player goPlayer)
         {
             ServicePlayerMentalAttributes mentalAttributes = new ServicePlayerMentalAttributes();
-            mentalAttributes.Aggression = goPlayer.mental_attributes.aggression;
-            mentalAttributes.Anticipation = goPlayer.mental_attributes.anticipation;
-            mentalAttributes.Bravery = goPlayer.mental_attributes.bravery;
-            mentalAttributes.Composure = goPlayer.mental_attributes.composure;
-            mentalAttributes.Concentration = goPlayer.mental_attributes.concentration;
-            mentalAttributes.Decisions = goPlayer.mental_attributes.decisions;
-            mentalAttributes.Determination = goPlayer.mental_attributes.determination;
-            mentalAttributes.Flair = goPlayer.mental_attributes.flair;
-            mentalAttributes.Leadership = goPlayer.mental_attributes.leadership;
-            mentalAttributes.OffTheBall = goPlayer.mental_attributes.off_the_ball;
-            mentalAttributes.Positioning = goPlayer.mental_attributes.positioning;
-            mentalAttributes.Teamwork = goPlayer.mental_attributes.teamwork;
-            mentalAttributes.Vision = goPlayer.mental_attributes.vision;
-            mentalAttributes.WorkRate = goPlayer.mental_attributes.work_rate;
+            mentalAttributes.Aggression = goPlayer.MentalAttributes.Aggression;
+            mentalAttributes.Anticipation = goPlayer.MentalAttributes.Anticipation;
+            mentalAttributes.Bravery = goPlayer.MentalAttributes.Bravery;
+            mentalAttributes.Composure = goPlayer.MentalAttributes.Composure;
+            mentalAttributes.Concentration = goPlayer.MentalAttributes.Concentration;
+            mentalAttributes.Decisions = goPlayer.MentalAttributes.Decisions;
+            mentalAttributes.Determination = goPlayer.MentalAttributes.Determination;
+            mentalAttributes.Flair = goPlayer.MentalAttributes.Flair;
+            mentalAttributes.Leadership = goPlayer.MentalAttributes.Influence;
+            mentalAttributes.OffTheBall = goPlayer.MentalAttributes.OffTheBall;
+            mentalAttributes.Positioning = goPlayer.MentalAttributes.Positioning;
+            mentalAttributes.Teamwork = goPlayer.MentalAttributes.Teamwork;
+            mentalAttributes.Vision = goPlayer.MentalAttributes.Creativity;
+            mentalAttributes.WorkRate = goPlayer.MentalAttributes.Workrate;
             return mentalAttributes;
         }
 
@@ -92,22 +86,22 @@ namespace FMRTEService
         private ServicePlayerTechnicalAttributes ConvertPlayerToTechnicalAttributes(Player goPlayer)
         {
             ServicePlayerTechnicalAttributes technicalAttributes = new ServicePlayerTechnicalAttributes();
-            technicalAttributes.Corners = goPlayer.technical_attributes.corners;
-            technicalAttributes.Crossing = goPlayer.technical_attributes.crossing;
-            technicalAttributes.Dribbling = goPlayer.technical_attributes.dribbling;
-            technicalAttributes.Finishing = goPlayer.technical_attributes.finishing;
-            technicalAttributes.FirstTouch = goPlayer.technical_attributes.first_touch;
-            technicalAttributes.FreeKicks = goPlayer.technical_attributes.free_kicks;
-            technicalAttributes.Heading = goPlayer.technical_attributes.heading;
-            technicalAttributes.LongShots = goPlayer.technical_attributes.long_shots;
-            technicalAttributes.LongThrows = goPlayer.technical_attributes.long_throws;
-            technicalAttributes.Marking = goPlayer.technical_attributes.marking;
-            technicalAttributes.Passing = goPlayer.technical_attributes.passing;
-            // penalty_taking maps to Penalties. This is another renamed pair that a name-based
+            technicalAttributes.Corners = goPlayer.TechnicalAttributes.Corners;
+            technicalAttributes.Crossing = goPlayer.TechnicalAttributes.Crossing;
+            technicalAttributes.Dribbling = goPlayer.TechnicalAttributes.Dribbling;
+            technicalAttributes.Finishing = goPlayer.TechnicalAttributes.Finishing;
+            technicalAttributes.FirstTouch = goPlayer.TechnicalAttributes.FirstTouch;
+            technicalAttributes.FreeKicks = goPlayer.TechnicalAttributes.Freekicks;
+            technicalAttributes.Heading = goPlayer.TechnicalAttributes.Heading;
+            technicalAttributes.LongShots = goPlayer.TechnicalAttributes.LongShots;
+            technicalAttributes.LongThrows = goPlayer.TechnicalAttributes.Longthrows;
+            technicalAttributes.Marking = goPlayer.TechnicalAttributes.Marking;
+            technicalAttributes.Passing = goPlayer.TechnicalAttributes.Passing;
+            // PenaltyTaking maps to Penalties. This is another renamed pair that a name-based
             // automatic mapping would miss.
-            technicalAttributes.Penalties = goPlayer.technical_attributes.penalty_taking;
-            technicalAttributes.Tackling = goPlayer.technical_attributes.tackling;
-            technicalAttributes.Technique = goPlayer.technical_attributes.technique;
+            technicalAttributes.Penalties = goPlayer.TechnicalAttributes.PenaltyTaking;
+            technicalAttributes.Tackling = goPlayer.TechnicalAttributes.Tackling;
+            technicalAttributes.Technique = goPlayer.TechnicalAttributes.Technique;
             return technicalAttributes;
         }
 
@@ -119,18 +113,18 @@ namespace FMRTEService
         private ServicePlayerPhysicalAttributes ConvertPlayerToPhysicalAttributes(Player goPlayer)
         {
             ServicePlayerPhysicalAttributes physicalAttributes = new ServicePlayerPhysicalAttributes();
-            physicalAttributes.Acceleration = goPlayer.physical_attributes.acceleration;
-            physicalAttributes.Agility = goPlayer.physical_attributes.agility;
-            physicalAttributes.Balance = goPlayer.physical_attributes.balance;
-            physicalAttributes.JumpingReach = goPlayer.physical_attributes.jumping_reach;
-            physicalAttributes.NaturalFitness = goPlayer.physical_attributes.natural_fitness;
-            physicalAttributes.Pace = goPlayer.physical_attributes.pace;
-            physicalAttributes.Stamina = goPlayer.physical_attributes.stamina;
-            physicalAttributes.Strength = goPlayer.physical_attributes.strength;
+            physicalAttributes.Acceleration = goPlayer.PhysicalAttributes.Acceleration;
+            physicalAttributes.Agility = goPlayer.PhysicalAttributes.Agility;
+            physicalAttributes.Balance = goPlayer.PhysicalAttributes.Balance;
+            physicalAttributes.JumpingReach = goPlayer.PhysicalAttributes.Jumping;
+            physicalAttributes.NaturalFitness = goPlayer.PhysicalAttributes.NaturalFitness;
+            physicalAttributes.Pace = goPlayer.PhysicalAttributes.Pace;
+            physicalAttributes.Stamina = goPlayer.PhysicalAttributes.Stamina;
+            physicalAttributes.Strength = goPlayer.PhysicalAttributes.Strength;
             // Foot strengths are sent with the physical attributes rather than in a group of their
-            // own. A client looking for left_foot and right_foot will find them here.
-            physicalAttributes.LeftFoot = goPlayer.physical_attributes.left_foot;
-            physicalAttributes.RightFoot = goPlayer.physical_attributes.right_foot;
+            // own. A client looking for LeftFoot and RightFoot will find them here.
+            physicalAttributes.LeftFoot = goPlayer.PhysicalAttributes.LeftFoot;
+            physicalAttributes.RightFoot = goPlayer.PhysicalAttributes.RightFoot;
             return physicalAttributes;
         }
 
@@ -145,14 +139,14 @@ namespace FMRTEService
             // Each personality value is copied one for one with the same name. A field added to
             // the game's personality group must also be added here, or it stays invisible to
             // clients.
-            personality.Adaptability = goPlayer.personality.adaptability;
-            personality.Ambition = goPlayer.personality.ambition;
-            personality.Controversy = goPlayer.personality.controversy;
-            personality.Loyalty = goPlayer.personality.loyalty;
-            personality.Pressure = goPlayer.personality.pressure;
-            personality.Professionalism = goPlayer.personality.professionalism;
-            personality.Sportsmanship = goPlayer.personality.sportsmanship;
-            personality.Temperament = goPlayer.personality.temperament;
+            personality.Adaptability = goPlayer.PersonalityAttributes.Adaptability;
+            personality.Ambition = goPlayer.PersonalityAttributes.Ambition;
+            personality.Controversy = goPlayer.PersonalityAttributes.Controversy;
+            personality.Loyalty = goPlayer.PersonalityAttributes.Loyalty;
+            personality.Pressure = goPlayer.PersonalityAttributes.Pressure;
+            personality.Professional = goPlayer.PersonalityAttributes.Professional;
+            personality.Sportsmanship = goPlayer.PersonalityAttributes.Sportsmanship;
+            personality.Temperament = goPlayer.PersonalityAttributes.Temperament;
             return personality;
         }
 
@@ -166,9 +160,9 @@ namespace FMRTEService
             ServicePersonReputation reputation = new ServicePersonReputation();
             // Reputation values are read directly from the player, not from a nested attribute
             // group. So this method only needs goPlayer itself to be non-null.
-            reputation.CurrentRep = goPlayer.current_reputation;
-            reputation.HomeRep = goPlayer.home_reputation;
-            reputation.WorldRep = goPlayer.world_reputation;
+            reputation.CurrentReputation = goPlayer.CurrentReputation;
+            reputation.HomeReputation = goPlayer.HomeReputation;
+            reputation.WorldReputation = goPlayer.WorldReputation;
             return reputation;
         }
 
@@ -180,17 +174,14 @@ namespace FMRTEService
         private ServicePlayerDetails ConvertPlayerToDetails(Player goPlayer)
         {
             ServicePlayerDetails details = new ServicePlayerDetails();
-            details.Name = goPlayer.name;
-            // The game's second_name field is exposed to clients as LastName. Keep this pairing if
-            // either side is renamed, or clients will show the wrong part of the name.
-            details.LastName = goPlayer.second_name;
-            // Id comes from unique_id. Clients that send edits back presumably identify the player
-            // by it, so it must not be swapped for another identifier.
-            details.Id = goPlayer.unique_id;
-            details.Nationality = goPlayer.nationality;
-            details.Birthday = goPlayer.birthdate;
-            details.ValueEstimation = goPlayer.value_estimate;
-            details.WageEstimation = goPlayer.wage_estimate;
+            details.Name = goPlayer.FirstName;
+            details.LastName = goPlayer.LastName;
+            // Id comes from the game's unique id. Clients that send edits back presumably identify
+            // the player by it, so it must not be swapped for another identifier.
+            details.Id = goPlayer.UID;
+            details.Nationality = goPlayer.Nationalities;
+            details.Birthday = goPlayer.DateOfBirth;
+            details.ValueEstimation = goPlayer.Value;
             return details;
         }
     }

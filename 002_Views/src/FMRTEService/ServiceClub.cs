@@ -24,6 +24,9 @@ namespace FMRTEService
 
         [DataMember]
         public bool InFavorites { get; set; }  
+
+        [DataMember]
+        public string ShortName { get; set; }
         
     }
    

@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
-using Norvatec.Framework.GameObjects;
+using FMRTE_Framework.GameObjects;
 
-namespace Norvatec.Services
+namespace FMRTEService
 {
     public partial class FMRTEService : IFMRTEService
     {
@@ -17,26 +17,25 @@ namespace Norvatec.Services
             // create a new empty tactical attribute record
             ServiceStaffTacticalAttributes result = new ServiceStaffTacticalAttributes();
 
-            result.Handling = staff.TacticalAttributes.Handling; 
-            result.Reflexes = staff.TacticalAttributes.Reflexes;
- 
-            result.Aggression = staff.TacticalAttributes.Aggression;
-            result.Anticipation = staff.TacticalAttributes.Anticipation;
+            result.Attacking = staff.TacticalAttributes.Attacking;
+            result.Depth = staff.TacticalAttributes.Depth;
 
-            result.Bravery = staff.TacticalAttributes.Bravery;
-            result.Composure = staff.TacticalAttributes.Composure; 
+            result.Directness = staff.TacticalAttributes.Directness;
+            result.Flamboyancy = staff.TacticalAttributes.Flamboyancy;
 
-            result.Concentration = staff.TacticalAttributes.Concentration;
-            result.Decisions = staff.TacticalAttributes.Decisions; 
+            result.Flexibility = staff.TacticalAttributes.Flexibility;
+            result.FreeRoles = staff.TacticalAttributes.FreeRoles;
 
-            result.Determination = staff.TacticalAttributes.Determination;
-            result.Positioning = staff.TacticalAttributes.Positioning; 
- 
-            result.Teamwork = staff.TacticalAttributes.Teamwork;
-            result.Vision = staff.TacticalAttributes.Vision;
+            result.Marking = staff.TacticalAttributes.Marking;
+            result.Offside = staff.TacticalAttributes.Offside;
 
-            result.Flair = staff.TacticalAttributes.Flair;
-            result.Leadership = staff.TacticalAttributes.Leadership;
+            result.Passing = staff.TacticalAttributes.Passing;
+            result.SittingBack = staff.TacticalAttributes.SittingBack;
+
+            result.Tempo = staff.TacticalAttributes.Tempo;
+            result.UseOfPlaymaker = staff.TacticalAttributes.UseOfPlaymaker;
+
+            result.Width = staff.TacticalAttributes.Width;
 
             return result;
         }
@@ -49,35 +48,35 @@ namespace Norvatec.Services
         {
             ServiceStaffNonTacticalAttributes result = new ServiceStaffNonTacticalAttributes();
 
-            result.Crossing = staff.NonTacticalAttributes.Crossing;
-            result.Dribbling = staff.NonTacticalAttributes.Dribbling;
+            result.BuyingPlayers = staff.NonTacticalAttributes.BuyingPlayers;
+            result.HardnessOfTraining = staff.NonTacticalAttributes.HardnessOfTraining;
 
-            result.Finishing = staff.NonTacticalAttributes.Finishing;
-            result.Heading = staff.NonTacticalAttributes.Heading;
+            result.MindGames = staff.NonTacticalAttributes.MindGames;
+            result.SquadRotation = staff.NonTacticalAttributes.SquadRotation;
 
             return result;
         }
 
         /// <summary>
-        /// Copies the nine mental attributes unchanged; staff.MentalAttributes must be non-null.
+        /// Copies the mental attributes unchanged; staff.MentalAttributes must be non-null.
         /// </summary>
         private ServiceStaffMentalAttributes GetMentalAttributes(Staff staff)
         {
             ServiceStaffMentalAttributes result = new ServiceStaffMentalAttributes();
 
-            result.Media = staff.MentalAttributes.Media;
-            result.Motivate = staff.MentalAttributes.Motivate;
+            result.Discipline = staff.MentalAttributes.Discipline;
+            result.Motivate = staff.MentalAttributes.Motivating;
 
-            result.Acting = staff.MentalAttributes.Acting;
+            result.Physiotherapy = staff.MentalAttributes.Physiotherapy;
             result.Adaptability = staff.MentalAttributes.Adaptability;
 
-            result.Ambition = staff.MentalAttributes.Ambition;
-            result.Loyalty = staff.MentalAttributes.Loyalty;
+            result.Determination = staff.MentalAttributes.Determination;
+            result.LevelOfDiscipline = staff.MentalAttributes.LevelOfDiscipline;
 
-            result.Controversy = staff.MentalAttributes.Controversy;
-            result.Pressure = staff.MentalAttributes.Pressure;
+            result.JudgingPlayerAbility = staff.MentalAttributes.JudgingPlayerAbility;
+            result.JudgingPlayerPotential = staff.MentalAttributes.JudgingPlayerPotential;
 
-            result.Spirited = staff.MentalAttributes.Spirited;
+            result.TacticalKnowledge = staff.MentalAttributes.TacticalKnowledge;
 
             return result;
         }
@@ -86,9 +85,6 @@ namespace Norvatec.Services
         {
             // create array to send
             ServiceSimpleClub[] GetSimpleClubs = new ServiceSimpleClub[0];
-
-            var sortedClubs = cd552931ca8f015b093306635ee4119b1.Clubs.Where(club => club.Reputation > 0).OrderByDescending(club => club.Reputation)
-                .Take(Constants.CountOfSimpleClubsToSend).ToList();
 
             List<ServiceSimpleClub> servClubs = new List<ServiceSimpleClub>();
 
@@ -104,8 +100,7 @@ namespace Norvatec.Services
         }
 
         /// <summary>
-        /// Builds the lightweight club entry: name, slug, nation slug, reputation and short name
-        /// only.
+        /// Builds the lightweight club entry: id, name, nation, reputation and short name only.
         /// </summary>
         private ServiceSimpleClub CreateServiceSimpleClub(Club ngClub)
         {
@@ -114,53 +109,44 @@ namespace Norvatec.Services
 
             // transfer club data
             newServClub.Name = ngClub.Name;
-            newServClub.Slug = ngClub.Slug;
-            // Clubs without a nation get a null NationSlug instead of throwing.
-            newServClub.NationSlug = ngClub.Nation == null ? null : ngClub.Nation.Slug;
+            newServClub.Id = ngClub.ID;
+            // Clubs without a nation get a null Nation instead of throwing.
+            newServClub.Nation = ngClub.Nation == null ? null : ngClub.Nation.Name;
             newServClub.Reputation = ngClub.Reputation;
-            // The short name is always derived from the full name with the shared format, so it
-            // matches the one built in ConvertToServiceClub.
-            newServClub.ShortName = new ClubNameFormatter().Format(ngClub.Name, Constants.ShortNameFormat);
+            newServClub.ShortName = ngClub.ShortName;
 
             return newServClub;
         }
 
         /// <summary>
-        /// Builds the full club record, including finances, players, staff, nation, stadium, league
-        /// and current coach; gameClub must not be null.
+        /// Builds the full club record, including finances, sponsors, loans, teams, staff and
+        /// match preparation; gameClub must not be null.
         /// </summary>
         private ServiceClub ConvertToServiceClub(Club gameClub)
         {
-            // Balance falls back to Constants.DefaultBalance when the club has no finances record,
-            // while Finances itself is then null, so callers always get a balance value.
+            // The facilities the club's finances record holds are 0 when the club has none, while
+            // Finances itself is then null.
             var serviceClub = new ServiceClub
             {
+                Id = gameClub.ID,
                 Name = gameClub.Name,
-                Slug = gameClub.Slug,
-                NationSlug = gameClub.Nation == null ? null : gameClub.Nation.Slug,
+                Nation = gameClub.Nation == null ? null : gameClub.Nation.Name,
                 Reputation = gameClub.Reputation,
-                AveragePlayerAge = gameClub.AveragePlayerAge,
-                PlayerCount = (int) gameClub.NumberPlayers,
-                AverageRating = gameClub.AverageRating,
-                Balance = gameClub.Finances != null
-                    ? gameClub.Finances.Balance
-                    : Constants.DefaultBalance,
-                BallQuality = gameClub.BallQuality,
-                City = gameClub.City,
-                Country = gameClub.Country,
-                DefenseWidth = gameClub.DefenseWidth,
-                DefensivePressure = gameClub.DefensivePressure,
-                DefensiveStyle = gameClub.DefensiveStyle,
-                OffensivePressure = gameClub.OffensivePressure,
-                OffensiveStyle = gameClub.OffensiveStyle,
-                ShortName = new ClubNameFormatter().Format(gameClub.Name, Constants.ShortNameFormat),
+                YearFounded = gameClub.YearFounded,
+                StatusId = (int) gameClub.Status,
+                ChairmanStatus = gameClub.ChairmanStatus,
+                CorporateFacilities = gameClub.Finances != null ? gameClub.Finances.CorporateFacilities : 0,
+                TrainingFacilities = gameClub.TrainingFacilities,
+                YouthFacilities = gameClub.YouthFacilities,
+                YouthAcademy = gameClub.JuniorCoaching,
+                YouthRecruitment = gameClub.YouthRecruitment,
+                Morale = gameClub.Morale,
                 Finances = GetFinances(gameClub.Finances),
-                Players = GetPlayers(gameClub),
+                Sponsors = GetSponsors(gameClub),
+                Loans = GetLoans(gameClub),
+                Teams = GetTeams(gameClub),
                 Staff = GetStaffs(gameClub),
-                ClubNation = GetNation(gameClub),
-                ClubStadium = GetStadium(gameClub),
-                LeagueName = GetLeague(gameClub),
-                CurrentCoach = GetCurrentCoach(gameClub)
+                MatchPreparation = GetTacticFamiliarities(gameClub)
             };
 
 
@@ -175,17 +161,10 @@ namespace Norvatec.Services
 
             return new ServiceFinances
             {
-                SalaryBudget = finances.SalaryBudget,
-                CharterBudget = finances.CharterBudget,
-                CurrentPaymentsStadiumConstruction = finances.CurrentPaymentsStadiumConstruction,
-                MatchDayIncome = finances.MatchDayIncome,
-                TransferBudget = (int) finances.TransferBudget,
-                MerchandisingBonus = finances.MerchandisingBonus,
-                MerchandisingIncome = finances.MerchandisingIncome,
-                MerchandisingPotential = finances.MerchandisingPotential,
-                OpeningBalance = finances.OpeningBalance,
-                SeasonSalaries = finances.SeasonSalaries,
-                SponsorIncome = finances.SponsorIncome
+                SalaryBudget = finances.WageBudget,
+                TransferBudget = (int) finances.SeasonTransferBudget,
+                OpeningBalance = finances.Balance,
+                SeasonSalaries = finances.WageBudgetUsed
             };
         }
 #endregion

@@ -1,9 +1,10 @@
-using Norvatec.Framework;
-using Norvatec.Framework.GameObjects;
+using FMRTE_Framework.DataManagment;
+using FMRTE_Framework.GameObjects;
+using FMRTE_Framework.Offsets;
 using System;
 using System.Linq;
 
-namespace Norvatec.Services
+namespace FMRTEService
 {
     public partial class FMRTEService : IFMRTEService
 	{
@@ -11,9 +12,9 @@ namespace Norvatec.Services
         {
             var ret = new ServicePlayer[] { };
 
-            if(this.database.State == DatabaseState.Loaded)
+            if(ObjectManager.DataLoaded == GameLoadedStatus.Loaded)
             {
-                var players = ((GameDatabase)this.database).Players.ToList();
+                var players = ObjectManager.Players.ToList();
 
                 if(!string.IsNullOrWhiteSpace(name))
                 {

@@ -3,11 +3,12 @@ using System.Linq;
 using System.Net;
 using System.ServiceModel.Web;
 
-using Norvatec.Framework.Freezer;
-using Norvatec.Framework.GameObjects;
-using Norvatec.Services.Properties;
+using FMRTE_Framework.DataManagment;
+using FMRTE_Framework.Freezer;
+using FMRTE_Framework.GameObjects;
+using FMRTE_Framework.Offsets;
 
-namespace Norvatec.Services
+namespace FMRTEService
 {
 	public partial class FMRTEService : IFMRTEService
 	{
@@ -16,18 +17,17 @@ namespace Norvatec.Services
         {
             bool Result = false;
 
-            if ((int) ManagerGetInstance().State() == (int) ProcessState.NewDataAvailable)
+            if (ObjectManager.DataLoaded == GameLoadedStatus.Loaded)
             {
                 // An unsupported game version returns false with the normal status code; only a
                 // missing-data state sets status 500.
-                if ((int) FirmwareManager.FifaVersion(cd552931ca8f015b093306635ee4119b1) == (int) FifaVersion.Patched)
+                if (Global.version != null)
                 {
-	            // FirstOrDefault gives null for an unknown id, and that null still goes into the
-	            // list handed to ValidPlayers.
-	            Player Info = cd552931ca8f015b093306635ee4119b1.Players.FirstOrDefault(p => p.Id == PlayerId);
-	            if (ValidationTools.ValidPlayers(new List<Player> { Info }))
+	            // FirstOrDefault gives null for an unknown id.
+	            Player Info = ObjectManager.Players.FirstOrDefault(p => p.ID == PlayerId);
+	            if (Info != null)
 	            {
-                        Freezer.Instance().Freeze(Info);
+                        Freezer.GetInstance().AddPlayer(Info);
                         Result = true;
 	            }
                 }
@@ -47,15 +47,15 @@ namespace Norvatec.Services
         {
             bool Result = false;
 
-            if ((int) ManagerGetInstance().State() == (int) ProcessState.NewDataAvailable)
+            if (ObjectManager.DataLoaded == GameLoadedStatus.Loaded)
             {
                 // Same checks and responses as FreezePlayer; keep the two methods in step.
-                if ((int) FirmwareManager.FifaVersion(cd552931ca8f015b093306635ee4119b1) == (int) FifaVersion.Patched)
+                if (Global.version != null)
                 {
-	            Player Info = cd552931ca8f015b093306635ee4119b1.Players.FirstOrDefault(p => p.Id == PlayerId);
-	            if (ValidationTools.ValidPlayers(new List<Player> { Info }))
+	            Player Info = ObjectManager.Players.FirstOrDefault(p => p.ID == PlayerId);
+	            if (Info != null)
 	            {
-                        Freezer.Instance().UnFreeze(Info, true);
+                        Freezer.GetInstance().RemovePlayer(Info);
                         Result = true;
 	            }
                 }

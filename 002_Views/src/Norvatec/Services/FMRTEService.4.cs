@@ -3,10 +3,12 @@ using System.Linq;
 using System.Collections.Generic;
 using System.ServiceModel;
 using System.ServiceModel.Web;
-using Norvatec.Framework.GameObjects;
+using FMRTE_Framework.DataManagment;
+using FMRTE_Framework.GameObjects;
+using FMRTE_Framework.Offsets;
 using System.Linq.Expressions;
 
-namespace Norvatec.Services
+namespace FMRTEService
 {
     public partial class FMRTEService : IFMRTEService
     {
@@ -18,9 +20,9 @@ namespace Norvatec.Services
         public ServiceStaff[] GetStaff(string name, string team, string nation, int ageSignal, int age, int valueSignal, int caSignal, int ca, int paSignal, int pa, int page)
         {
             var results = new ServiceStaff[0];
-            if (actualState != null)
+            if (ObjectManager.DataLoaded == GameLoadedStatus.Loaded)
             {
-                var filteredStaff = actualState.Staffs.AsQueryable();
+                var filteredStaff = ObjectManager.NonPlayingStaff.AsQueryable();
 
                 if (!string.IsNullOrWhiteSpace(name))
                 {
@@ -130,7 +132,7 @@ namespace Norvatec.Services
                 var result = filteredStaff.Skip(skip).Take(amount).ToList();
 
                 if (result is List<Staff> list && list.Any())
-                    results = FillServiceStaffs(list);
+                    results = list.Select(MapStaff).ToArray();
             }
 
             return results;

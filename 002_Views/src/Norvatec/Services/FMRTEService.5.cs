@@ -1,43 +1,40 @@
 using System.Linq;
-using Fmrte.Core.Database;
-using Norvatec.Framework.Freezer;
-using Norvatec.Framework.GameObjects;
-using Norvatec.Framework.Utils;
+using FMRTE_Framework.DataManagment;
+using FMRTE_Framework.Freezer;
+using FMRTE_Framework.GameObjects;
+using FMRTE_Framework.Offsets;
 using System.ServiceModel;
 using System.ServiceModel.Web;
 using System.Net;
-using Fmrte.Utility;
-using Norvatec.Framework.DATs;
 
-namespace Norvatec.Services
+namespace FMRTEService
 {
     public partial class FMRTEService : IFMRTEService
     {
         /// <summary>
-        /// Returns true only when a game is loaded, its world is DOWNLOADED and a staff member with
+        /// Returns true only when a game is loaded, its version is known and a staff member with
         /// this id exists; otherwise false.
         /// </summary>
         public bool FreezeStaff(int StaffId)
         {
             bool result = false;
-            if (FmObjectInspector.GetInspector().IsGameLoaded)
+            if (ObjectManager.DataLoaded == GameLoadedStatus.Loaded)
             {
-                if (((World)cd552931ca8f015b093306635ee4119b1).State == EnumWorldState.DOWNLOADED)
+                if (Global.version != null)
                 {
-                    Staff currentStaff = ((World)cd552931ca8f015b093306635ee4119b1).Staffs.FirstOrDefault(s => s.StaffId == StaffId)
-                        .Verify(DbReturn.FOUND);
+                    Staff currentStaff = ObjectManager.NonPlayingStaff.FirstOrDefault(s => s.ID == StaffId);
                     // Null means no staff matched the id, so nothing is frozen.
                     if (currentStaff != null)
                     {
-                        Freezer.GetFreezer().FreezePerson(currentStaff);
+                        Freezer.GetInstance().AddStaff(currentStaff);
                         result = true;
                     }
                 }
             }
             else
             {
-                // Only the no-game case sets 404. A world not yet downloaded or an unknown id
-                // still returns false with the default status.
+                // Only the no-game case sets 404. An unknown version or an unknown id still
+                // returns false with the default status.
                 WebOperationContext current = WebOperationContext.Current;
                 current.OutgoingResponse.StatusCode = HttpStatusCode.NotFound;
             }
@@ -50,15 +47,14 @@ namespace Norvatec.Services
         public bool UnfreezeStaff(int StaffId)
         {
             bool result = false;
-            if (FmObjectInspector.GetInspector().IsGameLoaded)
+            if (ObjectManager.DataLoaded == GameLoadedStatus.Loaded)
             {
-                if (((World)cd552931ca8f015b093306635ee4119b1).State == EnumWorldState.DOWNLOADED)
+                if (Global.version != null)
                 {
-                    Staff currentStaff = ((World)cd552931ca8f015b093306635ee4119b1).Staffs.FirstOrDefault(s => s.StaffId == StaffId)
-                        .Verify(DbReturn.FOUND);
+                    Staff currentStaff = ObjectManager.NonPlayingStaff.FirstOrDefault(s => s.ID == StaffId);
                     if (currentStaff != null)
                     {
-                        Freezer.GetFreezer().UnfreezePerson(currentStaff, false);
+                        Freezer.GetInstance().RemoveStaff(currentStaff);
                         result = true;
                     }
                 }

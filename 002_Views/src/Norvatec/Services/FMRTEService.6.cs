@@ -1,16 +1,18 @@
-namespace Norvatec.Services {
+namespace FMRTEService {
     using System;
     using System.Linq;
     using System.Linq.Expressions;
-    using Norvatec.Framework.GameObjects;
+    using FMRTE_Framework.DataManagment;
+    using FMRTE_Framework.GameObjects;
+    using FMRTE_Framework.Offsets;
     
     public partial class FMRTEService : IFMRTEService {
         
         public ServiceSimpleClub[] GetClubs(string name, string nation, int reputationSignal, int reputation, int page) {
             int pageMax=2;
         ServiceSimpleClub[] result = null;
-        if ((cd552931ca8f015b093306635ee4119b1.Status == 0)) {
-            var clubs = cd552931ca8f015b093306635ee4119b1.Clubs.AsQueryable();
+        if ((ObjectManager.DataLoaded == GameLoadedStatus.Loaded)) {
+            var clubs = ObjectManager.Clubs.AsQueryable();
             if ((string.IsNullOrWhiteSpace(name) == false)) {
                 // A numeric term matches the club ID only, never names.
                 if (int.TryParse(name, out int clubId)) {
@@ -53,7 +55,7 @@ namespace Norvatec.Services {
             var clubsToDisplay = clubs.OrderBy(x => x.Name).Skip(toSkip).Take(recordsPerPage).ToList();
             // No match, or a page past the end, gives null rather than an empty array.
             if ((clubsToDisplay.Count > 0)) {
-                result = this.ToSimpleClubs(clubsToDisplay);
+                result = this.GetSimpleClubs(clubsToDisplay);
             }
         }
         return result;
@@ -62,11 +64,11 @@ namespace Norvatec.Services {
         public ServiceClub GetFullClub(int id) {
         ServiceClub result = null;
         // Id 0 returns null without a lookup.
-        if (((cd552931ca8f015b093306635ee4119b1.Status == 0) 
+        if (((ObjectManager.DataLoaded == GameLoadedStatus.Loaded) 
                     && (id != 0))) {
-            Club club = cd552931ca8f015b093306635ee4119b1.Clubs.FirstOrDefault(x => x.ID == id);
+            Club club = ObjectManager.Clubs.FirstOrDefault(x => x.ID == id);
             if ((club != null)) {
-                result = this.ToServiceClub(club);
+                result = this.ConvertToServiceClub(club);
             }
         }
         return result;

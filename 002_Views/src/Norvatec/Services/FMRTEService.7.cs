@@ -1,15 +1,8 @@
-using Norvatec.Framework.Loggers;
-using Norvatec.Framework.Managers;
-using Norvatec.Framework.Notifications;
-using Norvatec.Framework.Presets;
-using Norvatec.Framework.Services;
-using Norvatec.Framework.Settings;
-using Norvatec.Services.Exceptions;
-using Norvatec.Services.Hashing;
-using Norvatec.Services.Validators.Request;
-using Norvatec.Services.Zipping;
-using Fmrte.Shared.Services;
-using Serilog;
+using FMRTE_Framework.DataManagment;
+using FMRTE_Framework.Freezer;
+using FMRTE_Framework.GameObjects;
+using FMRTE_Framework.Offsets;
+using FMRTE_Framework.Settings;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
@@ -17,7 +10,7 @@ using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Web;
 
-namespace Norvatec.Services
+namespace FMRTEService
 {
     public partial class FMRTEService : IFMRTEService
     {
@@ -32,17 +25,17 @@ namespace Norvatec.Services
             // enumerate.
             ServicePlayer[] players = new ServicePlayer[] { };
 
-            if (!cd552931ca8f015b093306635ee4119b1.IsLoaded) return players;
+            if (ObjectManager.DataLoaded != GameLoadedStatus.Loaded) return players;
             // Ids at or below zero are treated as absent and are never looked up.
             if (teamId <= 0) return players;
 
-            var databaseTeam = cd552931ca8f015b093306635ee4119b1.Teams.FirstOrDefault(t => t.Id == teamId);
+            var databaseTeam = ObjectManager.Teams.FirstOrDefault(t => t.ID == teamId);
             // A team with a null or empty roster yields the same empty array as an unknown id.
             if ((databaseTeam != null) && (databaseTeam.Players != null) && (databaseTeam.Players.Count > 0))
             {
                 // OrderBy is a stable sort, so players with equal names keep their roster order.
                 // Sorting happens before conversion, so the returned array follows the name order.
-                players = ToServicePlayers(databaseTeam.Players.OrderBy(p => p.Name).ToList());
+                players = ToServicePlayer(databaseTeam.Players.OrderBy(p => p.DisplayedName).ToList());
             }
 
             return players;
@@ -59,13 +52,13 @@ namespace Norvatec.Services
             // the club is not found.
             ServiceStaff[] staffs = new ServiceStaff[] { };
 
-            if (!cd552931ca8f015b093306635ee4119b1.IsLoaded) return staffs;
+            if (ObjectManager.DataLoaded != GameLoadedStatus.Loaded) return staffs;
             if (clubId <= 0) return staffs;
 
-            var databaseClub = cd552931ca8f015b093306635ee4119b1.Clubs.FirstOrDefault(c => c.Id == clubId);
+            var databaseClub = ObjectManager.Clubs.FirstOrDefault(c => c.ID == clubId);
             if (databaseClub != null)
             {
-                staffs = ToServiceStaff(databaseClub);
+                staffs = GetStaffs(databaseClub);
             }
 
             return staffs;
@@ -80,21 +73,21 @@ namespace Norvatec.Services
         {
             bool gameCall = false;
 
-            // A write runs only when DebugApi is set or the game's current year equals ResetYear.
+            // A write runs only when DebugMode is set or the game's current year equals ResetYear.
             // In any other year the call falls to the Forbidden branch and changes nothing.
-            if (SettingsManager.Instance.CurrentSettings.DebugApi || GameBase.Instance.GameBaseDate.Value().Year == SettingsManager.Instance.ResetYear)
+            if (FMRTESettings.Config.DebugMode || Global.IngameDate.Year == FMRTESettings.Config.ResetYear)
             {
                 // These checks sit inside the gate, so a refused call never reads the data.
-                if (!cd552931ca8f015b093306635ee4119b1.IsLoaded) return gameCall;
+                if (ObjectManager.DataLoaded != GameLoadedStatus.Loaded) return gameCall;
                 if (teamId <= 0) return gameCall;
 
-                var databaseTeam = cd552931ca8f015b093306635ee4119b1.Teams.FirstOrDefault(t => t.Id == teamId);
+                var databaseTeam = ObjectManager.Teams.FirstOrDefault(t => t.ID == teamId);
 
                 if ((databaseTeam != null) && (databaseTeam.Players != null) && (databaseTeam.Players.Count > 0))
                 {
                     // The result is whatever the preset run reports, so false can also come from
                     // the preset itself after every check here has passed.
-                    gameCall = PresetsManager.Instance.PerformPresetByPresetId(PresetsManager.TeamHealPresetId, databaseTeam.Players, PresetActionTargetType.Player);
+                    gameCall = PerformPreset(TeamHealPreset, databaseTeam.Players);
                 }
             }
             else
@@ -117,16 +110,16 @@ namespace Norvatec.Services
         {
             bool gameCall = false;
 
-            if (SettingsManager.Instance.CurrentSettings.DebugApi || GameBase.Instance.GameBaseDate.Value().Year == SettingsManager.Instance.ResetYear)
+            if (FMRTESettings.Config.DebugMode || Global.IngameDate.Year == FMRTESettings.Config.ResetYear)
             {
-                if (!cd552931ca8f015b093306635ee4119b1.IsLoaded) return gameCall;
+                if (ObjectManager.DataLoaded != GameLoadedStatus.Loaded) return gameCall;
                 if (teamId <= 0) return gameCall;
 
-                var databaseTeam = cd552931ca8f015b093306635ee4119b1.Teams.FirstOrDefault(t => t.Id == teamId);
+                var databaseTeam = ObjectManager.Teams.FirstOrDefault(t => t.ID == teamId);
 
                 if ((databaseTeam != null) && (databaseTeam.Players != null) && (databaseTeam.Players.Count > 0))
                 {
-                    gameCall = PresetsManager.Instance.PerformPresetByPresetId(PresetsManager.TeamInspirePresetId, databaseTeam.Players, PresetActionTargetType.Player);
+                    gameCall = PerformPreset(TeamInspirePreset, databaseTeam.Players);
                 }
             }
             else
@@ -146,16 +139,16 @@ namespace Norvatec.Services
         {
             bool gameCall = false;
 
-            if (SettingsManager.Instance.CurrentSettings.DebugApi || GameBase.Instance.GameBaseDate.Value().Year == SettingsManager.Instance.ResetYear)
+            if (FMRTESettings.Config.DebugMode || Global.IngameDate.Year == FMRTESettings.Config.ResetYear)
             {
-                if (!cd552931ca8f015b093306635ee4119b1.IsLoaded) return gameCall;
+                if (ObjectManager.DataLoaded != GameLoadedStatus.Loaded) return gameCall;
                 if (teamId <= 0) return gameCall;
 
-                var databaseTeam = cd552931ca8f015b093306635ee4119b1.Teams.FirstOrDefault(t => t.Id == teamId);
+                var databaseTeam = ObjectManager.Teams.FirstOrDefault(t => t.ID == teamId);
 
                 if ((databaseTeam != null) && (databaseTeam.Players != null) && (databaseTeam.Players.Count > 0))
                 {
-                    gameCall = PresetsManager.Instance.PerformPresetByPresetId(PresetsManager.TeamRemoveBansPresetId, databaseTeam.Players, PresetActionTargetType.Player);
+                    gameCall = PerformPreset(TeamRemoveBansPreset, databaseTeam.Players);
                 }
             }
             else
@@ -175,16 +168,16 @@ namespace Norvatec.Services
         {
             bool gameCall = false;
 
-            if (SettingsManager.Instance.CurrentSettings.DebugApi || GameBase.Instance.GameBaseDate.Value().Year == SettingsManager.Instance.ResetYear)
+            if (FMRTESettings.Config.DebugMode || Global.IngameDate.Year == FMRTESettings.Config.ResetYear)
             {
-                if (!cd552931ca8f015b093306635ee4119b1.IsLoaded) return gameCall;
+                if (ObjectManager.DataLoaded != GameLoadedStatus.Loaded) return gameCall;
                 if (teamId <= 0) return gameCall;
 
-                var databaseTeam = cd552931ca8f015b093306635ee4119b1.Teams.FirstOrDefault(t => t.Id == teamId);
+                var databaseTeam = ObjectManager.Teams.FirstOrDefault(t => t.ID == teamId);
 
                 if ((databaseTeam != null) && (databaseTeam.Players != null) && (databaseTeam.Players.Count > 0))
                 {
-                    gameCall = PresetsManager.Instance.PerformPresetByPresetId(PresetsManager.TeamDestroyPresetId, databaseTeam.Players, PresetActionTargetType.Player);
+                    gameCall = PerformPreset(TeamDestroyPreset, databaseTeam.Players);
                 }
             }
             else
@@ -204,20 +197,19 @@ namespace Norvatec.Services
         {
             bool gameCall = false;
 
-            if (SettingsManager.Instance.CurrentSettings.DebugApi || GameBase.Instance.GameBaseDate.Value().Year == SettingsManager.Instance.ResetYear)
+            if (FMRTESettings.Config.DebugMode || Global.IngameDate.Year == FMRTESettings.Config.ResetYear)
             {
-                if (!cd552931ca8f015b093306635ee4119b1.IsLoaded) return gameCall;
+                if (ObjectManager.DataLoaded != GameLoadedStatus.Loaded) return gameCall;
                 if (teamId <= 0) return gameCall;
 
-                var databaseTeam = cd552931ca8f015b093306635ee4119b1.Teams.FirstOrDefault(t => t.Id == teamId);
+                var databaseTeam = ObjectManager.Teams.FirstOrDefault(t => t.ID == teamId);
 
                 if ((databaseTeam != null) && (databaseTeam.Players != null) && (databaseTeam.Players.Count > 0))
                 {
-                    // We just need to invert freeze value to obtain a valid enum
-                    if (freeze) databaseTeam.Players.ForEach(p => p.Freeze(PlayerFreeze.Off));
-                    else databaseTeam.Players.ForEach(p => p.Freeze(PlayerFreeze.On));
+                    if (freeze) databaseTeam.Players.ForEach(p => Freezer.GetInstance().AddPlayer(p));
+                    else databaseTeam.Players.ForEach(p => Freezer.GetInstance().RemovePlayer(p));
                     // Unlike the preset-based calls, this reports true once every player has been
-                    // passed to Freeze. It gives no per-player result.
+                    // passed to the freezer. It gives no per-player result.
                     gameCall = true;
                 }
             }
@@ -238,20 +230,20 @@ namespace Norvatec.Services
         {
             bool gameCall = false;
 
-            if (SettingsManager.Instance.CurrentSettings.DebugApi || GameBase.Instance.GameBaseDate.Value().Year == SettingsManager.Instance.ResetYear)
+            if (FMRTESettings.Config.DebugMode || Global.IngameDate.Year == FMRTESettings.Config.ResetYear)
             {
-                if (!cd552931ca8f015b093306635ee4119b1.IsLoaded) return gameCall;
+                if (ObjectManager.DataLoaded != GameLoadedStatus.Loaded) return gameCall;
                 // Ids at or below zero are rejected before the player lookup, the same rule the
                 // team calls use.
                 if (playerId <= 0) return gameCall;
 
-                var databasePlayer = cd552931ca8f015b093306635ee4119b1.Players.FirstOrDefault(p => p.Id == playerId);
+                var databasePlayer = ObjectManager.Players.FirstOrDefault(p => p.ID == playerId);
 
                 if (databasePlayer != null)
                 {
                     // The team heal preset is reused by wrapping the one player in a list, so a
                     // single heal takes the same preset path as HealTeam.
-                    gameCall = PresetsManager.Instance.PerformPresetByPresetId(PresetsManager.TeamHealPresetId, new List<Framework.GameObjects.Player> { databasePlayer }, PresetActionTargetType.Player);
+                    gameCall = PerformPreset(TeamHealPreset, new List<Player> { databasePlayer });
                 }
             }
             else

@@ -1,15 +1,12 @@
-using Norvatec.Framework;
-using Norvatec.Framework.GameObjects;
-using Norvatec.Framework.GameObjects.Fixtures;
-using Norvatec.Framework.Presets;
-using Fmrte.Logic;
+using FMRTE_Framework.DataManagment;
+using FMRTE_Framework.GameObjects;
+using FMRTE_Framework.Offsets;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.ServiceModel.Web;
-using Team = Norvatec.Framework.GameObjects.Team;
 
-namespace Norvatec.Services
+namespace FMRTEService
 {
 	/// <summary>
 	/// FMRTEService - реализация всех методов сервиса
@@ -19,26 +16,25 @@ namespace Norvatec.Services
 		#region IService1Interface members implementation
 
 		/// <summary>
-		/// Returns true once the inspire preset is sent for the player with this FM id. Returns
-		/// false when the service is not synced, the id is not positive or no player matches. When
-		/// the game is not activated, it also answers with HTTP 503.
+		/// Returns true once the inspire preset is sent for the player with this id. Returns
+		/// false when the game data is not loaded, the id is not positive or no player matches.
+		/// When no game is attached, it also answers with HTTP 503.
 		/// </summary>
 		public bool InspirePlayer(int playerId)
 		{
 			var res = false;
 
 			// Проверяем, что игра находится в рабочем состоянии
-			if (FMRTE.GameInstance.GameStatus == GameStatus.GameActivated)
+			if (ProcessManager.FMProcess != null)
 			{
-				if (this.cd552931ca8f015b093306635ee4119b1 != null && this.cd552931ca8f015b093306635ee4119b1.IsFotaSynced && playerId > 0)
+				if (ObjectManager.DataLoaded == GameLoadedStatus.Loaded && playerId > 0)
 				{
 					// Ищем игрока по ID на стороне FM (его уже может и не быть)
-					var player = this.cd552931ca8f015b093306635ee4119b1.Players.FirstOrDefault(x => x.FmId == playerId);
+					var player = ObjectManager.Players.FirstOrDefault(x => x.ID == playerId);
 					// Если игрок найден, то вдохновляем
-					if (Converters.IsValue(player))
+					if (player != null)
 					{
-						var sent = FMRTE.GameInstance.SendPresetMessage(FmPresetTypes.InspirePlayer,
-							new List<Player> {player}, PresetActionTargetType.apttPlayer);
+						var sent = PerformPreset(TeamInspirePreset, new List<Player> {player});
 
 						res = true;
 					}
@@ -46,8 +42,8 @@ namespace Norvatec.Services
 			}
 			else
 			{
-				// The 503 lets the front end tell "game not ready" apart from a plain false, which
-				// means the player was not found.
+				// The 503 lets the front end tell "no game" apart from a plain false, which means
+				// the player was not found.
 				var context = WebOperationContext.Current;
 				context.OutgoingResponse.StatusCode = System.Net.HttpStatusCode.ServiceUnavailable;
 			}
@@ -63,17 +59,16 @@ namespace Norvatec.Services
 			var res = false;
 
 			// Проверяем, что игра находится в рабочем состоянии
-			if (FMRTE.GameInstance.GameStatus == GameStatus.GameActivated)
+			if (ProcessManager.FMProcess != null)
 			{
-				if (this.cd552931ca8f015b093306635ee4119b1 != null && this.cd552931ca8f015b093306635ee4119b1.IsFotaSynced && playerId > 0)
+				if (ObjectManager.DataLoaded == GameLoadedStatus.Loaded && playerId > 0)
 				{
 					// Ищем игрока по ID на стороне FM (его уже может и не быть)
-					var player = this.cd552931ca8f015b093306635ee4119b1.Players.FirstOrDefault(x => x.FmId == playerId);
+					var player = ObjectManager.Players.FirstOrDefault(x => x.ID == playerId);
 					// Если игрок найден, то снимаем дисквалификации
-					if (Converters.IsValue(player))
+					if (player != null)
 					{
-						var sent = FMRTE.GameInstance.SendPresetMessage(FmPresetTypes.RemovePlayerBans,
-							new List<Player> {player}, PresetActionTargetType.apttPlayer);
+						var sent = PerformPreset(TeamRemoveBansPreset, new List<Player> {player});
 
 						res = true;
 					}
@@ -89,7 +84,7 @@ namespace Norvatec.Services
 		}
 
 		/// <summary>
-		/// Returns null unless the session is a save game, the id is positive and the player has a
+		/// Returns null unless the game data is loaded, the id is positive and the player has a
 		/// retirement entry. A missing nation, team or division becomes an empty string.
 		/// </summary>
 		public ServiceRetirement GetPlayerRetirement(int playerId)
@@ -97,25 +92,25 @@ namespace Norvatec.Services
 			ServiceRetirement res = null;
 
 			// Проверяем, что сессия SaveGame
-			if (this.cd552931ca8f015b093306635ee4119b1.SessionType == SessionType.SaveGame && playerId > 0)
+			if (ObjectManager.DataLoaded == GameLoadedStatus.Loaded && playerId > 0)
 			{
 				// Ищем игрока по ID на стороне FM 
-				var retire = this.cd552931ca8f015b093306635ee4119b1.Retires.FirstOrDefault(x => x.Player.FmId == playerId);
+				var retire = ObjectManager.Retirements.FirstOrDefault(x => x.Person != null && x.Person.ID == playerId);
 				// Если игрок найден, то собираем объект и отдаем на фронт
-				if (Converters.IsValue(retire))
+				if (retire != null)
 				{
 					// Собираем карточку
 					res = new ServiceRetirement
 					{
-						PlayerId = retire.Player.FmId,
-						PlayerName = retire.Player.FullName,
-						Positions = retire.Player.PositionsText,
-						Nation = Converters.IsValue(retire.Player.Nation) ? retire.Player.Nation.Name : string.Empty,
-						Division = Converters.IsValue(retire.Player.Team)
-							? Converters.IsValue(retire.Player.Team.Division) ? retire.Player.Team.Division.Name : string.Empty
+						PlayerId = retire.Person.ID,
+						PlayerName = retire.Person.DisplayedName,
+						Positions = retire.Person is Player ? ((Player)retire.Person).Positions.PositionsDesc : string.Empty,
+						Nation = retire.Person.Nation != null ? retire.Person.Nation.Name : string.Empty,
+						Division = retire.Person.Contract != null && retire.Person.Contract.Team != null
+							? retire.Person.Contract.Team.League != null ? retire.Person.Contract.Team.League.Name : string.Empty
 							: string.Empty,
-						AnnouncedDate = retire.AnnouncedDate.ToShortDateString(),
-						RetireDate = retire.RetireDate.ToShortDateString(),
+						AnnouncedDate = retire.StartDate.ToShortDateString(),
+						RetireDate = retire.Date.ToShortDateString(),
 					};
 				}
 			}
@@ -124,8 +119,8 @@ namespace Norvatec.Services
 		}
 
 		/// <summary>
-		/// Returns null unless the service is synced, the id is positive and a transfer entry
-		/// exists for the player. Only the first matching entry is used. With no completion date,
+		/// Returns null unless the game data is loaded, the id is positive and a transfer entry
+		/// exists for the player. Only the first matching entry is used. With no transfer date,
 		/// the transfer date falls back to today.
 		/// </summary>
 		public ServiceFutureTransfer GetPlayerTransfer(int playerId)
@@ -133,42 +128,41 @@ namespace Norvatec.Services
 			ServiceFutureTransfer res = null;
 
 			// Проверяем, что сессия SaveGame
-			if (this.cd552931ca8f015b093306635ee4119b1 != null && this.cd552931ca8f015b093306635ee4119b1.IsFotaSynced && playerId > 0)
+			if (ObjectManager.DataLoaded == GameLoadedStatus.Loaded && playerId > 0)
 			{
 				// Ищем трансфер игрока
-				var transfer = this.cd552931ca8f015b093306635ee4119b1.TransferInfos.FirstOrDefault(x => x.Player.FmId == playerId);
+				var transfer = ObjectManager.TransfInfo.FirstOrDefault(x => x.Player.ID == playerId);
+				var date = transfer == null ? null : ObjectManager.TransferDates.Find(d => d.Player.MemoryAddress == transfer.Player.MemoryAddress);
 				// Если игрок найден, то собираем объект и отдаем на фронт
-				if (Converters.IsValue(transfer))
+				if (transfer != null)
 				{
 					// Собираем карточку
 					res = new ServiceFutureTransfer
 					{
-						PlayerId = transfer.Player.FmId,
-						PlayerName = transfer.Player.FullName,
-						CurrentTeamId = transfer.Player.TeamId,
-						CurrentTeamName = transfer.Player.Team.FullName,
-						ContractStatus = transfer.Player.Team.ClubOwner.UserClubControlled ? "Контракт требует продления" : string.Empty,
-						ParentClubId = transfer.Team.ClubOwner.Id,
-						ParentClubName = transfer.Team.ClubOwner.FullName,
-						OtherTeamId = transfer.OtherTeam.Id,
-						OtherTeamName = transfer.OtherTeam.ClubOwner.FullName,
-						TransferDate = Converters.IsValue(transfer.CompletionDate) ? transfer.CompletionDate.Value.ToShortDateString() : DateTime.Now.ToShortDateString(),
-						IsApproved = transfer.Player.IsApproved ? "Одобрен комитетом" : string.Empty,
+						PlayerId = transfer.Player.ID,
+						PlayerName = transfer.Player.DisplayedName,
+						CurrentTeamId = transfer.Player.Contract.Team.ID,
+						CurrentTeamName = transfer.Player.Contract.Club.Name,
+						ContractStatus = ObjectManager.Gamers.Exists(g => g.Contract != null && g.Contract.Club != null && g.Contract.Club.ID == transfer.Player.Contract.Club.ID) ? "Контракт требует продления" : string.Empty,
+						ParentClubId = transfer.BuyerTeam.Club.ID,
+						ParentClubName = transfer.BuyerTeam.Club.Name,
+						OtherTeamId = transfer.SellerTeam.ID,
+						OtherTeamName = transfer.SellerTeam.Club.Name,
+						TransferDate = date != null ? date.Date.ToShortDateString() : DateTime.Now.ToShortDateString(),
+						IsApproved = transfer.Status == TransferStage.CONTRACT_ACCEPTED ? "Одобрен комитетом" : string.Empty,
 					};
 
 					// Информация о контракте
-					if (Converters.IsValue(transfer.Player.Contract))
+					if (transfer.Player.Contract != null)
 					{
 						// PreviousContract is always set on a returned transfer. A player without
 						// a contract gets an empty object, and enum fields are sent as integer
 						// codes.
 						var contract = new ServiceFutureTransferContract
 						{
-							ContractType = (int) transfer.Player.Contract.ContractType,
-							PrevContractId = transfer.Player.Contract.Id,
-							PrevStartDate = transfer.Player.Contract.StartDate.ToShortDateString(),
-							PrevExpireDate = transfer.Player.Contract.ExpireDate.ToShortDateString(),
-							PrevPlayingTime = (int) transfer.Player.Contract.PlayingTime
+							ContractType = (int) transfer.Player.Contract.JobType,
+							PrevStartDate = transfer.Player.Contract.ContractStarted.ToShortDateString(),
+							PrevExpireDate = transfer.Player.Contract.ContractExpiryDate.ToShortDateString()
 						};
 						res.PreviousContract = contract;
 					}

@@ -1,20 +1,15 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.Linq;
-using System.IO.Compression;
 using System.Reflection;
 using System.ServiceModel;
 using System.ServiceModel.Web;
-using System.Windows;
-using System.Windows.Threading;
-using Norvatec.Framework.GameObjects;
-using Norvatec.Framework.Managers;
-using Norvatec.Framework.TextFormatters;
-using Norvatec.Framework.Utils;
-using Point = System.Windows.Point;
+using FMRTE_Framework.DataManagment;
+using FMRTE_Framework.GameObjects;
+using FMRTE_Framework.Offsets;
+using GarsaNia.Managers;
 
-namespace Norvatec.Services
+namespace FMRTEService
 {
     public partial class FMRTEService : IFMRTEService
     {
@@ -24,50 +19,50 @@ namespace Norvatec.Services
 
             // Null is returned whenever the game data has not finished loading, so callers must
             // handle a null result.
-            if (cd552931ca8f015b093306635ee4119b1.Status == Norvatec.Framework.Managers.EMLManager.StatusType.DONE)
+            if (ObjectManager.DataLoaded == GameLoadedStatus.Loaded)
             {
-                FavoritesManager favoritesManager = WebApplication.Current.GetFavoritesManager();
-                FavoritesSaveGame favoritesSaveGame = favoritesManager.Favorites;
-                List<Framework.GameObjects.Staff> staffList = cd552931ca8f015b093306635ee4119b1.Game.StaffList.ToList();
+                FavoritesManager favoritesManager = FavoritesManager.getInstance();
+                FavoritesSaveGame favoritesSaveGame = favoritesManager.GetCurrentSaveFavorites();
+                List<Staff> staffList = ObjectManager.NonPlayingStaff.ToList();
 
                 if (staffList != null && staffList.Count > 0)
                 {
                     // Starts with every staff member in the game; if any staff favourites exist,
-                    // the block at line 58 replaces this list with only those favourites.
+                    // the staff block below replaces this list with only those favourites.
                     if (returnValue == null) returnValue = new ServiceFavorites();
-                    returnValue.Staffs = GetServiceStaffs(staffList);
+                    returnValue.Staffs = staffList.Select(MapStaff).ToArray();
                 }
 
                 // Get the player favorite ids:
-                var favoritePlayerIds = favoritesSaveGame.Items.FindAll(f => f.Type == FavoriteType.PLAYER).Select(f => f.Id).ToList();
+                var favoritePlayerIds = favoritesSaveGame.Items.FindAll(f => f.Type == FavoriteType.PLAYER).Select(f => f.ID).ToList();
 
                 if (favoritePlayerIds != null && favoritePlayerIds.Count > 0)
                 {
                     if (returnValue == null) returnValue = new ServiceFavorites();
                     // Players come back in game-list order, not favourite order, and each player
                     // appears once even if its id is stored twice among the favourites.
-                    List<Framework.GameObjects.Player> players = cd552931ca8f015b093306635ee4119b1.Game.PlayerList.Where(p => favoritePlayerIds.Contains(p.Id)).ToList();
-                    returnValue.Players = GetServicePlayers(players);
+                    List<Player> players = ObjectManager.Players.Where(p => favoritePlayerIds.Contains(p.ID)).ToList();
+                    returnValue.Players = ToServicePlayer(players);
                 }
 
                 // Get the staff favorite ids:
-                var favoriteStaffIds = favoritesSaveGame.Items.FindAll(f => f.Type == FavoriteType.STAFF).Select(f => f.Id).ToList();
+                var favoriteStaffIds = favoritesSaveGame.Items.FindAll(f => f.Type == FavoriteType.STAFF).Select(f => f.ID).ToList();
 
                 if (favoriteStaffIds != null && favoriteStaffIds.Count > 0)
                 {
                     if (returnValue == null) returnValue = new ServiceFavorites();
-                    List<Framework.GameObjects.Staff> staff = cd552931ca8f015b093306635ee4119b1.Game.StaffList.Where(s => favoriteStaffIds.Contains(s.Id)).ToList();
-                    returnValue.Staffs = GetServiceStaffs(staff);
+                    List<Staff> staff = ObjectManager.NonPlayingStaff.Where(s => favoriteStaffIds.Contains(s.ID)).ToList();
+                    returnValue.Staffs = staff.Select(MapStaff).ToArray();
                 }
 
                 // Get the club favorite ids:
-                var favoriteClubIds = favoritesSaveGame.Items.FindAll(f => f.Type == FavoriteType.CLUB).Select(f => f.Id).ToList();
+                var favoriteClubIds = favoritesSaveGame.Items.FindAll(f => f.Type == FavoriteType.CLUB).Select(f => f.ID).ToList();
 
                 if (favoriteClubIds != null && favoriteClubIds.Count > 0)
                 {
                     if (returnValue == null) returnValue = new ServiceFavorites();
-                    List<Framework.GameObjects.Club> clubs = cd552931ca8f015b093306635ee4119b1.Game.ClubList.Where(c => favoriteClubIds.Contains(c.Id)).ToList();
-                    returnValue.Clubs = GetServiceClubs(clubs);
+                    List<Club> clubs = ObjectManager.Clubs.Where(c => favoriteClubIds.Contains(c.ID)).ToList();
+                    returnValue.Clubs = GetSimpleClubs(clubs);
                 }
             }
 
@@ -79,26 +74,25 @@ namespace Norvatec.Services
         {
             bool returnValue = false;
             
-            if (cd552931ca8f015b093306635ee4119b1.Status == Norvatec.Framework.Managers.EMLManager.StatusType.DONE)
+            if (ObjectManager.DataLoaded == GameLoadedStatus.Loaded)
             {
-                if (cd552931ca8f015b093306635ee4119b1.Game.PlayerList != null && cd552931ca8f015b093306635ee4119b1.Game.PlayerList.Count() > 0)
+                if (ObjectManager.Players != null && ObjectManager.Players.Count() > 0)
                 {
                     // Ids must be positive; zero or negative ids return false without touching the
                     // favourites.
                     if (Id > 0)
                     {
-                        FavoritesManager favoritesManager = WebApplication.Current.GetFavoritesManager();
+                        FavoritesManager favoritesManager = FavoritesManager.getInstance();
 
                         if (Add)
                         {
-                            Norvatec.Framework.GameObjects.Player player = cd552931ca8f015b093306635ee4119b1.Game.PlayerList.FirstOrDefault(p => p.Id == Id);
+                            Player player = ObjectManager.Players.FirstOrDefault(p => p.ID == Id);
 
                             if (player != null)
                             {
-                                bool success = favoritesManager.AddFavorite(player.Name.First,
-                                                                            FavoriteType.PLAYER,
-                                                                            App.GetResource(Literals.PLAYERS),
-                                                                            player.Name.ToString());
+                                bool success = favoritesManager.AddItem(player.ID,
+                                                                        FavoriteType.PLAYER,
+                                                                        player.DisplayedName);
                                 returnValue = true;
                             }
                         }
@@ -106,8 +100,8 @@ namespace Norvatec.Services
                         {
                             // Removal does not look the id up in the game data, so an id with no
                             // matching player can still be passed on for removal.
-                            bool success = favoritesManager.RemoveFavorite(Id,
-                                                                           FavoriteType.PLAYER);
+                            bool success = favoritesManager.RemoveItem(Id,
+                                                                        FavoriteType.PLAYER);
                             returnValue = true;
                         }
                     }
@@ -128,32 +122,31 @@ namespace Norvatec.Services
         {
             bool returnValue = false;
 
-            if (cd552931ca8f015b093306635ee4119b1.Status == Norvatec.Framework.Managers.EMLManager.StatusType.DONE)
+            if (ObjectManager.DataLoaded == GameLoadedStatus.Loaded)
             {
-                if (cd552931ca8f015b093306635ee4119b1.Game.StaffList != null && cd552931ca8f015b093306635ee4119b1.Game.StaffList.Count > 0)
+                if (ObjectManager.NonPlayingStaff != null && ObjectManager.NonPlayingStaff.Count > 0)
                 {
                     if (Id > 0)
                     {
-                        FavoritesManager favoritesManager = WebApplication.Current.GetFavoritesManager();
+                        FavoritesManager favoritesManager = FavoritesManager.getInstance();
 
                         if (Add)
                         {
-                            Framework.GameObjects.Staff staff = cd552931ca8f015b093306635ee4119b1.Game.StaffList.FirstOrDefault(p => p.Id == Id);
+                            Staff staff = ObjectManager.NonPlayingStaff.FirstOrDefault(p => p.ID == Id);
 
                             if (staff != null)
                             {
-                                bool success = favoritesManager.AddFavorite(staff.Name.First,
-                                                                            FavoriteType.STAFF,
-                                                                            App.GetResource(Literals.STAFFS),
-                                                                            staff.Name.ToString());
+                                bool success = favoritesManager.AddItem(staff.ID,
+                                                                        FavoriteType.STAFF,
+                                                                        staff.DisplayedName);
                                 returnValue = true;
                             }
                         }
                         else
                         {
                             // Removal does not look the id up in the staff list first.
-                            bool success = favoritesManager.RemoveFavorite(Id,
-                                                                           FavoriteType.STAFF);
+                            bool success = favoritesManager.RemoveItem(Id,
+                                                                        FavoriteType.STAFF);
                             returnValue = true;
                         }
                     }
@@ -172,32 +165,31 @@ namespace Norvatec.Services
         {
             bool returnValue = false;
 
-            if (cd552931ca8f015b093306635ee4119b1.Status == Norvatec.Framework.Managers.EMLManager.StatusType.DONE)
+            if (ObjectManager.DataLoaded == GameLoadedStatus.Loaded)
             {
-                if (cd552931ca8f015b093306635ee4119b1.Game.ClubList != null && cd552931ca8f015b093306635ee4119b1.Game.ClubList.Count > 0)
+                if (ObjectManager.Clubs != null && ObjectManager.Clubs.Count > 0)
                 {
                     if (Id > 0)
                     {
-                        FavoritesManager favoritesManager = WebApplication.Current.GetFavoritesManager();
+                        FavoritesManager favoritesManager = FavoritesManager.getInstance();
 
                         if (Add)
                         {
-                            Framework.GameObjects.Club club = cd552931ca8f015b093306635ee4119b1.Game.ClubList.FirstOrDefault(p => p.Id == Id);
+                            Club club = ObjectManager.Clubs.FirstOrDefault(p => p.ID == Id);
 
                             if (club != null)
                             {
-                                bool success = favoritesManager.AddFavorite(club.Name,
-                                                                            FavoriteType.CLUB,
-                                                                            App.GetResource(Literals.CLUBS),
-                                                                            club.Name);
+                                bool success = favoritesManager.AddItem(club.ID,
+                                                                        FavoriteType.CLUB,
+                                                                        club.Name);
                                 returnValue = true;
                             }
                         }
                         else
                         {
                             // Removal does not look the id up in the club list first.
-                            bool success = favoritesManager.RemoveFavorite(Id,
-                                                                           FavoriteType.CLUB);
+                            bool success = favoritesManager.RemoveItem(Id,
+                                                                        FavoriteType.CLUB);
                             returnValue = true;
                         }
                     }
@@ -217,9 +209,9 @@ namespace Norvatec.Services
             ServicePlayerStats returnValue = null;
 
             // An id of zero is rejected outright. Other ids that match no player also yield null.
-            if (cd552931ca8f015b093306635ee4119b1.Status == Norvatec.Framework.Managers.EMLManager.StatusType.DONE && playerId != 0)
+            if (ObjectManager.DataLoaded == GameLoadedStatus.Loaded && playerId != 0)
             {
-                Framework.GameObjects.Player player = cd552931ca8f015b093306635ee4119b1.Game.PlayerList.FirstOrDefault(p => p.Id == playerId);
+                Player player = ObjectManager.Players.FirstOrDefault(p => p.ID == playerId);
 
                 if (player != null) returnValue = GetNewServicePlayerStats(player);
             }
@@ -266,7 +258,7 @@ namespace Norvatec.Services
             return returnValue;
         }
 
-        private ServiceContract GetNewServiceContract(Norvatec.Framework.GameObjects.Contract contract)
+        private ServiceContract GetNewServiceContract(Contract contract)
         {
             ServiceContract returnValue = null;
 
@@ -274,21 +266,13 @@ namespace Norvatec.Services
             if (contract != null)
             {
                 returnValue = new ServiceContract();
-                returnValue.ClubId = (int)contract.ClubId;
-                returnValue.WageBudget = contract.WageBudget;
+                returnValue.ClubId = contract.Club.ID;
                 // ToShortDateString follows the current thread culture, so the date format sent to
                 // clients depends on the server's settings.
-                returnValue.StartDate = contract.StartDate.ToShortDateString();
-                returnValue.EndDate = contract.EndDate.ToShortDateString();
-                returnValue.IsFullTimeBasedOnTrainerLevel = contract.IsFullTimeBasedOnTrainerLevel;
-                returnValue.ContractStatus = GetContractStatus(contract);
-                returnValue.Wage = GetPlayerWage(contract);
-                returnValue.PlayerContractType = (int)contract.PlayerContractType;
-                // Only the contract itself is null-checked; its Offer must be set, or a
-                // NullReferenceException is thrown here.
-                returnValue.OfferStatus = (int)contract.Offer.Status;
-                returnValue.OfferType = (int)contract.Offer.Type;
-                returnValue.HasCareerApproval = contract.HasCareerApproval;
+                returnValue.StartDate = contract.ContractStarted.ToShortDateString();
+                returnValue.EndDate = contract.ContractExpiryDate.ToShortDateString();
+                returnValue.Wage = contract.Wage;
+                returnValue.PlayerContractType = (int)contract.JobType;
             }
             
             return returnValue;

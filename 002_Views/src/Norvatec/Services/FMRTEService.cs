@@ -1,47 +1,47 @@
-using Norvatec.Framework.GameObjects;
-using Norvatec.Framework.Extensions;
+using FMRTE_Framework.ActionsCenter;
+using FMRTE_Framework.DataManagment;
+using FMRTE_Framework.GameObjects;
+using FMRTE_Framework.Offsets;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace Norvatec.Services
+namespace FMRTEService
 {
     public partial class FMRTEService : IFMRTEService
     {
-        private ICentralAppState state => db.appState;
-
         public string GetData()
         {
-            return string.Format(SystemTime.Now().ToShortTimeString());
+            return string.Format(DateTime.Now.ToShortTimeString());
         }
 
         public ServiceRetirement[] GetRetirements()
         {
             ServiceRetirement[] output = null;
             // Outside the Data state this returns null rather than an empty array.
-            if (state.GetState() == CentralAppState.Data)
+            if (ObjectManager.DataLoaded == GameLoadedStatus.Loaded)
             {
                 List<ServiceRetirement> list = new List<ServiceRetirement>();
-                foreach (Framework.GameObjects.Retire retirement in db.GetRetirements())
+                foreach (Retire retirement in ObjectManager.Retirements)
                 {
                     // Retirement entries without a player are skipped.
-                    if (retirement.GetRetiringPlayer() != null)
+                    if (retirement.Person != null)
                     {
                         list.Add(new ServiceRetirement
                         {
-                            ID = retirement.GetRetiringPlayer().UID.ToString(),
-                            Name = retirement.GetRetiringPlayer().FullName,
-                            Age = retirement.GetRetiringPlayer().Age,
-                            NationName = retirement.GetRetiringPlayer().GetNation() != null ? retirement.GetRetiringPlayer().GetNation().Name : string.Empty,
-                            ClubName = retirement.GetRetiringPlayer().GetContract() != null
-                                ? (retirement.GetRetiringPlayer().GetContract().GetClub() != null ? retirement.GetRetiringPlayer().GetContract().GetClub().Name : string.Empty)
+                            PlayerId = retirement.Person.ID,
+                            PlayerName = retirement.Person.DisplayedName,
+                            Age = retirement.Person.Age,
+                            Nation = retirement.Person.Nation != null ? retirement.Person.Nation.Name : string.Empty,
+                            ClubName = retirement.Person.Contract != null
+                                ? (retirement.Person.Contract.Club != null ? retirement.Person.Contract.Club.Name : string.Empty)
                                 : string.Empty,
-                            Date = retirement.GetDate().ToShortDateString(),
-                            AnnouncedDate = retirement.GetAnnouncedDate().ToShortDateString()
+                            RetireDate = retirement.Date.ToShortDateString(),
+                            AnnouncedDate = retirement.StartDate.ToShortDateString()
                         });
                     }
                 }
-                output = list.OrderBy(r => r.Name).ToArray();
+                output = list.OrderBy(r => r.PlayerName).ToArray();
             }
             return output;
         }
@@ -50,67 +50,82 @@ namespace Norvatec.Services
         {
             ServiceFutureTransfer[] output = null;
             // Outside the Data state this returns null rather than an empty array.
-            if (state.GetState() == CentralAppState.Data)
+            if (ObjectManager.DataLoaded == GameLoadedStatus.Loaded)
             {
                 List<ServiceFutureTransfer> transfers = new List<ServiceFutureTransfer>();
-                foreach (TransferDate transferDate in db.GetTransferDates())
+                foreach (TransferDate transferDate in ObjectManager.TransferDates)
                 {
-                    // Only the first info whose event UID matches is used, and transfer dates with
-                    // no matching info are left out.
-                    TransferInfo p = db.GetTransferInfos().Find(i => i.GetTransferEventUID() == transferDate.GetUID());
+                    // Only the first info of the same player is used, and transfer dates with no
+                    // matching info are left out.
+                    TransferInfo p = ObjectManager.TransfInfo.Find(i => i.Player.MemoryAddress == transferDate.Player.MemoryAddress);
                     if (p != null)
                     {
                         ServiceFutureTransfer transfer = new ServiceFutureTransfer
                         {
-                            ID = ((BaseObject)p.GetPlayer()).ID.ToString(),
-                            PlayerUID = p.GetPlayer().UID,
-                            PlayerName = p.GetPlayer().FullName,
-                            OldClubUID = p.GetOldContract().GetClub().UID,
-                            OldClubName = p.GetOldContract().GetClub().Name,
-                            NewClubUID = p.GetNewContract().GetClub().UID,
-                            NewClubName = p.GetNewContract().GetClub().Name,
-                            Fee = p.GetFee(),
-                            Date = transferDate != null ? transferDate.GetDate().ToShortDateString() : string.Empty,
+                            PlayerId = p.Player.ID,
+                            PlayerUID = p.Player.UID,
+                            PlayerName = p.Player.DisplayedName,
+                            OldClubUID = p.SellerTeam.Club.ID,
+                            OldClubName = p.SellerTeam.Club.Name,
+                            NewClubUID = p.BuyerTeam.Club.ID,
+                            NewClubName = p.BuyerTeam.Club.Name,
+                            Fee = p.Value,
+                            TransferDate = transferDate != null ? transferDate.Date.ToShortDateString() : string.Empty,
                             Modified = Convert.ToString(false)
                         };
                         ServiceFutureTransferContract loan = null;
                         // Loan terms are filled in only when the player is on loan and has a loan
                         // contract; otherwise Contract stays null.
-                        if (p.GetPlayer().IsOnLoan() && p.GetPlayer().GetLoanContract() != null)
+                        if (p.Player.HasLoanContract && p.Player.LoanContract != null)
                         {
                             loan = new ServiceFutureTransferContract
                             {
-                                LoanType = (int)p.GetPlayer().GetLoanContract().GetLoanType(),
-                                LoanFee = p.GetPlayer().GetLoanContract().GetLoanFee(),
-                                StartDate = p.GetPlayer().GetLoanContract().GetStartDate().ToShortDateString(),
-                                EndDate = p.GetPlayer().GetLoanContract().GetEndDate().ToShortDateString(),
-                                Wage = (int)p.GetPlayer().GetLoanContract().GetWage()
+                                StartDate = p.Player.LoanContract.ContractStarted.ToShortDateString(),
+                                EndDate = p.Player.LoanContract.ContractExpiryDate.ToShortDateString(),
+                                Wage = p.Player.LoanContract.Wage
                             };
                         }
                         transfer.Contract = loan;
                         transfers.Add(transfer);
                     }
                 }
-                output = transfers.OrderBy(t => t.Date).ToArray();
+                output = transfers.OrderBy(t => t.TransferDate).ToArray();
             }
             return output;
         }
 
+        /// <summary>
+        /// Writes the transfer's fee and date back into the game. False when the player has no
+        /// future transfer.
+        /// </summary>
         public bool SaveFutureTransfer(ServiceFutureTransfer transfer)
         {
-            throw new NotSupportedException();
+            if (!SaveAllowed())
+                return false;
+            TransferInfo info = transfer == null ? null : ObjectManager.TransfInfo.Find(i => i.Player.ID == transfer.PlayerId);
+            if (info == null)
+                return false;
+
+            info.Value = transfer.Fee;
+            TransferDate date = ObjectManager.TransferDates.Find(d => d.Player.MemoryAddress == info.Player.MemoryAddress);
+            if (date != null && !string.IsNullOrEmpty(transfer.TransferDate))
+                date.Date = DateTime.Parse(transfer.TransferDate);
+            return true;
         }
 
         public string ExecutePreset(string PresetName)
         {
             string result = string.Empty;
-            if (state.GetState() == CentralAppState.Data)
+            if (ObjectManager.DataLoaded == GameLoadedStatus.Loaded)
             {
                 if (!string.IsNullOrWhiteSpace(PresetName))
                 {
                     // A false result is reported as an unknown preset name.
-                    if(db.ReloadSettingsFromPreset(PresetName))
+                    if(ActionManager.IsRegistered(PresetName))
+                    {
+                        ActionManager.doActions(PresetName);
                         result = "Ok!";
+                    }
                     else
                         result = "Name doesn't exist!";
                 }
@@ -134,19 +149,19 @@ namespace Norvatec.Services
                 // Lowercasing here and on each club name makes the name match ignore case under
                 // the current culture.
                 query = query.ToLower();
-                if (state.GetState() == CentralAppState.Data)
+                if (ObjectManager.DataLoaded == GameLoadedStatus.Loaded)
                 {
-                    // A query that parses as an integer is matched only against club UIDs, never
-                    // against names, so "123" finds at most the club with UID 123.
+                    // A query that parses as an integer is matched only against club IDs, never
+                    // against names, so "123" finds at most the club with ID 123.
                     if (int.TryParse(query, out int UID))
                     {
-                        Club c = db.GetClubs().FirstOrDefault(club => club.UID == UID);
+                        Club c = ObjectManager.Clubs.FirstOrDefault(club => club.ID == UID);
                         if (c != null)
                         {
                             ServiceTeamBasic[] list = new ServiceTeamBasic[1];
                             list[0] = new ServiceTeamBasic()
                             {
-                                TeamUID = c.UID,
+                                TeamUID = c.ID,
                                 TeamName = c.Name
                             };
                             output = list;
@@ -157,11 +172,11 @@ namespace Norvatec.Services
                         // The 15-match limit is applied in store order before sorting, so the
                         // result is the first 15 matches sorted by name, not the first 15 names
                         // alphabetically.
-                        List<Club> list = db.GetClubs().Where(c => c.Name.ToLower().Contains(query)).Take(15).ToList();
+                        List<Club> list = ObjectManager.Clubs.Where(c => c.Name.ToLower().Contains(query)).Take(15).ToList();
                         List<ServiceTeamBasic> serviceList = new List<ServiceTeamBasic>();
                         list.ForEach(c => serviceList.Add(new ServiceTeamBasic()
                         {
-                            TeamUID = c.UID,
+                            TeamUID = c.ID,
                             TeamName = c.Name
                         }));
                         output = serviceList.OrderBy(c => c.TeamName).ToArray();

@@ -1,6 +1,6 @@
-namespace Norvatec.Services
+namespace FMRTEService
 {
-    public partial class NORVATECService : IFMRTEService
+    public partial class FMRTEService : IFMRTEService
     {
     }
 }

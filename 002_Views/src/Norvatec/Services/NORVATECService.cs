@@ -1,11 +1,11 @@
-using Norvatec.Framework.Freezer;
-using Norvatec.Framework.GameObjects;
+using FMRTE_Framework.Freezer;
+using FMRTE_Framework.GameObjects;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace Norvatec.Services
+namespace FMRTEService
 {
-    public partial class NORVATECService : IFMRTEService
+    public partial class FMRTEService : IFMRTEService
     {
         /// <summary>
         /// Converts each player without its contract details and returns the array sorted by Name
@@ -30,58 +30,49 @@ namespace Norvatec.Services
         {
             ServicePlayer newPlayer = new ServicePlayer();
 
-            newPlayer.Id = player.Id;
-            newPlayer.Name = player.Name;
+            newPlayer.Id = player.ID;
+            newPlayer.Name = player.DisplayedName;
             newPlayer.Age = player.Age;
             newPlayer.CA = player.CA;
             newPlayer.PA = player.PA;
             // A player with no Positions gets a null description here, but the call to
             // ToServicePositions further down still reads player.Positions.
-            newPlayer.PositionsDesc = player.Positions != null ? player.Positions.Description : null;
-            newPlayer.BestPosition = player.BestPosition;
+            newPlayer.PositionsDesc = player.Positions != null ? player.Positions.PositionsDesc : null;
             // Wage is formatted with the current culture, and Salary stays null when there is no
             // contract.
             newPlayer.Salary = player.HasContract ? player.Contract.Wage.ToString() : null;
-            // Club and Nation are read without null checks, so each player must have both.
-            newPlayer.ClubId = player.Club.Id;
-            newPlayer.Club = player.Club.Name;
+            // The contract's club and Nation are read without null checks, so each player must
+            // have both.
+            newPlayer.ClubId = player.Contract.Club.ID;
+            newPlayer.Club = player.Contract.Club.Name;
             newPlayer.Nationality = player.Nation.Name;
             // The short date pattern follows the current culture.
             newPlayer.DateOfBirth = player.DateOfBirth.ToShortDateString();
             newPlayer.CurrentReputation = player.CurrentReputation;
             newPlayer.HomeReputation = player.HomeReputation;
             newPlayer.WorldReputation = player.WorldReputation;
-            newPlayer.LeftFoot = player.LeftFoot;
-            newPlayer.RightFoot = player.RightFoot;
+            newPlayer.LeftFoot = player.PhysicalAttributes.LeftFoot;
+            newPlayer.RightFoot = player.PhysicalAttributes.RightFoot;
             newPlayer.Height = player.Height;
             newPlayer.Weight = player.Weight;
-            newPlayer.Value = player.MarketValue;
+            newPlayer.Value = player.Value;
             newPlayer.Morale = player.Morale;
             newPlayer.Condition = player.Condition;
-            newPlayer.Transfer = player.Transfer;
             // This is the frozen state at conversion time, read from the shared Freezer instance.
-            newPlayer.IsFrozen = Freezer.Instance.IsFrozen(player);
+            newPlayer.IsFrozen = Freezer.GetInstance().IsFrozen(player);
             // Every converted player starts unselected.
             newPlayer.IsSelected = new bool?(false);
-            newPlayer.PictureUrl = new PlayerPictureProvider().GetPictureUrl(player.Id, "");
-            newPlayer.MainPosition = player.MainPosition;
-            newPlayer.SecondaryMainPosition = player.SecondaryMainPosition;
-            newPlayer.MainPositionsMap = player.MainPositionsMap;
-            newPlayer.BestPositionsMap = player.BestPositionsMap;
-            // Contract is checked for null before HasContract is read. A release clause of zero or
-            // less counts as no clause.
-            newPlayer.HasReleaseClause = player.Contract != null && player.HasContract && player.Contract.ReleaseClause > 0;
-            newPlayer.TechnicalAttributes = ToServicePlayerTechnicalAttributes(player);
-            newPlayer.MentalAttributes = ToServicePlayerMentalAttributes(player);
-            newPlayer.PhysicalAttributes = ToServicePlayerPhysicalAttributes(player);
-            newPlayer.Personality = ToServicePlayerPersonality(player);
+            newPlayer.TechnicalAttributes = ConvertPlayerToTechnicalAttributes(player);
+            newPlayer.MentalAttributes = ConvertPlayerToMentalAttributes(player);
+            newPlayer.PhysicalAttributes = ConvertPlayerToPhysicalAttributes(player);
+            newPlayer.Personality = ConvertPlayerToPersonality(player);
             newPlayer.Injuries = ToServicePlayerInjuries(player);
-            newPlayer.Statistics = ToServicePlayerStatistics(player);
+            newPlayer.Statistics = GetNewServicePlayerStats(player);
             newPlayer.HiddenAttributes = ToServicePlayerHiddenAttributes(player);
             newPlayer.GoalKeeperAttributes = ToServicePlayerGoalKeeperAttributes(player);
             newPlayer.Positions = ToServicePositions(player);
             // Only this flag gates the contract; HiddenAttributes above is always filled.
-            newPlayer.Contract = player.HasContract && includeHiddenAttributes ? ToServiceContract(player.Contract) : null;
+            newPlayer.Contract = player.HasContract && includeHiddenAttributes ? GetNewServiceContract(player.Contract) : null;
 
             return newPlayer;
         }
@@ -92,18 +83,18 @@ namespace Norvatec.Services
         private ServicePositions ToServicePositions(Player player)
         {
             ServicePositions servicePositions = new ServicePositions();
-            servicePositions.DefenderCenter = player.Positions.DefenderCenter;
+            servicePositions.DefenderCenter = player.Positions.DefenderCentral;
             servicePositions.DefenderLeft = player.Positions.DefenderLeft;
             servicePositions.DefenderRight = player.Positions.DefenderRight;
             servicePositions.DefensiveMidfielder = player.Positions.DefensiveMidfielder;
-            servicePositions.ForwardCenter = player.Positions.ForwardCenter;
-            servicePositions.GoalKeeper = player.Positions.GoalKeeper;
-            servicePositions.MidfielderCenter = player.Positions.MidfielderCenter;
+            servicePositions.ForwardCenter = player.Positions.Striker;
+            servicePositions.GoalKeeper = player.Positions.Goalkeeper;
+            servicePositions.MidfielderCenter = player.Positions.MidfielderCentral;
             servicePositions.MidfielderLeft = player.Positions.MidfielderLeft;
             servicePositions.MidfielderRight = player.Positions.MidfielderRight;
-            servicePositions.OffensiveMidfielderCenter = player.Positions.OffensiveMidfielderCenter;
-            servicePositions.OffensiveMidfielderLeft = player.Positions.OffensiveMidfielderLeft;
-            servicePositions.OffensiveMidfielderRight = player.Positions.OffensiveMidfielderRight;
+            servicePositions.OffensiveMidfielderCenter = player.Positions.AttackingMidCentral;
+            servicePositions.OffensiveMidfielderLeft = player.Positions.AttackingMidLeft;
+            servicePositions.OffensiveMidfielderRight = player.Positions.AttackingMidRight;
             servicePositions.WingBackLeft = player.Positions.WingBackLeft;
             servicePositions.WingBackRight = player.Positions.WingBackRight;
             servicePositions.Sweeper = player.Positions.Sweeper;
@@ -117,16 +108,16 @@ namespace Norvatec.Services
         private ServicePlayerGoalKeeperAttributes ToServicePlayerGoalKeeperAttributes(Player player)
         {
             ServicePlayerGoalKeeperAttributes goalKeeperAttributes = new ServicePlayerGoalKeeperAttributes();
-            goalKeeperAttributes.AerialReach = player.GoalKeeperAttributes.AerialReach;
+            goalKeeperAttributes.AerialReach = player.GoalKeeperAttributes.AerialAbility;
             goalKeeperAttributes.CommandOfArea = player.GoalKeeperAttributes.CommandOfArea;
             goalKeeperAttributes.Communication = player.GoalKeeperAttributes.Communication;
             goalKeeperAttributes.Eccentricity = player.GoalKeeperAttributes.Eccentricity;
             goalKeeperAttributes.Handling = player.GoalKeeperAttributes.Handling;
             goalKeeperAttributes.Kicking = player.GoalKeeperAttributes.Kicking;
-            goalKeeperAttributes.OneVsOnes = player.GoalKeeperAttributes.OneVsOnes;
-            goalKeeperAttributes.PunchingTendency = player.GoalKeeperAttributes.PunchingTendency;
+            goalKeeperAttributes.OneVsOnes = player.GoalKeeperAttributes.OneOnOnes;
+            goalKeeperAttributes.PunchingTendency = player.GoalKeeperAttributes.TendencyToPunch;
             goalKeeperAttributes.Reflexes = player.GoalKeeperAttributes.Reflexes;
-            goalKeeperAttributes.Rushingtendency = player.GoalKeeperAttributes.Rushingtendency;
+            goalKeeperAttributes.Rushingtendency = player.GoalKeeperAttributes.RushingOut;
             goalKeeperAttributes.Throwing = player.GoalKeeperAttributes.Throwing;
             return goalKeeperAttributes;
         }
@@ -140,7 +131,7 @@ namespace Norvatec.Services
             hiddenAttributes.Consistency = player.HiddenAttributes.Consistency;
             hiddenAttributes.Dirtiness = player.HiddenAttributes.Dirtiness;
             hiddenAttributes.ImportantMatches = player.HiddenAttributes.ImportantMatches;
-            hiddenAttributes.InjuryProneness = player.HiddenAttributes.InjuryProneness;
+            hiddenAttributes.InjuryProneness = player.HiddenAttributes.InjuryProness;
             hiddenAttributes.Versatility = player.HiddenAttributes.Versatility;
             return hiddenAttributes;
         }
