@@ -47,6 +47,8 @@ namespace FMRTE_Framework.GameObjects
         public static int Sportsmanship { get { return SkillOffsets.Sportmanship; } }
         public static int Temperament { get { return SkillOffsets.Temperament; } }
         public static int Controversy { get { return SkillOffsets.Controversy; } }
+
+        public static int Determination;
     }
 
     /// <summary>
@@ -128,27 +130,6 @@ namespace FMRTE_Framework.GameObjects
         }
     }
 
-    internal static class GameConstants
-    {
-        internal static class General
-        {
-            public static int NULL;
-        }
-
-        internal static class Transfer
-        {
-            public static TransferStage OFFER;
-        }
-
-        internal static class Player
-        {
-            internal static class TrainingNewPosition
-            {
-                public static int REL_POSITION, REL_POSITION_VALUE, REL_POSITION_REAL_VALUE, UNK_BYTE_1, UNK_BYTE_2, UNK_BYTE_3, UNK_BYTE_4;
-            }
-        }
-    }
-
     internal static class BonusOffsets
     {
         public static uint Type, Value;
@@ -213,5 +194,44 @@ namespace FMRTE_Framework.GameObjects
         public const string RightLongDesc = "Right";
         public const string CentreLongDesc = "Centre";
         public const string LeftLongDesc = "Left";
+    }
+}
+
+namespace FMRTE_Framework.GameObjects.GameConstants
+{
+    // Values the transfer and training objects compare with and offsets within their records
+    // (README, "Tables without values").
+
+    internal static class General
+    {
+        public static int NULL;
+    }
+
+    internal static class Transfer
+    {
+        public static TransferStage OFFER;
+    }
+
+    internal static class Player
+    {
+        internal static class TrainingNewPosition
+        {
+            public static int REL_POSITION, REL_POSITION_VALUE, REL_POSITION_REAL_VALUE, UNK_BYTE_1, UNK_BYTE_2, UNK_BYTE_3, UNK_BYTE_4;
+        }
+    }
+}
+
+namespace FMRTE_Framework
+{
+    /// <summary>
+    /// Where each role's ability lies in a staff member's roles block.
+    /// </summary>
+    internal static partial class Q_Processor
+    {
+        internal static class Offsets
+        {
+            public static int AssistantManagerRoleOffset, CoachRoleOffset, FitCoachRoleOffset, GKCoachRoleOffset, ManagerRoleOffset,
+                PhysioRoleOffset, ScoutRoleOffset, ChairmanRoleOffset, DirectorOfFootballRoleOffset, HeadofYouthDevRoleOffset;
+        }
     }
 }
