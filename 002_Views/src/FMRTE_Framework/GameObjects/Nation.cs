@@ -55,6 +55,15 @@ namespace FMRTE_Framework.GameObjects
             return Name.CompareTo(n.Name);
         }
 
+        /// <summary>
+        /// The nation this one counts under. A layout without the link (offset 0) makes every
+        /// nation its own primary nation.
+        /// </summary>
+        public Nation PrimaryNation
+        {
+            get { return CountryOffsets.PrimaryNation == 0 ? this : new Nation(Pointer.GetAddress(offset + CountryOffsets.PrimaryNation)); }
+        }
+
         private uint CapitalAddress
         {
             get { return Pointer.GetAddress(offset + CountryOffsets.Capital); }

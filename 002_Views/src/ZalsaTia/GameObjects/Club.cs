@@ -55,6 +55,28 @@ namespace FMRTE_Framework.GameObjects
             return ObjectManager.Countries.Exists(n => n.wMemberOffset == this.wMemberOffset);
         }
 
+        /// <summary>
+        /// The club's ID as text, as the clauses describe the clubs they name.
+        /// </summary>
+        public string idString
+        {
+            get { return ID.ToString(); }
+        }
+
+        /// <summary>
+        /// The club's staff relations: the relations list, as the player-staff read their numbers
+        /// from it.
+        /// </summary>
+        public List<Relation> Staff
+        {
+            get { return Relations; }
+        }
+
+        public int NumberOfStaff
+        {
+            get { return RelationsTotal; }
+        }
+
         public byte MaxAffiliatedClubNumber
         {
             get { return (byte)manager.ReadArrayCapacity(this.SafeAddress + ClubOffsets.AffiliationsListAddress, 4); }
