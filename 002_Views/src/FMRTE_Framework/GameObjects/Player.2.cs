@@ -60,11 +60,6 @@ namespace FMRTE_Framework.GameObjects
             get { return DisplayedName; }
         }
 
-        public string SearchableNames
-        {
-            get { return string.Concat(FirstName, " ", Nickname, " ", LastName); }
-        }
-
         public short Fitness
         {
             get { return MatchSharpness; }
@@ -95,6 +90,19 @@ namespace FMRTE_Framework.GameObjects
                 uint address = TeamAddress;
                 return address > 0x1F ? new Team(address) : null;
             }
+        }
+
+        /// <summary>
+        /// The player's average grades, overall and at the current ability.
+        /// </summary>
+        public short AveGrades
+        {
+            get { return ProcessManager.ReadInt16(MemoryAddress + Constants.PlayerOffsets.AVERAGE_GRADES); }
+        }
+
+        public short CAAveGrades
+        {
+            get { return ProcessManager.ReadInt16(MemoryAddress + Constants.PlayerOffsets.CA_AVERAGE_GRADES); }
         }
 
         public uint FutureContractAddress
