@@ -2,8 +2,10 @@ using System;
 using System.Runtime.InteropServices;
 using System.Text;
 using FMRTE.Tests.Memory;
+using FMRTE_Framework.DataManagment;
 using FMRTE_Framework.GameObjects;
 using FMRTE_Framework.Offsets;
+using FMRTE_Framework.SupportedVersions;
 using Xunit;
 
 namespace FMRTE.Tests.GameObjects
@@ -55,6 +57,32 @@ namespace FMRTE.Tests.GameObjects
             Assert.Equal(name, Marshal.ReadInt32((IntPtr)(record + ClubOffsets.Name)));
             Assert.Equal("Ars    \0", ReadText(name, 8));
             Assert.Equal("Ars    ", club.Name);
+        }
+
+        [Fact]
+        public void AClubIsInitializedWhenFoundedByTheGameYearOrWhenItIsANationalTeam()
+        {
+            int record = TestMemory.Map(0, 0x400);
+            TestMemory.AttachToSelf();
+            Global.setGameVersion(new STEAM_11_3());
+            try
+            {
+                var club = new Club((uint)record);
+                Marshal.WriteInt16((IntPtr)(record + ClubOffsets.YearFounded), 2011);
+                Assert.True(club.IsInitialized());
+                Marshal.WriteInt16((IntPtr)(record + ClubOffsets.YearFounded), 2012);
+                Assert.False(club.IsInitialized());
+                Marshal.WriteInt16((IntPtr)(record + ClubOffsets.YearFounded), -1);
+                Assert.False(club.IsInitialized());
+                // A national team's club record is a nation's: its founding year is not asked.
+                ObjectManager.Countries.Add(new Nation((uint)record));
+                Assert.True(club.IsInitialized());
+            }
+            finally
+            {
+                ObjectManager.Countries = new System.Collections.Generic.List<Nation>();
+                Global.setGameVersion(null);
+            }
         }
 
         [Fact]
