@@ -16,6 +16,11 @@ namespace FMRTE_Framework.GameObjects
         {
         }
 
+        public Gamer(int id)
+            : this((uint)id)
+        {
+        }
+
         /// <summary>
         /// Address GamerOffsets count from.
         /// </summary>

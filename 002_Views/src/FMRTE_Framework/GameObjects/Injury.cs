@@ -13,6 +13,7 @@ namespace FMRTE_Framework.GameObjects
     internal sealed class Injury : BaseObject
     {
         public Injury(uint uniqueID) : base(uniqueID) { }
+        public Injury(int uniqueID) : base(uniqueID) { }
 
         
         #region PROPERTIES

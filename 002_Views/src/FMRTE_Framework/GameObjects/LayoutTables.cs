@@ -8,16 +8,16 @@ namespace FMRTE_Framework.GameObjects
     // no value in the project (README, "Tables without values").
 
     /// <summary>
-    /// A staff member's fields, counted from the address the game knows the person by.
+    /// A staff member's fields, counted from the start of the staff record.
     /// </summary>
     internal static class STAFF_CONST
     {
-        public static int CA_OFFSET { get { return StaffOffsets.CurrentCoachingAbility - StaffOffsets.AddressUsedInGame; } }
-        public static int PA_OFFSET { get { return StaffOffsets.PotentialCoachingAbility - StaffOffsets.AddressUsedInGame; } }
-        public static int HOMEREPUTATION_OFFSET { get { return StaffOffsets.HomeReputation - StaffOffsets.AddressUsedInGame; } }
-        public static int CURRENTREPUTATION_OFFSET { get { return StaffOffsets.CurrentReputation - StaffOffsets.AddressUsedInGame; } }
-        public static int WORLDREPUTATION_OFFSET { get { return StaffOffsets.WorldReputation - StaffOffsets.AddressUsedInGame; } }
-        public static int ADDRESS_KNOWLEDGE_START { get { return StaffOffsets.KnowledgeAddress - StaffOffsets.AddressUsedInGame; } }
+        public static int CA_OFFSET { get { return StaffOffsets.CurrentCoachingAbility; } }
+        public static int PA_OFFSET { get { return StaffOffsets.PotentialCoachingAbility; } }
+        public static int HOMEREPUTATION_OFFSET { get { return StaffOffsets.HomeReputation; } }
+        public static int CURRENTREPUTATION_OFFSET { get { return StaffOffsets.CurrentReputation; } }
+        public static int WORLDREPUTATION_OFFSET { get { return StaffOffsets.WorldReputation; } }
+        public static int ADDRESS_KNOWLEDGE_START { get { return StaffOffsets.KnowledgeAddress; } }
 
         public static int DATUM_SIZE;
         public static uint STAFF_ADDRESS_CHAIRMAN_BASE;

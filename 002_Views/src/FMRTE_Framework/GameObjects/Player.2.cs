@@ -105,9 +105,10 @@ namespace FMRTE_Framework.GameObjects
             get { return ProcessManager.ReadInt16(MemoryAddress + Constants.PlayerOffsets.CA_AVERAGE_GRADES); }
         }
 
-        public uint FutureContractAddress
+        public int FutureContractAddress
         {
-            get { return (uint)ProcessManager.ReadInt32(MemoryAddress + PlayerOffsets.FutureContractAddress); }
+            get { return ProcessManager.ReadInt32(MemoryAddress + PlayerOffsets.FutureContractAddress); }
+            set { ProcessManager.WriteInt32(value, MemoryAddress + PlayerOffsets.FutureContractAddress); }
         }
 
         public byte Ethnicity

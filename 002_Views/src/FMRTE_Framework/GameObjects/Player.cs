@@ -29,6 +29,11 @@ namespace FMRTE_Framework.GameObjects
             tmp = new PlayerCache(this);
         }
 
+        public Player(int memoryAddress)
+            : this((uint)memoryAddress)
+        {
+        }
+
         [ShowInGUI(false)]
         [ReadOnly(true)]
         public virtual uint TeamAddress

@@ -44,6 +44,11 @@ namespace FMRTE_Framework.GameObjects
             staffObject = new Staff(PSOF.StaffType(this));
         }
 
+        public PlayerStaff(int address)
+            : this((UInt32)address)
+        {
+        }
+
         /// <summary>
         /// How far into a player-staff record lies the address the game knows the person by.
         /// </summary>

@@ -8,8 +8,8 @@ using log4net;
 namespace FMRTE_Framework.GameObjects
 {
     /// <summary>
-    /// The members the other parts of Staff use. A staff member's address (Address, MemoryAddress)
-    /// is the address the game knows the person by; _id is the start of the staff record.
+    /// The members the other parts of Staff use. A staff member's address (Address, MemoryAddress,
+    /// _id) is the start of the staff record; its person part lies AddressUsedInGame bytes in.
     /// </summary>
     partial class Staff
     {
@@ -35,11 +35,11 @@ namespace FMRTE_Framework.GameObjects
         }
 
         /// <summary>
-        /// A field of the staff record, counted from the person's address.
+        /// A field of the staff record, counted from the record's start.
         /// </summary>
         private static int StaffField(int staffOffset)
         {
-            return staffOffset - StaffOffsets.AddressUsedInGame;
+            return staffOffset;
         }
 
         private static int STAFF_TEAM { get { return StaffField(StaffOffsets.Team); } }
@@ -57,7 +57,8 @@ namespace FMRTE_Framework.GameObjects
         /// </summary>
         private static class Settings
         {
-            public static bool ForceLegibility;
+            // The contract field (StaffOffsets.ContractPointer) holds a pointer: follow it.
+            public static bool ForceLegibility = true;
             public static readonly StaffOffset ContractOffset = new StaffOffset(() => 0);
             public static readonly StaffOffset OtherContractsOffset = new StaffOffset(() => StaffField(StaffOffsets.ContractPointer));
             public static int ContractDataOffset;

@@ -24,6 +24,12 @@ namespace FMRTE_Framework.GameObjects
 			: base(id + PLAYER_SIZE)
 		{
 			_id = id;
+			MemoryAddress = (int)id;
+		}
+
+		public Staff(int id)
+			: this((uint)id)
+		{
 		}
 
 
@@ -384,6 +390,7 @@ namespace FMRTE_Framework.GameObjects
 
 		public JobType Job
 		{
+			get { return this.CanPlayerPlayAnyCareerMove ? (JobType)this.JobId : this.Contract.Job; }
 			set
 			{
 				#region Breakdown of Variables

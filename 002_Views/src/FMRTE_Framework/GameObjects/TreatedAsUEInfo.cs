@@ -12,6 +12,10 @@ namespace FMRTE_Framework.GameObjects
         {
         }
 
+        public TreatedAsUEInfo(int addr) : this((uint)addr)
+        {
+        }
+
         public Nation Nation
         {
             // The nation pointer sits at offset zero, directly at Address.

@@ -6,3 +6,4 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("mini-FMRTE")]
 [assembly: InternalsVisibleTo("Norvatec")]
 [assembly: InternalsVisibleTo("FMRTE.Tests")]
+[assembly: InternalsVisibleTo("FMRTEService")]
