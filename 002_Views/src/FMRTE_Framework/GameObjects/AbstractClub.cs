@@ -226,6 +226,42 @@ namespace FMRTE_Framework.GameObjects
 		}
 
 		/// <summary>
+		/// The directors, coaches and physiotherapists of the club: its lists hold pointers to their
+		/// staff records.
+		/// </summary>
+		public List<Staff> ManDirectors
+		{
+			get { return StaffInList(NumberOfManDirectors, ManDirectorsListAddress); }
+		}
+
+		public List<Staff> Coaches
+		{
+			get { return StaffInList(NumberOfCoaches, CoachesListAddress); }
+		}
+
+		public List<Staff> Physio
+		{
+			get { return StaffInList(NumberOfPhysio, PhysioListAddress); }
+		}
+
+		protected static List<Staff> StaffInList(int count, uint listAddress)
+		{
+			List<Staff> staff = new List<Staff>(count);
+			for (int i = 0; i < count; i++)
+				staff.Add(new Staff(theFM.FM.Memory.ReadUInt(listAddress + (uint)(i * 4))));
+			return staff;
+		}
+
+		/// <summary>
+		/// The match preparation of the first team, as Reputation reads the first team's; null
+		/// without teams.
+		/// </summary>
+		public List<TacticFamiliarity> MatchPreparation
+		{
+			get { return Teams != null && Teams.Length > 0 ? Teams[0].MatchPreparation : null; }
+		}
+
+		/// <summary>
 		/// The club's logo file in the logo folder (clubs\ID\logo.png), null when none is there.
 		/// </summary>
 		public string TeamLogoImage

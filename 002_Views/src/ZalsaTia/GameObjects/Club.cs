@@ -133,6 +133,11 @@ namespace FMRTE_Framework.GameObjects
             }
         }
 
+        public List<Staff> Scouts
+        {
+            get { return StaffInList(NumberOfScouts, ScoutListAddress); }
+        }
+
         public Staff Chairman
         {
             get
