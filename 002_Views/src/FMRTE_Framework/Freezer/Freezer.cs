@@ -40,7 +40,7 @@ namespace FMRTE_Framework.Freezer
 
         /// <summary>
         /// Each frozen person by ID, with the frozen values keyed by the attribute's name as the
-        /// freezer settings name it: "Property" or "Group.Property".
+        /// freezer settings name it: "Group.Property".
         /// </summary>
         private readonly Dictionary<int, Tuple<BaseObject, Dictionary<string, object>>> players = new Dictionary<int, Tuple<BaseObject, Dictionary<string, object>>>();
         private readonly Dictionary<int, Tuple<BaseObject, Dictionary<string, object>>> staff = new Dictionary<int, Tuple<BaseObject, Dictionary<string, object>>>();
@@ -168,22 +168,17 @@ namespace FMRTE_Framework.Freezer
         }
 
         /// <summary>
-        /// Takes the present values of the person's writable whole-number attributes, its own and
-        /// those of its attribute groups, leaving out the ignored ones.
+        /// Takes the present values of the writable attributes of the person's attribute groups
+        /// (TechnicalAttributes, MentalAttributes...), leaving out the ignored ones.
         /// </summary>
         private static void freeze(Dictionary<int, Tuple<BaseObject, Dictionary<string, object>>> frozen, BaseObject person, List<string> ignored)
         {
             Dictionary<string, object> values = new Dictionary<string, object>();
-            foreach (PropertyInfo property in person.GetType().GetProperties())
+            foreach (PropertyInfo property in person.GetType().GetProperties().Where(p => p.PropertyType.BaseType == typeof(BaseObject) && p.PropertyType.Name.EndsWith("Attributes")))
             {
-                if (property.PropertyType.IsClass && property.PropertyType.BaseType == typeof(BaseObject))
-                {
-                    object group = property.GetValue(person, null);
-                    foreach (PropertyInfo attribute in property.PropertyType.GetProperties().Where(isFrozenAttribute))
-                        values[property.PropertyType.Name + "." + attribute.Name] = attribute.GetValue(group, null);
-                }
-                else if (isFrozenAttribute(property))
-                    values[property.Name] = property.GetValue(person, null);
+                object group = property.GetValue(person, null);
+                foreach (PropertyInfo attribute in property.PropertyType.GetProperties().Where(isFrozenAttribute))
+                    values[property.PropertyType.Name + "." + attribute.Name] = attribute.GetValue(group, null);
             }
 
             if (ignored != null)
@@ -194,18 +189,12 @@ namespace FMRTE_Framework.Freezer
 
         private static bool isFrozenAttribute(PropertyInfo property)
         {
-            Type type = property.PropertyType;
-            return property.CanRead && property.CanWrite && property.GetIndexParameters().Length == 0
-                && (type == typeof(sbyte) || type == typeof(byte) || type == typeof(short) || type == typeof(int));
+            return property.CanRead && property.CanWrite && property.PropertyType == typeof(sbyte);
         }
 
         private static PropertyInfo findProperty(BaseObject person, string name, out object owner)
         {
-            owner = person;
             string[] parts = name.Split('.');
-            if (parts.Length == 1)
-                return person.GetType().GetProperty(name);
-
             PropertyInfo group = person.GetType().GetProperties().First(p => p.PropertyType.Name == parts[0]);
             owner = group.GetValue(person, null);
             return group.PropertyType.GetProperty(parts[1]);
