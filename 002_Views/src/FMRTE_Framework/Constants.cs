@@ -67,6 +67,7 @@ namespace FMRTE_Framework
             public static uint LIVED_COUNTIES;
             public static int AVERAGE_GRADES;
             public static int CA_AVERAGE_GRADES;
+            public static int FUTURE_TRANSFER_STATUS;
         }
 
         internal static class CareerOffsets

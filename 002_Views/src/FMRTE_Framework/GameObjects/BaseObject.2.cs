@@ -74,6 +74,14 @@ namespace FMRTE_Framework.GameObjects
         }
 
         /// <summary>
+        /// Follows a dotted property path ("Contract.Wage") from this object; see FindProperty.
+        /// </summary>
+        internal PropertyInfo GetObjectProperty(string propertyPath, out object value)
+        {
+            return FindProperty(this, new List<string>(propertyPath.Split('.')), out value);
+        }
+
+        /// <summary>
         /// Follows the property path in searchTerms (one property name each) from obj and gives
         /// the last property found and its value; null when a name is not found.
         /// </summary>

@@ -48,6 +48,15 @@ namespace FMRTE_Framework.GameObjects
             }
         }
 
+        /// <summary>
+        /// Address of the contract's club record.
+        /// </summary>
+        public int ClubPointer
+        {
+            get { return ProcessManager.ReadInt32(MemoryAddress + ContractOffsets.Club); }
+            set { ProcessManager.WriteInt32(value, MemoryAddress + ContractOffsets.Club); }
+        }
+
         public Team Team
         {
             get
@@ -118,6 +127,18 @@ namespace FMRTE_Framework.GameObjects
             set { ProcessManager.WriteInt32(ValueConverter.ToGameValue(value, true), MemoryAddress + ContractOffsets.Value); }
         }
 
+        /// <summary>
+        /// The kinds of contract ContractType holds, numbered in order (no table gives their values).
+        /// </summary>
+        public enum ContractTypeEnum : byte
+        {
+            None,
+            Seasonal,
+            AmateurContract,
+            LegendContract,
+            YouthContract
+        }
+
         public byte ContractType
         {
             get { return ProcessManager.ReadByte(MemoryAddress + ContractOffsets.ContractType); }
@@ -149,6 +170,29 @@ namespace FMRTE_Framework.GameObjects
         {
             get { return ProcessManager.ReadByte(MemoryAddress + ContractOffsets.NumberOfUnhappinessMotives); }
             set { ProcessManager.WriteByte(value, MemoryAddress + ContractOffsets.NumberOfUnhappinessMotives); }
+        }
+
+        /// <summary>
+        /// The transfer status and the loan status share one byte: each keeps its own bits of it
+        /// (the TransfStatus values), and writing one group leaves the other bits as they were.
+        /// </summary>
+        public TransferStatus TransferStatus
+        {
+            get
+            {
+                byte status = ProcessManager.ReadByte(MemoryAddress + ContractOffsets.TransferStatus);
+                return new TransferStatus
+                {
+                    Transfer = (TransfStatus)(status & TransferStatus.TransferBits),
+                    Loan = (TransfStatus)(status & TransferStatus.LoanBits)
+                };
+            }
+            set
+            {
+                byte status = ProcessManager.ReadByte(MemoryAddress + ContractOffsets.TransferStatus);
+                int kept = status & ~(TransferStatus.TransferBits | TransferStatus.LoanBits);
+                ProcessManager.WriteByte((byte)(kept | (int)value.Transfer | (int)value.Loan), MemoryAddress + ContractOffsets.TransferStatus);
+            }
         }
 
         #region Clauses and bonuses
@@ -209,6 +253,14 @@ namespace FMRTE_Framework.GameObjects
         public List<Bonus> Bonus
         {
             get { return ListRecords(ContractOffsets.Bonus, ContractOffsets.BonusSize, a => new Bonus(a)); }
+        }
+
+        /// <summary>
+        /// The player's reasons to be unhappy with this contract.
+        /// </summary>
+        public List<PlayerUnhappiness> Unhappiness
+        {
+            get { return ListRecords(ContractOffsets.Unhappiness, ContractOffsets.UnhappinessSize, a => new PlayerUnhappiness(a)); }
         }
 
         #endregion

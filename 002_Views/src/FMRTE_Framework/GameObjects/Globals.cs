@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using FMRTE_Framework.DataManagment;
 using FMRTE_Framework.Offsets;
 
@@ -26,6 +27,14 @@ namespace FMRTE_Framework.GameObjects
         public static List<Staff> StaffList
         {
             get { return ObjectManager.NonPlayingStaff; }
+        }
+
+        /// <summary>
+        /// The loaded players who are staff members too.
+        /// </summary>
+        public static List<PlayerStaff> playerStaff
+        {
+            get { return ObjectManager.Players.OfType<PlayerStaff>().ToList(); }
         }
 
         internal static class Game

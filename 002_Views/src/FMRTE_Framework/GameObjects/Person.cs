@@ -320,6 +320,44 @@ namespace FMRTE_Framework.GameObjects
             }
         }
 
+        /// <summary>
+        /// How many relations the list has room for.
+        /// </summary>
+        public int MaxRelations
+        {
+            get
+            {
+                int list = RelationsAddress;
+                return list == 0 ? 0 : FMRTE_Framework.Memory.ReadArrayCapacity(list, RelationOffsets.RelationSize);
+            }
+        }
+
+        /// <summary>
+        /// Takes the next relation of the list's room; null when the list is full.
+        /// </summary>
+        public Relation AddNewRelation()
+        {
+            int total = RelationsTotal;
+            if (total >= MaxRelations)
+                return null;
+            FMRTE_Framework.Memory.WriteArrayCount(RelationsAddress, total + 1, RelationOffsets.RelationSize);
+            return Relations[total];
+        }
+
+        /// <summary>
+        /// Takes the relation out of the list: the last relation moves into its place.
+        /// </summary>
+        public void RemoveRelation(Relation relation)
+        {
+            int total = RelationsTotal;
+            if (total == 0)
+                return;
+            uint last = (uint)(ProcessManager.ReadInt32(RelationsAddress) + (total - 1) * RelationOffsets.RelationSize);
+            if (relation.wMemberOffset != last)
+                ProcessManager.WriteBytes(ProcessManager.ReadBytes(last, RelationOffsets.RelationSize), relation.wMemberOffset);
+            FMRTE_Framework.Memory.WriteArrayCount(RelationsAddress, total - 1, RelationOffsets.RelationSize);
+        }
+
         public List<LanguageSpoken> Languages
         {
             get { return ObjectManager.LanguagesSpoken.FindAll(l => l.PlayerUsedAddress == AddressUsedInGame); }

@@ -45,6 +45,14 @@ namespace FMRTE_Framework.GameObjects
             }
         }
 
+        /// <summary>
+        /// The retiring person when that person is a player; null otherwise.
+        /// </summary>
+        public Player Player
+        {
+            get { return Person as Player; }
+        }
+
         public int PlayerSID
         {
             get { return Memory.ReadInt(BaseAddress); }

@@ -99,6 +99,14 @@ namespace FMRTE_Framework.GameObjects
             get { return (uint)ProcessManager.ReadInt32(_id + FM.StaffLocalNumber); }
         }
 
+        /// <summary>
+        /// The two staff members exchange their contracts (club and national team).
+        /// </summary>
+        public void SwapContracts(Staff other)
+        {
+            DeactivateContract(other);
+        }
+
         public int JobId
         {
             get { return ProcessManager.ReadByte(Address + StaffField(StaffOffsets.JobType)); }

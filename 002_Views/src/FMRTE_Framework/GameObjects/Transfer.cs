@@ -16,6 +16,23 @@ namespace FMRTE_Framework.GameObjects
 
         #endregion
 
+        /// <summary>
+        /// The game's transfer record of the player whose person address this is; null when the
+        /// lists hold none.
+        /// </summary>
+        public TransferInfo Details
+        {
+            get { return DataManagment.ObjectManager.TransfInfo.Find(i => i.PlayerPersonAddress == MemoryAddress); }
+        }
+
+        /// <summary>
+        /// The date the game keeps for that transfer; null when the lists hold none.
+        /// </summary>
+        public TransferDate Date
+        {
+            get { return DataManagment.ObjectManager.TransferDates.Find(d => d.Player != null && d.Player.PersonMemoryAddress == MemoryAddress); }
+        }
+
         #region Private Methods
         /// <summary>
         /// Both checks must pass: a null club B pointer, or any status other than OFFER, makes this

@@ -10,6 +10,15 @@ namespace FMRTE_Framework.GameObjects
         public TransfStatus Wanted;
 
         /// <summary>
+        /// A contract's transfer and loan status, each one of its TransfStatus values.
+        /// </summary>
+        public TransfStatus Transfer;
+        public TransfStatus Loan;
+
+        internal const int TransferBits = (int)(TransfStatus.TransListed | TransfStatus.TransNone | TransfStatus.TransByRequ | TransfStatus.TransNotForSale);
+        internal const int LoanBits = (int)(TransfStatus.Loan | TransfStatus.LoanNotFor);
+
+        /// <summary>
         /// Only the low byte of value is used. Bit 1 or 2 sets Offered and bit 5 or 6 sets Wanted.
         /// When both bits of a pair are set, bit 1 and bit 5 win. Example: 0x24 gives Offered
         /// Listed and Wanted Interested.

@@ -30,5 +30,8 @@ namespace FMRTE_Framework.Offsets
         public static int ClausuleSize;
         public static int Bonus;
         public static int BonusSize;
+        public static int TransferStatus;
+        public static int Unhappiness;
+        public static int UnhappinessSize;
     }
 }
