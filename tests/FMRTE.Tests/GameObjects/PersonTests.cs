@@ -49,6 +49,32 @@ namespace FMRTE.Tests.GameObjects
             Assert.Equal(team, staff.Team.MemoryAddress);
             staff.WorldReputation = 9000;
             Assert.Equal(9000, Marshal.ReadInt16((IntPtr)(record + StaffOffsets.WorldReputation)));
+            // The editor opens a staff member again by the address it shows.
+            Assert.Equal("Al", new Staff(staff.MemoryAddress).DisplayedName);
+        }
+
+        [Fact]
+        public void RelationsAreAddedInTheListsRoomAndARemovedOneMakesWayForTheLast()
+        {
+            var game = new GameLayout();
+            int record = game.Block(StaffOffsets.StaffLength);
+            int size = RelationOffsets.RelationSize;
+            int relations = game.Block(3 * size);
+            int list = game.Block(12);
+            game.Int(record + StaffOffsets.RelationsAddress, list);
+            game.Int(list, relations);
+            game.Int(list + 4, relations + 2 * size);
+            game.Int(list + 8, relations + 3 * size);
+            Marshal.WriteByte((IntPtr)(relations + RelationOffsets.Type), (byte)RelationType.InternationalWithdrawal);
+            Marshal.WriteByte((IntPtr)(relations + size + RelationOffsets.Type), (byte)RelationType.LikesClub);
+            var staff = new Staff((uint)record);
+
+            staff.RemoveRelation(staff.Relations[0]);
+            Assert.Equal(RelationType.LikesClub, Assert.Single(staff.Relations).Type);
+            Assert.NotNull(staff.AddNewRelation());
+            Assert.NotNull(staff.AddNewRelation());
+            Assert.Null(staff.AddNewRelation());
+            Assert.Equal(3, staff.RelationsTotal);
         }
 
         [Fact]
@@ -77,6 +103,21 @@ namespace FMRTE.Tests.GameObjects
             Assert.False(contract.IsExpired);
             game.GameDate(new DateTime(2011, 7, 1));
             Assert.True(contract.IsExpired);
+        }
+
+        [Fact]
+        public void TransferAndLoanStatusEachKeepTheirOwnBitsOfTheStatusByte()
+        {
+            var game = new GameLayout();
+            int record = game.Block(64);
+            IntPtr status = (IntPtr)(record + ContractOffsets.TransferStatus);
+            Marshal.WriteByte(status, 0x80 | (int)TransfStatus.TransByRequ | (int)TransfStatus.LoanNotFor);
+            var contract = new Contract((uint)record);
+
+            Assert.Equal(TransfStatus.TransByRequ, contract.TransferStatus.Transfer);
+            Assert.Equal(TransfStatus.LoanNotFor, contract.TransferStatus.Loan);
+            contract.TransferStatus = new TransferStatus { Transfer = TransfStatus.TransListed, Loan = TransfStatus.Loan };
+            Assert.Equal(0x80 | (int)TransfStatus.TransListed | (int)TransfStatus.Loan, Marshal.ReadByte(status));
         }
     }
 }
