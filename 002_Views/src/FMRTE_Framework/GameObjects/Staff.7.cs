@@ -107,6 +107,26 @@ namespace FMRTE_Framework.GameObjects
             DeactivateContract(other);
         }
 
+        /// <summary>
+        /// The staff member's tactical tendencies: the word at StaffOffsets.Tendencies points to a
+        /// game list of TendencySize-byte records.
+        /// </summary>
+        public List<Tendency> Tendencies
+        {
+            get
+            {
+                List<Tendency> tendencies = new List<Tendency>();
+                int list = ProcessManager.ReadInt32(Address + StaffField(StaffOffsets.Tendencies));
+                if (list == 0 || StaffOffsets.TendencySize == 0)
+                    return tendencies;
+                int first = ProcessManager.ReadInt32(list);
+                int count = FMRTE_Framework.Memory.ReadArrayCount(list, StaffOffsets.TendencySize);
+                for (int i = 0; i < count; i++)
+                    tendencies.Add(new Tendency((uint)(first + i * StaffOffsets.TendencySize)));
+                return tendencies;
+            }
+        }
+
         public int JobId
         {
             get { return ProcessManager.ReadByte(Address + StaffField(StaffOffsets.JobType)); }

@@ -92,6 +92,11 @@ namespace FMRTE_Framework.Offsets
         public static byte Tendencies = 44;
 
         /// <summary>
+        /// Size of one record of the tendencies list; the project holds no value for it.
+        /// </summary>
+        public static byte TendencySize;
+
+        /// <summary>
         /// The staff kind byte the club's staff lists read; the project holds no value for it.
         /// </summary>
         public static byte StaffType;
