@@ -21,13 +21,13 @@ namespace FMRTE_Framework.GameObjects
             {
                 // The byte comes back as sbyte, so a stored value above 127 reads as negative,
                 // e.g. a stored 200 reads as -56.
-                return Q_Processor.Memory.ReadByte(Q_Processor.Pointers.Resolve(MemoryAddress + Q_Processor.Offsets.AssistantManagerRoleOffset));
+                return (sbyte)Q_Processor.Memory.ReadByte(Q_Processor.Pointers.Resolve(MemoryAddress + Q_Processor.Offsets.AssistantManagerRoleOffset));
             }
             set
             {
                 // No range check happens here; any sbyte goes into game memory as is, so callers
                 // must keep values within what the game accepts.
-                Q_Processor.Memory.WriteByte(value, Q_Processor.Pointers.Resolve(MemoryAddress + Q_Processor.Offsets.AssistantManagerRoleOffset));
+                Q_Processor.Memory.WriteByte((byte)value, Q_Processor.Pointers.Resolve(MemoryAddress + Q_Processor.Offsets.AssistantManagerRoleOffset));
             }
         }
 
@@ -36,11 +36,11 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return Q_Processor.Memory.ReadByte(Q_Processor.Pointers.Resolve(MemoryAddress + Q_Processor.Offsets.CoachRoleOffset));
+                return (sbyte)Q_Processor.Memory.ReadByte(Q_Processor.Pointers.Resolve(MemoryAddress + Q_Processor.Offsets.CoachRoleOffset));
             }
             set
             {
-                Q_Processor.Memory.WriteByte(value, Q_Processor.Pointers.Resolve(MemoryAddress + Q_Processor.Offsets.CoachRoleOffset));
+                Q_Processor.Memory.WriteByte((byte)value, Q_Processor.Pointers.Resolve(MemoryAddress + Q_Processor.Offsets.CoachRoleOffset));
             }
         }
 
@@ -49,11 +49,11 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return Q_Processor.Memory.ReadByte(Q_Processor.Pointers.Resolve(MemoryAddress + Q_Processor.Offsets.FitCoachRoleOffset));
+                return (sbyte)Q_Processor.Memory.ReadByte(Q_Processor.Pointers.Resolve(MemoryAddress + Q_Processor.Offsets.FitCoachRoleOffset));
             }
             set
             {
-                Q_Processor.Memory.WriteByte(value, Q_Processor.Pointers.Resolve(MemoryAddress + Q_Processor.Offsets.FitCoachRoleOffset));
+                Q_Processor.Memory.WriteByte((byte)value, Q_Processor.Pointers.Resolve(MemoryAddress + Q_Processor.Offsets.FitCoachRoleOffset));
             }
         }
 
@@ -62,11 +62,11 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return Q_Processor.Memory.ReadByte(Q_Processor.Pointers.Resolve(MemoryAddress + Q_Processor.Offsets.GKCoachRoleOffset));
+                return (sbyte)Q_Processor.Memory.ReadByte(Q_Processor.Pointers.Resolve(MemoryAddress + Q_Processor.Offsets.GKCoachRoleOffset));
             }
             set
             {
-                Q_Processor.Memory.WriteByte(value, Q_Processor.Pointers.Resolve(MemoryAddress + Q_Processor.Offsets.GKCoachRoleOffset));
+                Q_Processor.Memory.WriteByte((byte)value, Q_Processor.Pointers.Resolve(MemoryAddress + Q_Processor.Offsets.GKCoachRoleOffset));
             }
         }
 
@@ -75,11 +75,11 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return Q_Processor.Memory.ReadByte(Q_Processor.Pointers.Resolve(MemoryAddress + Q_Processor.Offsets.ManagerRoleOffset));
+                return (sbyte)Q_Processor.Memory.ReadByte(Q_Processor.Pointers.Resolve(MemoryAddress + Q_Processor.Offsets.ManagerRoleOffset));
             }
             set
             {
-                Q_Processor.Memory.WriteByte(value, Q_Processor.Pointers.Resolve(MemoryAddress + Q_Processor.Offsets.ManagerRoleOffset));
+                Q_Processor.Memory.WriteByte((byte)value, Q_Processor.Pointers.Resolve(MemoryAddress + Q_Processor.Offsets.ManagerRoleOffset));
             }
         }
 
@@ -88,11 +88,11 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return Q_Processor.Memory.ReadByte(Q_Processor.Pointers.Resolve(MemoryAddress + Q_Processor.Offsets.PhysioRoleOffset));
+                return (sbyte)Q_Processor.Memory.ReadByte(Q_Processor.Pointers.Resolve(MemoryAddress + Q_Processor.Offsets.PhysioRoleOffset));
             }
             set
             {
-                Q_Processor.Memory.WriteByte(value, Q_Processor.Pointers.Resolve(MemoryAddress + Q_Processor.Offsets.PhysioRoleOffset));
+                Q_Processor.Memory.WriteByte((byte)value, Q_Processor.Pointers.Resolve(MemoryAddress + Q_Processor.Offsets.PhysioRoleOffset));
             }
         }
 
@@ -101,11 +101,11 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return Q_Processor.Memory.ReadByte(Q_Processor.Pointers.Resolve(MemoryAddress + Q_Processor.Offsets.ScoutRoleOffset));
+                return (sbyte)Q_Processor.Memory.ReadByte(Q_Processor.Pointers.Resolve(MemoryAddress + Q_Processor.Offsets.ScoutRoleOffset));
             }
             set
             {
-                Q_Processor.Memory.WriteByte(value, Q_Processor.Pointers.Resolve(MemoryAddress + Q_Processor.Offsets.ScoutRoleOffset));
+                Q_Processor.Memory.WriteByte((byte)value, Q_Processor.Pointers.Resolve(MemoryAddress + Q_Processor.Offsets.ScoutRoleOffset));
             }
         }
 
@@ -117,11 +117,11 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return Q_Processor.Memory.ReadByte(Q_Processor.Pointers.Resolve(MemoryAddress + Q_Processor.Offsets.ChairmanRoleOffset));
+                return (sbyte)Q_Processor.Memory.ReadByte(Q_Processor.Pointers.Resolve(MemoryAddress + Q_Processor.Offsets.ChairmanRoleOffset));
             }
             set
             {
-                Q_Processor.Memory.WriteByte(value, Q_Processor.Pointers.Resolve(MemoryAddress + Q_Processor.Offsets.ChairmanRoleOffset));
+                Q_Processor.Memory.WriteByte((byte)value, Q_Processor.Pointers.Resolve(MemoryAddress + Q_Processor.Offsets.ChairmanRoleOffset));
             }
         }
 
@@ -130,11 +130,11 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return Q_Processor.Memory.ReadByte(Q_Processor.Pointers.Resolve(MemoryAddress + Q_Processor.Offsets.DirectorOfFootballRoleOffset));
+                return (sbyte)Q_Processor.Memory.ReadByte(Q_Processor.Pointers.Resolve(MemoryAddress + Q_Processor.Offsets.DirectorOfFootballRoleOffset));
             }
             set
             {
-                Q_Processor.Memory.WriteByte(value, Q_Processor.Pointers.Resolve(MemoryAddress + Q_Processor.Offsets.DirectorOfFootballRoleOffset));
+                Q_Processor.Memory.WriteByte((byte)value, Q_Processor.Pointers.Resolve(MemoryAddress + Q_Processor.Offsets.DirectorOfFootballRoleOffset));
             }
         }
 
@@ -143,11 +143,11 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return Q_Processor.Memory.ReadByte(Q_Processor.Pointers.Resolve(MemoryAddress + Q_Processor.Offsets.HeadofYouthDevRoleOffset));
+                return (sbyte)Q_Processor.Memory.ReadByte(Q_Processor.Pointers.Resolve(MemoryAddress + Q_Processor.Offsets.HeadofYouthDevRoleOffset));
             }
             set
             {
-                Q_Processor.Memory.WriteByte(value, Q_Processor.Pointers.Resolve(MemoryAddress + Q_Processor.Offsets.HeadofYouthDevRoleOffset));
+                Q_Processor.Memory.WriteByte((byte)value, Q_Processor.Pointers.Resolve(MemoryAddress + Q_Processor.Offsets.HeadofYouthDevRoleOffset));
             }
         }
 
