@@ -91,6 +91,7 @@ namespace FMRTE_Framework.ActionsCenter
                 case DestinationType.ClubStaffMembers:
                 case DestinationType.TeamStaffMembers:
                     return typeof(GameObjects.Staff);
+                case DestinationType.Gamer:
                 case DestinationType.HumanPlayer:
                     return typeof(Gamer);
                 case DestinationType.PlayerStaff:
@@ -120,6 +121,7 @@ namespace FMRTE_Framework.ActionsCenter
                 case DestinationType.ClubStaffMembers:
                 case DestinationType.TeamStaffMembers:
                     return typeof(GameObjects.Staff);
+                case DestinationType.Gamer:
                 case DestinationType.HumanPlayer:
                     return typeof(Gamer);
                 case DestinationType.PlayerStaff:
