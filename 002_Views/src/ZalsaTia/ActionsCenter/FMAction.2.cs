@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using FMRTE_Framework.DataManagment;
 using FMRTE_Framework.GameObjects;
@@ -24,6 +25,10 @@ namespace FMRTE_Framework.ActionsCenter
                     return index < ObjectManager.Players.Count && applyToGameObject(ObjectManager.Players[index]);
                 case DestinationType.TeamPlayers:
                     return index < ObjectManager.Teams.Count && applyToPlayerList(ObjectManager.Teams[index].Players);
+                case DestinationType.TeamStaffMembers:
+                    return index < ObjectManager.Teams.Count && applyToStaffList(staffOf(ObjectManager.Teams[index].Club));
+                case DestinationType.ClubStaffMembers:
+                    return index < ObjectManager.Clubs.Count && applyToStaffList(staffOf(ObjectManager.Clubs[index]));
                 case DestinationType.Staff:
                     return index < ObjectManager.NonPlayingStaff.Count && applyToGameObject(ObjectManager.NonPlayingStaff[index]);
                 case DestinationType.HumanPlayer:
@@ -51,6 +56,14 @@ namespace FMRTE_Framework.ActionsCenter
                 return false;
 
             return applyToGameObject(Activator.CreateInstance(destinationType, address));
+        }
+
+        /// <summary>
+        /// The staff members the club's staff relations name.
+        /// </summary>
+        private static List<GameObjects.Staff> staffOf(Club club)
+        {
+            return club.Staff.Where(relation => relation.StaffObject != null).Select(relation => relation.StaffObject).ToList();
         }
 
         /// <summary>
