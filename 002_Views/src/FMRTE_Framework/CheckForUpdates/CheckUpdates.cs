@@ -13,6 +13,8 @@ using System.Windows;
 using System.Windows.Threading;
 using log4net;
 using Newtonsoft.Json;
+using FMRTE_Framework.GameObjects;
+using FMRTE_Framework.Settings;
 
 namespace FMRTE_Framework.CheckForUpdates
 {
@@ -99,7 +101,7 @@ namespace FMRTE_Framework.CheckForUpdates
             }
             catch (Exception ex)
             {
-                LogManager.GetLogger(Program.CurrentEnvironment).Error(ex);
+                LogHelper.Logger.Error(ex);
                 return String.Empty;
             }
         }
@@ -121,7 +123,7 @@ namespace FMRTE_Framework.CheckForUpdates
                     // must stay in this field and never be copied.
                     _spinlock.Enter(ref lockTaken);
                     var now = DateTime.Now;
-                    var lastCheck = FreeTibiaStore.Default.LastUpdateCheck;
+                    var lastCheck = FMRTESettings.Config.LastTimeCheckedVersion;
                     var totalHours = @now.Subtract(lastCheck).TotalHours;
                     // Last check at 10:00 means a call at 11:59 skips and one at 12:01 posts. A
                     // stored time in the future gives negative hours, so no check runs.
@@ -135,7 +137,7 @@ namespace FMRTE_Framework.CheckForUpdates
                             if (result.StartsWith("OK")
                             )
                             {
-                                new Updated(Program.GetVersion());
+                                FMRTESettings.Config.LatestVersionAvailable = String.Empty;
                             }
                             if (result.Contains("ALERT"))
                             {
@@ -165,19 +167,19 @@ namespace FMRTE_Framework.CheckForUpdates
                         {
                             // Stamped in finally so that a failed check still waits another two
                             // hours before the next attempt.
-                            FreeTibiaStore.Default.LastUpdateCheck = DateTime.Now;
+                            FMRTESettings.Config.LastTimeCheckedVersion = DateTime.Now;
                         }
                 }
                 catch (Exception ex)
                 {
-                    LogManager.GetLogger(Program.CurrentEnvironment).Error(ex);
+                    LogHelper.Logger.Error(ex);
                 }
                 finally
                 {
                     // Exit only when Enter succeeded. Save runs on every path, including when the
                     // gate skips the check.
                     if (lockTaken) _spinlock.Exit();
-                    FreeTibiaStore.Default.Save();
+                    FMRTESettings.Config.Save();
                 }
             };
             checkWorker.RunWorkerAsync();
@@ -272,19 +274,20 @@ namespace FMRTE_Framework.CheckForUpdates
 
         private Header CreateHeader()
         {
-            // A missing setting sends an empty key.
-            string licenseKey = RegistryStore.GetInstance().GetValue("<setting key>", "");
+            // Without an active licence the key is sent empty.
+            byte[] license = GarsaNia.LicenseManager.LicenseManager.getInstance().GetLicense(false);
+            string licenseKey = license == null ? "" : Convert.ToBase64String(license);
             Header header = new Header();
-            header.Version = Program.Version;
+            header.FMRTEVersion = System.Reflection.Assembly.GetEntryAssembly().GetName().Version.ToString();
             string gameVersion;
             // With no game loaded, GameVersion is sent empty.
-            if (Program.CurrentGame == null)
+            if (Global.version == null)
                 gameVersion = string.Empty;
             else
-                gameVersion = Program.CurrentGame.Version;
-            header.GameVersion = gameVersion;
-            header.Key = licenseKey;
-            header.Hash = Hash();
+                gameVersion = Global.version.Description;
+            header.FMVersion = gameVersion;
+            header.MachineID = licenseKey;
+            header.Signature = Hash();
             return header;
         }
 

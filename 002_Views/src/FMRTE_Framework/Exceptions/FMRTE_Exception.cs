@@ -6,7 +6,7 @@ namespace FMRTE_Framework.Exceptions
 
     public class FMRTE_Exception : Exception
     {
-        public FMRTE_Exception(string message, Exception_Type exceptionType) : base(message)
+        public FMRTE_Exception(string message, Exception_Type exceptionType = Exception_Type.ERROR) : base(message)
         {
             this.message = message;
             this.exceptionType = exceptionType;
