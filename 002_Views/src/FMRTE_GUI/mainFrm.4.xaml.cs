@@ -1,7 +1,7 @@
 using FMRTE_Framework.CheckForUpdates;
 using FMRTE_Framework.Helpers;
 using FMRTE_Framework.DataManagment;
-using GarsaNia.LicenseManager;
+using LicenseManager = GarsaNia.LicenseManager.LicenseManager;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

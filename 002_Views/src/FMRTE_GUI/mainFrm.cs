@@ -1,4 +1,4 @@
-using GarsaNia.LicenseManager;
+using LicenseManager = GarsaNia.LicenseManager.LicenseManager;
 using FMRTE_Framework.Settings;
 using System;
 using System.Collections.Generic;
