@@ -44,6 +44,10 @@ namespace FMRTE_GUI
 
         public const int LANG_VERSION = 513000;
         public const string FMRTE_version = "FM RTE ";
+        /// <summary>
+        /// The editor version a skin must be made for (SkinInfo.xml's RequiredFMRTEVersion) to be listed.
+        /// </summary>
+        public const string FMRTE_FrameworkVersion = "4.0";
         public static FMDataContext fmDataContext;
 
         private int CurrentSaveGameID { get; set; }

@@ -333,8 +333,6 @@ namespace FMRTE_GUI
                     // TabControl to find the page.
                     tabPlayerControl.Items.Add(new TabItem() { Header = getString("strTabs_Progress"), Content=tabControlProgress});
 
-                    player_progress pp = new player_progress();
-
                     TabControl tabControlAtts = new TabControl();
                     tabControlAtts.Background = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromScRgb(0, 255, 255, 255));
                     tabControlAtts.Padding = new Thickness(3);
@@ -350,7 +348,6 @@ namespace FMRTE_GUI
                         tabControlAtts.Items.Add(new TabItem() { Header = getString("strTabs_Others"), Content=new KeyValuePair<int, string>(7, "FMRTE_GUI.Pages.playerAttributes"), Tag=playerAddress});
                         tabControlAtts.Items.Add(new TabItem() { Header = getString("strTabs_Averages"), Content=new KeyValuePair<int, string>(8, "FMRTE_GUI.Pages.playerAttributes"), Tag=playerAddress});
                         tabControlAtts.Items.Add(new TabItem() { Header = getString("strTabs_ProgressHistory"), Content=new KeyValuePair<int, string>(9, "FMRTE_GUI.Pages.playerAttributes"), Tag=playerAddress});
-                        pp.Tag = playerAddress;
                     tabPlayerControl.Items.Add(new TabItem() { Header = getString("strTabs_Attributes"), Content = tabControlAtts, Tag=playerAddress});
 
                 CloseableTabItem tabPlayer = new CloseableTabItem(){Header=player.DisplayedName,Content=tabPlayerControl,TabImage=CloseableTabItem.TabIcon.Player};

@@ -11,7 +11,6 @@ using FMRTE_Framework.GameObjects;
 using System.Collections.ObjectModel;
 using System;
 using System.Reflection;
-using mainFrm = FMRTE_GUI.Pages.wndMain;
 
 namespace FMRTE_GUI.Pages
 {

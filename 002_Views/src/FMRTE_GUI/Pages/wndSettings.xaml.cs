@@ -9,7 +9,8 @@ using System.Timers;
 using System.IO;
 using FMRTE_GUI.windows;
 using System.Xml.Serialization;
-using Microsoft.Licensing;
+using GarsaNia.LicenseManager;
+using LicenseManager = GarsaNia.LicenseManager.LicenseManager;
 using System.Xml;
 using System.Windows;
 using System.Windows.Data;
@@ -22,7 +23,7 @@ namespace FMRTE_GUI.Pages
   /// <summary>
   /// Interaction logic for wndSettings.xaml
   /// </summary>
-  internal partial class wndSettings : basePage, IAppInterface, ILicenseResult
+  internal partial class wndSettings : basePage, ILicenseActivationCallback
   {
     private readonly ObservableCollection<LangInfo> _LangCollection = new ObservableCollection<LangInfo>();
 
@@ -377,7 +378,7 @@ namespace FMRTE_GUI.Pages
       btnActivateFMRTE.Visibility = Visibility.Collapsed;
       btnDesactivateFMRTE.Visibility = Visibility.Collapsed;
 
-      if (LicenseTools.getInstance().getLicense(true) == null)
+      if (LicenseManager.getInstance().GetLicense(true) == null)
       {
         lblInvalidLicense.Text = mainFrm.getString("msgFMRTEIsNotActiveLicense");
         btnActivateFMRTE.Visibility = Visibility.Visible;
@@ -818,13 +819,13 @@ namespace FMRTE_GUI.Pages
 
     private void btnActivateFMRTE_click(object sender, RoutedEventArgs e)
     {
-      LicenseTools.getInstance().requestLicense(true, false);
+      LicenseManager.getInstance().CheckIfHasPermission(true, false);
       UpdateLicenseInfo();
     }
 
     private void btnDesactivateFMRTE_click(object sender, RoutedEventArgs e)
     {
-      LicenseTools.getInstance().RemoveLicense(this);
+      LicenseManager.getInstance().RemoveLicense(this);
       UpdateLicenseInfo();
     }
 

@@ -1,4 +1,5 @@
 // NAMESPACES
+using NotificationManager = FMRTE_GUI.Pages.NotificationManager;
 using System;
 using System.Collections.Generic;
 using System.Windows;

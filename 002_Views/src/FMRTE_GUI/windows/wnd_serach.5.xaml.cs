@@ -1,7 +1,6 @@
 using FMRTE_Framework;
 using FMRTE_Framework.GameObjects;
 using Microsoft.Win32;
-using Microsoft.Windows.Controls.Primitives;
 using Newtonsoft.Json;
 using System;
 using System.Collections;
@@ -10,8 +9,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
-using static FMRTE_GUI.analytics_process.UserData;
-using static FMRTE_GUI.analytics_process.AnalyticsService;
 
 namespace FMRTE_GUI.windows
 {
