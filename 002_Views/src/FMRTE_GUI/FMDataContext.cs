@@ -137,12 +137,12 @@ namespace FMRTE_GUI
                     loadResult = GameLoadResult.AccessDenied;
                     return;
                 }
+                // FMGameData hands the picked build to the game objects and reads their lists.
                 if (!new FMGameData().validSaveGame)
                 {
                     loadResult = GameLoadResult.NotLoaded;
                     return;
                 }
-                ObjectManager.dataUpdate();
                 LastGameResponse = GameResponse.OK;
                 loadResult = ObjectManager.DataLoaded == GameLoadedStatus.Loaded ? GameLoadResult.Loaded : GameLoadResult.NotLoaded;
             }
