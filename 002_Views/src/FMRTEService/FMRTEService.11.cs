@@ -208,8 +208,9 @@ namespace FMRTEService
         }
 
         /// <summary>
-        /// Writes the club's values back into the game, as GetFullClub gives them, with the first
-        /// team's match preparation. False for an unknown club.
+        /// Writes the club's values back into the game, as GetFullClub gives them (those the game
+        /// objects let be written), with the first team's match preparation. False for an unknown
+        /// club.
         /// </summary>
         public bool SaveClub(ServiceClub club)
         {
@@ -222,8 +223,6 @@ namespace FMRTEService
             target.ChairmanStatus = (short)club.ChairmanStatus;
             target.TrainingFacilities = (byte)club.TrainingFacilities;
             target.YouthFacilities = (byte)club.YouthFacilities;
-            target.JuniorCoaching = (byte)club.YouthAcademy;
-            target.YouthRecruitment = (byte)club.YouthRecruitment;
             target.Morale = (byte)club.Morale;
             if (target.Finances != null)
             {
@@ -233,7 +232,6 @@ namespace FMRTEService
                     target.Finances.WageBudget = club.Finances.SalaryBudget;
                     target.Finances.SeasonTransferBudget = club.Finances.TransferBudget;
                     target.Finances.Balance = club.Finances.OpeningBalance;
-                    target.Finances.WageBudgetUsed = club.Finances.SeasonSalaries;
                 }
             }
             if (club.MatchPreparation != null && target.Teams != null && target.Teams.Length > 0 && target.Teams[0].MatchPreparation != null)

@@ -135,7 +135,7 @@ namespace FMRTEService
                 System.ServiceModel.Web.WebOperationContext ctx = System.ServiceModel.Web.WebOperationContext.Current;
                 // Outside the Data state the caller gets HTTP 423 Locked with an empty body, so it
                 // can tell "not ready" apart from the empty string a blank preset name returns.
-                ctx.OutgoingResponse.StatusCode = System.Net.HttpStatusCode.Locked;
+                ctx.OutgoingResponse.StatusCode = (System.Net.HttpStatusCode)423;
                 return string.Empty;
             }
             return result;
