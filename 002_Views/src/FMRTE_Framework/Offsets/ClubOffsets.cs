@@ -298,6 +298,7 @@ namespace FMRTE_Framework.Offsets
         public static short DirectorOfFootballPointer;
         public static short LoansNumber;
         public static short LinkedClubsPointer;
+        public static short Division;
 
     }
 }

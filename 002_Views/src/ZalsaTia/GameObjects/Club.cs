@@ -318,6 +318,14 @@ namespace FMRTE_Framework.GameObjects
             }
         }
 
+        /// <summary>
+        /// The club's division byte; a layout without it (offset 0) gives the first division.
+        /// </summary>
+        public Division Division
+        {
+            get { return ClubOffsets.Division > 0 ? (Division)manager.ReadByte(this.SafeAddress + ClubOffsets.Division) : Division.FIRST; }
+        }
+
         public byte YouthRecruitment
         {
             get
