@@ -78,6 +78,25 @@ namespace FMRTE.Tests.GameObjects
         }
 
         [Fact]
+        public void SwappedPlayersHoldEachOthersContractAndEachContractNamesItsNewHolder()
+        {
+            var game = new GameLayout();
+            int first = game.Block(PlayerOffsets.PlayerLength), second = game.Block(PlayerOffsets.PlayerLength);
+            int firstContract = game.Block(64), secondContract = game.Block(64);
+            game.Int(first + PlayerOffsets.ContractAddress, firstContract);
+            game.Int(second + PlayerOffsets.ContractAddress, secondContract);
+            var player = new Player((uint)first);
+            var other = new Player((uint)second);
+
+            player.SwapContracts(other);
+
+            Assert.Equal(secondContract, (int)player.FIRST_CONTRACT_ADDRESS);
+            Assert.Equal(firstContract, (int)other.FIRST_CONTRACT_ADDRESS);
+            Assert.Equal(player.PersonMemoryAddress, player.Contract.PersonPointer);
+            Assert.Equal(other.PersonMemoryAddress, other.Contract.PersonPointer);
+        }
+
+        [Fact]
         public void AgeCountsWholeYearsUpToTheGameDate()
         {
             var game = new GameLayout();

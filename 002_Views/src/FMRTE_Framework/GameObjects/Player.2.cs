@@ -167,18 +167,28 @@ namespace FMRTE_Framework.GameObjects
         /// </summary>
         public void SwapContracts(Player other)
         {
-            uint contract = FIRST_CONTRACT_ADDRESS, otherContract = other.FIRST_CONTRACT_ADDRESS;
-            uint loan = LoanContractAddress, otherLoan = other.LoanContractAddress;
-            ProcessManager.WriteInt32((int)otherContract, MemoryAddress + PlayerOffsets.ContractAddress);
-            ProcessManager.WriteInt32((int)contract, other.MemoryAddress + PlayerOffsets.ContractAddress);
-            LoanContractAddress = otherLoan;
-            other.LoanContractAddress = loan;
-            foreach (uint address in new[] { otherContract, otherLoan })
-                if (address != 0)
-                    new Contract(address).PersonPointer = PersonMemoryAddress;
-            foreach (uint address in new[] { contract, loan })
-                if (address != 0)
-                    new Contract(address).PersonPointer = other.PersonMemoryAddress;
+            uint[] slots = ContractSlots(), otherSlots = other.ContractSlots();
+            for (int i = 0; i < Math.Min(slots.Length, otherSlots.Length); i++)
+            {
+                int contract = ProcessManager.ReadInt32(slots[i]), otherContract = ProcessManager.ReadInt32(otherSlots[i]);
+                ProcessManager.WriteInt32(otherContract, slots[i]);
+                ProcessManager.WriteInt32(contract, otherSlots[i]);
+                if (otherContract != 0)
+                    new Contract((uint)otherContract).PersonPointer = PersonMemoryAddress;
+                if (contract != 0)
+                    new Contract((uint)contract).PersonPointer = other.PersonMemoryAddress;
+            }
+        }
+
+        /// <summary>
+        /// Where the player's contracts are kept: the club contract's slot, then the loan
+        /// contract's where that is another slot.
+        /// </summary>
+        private uint[] ContractSlots()
+        {
+            uint slot = (uint)(MemoryAddress + PlayerOffsets.ContractAddress);
+            uint loanSlot = (uint)(OtherContractsAddress + Constants.CareerOffsets.HAS_LOAN_CONTRACT_ADDRESS);
+            return loanSlot == slot || OtherContractsAddress == 0 ? new[] { slot } : new[] { slot, loanSlot };
         }
 
         #region Home grown, competition registration, international withdrawal
