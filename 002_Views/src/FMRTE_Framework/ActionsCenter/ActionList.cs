@@ -15,7 +15,7 @@ namespace FMRTE_Framework.ActionsCenter
     /// </summary>
     [Serializable]
     [XmlRoot("ActionsList")]
-    public class ActionList
+    public partial class ActionList
     {
         /// <summary>
         /// The actions
