@@ -17,7 +17,7 @@ internal partial class AdminSettingsPage1 : UserControl, Abb
         remove { }
     }
 
-    object Abb.hp
+    object Abb.pm
     {
         get => DataContext;
         set => DataContext = value;

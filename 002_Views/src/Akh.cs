@@ -7,7 +7,7 @@ System.Windows;
 using
 System.Windows.Controls;
 using
-Norvatec.Framework.GameObjects;
+FMRTE_Framework.GameObjects;
 using
 Fmrte.Locales;
 using

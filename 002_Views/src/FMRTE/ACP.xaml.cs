@@ -39,7 +39,7 @@ public partial class Acp : UserControl, IView
         string current = this.StaffGrid.Title ?? string.Empty;
         // The heading is chosen by the runtime type of Team: a Nation gets the national-staff
         // text, and anything else gets the club text.
-        var isNation = (viewModel.Team as Norvatec.Framework.GameObjects.Nation) != null;
+        var isNation = (viewModel.Team as FMRTE_Framework.GameObjects.Nation) != null;
         string str = isNation ? Banners.RemoveStaffMessage2() : Banners.RemoveStaffMessage1();
         // The title is reassigned only when the text differs by ordinal comparison, so repeated
         // loads leave an unchanged heading alone.
@@ -82,7 +82,7 @@ private void StaffGrid_SelectionChanged(object sender, SelectionChangedEventArgs
             {
                 // Cast throws if any selected row is not Staff. The catch below then logs it, and
                 // the view model's selection is left as it was.
-                viewModel.SelectStaff(this.StaffGrid.SelectedItems.Cast<Norvatec.Framework.GameObjects.Staff>().ToList<Norvatec.Framework.GameObjects.Staff>());
+                viewModel.SelectStaff(this.StaffGrid.SelectedItems.Cast<FMRTE_Framework.GameObjects.Staff>().ToList<FMRTE_Framework.GameObjects.Staff>());
             }
             else
             {
@@ -115,7 +115,7 @@ private void StaffGrid_SelectionChanged(object sender, SelectionChangedEventArgs
         remove { }
     }
 
-    object IView.DataContext
+    object IView.ViewModel
     {
         get => this.DataContext;
         set => this.DataContext = value;

@@ -22,7 +22,7 @@ public partial class Acx : UserControl, Abb
         remove { }
     }
 
-    object Abb.lg
+    object Abb.pm
     {
         get => DataContext;
         // Child elements inherit this value.

@@ -21,7 +21,7 @@ public partial class Acz : UserControl, Abb
         remove { }
     }
 
-    object Abb.lg
+    object Abb.pm
     {
         get => DataContext;
         // Child elements inherit this value.

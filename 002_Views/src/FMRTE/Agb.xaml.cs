@@ -26,7 +26,7 @@ namespace FMRTE
             }
         }
 
-        object Abb.hp
+        object Abb.pm
         {
             // Reads and writes DataContext directly, so setting it rebinds TabHost and the pages
             // it holds.

@@ -23,7 +23,7 @@ namespace FMRTE {
             }
         }
 
-        object Abb.hp
+        object Abb.pm
         {
             // Backed by DataContext, though this view has no child elements to inherit it.
             get => DataContext;

@@ -22,7 +22,7 @@ namespace FMRTE
             }
         }
 
-        object Abb.hp
+        object Abb.pm
         {
             // Mirrors DataContext, which ActionButton inherits.
             get => DataContext;

@@ -1,4 +1,4 @@
-using Norvatec.Framework.GameObjects;
+using FMRTE_Framework.GameObjects;
 using Norvatec.Framework.IO;
 using Fmrte.Mvvm.ViewModels.Search;
 using Norvatec.Windows.Wpf.Pages.Interfaces;
@@ -12,7 +12,7 @@ namespace Views
 {
     internal partial class CityLoanPage : AttributeEditor2, IPageHost, ISavablePage
     {
-        Norvatec.Framework.GameObjects.City city;
+        FMRTE_Framework.GameObjects.City city;
         MainWindow mainWindow;
         Address newLocalRegion = new Address(0);
         Address newWeather = new Address(0);
@@ -26,7 +26,7 @@ namespace Views
 
         public void LoadPage(BaseObject obj, params object[] parameters)
         {
-            city = obj as Norvatec.Framework.GameObjects.City;
+            city = obj as FMRTE_Framework.GameObjects.City;
 
             // The lists are filled before the try block, so their selections can be set from the
             // city below.

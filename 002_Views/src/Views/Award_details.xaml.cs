@@ -1,4 +1,4 @@
-using Norvatec.Framework.GameObjects;
+using FMRTE_Framework.GameObjects;
 using Norvatec.Framework.IO;
 using Norvatec.Mvvm.ViewModels.Search;
 using Norvatec.Windows.Wpf.Pages;
@@ -17,7 +17,7 @@ namespace Views
     /// </summary>
     internal partial class CompetitionPage : AttributeEditor2, IPageHost, Norvatec.Windows.Wpf.Pages.Interfaces.ISavablePage
     {
-        private global::Norvatec.Framework.GameObjects.Award award;
+        private global::FMRTE_Framework.GameObjects.Award award;
         private Norvatec.Windows.Wpf.Windows.MainWindow mainWindow;
         private Address competitionAddress = SelfHolder075.p(ArrayTable.GetInt(0));
         public CompetitionPage()
@@ -25,12 +25,12 @@ namespace Views
             InitializeComponent();
             mainWindow = MainWindowFactory.p();
         }
-        public void LoadPage(Norvatec.Framework.GameObjects.BaseObject baseObject, params object[] args)
+        public void LoadPage(FMRTE_Framework.GameObjects.BaseObject baseObject, params object[] args)
         {
             // Reset on every load so that a competition picked for an earlier award is not saved
             // onto this one.
             competitionAddress = SelfHolder075.p(ArrayTable.GetInt(0));
-            award = baseObject as Norvatec.Framework.GameObjects.Award;
+            award = baseObject as FMRTE_Framework.GameObjects.Award;
             LoadNations();
             txtName.Text = SelfHolder078.p(award);
             txtShortName.Text = SelfHolder079.p(award);
@@ -56,14 +56,14 @@ namespace Views
             if (award != null) {
                 PageNavigator.p(ArrayTable.GetInt(0), this);
                 // If nothing is selected, SelectedItem is null and the cast passes null through.
-                SelfHolder091.p(award, (Norvatec.Framework.GameObjects.Nation)cmbNations.SelectedItem);
-                SelfHolder092.p(award, (Norvatec.Framework.GameObjects.Continent)cmbContinents.SelectedItem);
+                SelfHolder091.p(award, (FMRTE_Framework.GameObjects.Nation)cmbNations.SelectedItem);
+                SelfHolder092.p(award, (FMRTE_Framework.GameObjects.Continent)cmbContinents.SelectedItem);
                 // The award's competition is written only when a search pick has changed the
                 // stored address since load or the last reset.
                 bool competitionChanged = SelfHolder094.p(competitionAddress, SelfHolder075.p(ArrayTable.GetInt(0)));
                 if (competitionChanged)
                 {
-                    SelfHolder096.p(award, SelfHolder095.p(competitionAddress, ((Norvatec.Framework.GameObjects.BaseObject)award).GameContext));
+                    SelfHolder096.p(award, SelfHolder095.p(competitionAddress, ((FMRTE_Framework.GameObjects.BaseObject)award).GameContext));
                 }
             }
             return CategoryNameResolver.p(StringTable.Get(1001));
@@ -75,12 +75,12 @@ namespace Views
             // while an ItemsSource is bound.
             cmbNations.ItemsSource = null;
             cmbNations.Items.Clear();
-            cmbNations.ItemsSource = GameContextNationQuery.p(((Norvatec.Framework.GameObjects.BaseObject)award).GameContext).OrderBy(nation => SelfHolder101.p(nation)).ToList();
+            cmbNations.ItemsSource = GameContextNationQuery.p(((FMRTE_Framework.GameObjects.BaseObject)award).GameContext).OrderBy(nation => SelfHolder101.p(nation)).ToList();
             cmbNations.DisplayMemberPath = StringTable.Get(925);
             cmbNations.SelectedValuePath = StringTable.Get(938);
             cmbContinents.ItemsSource = null;
             cmbContinents.Items.Clear();
-            cmbContinents.ItemsSource = SelfHolder097.p(((Norvatec.Framework.GameObjects.BaseObject)award).GameContext).OrderBy(continent => SelfHolder102.p(continent)).ToList();
+            cmbContinents.ItemsSource = SelfHolder097.p(((FMRTE_Framework.GameObjects.BaseObject)award).GameContext).OrderBy(continent => SelfHolder102.p(continent)).ToList();
             cmbContinents.DisplayMemberPath = StringTable.Get(925);
             cmbContinents.SelectedValuePath = StringTable.Get(938);
         }
@@ -88,13 +88,13 @@ namespace Views
         {
             if (clkLbl_Competition.DataContext != null)
             {
-                SelfHolder098.p(mainWindow, clkLbl_Competition.DataContext as Norvatec.Framework.GameObjects.BaseObject, true);
+                SelfHolder098.p(mainWindow, clkLbl_Competition.DataContext as FMRTE_Framework.GameObjects.BaseObject, true);
             }
         }
 
         private async void btnChangeCompetition_Click(object sender, System.Windows.RoutedEventArgs e)
         {
-            Norvatec.Framework.GameObjects.BaseObject awardObject = award;
+            FMRTE_Framework.GameObjects.BaseObject awardObject = award;
             // This is null-conditional, so the search still opens when no award is loaded.
             var gameContext = awardObject?.GameContext;
             Norvatec.Mvvm.ViewModels.Search.SearchItemsViewModel searchViewModel = SelfHolder103.p(gameContext, Norvatec.Mvvm.Enums.Search.SearchItemType.AwardTournamentsOnly);

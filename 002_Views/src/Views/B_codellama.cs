@@ -5,15 +5,15 @@ namespace Views
 {
     internal class AgentTabRule : ITabBuilder
     {
-        public bool Matches(Norvatec.Framework.GameObjects.BaseObject obj)
+        public bool Matches(FMRTE_Framework.GameObjects.BaseObject obj)
         {
-            return obj is Norvatec.Framework.GameObjects.Agent;
+            return obj is FMRTE_Framework.GameObjects.Agent;
         }
 
-        public ClosableTabItem BuildNode(Norvatec.Framework.GameObjects.BaseObject obj)
+        public ClosableTabItem BuildNode(FMRTE_Framework.GameObjects.BaseObject obj)
         {
             // The cast yields null for a non-agent, so callers must check Matches first.
-            var agent = obj as Norvatec.Framework.GameObjects.Agent;
+            var agent = obj as FMRTE_Framework.GameObjects.Agent;
             var tabControl = new System.Windows.Controls.TabControl { TabStripPlacement = System.Windows.Controls.Dock.Left };
 
             var detailsTab = new System.Windows.Controls.TabItem();
@@ -81,12 +81,12 @@ namespace Views
             this.rules = rules;
         }
 
-        public bool Matches(Norvatec.Framework.GameObjects.BaseObject obj)
+        public bool Matches(FMRTE_Framework.GameObjects.BaseObject obj)
         {
             return rules.Any(rule => rule.Matches(obj));
         }
 
-        public ClosableTabItem BuildNode(Norvatec.Framework.GameObjects.BaseObject obj)
+        public ClosableTabItem BuildNode(FMRTE_Framework.GameObjects.BaseObject obj)
         {
             // The first matching rule wins, so list order decides which builder handles an object
             // that several rules accept. With no match this returns null.
@@ -103,15 +103,15 @@ namespace Views
 
     internal class CityTabRule : ITabBuilder
     {
-        public bool Matches(Norvatec.Framework.GameObjects.BaseObject obj)
+        public bool Matches(FMRTE_Framework.GameObjects.BaseObject obj)
         {
-            return obj is Norvatec.Framework.GameObjects.City;
+            return obj is FMRTE_Framework.GameObjects.City;
         }
 
-        public ClosableTabItem BuildNode(Norvatec.Framework.GameObjects.BaseObject obj)
+        public ClosableTabItem BuildNode(FMRTE_Framework.GameObjects.BaseObject obj)
         {
             // The cast yields null for a non-city, so Matches must hold first.
-            var city = obj as Norvatec.Framework.GameObjects.City;
+            var city = obj as FMRTE_Framework.GameObjects.City;
             var node = new ClosableTabItem();
             node.Header = SelfHolder412.p(city);
             node.Content = typeof(CityLoanPage);
@@ -126,11 +126,11 @@ namespace Views
     /// </summary>
     internal partial class ClubTabRule : ITabBuilder
     {
-        public bool Matches(Norvatec.Framework.GameObjects.BaseObject a)
+        public bool Matches(FMRTE_Framework.GameObjects.BaseObject a)
         {
             // A Nation also passes the Club test, so it is excluded here and left to another rule
             // in the list.
-            return a is Norvatec.Framework.GameObjects.Club && !(a is Norvatec.Framework.GameObjects.Nation);
+            return a is FMRTE_Framework.GameObjects.Club && !(a is FMRTE_Framework.GameObjects.Nation);
         }
 
         protected static void AddFinancesTab(System.Windows.Controls.TabControl a, Fmrte.Mvvm.ViewModels.Clubs.ClubPageViewModel b)

@@ -8,7 +8,7 @@ namespace Views
     using System.Windows.Markup;
     using System.Windows.Media;
     using System.Windows.Shapes;
-    using Norvatec.Framework.GameObjects;
+    using FMRTE_Framework.GameObjects;
     using Norvatec.Windows.Wpf.Pages.Interfaces;
     using MaterialDesignThemes.Wpf;
     using System.Collections.Generic;

@@ -6,7 +6,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Markup;
-using Norvatec.Framework.GameObjects;
+using FMRTE_Framework.GameObjects;
 using Norvatec.Framework.IO;
 using Fmrte.Mvvm.Enums.Search;
 using Fmrte.Mvvm.ViewModels.Search;
@@ -16,7 +16,7 @@ namespace Views
 {
 	internal class CityPage : AttributeEditor2, IPageHost, Norvatec.Windows.Wpf.Pages.Interfaces.ISavablePage, System.Windows.Markup.IComponentConnector
 	{
-		private Norvatec.Framework.GameObjects.LocalRegion _selectedRegion;
+		private FMRTE_Framework.GameObjects.LocalRegion _selectedRegion;
 		
 		private MainWindow mainWindow;
 		
@@ -48,9 +48,9 @@ namespace Views
 
 		public CityPage() { InitializeComponent(); mainWindow = MainWindow.Instance; }
 		
-		public void LoadPage(Norvatec.Framework.GameObjects.BaseObject container, params object[] obj)
+		public void LoadPage(FMRTE_Framework.GameObjects.BaseObject container, params object[] obj)
 		{
-			_selectedRegion = container as Norvatec.Framework.GameObjects.LocalRegion;
+			_selectedRegion = container as FMRTE_Framework.GameObjects.LocalRegion;
 			SetupRegionCb();
 			
 			try

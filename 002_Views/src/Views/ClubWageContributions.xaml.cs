@@ -3,7 +3,7 @@ using System.Linq;
 using FMRTE.Pages.Interfaces;
 using FMRTE.Windows.Wpf;
 using FMRTE.Windows.Wpf.Dialogs;
-using Norvatec.Framework.GameObjects;
+using FMRTE_Framework.GameObjects;
 using Norvatec.Windows.Wpf.Pages.Interfaces;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;

@@ -1,6 +1,6 @@
 using System.Linq;
 using System.Windows.Controls;
-using Norvatec.Framework.GameObjects;
+using FMRTE_Framework.GameObjects;
 
 namespace Views;
 

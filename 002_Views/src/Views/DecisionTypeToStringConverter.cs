@@ -4,7 +4,7 @@ using System.Windows.Data;
 
 namespace Views;
 
-using Norvatec.Framework.GameObjects;
+using FMRTE_Framework.GameObjects;
 
 [ValueConversion(typeof(DecisionType), typeof(string))]
 internal class DecisionTypeToStringConverter : IValueConverter

@@ -12,7 +12,7 @@ namespace Views {
         /// Both accessors throw NotSupportedException, so a host that subscribes to change
         /// notifications fails immediately rather than waiting for events that never come.
         /// </summary>
-        event EventHandler IHostedView.HostChanged {
+        event EventHandler IHostedView.Loaded {
             add {
                 throw new NotSupportedException();
             }

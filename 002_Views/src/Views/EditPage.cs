@@ -9,7 +9,7 @@ namespace Views {
         /// <summary>
         /// Add and remove are empty, so IView consumers get no change notifications from this page.
         /// </summary>
-        event System.EventHandler IView.ContextChanged {
+        event System.EventHandler IView.Closed {
             add { }
             remove { }
         }
@@ -18,7 +18,7 @@ namespace Views {
         /// Getter and setter both go straight to DataContext, so an assigned view model drives this
         /// page's bindings.
         /// </summary>
-        object IView.ViewModel2 {
+        object IView.ViewModel {
             get => this.DataContext;
             set => this.DataContext = value;
         }

@@ -13,7 +13,7 @@ namespace Views
 		/// <summary>
 		/// Handlers are dropped, so this view never notifies subscribers of a close.
 		/// </summary>
-		event EventHandler global::IView.CloseRequested
+		event EventHandler global::IView.Closed
 		{
 			add
 			{

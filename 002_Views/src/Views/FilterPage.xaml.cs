@@ -11,14 +11,14 @@ namespace Views
             this.InitializeComponent();
         }
 
-        event EventHandler IView.Changed
+        event EventHandler IView.Closed
         {
             // Subscribing to IView.Changed always throws.
             add => throw new NotSupportedException();
             remove => throw new NotSupportedException();
         }
 
-        object IView.DataContext
+        object IView.ViewModel
         {
             get => this.DataContext;
             set => this.DataContext = value;

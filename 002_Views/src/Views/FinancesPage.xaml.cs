@@ -10,7 +10,7 @@ namespace Views
             this.InitializeComponent();
         }
 
-        event EventHandler IView.Changed
+        event EventHandler IView.Closed
         {
             // This view raises no change notifications; subscribing to or unsubscribing from
             // IView.Changed always throws.
@@ -18,7 +18,7 @@ namespace Views
             remove => throw new NotSupportedException();
         }
 
-        object IView.DataContext
+        object IView.ViewModel
         {
             // Forwards to the WPF DataContext so XAML bindings see the shared data.
             get => this.DataContext;

@@ -7,7 +7,7 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media.Imaging;
-using Norvatec.Framework.GameObjects;
+using FMRTE_Framework.GameObjects;
 using Norvatec.Framework.IO;
 using Norvatec.Framework.Scout;
 using Norvatec.Framework.Scout.Calculators;

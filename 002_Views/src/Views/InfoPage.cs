@@ -10,7 +10,7 @@ namespace Views {
         /// Subscribing and unsubscribing do nothing, so no handler is ever raised when the data
         /// context changes.
         /// </summary>
-        event System.EventHandler IView.ContextChanged {
+        event System.EventHandler IView.Closed {
             add { }
             remove { }
         }
@@ -19,7 +19,7 @@ namespace Views {
         /// Setting this replaces DataContext, which every binding in the page and its children
         /// inherits unless overridden.
         /// </summary>
-        object IView.ViewModel2 {
+        object IView.ViewModel {
             get => this.DataContext;
             set => this.DataContext = value;
         }

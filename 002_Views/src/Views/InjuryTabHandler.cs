@@ -1,4 +1,4 @@
-using Norvatec.Framework.GameObjects;
+using FMRTE_Framework.GameObjects;
 
 namespace Views;
 

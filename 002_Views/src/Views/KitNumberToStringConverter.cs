@@ -4,7 +4,7 @@ using System.Windows.Data;
 
 namespace Views;
 
-using Norvatec.Framework.GameObjects;
+using FMRTE_Framework.GameObjects;
 
 [ValueConversion(typeof(KitNumber), typeof(string))]
 internal class KitNumberToStringConverter : IValueConverter

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
-using Norvatec.Framework.GameObjects;
+using FMRTE_Framework.GameObjects;
 
 namespace Views
 {

@@ -10,7 +10,7 @@ namespace Views {
         /// Handlers are dropped on add, so this event never notifies anyone, even when ViewModel2
         /// is set.
         /// </summary>
-        event System.EventHandler IView.ContextChanged {
+        event System.EventHandler IView.Closed {
             add { }
             remove { }
         }
@@ -19,7 +19,7 @@ namespace Views {
         /// A pass-through to DataContext; null clears it, and bindings then resolve against any
         /// inherited context.
         /// </summary>
-        object IView.ViewModel2 {
+        object IView.ViewModel {
             get => this.DataContext;
             set => this.DataContext = value;
         }

@@ -1,7 +1,7 @@
 using Norvatec.Framework.Facepacks;
-using Norvatec.Framework.GameObjects;
-using Norvatec.Framework.GameObjects.Contracts;
-using Norvatec.Framework.GameObjects.Relations.Enums;
+using FMRTE_Framework.GameObjects;
+using FMRTE_Framework.GameObjects.Contracts;
+using FMRTE_Framework.GameObjects.Relations.Enums;
 using Norvatec.Framework.Presets;
 using Norvatec.Framework.Settings;
 using Fmrte.Mvvm.ViewModels.AdvancedSearch.Enums;

@@ -14,7 +14,7 @@ namespace Views {
         /// Handlers are discarded, so subscribers are never called when the data context changes;
         /// IView callers cannot rely on this event.
         /// </summary>
-        event System.EventHandler IView.ContextChanged {
+        event System.EventHandler IView.Closed {
             add { }
             remove { }
         }
@@ -23,7 +23,7 @@ namespace Views {
         /// Reads and writes DataContext directly, so setting it also changes what WPF bindings in
         /// this page and its children resolve against.
         /// </summary>
-        object IView.ViewModel2 {
+        object IView.ViewModel {
             get => this.DataContext;
             set => this.DataContext = value;
         }

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
-using Norvatec.Framework.GameObjects;
+using FMRTE_Framework.GameObjects;
 using Norvatec.Windows.Wpf.Pages;
 using Norvatec.Windows.Wpf.Pages.Interfaces;
 using Norvatec.Windows.Wpf.Windows;

@@ -21,7 +21,7 @@ namespace Views
             this.InitializeComponent();
         }
 
-        event EventHandler global::IView.Loaded
+        event EventHandler global::IView.Closed
         {
             // Any subscription through IView throws, so callers must not rely on this event to
             // learn when the panel has loaded.
@@ -29,7 +29,7 @@ namespace Views
             remove { throw new NotSupportedException(); }
         }
 
-        object global::IView.ViewModel2
+        object global::IView.ViewModel
         {
             // The view model is the DataContext itself, so reading and setting it always goes
             // through the same value that bindings see.

@@ -1,4 +1,4 @@
-using Norvatec.Framework.GameObjects;
+using FMRTE_Framework.GameObjects;
 using Fmrte.Mvvm.ViewModels.Nations;
 using Norvatec.Windows.Wpf.DataTemplates;
 using System.Windows.Controls;

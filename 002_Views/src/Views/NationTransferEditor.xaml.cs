@@ -1,4 +1,4 @@
-using Norvatec.Framework.GameObjects;
+using FMRTE_Framework.GameObjects;
 using System.Linq;
 using System.Windows.Controls;
 using System.Windows.Data;

@@ -1,4 +1,4 @@
-using Norvatec.Framework.GameObjects;
+using FMRTE_Framework.GameObjects;
 using Norvatec.Mvvm.Enums.Search;
 using Norvatec.Mvvm.ViewModels.Search;
 using Norvatec.Windows.Wpf.Pages.Interfaces;

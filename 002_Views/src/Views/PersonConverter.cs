@@ -3,7 +3,7 @@ namespace Views
     /// <summary>
     /// Only specialises DecimalConverter for Person.
     /// </summary>
-    internal class PersonConverter : DecimalConverter<Norvatec.Framework.GameObjects.Person>
+    internal class PersonConverter : DecimalConverter<FMRTE_Framework.GameObjects.Person>
     {
     }
 }

@@ -1,5 +1,5 @@
 #nullable enable
-using Norvatec.Framework.GameObjects;
+using FMRTE_Framework.GameObjects;
 using Norvatec.Windows.Wpf.Pages.Interfaces;
 using System.Collections.Generic;
 using System.Windows.Controls;

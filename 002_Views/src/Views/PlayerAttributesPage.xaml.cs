@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using Norvatec.Framework.GameObjects;
+using FMRTE_Framework.GameObjects;
 using Norvatec.Mvvm.Enums.Search;
 using Norvatec.Mvvm.ViewModels.Search;
 using Norvatec.Windows.Wpf.Pages.Interfaces;
@@ -14,7 +14,7 @@ namespace Views
 {
     internal partial class PlayerAttributesPage : AttributeEditor2, IPageHost, ISavablePage
     {
-        private Norvatec.Framework.GameObjects.Player pageGameObject;
+        private FMRTE_Framework.GameObjects.Player pageGameObject;
 
         private MainWindow mainWindow;
 
@@ -28,7 +28,7 @@ namespace Views
         {
             // This is null when the entry is not a Player. The search dialog then gets a null game
             // context.
-            pageGameObject = entryData as Norvatec.Framework.GameObjects.Player;
+            pageGameObject = entryData as FMRTE_Framework.GameObjects.Player;
             BindAttributeCheckBoxDefaults();
         }
 
@@ -183,7 +183,7 @@ namespace Views
 
                 // Only Player instances are passed on. Any list entry whose search result is not a
                 // Player is silently skipped, not rejected.
-                IEnumerable<Norvatec.Framework.GameObjects.Player> gameObjects = listPlayers.Items.OfType<Norvatec.Framework.GameObjects.Player>();
+                IEnumerable<FMRTE_Framework.GameObjects.Player> gameObjects = listPlayers.Items.OfType<FMRTE_Framework.GameObjects.Player>();
                 SelectionState selection = new SelectionState(pageGameObject, gameObjects, list);
                 selection.Apply();
                 // The message appears only if Apply returns normally. On any exception the user

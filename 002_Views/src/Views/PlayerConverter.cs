@@ -3,7 +3,7 @@ namespace Views
     /// <summary>
     /// Only specialises DecimalConverter for Player.
     /// </summary>
-    internal class PlayerConverter : DecimalConverter<Norvatec.Framework.GameObjects.Player>
+    internal class PlayerConverter : DecimalConverter<FMRTE_Framework.GameObjects.Player>
     {
     }
 }

@@ -1,4 +1,4 @@
-using Norvatec.Framework.GameObjects;
+using FMRTE_Framework.GameObjects;
 using Fmrte.Mvvm.ViewModels.Players;
 using Fmrte.Mvvm.ViewModels.StaffMembers;
 using Norvatec.Windows.Wpf.DataTemplates;

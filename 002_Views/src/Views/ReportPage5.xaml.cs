@@ -12,7 +12,7 @@ namespace Views {
         /// Both accessors throw NotSupportedException, so subscribing or unsubscribing always
         /// fails; hosts must not rely on change notifications.
         /// </summary>
-        event EventHandler IHostedView.HostChanged {
+        event EventHandler IHostedView.Loaded {
             add {
                 throw new NotSupportedException();
             }

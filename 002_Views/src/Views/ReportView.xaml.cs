@@ -13,7 +13,7 @@ namespace Views
 		/// <summary>
 		/// Handlers are dropped, so subscribers are never told this view wants to close.
 		/// </summary>
-		event EventHandler global::IView.CloseRequested
+		event EventHandler global::IView.Closed
 		{
 			add
 			{

@@ -6,9 +6,9 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
-using Norvatec.Framework.GameObjects;
+using FMRTE_Framework.GameObjects;
 using Norvatec.Windows.Wpf.Pages.Events;
-using Club = Norvatec.Framework.GameObjects.Club;
+using Club = FMRTE_Framework.GameObjects.Club;
 
 namespace Views
 {
@@ -209,7 +209,7 @@ namespace Views
                 str = "Double-click to select player and view player tree.";
             else if (type == typeof (Staff))
                 str = "Double-click to select staff for information.";
-            else if (type == typeof (Norvatec.Framework.GameObjects.City))
+            else if (type == typeof (FMRTE_Framework.GameObjects.City))
                 str = "Double-click to select city and view city tree.";
             else if (type == typeof (Nation))
                 str = "Double-click to select nation and view media profile tree.";

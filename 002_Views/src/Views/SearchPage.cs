@@ -10,7 +10,7 @@ namespace Views {
         /// No handler is stored, so raising is impossible; callers must not rely on this event for
         /// context changes.
         /// </summary>
-        event System.EventHandler IView.ContextChanged {
+        event System.EventHandler IView.Closed {
             add { }
             remove { }
         }
@@ -19,7 +19,7 @@ namespace Views {
         /// Assigning here replaces DataContext and rebinds everything in this page that depends on
         /// it.
         /// </summary>
-        object IView.ViewModel2 {
+        object IView.ViewModel {
             get => this.DataContext;
             set => this.DataContext = value;
         }

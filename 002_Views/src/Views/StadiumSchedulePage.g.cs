@@ -4,7 +4,7 @@ using System.Globalization;
 namespace Views {
     internal partial class StadiumSchedulePage : AttributeEditor2, IPageHost, global::Norvatec.Windows.Wpf.Pages.Interfaces.ISavablePage {
         
-        private global::Norvatec.Framework.GameObjects.StadiumUpgradeSchedule App;
+        private global::FMRTE_Framework.GameObjects.StadiumUpgradeSchedule App;
         
         public StadiumSchedulePage() {
             this.InitializeComponent();
@@ -15,8 +15,8 @@ namespace Views {
         /// </summary>
         /// <param name="obj">The object this page is to view.</param>
         /// <param name="args">Arguments given when the page was navigated to.</param>
-        public void LoadPage(global::Norvatec.Framework.GameObjects.BaseObject obj, params object[] args) {
-            this.App = obj as global::Norvatec.Framework.GameObjects.StadiumUpgradeSchedule;
+        public void LoadPage(global::FMRTE_Framework.GameObjects.BaseObject obj, params object[] args) {
+            this.App = obj as global::FMRTE_Framework.GameObjects.StadiumUpgradeSchedule;
         }
         
         public string SavePageChanges() {

@@ -1,5 +1,5 @@
 using System.Windows.Controls;
-using Norvatec.Framework.GameObjects;
+using FMRTE_Framework.GameObjects;
 using Norvatec.Mvvm.ViewModels.StaffMembers;
 
 namespace Views;

@@ -17,7 +17,7 @@ namespace Views
         /// Both accessors throw, so a host that subscribes or unsubscribes to Activated on this
         /// page gets NotSupportedException.
         /// </summary>
-        event EventHandler IView.Activated
+        event EventHandler IView.Closed
         {
             add => throw new NotSupportedException();
             remove => throw new NotSupportedException();
@@ -27,7 +27,7 @@ namespace Views
         /// Context reads and writes DataContext directly, so setting it rebinds this page and its
         /// Tabs control.
         /// </summary>
-        object IView.Context {
+        object IView.ViewModel {
             get => DataContext;
             set => DataContext = value;
         }

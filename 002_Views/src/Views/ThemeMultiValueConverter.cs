@@ -1,6 +1,6 @@
 namespace Views;
 
-using Norvatec.Framework.GameObjects;
+using FMRTE_Framework.GameObjects;
 using Norvatec.Framework.Media.Imaging;
 using System;
 using System.Collections.Generic;

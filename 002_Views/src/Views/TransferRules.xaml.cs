@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using Norvatec.Framework;
 using Norvatec.Framework.Constants;
-using Norvatec.Framework.GameObjects;
+using FMRTE_Framework.GameObjects;
 using Norvatec.Framework.Interfaces;
 using Norvatec.Windows.Wpf.Pages.Interfaces;
 using Norvatec.Windows.Wpf.Pages.Windows;

@@ -1,4 +1,4 @@
-using Norvatec.Framework.GameObjects;
+using FMRTE_Framework.GameObjects;
 using Fmrte.Mvvm.Enums.Search;
 using Fmrte.Mvvm.ViewModels.Search;
 using System;
@@ -14,15 +14,15 @@ internal partial class WageContributionEditor : System.Windows.Controls.UserCont
 {
     public bool IsSelected = false;
     
-    public Norvatec.Framework.GameObjects.WageContribution Contribution;
+    public FMRTE_Framework.GameObjects.WageContribution Contribution;
     
-    private Norvatec.Framework.GameObjects.Club ownerClub;
+    private FMRTE_Framework.GameObjects.Club ownerClub;
 
-    private Norvatec.Framework.GameObjects.Club selectedClub = null;
+    private FMRTE_Framework.GameObjects.Club selectedClub = null;
 
-    private Norvatec.Framework.GameObjects.Player selectedPlayer = null;
+    private FMRTE_Framework.GameObjects.Player selectedPlayer = null;
 
-    public WageContributionEditor(Norvatec.Framework.GameObjects.WageContribution contribution, Norvatec.Framework.GameObjects.Club club)
+    public WageContributionEditor(FMRTE_Framework.GameObjects.WageContribution contribution, FMRTE_Framework.GameObjects.Club club)
     {
         this.InitializeComponent();
         ownerClub = club;
@@ -68,7 +68,7 @@ internal partial class WageContributionEditor : System.Windows.Controls.UserCont
     /// A searched club wins; otherwise the target is whichever side of the contribution is not the
     /// owner club. Expects Contribution to be set.
     /// </summary>
-    private Norvatec.Framework.GameObjects.Club GetTargetClub()
+    private FMRTE_Framework.GameObjects.Club GetTargetClub()
     {
         if (selectedClub is not null) return selectedClub;
         
@@ -114,7 +114,7 @@ internal partial class WageContributionEditor : System.Windows.Controls.UserCont
 
     private async void SearchPlayerButton_Click(object sender, RoutedEventArgs e)
     {
-        SearchItemsViewModel searchViewModel = Fmrte.Mvvm.ViewModels.Search.SearchItemsViewModel.Create((ownerClub as Norvatec.Framework.GameObjects.BaseObject)?.GameContext, SearchItemType.Player);
+        SearchItemsViewModel searchViewModel = Fmrte.Mvvm.ViewModels.Search.SearchItemsViewModel.Create((ownerClub as FMRTE_Framework.GameObjects.BaseObject)?.GameContext, SearchItemType.Player);
         searchViewModel.SetTitle("modulePlayer.searchPlayer", "The player you are searching for");
         searchViewModel.SetSettingsKey("editPlayerAssignment");
         System.Windows.Threading.Dispatcher.CurrentDispatcher.ShowSearch(searchViewModel, OnPlayerSelected, null);
@@ -122,7 +122,7 @@ internal partial class WageContributionEditor : System.Windows.Controls.UserCont
 
     private async void SearchClubButton_Click(object sender, RoutedEventArgs e)
     {
-        SearchItemsViewModel searchViewModel = Fmrte.Mvvm.ViewModels.Search.SearchItemsViewModel.Create((ownerClub as Norvatec.Framework.GameObjects.BaseObject)?.GameContext, SearchItemType.Club);
+        SearchItemsViewModel searchViewModel = Fmrte.Mvvm.ViewModels.Search.SearchItemsViewModel.Create((ownerClub as FMRTE_Framework.GameObjects.BaseObject)?.GameContext, SearchItemType.Club);
         searchViewModel.SetTitle("moduleClub.searchClub", "The club you are searching for");
         searchViewModel.SetSettingsKey("editClubAssignment");
         System.Windows.Threading.Dispatcher.CurrentDispatcher.ShowSearch(searchViewModel, OnClubSelected, null);
@@ -133,7 +133,7 @@ internal partial class WageContributionEditor : System.Windows.Controls.UserCont
         // A null result keeps the current choice and label.
         if (result != null)
         {
-            selectedPlayer = result.Item as Norvatec.Framework.GameObjects.Player;
+            selectedPlayer = result.Item as FMRTE_Framework.GameObjects.Player;
             lblPlayer.Text = selectedPlayer.Name;
         }
     }
@@ -142,7 +142,7 @@ internal partial class WageContributionEditor : System.Windows.Controls.UserCont
     {
         if (result != null)
         {
-            selectedClub = result.Item as Norvatec.Framework.GameObjects.Club;
+            selectedClub = result.Item as FMRTE_Framework.GameObjects.Club;
             lblClub.Text = selectedClub.Name;
         }
     }

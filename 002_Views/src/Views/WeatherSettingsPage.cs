@@ -1,11 +1,11 @@
 using System.Linq;
-using Norvatec.Framework.GameObjects;
+using FMRTE_Framework.GameObjects;
 namespace Views
 {
 
     internal partial class WeatherSettingsPage : AttributeEditor2, IPageHost, Norvatec.Windows.Wpf.Pages.Interfaces.ISavablePage
     {
-        private Norvatec.Framework.GameObjects.Weather weather;
+        private FMRTE_Framework.GameObjects.Weather weather;
 
         public WeatherSettingsPage()
         {
@@ -16,9 +16,9 @@ namespace Views
         /// Fills the page for one season of a Weather record. The first extra argument selects the
         /// season; the text boxes are then bound to that season's objects.
         /// </summary>
-        public void LoadPage(Norvatec.Framework.GameObjects.BaseObject obj, params object[] args)
+        public void LoadPage(FMRTE_Framework.GameObjects.BaseObject obj, params object[] args)
         {
-            this.weather = obj as global::Norvatec.Framework.GameObjects.Weather;
+            this.weather = obj as global::FMRTE_Framework.GameObjects.Weather;
 
             // The first argument must be a boxed SeasonType. With an empty args list,
             // FirstOrDefault gives null, and unboxing null to an enum throws.

@@ -1,7 +1,7 @@
 namespace Views
 {
     using System.Diagnostics;
-    using Norvatec.Framework.GameObjects;
+    using FMRTE_Framework.GameObjects;
 
     internal class WorkPermitHolder
     {

@@ -13,6 +13,6 @@ namespace a {
       add => throw new NotSupportedException();
       remove => throw new NotSupportedException();
     }
-    object Abb.dy { get => DataContext; set => DataContext = value; }
+    object Abb.pm { get => DataContext; set => DataContext = value; }
   }
 }

@@ -1,4 +1,4 @@
-using Norvatec.Framework.GameObjects;
+using FMRTE_Framework.GameObjects;
 using Fmrte.Mvvm.ViewModels.Teams;
 using System;
 using System.Linq;
@@ -100,14 +100,14 @@ namespace a
             PlayerNavigation.Open(sender, new PlayerSelection(PlayersGrid.SelectedItems, PlayerOpenMode.Default, false));
         }
 
-        event EventHandler IView.CloseRequested
+        event EventHandler IView.Closed
         {
             // Subscribing to this event always throws.
             add => throw new NotSupportedException();
             remove => throw new NotSupportedException();
         }
 
-        object IView.DataContext
+        object IView.ViewModel
         {
             get => DataContext;
             set => DataContext = value;

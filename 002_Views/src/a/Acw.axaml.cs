@@ -28,7 +28,7 @@ public partial class Acw : UserControl, Abb
 		}
 	}
 
-	object Abb.dy
+	object Abb.pm
 	{
 		get => DataContext;
 		set => DataContext = value;

@@ -28,7 +28,7 @@ public partial class Acz : UserControl, Abb
 		}
 	}
 
-	object Abb.dy
+	object Abb.pm
 	{
 		get => DataContext;
 		set => DataContext = value;

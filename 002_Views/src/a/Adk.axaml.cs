@@ -28,7 +28,7 @@ public partial class Adk : UserControl, Abb
 		}
 	}
 
-	object Abb.dy
+	object Abb.pm
 	{
 		get => DataContext;
 		set => DataContext = value;

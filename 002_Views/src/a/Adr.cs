@@ -22,7 +22,7 @@ public partial class Adr : System.Windows.Controls.UserControl, global::Abb, glo
         }
     }
 
-    object global::Abb.lg
+    object global::Abb.pm
     {
         get => btf.e(this);
         set => dt.e(this, value);

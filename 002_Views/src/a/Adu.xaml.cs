@@ -34,7 +34,7 @@ namespace a
             remove { }
         }
 
-        object Abb.hp
+        object Abb.pm
         {
             // Reads DataContext, which may be inherited from a parent element when none was set
             // here.

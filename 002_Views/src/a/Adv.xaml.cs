@@ -33,7 +33,7 @@ namespace a
             remove { }
         }
 
-        object Abb.hp
+        object Abb.pm
         {
             get => DataContext;
             // Child elements inherit this as their binding source; null clears the local value, so

@@ -32,7 +32,7 @@ namespace a
             remove { }
         }
 
-        object Abb.hp
+        object Abb.pm
         {
             get => DataContext;
             set => DataContext = value;

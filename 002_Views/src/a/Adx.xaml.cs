@@ -32,7 +32,7 @@ namespace a
         /// <summary>
         /// Reachable only through Abb, since this is an explicit interface implementation.
         /// </summary>
-        object Abb.hp
+        object Abb.pm
         {
             get => DataContext;
             set => DataContext = value;

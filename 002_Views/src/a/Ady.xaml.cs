@@ -32,7 +32,7 @@ namespace a
         /// <summary>
         /// Forwards to DataContext, so bindings in the markup see whatever object is assigned here.
         /// </summary>
-        object Abb.hp
+        object Abb.pm
         {
             get => DataContext;
             set => DataContext = value;

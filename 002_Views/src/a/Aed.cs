@@ -63,7 +63,7 @@ public class Aed : UserControl, global::Abb, global::System.Windows.Markup.IComp
 		}
 	}
 
- object global::Abb.hp
+ object global::Abb.pm
 	{
 		get
 		{

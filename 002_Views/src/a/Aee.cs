@@ -63,7 +63,7 @@ public class Aee : UserControl, global::Abb, global::System.Windows.Markup.IComp
 		}
 	}
 
- object global::Abb.hp
+ object global::Abb.pm
 	{
 		get
 		{

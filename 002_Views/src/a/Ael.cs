@@ -63,7 +63,7 @@ internal class Ael : UserControl, global::Abb, global::System.Windows.Markup.ICo
 		}
 	}
 
- object global::Abb.hp
+ object global::Abb.pm
 	{
 		get
 		{

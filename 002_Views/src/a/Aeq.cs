@@ -16,7 +16,7 @@ namespace a
             remove { throw oc.x(); }
         }
 
-        object Abb.dy
+        object Abb.pm
         {
             get => bug.x(this);
             set => es.x(this, value);

@@ -4,7 +4,7 @@ namespace a;
 
 internal partial class Aeq : global::System.Windows.Controls.UserControl, global::Abb
 {
-    object global::Abb.hp
+    object global::Abb.pm
     {
         get => btk.j(this);
         set => dy.j(this, value);

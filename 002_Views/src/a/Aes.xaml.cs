@@ -8,7 +8,7 @@ internal partial class Aes : global::System.Windows.Controls.UserControl, global
     /// Explicit implementation: hp is reachable only through an Abb reference, never through Aes
     /// directly.
     /// </summary>
-    object global::Abb.hp 
+    object global::Abb.pm 
     {
         get => btk.j(this);
         set => dy.j(this, value);

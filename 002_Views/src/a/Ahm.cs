@@ -40,7 +40,7 @@ namespace a {
             return dw.e(delegateType, this, handler);
         }
         
-        object global::Abb.lg {
+        object global::Abb.pm {
             get => btf.e(this);
             set => dt.e(this, value);
         }

@@ -34,7 +34,7 @@ namespace a {
             dv.e(this, resourceLocater);
         }
 
-        object global::Abb.lg {
+        object global::Abb.pm {
             get => btf.e(this);
             set => dt.e(this, value);
         }

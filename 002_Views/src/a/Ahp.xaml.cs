@@ -20,7 +20,7 @@ namespace a
             remove { }
         }
 
-        object Abb.hp
+        object Abb.pm
         {
             // Routed through DataContext, so child bindings inherit whatever object the host
             // assigns.

@@ -30,7 +30,7 @@ namespace a
         /// <summary>
         /// Abb.dy is DataContext itself, so setting it rebinds the whole panel.
         /// </summary>
-        object Abb.dy
+        object Abb.pm
         {
             get
             {

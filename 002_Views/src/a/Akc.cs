@@ -38,7 +38,7 @@ namespace a
         /// <summary>
         /// Setting Abb.dy replaces the command created in the constructor.
         /// </summary>
-        object Abb.dy
+        object Abb.pm
         {
             get
             {

@@ -23,7 +23,7 @@ namespace a
             remove { }
         }
 
-        object Abb.lg
+        object Abb.pm
         {
             get => DataContext;
             set => DataContext = value;

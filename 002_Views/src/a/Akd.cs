@@ -38,7 +38,7 @@ namespace a
         /// <summary>
         /// Abb.dy maps straight to DataContext.
         /// </summary>
-        object Abb.dy
+        object Abb.pm
         {
             get
             {

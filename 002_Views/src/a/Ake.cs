@@ -23,7 +23,7 @@ namespace a
             remove { }
         }
 
-        object global::Abb.dy
+        object global::Abb.pm
         {
             get => bug.x(this);
             set => es.x(this, value);

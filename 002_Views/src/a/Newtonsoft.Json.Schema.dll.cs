@@ -28,7 +28,7 @@ namespace a
         /// <summary>
         /// Explicit as well, so callers need an Abb-typed reference.
         /// </summary>
-        object Abb.dy
+        object Abb.pm
         {
             get => bug.x(this);
             set => es.x(this, value);
@@ -50,7 +50,7 @@ namespace a
             remove => _aa -= value;
         }
 
-        object Abb.dy
+        object Abb.pm
         {
             get => bug.x(this);
             set => es.x(this, value);
@@ -72,7 +72,7 @@ namespace a
             remove => _aa -= value;
         }
 
-        object Abb.dy
+        object Abb.pm
         {
             get => bug.x(this);
             set => es.x(this, value);
@@ -94,7 +94,7 @@ namespace a
             remove => _aa -= value;
         }
 
-        object Abb.dy
+        object Abb.pm
         {
             get => bug.x(this);
             set => es.x(this, value);

@@ -7,7 +7,7 @@ namespace a
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Input;
-    using Norvatec.Framework.GameObjects;
+    using FMRTE_Framework.GameObjects;
     using Fmrte.Mvvm.ViewModels.Teams;
     
     
@@ -50,7 +50,7 @@ namespace a
         /// Reads and writes go straight to DataContext, so setting it raises DataContextChanged and
         /// activates the new view model.
         /// </summary>
-        object global::Abb.hp
+        object global::Abb.pm
         {
             get => this.DataContext;
             set => this.DataContext = value;
@@ -80,7 +80,7 @@ namespace a
             
             // A team that is a Nation shows the "Other" member path; any other team, including a
             // null Team, shows "Defence".
-            Norvatec.Framework.GameObjects.Nation @nation = ((object)viewModel.Team) as Norvatec.Framework.GameObjects.Nation;
+            FMRTE_Framework.GameObjects.Nation @nation = ((object)viewModel.Team) as FMRTE_Framework.GameObjects.Nation;
             System.String mode;
             if ((@nation == null))
             {
@@ -145,13 +145,13 @@ namespace a
                 {
                     // Copies the selection into a new list; the cast throws if any selected item
                     // is not Staff, and that exception is logged below.
-                    viewModel.SelectedStaffMembers = this.staffMembersListBox.SelectedItems.Cast<Norvatec.Framework.GameObjects.Staff>().ToList();
+                    viewModel.SelectedStaffMembers = this.staffMembersListBox.SelectedItems.Cast<FMRTE_Framework.GameObjects.Staff>().ToList();
                     return;
                 }
                 
                 // With nothing selected, the view model's existing list is emptied in place rather
                 // than replaced, so anything holding that same list sees it cleared.
-                System.Collections.Generic.List<Norvatec.Framework.GameObjects.Staff> staffMembersList = viewModel.SelectedStaffMembers;
+                System.Collections.Generic.List<FMRTE_Framework.GameObjects.Staff> staffMembersList = viewModel.SelectedStaffMembers;
                 if ((staffMembersList != null))
                 {
                     staffMembersList.Clear();

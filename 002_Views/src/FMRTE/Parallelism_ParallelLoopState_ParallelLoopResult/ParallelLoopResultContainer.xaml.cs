@@ -27,7 +27,7 @@ namespace FMRTE.Parallelism_ParallelLoopState_ParallelLoopResult
         /// <summary>
         /// Forwards to the WPF DataContext, which child elements inherit for their bindings.
         /// </summary>
-        object IView.DataContext
+        object IView.ViewModel
         {
             get => DataContext;
             set => DataContext = value;

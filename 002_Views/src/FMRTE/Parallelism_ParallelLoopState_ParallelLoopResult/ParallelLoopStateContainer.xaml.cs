@@ -28,7 +28,7 @@ namespace FMRTE.Parallelism_ParallelLoopState_ParallelLoopResult
         /// <summary>
         /// Shares the WPF DataContext, so anything later placed in this empty layout inherits it.
         /// </summary>
-        object IView.DataContext
+        object IView.ViewModel
         {
             get => DataContext;
             set => DataContext = value;

@@ -27,7 +27,7 @@ namespace FMRTE.Parallelism_ParallelOptions_ParallelLoopResult
         /// <summary>
         /// Maps to the WPF DataContext, so MainTabControl and its tabs inherit the value.
         /// </summary>
-        object IView.DataContext
+        object IView.ViewModel
         {
             get => DataContext;
             set => DataContext = value;

@@ -2,7 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 
-namespace FMRTE.UserControl
+namespace FMRTE.UserControls
 {
     /// <summary>
     /// Interaction logic for File16Page.xaml

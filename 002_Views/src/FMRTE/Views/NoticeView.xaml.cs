@@ -10,7 +10,7 @@ namespace FMRTE.Views
             InitializeComponent();
         }
 
-        event EventHandler IView.RequestClose
+        event EventHandler IView.Closed
         {
             // Handlers are discarded and never stored, so this view never raises a close request.
             add { }

@@ -13,7 +13,7 @@ namespace Norvatec.Notification
         /// <summary>
         /// Handlers are discarded on add and remove, so this view never raises a close request.
         /// </summary>
-        event EventHandler IView.CloseRequested
+        event EventHandler IView.Closed
         {
             add
             {

@@ -13,7 +13,7 @@ namespace Norvatec.Notification
         /// <summary>
         /// Subscriptions are accepted but not stored, so no handler added here is ever invoked.
         /// </summary>
-        event EventHandler IView.CloseRequested
+        event EventHandler IView.Closed
         {
             add
             {

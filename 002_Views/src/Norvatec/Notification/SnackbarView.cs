@@ -10,7 +10,7 @@ namespace Norvatec.Notification
             this.InitializeComponent();
         }
 
-        event EventHandler IView.CloseRequested
+        event EventHandler IView.Closed
         {
             add
             {

@@ -21,7 +21,7 @@ namespace Norvatec.View
         /// <summary>
         /// Any subscription through IView throws; this view never raises close requests.
         /// </summary>
-        event EventHandler IView.CloseRequested
+        event EventHandler IView.Closed
         {
             add { throw new NotSupportedException(); }
             remove { throw new NotSupportedException(); }

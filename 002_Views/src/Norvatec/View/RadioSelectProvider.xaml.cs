@@ -18,7 +18,7 @@ namespace Norvatec.View
         /// <summary>
         /// Subscribing or unsubscribing through IView throws NotSupportedException.
         /// </summary>
-        event EventHandler IView.CloseRequested
+        event EventHandler IView.Closed
         {
             add { throw new NotSupportedException(); }
             remove { throw new NotSupportedException(); }

@@ -13,7 +13,7 @@ namespace Norvatec.View
             InitializeComponent();
         }
 
-        event EventHandler IView.CloseRequested
+        event EventHandler IView.Closed
         {
             add { throw new NotSupportedException(); }
             remove { throw new NotSupportedException(); }

@@ -13,7 +13,7 @@ namespace Norvatec.Views
             InitializeComponent();
         }
 
-        event EventHandler IView.Changed
+        event EventHandler IView.Closed
         {
             // Subscribed handlers are discarded, so this panel never raises Changed.
             add { }

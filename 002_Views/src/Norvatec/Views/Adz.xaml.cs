@@ -13,7 +13,7 @@ namespace Norvatec.Views
             InitializeComponent();
         }
 
-        event EventHandler IView.Changed
+        event EventHandler IView.Closed
         {
             // Adding or removing handlers does nothing; Changed is never raised here.
             add { }

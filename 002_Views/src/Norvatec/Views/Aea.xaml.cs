@@ -13,7 +13,7 @@ namespace Norvatec.Views
             InitializeComponent();
         }
 
-        event EventHandler IView.Changed
+        event EventHandler IView.Closed
         {
             // Handlers are ignored, so hosts get no Changed notification from this panel.
             add { }

@@ -13,7 +13,7 @@ namespace Norvatec.Views
             InitializeComponent();
         }
 
-        event EventHandler IView.Changed
+        event EventHandler IView.Closed
         {
             // No handler is stored; Changed never fires.
             add { }

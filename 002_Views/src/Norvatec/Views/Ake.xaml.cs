@@ -18,7 +18,7 @@ internal partial class Ake : UserControl, IView
         EntityList.MouseDoubleClick += EntityList_MouseDoubleClick;
     }
 
-    event EventHandler IView.RequestClose
+    event EventHandler IView.Closed
     {
         // RequestClose accessors are empty, so subscribers are dropped and this page never raises
         // a close request.

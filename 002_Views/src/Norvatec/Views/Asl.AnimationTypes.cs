@@ -33,7 +33,7 @@ namespace Norvatec.Views
         /// This forwards straight to DataContext, so a value set here becomes the binding source
         /// for this view and for every child that doesn't set its own.
         /// </summary>
-        object global::Abb.dy { get => this.DataContext; set => this.DataContext = value; }
+        object global::Abb.pm { get => this.DataContext; set => this.DataContext = value; }
     }
 
     internal partial class SecondView : UserControl, global::Abb
@@ -55,7 +55,7 @@ namespace Norvatec.Views
                 throw new NotSupportedException();
             }
         }
-        object global::Abb.dy { get => this.DataContext; set => this.DataContext = value; }
+        object global::Abb.pm { get => this.DataContext; set => this.DataContext = value; }
     }
 
     internal partial class ThirdView : UserControl, global::Abb
@@ -77,7 +77,7 @@ namespace Norvatec.Views
                 throw new NotSupportedException();
             }
         }
-        object global::Abb.dy { get => this.DataContext; set => this.DataContext = value; }
+        object global::Abb.pm { get => this.DataContext; set => this.DataContext = value; }
     }
 
     internal partial class FourthView : UserControl, global::Abb
@@ -99,6 +99,6 @@ namespace Norvatec.Views
                 throw new NotSupportedException();
             }
         }
-        object global::Abb.dy { get => this.DataContext; set => this.DataContext = value; }
+        object global::Abb.pm { get => this.DataContext; set => this.DataContext = value; }
     }
 }

@@ -25,7 +25,7 @@ namespace Norvatec.Views
 		/// <summary>
 		/// Routes to the WPF DataContext, which child bindings inherit.
 		/// </summary>
-		object IView.DataContext
+		object IView.ViewModel
 		{
 			get => DataContext;
 			set => DataContext = value;

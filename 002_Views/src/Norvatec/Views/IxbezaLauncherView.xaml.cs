@@ -25,7 +25,7 @@ namespace Norvatec.Views
 		/// <summary>
 		/// Backed by the control's own DataContext property.
 		/// </summary>
-		object IView.DataContext
+		object IView.ViewModel
 		{
 			get => DataContext;
 			set => DataContext = value;

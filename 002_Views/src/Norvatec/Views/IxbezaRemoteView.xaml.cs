@@ -25,7 +25,7 @@ namespace Norvatec.Views
 		/// <summary>
 		/// Setting this also sets the context the tab control inherits.
 		/// </summary>
-		object IView.DataContext
+		object IView.ViewModel
 		{
 			get => DataContext;
 			set => DataContext = value;

@@ -21,7 +21,7 @@ namespace Norvatec.Views
         /// holding these panels as IView must never attach a CloseRequested handler; the panel
         /// cannot ask to be closed.
         /// </summary>
-        event EventHandler IView.CloseRequested
+        event EventHandler IView.Closed
         {
             add { throw new NotSupportedException(); }
             remove { throw new NotSupportedException(); }
@@ -32,7 +32,7 @@ namespace Norvatec.Views
         /// set through IView is the same one markup bindings and child elements inherit; null
         /// clears it.
         /// </summary>
-        object IView.DataContext
+        object IView.ViewModel
         {
             get => DataContext;
             set => DataContext = value;
@@ -46,13 +46,13 @@ namespace Norvatec.Views
             InitializeComponent();
         }
 
-        event EventHandler IView.CloseRequested
+        event EventHandler IView.Closed
         {
             add { throw new NotSupportedException(); }
             remove { throw new NotSupportedException(); }
         }
 
-        object IView.DataContext
+        object IView.ViewModel
         {
             get => DataContext;
             set => DataContext = value;
@@ -66,13 +66,13 @@ namespace Norvatec.Views
             InitializeComponent();
         }
 
-        event EventHandler IView.CloseRequested
+        event EventHandler IView.Closed
         {
             add { throw new NotSupportedException(); }
             remove { throw new NotSupportedException(); }
         }
 
-        object IView.DataContext
+        object IView.ViewModel
         {
             get => DataContext;
             set => DataContext = value;
@@ -86,13 +86,13 @@ namespace Norvatec.Views
             InitializeComponent();
         }
 
-        event EventHandler IView.CloseRequested
+        event EventHandler IView.Closed
         {
             add { throw new NotSupportedException(); }
             remove { throw new NotSupportedException(); }
         }
 
-        object IView.DataContext
+        object IView.ViewModel
         {
             get => DataContext;
             set => DataContext = value;
@@ -106,13 +106,13 @@ namespace Norvatec.Views
             InitializeComponent();
         }
 
-        event EventHandler IView.CloseRequested
+        event EventHandler IView.Closed
         {
             add { throw new NotSupportedException(); }
             remove { throw new NotSupportedException(); }
         }
 
-        object IView.DataContext
+        object IView.ViewModel
         {
             get => DataContext;
             set => DataContext = value;

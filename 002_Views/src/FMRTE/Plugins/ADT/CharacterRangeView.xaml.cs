@@ -32,6 +32,6 @@ namespace FMRTE.Plugins.ADT
         /// <summary>
         /// Child bindings inherit this value through DataContext; null leaves them with no source.
         /// </summary>
-        object? Abb.lg { get => DataContext; set => DataContext = value; }
+        object? Abb.pm { get => DataContext; set => DataContext = value; }
     }
 }

@@ -14,7 +14,7 @@ namespace FMRTE.Views.ControlPanel
         /// <summary>
         /// Handlers are discarded, because this page never raises a close request.
         /// </summary>
-        event EventHandler IView.CloseRequested
+        event EventHandler IView.Closed
         {
             add { }
             remove { }
@@ -23,7 +23,7 @@ namespace FMRTE.Views.ControlPanel
         /// <summary>
         /// Maps onto the WPF DataContext, which child bindings inherit.
         /// </summary>
-        object IView.DataContext
+        object IView.ViewModel
         {
             get => DataContext;
             set => DataContext = value;

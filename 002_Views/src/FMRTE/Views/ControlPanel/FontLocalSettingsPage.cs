@@ -14,7 +14,7 @@ namespace FMRTE.Views.ControlPanel
         /// <summary>
         /// Add and remove do nothing, because this page never asks to close.
         /// </summary>
-        event EventHandler IView.CloseRequested
+        event EventHandler IView.Closed
         {
             add { }
             remove { }
@@ -23,7 +23,7 @@ namespace FMRTE.Views.ControlPanel
         /// <summary>
         /// Passes through to the WPF DataContext, which child elements inherit for binding.
         /// </summary>
-        object IView.DataContext
+        object IView.ViewModel
         {
             get => DataContext;
             set => DataContext = value;

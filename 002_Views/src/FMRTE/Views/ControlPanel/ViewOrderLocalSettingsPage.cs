@@ -14,7 +14,7 @@ namespace FMRTE.Views.ControlPanel
         /// <summary>
         /// Subscriptions are ignored, since this page never raises a close request.
         /// </summary>
-        event EventHandler IView.CloseRequested
+        event EventHandler IView.Closed
         {
             add { }
             remove { }
@@ -23,7 +23,7 @@ namespace FMRTE.Views.ControlPanel
         /// <summary>
         /// Forwards to the WPF DataContext so that bindings in the layout see it.
         /// </summary>
-        object IView.DataContext
+        object IView.ViewModel
         {
             get => DataContext;
             set => DataContext = value;

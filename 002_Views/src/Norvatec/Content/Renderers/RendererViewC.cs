@@ -30,7 +30,7 @@ namespace Norvatec.Content.Renderers
             }
         }
         
-        object global::Abb.hp
+        object global::Abb.pm
         {
             get
             {

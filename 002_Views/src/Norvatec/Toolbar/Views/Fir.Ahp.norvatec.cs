@@ -16,13 +16,13 @@ public partial class ToolbarView : UserControl, IView
     /// Subscribing or unsubscribing through IView always throws InvalidOperationException, so hosts
     /// must not attach to CloseRequested on this view.
     /// </summary>
-    event EventHandler IView.CloseRequested
+    event EventHandler IView.Closed
     {
         add { throw new InvalidOperationException(); }
         remove { throw new InvalidOperationException(); }
     }
 
-    object IView.DataContext
+    object IView.ViewModel
     {
         get => this.DataContext;
         set => this.DataContext = value;

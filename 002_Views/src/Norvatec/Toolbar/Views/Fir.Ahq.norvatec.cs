@@ -30,13 +30,13 @@ public partial class ToolbarView2 : UserControl, IView
     /// <summary>
     /// Adding or removing a handler through IView always throws InvalidOperationException.
     /// </summary>
-    event EventHandler IView.CloseRequested
+    event EventHandler IView.Closed
     {
         add { throw new InvalidOperationException(); }
         remove { throw new InvalidOperationException(); }
     }
 
-    object IView.DataContext
+    object IView.ViewModel
     {
         get => this.DataContext;
         set => this.DataContext = value;

@@ -13,13 +13,13 @@ public partial class ToolbarView1 : UserControl, IView
     /// Adding or removing a CloseRequested handler through IView always throws
     /// InvalidOperationException.
     /// </summary>
-    event EventHandler IView.CloseRequested
+    event EventHandler IView.Closed
     {
         add { throw new InvalidOperationException(); }
         remove { throw new InvalidOperationException(); }
     }
 
-    object IView.DataContext
+    object IView.ViewModel
     {
         get => this.DataContext;
         set => this.DataContext = value;

@@ -41,7 +41,7 @@ namespace Norvatec.Views.Connections {
         /// Adding or removing a handler always throws, so hosts must not subscribe to
         /// CloseRequested on this view.
         /// </summary>
-        event System.EventHandler IView.CloseRequested {
+        event System.EventHandler IView.Closed {
             add {
                 throw new NotSupportedException();
             }
@@ -70,7 +70,7 @@ namespace Norvatec.Views.Connections {
         /// <summary>
         /// As in the other panels, subscribing to CloseRequested always throws.
         /// </summary>
-        event System.EventHandler IView.CloseRequested {
+        event System.EventHandler IView.Closed {
             add {
                 throw new NotSupportedException();
             }
@@ -92,7 +92,7 @@ namespace Norvatec.Views.Connections {
         public RteSolLinux64ConnectionView() {
             this.InitializeComponent();
         }
-        event System.EventHandler IView.CloseRequested {
+        event System.EventHandler IView.Closed {
             add {
                 throw new NotSupportedException();
             }

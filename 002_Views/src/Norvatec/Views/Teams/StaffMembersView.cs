@@ -5,7 +5,7 @@ namespace Norvatec.Views.Teams {
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Input;
-    using Norvatec.Framework.GameObjects;
+    using FMRTE_Framework.GameObjects;
     using Fmrte.Mvvm.ViewModels.Teams;
     public partial class StaffMembersView : UserControl, IView {
         public StaffMembersView() {

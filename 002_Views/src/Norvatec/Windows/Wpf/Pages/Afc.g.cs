@@ -10,7 +10,7 @@ namespace Norvatec.Windows.Wpf.Pages {
         
         public event System.EventHandler Request;
         
-        object IView.DataContext
+        object IView.ViewModel
          { get => DataContext; set => DataContext = value; }
     }
 }

@@ -1,5 +1,5 @@
 using System;
-using Norvatec.Framework.GameObjects;
+using FMRTE_Framework.GameObjects;
 
 namespace Norvatec.Windows.Wpf.Pages
 {

@@ -17,7 +17,7 @@ namespace Norvatec.Windows.Wpf.Views
         /// Adding or removing a handler throws NotSupportedException, so this view never raises
         /// change notifications.
         /// </summary>
-        event EventHandler IView.ViewModelChanged
+        event EventHandler IView.Closed
 		{
 			add
 			{

@@ -17,7 +17,7 @@ namespace Norvatec.Windows.Wpf.Views
         /// Subscribing or unsubscribing throws, so a host must never attach a handler to this
         /// view's change event.
         /// </summary>
-        event EventHandler IView.ViewModelChanged
+        event EventHandler IView.Closed
 		{
 			add
 			{

@@ -13,7 +13,7 @@ namespace Norvatec.Windows.Wpf.Views
 			InitializeComponent();
 		}
 
-        event EventHandler IView.ViewModelChanged
+        event EventHandler IView.Closed
 		{
 			add
 			{

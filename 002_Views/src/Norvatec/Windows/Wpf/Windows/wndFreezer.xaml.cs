@@ -4,10 +4,10 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using Norvatec.Framework.Freezer;
-using Norvatec.Framework.GameObjects;
+using FMRTE_Framework.GameObjects;
 using MaterialDesignThemes.Wpf;
-using Player = Norvatec.Framework.GameObjects.Player;
-using Staff = Norvatec.Framework.GameObjects.Staff;
+using Player = FMRTE_Framework.GameObjects.Player;
+using Staff = FMRTE_Framework.GameObjects.Staff;
 using System.ComponentModel;
 
 

@@ -1,4 +1,4 @@
-using Norvatec.Framework.GameObjects;
+using FMRTE_Framework.GameObjects;
 using Fmrte.Mvvm.ViewModels.Teams;
 using Serilog;
 using System;
@@ -92,7 +92,7 @@ namespace FMRTE.WPF.Views.Components.Teams
 		/// <summary>
 		/// Subscribing or unsubscribing always throws.
 		/// </summary>
-		event EventHandler IView.CloseRequested
+		event EventHandler IView.Closed
 		{
 			add => throw new NotSupportedException();
 			remove => throw new NotSupportedException();

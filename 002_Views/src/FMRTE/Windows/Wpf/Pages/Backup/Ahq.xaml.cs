@@ -26,7 +26,7 @@ namespace FMRTE.Windows.Wpf.Pages.Backup
             remove { }
         }
 
-        object IView.DataContext
+        object IView.ViewModel
         {
             get => this.DataContext;
             set => this.DataContext = value;

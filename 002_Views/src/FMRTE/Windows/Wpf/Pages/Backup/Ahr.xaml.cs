@@ -40,7 +40,7 @@ namespace FMRTE.Windows.Wpf.Pages.Backup
             remove { }
         }
 
-        object IView.DataContext
+        object IView.ViewModel
         {
             get => this.DataContext;
             set => this.DataContext = value;

@@ -22,7 +22,7 @@ namespace Norvatec.Apps.Fmrte.FmrteGui.UserControls
             remove { }
         }
 
-        object IView.DataContext
+        object IView.ViewModel
         {
             // Reads the WPF DataContext, which child elements inherit.
             get => DataContext;

@@ -22,7 +22,7 @@ namespace Norvatec.Apps.Fmrte.FmrteGui.UserControls
             remove { }
         }
 
-        object IView.DataContext
+        object IView.ViewModel
         {
             // Maps the view's context onto WPF DataContext, so layout bindings see it.
             get => DataContext;

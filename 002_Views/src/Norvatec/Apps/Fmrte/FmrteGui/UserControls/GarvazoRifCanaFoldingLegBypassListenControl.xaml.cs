@@ -22,7 +22,7 @@ namespace Norvatec.Apps.Fmrte.FmrteGui.UserControls
             remove { }
         }
 
-        object IView.DataContext
+        object IView.ViewModel
         {
             // Goes through FrameworkElement.DataContext, so the value flows down to child
             // elements.

@@ -22,7 +22,7 @@ namespace Norvatec.Apps.Fmrte.FmrteGui.UserControls
             remove { }
         }
 
-        object IView.DataContext
+        object IView.ViewModel
         {
             // Uses the WPF DataContext, inherited by every element in the layout.
             get => DataContext;

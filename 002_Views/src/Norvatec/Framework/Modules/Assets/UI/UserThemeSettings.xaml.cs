@@ -14,7 +14,7 @@ namespace Norvatec.Framework.Modules.Assets.UI
             InitializeComponent();
         }
 
-        event EventHandler IView.CloseRequested
+        event EventHandler IView.Closed
         {
             add { throw new NotSupportedException(); }
             remove { throw new NotSupportedException(); }

@@ -16,7 +16,7 @@ namespace Norvatec.Windows.Wpf.Pages.Backup {
         /// Both accessors throw NotSupportedException, so attaching or detaching a handler always
         /// fails.
         /// </summary>
-        event EventHandler IPage.Changed {
+        event EventHandler IPage.ContextChanged {
             add {
                 throw new NotSupportedException();
             }
@@ -29,7 +29,7 @@ namespace Norvatec.Windows.Wpf.Pages.Backup {
         /// Backed by DataContext; assigning a new object changes what source-less WPF bindings in
         /// the page resolve against.
         /// </summary>
-        object IPage.ViewModel {
+        object IPage.Context {
             get {
                 return DataContext;
             }

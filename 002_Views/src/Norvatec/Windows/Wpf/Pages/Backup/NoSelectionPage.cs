@@ -16,7 +16,7 @@ namespace Norvatec.Windows.Wpf.Pages.Backup {
         /// Adding or removing a handler always throws NotSupportedException, so callers must never
         /// subscribe to this page.
         /// </summary>
-        event EventHandler IPage.Changed {
+        event EventHandler IPage.ContextChanged {
             add {
                 throw new NotSupportedException();
             }
@@ -29,7 +29,7 @@ namespace Norvatec.Windows.Wpf.Pages.Backup {
         /// Backed directly by DataContext, so setting it changes the object that source-less WPF
         /// bindings in this page resolve against.
         /// </summary>
-        object IPage.ViewModel {
+        object IPage.Context {
             get {
                 return DataContext;
             }

@@ -16,7 +16,7 @@ namespace Norvatec.Windows.Wpf.Pages.Backup {
         /// Any subscription or unsubscription throws NotSupportedException, so hosts must not
         /// attach handlers to this page.
         /// </summary>
-        event EventHandler IPage.Changed {
+        event EventHandler IPage.ContextChanged {
             add {
                 throw new NotSupportedException();
             }
@@ -29,7 +29,7 @@ namespace Norvatec.Windows.Wpf.Pages.Backup {
         /// Reads and writes go straight to DataContext, which WPF bindings without an explicit
         /// source use.
         /// </summary>
-        object IPage.ViewModel {
+        object IPage.Context {
             get {
                 return DataContext;
             }

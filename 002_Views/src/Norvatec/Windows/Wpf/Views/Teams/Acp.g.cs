@@ -3,7 +3,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using Norvatec.Framework.GameObjects;
+using FMRTE_Framework.GameObjects;
 using Fmrte.Mvvm.ViewModels.Teams;
 using Norvatec.Windows.Wpf.Controls;
 
@@ -89,7 +89,7 @@ namespace Norvatec.Windows.Wpf.Views.Teams {
             GameObjectEditor.Open(sender, EditorRequest.Create(staffGrid.SelectedItems, EditorMode.Default, false));
         }
 
-        event EventHandler global::IView.CloseRequested {
+        event EventHandler global::IView.Closed {
             add {
                 throw new NotSupportedException();
             }

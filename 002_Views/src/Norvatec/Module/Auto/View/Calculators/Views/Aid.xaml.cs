@@ -27,7 +27,7 @@ namespace Norvatec.Module.Auto.View.Calculators.Views
         /// <summary>
         /// Forwards to the WPF DataContext, so child bindings inherit it.
         /// </summary>
-        object global::IView.DataContext
+        object global::IView.ViewModel
         {
             get => DataContext;
             set => DataContext = value;

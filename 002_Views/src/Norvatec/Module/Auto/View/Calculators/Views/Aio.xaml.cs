@@ -27,7 +27,7 @@ namespace Norvatec.Module.Auto.View.Calculators.Views
         /// <summary>
         /// Maps IView.DataContext onto the WPF property the tabs bind to.
         /// </summary>
-        object global::IView.DataContext
+        object global::IView.ViewModel
         {
             get => DataContext;
             set => DataContext = value;

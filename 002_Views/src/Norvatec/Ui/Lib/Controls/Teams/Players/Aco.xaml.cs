@@ -24,7 +24,7 @@ namespace Norvatec.Ui.Lib.Controls.Teams.Players
         /// <summary>
         /// Explicit IView member that forwards to the control's own DataContext.
         /// </summary>
-        object IView.DataContext
+        object IView.ViewModel
         {
             get => DataContext;
             set => DataContext = value;
@@ -41,7 +41,7 @@ namespace Norvatec.Ui.Lib.Controls.Teams.Players
         /// <summary>
         /// Activated is never raised; handlers added here are discarded.
         /// </summary>
-        event EventHandler IView.Activated
+        event EventHandler IView.Closed
         {
             add { }
             remove { }
@@ -120,7 +120,7 @@ namespace Norvatec.Ui.Lib.Controls.Teams.Players
                 {
                     // Selected items are cast to Player, so a selected row of any other type
                     // throws InvalidCastException, which the catch below logs.
-                    var items = ListBoxPlayers.SelectedItems.Cast<Norvatec.Framework.GameObjects.Player>()
+                    var items = ListBoxPlayers.SelectedItems.Cast<FMRTE_Framework.GameObjects.Player>()
                         .ToList();
 
                     vm.SelectedPlayers = items;
