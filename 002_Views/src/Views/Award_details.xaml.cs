@@ -1,6 +1,6 @@
 using FMRTE_Framework.GameObjects;
 using Norvatec.Framework.IO;
-using Norvatec.Mvvm.ViewModels.Search;
+using Fmrte.Mvvm.ViewModels.Search;
 using Norvatec.Windows.Wpf.Pages;
 using Norvatec.Windows.Wpf.Pages.Interfaces;
 using Norvatec.Windows.Wpf.Windows;
@@ -97,12 +97,12 @@ namespace Views
             FMRTE_Framework.GameObjects.BaseObject awardObject = award;
             // This is null-conditional, so the search still opens when no award is loaded.
             var gameContext = awardObject?.GameContext;
-            Norvatec.Mvvm.ViewModels.Search.SearchItemsViewModel searchViewModel = SelfHolder103.p(gameContext, Norvatec.Mvvm.Enums.Search.SearchItemType.AwardTournamentsOnly);
+            Fmrte.Mvvm.ViewModels.Search.SearchItemsViewModel searchViewModel = SelfHolder103.p(gameContext, Fmrte.Mvvm.Enums.Search.SearchItemType.AwardTournamentsOnly);
             SelfHolder104.p(searchViewModel, CategoryNameResolver.p(StringTable.Get(11919)));
             SelfHolder105.p(searchViewModel, CategoryNameResolver.p(StringTable.Get(387)));
             SelfHolder106.p(DispatcherAccessor.p(), searchViewModel, OnCompetitionSelected, null);
         }
-        private void OnCompetitionSelected(Norvatec.Mvvm.ViewModels.Search.SearchItemResultViewModel result)
+        private void OnCompetitionSelected(Fmrte.Mvvm.ViewModels.Search.SearchItemResultViewModel result)
         {
             League competition;
             // A null result leaves the stored address, the label and its click target unchanged.

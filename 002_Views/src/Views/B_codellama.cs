@@ -10,7 +10,7 @@ namespace Views
             return obj is FMRTE_Framework.GameObjects.Agent;
         }
 
-        public ClosableTabItem BuildNode(FMRTE_Framework.GameObjects.BaseObject obj)
+        public ClosableTabItem CreateTabs(FMRTE_Framework.GameObjects.BaseObject obj)
         {
             // The cast yields null for a non-agent, so callers must check Matches first.
             var agent = obj as FMRTE_Framework.GameObjects.Agent;
@@ -45,7 +45,7 @@ namespace Views
     }
 
     /// <summary>
-    /// Picks one builder from a list of rules. Matches is true exactly when BuildNode will delegate
+    /// Picks one builder from a list of rules. Matches is true exactly when CreateTabs will delegate
     /// to some rule.
     /// </summary>
     internal class CompositeTabRule : ITabBuilder
@@ -77,7 +77,7 @@ namespace Views
         public CompositeTabRule(List<ITabBuilder> rules)
         {
             // The list is kept by reference, so later changes to the caller's list change which
-            // rules are tried. A null list makes Matches and BuildNode throw.
+            // rules are tried. A null list makes Matches and CreateTabs throw.
             this.rules = rules;
         }
 
@@ -86,7 +86,7 @@ namespace Views
             return rules.Any(rule => rule.Matches(obj));
         }
 
-        public ClosableTabItem BuildNode(FMRTE_Framework.GameObjects.BaseObject obj)
+        public ClosableTabItem CreateTabs(FMRTE_Framework.GameObjects.BaseObject obj)
         {
             // The first matching rule wins, so list order decides which builder handles an object
             // that several rules accept. With no match this returns null.
@@ -94,7 +94,7 @@ namespace Views
 
             if (rule != null)
             {
-                return rule.BuildNode(obj);
+                return rule.CreateTabs(obj);
             }
 
             return null;
@@ -108,7 +108,7 @@ namespace Views
             return obj is FMRTE_Framework.GameObjects.City;
         }
 
-        public ClosableTabItem BuildNode(FMRTE_Framework.GameObjects.BaseObject obj)
+        public ClosableTabItem CreateTabs(FMRTE_Framework.GameObjects.BaseObject obj)
         {
             // The cast yields null for a non-city, so Matches must hold first.
             var city = obj as FMRTE_Framework.GameObjects.City;

@@ -12,4 +12,16 @@ public partial class ClubView
 	{
 		InitializeComponent();
 	}
+
+	event System.EventHandler IView.Closed
+	{
+		add { }
+		remove { }
+	}
+
+	object IView.ViewModel
+	{
+		get => DataContext;
+		set => DataContext = value;
+	}
 }

@@ -10,12 +10,12 @@ namespace Views;
 /// </summary>
 class GamerTabHandler : ITabBuilder
 {
-	public bool IsMatch(BaseObject obj)
+	public bool Matches(BaseObject obj)
 	{
 		return obj is Gamer;
 	}
 
-	public ClosableTabItem CreateTab(BaseObject obj)
+	public ClosableTabItem CreateTabs(BaseObject obj)
 	{
 		Gamer gamer = obj as Gamer;
 		GamerPageViewModel viewModel = GamerViewModelFactory.Invoke(gamer);

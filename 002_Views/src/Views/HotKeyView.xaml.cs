@@ -12,4 +12,16 @@ internal partial class HotKeyView
 	{
 		InitializeComponent();
 	}
+
+	event System.EventHandler IView.Closed
+	{
+		add { }
+		remove { }
+	}
+
+	object IView.ViewModel
+	{
+		get => DataContext;
+		set => DataContext = value;
+	}
 }

@@ -7,12 +7,12 @@ namespace Views;
 /// </summary>
 class InjuryTabHandler : ITabBuilder
 {
-	public bool IsMatch(BaseObject obj)
+	public bool Matches(BaseObject obj)
 	{
 		return obj is Injury;
 	}
 
-	public ClosableTabItem CreateTab(BaseObject obj)
+	public ClosableTabItem CreateTabs(BaseObject obj)
 	{
 		Injury injury = obj as Injury;
 

@@ -10,14 +10,14 @@ namespace Views;
 /// </summary>
 class LeagueTabHandler : ITabBuilder
 {
-	public bool IsMatch(BaseObject obj)
+	public bool Matches(BaseObject obj)
 	{
 		return obj is League;
 	}
 
-	public ClosableTabItem CreateTab(BaseObject obj)
+	public ClosableTabItem CreateTabs(BaseObject obj)
 	{
-		// The cast cannot yield null here only if IsMatch was checked first; CreateTab assumes the
+		// The cast cannot yield null here only if Matches was checked first; CreateTabs assumes the
 		// caller did so.
 		League league = obj as League;
 		CompetitionPageViewModel viewModel = CompetitionViewModelFactory.Invoke(league);

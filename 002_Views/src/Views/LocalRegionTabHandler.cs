@@ -8,12 +8,12 @@ namespace Views;
 /// </summary>
 class LocalRegionTabHandler : ITabBuilder
 {
-	public bool IsMatch(BaseObject obj)
+	public bool Matches(BaseObject obj)
 	{
 		return obj is LocalRegion;
 	}
 
-	public ClosableTabItem CreateTab(BaseObject obj)
+	public ClosableTabItem CreateTabs(BaseObject obj)
 	{
 		LocalRegion region = obj as LocalRegion;
 

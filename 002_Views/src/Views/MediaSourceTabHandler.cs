@@ -3,17 +3,17 @@ using FMRTE_Framework.GameObjects;
 namespace Views;
 
 /// <summary>
-/// Media source tabs have one editor page; as elsewhere, the cast assumes IsMatch was checked
+/// Media source tabs have one editor page; as elsewhere, the cast assumes Matches was checked
 /// first.
 /// </summary>
 class MediaSourceTabHandler : ITabBuilder
 {
-	public bool IsMatch(BaseObject obj)
+	public bool Matches(BaseObject obj)
 	{
 		return obj is MediaSource;
 	}
 
-	public ClosableTabItem CreateTab(BaseObject obj)
+	public ClosableTabItem CreateTabs(BaseObject obj)
 	{
 		MediaSource mediaSource = obj as MediaSource;
 

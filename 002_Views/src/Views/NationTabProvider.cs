@@ -7,14 +7,14 @@ namespace Views;
 
 /// <summary>
 /// Builds the closable detail tab for a Nation. Callers are expected to check Matches first,
-/// because CreateTab casts without checking the type.
+/// because CreateTabs casts without checking the type.
 /// </summary>
 internal class NationTabProvider : ITabBuilder
 {
     public bool Matches(BaseObject obj)
         => obj is Nation;
 
-    public ClosableTabItem CreateTab(BaseObject obj)
+    public ClosableTabItem CreateTabs(BaseObject obj)
     {
         // The as cast gives null for any other type. The nation! use below then throws a
         // NullReferenceException rather than returning a tab.

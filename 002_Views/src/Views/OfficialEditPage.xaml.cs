@@ -1,6 +1,6 @@
 using FMRTE_Framework.GameObjects;
-using Norvatec.Mvvm.Enums.Search;
-using Norvatec.Mvvm.ViewModels.Search;
+using Fmrte.Mvvm.Enums.Search;
+using Fmrte.Mvvm.ViewModels.Search;
 using Norvatec.Windows.Wpf.Pages.Interfaces;
 using System;
 using System.Collections.Generic;

@@ -13,7 +13,7 @@ namespace Views
         public bool Matches(BaseObject obj)
             => obj is Official;
 
-        public ClosableTabItem CreateTab(BaseObject obj)
+        public ClosableTabItem CreateTabs(BaseObject obj)
         {
             // If obj is not an Official this is null. The view model is still built, and
             // official!.FullName then throws.

@@ -5,8 +5,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using FMRTE_Framework.GameObjects;
-using Norvatec.Mvvm.Enums.Search;
-using Norvatec.Mvvm.ViewModels.Search;
+using Fmrte.Mvvm.Enums.Search;
+using Fmrte.Mvvm.ViewModels.Search;
 using Norvatec.Windows.Wpf.Pages.Interfaces;
 using Norvatec.Windows.Wpf.Windows;
 
@@ -197,7 +197,7 @@ namespace Views
             }
         }
 
-        private void ItemsControl_OnSelected(Norvatec.Mvvm.ViewModels.Search.SearchItemResultViewModel view)
+        private void ItemsControl_OnSelected(Fmrte.Mvvm.ViewModels.Search.SearchItemResultViewModel view)
         {
             if (view != null)
             {

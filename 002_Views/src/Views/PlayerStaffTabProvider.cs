@@ -7,15 +7,15 @@ using System.Windows.Controls;
 namespace Views
 {
     /// <summary>
-    /// Builds the combined player and staff tab. ShowsPlayerTabs serves as the type test that
-    /// CreatePage relies on.
+    /// Builds the combined player and staff tab. Matches serves as the type test that
+    /// CreateTabs relies on.
     /// </summary>
     internal class PlayerStaffTabProvider : PlayerTabBuilder
     {
-        public override bool ShowsPlayerTabs(BaseObject obj)
+        public override bool Matches(BaseObject obj)
             => obj is PlayerStaff;
 
-        public override ClosableTabItem CreatePage(BaseObject obj)
+        public override ClosableTabItem CreateTabs(BaseObject obj)
         {
             // This is null for anything but PlayerStaff. In that case the view models are built
             // from null and staff!.FullName throws.

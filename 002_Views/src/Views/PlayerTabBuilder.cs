@@ -1,5 +1,5 @@
 using FMRTE_Framework.GameObjects;
-using Norvatec.Mvvm.ViewModels.Players;
+using Fmrte.Mvvm.ViewModels.Players;
 using System.Windows.Controls;
 
 namespace Views;
@@ -10,7 +10,7 @@ internal class PlayerTabBuilder : ITabBuilder
     /// Decides whether this builder handles the object. Non-players and players are tested against
     /// one shared table value, in opposite senses.
     /// </summary>
-    public virtual bool ShowsPlayerTabs(BaseObject viewModel)
+    public virtual bool Matches(BaseObject viewModel)
     {
         if (!(viewModel is Player))
             return ArrayTable.GetInt(0) != 0;
@@ -23,7 +23,7 @@ internal class PlayerTabBuilder : ITabBuilder
     /// Builds one closable page whose inner tabs appear in the order they are added. Conditional
     /// tabs are left out entirely rather than disabled, so later tabs move up when one is skipped.
     /// </summary>
-    public virtual ClosableTabItem CreatePage(BaseObject viewModel)
+    public virtual ClosableTabItem CreateTabs(BaseObject viewModel)
     {
         Player player;
         PlayerPageViewModel pageViewModel;

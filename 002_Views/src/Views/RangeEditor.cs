@@ -1,4 +1,4 @@
-using Norvatec.Mvvm.ViewModels.MassEdit.Enums;
+using Fmrte.Mvvm.ViewModels.MassEdit.Enums;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,5 @@
 using FMRTE_Framework.GameObjects;
-using Norvatec.Mvvm.ViewModels.Stadiums;
+using Fmrte.Mvvm.ViewModels.Stadiums;
 using System.Windows.Controls;
 
 namespace Views;
@@ -12,7 +12,7 @@ internal class StadiumTabBuilder : ITabBuilder
     /// <summary>
     /// Only Stadium instances qualify; null and every other type give false.
     /// </summary>
-    public bool IsStadiumTarget(BaseObject viewModel)
+    public bool Matches(BaseObject viewModel)
     {
         return viewModel is Stadium;
     }
@@ -21,7 +21,7 @@ internal class StadiumTabBuilder : ITabBuilder
     /// A non-Stadium input becomes null through the "as" cast. The null is still wrapped in a page
     /// view model and bound as the page's DataContext.
     /// </summary>
-    public ClosableTabItem CreateStadiumPage(BaseObject viewModel)
+    public ClosableTabItem CreateTabs(BaseObject viewModel)
     {
         var stadium = viewModel as Stadium;
         StadiumPageViewModel stadiumPageViewModel = new StadiumPageViewModel(stadium);

@@ -1,6 +1,6 @@
 using System.Windows.Controls;
 using FMRTE_Framework.GameObjects;
-using Norvatec.Mvvm.ViewModels.StaffMembers;
+using Fmrte.Mvvm.ViewModels.StaffMembers;
 
 namespace Views;
 

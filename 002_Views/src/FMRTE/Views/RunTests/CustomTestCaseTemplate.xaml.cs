@@ -20,4 +20,10 @@ public partial class CustomTestCaseTemplate : UserControl, IView
         add { }
         remove { }
     }
+
+    object IView.ViewModel
+    {
+        get => DataContext;
+        set => DataContext = value;
+    }
 }

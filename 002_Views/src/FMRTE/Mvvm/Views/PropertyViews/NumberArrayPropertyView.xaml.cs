@@ -10,7 +10,7 @@ namespace FMRTE.Mvvm.Views.PropertyViews
     /// </summary>
     public partial class NumberArrayPropertyView : UserControl, IHaveDataContext, IView
     {
-        public event EventHandler IsLoadedChanged;
+        public event EventHandler Closed;
 
         public NumberArrayPropertyView()
         {
@@ -22,6 +22,12 @@ namespace FMRTE.Mvvm.Views.PropertyViews
         /// updates every child binding that inherits the view model.
         /// </summary>
         object IHaveDataContext.DataContext
+        {
+            get { return this.DataContext; }
+            set { this.DataContext = value; }
+        }
+
+        object IView.ViewModel
         {
             get { return this.DataContext; }
             set { this.DataContext = value; }

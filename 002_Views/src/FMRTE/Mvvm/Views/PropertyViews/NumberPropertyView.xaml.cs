@@ -7,7 +7,7 @@ namespace FMRTE.Mvvm.Views.PropertyViews
 {
     public partial class NumberPropertyView : UserControl, IHaveDataContext, IView
     {
-        public event EventHandler IsLoadedChanged;
+        public event EventHandler Closed;
 
         public NumberPropertyView()
         {
@@ -19,6 +19,12 @@ namespace FMRTE.Mvvm.Views.PropertyViews
         /// to every inheriting child binding.
         /// </summary>
         object IHaveDataContext.DataContext
+        {
+            get { return this.DataContext; }
+            set { this.DataContext = value; }
+        }
+
+        object IView.ViewModel
         {
             get { return this.DataContext; }
             set { this.DataContext = value; }

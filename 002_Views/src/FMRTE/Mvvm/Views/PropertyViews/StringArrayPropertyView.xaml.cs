@@ -7,7 +7,7 @@ namespace FMRTE.Mvvm.Views.PropertyViews
 {
     public partial class StringArrayPropertyView : UserControl, IHaveDataContext, IView
     {
-        public event EventHandler IsLoadedChanged;
+        public event EventHandler Closed;
         public StringArrayPropertyView()
         {
             InitializeComponent();
@@ -18,6 +18,12 @@ namespace FMRTE.Mvvm.Views.PropertyViews
         /// and its inheriting children.
         /// </summary>
         object IHaveDataContext.DataContext
+        {
+            get { return this.DataContext; }
+            set { this.DataContext = value; }
+        }
+
+        object IView.ViewModel
         {
             get { return this.DataContext; }
             set { this.DataContext = value; }

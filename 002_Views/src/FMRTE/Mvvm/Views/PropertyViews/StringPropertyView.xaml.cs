@@ -10,7 +10,7 @@ namespace FMRTE.Mvvm.Views.PropertyViews
     /// </summary>
     public partial class StringPropertyView : UserControl, IHaveDataContext, IView
     {
-        public event EventHandler IsLoadedChanged;
+        public event EventHandler Closed;
 
         public StringPropertyView()
         {
@@ -22,6 +22,12 @@ namespace FMRTE.Mvvm.Views.PropertyViews
         /// interface also reaches child bindings that inherit it.
         /// </summary>
         object IHaveDataContext.DataContext
+        {
+            get { return this.DataContext; }
+            set { this.DataContext = value; }
+        }
+
+        object IView.ViewModel
         {
             get { return this.DataContext; }
             set { this.DataContext = value; }

@@ -8,7 +8,7 @@ namespace Norvatec.Windows.Wpf.Pages {
             InitializeComponent();
         }
         
-        public event System.EventHandler Request;
+        public event System.EventHandler Closed;
         
         object IView.ViewModel
          { get => DataContext; set => DataContext = value; }

@@ -13,4 +13,9 @@ public partial class SerialPortPDIView : UserControl, IView {
       add { }
       remove { }
    }
+
+   object IView.ViewModel {
+      get => DataContext;
+      set => DataContext = value;
+   }
 }

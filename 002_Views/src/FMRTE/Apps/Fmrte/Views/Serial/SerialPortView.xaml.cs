@@ -14,4 +14,9 @@ public partial class SerialPortView : UserControl, IView {
       add { }
       remove { }
    }
+
+   object IView.ViewModel {
+      get => DataContext;
+      set => DataContext = value;
+   }
 }
