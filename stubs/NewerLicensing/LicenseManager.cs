@@ -8,7 +8,11 @@ namespace Fmrte.Licensing
 {
     public enum LicenseFeature
     {
-        Full
+        Full,
+        Premium,
+        AdvancedTabs,
+        AttributeEditing,
+        Ai
     }
 
     public sealed class LicenseManager

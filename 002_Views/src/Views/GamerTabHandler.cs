@@ -1,5 +1,6 @@
 using System.Windows.Controls;
 using FMRTE_Framework.GameObjects;
+using Fmrte.Licensing;
 using Fmrte.Mvvm.ViewModels.Gamers;
 
 namespace Views;
@@ -24,56 +25,56 @@ class GamerTabHandler : ITabBuilder
 		TabControlDockSetter.Invoke(tabControl, (Dock)ArrayTable.GetInt(0));
 
 		TabItem tab = new TabItem();
-		tab.Header = CategoryNameResolver.Invoke(StringTable.Get(24445));
+		tab.Header = CategoryNameResolver.p(StringTable.Get(24445));
 		tab.Content = typeof(ConfirmPage);
-		CompetitionLabelUpdater.Invoke(tab, GamerConfirmContext.Invoke(viewModel));
+		CompetitionLabelUpdater.p(tab, GamerConfirmContext.Invoke(viewModel));
 		tabControl.Items.Add(tab);
 
 		// The hot-key page appears only when the view model offers it.
 		if (GamerHotKeyCheck.Invoke(viewModel))
 		{
 			tab = new TabItem();
-			tab.Header = CategoryNameResolver.Invoke(StringTable.Get(24343));
+			tab.Header = CategoryNameResolver.p(StringTable.Get(24343));
 			tab.Content = typeof(HotKeyDialog);
-			CompetitionLabelUpdater.Invoke(tab, GamerHotKeyContext.Invoke(viewModel));
+			CompetitionLabelUpdater.p(tab, GamerHotKeyContext.Invoke(viewModel));
 			tabControl.Items.Add(tab);
 		}
 
 		// This page depends on the licence state, not the view model, so two gamers always show
 		// the same set under one licence.
-		if (LicenseFeatureCheck.Invoke(LicenseStateProvider.Invoke(), global::LicensedFeature.Premium))
+		if (LicenseFeatureCheck.Invoke(LicenseStateProvider.Invoke(), LicenseFeature.Premium))
 		{
 			tab = new TabItem();
 			tab.Header = SelfHolder558.Invoke(StringTable.Get(22753), StringTable.Get(22706));
 			tab.Content = typeof(LicensedPage);
-			CompetitionLabelUpdater.Invoke(tab, GamerLicensedContext.Invoke(viewModel));
+			CompetitionLabelUpdater.p(tab, GamerLicensedContext.Invoke(viewModel));
 			tabControl.Items.Add(tab);
 		}
 
 		// The last three pages are always added, after any optional ones.
 		tab = new TabItem();
-		tab.Header = CategoryNameResolver.Invoke(StringTable.Get(21980));
+		tab.Header = CategoryNameResolver.p(StringTable.Get(21980));
 		tab.Content = typeof(ProfilePage2);
-		CompetitionLabelUpdater.Invoke(tab, GamerProfileContext.Invoke(viewModel));
+		CompetitionLabelUpdater.p(tab, GamerProfileContext.Invoke(viewModel));
 		tabControl.Items.Add(tab);
 
 		tab = new TabItem();
-		tab.Header = CategoryNameResolver.Invoke(StringTable.Get(49130));
+		tab.Header = CategoryNameResolver.p(StringTable.Get(49130));
 		tab.Content = typeof(DetailPanel);
-		CompetitionLabelUpdater.Invoke(tab, GamerDetailContext.Invoke(viewModel));
+		CompetitionLabelUpdater.p(tab, GamerDetailContext.Invoke(viewModel));
 		tabControl.Items.Add(tab);
 
 		tab = new TabItem();
-		tab.Header = CategoryNameResolver.Invoke(StringTable.Get(49046));
+		tab.Header = CategoryNameResolver.p(StringTable.Get(49046));
 		tab.Content = typeof(PageThree2);
-		CompetitionLabelUpdater.Invoke(tab, GamerPageThreeContext.Invoke(viewModel));
+		CompetitionLabelUpdater.p(tab, GamerPageThreeContext.Invoke(viewModel));
 		tabControl.Items.Add(tab);
 
 		ClosableTabItem result = new ClosableTabItem();
 		result.Header = TabTitleResolver.Invoke(gamer);
 		result.Content = tabControl;
-		TabPageInitializer.Invoke(result, StringTable.Get(22262));
-		CompetitionLabelUpdater.Invoke(result, gamer);
+		TabPageInitializer.p(result, StringTable.Get(22262));
+		CompetitionLabelUpdater.p(result, gamer);
 		return result;
 	}
 }

@@ -21,8 +21,8 @@ class InjuryTabHandler : ITabBuilder
 		// Content is a page type, not an instance, so creating the page is left to whatever
 		// consumes the tab.
 		result.Content = typeof(InjuryEditPage);
-		TabPageInitializer.Invoke(result, StringTable.Get(22722));
-		CompetitionLabelUpdater.Invoke(result, injury);
+		TabPageInitializer.p(result, StringTable.Get(22722));
+		CompetitionLabelUpdater.p(result, injury);
 		return result;
 	}
 }

@@ -30,7 +30,7 @@ class LeagueTabHandler : ITabBuilder
 		tab.Content = typeof(MainPage2);
 		// The context the view model returns for the main page is attached to the sub-tab itself,
 		// not to the outer tab.
-		CompetitionLabelUpdater.Invoke(tab, CompetitionMainContext.Invoke(viewModel));
+		CompetitionLabelUpdater.p(tab, CompetitionMainContext.Invoke(viewModel));
 		tabControl.Items.Add(tab);
 
 		// The settings sub-tab is added only when the view model offers it, so the tab count
@@ -40,7 +40,7 @@ class LeagueTabHandler : ITabBuilder
 			tab = new TabItem();
 			tab.Header = SelfHolder558.Invoke(StringTable.Get(24267), StringTable.Get(24166));
 			tab.Content = typeof(SettingsPage7);
-			CompetitionLabelUpdater.Invoke(tab, CompetitionSettingsContext.Invoke(viewModel));
+			CompetitionLabelUpdater.p(tab, CompetitionSettingsContext.Invoke(viewModel));
 			tabControl.Items.Add(tab);
 		}
 
@@ -51,17 +51,17 @@ class LeagueTabHandler : ITabBuilder
 			// true when non-zero.
 			tab.Header = HeaderTextFormatter.Invoke(StringTable.Get(24146), StringTable.Get(24139), ArrayTable.GetInt(1) != 0);
 			tab.Content = typeof(DetailPage4);
-			CompetitionLabelUpdater.Invoke(tab, CompetitionDetailsContext.Invoke(viewModel));
+			CompetitionLabelUpdater.p(tab, CompetitionDetailsContext.Invoke(viewModel));
 			tabControl.Items.Add(tab);
 		}
 
 		ClosableTabItem result = new ClosableTabItem();
 		result.Header = SelfHolder090.Invoke(league);
 		result.Content = tabControl;
-		TabPageInitializer.Invoke(result, StringTable.Get(24123));
+		TabPageInitializer.p(result, StringTable.Get(24123));
 		// The outer tab is labelled with the league itself, while each inner tab gets its own page
 		// context.
-		CompetitionLabelUpdater.Invoke(result, league);
+		CompetitionLabelUpdater.p(result, league);
 		return result;
 	}
 }

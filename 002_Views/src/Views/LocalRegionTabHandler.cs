@@ -20,8 +20,8 @@ class LocalRegionTabHandler : ITabBuilder
 		ClosableTabItem result = new ClosableTabItem();
 		result.Header = SelfHolder133.Invoke(region);
 		result.Content = typeof(CityPage);
-		TabPageInitializer.Invoke(result, StringTable.Get(22641));
-		CompetitionLabelUpdater.Invoke(result, region);
+		TabPageInitializer.p(result, StringTable.Get(22641));
+		CompetitionLabelUpdater.p(result, region);
 		return result;
 	}
 }

@@ -20,8 +20,8 @@ class MediaSourceTabHandler : ITabBuilder
 		ClosableTabItem result = new ClosableTabItem();
 		result.Header = SelfHolder266.Invoke(mediaSource);
 		result.Content = typeof(MediaPageEditor);
-		TabPageInitializer.Invoke(result, StringTable.Get(23010));
-		CompetitionLabelUpdater.Invoke(result, mediaSource);
+		TabPageInitializer.p(result, StringTable.Get(23010));
+		CompetitionLabelUpdater.p(result, mediaSource);
 		return result;
 	}
 }

@@ -16,7 +16,7 @@ namespace Views
         public ClosableTabItem CreateTabs(BaseObject obj)
         {
             // If obj is not an Official this is null. The view model is still built, and
-            // official!.FullName then throws.
+            // official!.DisplayedName then throws.
             var official = obj as Official;
             ClosableTabItem detail = null;
             var page = new OfficialPageViewModel(official);
@@ -31,7 +31,7 @@ namespace Views
 
             detail = new ClosableTabItem
             {
-                Header = official!.FullName,
+                Header = official!.DisplayedName,
                 Content = items,
                 Tag = StringTable.Get(48781),
                 DataContext = official

@@ -18,7 +18,7 @@ namespace Views
         public override ClosableTabItem CreateTabs(BaseObject obj)
         {
             // This is null for anything but PlayerStaff. In that case the view models are built
-            // from null and staff!.FullName throws.
+            // from null and staff!.DisplayedName throws.
             var staff = obj as PlayerStaff;
             PlayerPageViewModel playerPage = null;
             StaffPageViewModel staffPage;
@@ -28,7 +28,7 @@ namespace Views
             playerPage = new PlayerPageViewModel(staff);
             // Player pages take the PlayerStaff directly. Staff pages take a Staff constructed
             // from it, so both sets of pages start from the same object.
-            staffPage = new StaffPageViewModel(new Staff(staff));
+            staffPage = new StaffPageViewModel(new Staff(staff.MemoryAddress));
 
             items.Items.Add(new TabItem
             {
@@ -160,14 +160,14 @@ namespace Views
 
             // These run after all fixed pages are added, so they see the complete list in its
             // final order. AttachTabs runs before MergeTabs.
-            AttachTabs(items, playerPage);
-            MergeTabs(items, staff);
+            AddScoutingTabs(items, playerPage);
+            AddPlayerTabs(items, staff);
 
             // The outer tab shows the full name, and its DataContext is the original PlayerStaff
             // rather than either view model.
             detail = new ClosableTabItem
             {
-                Header = staff!.FullName,
+                Header = staff!.DisplayedName,
                 Content = items,
                 Tag = StringTable.Get(35214),
                 DataContext = staff

@@ -1,4 +1,5 @@
 using FMRTE_Framework.GameObjects;
+using Fmrte.Licensing;
 using Fmrte.Mvvm.ViewModels.Players;
 using System.Windows.Controls;
 
@@ -40,7 +41,7 @@ internal class PlayerTabBuilder : ITabBuilder
         // DataContext is the model that view binds to.
         tabControl.Items.Add(new TabItem()
         {
-            Header = CategoryNameResolver.Invoke(StringTable.Get(35364)),
+            Header = CategoryNameResolver.p(StringTable.Get(35364)),
             Content = typeof(MainPanel2),
             DataContext = PlayerPageModelFactory2.Invoke(pageViewModel)
         });
@@ -56,7 +57,7 @@ internal class PlayerTabBuilder : ITabBuilder
         {
             tabControl.Items.Add(new TabItem()
             {
-                Header = CategoryNameResolver.Invoke(StringTable.Get(35837)),
+                Header = CategoryNameResolver.p(StringTable.Get(35837)),
                 Content = typeof(HotKeyDialog),
                 DataContext = PlayerMediaModelFactory.Invoke(pageViewModel)
             });
@@ -73,14 +74,14 @@ internal class PlayerTabBuilder : ITabBuilder
         {
             tabControl.Items.Add(new TabItem()
             {
-                Header = CategoryNameResolver.Invoke(StringTable.Get(35745)),
+                Header = CategoryNameResolver.p(StringTable.Get(35745)),
                 Content = typeof(AboutPage2),
                 DataContext = PlayerNotesModelFactory.Invoke(pageViewModel)
             });
         }
 
         // Licence checks run per page, so a licence change affects only pages built afterwards.
-        if (FeatureChecker.Invoke(LicenseProvider.Invoke(), ProductFeature.AdvancedTabs))
+        if (FeatureChecker.Invoke(LicenseProvider.Invoke(), LicenseFeature.AdvancedTabs))
         {
             tabControl.Items.Add(new TabItem()
             {
@@ -104,7 +105,7 @@ internal class PlayerTabBuilder : ITabBuilder
         {
             tabControl.Items.Add(new TabItem()
             {
-                Header = CategoryNameResolver.Invoke(StringTable.Get(35642)),
+                Header = CategoryNameResolver.p(StringTable.Get(35642)),
                 Content = typeof(ThirdPage2),
                 DataContext = PlayerThirdPageModelFactory.Invoke(pageViewModel)
             });
@@ -112,21 +113,21 @@ internal class PlayerTabBuilder : ITabBuilder
 
         tabControl.Items.Add(new TabItem()
         {
-            Header = CategoryNameResolver.Invoke(StringTable.Get(35590)),
+            Header = CategoryNameResolver.p(StringTable.Get(35590)),
             Content = typeof(ReportPanel),
             DataContext = PlayerAwardsModelFactory.Invoke(pageViewModel)
         });
 
         tabControl.Items.Add(new TabItem()
         {
-            Header = CategoryNameResolver.Invoke(StringTable.Get(33980)),
+            Header = CategoryNameResolver.p(StringTable.Get(33980)),
             Content = typeof(HelpPanel),
             DataContext = PlayerTransferModelFactory.Invoke(pageViewModel)
         });
 
         tabControl.Items.Add(new TabItem()
         {
-            Header = CategoryNameResolver.Invoke(StringTable.Get(34026)),
+            Header = CategoryNameResolver.p(StringTable.Get(34026)),
             Content = typeof(TransferProposalView),
             DataContext = PlayerSkillModelFactory.Invoke(pageViewModel)
         });
@@ -135,7 +136,7 @@ internal class PlayerTabBuilder : ITabBuilder
         {
             tabControl.Items.Add(new TabItem()
             {
-                Header = CategoryNameResolver.Invoke(StringTable.Get(33928)),
+                Header = CategoryNameResolver.p(StringTable.Get(33928)),
                 Content = typeof(PageOne2),
                 DataContext = PlayerFormModelFactory.Invoke(pageViewModel)
             });
@@ -143,11 +144,11 @@ internal class PlayerTabBuilder : ITabBuilder
 
         // This tab binds to the Player itself rather than to a model built from the page view
         // model.
-        if (FeatureChecker.Invoke(LicenseProvider.Invoke(), ProductFeature.AttributeEditing))
+        if (FeatureChecker.Invoke(LicenseProvider.Invoke(), LicenseFeature.AttributeEditing))
         {
             tabControl.Items.Add(new TabItem()
             {
-                Header = CategoryNameResolver.Invoke(StringTable.Get(33873)),
+                Header = CategoryNameResolver.p(StringTable.Get(33873)),
                 Content = typeof(PlayerAttributesPage),
                 DataContext = player
             });
@@ -155,28 +156,28 @@ internal class PlayerTabBuilder : ITabBuilder
 
         tabControl.Items.Add(new TabItem()
         {
-            Header = CategoryNameResolver.Invoke(StringTable.Get(33871)),
+            Header = CategoryNameResolver.p(StringTable.Get(33871)),
             Content = typeof(ToolbarPanel),
             DataContext = PlayerTraitModelFactory.Invoke(pageViewModel)
         });
 
         tabControl.Items.Add(new TabItem()
         {
-            Header = CategoryNameResolver.Invoke(StringTable.Get(34143)),
+            Header = CategoryNameResolver.p(StringTable.Get(34143)),
             Content = typeof(HotKeyPage2),
             DataContext = PlayerCareerModelFactory.Invoke(pageViewModel)
         });
 
         tabControl.Items.Add(new TabItem()
         {
-            Header = CategoryNameResolver.Invoke(StringTable.Get(34191)),
+            Header = CategoryNameResolver.p(StringTable.Get(34191)),
             Content = typeof(ProfilePage2),
             DataContext = PlayerCareerModelFactory2.Invoke(pageViewModel)
         });
 
         tabControl.Items.Add(new TabItem()
         {
-            Header = CategoryNameResolver.Invoke(StringTable.Get(34238)),
+            Header = CategoryNameResolver.p(StringTable.Get(34238)),
             Content = typeof(PageThree2),
             DataContext = PlayerRecordModelFactory.Invoke(pageViewModel)
         });
@@ -191,7 +192,7 @@ internal class PlayerTabBuilder : ITabBuilder
         page.Content = tabControl;
         // The initializer runs before DataContext is assigned, so it sees the page with its header
         // and content but no data yet.
-        TabPageInitializer.Invoke(page, StringTable.Get(34245));
+        TabPageInitializer.p(page, StringTable.Get(34245));
         page.DataContext = player;
         return page;
     }
@@ -209,63 +210,63 @@ internal class PlayerTabBuilder : ITabBuilder
         // parameters.
         chartTabControl.Items.Add(new TabItem()
         {
-            Header = CategoryNameResolver.Invoke(StringTable.Get(33110)),
+            Header = CategoryNameResolver.p(StringTable.Get(33110)),
             Content = typeof(ChartPage),
             DataContext = CreateChartParameters(player, ArrayTable.GetInt(1))
         });
 
         chartTabControl.Items.Add(new TabItem()
         {
-            Header = CategoryNameResolver.Invoke(StringTable.Get(33063)),
+            Header = CategoryNameResolver.p(StringTable.Get(33063)),
             Content = typeof(ChartPage),
             DataContext = CreateChartParameters(player, ArrayTable.GetInt(5))
         });
 
         chartTabControl.Items.Add(new TabItem()
         {
-            Header = CategoryNameResolver.Invoke(StringTable.Get(33205)),
+            Header = CategoryNameResolver.p(StringTable.Get(33205)),
             Content = typeof(ChartPage),
             DataContext = CreateChartParameters(player, ArrayTable.GetInt(4))
         });
 
         chartTabControl.Items.Add(new TabItem()
         {
-            Header = CategoryNameResolver.Invoke(StringTable.Get(32802)),
+            Header = CategoryNameResolver.p(StringTable.Get(32802)),
             Content = typeof(ChartPage),
             DataContext = CreateChartParameters(player, ArrayTable.GetInt(9))
         });
 
         chartTabControl.Items.Add(new TabItem()
         {
-            Header = CategoryNameResolver.Invoke(StringTable.Get(33529)),
+            Header = CategoryNameResolver.p(StringTable.Get(33529)),
             Content = typeof(ChartPage),
             DataContext = CreateChartParameters(player, ArrayTable.GetInt(12))
         });
 
         chartTabControl.Items.Add(new TabItem()
         {
-            Header = CategoryNameResolver.Invoke(StringTable.Get(33479)),
+            Header = CategoryNameResolver.p(StringTable.Get(33479)),
             Content = typeof(ChartPage),
             DataContext = CreateChartParameters(player, ArrayTable.GetInt(8))
         });
 
         chartTabControl.Items.Add(new TabItem()
         {
-            Header = CategoryNameResolver.Invoke(StringTable.Get(33266)),
+            Header = CategoryNameResolver.p(StringTable.Get(33266)),
             Content = typeof(ChartPage),
             DataContext = CreateChartParameters(player, ArrayTable.GetInt(16))
         });
 
         chartTabControl.Items.Add(new TabItem()
         {
-            Header = CategoryNameResolver.Invoke(StringTable.Get(33237)),
+            Header = CategoryNameResolver.p(StringTable.Get(33237)),
             Content = typeof(ChartPage),
             DataContext = CreateChartParameters(player, ArrayTable.GetInt(15))
         });
 
         chartTabControl.Items.Add(new TabItem()
         {
-            Header = CategoryNameResolver.Invoke(StringTable.Get(33434)),
+            Header = CategoryNameResolver.p(StringTable.Get(33434)),
             Content = typeof(ChartPage),
             DataContext = CreateChartParameters(player, ArrayTable.GetInt(6))
         });
@@ -276,7 +277,7 @@ internal class PlayerTabBuilder : ITabBuilder
         // arrays as DataContext.
         tabControl.Items.Add(new TabItem()
         {
-            Header = CategoryNameResolver.Invoke(StringTable.Get(33155)),
+            Header = CategoryNameResolver.p(StringTable.Get(33155)),
             Content = chartTabControl,
             DataContext = player
         });
@@ -306,7 +307,7 @@ internal class PlayerTabBuilder : ITabBuilder
         // tab is still added, so its view must cope with having no data.
         scoutingTabControl.Items.Add(new TabItem()
         {
-            Header = CategoryNameResolver.Invoke(StringTable.Get(40112)),
+            Header = CategoryNameResolver.p(StringTable.Get(40112)),
             Content = typeof(ItemPage),
             DataContext = pageViewModel == null
                           ? null
@@ -317,7 +318,7 @@ internal class PlayerTabBuilder : ITabBuilder
 
         scoutingTabControl.Items.Add(new TabItem()
         {
-            Header = CategoryNameResolver.Invoke(StringTable.Get(40064)),
+            Header = CategoryNameResolver.p(StringTable.Get(40064)),
             Content = typeof(SettingsPanel2),
             DataContext = pageViewModel == null
                           ? null
@@ -329,7 +330,7 @@ internal class PlayerTabBuilder : ITabBuilder
         // No DataContext is set here, so WPF lets this tab inherit one from the enclosing control.
         tabControl.Items.Add(new TabItem()
         {
-            Header = CategoryNameResolver.Invoke(StringTable.Get(40019)),
+            Header = CategoryNameResolver.p(StringTable.Get(40019)),
             Content = scoutingTabControl
         });
     }

@@ -8,7 +8,7 @@ using System.Windows.Markup;
 
 namespace Views
 {
-    internal partial class RetirementsPageModel : UserControl, NumericUpDown, IComponentConnector
+    internal partial class RetirementsPageModel : UserControl, IView, IComponentConnector
     {
         /// <summary>
         /// Assigned only in Connect, so it stays null until the layout's connection for this
@@ -27,9 +27,9 @@ namespace Views
             MouseBinder.p(Root, new MouseButtonEventHandler(Ajj));
         }
         /// <summary>
-        /// Adding or removing a handler through the NumericUpDown interface always throws.
+        /// Adding or removing a handler through the IView interface always throws.
         /// </summary>
-        event EventHandler NumericUpDown.Activated
+        event EventHandler IView.Closed
         {
             add
             {
@@ -79,7 +79,7 @@ namespace Views
             this.contentLoaded = ArrayTable.GetInt(1) != 0;
         }
 
-        object NumericUpDown.DataContext
+        object IView.ViewModel
         {
             get
             {

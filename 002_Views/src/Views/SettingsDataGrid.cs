@@ -9,6 +9,7 @@ using System.Windows.Data;
 using Norvatec.Framework;
 using Norvatec.Framework.Settings;
 using Norvatec.Framework.Utils;
+using Norvatec.Windows.Converters;
 
 namespace Views;
 

@@ -62,7 +62,7 @@ internal class StadiumTabBuilder : ITabBuilder
         page.Header = StadiumTitleResolver.Invoke(stadium);
         page.Content = tabControl;
         // The initializer runs before DataContext is assigned, matching the player page order.
-        TabPageInitializer.Invoke(page, StringTable.Get(22016));
+        TabPageInitializer.p(page, StringTable.Get(22016));
         page.DataContext = stadium;
         return page;
     }

@@ -1,5 +1,6 @@
 using System.Windows.Controls;
 using FMRTE_Framework.GameObjects;
+using Fmrte.Licensing;
 using Fmrte.Mvvm.ViewModels.StaffMembers;
 
 namespace Views;
@@ -55,12 +56,12 @@ internal class StaffTabBuilder : ITabBuilder
 		ItemAdder.p(items, tab);
 
 		// Added only when the current-user check against Ahq.Ai passes.
-		if (CurrentUser.p(UserContext.p(), global::Ahq.Ai))
+		if (CurrentUser.p(UserContext.p(), LicenseFeature.Ai))
 		{
 			items = ItemsAccessor.p(tabControl);
 			tab = TabItemFactory.p();
 			HeaderSetter.p(tab, SelfHolder558.p(StringTable.Get(20668), StringTable.Get(20542)));
-			ContentSetter.p(tab, TypeHandleResolver.p(typeof(Act).TypeHandle));
+			ContentSetter.p(tab, TypeHandleResolver.p(typeof(LicensedPage).TypeHandle));
 			CompetitionLabelUpdater.p(tab, cfz.p(viewModel));
 			ItemAdder.p(items, tab);
 		}

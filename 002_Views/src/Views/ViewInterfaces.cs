@@ -188,6 +188,18 @@ internal interface ITaskSettingControl
     object TaskSetting { get; set; }
 }
 
+/// <summary>
+/// The results tab: search results by record type, and the rows the user opens.
+/// </summary>
+internal interface IResultsHost
+{
+    event EventHandler<Norvatec.Windows.Wpf.Pages.Events.ItemsClickedEventArgs> ItemsClicked;
+
+    void AddResults(Type type, object data);
+
+    void ClearEntries();
+}
+
 internal interface IBackupSubPage
 {
     event EventHandler BackupDone;

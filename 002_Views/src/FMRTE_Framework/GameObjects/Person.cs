@@ -92,6 +92,11 @@ namespace FMRTE_Framework.GameObjects
             get { return null; }
         }
 
+        /// <summary>
+        /// The club of the person's contract; null without one.
+        /// </summary>
+        public Club Club => Contract?.Club;
+
         #region Names
 
         public int FirstNameAddress

@@ -8,6 +8,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using Norvatec.Framework.Settings;
+using Views;
 
 namespace Norvatec.Windows.Controls
 {
@@ -65,10 +66,10 @@ namespace Norvatec.Windows.Controls
                 SetValue(ColumnsSettingsKeyProperty, value);
                 // An unknown key is read as a missing entry, and the grid then has no columns. The
                 // null check on the next line depends on this.
-                var columnsSettings = SettingsManager.Instance.ActiveSettings[value];
+                var columnsSettings = Act.Instance.Settings.GetColumnsSettings(value);
                 _columnsSettingsList = columnsSettings?.Columns;
                 // A single read-only column makes the whole grid read-only, not just that column.
-                IsReadOnly = _columnsSettingsList?.Any(c => c.ReadOnly) == true;
+                IsReadOnly = _columnsSettingsList?.Any(c => !c.IsEditable) == true;
                 InitColumns();
                 ApplySorting();
                 ColumnsWereInitialized = true;
@@ -86,7 +87,7 @@ namespace Norvatec.Windows.Controls
             {
                 SetValue(ColumnsSettingsProperty, value);
                 _columnsSettingsList = value?.Columns;
-                IsReadOnly = _columnsSettingsList?.Any(c => c.ReadOnly) == true;
+                IsReadOnly = _columnsSettingsList?.Any(c => !c.IsEditable) == true;
                 InitColumns();
                 ApplySorting();
                 ColumnsWereInitialized = true;
@@ -113,8 +114,8 @@ namespace Norvatec.Windows.Controls
         {
             (AutoGenerateColumns, _columnsSettingsList) = (false, new List<ColumnSetting>
             {
-                new ColumnSetting(nameof(DateTime), true),
-                new ColumnSetting("", false)
+                new ColumnSetting(nameof(DateTime), false, ColumnConverter.None),
+                new ColumnSetting("", true, ColumnConverter.None)
             });
 
             Sorting += DataGrid_Sorting;
@@ -152,7 +153,7 @@ namespace Norvatec.Windows.Controls
         private void DataGrid_ColumnReordered(object sender, DataGridColumnEventArgs e)
         {
             if (string.IsNullOrWhiteSpace(ColumnsSettingsKey)) return;
-            var columnsSettings = SettingsManager.Instance.ActiveSettings[ColumnsSettingsKey];
+            var columnsSettings = Act.Instance.Settings.GetColumnsSettings(ColumnsSettingsKey);
             // Rebuilds the saved list in the new visual order. Each column is matched to its
             // existing setting by header text, ignoring case, and a new setting is made when no
             // match exists. Because a header can include a localized name or a currency suffix, a
@@ -160,14 +161,14 @@ namespace Norvatec.Windows.Controls
             var newColumns = Columns.OrderBy(column => column.DisplayIndex).Select(column =>
             {
                 string header = column.Header as string;
-                var settings = columnsSettings?.Columns?.FirstOrDefault(setting => setting.Name.Equals(header, StringComparison.OrdinalIgnoreCase));
-                return settings ?? new ColumnSetting(header, column.IsReadOnly == true);
+                var settings = columnsSettings?.Columns?.FirstOrDefault(setting => setting.PropertyPath.Equals(header, StringComparison.OrdinalIgnoreCase));
+                return settings ?? new ColumnSetting(header, column.IsReadOnly != true, ColumnConverter.None);
             }).ToList();
 
             // The reordered list replaces the stored column list for this key and is written to
             // storage right away, once per reorder.
-            SettingsManager.Instance.ActiveSettings.SetColumns(ColumnsSettingsKey, newColumns);
-            SettingsManager.Instance.SaveSettings();
+            Act.Instance.Settings.SetColumnsSettings(ColumnsSettingsKey, newColumns);
+            Act.Instance.Save();
         }
 
         private bool ColumnsWereInitialized { get; set; }
@@ -179,19 +180,19 @@ namespace Norvatec.Windows.Controls
             if (_columnsSettingsList == null) return;
             foreach (var settings in _columnsSettingsList)
             {
-                var readOnly = settings.ReadOnly;
+                var readOnly = !settings.IsEditable;
 
                 DataGridColumn column;
                 // A setting with an empty name becomes the template column for the active record.
                 // Its cell content comes from an application resource, and it has no bound
                 // property.
-                if (settings.Name.Equals(""))
+                if (settings.PropertyPath.Equals(""))
                 {
                     var templateColumn = new DataGridTemplateColumn
                     {
                         Header = ColumnName(settings),
                         CellTemplate = (DataTemplate) Application.Current.TryFindResource("FmrteDataTemplate.ActiveRecord"),
-                        SortMemberPath = settings.Name
+                        SortMemberPath = settings.PropertyPath
                     };
                     column = templateColumn;
                 }
@@ -200,12 +201,12 @@ namespace Norvatec.Windows.Controls
                     column = new DataGridTextColumn
                     {
                         Header = ColumnName(settings),
-                        Binding = new Binding(settings.Name)
+                        Binding = new Binding(settings.PropertyPath)
                         {
                             UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged,
-                            StringFormat = CellStringFormat(settings.Name)
+                            StringFormat = CellStringFormat(settings.PropertyPath)
                         },
-                        SortMemberPath = SortingName(settings.Name)
+                        SortMemberPath = SortingName(settings.PropertyPath)
                         };
                 }
 
@@ -218,7 +219,7 @@ namespace Norvatec.Windows.Controls
 
         private string ColumnName(ColumnSetting column)
         {
-            var name = column.Name;
+            var name = column.PropertyPath;
             var headerString = ActualColumnName(column);
             // This is a substring test, so any name that contains one of these words gets the
             // suffix, for example "Unit Price" or "Value Added". With a current-culture symbol of
@@ -242,9 +243,9 @@ namespace Norvatec.Windows.Controls
         /// <returns>The converted name</returns>
         private string ActualColumnName(ColumnSetting column)
         {
-            // A non-blank DisplayName always takes precedence over any localized lookup.
-            if (!string.IsNullOrWhiteSpace(column?.DisplayName)) return column.DisplayName;
-            var headerName = column.Name;
+            // A non-blank Column name always takes precedence over any localized lookup.
+            if (!string.IsNullOrWhiteSpace(column?.Column)) return column.Column;
+            var headerName = column.PropertyPath;
             string candidate;
             // For a name with underscores, the lookup tries the whole name with spaces first, then
             // the last segment alone. For example, "Sale_Price" tries "Sale Price" and then
@@ -297,10 +298,10 @@ namespace Norvatec.Windows.Controls
                 // ascending.
                 var ascending = e.Column.SortDirection != ListSortDirection.Ascending;
                 var newSortColumn = new List<SortColumn>();
-                newSortColumn.Add(new SortColumn() { ColumnName = e.Column.SortMemberPath, Ascending = ascending });
+                newSortColumn.Add(new SortColumn() { Column = e.Column.SortMemberPath, IsAscending = ascending });
 
-                SettingsManager.Instance.ActiveSettings.SetSortColumns(ColumnsSettingsKey, newSortColumn);
-                SettingsManager.Instance.SaveSettings();
+                Act.Instance.Settings.SetSortColumns(ColumnsSettingsKey, newSortColumn);
+                Act.Instance.Save();
             }
         }
     }

@@ -6,6 +6,8 @@ namespace Norvatec.Windows.Converters
 {
     public partial class DateConverter : IValueConverter
     {
+        public static DateConverter Instance { get; } = new DateConverter();
+
         public bool UseDefaultDateOnEmpty { get; set; }
 
         /// <summary>
@@ -27,6 +29,21 @@ namespace Norvatec.Windows.Converters
             }
 
             return date.ToShortDateString();
+        }
+
+        /// <summary>
+        /// Reads the text back with the same short date pattern; empty text gives the default date
+        /// when UseDefaultDateOnEmpty is set, else null.
+        /// </summary>
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            string text = value as string;
+            if (string.IsNullOrWhiteSpace(text))
+            {
+                return UseDefaultDateOnEmpty ? default(DateTime) : (object)null;
+            }
+
+            return DateTime.Parse(text);
         }
     }
 }

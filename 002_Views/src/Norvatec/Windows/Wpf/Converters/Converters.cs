@@ -41,6 +41,9 @@ public partial class GroupItemBackgroundConverter : IValueConverter
         Green = new (System.Windows.Media.Color.FromArgb(0xFF, 0x00, 0xFF, 0xFF));
     }
 
+    public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        => value is SwapValidationStatus status ? GetBackgroundColor(status) : Transparent;
+
     public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         => throw new NotSupportedException();
 

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
-using Norvatec.Framework.Freezer;
+using FMRTE_Framework.Freezer;
 using FMRTE_Framework.GameObjects;
 using MaterialDesignThemes.Wpf;
 using Player = FMRTE_Framework.GameObjects.Player;
@@ -30,13 +30,14 @@ namespace Norvatec.Windows.Wpf.Windows {
 
 
         internal void refreshData() {
-            this.freezer=Freezer.Load();
+            this.freezer=Freezer.GetInstance();
+            this.freezer.loadData();
             setCmbBox();
-            playerList=freezer.Players();
-            staffList=freezer.Staff();
+            playerList=freezer.frozenPlayers;
+            staffList=freezer.frozenStaffs;
             cmbType.Items.Clear();
-            int s1=cmbType.Items.Add(Translator.Translate("TEXT_Players"));
-            int s2=cmbType.Items.Add(Translator.Translate("TEXT_Staff"));
+            int s1=cmbType.Items.Add(global::Views.Localizer.Get("TEXT_Players"));
+            int s2=cmbType.Items.Add(global::Views.Localizer.Get("TEXT_Staff"));
             // Index 0 must stay Players and 1 Staff, because showPeople branches on that order.
             // This selects Staff and fires the SelectionChanged handler wired in XAML.
             cmbType.SelectedIndex=1;
@@ -44,10 +45,10 @@ namespace Norvatec.Windows.Wpf.Windows {
 
         private void showPeople() {
             if (cmbType.SelectedIndex==0) {
-                playerList=freezer.Players();
+                playerList=freezer.frozenPlayers;
                 dgMain.ItemsSource=CollectionViewSource.GetDefaultView(filteredPeople(playerList));
             } else {
-                staffList=freezer.Staff();
+                staffList=freezer.frozenStaffs;
                 dgMain.ItemsSource=CollectionViewSource.GetDefaultView(filteredPeople(staffList));
             }
         }
@@ -57,11 +58,11 @@ namespace Norvatec.Windows.Wpf.Windows {
         /// instead of showing the previous type.
         /// </summary>
         private void loadStaff() {
-            dgMain.LayoutName="FreezerStaffGrid";
-            dgMain.ColumnSet=null;
+            dgMain.ColumnsSettingsKey="FreezerStaffGrid";
+            dgMain.ColumnsSettings=null;
             dgMain.ItemsSource=null;
             if (staffList!=null && staffList.Count>0) {
-                dgMain.ColumnSet=StaffColumnSet.Create();
+                dgMain.ColumnsSettings=StaffColumnSet.Create();
                 dgMain.ItemsSource=CollectionViewSource.GetDefaultView(filteredPeople(staffList));
             }
         }
@@ -80,11 +81,11 @@ namespace Norvatec.Windows.Wpf.Windows {
         }
 
         private void loadPlayers() {
-            dgMain.LayoutName="FreezerPlayersGrid";
-            dgMain.ColumnSet=null;
+            dgMain.ColumnsSettingsKey="FreezerPlayersGrid";
+            dgMain.ColumnsSettings=null;
             dgMain.ItemsSource=null;
             if (playerList!=null && playerList.Count>0) {
-                dgMain.ColumnSet=PlayerColumnSet.Create();
+                dgMain.ColumnsSettings=PlayerColumnSet.Create();
                 dgMain.ItemsSource=CollectionViewSource.GetDefaultView(filteredPeople(playerList));
             }
         }
@@ -111,25 +112,25 @@ namespace Norvatec.Windows.Wpf.Windows {
         /// </summary>
         private void freezeAllPlayers() {
             foreach (Player player in dgMain.Items.OfType<Player>()) {
-                freezer.freezePlayer(player);
+                freezer.AddPlayer(player);
             }
         }
 
         private void freezeAllStaff() {
             foreach (Staff staff in dgMain.Items.OfType<Staff>()) {
-                freezer.freezeStaff(staff);
+                freezer.AddStaff(staff);
             }
         }
 
         private void unfreezeAllPlayers() {
             foreach (Player player in dgMain.Items.OfType<Player>()) {
-                freezer.unfreezePlayer(player, true);
+                freezer.RemovePlayer(player);
             }
         }
 
         private void unfreezeAllStaff() {
             foreach (Staff staffAtDataGrid in dgMain.Items.OfType<Staff>()) {
-                freezer.unfreezeStaff(staffAtDataGrid, true);
+                freezer.RemoveStaff(staffAtDataGrid);
             }
         }
     }
