@@ -1,13 +1,24 @@
 // Stand-in for the MaterialDesignThemes package (not served): the dialog host with only the members
 // the newer editor calls. It shows its dialog content over the window's own content.
 using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Input;
 
 namespace MaterialDesignThemes.Wpf
 {
     public class DialogHost : ContentControl
     {
+        private static readonly List<DialogHost> loaded = new List<DialogHost>();
+
+        /// <summary>
+        /// Closes the dialog of the host the command is raised in; its parameter is the result the
+        /// dialog's Show returns.
+        /// </summary>
+        public static RoutedCommand CloseDialogCommand { get; } = new RoutedCommand(nameof(CloseDialogCommand), typeof(DialogHost));
+
         private readonly Grid layer = new Grid();
         private readonly ContentPresenter overlay = new ContentPresenter { HorizontalAlignment = HorizontalAlignment.Center, VerticalAlignment = VerticalAlignment.Center };
         private DialogSession current;
@@ -20,6 +31,28 @@ namespace MaterialDesignThemes.Wpf
         public DialogHost()
         {
             layer.Children.Add(overlay);
+            CommandBindings.Add(new CommandBinding(CloseDialogCommand, (sender, e) => current?.Close(e.Parameter)));
+            Loaded += (sender, e) => loaded.Add(this);
+            Unloaded += (sender, e) => loaded.Remove(this);
+        }
+
+        /// <summary>
+        /// Names the host for the static Show.
+        /// </summary>
+        public object Identifier { get; set; }
+
+        /// <summary>
+        /// Shows the content in the loaded host of that identifier, or in the one loaded host when
+        /// none has it; the task ends with the dialog, giving its result.
+        /// </summary>
+        public static Task<object> Show(object content, object dialogIdentifier)
+        {
+            DialogHost host = loaded.Find(candidate => Equals(candidate.Identifier, dialogIdentifier)) ?? (loaded.Count == 1 ? loaded[0] : null);
+            if (host == null)
+            {
+                throw new InvalidOperationException("No loaded DialogHost has the identifier " + dialogIdentifier + ".");
+            }
+            return host.Show(content).Result;
         }
 
         public DialogSession Show(object content)
@@ -59,11 +92,17 @@ namespace MaterialDesignThemes.Wpf
             Content = content;
         }
 
+        private readonly TaskCompletionSource<object> result = new TaskCompletionSource<object>();
+
         public object Content { get; }
 
         public bool IsEnded { get; private set; }
 
-        public void Close()
+        internal Task<object> Result => result.Task;
+
+        public void Close() => Close(null);
+
+        public void Close(object parameter)
         {
             if (IsEnded)
             {
@@ -71,6 +110,7 @@ namespace MaterialDesignThemes.Wpf
             }
             IsEnded = true;
             host.Close(this);
+            result.SetResult(parameter);
         }
     }
 

@@ -6,6 +6,7 @@ using System.Net.Http;
 using System.Windows;
 using Norvatec.Framework.IO.Http.OAuth;
 using Norvatec.Windows.Wpf.Windows;
+using Norvatec.Windows.Helpers.WindowPlacement;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Logging;
@@ -148,7 +149,7 @@ internal class MainApplication2 : Application
             {
                 if (process.Id != current.Id)
                 {
-                    NativeMethods.SetForegroundWindow(process.MainWindowHandle);
+                    WindowPlacementHelper.SetForegroundWindow(process.MainWindowHandle);
                 }
             }
         }

@@ -11,6 +11,7 @@ namespace Views
     using Norvatec.Framework.Logging;
     using Fmrte.Licensing;
     using Fmrte.Licensing.Models;
+    using Fmrte.Mvvm;
     using Fmrte.Mvvm.ViewModels;
     using Fmrte.Mvvm.ViewModels.Activation;
     using Fmrte.Mvvm.ViewModels.AdvancedSearch;
@@ -71,6 +72,14 @@ namespace Views
                 var isValid = LicenseManager.Current.Status == LicenseStatusEnum.Valid;
                 done?.Invoke(isValid);
             });
+        }
+
+        /// <summary>
+        /// Tells the user that an operation failed and where the log with its details lies.
+        /// </summary>
+        public void ShowReportDialog()
+        {
+            Application.Current.Dispatcher.Invoke(() => ErrorDialog.Show(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Logs")));
         }
 
         public void ShowAdvancedSearch(

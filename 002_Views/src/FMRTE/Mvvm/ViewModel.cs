@@ -8,7 +8,7 @@ namespace Fmrte.Mvvm.ViewModels;
 /// The base of the editor's view models: a property set through RaiseAndSetIfChanged tells its
 /// bindings when its value changes.
 /// </summary>
-internal abstract class ViewModel : INotifyPropertyChanged
+public abstract class ViewModel : INotifyPropertyChanged
 {
     public event PropertyChangedEventHandler PropertyChanged;
 

@@ -18,8 +18,6 @@ internal enum ServiceState
 internal sealed class AppHost
 {
     public static AppHost Current { get; } = new AppHost();
-
-    public IServiceProvider Services => MainApplication2.Host.Services;
 }
 
 /// <summary>
@@ -52,7 +50,7 @@ internal sealed class AppServiceHost
 
     /// <summary>
     /// Reads the game the framework is attached to. Without a game with an open save, NotFound is
-    /// raised and the open fails.
+    /// raised and there is no document.
     /// </summary>
     public EditorDocument Open(PageFactory factory)
     {
@@ -63,13 +61,10 @@ internal sealed class AppServiceHost
             if (data == null)
             {
                 NotFound?.Invoke(this, EventArgs.Empty);
-                throw new InvalidOperationException(StringTable.Get(42815));
+                return null;
             }
             State = ServiceState.Open;
-            EditorDocument document = new EditorDocument(data);
-            Opened?.Invoke(this, EventArgs.Empty);
-            Loaded?.Invoke(this, EventArgs.Empty);
-            return document;
+            return new EditorDocument(data);
         }
         finally
         {
@@ -78,7 +73,19 @@ internal sealed class AppServiceHost
     }
 
     /// <summary>
-    /// Reads the game's lists again; with force, also when nothing is open (nothing then happens).
+    /// Tells the window that the game it now holds is open and loaded.
+    /// </summary>
+    public void Announce()
+    {
+        if (State == ServiceState.Open)
+        {
+            Opened?.Invoke(this, EventArgs.Empty);
+            Loaded?.Invoke(this, EventArgs.Empty);
+        }
+    }
+
+    /// <summary>
+    /// Reads the open game's lists again; with nothing open, nothing happens.
     /// </summary>
     public void Refresh(bool force)
     {

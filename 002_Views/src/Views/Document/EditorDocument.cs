@@ -13,26 +13,30 @@ namespace Views;
 /// </summary>
 internal sealed class EditorDocument : IDisposable
 {
-    private readonly FMGameData data;
-
     public EditorDocument(FMGameData data)
     {
-        this.data = data;
+        Data = data;
+        SaveGame.Name = Global.CurrentSaveName;
     }
 
-    public IList<Player> Players => data.Players;
+    /// <summary>
+    /// The framework's hold on the game; its lists are read again on each refresh.
+    /// </summary>
+    public FMGameData Data { get; }
 
-    public IList<Staff> Staff => data.Staff;
+    public IList<Player> Players => ObjectManager.Players;
 
-    public IList<Club> Clubs => data.Clubs;
+    public IList<Staff> Staff => ObjectManager.NonPlayingStaff;
 
-    public IList<League> Competitions => data.Competitions;
+    public IList<Club> Clubs => ObjectManager.Clubs;
 
-    public IList<Nation> Nations => data.Nations;
+    public IList<League> Competitions => ObjectManager.Competitions;
+
+    public IList<Nation> Nations => ObjectManager.Countries;
 
     public int ClubCount => Clubs.Count;
 
-    public DateTime CurrentDate => data.CurrentDate;
+    public DateTime CurrentDate => Global.IngameDate;
 
     public SaveGame SaveGame { get; } = new SaveGame();
 
@@ -45,7 +49,7 @@ internal sealed class EditorDocument : IDisposable
     /// <summary>
     /// The object the game shows on its current screen, null when it shows none the editor knows.
     /// </summary>
-    public BaseObject CurrentObject { get; set; }
+    public BaseObject CurrentObject => Global.ActiveObject;
 
     public void Dispose()
     {

@@ -23,6 +23,14 @@ internal static class Messages
 }
 
 /// <summary>
+/// Loads the status panel's markup.
+/// </summary>
+internal static class ViewBootstrapper
+{
+    internal static void p(StatusPanel view) => view.InitializeComponent();
+}
+
+/// <summary>
 /// Loads a menu view's markup.
 /// </summary>
 internal static class MenuBootstrapper

@@ -9,22 +9,49 @@ using Norvatec.Windows.Wpf.Pages.Events;
 namespace Views;
 
 /// <summary>
-/// Finds the open tab that shows a game object.
+/// The main window's tab builder: each object's tab is built by the builder of its kind, once; while
+/// that tab is open, the object gets the same tab again.
 /// </summary>
-internal interface ITabBuilder
-{
-    ClosableTabItem FindTab(BaseObject gameObject);
-}
-
 internal static class TabBuilderFactory
 {
-    internal static ITabBuilder Create() => new TabIndex();
+    internal static ITabBuilder Create() => new TabIndex(new CompositeTabRule());
 
-    private sealed class TabIndex : ITabBuilder
+    internal sealed class TabIndex : ITabBuilder
     {
+        private readonly ITabBuilder builders;
         private readonly Dictionary<BaseObject, ClosableTabItem> tabs = new Dictionary<BaseObject, ClosableTabItem>();
 
-        public ClosableTabItem FindTab(BaseObject gameObject)
+        internal TabIndex(ITabBuilder builders)
+        {
+            this.builders = builders;
+        }
+
+        public bool Matches(BaseObject gameObject) => builders.Matches(gameObject);
+
+        /// <summary>
+        /// The object's open tab; a tab no longer in a tab strip is built anew.
+        /// </summary>
+        public ClosableTabItem CreateTabs(BaseObject gameObject)
+        {
+            lock (tabs)
+            {
+                if (tabs.TryGetValue(gameObject, out ClosableTabItem open) && open.Parent != null)
+                {
+                    return open;
+                }
+                ClosableTabItem tab = builders.Matches(gameObject) ? builders.CreateTabs(gameObject) : null;
+                if (tab != null)
+                {
+                    tabs[gameObject] = tab;
+                }
+                return tab;
+            }
+        }
+
+        /// <summary>
+        /// The tab built for the object, whether or not it is still open; null when none was built.
+        /// </summary>
+        internal ClosableTabItem Find(BaseObject gameObject)
         {
             lock (tabs)
             {
@@ -72,35 +99,19 @@ internal sealed class PageRegistry
 }
 
 /// <summary>
-/// The search results the results tab shows, one list per object type.
-/// </summary>
-internal sealed class AppState
-{
-    private readonly Dictionary<Type, object> results = new Dictionary<Type, object>();
-
-    public event EventHandler<ItemsClickedEventArgs> ItemsClicked;
-
-    public event EventHandler Changed;
-
-    internal void Register(Type type, object value)
-    {
-        results[type] = value;
-        Changed?.Invoke(this, EventArgs.Empty);
-    }
-
-    internal void Refresh() => Changed?.Invoke(this, EventArgs.Empty);
-}
-
-/// <summary>
 /// A page's view model: it reloads its object, and it is told to let go of it when its tab closes.
 /// </summary>
-internal abstract class PageSource
+internal class PageSource
 {
     public string Title { get; set; }
 
     public object Navigation { get; set; }
 
-    public abstract void Reload();
+    public virtual void Reload()
+    {
+    }
 
-    public abstract void Unload();
+    public virtual void Unload()
+    {
+    }
 }

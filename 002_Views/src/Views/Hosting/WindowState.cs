@@ -32,6 +32,8 @@ internal sealed class AppSettings
 
     public WindowPosition MainWindow { get; set; }
 
+    public NorvatecTheme Theme { get; set; }
+
     public RefreshMode RefreshMode { get; set; }
 
     public string Credentials { get; set; }
@@ -118,10 +120,6 @@ internal sealed class ObjectSelectedEventArgs : EventArgs
     public object Object { get; }
 }
 
-internal sealed class RefreshEventArgs : EventArgs
-{
-}
-
 /// <summary>
 /// What the editor's pages ask of the main window: open objects, refresh, redo the tab strip.
 /// </summary>
@@ -131,9 +129,9 @@ internal static class PageEvents
 
     public static event EventHandler<ObjectSelectedEventArgs> ObjectSelected;
 
-    public static event EventHandler<RefreshEventArgs> RefreshRequested;
+    public static event EventHandler<System.ComponentModel.RefreshEventArgs> RefreshRequested;
 
-    public static event EventHandler<RefreshEventArgs> TabsChanged;
+    public static event EventHandler<System.ComponentModel.RefreshEventArgs> TabsChanged;
 }
 
 internal static class ChangeHandlers
@@ -149,6 +147,8 @@ internal sealed class ItemsChangedNotifier
     public static ItemsChangedNotifier Current { get; } = new ItemsChangedNotifier();
 
     public event ChangeHandlers.ActionHandler Changed;
+
+    public void Notify(Type type, object value) => Changed?.Invoke(type, value);
 }
 
 /// <summary>

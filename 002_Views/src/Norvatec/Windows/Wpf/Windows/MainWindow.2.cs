@@ -1,7 +1,6 @@
 #pragma warning disable CS0109
 
 using System;
-using Fmrte.Mvvm.FavoritesMenu;
 using Fmrte.Mvvm.ViewModels;
 using Fmrte.Mvvm.ViewModels.Favorites;
 using Fmrte.Mvvm.ViewModels.Shortlists;

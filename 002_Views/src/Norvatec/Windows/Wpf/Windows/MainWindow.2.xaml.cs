@@ -1,32 +1,8 @@
 using System;
-using DotNetProjects.Wpf.Extended.Toolkit.Themes.VS2013.Dark;
-using Norvatec.Framework.WorkingEnvironment;
-using Fmrte.Mvvm.Messenger.Messaging;
+using Fmrte.Mvvm;
 using Fmrte.Mvvm.ViewModels;
 using Fmrte.Mvvm.ViewModels.Favorites;
-using Fmrte.Mvvm.ViewModels.Options;
 using Fmrte.Mvvm.ViewModels.Shortlists;
-using Norvatec.Windows.CustomDialogs.Views;
-using Norvatec.Windows.CustomDialogs.Views.Forms;
-using Norvatec.Windows.Wpf.Helpers;
-using Norvatec.Windows.Wpf.Properties;
-using Fmrte.Mvvm.ViewModels.ShowMore;
-using Fmrte.Mvvm.ViewModels.QuickView;
-using Norvatec.Windows.Wpf.Common;
-using Norvatec.Windows.Wpf.Animations;
-using Norvatec.Windows.Wpf.Elements.Controls;
-using Norvatec.Windows.Wpf.Elements.Controls.EditObjects;
-using Norvatec.Windows.Wpf.Elements.Controls.Image;
-using Norvatec.Windows.Wpf.Timers;
-using Fmrte.Mvvm.ViewModels.Reports;
-using Fmrte.Mvvm.ViewModels.Desktop;
-using Fmrte.Mvvm.ViewModels.GameData.Quality;
-using Fmrte.Mvvm.ViewModels.HardwareCheck;
-using Fmrte.Mvvm.ViewModels.GameData.Demo;
-using Fmrte.Mvvm.ViewModels.GameData.Languages;
-using Fmrte.Mvvm.ViewModels.GameData.Video;
-using Fmrte.Mvvm.ViewModels.GameData.Audio;
-using Fmrte.Mvvm.ViewModels.Settings;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Windows;
@@ -157,9 +133,9 @@ internal partial class MainWindow
       return;
     }
 
-    // Only a tab that is already open is found here. A missing tab is not created, and the call
-    // just returns.
-    var tabItem = objectIndex.FindTab(gameDataObject);
+    // The object's open tab, else a new one from the tab builder that takes this kind of object;
+    // with none, the call just returns.
+    var tabItem = objectIndex.CreateTabs(gameDataObject);
 
     if (tabItem is null)
     {
@@ -175,7 +151,7 @@ internal partial class MainWindow
   public void DispatchMessage(Type pageType, object parameters)
   {
     // The parameters are registered under the page type before InitializeState runs.
-    ResourceMap.Register(pageType, parameters);
+    ResourceMap.AddResults(pageType, parameters);
 
     InitializeWindowState();
   }

@@ -6,6 +6,7 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Threading;
 using FMRTE_Framework.GameObjects;
+using Fmrte.Licensing;
 using Views;
 
 namespace Norvatec.Windows.Wpf.Windows

@@ -11,6 +11,7 @@ using System.ComponentModel;
 
 using System.Windows;
 using System.Windows.Input;
+using Views;
 
 namespace Norvatec.Windows.Wpf.Windows;
 

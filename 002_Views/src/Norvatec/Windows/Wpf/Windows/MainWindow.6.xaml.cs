@@ -68,7 +68,7 @@ internal partial class MainWindow : Window, INotifyPropertyChanged
 
         if (tab is ClosableTabItem closableTab)
         {
-            closableTab.Cleanup();
+            closableTab.ClearCloseIcon();
         }
 
         // Cleanup.

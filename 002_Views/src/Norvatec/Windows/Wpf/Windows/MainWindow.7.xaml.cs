@@ -1,9 +1,9 @@
 using Norvatec.Framework;
-using Norvatec.Framework.Licensing;
 using Norvatec.Framework.Settings;
 using Fmrte.Mvvm;
 using FMRTE_Framework.GameObjects;
 using Fmrte.Licensing.Models;
+using LicenseManager = Fmrte.Licensing.LicenseManager;
 using Norvatec.Windows.Wpf.Pages;
 using System;
 using System.ComponentModel;
@@ -97,7 +97,7 @@ internal partial class MainWindow : INotifyPropertyChanged
     {
         var tab = new ClosableTabItem();
         tab.Header = LocalizedText.Get("TabHeaderKey", "TabHeaderDefault", true);
-        tab.Content = new StartPage(isInitial, isRestore);
+        tab.Content = new StartPage();
         tab.Tag = "TabName";
         tab.IsSelected = true;
         ShowTab(tab, true);
@@ -132,7 +132,7 @@ internal partial class MainWindow : INotifyPropertyChanged
 
     private void BindObjectToTab(BaseObject o)
     {
-        var tab = objectIndex.FindTab(o);
+        var tab = objectIndex.CreateTabs(o);
         if (tab == null) return;
 
         tab.DataContext = null;

@@ -11,6 +11,7 @@ using Norvatec.Framework;
 using FMRTE_Framework.GameObjects;
 using Fmrte.Licensing.Models;
 using Norvatec.Windows.Wpf.Pages;
+using Views;
 
 namespace Norvatec.Windows.Wpf.Windows
 {
@@ -127,7 +128,7 @@ namespace Norvatec.Windows.Wpf.Windows
             {
                 var names = SetFactory.p();
                 SetAdder.p(names, StringSelector.p(TypeRegistrar.p(TypeMapper.p(TypeResolver.p(TypeHandleResolver2.p(typeof(Player)))))));
-                SetAdder.p(names, StringSelector.p(TypeRegistrar.p(TypeMapper.p(TypeResolver.p(TypeHandleResolver2.p(typeof(RuntimeModule)))))));
+                SetAdder.p(names, StringSelector.p(TypeRegistrar.p(TypeMapper.p(TypeResolver.p(TypeHandleResolver2.p(typeof(Runtime)))))));
                 SetAdder.p(names, StringSelector.p(TypeRegistrar.p(TypeMapper.p(TypeResolver.p(TypeHandleResolver2.p(typeof(Views.GameHost)))))));
                 // The check passes only when the validator returns exactly 1 for the collected
                 // names; any other result fails.

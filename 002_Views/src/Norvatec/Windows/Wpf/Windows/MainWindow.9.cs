@@ -14,6 +14,7 @@ using System.Windows.Threading;
 using FMRTE_Framework.GameObjects;
 using Fmrte.Mvvm.ViewModels;
 using Fmrte.Mvvm.ViewModels.AdvancedSearch;
+using Fmrte.Mvvm.ViewModels.Facepack;
 using Fmrte.Mvvm.ViewModels.FutureTransfers;
 using Fmrte.Mvvm.ViewModels.MassEdit;
 using Fmrte.Mvvm.ViewModels.Persons;
@@ -21,7 +22,9 @@ using Fmrte.Mvvm.ViewModels.Shortlists;
 using Fmrte.Licensing;
 using MaterialDesignThemes.Wpf;
 using Microsoft.Extensions.Logging;
+using Norvatec.Windows.Wpf.Pages.Events;
 using Views;
+using LicenseManager = Fmrte.Licensing.LicenseManager;
 
 namespace Norvatec.Windows.Wpf.Windows;
 
@@ -169,7 +172,11 @@ internal partial class MainWindow
         {
             IsLoadingGameData = true;
             LoadGame();
-            ReportUpdateResult();
+            if (CurrentDocument == null)
+            {
+                return;
+            }
+            Services.Announce();
             StartBackgroundWork();
         }
         catch (Exception ex)
@@ -213,9 +220,12 @@ internal partial class MainWindow
         RunLicensed(() => DispatcherAccessor.Current.ShowPresets());
     }
 
+    /// <summary>
+    /// Freezer: the list of frozen players and staff opens over the window.
+    /// </summary>
     private void OnFirstAsyncClick(object sender, RoutedEventArgs e)
     {
-        new wndFreezer { Owner = this }.Show();
+        dialogHost.Show(new wndFreezer());
     }
 
     private void OnSecondAsyncClick(object sender, RoutedEventArgs e)
@@ -244,8 +254,16 @@ internal partial class MainWindow
         }
     }
 
+    /// <summary>
+    /// Shows the tab, adding it to the strip when it is not there yet; with refreshFilters, its
+    /// page reads its object again.
+    /// </summary>
     private void ActivateTab(ClosableTabItem tab, bool refreshFilters)
     {
+        if (!mainTabs.Items.Contains(tab))
+        {
+            ShowTab(tab, true);
+        }
         if (refreshFilters && tab.Content is FrameworkElement element && element.DataContext is PageSource page)
         {
             page.Reload();
@@ -289,10 +307,31 @@ internal partial class MainWindow
         }
     }
 
+    /// <summary>
+    /// An error nothing else caught on the window's thread is logged and shown, and the editor goes
+    /// on.
+    /// </summary>
+    private void OnDispatcherUnhandledException(object sender, DispatcherUnhandledExceptionEventArgs e)
+    {
+        _logger.LogError(e.Exception);
+        e.Handled = true;
+        ShowError();
+    }
+
+    private void OnDomainUnhandledException(object sender, UnhandledExceptionEventArgs e)
+    {
+        _logger.LogError(e.ExceptionObject as Exception ?? new Exception(Convert.ToString(e.ExceptionObject)));
+    }
+
     private Task SaveAsync() => Task.Run(() => AppSettings.Instance.Save());
 
-    // The live refresh hands each loaded object to its open tab, if it has one, so that tab shows
-    // the values the game holds now.
+    /// <summary>
+    /// The favourites and shortlists the header menus show are read once the window is up.
+    /// </summary>
+    private Task LoadStartupDataAsync() => Dispatcher.InvokeAsync(RefreshMenus).Task;
+
+    // The live refresh hands each loaded object to its open tab, if it has one: the tab's content is
+    // bound again, so it reads the values the game holds now.
     private void ShowClub(Club club) => RefreshTabOf(club);
 
     private void ShowStaff(Staff staff) => RefreshTabOf(staff);
@@ -301,11 +340,20 @@ internal partial class MainWindow
 
     private void RefreshTabOf(BaseObject gameObject)
     {
-        ClosableTabItem tab = objectIndex.FindTab(gameObject);
-        if (tab != null)
+        ClosableTabItem tab = (objectIndex as TabBuilderFactory.TabIndex)?.Find(gameObject);
+        if (tab == null)
         {
-            Dispatcher.BeginInvoke(new Action(() => ActivateTab(tab, true)));
+            return;
         }
+        Dispatcher.BeginInvoke(new Action(() =>
+        {
+            if (mainTabs.Items.Contains(tab) && tab.Content is FrameworkElement element)
+            {
+                object context = element.DataContext;
+                element.DataContext = null;
+                element.DataContext = context;
+            }
+        }));
     }
 
     private void ShowLoadingWindow()
@@ -794,22 +842,25 @@ internal partial class MainWindow
 
     private static class AppStateFactory
     {
-        internal static AppState p() => new AppState();
+        internal static ResultsView p() => new ResultsView();
     }
 
+    /// <summary>
+    /// A new search starts from an empty results tab.
+    /// </summary>
     private static class AppStateRefresher
     {
-        internal static void p(AppState state) => state.Refresh();
+        internal static void p(ResultsView results) => results.ClearEntries();
     }
 
     private static class ServiceRegistrar
     {
-        internal static void p(AppState state, Type type, object value) => state.Register(type, value);
+        internal static void p(ResultsView results, Type type, object value) => results.AddResults(type, value);
     }
 
     private static class ItemsClickedSubscriber
     {
-        internal static void p(AppState state, EventHandler<ItemsClickedEventArgs> handler) => state.ItemsClicked += handler;
+        internal static void p(ResultsView results, EventHandler<ItemsClickedEventArgs> handler) => results.ItemsClicked += handler;
     }
 
     private static class ClickedItemsReader
@@ -1034,6 +1085,19 @@ internal partial class MainWindow
     private static class ExceptionWrapper
     {
         internal static string p(Exception exception) => exception.ToString();
+    }
+
+    /// <summary>
+    /// Applies the theme the settings name.
+    /// </summary>
+    private static class AppTheme
+    {
+        internal static void Apply() => new ThemeManager().SetTheme(AppSettings.Instance.Theme);
+    }
+
+    private static class HeaderSelector
+    {
+        internal static void Refresh(MainWindow window) => window.RefreshMenus();
     }
 
     private static class mr

@@ -1,7 +1,4 @@
 using Norvatec.Framework;
-using Norvatec.Localization;
-using Norvatec.Windows.Xaml.Windows;
-using Norvatec.Windows.Wpf.Pages.Settings;
 using FMRTE_Framework.GameObjects;
 using Norvatec.Framework.Logging;
 using Norvatec.Properties;
@@ -14,6 +11,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
+using Microsoft.Extensions.Logging;
 using Views;
 
 namespace Norvatec.Windows.Wpf.Windows;

@@ -1,9 +1,7 @@
 using System;
-using Norvatec.Framework.Lang;
 using Fmrte.Mvvm;
 using Fmrte.Mvvm.ViewModels;
 using Fmrte.Mvvm.ViewModels.AdvancedSearch;
-using Fmrte.Mvvm.ViewModels.Exceptions;
 using Fmrte.Mvvm.ViewModels.Facepack;
 using Fmrte.Mvvm.ViewModels.Favorites;
 using Fmrte.Mvvm.ViewModels.MassEdit;
@@ -36,7 +34,7 @@ internal partial class MainWindow : Window, INotifyPropertyChanged
     private FavoritesMenuViewModel favoritesMenu = null!;
     protected ShortlistsMenuViewModel shortlistsMenu = null!;
     private NorvatecHeaderViewModel headerViewModel = null!;
-    private AppState ResourceMap = null!;
+    private ResultsView ResourceMap = null!;
     private ClosableTabItem CurrentTab = null!;
     private EditorDocument? CurrentDocument;
     private BackgroundWorker loadWorker = null!;
@@ -256,7 +254,7 @@ internal partial class MainWindow : Window, INotifyPropertyChanged
         // before it is first shown; Width and Height are passed along with the saved placement.
         WindowPlacement.Restore(
             new WindowInteropHelper(this).Handle,
-            AppSettings.Instance.WindowPlacement,
+            AppSettings.Instance.MainWindow,
             Width,
             Height);
     }
