@@ -171,8 +171,10 @@ internal partial class MainWindow
         try
         {
             IsLoadingGameData = true;
+            // A game already open stays as it is; LoadGame only logs that.
+            bool wasOpen = IsGameLoaded;
             LoadGame();
-            if (CurrentDocument == null)
+            if (wasOpen || CurrentDocument == null)
             {
                 return;
             }
@@ -246,7 +248,7 @@ internal partial class MainWindow
         NavigateTo(PageRegistry.Settings);
     }
 
-    private void OnTabSelectionChanged(object sender, SelectionChangedEventArgs e)
+    private void OnTabSelectionChanged(object sender, RoutedEventArgs e)
     {
         if (e.OriginalSource == mainTabs && mainTabs.SelectedItem is ClosableTabItem tab)
         {
@@ -555,7 +557,7 @@ internal partial class MainWindow
 
     private static class SelectionEventBinder2
     {
-        internal static void p(UIElement element, RoutedEvent routedEvent, Delegate handler) => element.AddHandler(routedEvent, handler);
+        internal static void p(UIElement element, RoutedEvent routedEvent, RoutedEventHandler handler) => element.AddHandler(routedEvent, handler);
     }
 
     private static class DialogClosingBinder
@@ -759,7 +761,7 @@ internal partial class MainWindow
 
     private static class ApplicationShutdown
     {
-        internal static void p() => UnavailableNotifier.p();
+        internal static void p() => AppResources.Current.Shutdown();
     }
 
     private static class UnavailableNotifier
