@@ -1,7 +1,8 @@
 namespace FMRTE_Framework.GameObjects
 {
     /// <summary>
-    /// Shirt is 1 and later members count on from it: Icon 2 to Socks 5.
+    /// Shirt is 1 and later members count on from it: Icon 2 to REAL_PlayersHair 6 (the nation's
+    /// title colours).
     /// </summary>
     public enum KitTypes
     {
@@ -9,6 +10,7 @@ namespace FMRTE_Framework.GameObjects
         Icon,
         Text,
         Shorts,
-        Socks
+        Socks,
+        REAL_PlayersHair
     }
 }

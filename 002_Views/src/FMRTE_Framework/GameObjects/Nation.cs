@@ -117,6 +117,15 @@ namespace FMRTE_Framework.GameObjects
             set { Byte(offset + CountryOffsets.Development, (byte)value); }
         }
 
+        /// <summary>
+        /// A layout without the field (offset 0) gives neither No nor Yes and ignores writes.
+        /// </summary>
+        public CountryEUMember EuroMember
+        {
+            get { return CountryOffsets.EuroMember > 0 ? (CountryEUMember)Byte(offset + CountryOffsets.EuroMember) : default(CountryEUMember); }
+            set { if (CountryOffsets.EuroMember > 0) Byte(offset + CountryOffsets.EuroMember, (byte)value); }
+        }
+
         public byte Economy
         {
             get { return Byte(offset + CountryOffsets.Economy); }

@@ -393,6 +393,15 @@ namespace FMRTE_Framework.GameObjects
         }
 
         /// <summary>
+        /// The extras byte as the stadium page reads and writes it whole.
+        /// </summary>
+        public StadiumExtras Extras
+        {
+            get { return StadiumExtra; }
+            set { StadiumExtra = value; }
+        }
+
+        /// <summary>
         /// Stadium extra details flag.
         /// </summary>
         private StadiumExtras StadiumExtra

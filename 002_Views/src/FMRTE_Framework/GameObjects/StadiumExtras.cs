@@ -3,7 +3,8 @@ using System;
 namespace FMRTE_Framework.GameObjects
 {
     /// <summary>
-    /// Flag values 1, 2 and 0x40 (64) combine; None is zero, with no bits set.
+    /// Flag values 1, 2 and 0x40 (64) combine; None is zero, with no bits set. Covered,
+    /// UndersoilHeating and CoveredAndUndersoil are the names the stadium page gives them.
     /// </summary>
     [Flags]
     enum StadiumExtras
@@ -12,6 +13,9 @@ namespace FMRTE_Framework.GameObjects
         UnderSoilHeating = 1,
         Roof = 2,
         Floodlights = 0x40,
+        Covered = Roof,
+        UndersoilHeating = UnderSoilHeating,
+        CoveredAndUndersoil = Roof | UnderSoilHeating,
     }
 
     internal static class StadiumExtrasExtensions

@@ -27,6 +27,7 @@ namespace FMRTE_Framework.Offsets
         public static int FaFinancialPower;
         public static int X, Y, Z;
         public static int PrimaryNation;
+        public static int EuroMember;
 
         public static class Kits { public static int Offset, NumberOfKits, Length; }
         public static class Languages { public static int Offset, Length; }

@@ -15,6 +15,7 @@ namespace FMRTE_Framework.Offsets
         public static uint Style;
         public static uint NumStyle;
         public static uint PlayerType;
+        public static uint Team;
 
         public static void setDefaultValues() { }
         public static void setFM_10_2_0() { }

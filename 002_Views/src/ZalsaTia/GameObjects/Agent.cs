@@ -311,6 +311,19 @@ namespace FMRTE_Framework.GameObjects
             }
         }
 
+        /// <summary>
+        /// Takes the next relation of the list's room (the count's setter counts one more); null
+        /// when the list is full.
+        /// </summary>
+        public Relation AddNewRelation()
+        {
+            int total = RelationsTotal;
+            if (total >= MaxRelations)
+                return null;
+            RelationsTotal = (byte)(total + 1);
+            return Relations[total];
+        }
+
 		public FMArray<Relation> Relations
         {
             get

@@ -13,6 +13,17 @@ namespace FMRTE_Framework.GameObjects
         private bool includeAllClauses;
 
         /// <summary>
+        /// What a club's benefactor does (Finances.SugarDaddy), numbered in order from 0.
+        /// </summary>
+        public enum SugarDaddyType : byte
+        {
+            None,
+            Positive,
+            Negative,
+            Both
+        }
+
+        /// <summary>
         /// Stands for "no club": the record at address 0.
         /// </summary>
         public static readonly Club Default = new Club(0);

@@ -89,6 +89,14 @@ namespace FMRTE_Framework.GameObjects
             set => GameMemory.WriteByte((byte)value, Game.ResolveAddress(uniqueKey + KitAndColoursOffsets.Type));
         }
 
+        /// <summary>
+        /// The ID of the team the kit belongs to.
+        /// </summary>
+        public int Team
+        {
+            get => GameMemory.ReadInt32(Game.ResolveAddress(uniqueKey + KitAndColoursOffsets.Team));
+        }
+
         public byte KitStyle
         {
             get => GameMemory.ReadByte(Game.ResolveAddress(uniqueKey + KitAndColoursOffsets.Style));
