@@ -13,6 +13,8 @@ namespace FMRTE_Framework.GameObjects
         /// </summary>
         public static readonly City Default = new City(0);
 
+        public City(int address) : this((uint)address) { }
+
         public City(UInt32 uniqueID)
             : base(uniqueID)
         { }

@@ -214,6 +214,8 @@ namespace FMRTE_Framework.GameObjects
         /// </summary>
         public static readonly LocalRegion Default = new LocalRegion(0);
 
+        public LocalRegion(int address) : this((uint)address) { }
+
         public LocalRegion(uint address)
             : base(address)
         {

@@ -10,6 +10,8 @@ namespace FMRTE_Framework.GameObjects
 {
     internal sealed class Language : BaseObject
     {
+        public Language(int address) : this((uint)address) { }
+
         public Language(uint cID) : base(cID)
         {
         }

@@ -15,6 +15,8 @@ namespace FMRTE_Framework.GameObjects
     {
         private LeagueExtraFields extraFields = null;   
 
+		public League(int address) : this((uint)address) { }
+
 		public League(uint offset)
             :base(offset)
         {

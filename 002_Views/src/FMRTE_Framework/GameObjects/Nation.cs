@@ -13,6 +13,8 @@ namespace FMRTE_Framework.GameObjects
     /// </summary>
     internal sealed class Nation : AbstractClub
     {
+        public Nation(int address) : this((uint)address) { }
+
         public Nation(uint address) : base(address) { }
 
         /// <summary>

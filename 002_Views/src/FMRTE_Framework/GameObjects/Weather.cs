@@ -10,6 +10,8 @@ namespace FMRTE_Framework.GameObjects
     /// </summary>
     internal sealed class Weather : BaseObject
     {
+        public Weather(int address) : this((uint)address) { }
+
         public Weather(uint offset)
             : base(offset)
         {

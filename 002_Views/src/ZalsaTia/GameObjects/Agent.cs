@@ -19,6 +19,8 @@ namespace FMRTE_Framework.GameObjects
         private string _lastName = string.Empty;
 		private string _commonName = string.Empty;
 
+        public Agent(int address) : this((uint)address) { }
+
         public Agent(uint p_baseAddress) : base(p_baseAddress) { }
 
         /// <summary>

@@ -28,6 +28,8 @@ namespace FMRTE_Framework.GameObjects
         /// </summary>
         public static readonly Club Default = new Club(0);
 
+        public Club(int address) : this((uint)address) { }
+
         public Club(uint address) : base(address)
         {
             // In the 2007 game only Unknown-type clauses are listed; every other year lists all

@@ -30,6 +30,8 @@ namespace FMRTE_Framework.GameObjects
         /// Constructor
         /// </summary>
         /// <param name="address">byte address of this class instance.</param>
+        public Team(int address) : this((uint)address) { }
+
         public Team(uint address) : base(address)
         {
             // The reputation object is created once and bound to this team. Reputation reads and
