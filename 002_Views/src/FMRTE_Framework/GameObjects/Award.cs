@@ -6,6 +6,8 @@ namespace FMRTE_Framework.GameObjects
     internal sealed partial class Award : BaseObject
     {
         #region Constructors
+        public Award(int address) : this((uint)address) { }
+
         /// <summary>
         /// The address is where this record sits in the game's memory. Every property below reads
         /// or writes at a fixed offset from it, so two Award instances built on one address share

@@ -21,6 +21,8 @@ namespace FMRTE_Framework.GameObjects
         private string _lastName = string.Empty;
         private string _commonName = string.Empty;
 
+        public Official(int address) : this((uint)address) { }
+
         public Official(UInt32 baseAddress) : base(baseAddress){}
         
         /// <summary>

@@ -28,6 +28,8 @@ namespace FMRTE_Framework.GameObjects
 
         #region Constructors
 
+        public Stadium(int address) : this((uint)address) { }
+
         /// <summary>
         /// Initialises a new instance of the <see cref="Stadium"/> class.
         /// </summary>

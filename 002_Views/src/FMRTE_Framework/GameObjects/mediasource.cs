@@ -12,6 +12,8 @@ namespace FMRTE_Framework.GameObjects
     /// </summary>
     internal sealed class MediaSource : BaseObject
     {
+        public MediaSource(int address) : this((uint)address) { }
+
         /// <summary>
         /// Properties read the game's live memory at offsets from BasePointer on every access. Only
         /// SearchableNames keeps a value.

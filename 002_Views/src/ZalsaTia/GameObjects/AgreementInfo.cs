@@ -6,6 +6,8 @@ namespace FMRTE_Framework.GameObjects
 {
 	sealed class AgreementInfo : BaseObject
 	{
+        public AgreementInfo(int address) : this((uint)address) { }
+
         public AgreementInfo(UInt32 p_baseAddress) : base(p_baseAddress) { }
 
         public Agreement Agreement

@@ -26,12 +26,12 @@ namespace FMRTE_Framework.GameObjects
         /// </summary>
         private Stadium _stadium = null;
 
+        public Team(int address) : this((uint)address) { }
+
         /// <summary>
         /// Constructor
         /// </summary>
         /// <param name="address">byte address of this class instance.</param>
-        public Team(int address) : this((uint)address) { }
-
         public Team(uint address) : base(address)
         {
             // The reputation object is created once and bound to this team. Reputation reads and
