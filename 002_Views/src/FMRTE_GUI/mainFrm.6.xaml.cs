@@ -60,6 +60,8 @@ namespace FMRTE_GUI
                 searchLoader = null;
                 if (fmDataContext != null)
                 {
+                    if (fmDataContext.Clubs != null)
+                        fmDataContext.Clubs.RemoveAll(delegate(Club club) { return club.Division < Division.FIRST || club.Division > Division.SECOND; });
                     if (fmDataContext.Players != null)
                         fmDataContext.Players.RemoveAll(p => p.FirstName == String.Empty && p.LastName == String.Empty && p.Nickname == String.Empty);
                 }

@@ -10,7 +10,7 @@ namespace FMRTE_GUI.UserControls
     /// <summary>
     /// Interaction logic for userLanguageSpoken.xaml
     /// </summary>
-    public partial class userLanguageSpoken : UserControl
+    internal partial class userLanguageSpoken : UserControl
     {
         public LanguageSpoken currentLanguage;
 

@@ -13,7 +13,7 @@ namespace FMRTE_GUI.UserControls
     /// <summary>
     /// Interaction logic for userNationsTreatedAsUE.xaml
     /// </summary>
-    public partial class userNationsTreatedAsUE : UserControl
+    internal partial class userNationsTreatedAsUE : UserControl
     {
         private TreatedAsUEInfo currentObj=null;
         
