@@ -7,6 +7,7 @@ namespace FMRTE_GUI
 
     using FMRTE_Framework.DataManagment;
     using FMRTE_Framework.GameObjects;
+    using FMRTE_Framework.Offsets;
     using FMRTE_Framework.Settings;
     using FMRTE_GUI.Core.Exporters;
     using FMRTE_GUI.windows;

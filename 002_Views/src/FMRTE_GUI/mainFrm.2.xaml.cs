@@ -1,3 +1,4 @@
+using FMRTE_Framework.DataManagment;
 using FMRTE_Framework;
 using FMRTE_Framework.GameObjects;
 using FMRTE_GUI.CustomControls.CloseableTabItem;
@@ -301,7 +302,7 @@ namespace FMRTE_GUI
 
         /// <summary>
         /// Builds a club tab out of live page instances. The tab opens if the user has permission,
-        /// or if the user's manager is among staffUsers. Otherwise the activation wizard runs, and
+        /// or if a human manager (a gamer) is under contract at the club. Otherwise the activation wizard runs, and
         /// if it returns false, no tab is added.
         /// </summary>
         private void addClubTab(object item)
@@ -309,9 +310,9 @@ namespace FMRTE_GUI
             Club cItem = (Club)item;
             if (!CheckIfHasPermission(false, false))
             {
-                // Find returns null when no staff user has the manager's person address, and only
+                // Find returns null when no gamer is under contract at this club, and only
                 // then is the wizard shown.
-                if (gamerSettings.staffUsers.Find(p => p.PersonMemoryAddress == gamerSettings.gamerPersonMemoryAddress) == null)
+                if (ObjectManager.Gamers.Find(p => p.HasContract && p.Contract.Club.MemoryAddress == cItem.MemoryAddress) == null)
                     if (!ShowActivationWizzard()) return;
             }
             int memoryAddress = cItem.MemoryAddress;
@@ -378,7 +379,7 @@ namespace FMRTE_GUI
 
             // The null check must come before IsValid. The finances page is left out when the data
             // is missing or not valid.
-            if (cItem.Finances != null && cItem.Finances.IsValid) {
+            if (cItem.Finances != null && cItem.Finances.IsValid()) {
                 club_finances clubFinances = new club_finances();
                 clubFinances.Tag = memoryAddress;
                 clubTabControl.Items.Add(new TabItem

@@ -333,7 +333,7 @@ namespace FMRTE_GUI {
                 }
 
 
-                windowActionsManager.load();
+                windowActionsManager.Initialize();
 
                 if (windowActionsManager.ShowDialog().Value) {
                     createFavoritesMenu();
@@ -377,7 +377,7 @@ namespace FMRTE_GUI {
                     }
                 }
 
-                windowFreezerManager.load();
+                windowFreezerManager.SyncWithDatabase();
                 windowFreezerManager.ShowDialog();
                 windowFreezerManager = null;
 

@@ -509,7 +509,7 @@ namespace FMRTE_GUI
         {
             public bool Matches(FMRTE_Framework.GameObjects.Player p)
             {
-                bool flag = mainFrm.CompararStingsRegex(p.AllNames, txt);
+                bool flag = mainFrm.CompararStingsRegex(p.SearchableNames, txt);
                 return flag;
             }
             public string txt;
@@ -609,7 +609,7 @@ namespace FMRTE_GUI
         {
             public bool Matches(FMRTE_Framework.GameObjects.Agent c)
             {
-                bool flag = mainFrm.CompararStingsRegex(c.AllNames, txt);
+                bool flag = mainFrm.CompararStingsRegex(c.SearchableNames, txt);
                 return flag;
             }
             public string txt;

@@ -164,7 +164,7 @@ namespace FMRTE_GUI
             {
                 var tmpC = item.Tag as Nation;
                 lblCurrentName.Content = tmpC.Name;
-                var c = new Club(tmpC.MemoryAddress);
+                var c = new Club((uint)tmpC.MemoryAddress);
                 setTopColorNation(tmpC);
                 // Hidden rather than Collapsed, so the badge keeps its space in the layout.
                 clubBadge.Visibility = Visibility.Hidden;
@@ -287,7 +287,7 @@ namespace FMRTE_GUI
             {
                 // The nation's memory address is wrapped in a Club so that its kit colours can be
                 // read through the Club type.
-                var currentAddress = new Club(tmpC.MemoryAddress);
+                var currentAddress = new Club((uint)tmpC.MemoryAddress);
                 try
                 {
                     // The title bar colours for a nation come from the last entry of type
@@ -512,7 +512,7 @@ namespace FMRTE_GUI
             var item = e.Source as MenuItem;
             // Tag must hold a boxed int address of a nation.
             var address = (int)item.Tag;
-            genericAddTabItem(new Nation(address), true);
+            genericAddTabItem(new Nation((uint)address), true);
         }
 
         private void FavoriteMenuShowClub(object sender, RoutedEventArgs e)
@@ -520,7 +520,7 @@ namespace FMRTE_GUI
             var item = e.Source as MenuItem;
             // Tag must hold a boxed int address of a club.
             var address = (int)item.Tag;
-            genericAddTabItem(new Club(address), true);
+            genericAddTabItem(new Club((uint)address), true);
         }
 
         private void MenuPlayerRunCommand(object sender, RoutedEventArgs e)

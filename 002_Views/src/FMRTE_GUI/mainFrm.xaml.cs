@@ -304,8 +304,8 @@ namespace FMRTE_GUI
                     if (player.IsInjured) {
                         tabPlayerControl.Items.Add(new TabItem() { Header = getString("strTabs_Injury"), Content="FMRTE_GUI.Pages.playerInformationInjury", Tag = playerAddress});
                     }
-                    // Shown only when a shortlist entry's xModel is == to this player object.
-                    if (FMRTE_Framework.Globals.Globals.ShortList.Exists(x => x.xModel == player)) {
+                    // Shown only when one of the shortlists in the settings holds this player.
+                    if (FMRTESettings.Config.Shortlists != null && FMRTESettings.Config.Shortlists.Exists(s => (shortlists.loadShortlist_stc(s) ?? new List<FMRTE_Framework.GameObjects.Player>()).Exists(x => x.MemoryAddress == player.MemoryAddress))) {
                        tabPlayerControl.Items.Add(new TabItem() { Header = getString("strTabs_Shortlists"), Content="FMRTE_GUI.Pages.playerInformationShortlists", Tag=playerAddress});
                     }
                     if (player.RetireDate != null) {
