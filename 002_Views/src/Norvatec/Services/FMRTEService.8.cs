@@ -91,7 +91,7 @@ namespace FMRTEService
 		{
 			ServiceRetirement res = null;
 
-			// Проверяем, что сессия SaveGame
+			// Проверяем, что данные игры загружены
 			if (ObjectManager.DataLoaded == GameLoadedStatus.Loaded && playerId > 0)
 			{
 				// Ищем игрока по ID на стороне FM 
@@ -127,7 +127,7 @@ namespace FMRTEService
 		{
 			ServiceFutureTransfer res = null;
 
-			// Проверяем, что сессия SaveGame
+			// Проверяем, что данные игры загружены
 			if (ObjectManager.DataLoaded == GameLoadedStatus.Loaded && playerId > 0)
 			{
 				// Ищем трансфер игрока

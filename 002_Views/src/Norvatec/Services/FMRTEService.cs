@@ -18,7 +18,7 @@ namespace FMRTEService
         public ServiceRetirement[] GetRetirements()
         {
             ServiceRetirement[] output = null;
-            // Outside the Data state this returns null rather than an empty array.
+            // Without loaded game data this returns null rather than an empty array.
             if (ObjectManager.DataLoaded == GameLoadedStatus.Loaded)
             {
                 List<ServiceRetirement> list = new List<ServiceRetirement>();
@@ -49,7 +49,7 @@ namespace FMRTEService
         public ServiceFutureTransfer[] GetFutureTransfers()
         {
             ServiceFutureTransfer[] output = null;
-            // Outside the Data state this returns null rather than an empty array.
+            // Without loaded game data this returns null rather than an empty array.
             if (ObjectManager.DataLoaded == GameLoadedStatus.Loaded)
             {
                 List<ServiceFutureTransfer> transfers = new List<ServiceFutureTransfer>();
@@ -133,7 +133,7 @@ namespace FMRTEService
             else
             {
                 System.ServiceModel.Web.WebOperationContext ctx = System.ServiceModel.Web.WebOperationContext.Current;
-                // Outside the Data state the caller gets HTTP 423 Locked with an empty body, so it
+                // Without loaded game data the caller gets HTTP 423 Locked with an empty body, so it
                 // can tell "not ready" apart from the empty string a blank preset name returns.
                 ctx.OutgoingResponse.StatusCode = (System.Net.HttpStatusCode)423;
                 return string.Empty;
