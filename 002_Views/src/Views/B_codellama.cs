@@ -5,15 +5,15 @@ namespace Views
 {
     internal class AgentTabRule : ITabBuilder
     {
-        public bool Matches(Norvatec.Framework.GameObjects.BaseObject obj)
+        public bool Matches(FMRTE_Framework.GameObjects.BaseObject obj)
         {
-            return obj is Norvatec.Framework.GameObjects.Agent;
+            return obj is FMRTE_Framework.GameObjects.Agent;
         }
 
-        public ClosableTabItem BuildNode(Norvatec.Framework.GameObjects.BaseObject obj)
+        public ClosableTabItem CreateTabs(FMRTE_Framework.GameObjects.BaseObject obj)
         {
             // The cast yields null for a non-agent, so callers must check Matches first.
-            var agent = obj as Norvatec.Framework.GameObjects.Agent;
+            var agent = obj as FMRTE_Framework.GameObjects.Agent;
             var tabControl = new System.Windows.Controls.TabControl { TabStripPlacement = System.Windows.Controls.Dock.Left };
 
             var detailsTab = new System.Windows.Controls.TabItem();
@@ -45,7 +45,7 @@ namespace Views
     }
 
     /// <summary>
-    /// Picks one builder from a list of rules. Matches is true exactly when BuildNode will delegate
+    /// Picks one builder from a list of rules. Matches is true exactly when CreateTabs will delegate
     /// to some rule.
     /// </summary>
     internal class CompositeTabRule : ITabBuilder
@@ -77,16 +77,16 @@ namespace Views
         public CompositeTabRule(List<ITabBuilder> rules)
         {
             // The list is kept by reference, so later changes to the caller's list change which
-            // rules are tried. A null list makes Matches and BuildNode throw.
+            // rules are tried. A null list makes Matches and CreateTabs throw.
             this.rules = rules;
         }
 
-        public bool Matches(Norvatec.Framework.GameObjects.BaseObject obj)
+        public bool Matches(FMRTE_Framework.GameObjects.BaseObject obj)
         {
             return rules.Any(rule => rule.Matches(obj));
         }
 
-        public ClosableTabItem BuildNode(Norvatec.Framework.GameObjects.BaseObject obj)
+        public ClosableTabItem CreateTabs(FMRTE_Framework.GameObjects.BaseObject obj)
         {
             // The first matching rule wins, so list order decides which builder handles an object
             // that several rules accept. With no match this returns null.
@@ -94,7 +94,7 @@ namespace Views
 
             if (rule != null)
             {
-                return rule.BuildNode(obj);
+                return rule.CreateTabs(obj);
             }
 
             return null;
@@ -103,15 +103,15 @@ namespace Views
 
     internal class CityTabRule : ITabBuilder
     {
-        public bool Matches(Norvatec.Framework.GameObjects.BaseObject obj)
+        public bool Matches(FMRTE_Framework.GameObjects.BaseObject obj)
         {
-            return obj is Norvatec.Framework.GameObjects.City;
+            return obj is FMRTE_Framework.GameObjects.City;
         }
 
-        public ClosableTabItem BuildNode(Norvatec.Framework.GameObjects.BaseObject obj)
+        public ClosableTabItem CreateTabs(FMRTE_Framework.GameObjects.BaseObject obj)
         {
             // The cast yields null for a non-city, so Matches must hold first.
-            var city = obj as Norvatec.Framework.GameObjects.City;
+            var city = obj as FMRTE_Framework.GameObjects.City;
             var node = new ClosableTabItem();
             node.Header = SelfHolder412.p(city);
             node.Content = typeof(CityLoanPage);
@@ -126,11 +126,11 @@ namespace Views
     /// </summary>
     internal partial class ClubTabRule : ITabBuilder
     {
-        public bool Matches(Norvatec.Framework.GameObjects.BaseObject a)
+        public bool Matches(FMRTE_Framework.GameObjects.BaseObject a)
         {
             // A Nation also passes the Club test, so it is excluded here and left to another rule
             // in the list.
-            return a is Norvatec.Framework.GameObjects.Club && !(a is Norvatec.Framework.GameObjects.Nation);
+            return a is FMRTE_Framework.GameObjects.Club && !(a is FMRTE_Framework.GameObjects.Nation);
         }
 
         protected static void AddFinancesTab(System.Windows.Controls.TabControl a, Fmrte.Mvvm.ViewModels.Clubs.ClubPageViewModel b)
