@@ -1,5 +1,5 @@
 using System.Windows.Controls;
-using Norvatec.Framework.GameObjects;
+using FMRTE_Framework.GameObjects;
 using Fmrte.Mvvm.ViewModels.Competitions;
 
 namespace Views;
@@ -10,14 +10,14 @@ namespace Views;
 /// </summary>
 class LeagueTabHandler : ITabBuilder
 {
-	public bool IsMatch(BaseObject obj)
+	public bool Matches(BaseObject obj)
 	{
 		return obj is League;
 	}
 
-	public ClosableTabItem CreateTab(BaseObject obj)
+	public ClosableTabItem CreateTabs(BaseObject obj)
 	{
-		// The cast cannot yield null here only if IsMatch was checked first; CreateTab assumes the
+		// The cast cannot yield null here only if Matches was checked first; CreateTabs assumes the
 		// caller did so.
 		League league = obj as League;
 		CompetitionPageViewModel viewModel = CompetitionViewModelFactory.Invoke(league);
