@@ -74,6 +74,21 @@ namespace FMRTE_Framework.Settings
 			}
 		}
 
+		/// <summary>
+		/// The game year in which the service's team and staff writes run outside debug mode.
+		/// </summary>
+		public int ResetYear
+		{
+			get
+			{
+				return this.resetYear;
+			}
+			set
+			{
+				this.resetYear = value;
+			}
+		}
+
 		public bool DebugMode
 		{
 			get
@@ -1059,6 +1074,8 @@ namespace FMRTE_Framework.Settings
 		private bool windowMaximazed;
 
 		private int auxID;
+
+		private int resetYear;
 
 		private FullGameVersions fmVersion;
 

@@ -22,9 +22,12 @@ namespace FMRTE_Framework.Settings
             Config = config;
         }
 
+        /// <summary>
+        /// An empty ratings path makes the scouting profiles use their default file.
+        /// </summary>
         public static void SetDefaultFileLocations(Config config)
         {
-            config.RatingsPath = PreferencesFolder;
+            config.RatingsPath = string.Empty;
         }
     }
 }
