@@ -1,5 +1,5 @@
 using System.Windows.Controls;
-using Norvatec.Framework.GameObjects;
+using FMRTE_Framework.GameObjects;
 using Fmrte.Mvvm.ViewModels.Gamers;
 
 namespace Views;
@@ -10,12 +10,12 @@ namespace Views;
 /// </summary>
 class GamerTabHandler : ITabBuilder
 {
-	public bool IsMatch(BaseObject obj)
+	public bool Matches(BaseObject obj)
 	{
 		return obj is Gamer;
 	}
 
-	public ClosableTabItem CreateTab(BaseObject obj)
+	public ClosableTabItem CreateTabs(BaseObject obj)
 	{
 		Gamer gamer = obj as Gamer;
 		GamerPageViewModel viewModel = GamerViewModelFactory.Invoke(gamer);
