@@ -1,6 +1,6 @@
 using System.Windows.Controls;
-using Norvatec.Framework.GameObjects;
-using Norvatec.Mvvm.ViewModels.StaffMembers;
+using FMRTE_Framework.GameObjects;
+using Fmrte.Mvvm.ViewModels.StaffMembers;
 
 namespace Views;
 

@@ -28,6 +28,8 @@ namespace FMRTE_Framework.GameObjects
 
         #region Constructors
 
+        public Stadium(int address) : this((uint)address) { }
+
         /// <summary>
         /// Initialises a new instance of the <see cref="Stadium"/> class.
         /// </summary>
@@ -390,6 +392,15 @@ namespace FMRTE_Framework.GameObjects
                     this.BaseAddress.SetChamp05RawPointerString(tempLongName, value, currentNameLength);
                 }
             }
+        }
+
+        /// <summary>
+        /// The extras byte as the stadium page reads and writes it whole.
+        /// </summary>
+        public StadiumExtras Extras
+        {
+            get { return StadiumExtra; }
+            set { StadiumExtra = value; }
         }
 
         /// <summary>

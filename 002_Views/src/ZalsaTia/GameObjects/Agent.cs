@@ -19,6 +19,8 @@ namespace FMRTE_Framework.GameObjects
         private string _lastName = string.Empty;
 		private string _commonName = string.Empty;
 
+        public Agent(int address) : this((uint)address) { }
+
         public Agent(uint p_baseAddress) : base(p_baseAddress) { }
 
         /// <summary>
@@ -309,6 +311,19 @@ namespace FMRTE_Framework.GameObjects
                 // 10.
                 return (Byte)(Game.RAMHandler.ByteFromPtr((UInt32)lRelAdd, 6 + 8) + 1);
             }
+        }
+
+        /// <summary>
+        /// Takes the next relation of the list's room (the count's setter counts one more); null
+        /// when the list is full.
+        /// </summary>
+        public Relation AddNewRelation()
+        {
+            int total = RelationsTotal;
+            if (total >= MaxRelations)
+                return null;
+            RelationsTotal = (byte)(total + 1);
+            return Relations[total];
         }
 
 		public FMArray<Relation> Relations

@@ -9,9 +9,9 @@ namespace Norvatec.Windows.Wpf.Pages
             InitializeComponent();
         }
         
-        public event System.EventHandler Request;
+        public event System.EventHandler Closed;
         
-        object IView.DataContext
+        object IView.ViewModel
          { get => DataContext; set => DataContext = value; }
     }
 }
