@@ -9,33 +9,33 @@ namespace Views;
 /// The user's grid layouts, kept as a JSON file beside the editor's settings; each grid reads its
 /// columns and sort order here by its key and writes them back when the user changes them.
 /// </summary>
-internal sealed class Act
+internal sealed partial class Act
 {
-    private static readonly string FilePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Norvatec", "grids.json");
+    private static readonly string LayoutsPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Norvatec", "grids.json");
 
-    public static Act Instance { get; } = Read();
+    private GridLayouts settings;
 
-    public GridLayouts Settings { get; set; } = new GridLayouts();
+    public GridLayouts Settings => settings ??= ReadLayouts();
 
-    private static Act Read()
+    private static GridLayouts ReadLayouts()
     {
         try
         {
-            if (File.Exists(FilePath))
+            if (File.Exists(LayoutsPath))
             {
-                return JsonConvert.DeserializeObject<Act>(File.ReadAllText(FilePath)) ?? new Act();
+                return JsonConvert.DeserializeObject<GridLayouts>(File.ReadAllText(LayoutsPath)) ?? new GridLayouts();
             }
         }
         catch (Exception ex)
         {
             Logger.Default.LogError(ex);
         }
-        return new Act();
+        return new GridLayouts();
     }
 
     public void Save()
     {
-        Directory.CreateDirectory(Path.GetDirectoryName(FilePath));
-        File.WriteAllText(FilePath, JsonConvert.SerializeObject(this));
+        Directory.CreateDirectory(Path.GetDirectoryName(LayoutsPath));
+        File.WriteAllText(LayoutsPath, JsonConvert.SerializeObject(Settings));
     }
 }

@@ -17,6 +17,14 @@ internal partial class LeagueOptionsView : UserControl, global::Abd
 	/// Adding or removing a Loaded handler through Abd always throws, so subscribe through the
 	/// control itself.
 	/// </summary>
+	private void OnOptionsPanelMouseButton(object sender, MouseButtonEventArgs e)
+	{
+		if (OptionsPanel.SelectedItem is FMRTE_Framework.GameObjects.BaseObject gameObject)
+		{
+			StaffDoubleClickHandler.p(sender, gameObject);
+		}
+	}
+
 	event EventHandler global::Abd.Loaded
 	{
 		add

@@ -138,7 +138,7 @@ namespace Views
 
         public void ShowPresets()
         {
-            TreeViewPage view = null;
+            Norvatec.Windows.Views.PresetsView view = null;
             var viewModel = new PresetsViewModel();
             viewModel.ApplyCommand = new RelayCommand(() =>
             {
@@ -153,7 +153,7 @@ namespace Views
             {
                 DialogHost.CloseDialogCommand.Execute(false, view);
             }, true);
-            view = new TreeViewPage { DataContext = viewModel };
+            view = new Norvatec.Windows.Views.PresetsView { DataContext = viewModel };
 
             // Dispatcher.Invoke takes an Action, hence async void. Invoke returns at the first
             // await, so ShowPresets does not wait for the dialog to close.

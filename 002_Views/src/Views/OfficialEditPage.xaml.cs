@@ -31,7 +31,7 @@ namespace Views
             // If no "lang" resource is found, the texts keep their current language.
             var ver = TryFindResource("lang") as XmlDataProvider;
             if (ver != null)
-                ver.Source = new Uri(string.Format("pack://application:,,,/Resources/Languages/{0}/PersonalInfoPage.xml", global::Act.Instance.Language), UriKind.Absolute);
+                ver.Source = new Uri(string.Format("pack://application:,,,/Resources/Languages/{0}/PersonalInfoPage.xml", Act.Instance.Language), UriKind.Absolute);
         }
 
         /// <summary>

@@ -61,7 +61,7 @@ namespace Views
                 // Data must implement IList; a null or non-list value throws here before any tab
                 // is touched.
                 int count = (context.Data as IList).Count;
-                LogWriter.Write(SelfHolder093.GetLogger(), "Loaded {count} {name} to table.", count, name);
+                LogWriter.Write(SelfHolder093.Logger, "Loaded {count} {name} to table.", count, name);
                 (ClosableTabItem, SettingsDataGrid) tuple;
                 if (this.resultEntries.TryGetValue(context.ObjectType, out tuple))
                 {

@@ -79,6 +79,14 @@ namespace Views
             this.contentLoaded = ArrayTable.GetInt(1) != 0;
         }
 
+        private void Ajj(object sender, MouseButtonEventArgs e)
+        {
+            if (Root.SelectedItem is FMRTE_Framework.GameObjects.BaseObject gameObject)
+            {
+                StaffDoubleClickHandler.p(sender, gameObject);
+            }
+        }
+
         object IView.ViewModel
         {
             get

@@ -1,13 +1,8 @@
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using Norvatec.Framework;
-using Norvatec.Framework.Constants;
 using FMRTE_Framework.GameObjects;
-using Norvatec.Framework.Interfaces;
-using Norvatec.Framework.Utilities;
-using Norvatec.Windows.Wpf.Pages.Helpers;
 using Norvatec.Windows.Wpf.Pages.Interfaces;
-using Norvatec.Windows.Wpf.Pages.Windows;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -27,15 +22,15 @@ namespace Views
         }
 
         /// <summary>
-        /// The grid and _tax each get their own call to GetTaxRules.
+        /// The grid and _tax each read TaxRules on their own.
         /// </summary>
         public void LoadPage(BaseObject file, params object?[] args)
         {
             // The cast gives null when file is not a Nation.
             _nation = file as Nation;
 
-            taxGrid.ItemsSource = _nation.GetTaxRules();
-            _tax = _nation.GetTaxRules();
+            taxGrid.ItemsSource = _nation.TaxRules;
+            _tax = _nation.TaxRules;
         }
 
         /// <summary>

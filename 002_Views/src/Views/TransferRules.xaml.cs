@@ -1,14 +1,10 @@
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using Norvatec.Framework;
-using Norvatec.Framework.Constants;
 using FMRTE_Framework.GameObjects;
-using Norvatec.Framework.Interfaces;
 using Norvatec.Windows.Wpf.Pages.Interfaces;
-using Norvatec.Windows.Wpf.Pages.Windows;
 using System.Windows;
 using System.Windows.Controls;
-using Norvatec.Windows.Wpf.Pages.Helpers;
 
 namespace Views
 {
@@ -31,8 +27,8 @@ namespace Views
             // A file that is not a Nation leaves both lists null, so neither stack is cleared or
             // refilled.
             _nation = file as Nation;
-            _nations = _nation?.GetTransferPreferences();
-            _continents = _nation?.GetContinentPreferences();
+            _nations = _nation?.NationTransferPreferences;
+            _continents = _nation?.ContinentTransferPreferences;
 
             if (_nations != null)
             {

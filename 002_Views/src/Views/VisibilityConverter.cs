@@ -123,7 +123,7 @@ namespace Views
         /// </summary>
         public object Convert(object value, System.Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            EnumWages wages = csl.p(global::Act.Instance);
+            EnumWages wages = csl.p(Act.Instance);
             string key;
             switch (wages)
             {

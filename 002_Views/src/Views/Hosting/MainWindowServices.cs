@@ -213,7 +213,7 @@ internal sealed class Ajz
 /// <summary>
 /// How the editor was started: in debug mode it logs more.
 /// </summary>
-internal sealed class Act
+internal sealed partial class Act
 {
     public static Act Instance { get; } = new Act();
 
