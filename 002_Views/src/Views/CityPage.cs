@@ -8,7 +8,7 @@ using System.Windows.Data;
 using System.Windows.Markup;
 using FMRTE_Framework.GameObjects;
 using Norvatec.Framework.IO;
-using Fmrte.Mvvm.Enums.Search;
+using Norvatec.Windows.Enums;
 using Fmrte.Mvvm.ViewModels.Search;
 using Norvatec.Windows.Wpf.Pages.Interfaces;
 using Norvatec.Windows.Wpf.Windows;

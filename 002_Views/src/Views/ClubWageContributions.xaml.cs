@@ -1,13 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
-using FMRTE.Pages.Interfaces;
 using FMRTE.Windows.Wpf;
-using FMRTE.Windows.Wpf.Dialogs;
 using FMRTE_Framework.GameObjects;
 using Norvatec.Windows.Wpf.Pages.Interfaces;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using Norvatec.Windows.Wpf.Halper;
 
 namespace Views
 {

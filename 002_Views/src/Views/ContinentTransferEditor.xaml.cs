@@ -1,3 +1,4 @@
+using FMRTE_Framework.DataManagment;
 using System.Linq;
 using System.Windows.Controls;
 using FMRTE_Framework.GameObjects;
@@ -43,7 +44,7 @@ internal partial class ContinentTransferEditor : UserControl
         this.comboContinents.ItemsSource = null;
         this.comboContinents.Items.Clear();
 
-        var list = ((BaseObject)this.ContinentTransferPreference!).GameContext!.GetAll<Continent>();
+        var list = ObjectManager.Continents;
         this.comboContinents.ItemsSource = list.OrderBy(a => a.Name).ToList();
 
         // With an empty path, SelectedValue is the Continent object itself, which lets save cast

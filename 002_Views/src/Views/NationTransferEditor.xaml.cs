@@ -1,3 +1,4 @@
+using FMRTE_Framework.DataManagment;
 using FMRTE_Framework.GameObjects;
 using System.Linq;
 using System.Windows.Controls;
@@ -46,7 +47,7 @@ namespace Views
 			// ItemsSource is cleared first because Items.Clear throws while ItemsSource is set.
 			comboNations.ItemsSource = null;
 			comboNations.Items.Clear();
-			comboNations.ItemsSource = preference.GameContext.Nations.OrderBy(x => x.Name).ToList();
+			comboNations.ItemsSource = ObjectManager.Countries.OrderBy(x => x.Name).ToList();
 			comboNations.DisplayMemberPath = "Name";
 		}
 

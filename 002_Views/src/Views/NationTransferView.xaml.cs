@@ -1,3 +1,4 @@
+using FMRTE_Framework.DataManagment;
 using FMRTE_Framework.GameObjects;
 using System.Linq;
 using System.Windows.Controls;
@@ -19,7 +20,7 @@ namespace Views
             comboNations.ItemsSource = null;
             // Items.Clear throws while ItemsSource is set, so the source is detached first.
             comboNations.Items.Clear();
-            comboNations.ItemsSource = preference.GameContext.Nations.OrderBy(nation => nation.Name).ToList();
+            comboNations.ItemsSource = ObjectManager.Countries.OrderBy(nation => nation.Name).ToList();
         }
 
         public void Load(NationTransferPreference nationPreference)

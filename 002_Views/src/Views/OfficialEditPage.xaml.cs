@@ -1,5 +1,5 @@
 using FMRTE_Framework.GameObjects;
-using Fmrte.Mvvm.Enums.Search;
+using Norvatec.Windows.Enums;
 using Fmrte.Mvvm.ViewModels.Search;
 using Norvatec.Windows.Wpf.Pages.Interfaces;
 using System;

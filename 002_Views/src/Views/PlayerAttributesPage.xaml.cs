@@ -5,7 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using FMRTE_Framework.GameObjects;
-using Fmrte.Mvvm.Enums.Search;
+using Norvatec.Windows.Enums;
 using Fmrte.Mvvm.ViewModels.Search;
 using Norvatec.Windows.Wpf.Pages.Interfaces;
 using Norvatec.Windows.Wpf.Windows;
@@ -110,7 +110,7 @@ namespace Views
 
         private async void AddSearch_Click(object sender, RoutedEventArgs e)
         {
-            SearchItemsViewModel searchViewModel = new SearchItemsViewModel(pageGameObject?.GameContext, SearchItemType.Player);
+            SearchItemsViewModel searchViewModel = new SearchItemsViewModel(pageGameObject?.GameContext, SearchItemType.Players);
             searchViewModel.Title = CategoryNameResolver.Resolve(StringTable.Get(15690));
             searchViewModel.Description = CategoryNameResolver.Resolve(StringTable.Get(12757));
             DispatcherAccessor.Current.ShowSearchDialog(searchViewModel, ItemsControl_OnSelected, null);

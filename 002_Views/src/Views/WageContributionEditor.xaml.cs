@@ -114,7 +114,7 @@ internal partial class WageContributionEditor : System.Windows.Controls.UserCont
 
     private async void SearchPlayerButton_Click(object sender, RoutedEventArgs e)
     {
-        SearchItemsViewModel searchViewModel = Fmrte.Mvvm.ViewModels.Search.SearchItemsViewModel.Create((ownerClub as FMRTE_Framework.GameObjects.BaseObject)?.GameContext, SearchItemType.Player);
+        SearchItemsViewModel searchViewModel = Fmrte.Mvvm.ViewModels.Search.SearchItemsViewModel.Create((ownerClub as FMRTE_Framework.GameObjects.BaseObject)?.GameContext, SearchItemType.Players);
         searchViewModel.SetTitle("modulePlayer.searchPlayer", "The player you are searching for");
         searchViewModel.SetSettingsKey("editPlayerAssignment");
         System.Windows.Threading.Dispatcher.CurrentDispatcher.ShowSearch(searchViewModel, OnPlayerSelected, null);
@@ -122,7 +122,7 @@ internal partial class WageContributionEditor : System.Windows.Controls.UserCont
 
     private async void SearchClubButton_Click(object sender, RoutedEventArgs e)
     {
-        SearchItemsViewModel searchViewModel = Fmrte.Mvvm.ViewModels.Search.SearchItemsViewModel.Create((ownerClub as FMRTE_Framework.GameObjects.BaseObject)?.GameContext, SearchItemType.Club);
+        SearchItemsViewModel searchViewModel = Fmrte.Mvvm.ViewModels.Search.SearchItemsViewModel.Create((ownerClub as FMRTE_Framework.GameObjects.BaseObject)?.GameContext, SearchItemType.Clubs);
         searchViewModel.SetTitle("moduleClub.searchClub", "The club you are searching for");
         searchViewModel.SetSettingsKey("editClubAssignment");
         System.Windows.Threading.Dispatcher.CurrentDispatcher.ShowSearch(searchViewModel, OnClubSelected, null);

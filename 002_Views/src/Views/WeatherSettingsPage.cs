@@ -1,5 +1,6 @@
 using System.Linq;
 using FMRTE_Framework.GameObjects;
+using Norvatec.Windows.Wpf.Pages.Interfaces;
 namespace Views
 {
 

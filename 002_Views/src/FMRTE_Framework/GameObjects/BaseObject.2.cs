@@ -22,6 +22,11 @@ namespace FMRTE_Framework.GameObjects
             set { wMemberOffset = (uint)value; }
         }
 
+        /// <summary>
+        /// The loaded game the object belongs to.
+        /// </summary>
+        public GameContext GameContext => GameContext.Current;
+
         internal uint Address { get { return wMemberOffset; } }
         internal uint BaseAddress { get { return wMemberOffset; } }
         internal uint Offset { get { return wMemberOffset; } }

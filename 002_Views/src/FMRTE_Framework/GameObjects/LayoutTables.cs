@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using FMRTE_Framework.DataManagment;
 using FMRTE_Framework.Offsets;
 
@@ -73,10 +74,17 @@ namespace FMRTE_Framework.GameObjects
     }
 
     /// <summary>
-    /// A human manager's own block: memory and the GamerOffsets places.
+    /// The loaded game: a human manager's own block (memory and the GamerOffsets places), and the
+    /// game's objects as the newer editor's pages reach them from any of them (ObjectManager's lists).
     /// </summary>
-    internal static class GameContext
+    internal sealed class GameContext
     {
+        public static GameContext Current { get; } = new GameContext();
+
+        public List<Nation> Nations => ObjectManager.Countries;
+
+        public List<Nation> GetNations() => ObjectManager.Countries;
+
         internal static class Memory
         {
             public static byte ReadByte(long address) { return ProcessManager.ReadByte(address); }

@@ -7,7 +7,10 @@ using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
+using FMRTE_Framework.DataManagment;
 using FMRTE_Framework.GameObjects;
+using Norvatec.Framework.IO;
+using Norvatec.Windows.Enums;
 using Views;
 
 namespace Fmrte.Mvvm.ViewModels.AdvancedSearch
@@ -278,6 +281,24 @@ namespace Fmrte.Mvvm.ViewModels.Search
     {
         private SearchItemResultViewModel selectedItem;
 
+        public SearchItemsViewModel()
+        {
+        }
+
+        /// <summary>
+        /// The list of the loaded game's objects of one kind, to pick one from.
+        /// </summary>
+        public SearchItemsViewModel(GameContext context, SearchItemType type)
+        {
+            Items.AddRange(ObjectsOf(type).Select(item => new SearchItemResultViewModel { Name = item.ToString(), Item = item }));
+        }
+
+        public static SearchItemsViewModel Create(GameContext context, SearchItemType type) => new SearchItemsViewModel(context, type);
+
+        public string Title { get; set; }
+
+        public string Description { get; set; }
+
         public List<SearchItemResultViewModel> Items { get; } = new List<SearchItemResultViewModel>();
 
         public SearchItemResultViewModel SelectedItem
@@ -289,6 +310,47 @@ namespace Fmrte.Mvvm.ViewModels.Search
         public ICommand SelectCommand { get; set; }
 
         public ICommand CancelCommand { get; set; }
+
+        private static IEnumerable<BaseObject> ObjectsOf(SearchItemType type)
+        {
+            switch (type)
+            {
+                case SearchItemType.Players:
+                case SearchItemType.PlayersNames:
+                    return ObjectManager.Players;
+                case SearchItemType.Staff:
+                    return ObjectManager.NonPlayingStaff;
+                case SearchItemType.Persons:
+                    return ObjectManager.Players.Cast<BaseObject>().Concat(ObjectManager.NonPlayingStaff);
+                case SearchItemType.Clubs:
+                case SearchItemType.ClubsNames:
+                    return ObjectManager.Clubs;
+                case SearchItemType.Teams:
+                case SearchItemType.AllTeams:
+                    return ObjectManager.Teams;
+                case SearchItemType.Cities:
+                    return ObjectManager.Cities;
+                case SearchItemType.Nations:
+                    return ObjectManager.Countries;
+                case SearchItemType.Continents:
+                    return ObjectManager.Continents;
+                case SearchItemType.Competition:
+                    return ObjectManager.Competitions;
+                case SearchItemType.Injuries:
+                    return ObjectManager.Injuries;
+                case SearchItemType.Weather:
+                    return ObjectManager.Weathers;
+                case SearchItemType.LocalRegion:
+                    return ObjectManager.LocalRegions;
+                case SearchItemType.Language:
+                    return ObjectManager.Languages;
+                case SearchItemType.Stadiums:
+                case SearchItemType.StadiumsRoofs:
+                    return ObjectManager.Stadiums;
+                default:
+                    return Enumerable.Empty<BaseObject>();
+            }
+        }
     }
 
     /// <summary>
@@ -299,5 +361,10 @@ namespace Fmrte.Mvvm.ViewModels.Search
         public string Name { get; set; }
 
         public object Item { get; set; }
+
+        /// <summary>
+        /// Where the picked object lies in the game's memory.
+        /// </summary>
+        public Address Address => new Address((Item as BaseObject)?.MemoryAddress ?? 0);
     }
 }
