@@ -4,6 +4,7 @@ using Fmrte.Mvvm.ViewModels.Search;
 using Norvatec.Windows.Wpf.Pages.Interfaces;
 using Norvatec.Windows.Wpf.Windows;
 using System.Linq;
+using Norvatec.Windows.Enums;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
@@ -39,7 +40,7 @@ namespace Views
                 newWeather = new Address(0);
                 newLocalRegion = new Address(0);
 
-                txtPopulation.Text = $"{city.Id}";
+                txtPopulation.Text = $"{city.ID}";
 
                 // LocalRegion and Weather
                 clkLbl_LocalRegion.Content = city.LocalRegion.Name;
@@ -57,7 +58,7 @@ namespace Views
                 cmbRegion.SelectedIndex = city.Region;
                 // This matches Nation.Id against SelectedValuePath, so it needs the list filled
                 // first.
-                cmbNation.SelectedValue = city.Nation.Id;
+                cmbNation.SelectedValue = city.Nation.ID;
             } catch (System.Exception)
             {
             }
@@ -69,7 +70,7 @@ namespace Views
             {
                 // Moving to page 0 lets the previous page finish its edits before this city is
                 // written.
-                PageNavigator.Navigate(0, this);
+                PageNavigator.p(0, this);
 
                 // Nation
                 city.Nation = (Nation)(cmbNation.SelectedItem);
@@ -87,11 +88,11 @@ namespace Views
 
                 // Save the new LocalRegion in the city
                 if (newLocalRegion != new Address(0))
-                    city.LocalRegion = newLocalRegion.Get(city.GameContext);
+                    city.LocalRegion = new LocalRegion(newLocalRegion.Value);
 
                 // Save the new Weather in the city
                 if (newWeather != new Address(0))
-                    city.Weather = newWeather.Get(city.GameContext);
+                    city.Weather = new Weather(newWeather.Value);
             }
 
             return CategoryNameResolver.Resolve(StringTable.Get(8494));
@@ -189,7 +190,7 @@ namespace Views
             // picked.
             if (btnChange_Weather.Tag != null)
             {
-                mainWindow.OpenObject(btnChange_Weather.Tag as BaseObject, true);
+                mainWindow.ShowObjectDetails(btnChange_Weather.Tag as BaseObject, true);
             }
         }
 
@@ -202,12 +203,28 @@ namespace Views
         {
             if (clkLbl_LocalRegion.Tag != null)
             {
-                mainWindow.OpenObject(clkLbl_LocalRegion.Tag as BaseObject, true);
+                mainWindow.ShowObjectDetails(clkLbl_LocalRegion.Tag as BaseObject, true);
             }
         }
 
         void MaxLoad(object sender, RoutedEventArgs e)
         {
+        }
+
+        /// <summary>
+        /// Picks another LocalRegion for the city from the game's list
+        /// </summary>
+        void HandlerLocalRegionButtonClick(object sender, RoutedEventArgs e)
+        {
+            DispatcherAccessor.Current.ShowSearchItems(new SearchItemsViewModel(city.GameContext, SearchItemType.LocalRegion), HookViewModelSearch_LocalRegion);
+        }
+
+        /// <summary>
+        /// Picks another Weather for the city from the game's list
+        /// </summary>
+        void HandlerSearchButtonClick(object sender, RoutedEventArgs e)
+        {
+            DispatcherAccessor.Current.ShowSearchItems(new SearchItemsViewModel(city.GameContext, SearchItemType.Weather), HookViewModelSearch_LocalRegionWeather);
         }
         #endregion
     }

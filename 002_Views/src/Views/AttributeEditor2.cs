@@ -62,9 +62,9 @@ internal class AttributeEditor2 : UserControl
     /// <summary>
     /// Created on first read; later reads return the same instance.
     /// </summary>
-    public ICommand IncreaseAttributesCommand => _increaseAttributesCommand ?? (_increaseAttributesCommand = new RelayCommand(IncreaseAttributes));
+    public ICommand IncreaseAttributesCommand => _increaseAttributesCommand ?? (_increaseAttributesCommand = new RelayCommand(IncreaseAttributes, true));
 
-    public ICommand DecreaseAttributesCommand => _decreaseAttributesCommand ?? (_decreaseAttributesCommand = new RelayCommand(DecreaseAttributes));
+    public ICommand DecreaseAttributesCommand => _decreaseAttributesCommand ?? (_decreaseAttributesCommand = new RelayCommand(DecreaseAttributes, true));
 
     public virtual void IncreaseAttributes(object parameter)
     {

@@ -79,7 +79,7 @@ namespace Views
             switch (index) {
                 case 1:
                     // Preset Attributes
-                    SetAttributeHeader(currentPlayer.PresetAttributes);
+                    SetAttributeHeader(currentPlayer.GoalKeeperAttributes);
                     UpdateAttributeGraph(1);
                     break;
                 case 2:
@@ -104,15 +104,15 @@ namespace Views
                     break;
                 case 6:
                     // Personal Stats
-                    SetAttributeHeader(currentPlayer.PersonalStats);
+                    SetAttributeHeader(currentPlayer.PersonalityAttributes);
                     UpdateAttributeGraph(1);
                     break;
                 case 7:
                     // Key Attributes
                     gridAttributes.Children.Clear();
-                    AddValueRow("CurrentAbility", "Current Ability", currentPlayer.CurrentAbility);
-                    AddValueRow("PotentialAbility", "Potential Ability", currentPlayer.PotentialAbility);
-                    AddValueRow("MentalAdjustment", "Mental Adjustment", currentPlayer.MentalAdjustment);
+                    AddValueRow("CurrentAbility", "Current Ability", currentPlayer.CA);
+                    AddValueRow("PotentialAbility", "Potential Ability", currentPlayer.PA);
+                    AddValueRow("MentalAdjustment", "Mental Adjustment", currentPlayer.PersonalityAttributes.Adaptability);
                     // Scale 49 makes the row labels run from 49 up to 51 * 49 = 2499.
                     UpdateAttributeGraph(49);
                     break;
@@ -125,7 +125,7 @@ namespace Views
                     break;
                 case 9:
                     // Statistics Stats
-                    SetAttributeHeader(currentPlayer.RatingStats);
+                    SetAttributeHeader(currentPlayer.PlayerRating);
                     UpdateAttributeGraph(1);
                     break;
                 default:

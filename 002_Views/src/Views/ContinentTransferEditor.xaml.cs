@@ -21,21 +21,21 @@ internal partial class ContinentTransferEditor : UserControl
         this.txtRating.DataContext = this.ContinentTransferPreference;
         this.txtMinAge.DataContext = this.ContinentTransferPreference;
 
-        var ratingBinding = new System.Windows.Data.Binding("DefaultMinPotential");
+        var ratingBinding = new System.Windows.Data.Binding("Rating");
         // Each keystroke writes through to the preference, not only when focus leaves the box.
         ratingBinding.UpdateSourceTrigger = System.Windows.Data.UpdateSourceTrigger.PropertyChanged;
         this.txtRating.SetBinding(System.Windows.Controls.TextBox.TextProperty, ratingBinding);
 
-        var maxAgeBinding = new System.Windows.Data.Binding("DefaultMaxAge");
+        var maxAgeBinding = new System.Windows.Data.Binding("MaximumAge");
         maxAgeBinding.UpdateSourceTrigger = System.Windows.Data.UpdateSourceTrigger.PropertyChanged;
         this.txtMaxAge.SetBinding(System.Windows.Controls.TextBox.TextProperty, maxAgeBinding);
 
-        var budgetBinding = new System.Windows.Data.Binding("DefaultBudget");
+        var budgetBinding = new System.Windows.Data.Binding("MinimumAge");
         budgetBinding.UpdateSourceTrigger = System.Windows.Data.UpdateSourceTrigger.PropertyChanged;
         this.txtMinAge.SetBinding(System.Windows.Controls.TextBox.TextProperty, budgetBinding);
 
         // This runs after LoadContinents so the stored continent can match an item in the list.
-        this.comboContinents.SelectedItem = this.ContinentTransferPreference!.DefaultBuyingContinent;
+        this.comboContinents.SelectedItem = this.ContinentTransferPreference!.Continent;
     }
 
     private void LoadContinents()
@@ -56,6 +56,6 @@ internal partial class ContinentTransferEditor : UserControl
     public void save()
     {
         // Must follow LoadAttributes, or the null preference throws.
-        this.ContinentTransferPreference!.DefaultBuyingContinent = (Continent?)this.comboContinents.SelectedValue;
+        this.ContinentTransferPreference!.Continent = (Continent?)this.comboContinents.SelectedValue;
     }
 }

@@ -10,8 +10,6 @@ using System.Windows.Media.Imaging;
 using FMRTE_Framework.GameObjects;
 using Norvatec.Framework.IO;
 using Norvatec.Framework.Scout;
-using Norvatec.Framework.Scout.Calculators;
-using Norvatec.Framework.Scout.Rates;
 using Norvatec.Windows.Wpf.Pages.Interfaces;
 
 namespace Views {
@@ -110,7 +108,7 @@ namespace Views {
                 return;
             }
             List<PlayerPosition> placedPositions = new List<PlayerPosition>();
-            foreach (KeyValuePair<PlayerConverter, PlayerPosition> pair in selectedTactic.Lineup) {
+            foreach (KeyValuePair<LineupPlayer, PlayerPosition> pair in selectedTactic.Lineup) {
                 PlayerPosition position = pair.Value;
                 // How many players with this position are already on the pitch. This is the slot
                 // index that picks the player's spot within the row.
@@ -130,7 +128,7 @@ namespace Views {
                 view.VerticalAlignment = VerticalAlignment.Bottom;
                 double left = ArrayTable.GetDouble(2);
                 double right = ArrayTable.GetDouble(2);
-                PlayerConverter player = pair.Key;
+                LineupPlayer player = pair.Key;
                 view.PlayerName = player.Name;
                 // Takes the player's rating for the exact position assigned in the lineup.
                 PlayerPositionRate rate = player.Player.PositionRates.FirstOrDefault(r => r.Position == position);
@@ -152,18 +150,18 @@ namespace Views {
                         } else if (side == HorizontalAlignment.Right) {
                             right = margin;
                         }
-                        view.ShowLabelAbove = labelAbove;
+                        view.IsDetailVisible = labelAbove;
                     } else if (index == 0) {
                         left = ArrayTable.GetDouble(7);
                         view.HorizontalAlignment = HorizontalAlignment.Left;
-                        view.ShowLabelAbove = true;
+                        view.IsDetailVisible = true;
                     } else if (index == 1) {
                         right = ArrayTable.GetDouble(7);
                         view.HorizontalAlignment = HorizontalAlignment.Right;
                     } else if (index == 2) {
                         view.HorizontalAlignment = HorizontalAlignment.Center;
                         left = ArrayTable.GetDouble(15);
-                        view.ShowLabelAbove = true;
+                        view.IsDetailVisible = true;
                     } else if (index == 3) {
                         view.HorizontalAlignment = HorizontalAlignment.Center;
                         right = ArrayTable.GetDouble(15);
@@ -177,13 +175,13 @@ namespace Views {
                     // A right-side player's label goes below only when its row also holds three
                     // central players. Otherwise it goes above.
                     if (position == PlayerPosition.DR && CountPositionInTactic(selectedTactic, PlayerPosition.DC) == 3) {
-                        view.ShowLabelAbove = false;
+                        view.IsDetailVisible = false;
                     } else if (position == PlayerPosition.MR && CountPositionInTactic(selectedTactic, PlayerPosition.MC) == 3) {
-                        view.ShowLabelAbove = false;
+                        view.IsDetailVisible = false;
                     } else if (position == PlayerPosition.AMR && CountPositionInTactic(selectedTactic, PlayerPosition.AMC) == 3) {
-                        view.ShowLabelAbove = false;
+                        view.IsDetailVisible = false;
                     } else {
-                        view.ShowLabelAbove = true;
+                        view.IsDetailVisible = true;
                     }
                 }
                 view.Margin = new Thickness(left, ArrayTable.GetDouble(2), right, bottom);
@@ -225,7 +223,7 @@ namespace Views {
         /// </summary>
         private void FillSummary() {
             summaryPanel.Children.Clear();
-            foreach (KeyValuePair<PlayerConverter, PlayerPosition> assignment in selectedTactic.Lineup) {
+            foreach (KeyValuePair<LineupPlayer, PlayerPosition> assignment in selectedTactic.Lineup) {
                 PlayerPositionRate rate = assignment.Key.Player.PositionRates.FirstOrDefault(r => r.Position == assignment.Value);
                 double rating = rate.Rate;
                 ValueDisplay item = new ValueDisplay();
@@ -286,7 +284,7 @@ namespace Views {
         /// </summary>
         private int CountPositionInTactic(TeamTacticEvaluation evaluation, PlayerPosition position) {
             int count = 0;
-            foreach (KeyValuePair<PlayerConverter, PlayerPosition> pair in evaluation.Lineup) {
+            foreach (KeyValuePair<LineupPlayer, PlayerPosition> pair in evaluation.Lineup) {
                 if (pair.Value == position) {
                     count += 1;
                 }

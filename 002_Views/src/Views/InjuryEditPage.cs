@@ -130,7 +130,7 @@ namespace Views
             return CategoryNameResolver.p(StringTable.Get(29343));
         }
 
-        private void PopulateComboBoxes()
+        internal void PopulateComboBoxes()
         {
             ComboBoxClearer.p(ItemsAccessor.p(cmbCause));
             string causePrefix = StringTable.Get(49073);

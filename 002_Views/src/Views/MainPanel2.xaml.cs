@@ -1,4 +1,3 @@
-using Fmrte.Mvvm.Wpf.Pages;
 using System;
 using System.Windows.Controls;
 

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
@@ -19,7 +20,7 @@ internal partial class MediaPageEditor : AttributeEditor2, IPageHost, ISavablePa
     public MediaPageEditor()
     {
         InitializeComponent();
-        _parentWindow = MainWindow.Current;
+        _parentWindow = MainWindow.GetInstance();
     }
 
     public void LoadPage(BaseObject baseObject, params object[] args)
@@ -27,12 +28,12 @@ internal partial class MediaPageEditor : AttributeEditor2, IPageHost, ISavablePa
         _mediaSource = baseObject as MediaSource;
         txtName.Text = _mediaSource.Name;
         cmbStyle.SelectedValue = _mediaSource.Style;
-        cmbPeriod.SelectedValue = _mediaSource.Time;
+        cmbPeriod.SelectedValue = _mediaSource.Period;
         cmbScope.SelectedValue = _mediaSource.Scope;
-        txtTitle.Text = _mediaSource.DescriptionComplete.ToString();
-        txtFileName.Text = _mediaSource.FileName;
+        txtTitle.Text = _mediaSource.Name;
+        txtFileName.Text = _mediaSource.URL;
         lstTypes.ItemsSource = _mediaSource.Types;
-        lstLinkedMedia.ItemsSource = _mediaSource.Medias;
+        lstLinkedMedia.ItemsSource = new BaseObject[] { _mediaSource.City, _mediaSource.LocalRegion, _mediaSource.Continent }.Where(linked => linked != null).ToList();
         LoadCollections();
     }
 
@@ -53,7 +54,7 @@ internal partial class MediaPageEditor : AttributeEditor2, IPageHost, ISavablePa
             _mediaSource.Scope = (MediaScope)cmbScope.SelectedValue;
 
         if (cmbPeriod.SelectedIndex >= 0)
-            _mediaSource.Time = (MediaPeriod)cmbPeriod.SelectedValue;
+            _mediaSource.Period = (MediaPeriod)cmbPeriod.SelectedValue;
 
         return null;
     }
@@ -97,7 +98,18 @@ internal partial class MediaPageEditor : AttributeEditor2, IPageHost, ISavablePa
         // BaseObject are ignored.
         if (sender is not Button parent) return;
         if (parent.DataContext is not BaseObject baseObject) return;
-        _parentWindow.NavigateToPage(baseObject, true);
+        _parentWindow.ShowObjectDetails(baseObject, true);
+    }
+
+    /// <summary>
+    /// The media source must still be a record of the loaded game before its fields are written.
+    /// </summary>
+    private void ValidadeObject()
+    {
+        if (_mediaSource.MemoryAddress == 0)
+        {
+            throw new System.InvalidOperationException(nameof(MediaSource));
+        }
     }
 
     #endregion

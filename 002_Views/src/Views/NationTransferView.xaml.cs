@@ -26,9 +26,9 @@ namespace Views
         public void Load(NationTransferPreference nationPreference)
         {
             // Each keystroke updates the preference immediately instead of on focus loss.
-            txtScoutingKnowledge.SetBinding(TextBox.TextProperty, new Binding("ScoutingKnowledgeText") { UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged });
-            txtRating.SetBinding(TextBox.TextProperty, new Binding("RatingText") { UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged });
-            txtMaxAge.SetBinding(TextBox.TextProperty, new Binding("MaximumAgeText") { UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged });
+            txtScoutingKnowledge.SetBinding(TextBox.TextProperty, new Binding("ScoutingKnowledge") { UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged });
+            txtRating.SetBinding(TextBox.TextProperty, new Binding("Rating") { UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged });
+            txtMaxAge.SetBinding(TextBox.TextProperty, new Binding("MaximumAge") { UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged });
             PotentialTextBox.SetBinding(TextBox.TextProperty, new Binding("PotentialText") { UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged });
             preference = nationPreference;
             // Nations must be listed before selecting, because the combo only keeps a selected
@@ -47,7 +47,7 @@ namespace Views
         public void Save()
         {
             preference.Nation = (Nation)(comboNations.SelectedItem);
-            PageNavigator.Navigate(0, this);
+            PageNavigator.p(0, this);
         }
     }
 }

@@ -64,7 +64,7 @@ namespace Views {
             else if(value > middleThreshold)
                  brush = ThemeResources.BorderBrush;
             else if(value > lowerThreshold)
-                 brush = ThemeResources.AccentBrush;
+                 brush = new SolidColorBrush(ThemeResources.AccentColor);
             // A null theme brush keeps the existing Foreground.
             Foreground = brush ?? Foreground;
         }

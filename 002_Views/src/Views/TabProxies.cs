@@ -149,7 +149,12 @@ internal static class AgentHeaderGetter { internal static string p(Agent agent) 
 internal static class SelfHolder412 { internal static string p(City city) => city?.Name; }
 internal static class SelfHolder133 { internal static string Invoke(LocalRegion region) => region?.Name; }
 internal static class SelfHolder266 { internal static string Invoke(MediaSource mediaSource) => mediaSource?.Name; }
-internal static class SelfHolder230 { internal static string Invoke(Injury injury) => injury?.Name; }
+internal static class SelfHolder230
+{
+    internal static string p(Injury injury) => injury?.Name;
+
+    internal static string Invoke(Injury injury) => p(injury);
+}
 
 /// <summary>
 /// A national side keeps only the basic finances page; any other club with finances gets the

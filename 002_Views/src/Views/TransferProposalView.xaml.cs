@@ -27,8 +27,19 @@ internal partial class TransferProposalView
 			return;
 		}
 		
-		// The navigation task is discarded, so failures are not observed here and the handler
-		// returns before navigation completes.
-		_ = HotKey.Frame.NavigateAsync(_ => viewModel);
+		// The proposal's player opens in its own tab.
+		StaffDoubleClickHandler.p(sender, viewModel.Player);
+	}
+
+	event System.EventHandler IView.Closed
+	{
+		add { }
+		remove { }
+	}
+
+	object IView.ViewModel
+	{
+		get => DataContext;
+		set => DataContext = value;
 	}
 }

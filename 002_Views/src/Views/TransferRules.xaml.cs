@@ -38,7 +38,7 @@ namespace Views
                 {
                     // Each preference gets its own row editor, in list order.
                     var newActionRow = new NationTransferView();
-                    newActionRow.LoadPage(pref);
+                    newActionRow.Load(pref);
                     stackNations.Children.Add(newActionRow);
                 }
             }
@@ -49,7 +49,7 @@ namespace Views
                 foreach (var pref in _continents)
                 {
                     var newContinentRow = new ContinentTransferEditor();
-                    newContinentRow.LoadPage(pref);
+                    newContinentRow.LoadAttributes(pref);
                     stackContinent.Children.Add(newContinentRow);
                 }
             }
@@ -61,12 +61,12 @@ namespace Views
             // other child throws InvalidCastException.
             foreach (NationTransferView control in stackNations.Children)
             {
-                control.SavePageChanges();
+                control.Save();
             }
             // Continent rows are saved only after every nation row.
             foreach (ContinentTransferEditor control in stackContinent.Children)
             {
-                control.SavePageChanges();
+                control.save();
             }
             return string.Empty;
         }

@@ -27,7 +27,7 @@ namespace Views
 
             // If the record holds more than one season of this type, only the first match is shown
             // and edited.
-            var season = this.weather.Seasons.FirstOrDefault(f => f.Season == seasonType);
+            var season = this.weather.Seasons.FirstOrDefault(f => f.Type == seasonType);
 
             // If there is no matching season, the method returns early. The header, text fields
             // and bindings then keep whatever they held before.
@@ -35,7 +35,7 @@ namespace Views
                 return;
 
             this.GrpGeneral.Header = this.weather.Name;
-            this.txtType.Text = (this.weather.StartDay).ToString() ?? "";
+            this.txtType.Text = (season.Type).ToString() ?? "";
             this.txtName.Text = this.weather.Name;
             this.txtFrequency.Text = season.Name;
             // Each box's DataContext decides which object the binding path set below is resolved

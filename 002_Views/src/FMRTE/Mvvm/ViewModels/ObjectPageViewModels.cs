@@ -178,7 +178,7 @@ namespace Fmrte.Mvvm.ViewModels.Nations
 
         public object Settings => Nation;
 
-        public object NationalTeams => Nation?.Teams;
+        public object NationalTeams => new Fmrte.Mvvm.ViewModels.Teams.TeamsPlayersViewModel(Nation);
 
         public object Officials => Nation;
 
@@ -204,5 +204,20 @@ namespace Fmrte.Mvvm.ViewModels.Clubs
         }
 
         public Club Club { get; }
+    }
+
+    /// <summary>
+    /// One transfer proposal in a list: the player it is for and the agent who handles him.
+    /// </summary>
+    internal sealed class TransferProposalItemViewModel : ViewModel
+    {
+        public TransferProposalItemViewModel(Player player)
+        {
+            Player = player;
+        }
+
+        public Player Player { get; }
+
+        public Agent Agent => Player?.Agent;
     }
 }
