@@ -46,7 +46,7 @@ namespace Views
 
 		private bool _contentLoaded;
 
-		public CityPage() { InitializeComponent(); mainWindow = MainWindow.Instance; }
+		public CityPage() { InitializeComponent(); mainWindow = MainWindow.GetInstance(); }
 		
 		public void LoadPage(FMRTE_Framework.GameObjects.BaseObject container, params object[] obj)
 		{
@@ -57,7 +57,7 @@ namespace Views
 			{
 				_oldPosition = new Address(0);
 				
-				var txt_prov = _selectedRegion.Id.ToString(); 
+				var txt_prov = _selectedRegion.ID.ToString(); 
 				
 				if (txt_prov == null)
 				{
@@ -81,7 +81,7 @@ namespace Views
 				var val = _selectedRegion.Nation;
 				if (val != null)
 				{
-					cmbNation.SelectedValue = val.Id;
+					cmbNation.SelectedValue = val.ID;
 				}
 				else
 				{
@@ -97,7 +97,7 @@ namespace Views
 		{
 			if (_selectedRegion != null)
 			{
-				PageNavigator.Update(0, this);
+				PageNavigator.p(0, this);
 				
 				if (cmbNation.SelectedItem != null)
 				{
@@ -106,7 +106,7 @@ namespace Views
 				
 				if (_oldPosition != new Address(0))
 				{
-					_selectedRegion.Language = new Language(_oldPosition, _selectedRegion.GameContext); 
+					_selectedRegion.Language = new Language(_oldPosition.Value); 
 				}
 			}
 			
@@ -182,7 +182,7 @@ namespace Views
 			var nations = currentContext.Nations;
 			
 			cmbNation.ItemsSource = nations.OrderBy(p => p.Name).ToList(); 
-			cmbNation.SelectedValuePath = "Id";
+			cmbNation.SelectedValuePath = "ID";
 			cmbNation.DisplayMemberPath = "Name";
 		}
 		
@@ -193,14 +193,14 @@ namespace Views
 			viewModel.SetLabelSelectors(string.Concat("Name", "Ref"));
 			viewModel.SetSubLabelSelectors(string.Concat("Name", "Ref"));
 
-			System.Windows.Application.Current.MainWindow.ConductSearch(viewModel, new Action<SearchItemResultViewModel>(OnLanguageSelected), null);
+			DispatcherAccessor.Current.ShowSearchItems(viewModel, new Action<SearchItemResultViewModel>(OnLanguageSelected), null);
 		}
 		
 		private void OnLanguageClick(object sender, System.Windows.RoutedEventArgs e)
 		{
 			if (clkLbl_Language.Tag != null)
 			{
-				mainWindow.ShowObject(clkLbl_Language.Tag as BaseObject, true);
+				mainWindow.ShowObjectDetails(clkLbl_Language.Tag as BaseObject, true);
 			}
 		}
 		
@@ -210,7 +210,7 @@ namespace Views
 			{
 				_oldPosition = vm.Address;
 				
-				Language language = vm.Value as Language;
+				Language language = vm.Item as Language;
 				
 				clkLbl_Language.Content = language.Name;
 				clkLbl_Language.Tag = language;

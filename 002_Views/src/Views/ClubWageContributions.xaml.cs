@@ -29,7 +29,7 @@ namespace Views
             // throws.
             _club = baseObject as Club;
 
-            // Keeps contributions where this club is payer or payee; both sides must be set first,
+            // Keeps contributions where this club pays or receives; both sides must be set first,
             // since the filter reads their IDs.
             WageContributions = _club.GameContext.WageContributions.Where(IncludeWageContributionsFilter).ToList();
 
@@ -41,7 +41,7 @@ namespace Views
             // The grid holds only WageContributionEditor panels, so the cast in this loop holds.
             foreach (WageContributionEditor wageContribution in grid.Children)
             {
-                wageContribution.Save();
+                wageContribution.save();
             }
 
             // Rebuilds from the list fetched at load; it is not re-queried.
@@ -69,8 +69,8 @@ namespace Views
 
         bool IncludeWageContributionsFilter(WageContribution item)
         {
-            return item.Contributor != null && item.Contributee != null
-                && (item.Contributor.ID == _club.ID || item.Contributee.ID == _club.ID);
+            return item.PayingClub != null && item.ReceivingClub != null
+                && (item.PayingClub.ID == _club.ID || item.ReceivingClub.ID == _club.ID);
         }
     }
 }

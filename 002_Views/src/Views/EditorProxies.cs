@@ -91,3 +91,59 @@ internal static class SelfHolder084 { internal static void p(FrameworkElement el
 internal static class PageNavigator { internal static void p(int direction, FrameworkElement page) => (Keyboard.FocusedElement as UIElement)?.MoveFocus(new System.Windows.Input.TraversalRequest((System.Windows.Input.FocusNavigationDirection)direction)); }
 
 internal static class MediaMethodsExtension { internal static string GetDescription(string key) => CategoryNameResolver.p(key); }
+
+internal static class WageContributionUi
+{
+    /// <summary>
+    /// The editor row of a wage contribution, as the club's page shows it.
+    /// </summary>
+    internal static WageContributionEditor ToClubWithUi(this FMRTE_Framework.GameObjects.WageContribution contribution, FMRTE_Framework.GameObjects.Club club)
+    {
+        var editor = new WageContributionEditor(contribution, club);
+        editor.Populate();
+        return editor;
+    }
+}
+
+/// <summary>
+/// The messages the pages return when they have saved.
+/// </summary>
+internal static class MessagesStore
+{
+    public static string FinancesSavedSuccessfully => Localizer.Get(nameof(FinancesSavedSuccessfully));
+}
+
+/// <summary>
+/// How a wage contribution is given: a share of the wage or a fixed amount.
+/// </summary>
+internal enum ContributionType
+{
+    Percentage,
+    Amount
+}
+
+/// <summary>
+/// The period a contribution amount is paid for, as the editor row names it.
+/// </summary>
+internal sealed class ContributionPeriodConverter : System.Windows.Data.IValueConverter
+{
+    public static ContributionPeriodConverter Instance { get; } = new ContributionPeriodConverter();
+
+    public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture) => Localizer.Get("ContributionPeriod");
+
+    public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture) => throw new NotSupportedException();
+}
+
+/// <summary>
+/// Marks a picked row by its background, or clears the mark.
+/// </summary>
+internal static class RowHighlighter
+{
+    internal static void Toggle(Panel row, bool selected, Brush highlight)
+    {
+        if (row != null)
+        {
+            row.Background = selected ? null : highlight ?? SystemColors.HighlightBrush;
+        }
+    }
+}

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
@@ -103,7 +104,7 @@ namespace Views
 
         public string SavePageChanges()
         {
-            PageNavigator.Update(0, this);
+            PageNavigator.p(0, this);
             string item = CategoryNameResolver.Resolve(StringTable.Get(20504));
             return item;
         }
@@ -113,7 +114,7 @@ namespace Views
             SearchItemsViewModel searchViewModel = new SearchItemsViewModel(pageGameObject?.GameContext, SearchItemType.Players);
             searchViewModel.Title = CategoryNameResolver.Resolve(StringTable.Get(15690));
             searchViewModel.Description = CategoryNameResolver.Resolve(StringTable.Get(12757));
-            DispatcherAccessor.Current.ShowSearchDialog(searchViewModel, ItemsControl_OnSelected, null);
+            DispatcherAccessor.Current.ShowSearchItems(searchViewModel, ItemsControl_OnSelected, null);
         }
 
         /// <summary>
@@ -188,12 +189,12 @@ namespace Views
                 selection.Apply();
                 // The message appears only if Apply returns normally. On any exception the user
                 // sees nothing, and the error is only logged below.
-                mainWindow.ShowMessage(CategoryNameResolver.Resolve(StringTable.Get(35416)));
+                mainWindow.StatusMessage = CategoryNameResolver.Resolve(StringTable.Get(35416));
             }
             catch (Exception e2)
             {
                 // Errors are swallowed here so a failed copy does not bring down the page.
-                Logger.Error(e2.Demystify());
+                Logger.Default.Error(e2.Demystify());
             }
         }
 

@@ -1,5 +1,5 @@
 using FMRTE_Framework.GameObjects;
-using Fmrte.Mvvm.Enums.Search;
+using Norvatec.Windows.Enums;
 using Fmrte.Mvvm.ViewModels.Search;
 using System;
 using System.Collections.Generic;
@@ -43,16 +43,16 @@ internal partial class WageContributionEditor : System.Windows.Controls.UserCont
         if (Contribution == null) return;
 
         lblPlayer.Text = Contribution.Player.Name;
-        // The side holding the owner club decides the type: owner as Club means Percentage,
+        // The side holding the owner club decides the type: owner receiving means Percentage,
         // otherwise Amount.
-        if (Contribution.Club.Id == ownerClub.Id)
+        if (Contribution.ReceivingClub.ID == ownerClub.ID)
         {
-            lblClub.Text = Contribution.PartnerClub.Name;
+            lblClub.Text = Contribution.PayingClub.Name;
             cmbType.SelectedValue = ContributionType.Percentage;
         }
         else
         {
-            lblClub.Text = Contribution.Club.Name;
+            lblClub.Text = Contribution.ReceivingClub.Name;
             cmbType.SelectedValue = ContributionType.Amount;
         }
         object valuePeriod = ContributionPeriodConverter.Instance.Convert(null, typeof(object), null, CultureInfo.CurrentCulture);
@@ -72,10 +72,10 @@ internal partial class WageContributionEditor : System.Windows.Controls.UserCont
     {
         if (selectedClub is not null) return selectedClub;
         
-        if (Contribution.Club.Id == ownerClub.Id)
-            return Contribution.PartnerClub;
+        if (Contribution.ReceivingClub.ID == ownerClub.ID)
+            return Contribution.PayingClub;
         
-        return Contribution.Club;
+        return Contribution.ReceivingClub;
     }
     
     public void save()
@@ -90,17 +90,17 @@ internal partial class WageContributionEditor : System.Windows.Controls.UserCont
             
         if(selectedPlayer is not null) Contribution.Player = selectedPlayer;
         var club = this.GetTargetClub();
-        // The owner club sits on the Club side for Percentage and on the PartnerClub side for
+        // The owner club is the receiving side for Percentage and the paying side for
         // Amount, the same rule Populate uses to pick the type.
         if ((ContributionType)cmbType.SelectedValue == ContributionType.Percentage)
         {
-            Contribution.PartnerClub = club;
-            Contribution.Club = ownerClub;
+            Contribution.PayingClub = club;
+            Contribution.ReceivingClub = ownerClub;
         }
         else
         {
-            Contribution.PartnerClub = ownerClub;
-            Contribution.Club = club;
+            Contribution.PayingClub = ownerClub;
+            Contribution.ReceivingClub = club;
         }
     }
     
@@ -108,7 +108,7 @@ internal partial class WageContributionEditor : System.Windows.Controls.UserCont
     {
         if (sender is not System.Windows.Controls.Grid) return;
         // Receives the selection state from before the flip below.
-        Norvatec.Windows.Wpf.Pages.HotKey.ToggleHighlight(sender as System.Windows.Controls.Grid, IsSelected, null);
+        RowHighlighter.Toggle(sender as System.Windows.Controls.Grid, IsSelected, null);
         IsSelected = IsSelected == false;
     }
 
@@ -117,7 +117,7 @@ internal partial class WageContributionEditor : System.Windows.Controls.UserCont
         SearchItemsViewModel searchViewModel = Fmrte.Mvvm.ViewModels.Search.SearchItemsViewModel.Create((ownerClub as FMRTE_Framework.GameObjects.BaseObject)?.GameContext, SearchItemType.Players);
         searchViewModel.SetTitle("modulePlayer.searchPlayer", "The player you are searching for");
         searchViewModel.SetSettingsKey("editPlayerAssignment");
-        System.Windows.Threading.Dispatcher.CurrentDispatcher.ShowSearch(searchViewModel, OnPlayerSelected, null);
+        DispatcherAccessor.Current.ShowSearchItems(searchViewModel, OnPlayerSelected, null);
     }
 
     private async void SearchClubButton_Click(object sender, RoutedEventArgs e)
@@ -125,7 +125,7 @@ internal partial class WageContributionEditor : System.Windows.Controls.UserCont
         SearchItemsViewModel searchViewModel = Fmrte.Mvvm.ViewModels.Search.SearchItemsViewModel.Create((ownerClub as FMRTE_Framework.GameObjects.BaseObject)?.GameContext, SearchItemType.Clubs);
         searchViewModel.SetTitle("moduleClub.searchClub", "The club you are searching for");
         searchViewModel.SetSettingsKey("editClubAssignment");
-        System.Windows.Threading.Dispatcher.CurrentDispatcher.ShowSearch(searchViewModel, OnClubSelected, null);
+        DispatcherAccessor.Current.ShowSearchItems(searchViewModel, OnClubSelected, null);
     }
 
     private void OnPlayerSelected(Fmrte.Mvvm.ViewModels.Search.SearchItemResultViewModel result)

@@ -33,6 +33,7 @@ namespace FMRTE_Framework.DataManagment
 		public MemoryAddress TransfersInfo;
 		public MemoryAddress TransfersDate;
 		public MemoryAddress RetireDates;
+		public MemoryAddress WageContributions;
         public MemoryAddress MediaSource = new MemoryAddress(-1);
 		public MemoryAddress Injury = new MemoryAddress(-1);
 		public MemoryAddress Language;

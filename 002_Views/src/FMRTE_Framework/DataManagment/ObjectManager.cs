@@ -38,6 +38,7 @@ namespace FMRTE_Framework.DataManagment
         public static List<Award> Awards = new List<Award>();
         public static List<MediaSource> MediaSources = new List<MediaSource>();
         public static List<Retire> Retirements = new List<Retire>();
+        public static List<WageContribution> WageContributions = new List<WageContribution>();
 
         /// <summary>
         /// Reads every list from the game. Without a loaded version nothing is read and
@@ -72,6 +73,7 @@ namespace FMRTE_Framework.DataManagment
             Awards = Load(addresses.Awards, a => new Award(a));
             MediaSources = Load(addresses.MediaSource, a => new MediaSource(a));
             Retirements = Load(addresses.RetireDates, a => new Retire(a));
+            WageContributions = Load(addresses.WageContributions, a => new WageContribution(a));
 
             DataLoaded = GameLoadedStatus.Loaded;
         }

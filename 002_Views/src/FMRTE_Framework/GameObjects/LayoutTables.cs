@@ -85,6 +85,8 @@ namespace FMRTE_Framework.GameObjects
 
         public List<Nation> GetNations() => ObjectManager.Countries;
 
+        public List<WageContribution> WageContributions => ObjectManager.WageContributions;
+
         internal static class Memory
         {
             public static byte ReadByte(long address) { return ProcessManager.ReadByte(address); }

@@ -299,6 +299,26 @@ namespace Fmrte.Mvvm.ViewModels.Search
 
         public string Description { get; set; }
 
+        /// <summary>
+        /// The property of each item the list shows as its label, and as the line under it.
+        /// </summary>
+        public string LabelSelector { get; private set; }
+
+        public string SubLabelSelector { get; private set; }
+
+        public void SetLabelSelectors(string path) => LabelSelector = path;
+
+        public void SetSubLabelSelectors(string path) => SubLabelSelector = path;
+
+        /// <summary>
+        /// The grid layout key the list keeps its columns under.
+        /// </summary>
+        public string SettingsKey { get; private set; }
+
+        public void SetSettingsKey(string key) => SettingsKey = key;
+
+        public void SetTitle(string key, string fallback) => Title = PromptService.p(key, fallback, true);
+
         public List<SearchItemResultViewModel> Items { get; } = new List<SearchItemResultViewModel>();
 
         public SearchItemResultViewModel SelectedItem
@@ -366,5 +386,10 @@ namespace Fmrte.Mvvm.ViewModels.Search
         /// Where the picked object lies in the game's memory.
         /// </summary>
         public Address Address => new Address((Item as BaseObject)?.MemoryAddress ?? 0);
+
+        /// <summary>
+        /// The picked object itself, as a list of results holds it.
+        /// </summary>
+        public object ToSearchResult() => Item;
     }
 }
