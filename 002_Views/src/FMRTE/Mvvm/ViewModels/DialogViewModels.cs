@@ -317,7 +317,7 @@ namespace Fmrte.Mvvm.ViewModels.Search
 
         public void SetSettingsKey(string key) => SettingsKey = key;
 
-        public void SetTitle(string key, string fallback) => Title = PromptService.p(key, fallback, true);
+        public void SetTitle(string key, string fallback) => Title = TextLocalizationManager.GetValue(key, fallback, true).ToString();
 
         public List<SearchItemResultViewModel> Items { get; } = new List<SearchItemResultViewModel>();
 

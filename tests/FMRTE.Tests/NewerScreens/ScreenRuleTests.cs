@@ -1,0 +1,62 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.InteropServices;
+using FMRTE.Tests.Memory;
+using FMRTE_Framework.GameObjects;
+using FMRTE_Framework.Offsets;
+using Norvatec.Framework.Settings;
+using Views;
+using Xunit;
+
+namespace FMRTE.Tests.NewerScreens
+{
+    public class ScreenRuleTests
+    {
+        /// <summary>
+        /// A grid's layout is kept under its own key: its columns and its sort order are set apart, and
+        /// a grid without a saved layout has none.
+        /// </summary>
+        [Fact]
+        public void GridLayoutsKeepColumnsAndSortOrderPerGridKey()
+        {
+            var layouts = new GridLayouts();
+            layouts.SetColumnsSettings("Players", new[] { new ColumnSetting("Name", false, ColumnConverter.None) });
+            layouts.SetSortColumns("Players", new[] { new SortColumn { Column = "Name", IsAscending = true } });
+            layouts.SetSortColumns("Staff", new[] { new SortColumn { Column = "Age" } });
+
+            Assert.Equal("Name", layouts.GetColumnsSettings("Players").Columns.Single().PropertyPath);
+            Assert.Equal("Name", layouts.GetColumnsSettings("Players").SortColumns.Single().Column);
+            Assert.Null(layouts.GetColumnsSettings("Staff").Columns);
+            Assert.Null(layouts.GetColumnsSettings("Clubs"));
+            Assert.Null(layouts.GetColumnsSettings(null));
+        }
+
+        /// <summary>
+        /// The player attributes page's clone: each chosen attribute path of the page's player is
+        /// written to every listed player; a path that leads nowhere is skipped.
+        /// </summary>
+        [Fact]
+        public void CloneWritesTheChosenAttributesOfOnePlayerToTheListedPlayers()
+        {
+            int records = TestMemory.Map(0, 0x1000);
+            TestMemory.AttachToSelf();
+            Player source = PlayerWithSkills(records, 0x000, 0x800);
+            Player target = PlayerWithSkills(records, 0x400, 0x900);
+            Marshal.WriteByte((IntPtr)(records + 0x800), SkillOffsets.Determination, 18);
+            Marshal.WriteByte((IntPtr)(records + 0x900), SkillOffsets.Determination, 5);
+            Marshal.WriteByte((IntPtr)(records + 0x900), SkillOffsets.Pace, 7);
+
+            new SelectionState(source, new[] { target }, new List<string> { "MentalAttributes.Determination", "NoSuchAttribute" }).Apply();
+
+            Assert.Equal(18, target.MentalAttributes.Determination);
+            Assert.Equal(7, target.PhysicalAttributes.Pace);
+        }
+
+        private static Player PlayerWithSkills(int records, int record, int skills)
+        {
+            Marshal.WriteInt32((IntPtr)(records + record + PlayerOffsets.SkillsAddress), records + skills);
+            return new Player((uint)(records + record));
+        }
+    }
+}
