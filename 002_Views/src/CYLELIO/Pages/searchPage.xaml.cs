@@ -17,6 +17,7 @@ using FMRTE_GUI.windows;
 using FMRTE_GUI.UserControls;
 using FMRTE_Framework.FileIO;
 using FMRTE_GUI.Core.Exporters;
+using FMRTE_GUI.Core.WPFListView;
 using FMRTE_GUI.Pages.NotificationManager;
 
 namespace FMRTE_GUI.Pages

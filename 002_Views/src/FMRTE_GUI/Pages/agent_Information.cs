@@ -1,3 +1,4 @@
+using FMRTE_Framework.Settings;
 using FMRTE_Framework.GameObjects;
 using System;
 using System.Collections.Generic;
@@ -162,8 +163,8 @@ namespace FMRTE_GUI.Pages
             {
                 // The new order is saved at once, so it survives a restart even if the page is
                 // never saved.
-                FMRTE_Framework.Converters.Common.sortColumns(mainFrm.Config.SearchPlayersColumns, e.OldStartingIndex, e.NewStartingIndex);
-                mainFrm.Config.Save();
+                FMRTE_Framework.Converters.Common.sortColumns(FMRTESettings.Config.SearchPlayersColumns, e.OldStartingIndex, e.NewStartingIndex);
+                FMRTESettings.Config.Save();
             }
         }
 
@@ -200,27 +201,27 @@ namespace FMRTE_GUI.Pages
             gridPlayers.Columns.Clear();
 
             //Init the Xml if its empty
-            if (mainFrm.Config.SearchPlayersColumns == null || mainFrm.Config.SearchPlayersColumns.Count == 0)
+            if (FMRTESettings.Config.SearchPlayersColumns == null || FMRTESettings.Config.SearchPlayersColumns.Count == 0)
             {
-                mainFrm.Config.SearchPlayersColumns = new List<string>();
-                mainFrm.Config.SearchPlayersColumns.Add("DisplayedName");
-                mainFrm.Config.SearchPlayersColumns.Add("Club");
-                mainFrm.Config.SearchPlayersColumns.Add("SecondNationality");
-                mainFrm.Config.SearchPlayersColumns.Add("Nationality");
-                mainFrm.Config.SearchPlayersColumns.Add("Product");
-                mainFrm.Config.SearchPlayersColumns.Add("SecondNationality");
-                mainFrm.Config.SearchPlayersColumns.Add("Position");
-                mainFrm.Config.SearchPlayersColumns.Add("PA");
-                mainFrm.Config.SearchPlayersColumns.Add("Wage");
-                mainFrm.Config.SearchPlayersColumns.Add("Age");
-                mainFrm.Config.SearchPlayersColumns.Add("Crossing");
-                mainFrm.Config.SearchPlayersColumns.Add("Finishing");
-                mainFrm.Config.Save();
+                FMRTESettings.Config.SearchPlayersColumns = new List<string>();
+                FMRTESettings.Config.SearchPlayersColumns.Add("DisplayedName");
+                FMRTESettings.Config.SearchPlayersColumns.Add("Club");
+                FMRTESettings.Config.SearchPlayersColumns.Add("SecondNationality");
+                FMRTESettings.Config.SearchPlayersColumns.Add("Nationality");
+                FMRTESettings.Config.SearchPlayersColumns.Add("Product");
+                FMRTESettings.Config.SearchPlayersColumns.Add("SecondNationality");
+                FMRTESettings.Config.SearchPlayersColumns.Add("Position");
+                FMRTESettings.Config.SearchPlayersColumns.Add("PA");
+                FMRTESettings.Config.SearchPlayersColumns.Add("Wage");
+                FMRTESettings.Config.SearchPlayersColumns.Add("Age");
+                FMRTESettings.Config.SearchPlayersColumns.Add("Crossing");
+                FMRTESettings.Config.SearchPlayersColumns.Add("Finishing");
+                FMRTESettings.Config.Save();
             }
 
-            if(mainFrm.Config.SearchPlayersColumns != null)
+            if(FMRTESettings.Config.SearchPlayersColumns != null)
             {
-                foreach (String s in mainFrm.Config.SearchPlayersColumns)
+                foreach (String s in FMRTESettings.Config.SearchPlayersColumns)
                 {
                     //Get column that needs to be dynamically added to the Columns collection
                     column = s;
@@ -523,7 +524,7 @@ namespace FMRTE_GUI.Pages
 
             // The per-shortlist submenu is only added when the config lists shortlists. Entries
             // whose name reads as empty are left out.
-            if (mainFrm.Config.Shortlists != null && mainFrm.Config.Shortlists.Count > 0)
+            if (FMRTESettings.Config.Shortlists != null && FMRTESettings.Config.Shortlists.Count > 0)
             {
                 mItem = new MenuItem();
                 mItem.Header = mainFrm.getString("labelShortlistsAddToSpecific");
@@ -532,7 +533,7 @@ namespace FMRTE_GUI.Pages
                 string shortlistFile = string.Empty;
                 string shortlistName = string.Empty;
 
-                foreach (String shortlist in mainFrm.Config.Shortlists)
+                foreach (String shortlist in FMRTESettings.Config.Shortlists)
                 {
                     shortlistFile = shortlist;
                     shortlistName = shortlists.readShortlistName(shortlistFile);

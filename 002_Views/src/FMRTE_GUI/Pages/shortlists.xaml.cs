@@ -1,3 +1,4 @@
+using FMRTE_Framework.DataManagment;
 using FMRTE_Framework.Settings;
 using GarsaNia;
 using FMRTE_Framework;
@@ -679,7 +680,7 @@ namespace FMRTE_GUI.Pages
 
                 string name = shortlists.readShortlistName(FMRTESettings.Config.LastShortlist);
                 // The file is rewritten after each removed player. It is then read back, so the
-                // list takes the order of Global.Data.
+                // list takes the order of ObjectManager.Players.
                 shortlists.saveShortlist(FMRTESettings.Config.LastShortlist, name, playersResult);
             }
 
@@ -805,7 +806,7 @@ namespace FMRTE_GUI.Pages
                 for (int i = 0; i < temp1.Length; i += 4)
                 {
                     int id = 0;
-                    id = Helpers.ToInt(temp1, i);
+                    id = BitConverter.ToInt32(temp1, i);
 
                     ids.Add(id);
 
@@ -819,9 +820,9 @@ namespace FMRTE_GUI.Pages
 
                 this.CurrentText = "Loading players info ...";
 
-                // The result follows the order of Global.Data, not the file order. An ID listed
+                // The result follows the order of the loaded players, not the file order. An ID listed
                 // twice gives one player, and IDs with no matching player are dropped.
-                result = Global.Data.FindAll(delegate(Player p)
+                result = ObjectManager.Players.FindAll(delegate(Player p)
                 {
                     return ids.Contains(p.ID);
                 });
@@ -891,12 +892,12 @@ namespace FMRTE_GUI.Pages
                 for (int i = 0; i < temp1.Length; i += 4)
                 {
                     int id = 0;
-                    id = Helpers.ToInt(temp1, i);
+                    id = BitConverter.ToInt32(temp1, i);
 
                     ids.Add(id);
                 }
 
-                result = Global.Data.FindAll(delegate(Player p)
+                result = ObjectManager.Players.FindAll(delegate(Player p)
                 {
                     return ids.Contains(p.ID);
                 });
@@ -1161,12 +1162,12 @@ namespace FMRTE_GUI.Pages
                 if (direction == ListSortDirection.Ascending)
                 {
                     headerClicked.Column.HeaderTemplate =
-                        Resources[FMRTE_Framework.NamesHelper.ListItemTemplate_ArrowUp_ColumnKey] as DataTemplate;
+                        Resources[Properties.Resources.DataGridSortUpTemplate] as DataTemplate;
                 }
                 else
                 {
                     headerClicked.Column.HeaderTemplate =
-                        Resources[FMRTE_Framework.NamesHelper.ListItemTemplate_ArrowDown_ColumnKey] as DataTemplate;
+                        Resources[Properties.Resources.DataGridSortDownTemplate] as DataTemplate;
                 }
 
                 // Remove arrow from previously sorted header 
@@ -1225,12 +1226,12 @@ namespace FMRTE_GUI.Pages
                 if (direction == ListSortDirection.Ascending)
                 {
                     headerClicked.Column.HeaderTemplate =
-                        Resources[FMRTE_Framework.NamesHelper.ListItemTemplate_ArrowUp_ColumnKey] as DataTemplate;
+                        Resources[Properties.Resources.DataGridSortUpTemplate] as DataTemplate;
                 }
                 else
                 {
                     headerClicked.Column.HeaderTemplate =
-                        Resources[FMRTE_Framework.NamesHelper.ListItemTemplate_ArrowDown_ColumnKey] as DataTemplate;
+                        Resources[Properties.Resources.DataGridSortDownTemplate] as DataTemplate;
                 }
 
                 // Remove arrow from previously sorted header 
@@ -1341,7 +1342,7 @@ namespace FMRTE_GUI.Pages
                         }
                     }
                 }
-                else throw new FMRTE_Exception("This will open too many tabs for your computer to handle. Sorry.", LogType.ERROR);
+                else throw new FMRTE_Exception("This will open too many tabs for your computer to handle. Sorry.", Exception_Type.ERROR);
             }
         }
     }
