@@ -1,3 +1,4 @@
+using FMRTE_Framework.DataManagment;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -238,13 +239,13 @@ namespace FMRTE_GUI
                         switch (evtType)
                         {
                             case SubscrivedEventType.Player:
-                                obj = GameData.Players.Find(p => p.ID == id);
+                                obj = ObjectManager.Players.Find(p => p.ID == id);
                                 break;
                             case SubscrivedEventType.Staff:
-                                obj = GameData.Staff.Find(p => p.ID == id);
+                                obj = ObjectManager.NonPlayingStaff.Find(p => p.ID == id);
                                 break;
                             case SubscrivedEventType.Club:
-                                obj = GameData.Clubs.Find(p => p.ID == id);
+                                obj = ObjectManager.Clubs.Find(p => p.ID == id);
                                 break;
                         }
 
@@ -686,11 +687,11 @@ namespace FMRTE_GUI
                     
                 // The search returns a memory address. It is matched against players, then staff,
                 // then clubs, and the first match wins. The empty blocks only stop the chain.
-                if ((objToAdd = GameData.Players.Find(p => p.MemoryAddress == (int)srch.returnObj)) != null)
+                if ((objToAdd = ObjectManager.Players.Find(p => p.MemoryAddress == (int)srch.returnObj)) != null)
                 { }
-                else if ((objToAdd = GameData.Staff.Find(p => p.MemoryAddress == (int)srch.returnObj)) != null)
+                else if ((objToAdd = ObjectManager.NonPlayingStaff.Find(p => p.MemoryAddress == (int)srch.returnObj)) != null)
                 { }
-                else if ((objToAdd = GameData.Clubs.Find(p => p.MemoryAddress == (int)srch.returnObj)) != null)
+                else if ((objToAdd = ObjectManager.Clubs.Find(p => p.MemoryAddress == (int)srch.returnObj)) != null)
                 { }
 
                 if (objToAdd != null)

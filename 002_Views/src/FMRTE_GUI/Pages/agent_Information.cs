@@ -1,3 +1,4 @@
+using FMRTE_Framework.DataManagment;
 using FMRTE_Framework.Settings;
 using FMRTE_Framework.GameObjects;
 using System;
@@ -792,12 +793,12 @@ namespace FMRTE_GUI.Pages
             cmbNations.ItemsSource = null;
             cmbNations.Items.Clear();
 
-            cmbNations.ItemsSource = GameData.Nations.OrderBy(c => c.Name).ToList();
+            cmbNations.ItemsSource = ObjectManager.Countries.OrderBy(c => c.Name).ToList();
 
             cmbBased.ItemsSource = null;
             cmbBased.Items.Clear();
 
-            cmbBased.ItemsSource = GameData.Nations.OrderBy(c => c.Name).ToList();
+            cmbBased.ItemsSource = ObjectManager.Countries.OrderBy(c => c.Name).ToList();
 
             //Nations combobox & Based combobox
             cmbNations.DisplayMemberPath = "Name";

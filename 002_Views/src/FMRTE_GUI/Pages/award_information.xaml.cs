@@ -140,7 +140,7 @@ namespace FMRTE_GUI.Pages
 				wnd.lblTitle.Content = mainFrm.getString("changeCompetition");
 				wnd.lblInfo.Content = mainFrm.getString("typeLeagueNameForNationalTeam");
 
-				wnd.searchType = windows.wnd_searchNames.SearchType.LeagueForNationalTeam;
+				wnd.searchType = windows.wnd_searchNames.SearchType.Competition;
 
 				if (wnd.ShowDialog() == true)
 				{

@@ -159,7 +159,7 @@ namespace FMRTE_GUI.Pages
                 wnd_searchNames frm = new wnd_searchNames();
                 frm.lblTitle.Content = mainFrm.getString("HDR_Regions");
                 frm.lblInfo.Content = mainFrm.getString("LBL_ChooseRegion");
-                frm.searchType = wnd_searchNames.SearchType.Regions;
+                frm.searchType = wnd_searchNames.SearchType.LocalRegion;
                 if (frm.ShowDialog() == true && frm.returnObj is int)
                 {
                     //change name, tag...

@@ -1,3 +1,4 @@
+using FMRTE_Framework.DataManagment;
 using FMRTE_Framework;
 using FMRTE_Framework.Converters;
 using FMRTE_Framework.GameObjects;
@@ -22,7 +23,7 @@ namespace FMRTE_GUI.Pages
       {
         // The pointer is matched against the nations first. Any pointer that is not a nation's
         // memory address is read as a club.
-        Nation nation = GameData.Nations.Find((Predicate<Nation>) (p => p.MemoryAddress == ptr));
+        Nation nation = ObjectManager.Countries.Find((Predicate<Nation>) (p => p.MemoryAddress == ptr));
         Club club;
         if (nation == null)
         {
@@ -117,7 +118,7 @@ namespace FMRTE_GUI.Pages
           MessageBox.Show("An error has ocurred while processing your request. Please check the error log for further details.", "FMRTE - Error", MessageBoxButton.OK, MessageBoxImage.Hand);
           return (object) null;
         }), (object) null);
-        this.mainFrm.createErrorLog(ex);
+        mainFrm.createErrorLog(ex);
       }
     }
 
@@ -144,7 +145,7 @@ namespace FMRTE_GUI.Pages
           if (flag)
             this.currentObj.SecondPreferredFormation = (byte) this.cmbSecondPreferredFormation.SelectedValue;
           Common.SaveFields(0, (object) this);
-          return this.mainFrm.getString("The data was saved successfully.");
+          return mainFrm.getString("The data was saved successfully.");
         }
       }
       catch (Exception ex)
@@ -154,7 +155,7 @@ namespace FMRTE_GUI.Pages
           MessageBox.Show("An error has ocurred while processing your request. Please check the error log for further details.", "FMRTE - Error", MessageBoxButton.OK, MessageBoxImage.Hand);
           return (object) null;
         }), (object) null);
-        this.mainFrm.createErrorLog(ex);
+        mainFrm.createErrorLog(ex);
       }
       // An empty string signals failure or nothing loaded. Success returns the translated message
       // instead.
@@ -172,7 +173,7 @@ namespace FMRTE_GUI.Pages
       // "formation_0" to "formation_35".
       for (byte key = 0; key <= (byte) 35; ++key)
       {
-        string str = this.mainFrm.getString(string.Format("{0}{1}", (object) "formation_", (object) key));
+        string str = mainFrm.getString(string.Format("{0}{1}", (object) "formation_", (object) key));
         this.cmbPreferredFormation.Items.Add((object) new KeyValuePair<byte, string>(key, str));
         this.cmbAttFormation.Items.Add((object) new KeyValuePair<byte, string>(key, str));
         this.cmbDefFormation.Items.Add((object) new KeyValuePair<byte, string>(key, str));

@@ -65,8 +65,8 @@ namespace FMRTE_GUI.Pages {
                 }
             }
             catch (Exception ex) {
-                this.mainFrm.displayErrorMessage(ex, ex.Message, "badAffiliation");
-                this.mainFrm.createErrorLog(ex);
+                mainFrm.displayErrorMessage(ex, ex.Message, "badAffiliation");
+                mainFrm.createErrorLog(ex);
             }
         }
         
@@ -142,8 +142,8 @@ namespace FMRTE_GUI.Pages {
             item.pic.Visibility = Visibility.Collapsed;
             item.lblText2.IsEnabled = false;
             item.lblClub.IsEnabled = false;
-            item.lblText2.Content = this.mainFrm.getString("txtAffType");
-            item.lblClub.Content = this.mainFrm.getString("txtTo");
+            item.lblText2.Content = mainFrm.getString("txtAffType");
+            item.lblClub.Content = mainFrm.getString("txtTo");
             this.listAffClubs.Items.Add(item);
         }
         
@@ -152,7 +152,7 @@ namespace FMRTE_GUI.Pages {
             foreach (AffiliationType t in Enum.GetValues(typeof(AffiliationType))) {
                 // The label key is "txt" + name + "Affiliation", for example
                 // txtSubTeamAffiliation. The enum name is the fallback text.
-                this.cmbMainBenefit.Items.Add(new KeyValuePair<AffiliationType, string>(t, this.mainFrm.getString(("txt" + (t + "Affiliation")), t.ToString())));
+                this.cmbMainBenefit.Items.Add(new KeyValuePair<AffiliationType, string>(t, mainFrm.getString(("txt" + (t + "Affiliation")), t.ToString())));
             }
             // With Key as the selected value, showAff can select an entry by assigning an
             // AffiliationType to SelectedValue.
@@ -161,43 +161,43 @@ namespace FMRTE_GUI.Pages {
             this.cksAffsBenefits.Items.Clear();
             CheckBox item = new CheckBox();
             item.Tag = 0;
-            item.Content = this.mainFrm.getString("txtYouth");
+            item.Content = mainFrm.getString("txtYouth");
             this.cksAffsBenefits.Items.Add(item);
             item = new CheckBox();
             item.Tag = 1;
-            item.Content = this.mainFrm.getString("txtLoan");
+            item.Content = mainFrm.getString("txtLoan");
             this.cksAffsBenefits.Items.Add(item);
             item = new CheckBox();
             item.Tag = 2;
-            item.Content = this.mainFrm.getString("txtTrial");
+            item.Content = mainFrm.getString("txtTrial");
             this.cksAffsBenefits.Items.Add(item);
             item = new CheckBox();
             item.Tag = 3;
-            item.Content = this.mainFrm.getString("txtNonSenior");
+            item.Content = mainFrm.getString("txtNonSenior");
             this.cksAffsBenefits.Items.Add(item);
             item = new CheckBox();
             item.Tag = 4;
-            item.Content = this.mainFrm.getString("txtYouthBalanced", "Only Youth Balanced");
+            item.Content = mainFrm.getString("txtYouthBalanced", "Only Youth Balanced");
             this.cksAffsBenefits.Items.Add(item);
             item = new CheckBox();
             item.Tag = 4;
-            item.Content = this.mainFrm.getString("txtFairBalanced", "Only Fair Balanced");
+            item.Content = mainFrm.getString("txtFairBalanced", "Only Fair Balanced");
             this.cksAffsBenefits.Items.Add(item);
             item = new CheckBox();
             item.Tag = 5;
-            item.Content = this.mainFrm.getString("txtHomeNations", "Home Nations");
+            item.Content = mainFrm.getString("txtHomeNations", "Home Nations");
             this.cksAffsBenefits.Items.Add(item);
             item = new CheckBox();
             item.Tag = 8;
-            item.Content = this.mainFrm.getString("txtUnregistered");
+            item.Content = mainFrm.getString("txtUnregistered");
             this.cksAffsBenefits.Items.Add(item);
             item = new CheckBox();
             item.Tag = 9;
-            item.Content = this.mainFrm.getString("txtYouthLimit");
+            item.Content = mainFrm.getString("txtYouthLimit");
             this.cksAffsBenefits.Items.Add(item);
             item = new CheckBox();
             item.Tag = 11;
-            item.Content = this.mainFrm.getString("txtNoLongerAffli");
+            item.Content = mainFrm.getString("txtNoLongerAffli");
             this.cksAffsBenefits.Items.Add(item);
             // TryFindResource returns null when the theme lacks the brush, and the checkboxes then
             // keep their default foreground.
@@ -252,14 +252,14 @@ namespace FMRTE_GUI.Pages {
                 logo.BeginInit();
                 // The flag image is resolved from the theme folder by nation ID, for example
                 // flags_12.png for ID 12.
-                logo.UriSource = new Uri((this.mainFrm.CurrentThemePath + ("\\Flags\\Normal\\flags_" + (c.Nation.ID + ".png"))), UriKind.Absolute);
+                logo.UriSource = new Uri((mainFrm.CurrentThemePath + ("\\Flags\\Normal\\flags_" + (c.Nation.ID + ".png"))), UriKind.Absolute);
                 logo.EndInit();
                 item.pic.Source = logo;
                 if ((type == 'p')) {
-                    item.lblClub.Content = this.mainFrm.getString("txtParentClub");
+                    item.lblClub.Content = mainFrm.getString("txtParentClub");
                 }
                 else {
-                    item.lblClub.Content = this.mainFrm.getString("txtFeederClub");
+                    item.lblClub.Content = mainFrm.getString("txtFeederClub");
                 }
                 item.lblClub.IsEnabled = false;
                 item.lblText2.IsEnabled = false;
@@ -274,7 +274,7 @@ namespace FMRTE_GUI.Pages {
             }
             catch (Exception ex) {
                 MessageBox.Show(("Error" + ex.Message));
-                this.mainFrm.createErrorLog(ex);
+                mainFrm.createErrorLog(ex);
             }
         }
 
@@ -284,8 +284,8 @@ namespace FMRTE_GUI.Pages {
                 // row to apply to.
                 if ((this.listAffClubs.SelectedIndex >= 0)) {
                     FMRTE_GUI.windows.wnd_searchNames wnd = new FMRTE_GUI.windows.wnd_searchNames();
-                    wnd.lblTitle.Content = this.mainFrm.getString("txtClubSearch");
-                    wnd.lblInfo.Content = this.mainFrm.getString("txtClickToSelect");
+                    wnd.lblTitle.Content = mainFrm.getString("txtClubSearch");
+                    wnd.lblInfo.Content = mainFrm.getString("txtClickToSelect");
                     wnd.searchType = FMRTE_GUI.windows.wnd_searchNames.SearchType.Clubs;
                     if ((wnd.ShowDialog() == true)) {
                         if ((wnd.returnObj is int)) {
@@ -298,7 +298,7 @@ namespace FMRTE_GUI.Pages {
             }
             catch (Exception ex) {
                 MessageBox.Show(ex.Message);
-                this.mainFrm.createErrorLog(ex);
+                mainFrm.createErrorLog(ex);
             }
         }
 
@@ -306,8 +306,8 @@ namespace FMRTE_GUI.Pages {
             try {
                 if ((this.listAffClubs.SelectedIndex >= 0)) {
                     FMRTE_GUI.windows.wnd_searchNames wnd = new FMRTE_GUI.windows.wnd_searchNames();
-                    wnd.lblTitle.Content = this.mainFrm.getString("txtParentClubSearch");
-                    wnd.lblInfo.Content = this.mainFrm.getString("txtClickToSelect");
+                    wnd.lblTitle.Content = mainFrm.getString("txtParentClubSearch");
+                    wnd.lblInfo.Content = mainFrm.getString("txtClickToSelect");
                     // The parent search uses AffClubs, while the feeder search uses Clubs.
                     wnd.searchType = FMRTE_GUI.windows.wnd_searchNames.SearchType.AffClubs;
                     if ((wnd.ShowDialog() == true)) {

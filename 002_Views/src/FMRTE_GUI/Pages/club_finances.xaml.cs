@@ -49,7 +49,7 @@ namespace FMRTE_GUI.Pages
                 this.currentC = new Club(ptr);
                 // Without valid finances nothing is bound or filled, and the controls keep
                 // whatever they held before.
-                if ((currentC.Finances != null) && (currentC.Finances.IsValid)) 
+                if ((currentC.Finances != null) && (currentC.Finances.IsValid())) 
                 {
                     // Load the finances
                     Binding myBinding = null;
@@ -189,7 +189,7 @@ namespace FMRTE_GUI.Pages
             {
                 MessageBox.Show("An error has occured, next time something like this happens, please capture the technical details to show the developers !",
                     "Title", MessageBoxButton.OK, MessageBoxImage.Error);
-                this.mainFrm.createErrorLog(ex);
+                mainFrm.createErrorLog(ex);
             }
         }
 
@@ -253,7 +253,7 @@ namespace FMRTE_GUI.Pages
                         this.currentC.Finances.EmbargoEndDate = d;
                     }
                 }
-                return this.mainFrm.getString("frmBasePageSaveSuccess");
+                return mainFrm.getString("frmBasePageSaveSuccess");
             }
             catch (Exception ex)
             {                

@@ -124,9 +124,9 @@ namespace FMRTE_GUI.Pages {
                 reloadManagerStatus();
 
                 // Corporate facilities are bound only when finances exist, report valid, and
-                // VersionIndex is not -1. Any other case shows the same fallback text as a missing
+                // a game version is loaded. Any other case shows the same fallback text as a missing
                 // team reputation.
-                if (currentC.Finances != null && currentC.Finances.IsValid && GameData.VersionIndex > -1)
+                if (currentC.Finances != null && currentC.Finances.IsValid() && Global.version != null)
                 {
                     txtCorporateFacilities.DataContext = currentC.Finances;
                     txtCorporateFacilities.SetBinding(TextBox.TextProperty, new Binding(EncryptedStrings.Get(-748088153)) { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
@@ -319,7 +319,7 @@ namespace FMRTE_GUI.Pages {
                     wnd_searchNames search = new wnd_searchNames();
                     search.lblTitle.Content = mainFrm.getString(EncryptedStrings.Get(-748087946));
                     search.lblInfo.Content = mainFrm.getString(EncryptedStrings.Get(-748087923));
-                    search.searchType = wnd_searchNames.SearchType.Stadium;
+                    search.searchType = wnd_searchNames.SearchType.Stadiums;
                     // Only an int result is taken, and it is used as the stadium pointer.
                     // Cancelling the dialog or returning any other type leaves the stadium
                     // unchanged.

@@ -350,7 +350,7 @@ namespace FMRTE_GUI.Pages
                 var wind = new FMRTE_GUI.windows.wnd_searchNames();
                 wind.lblTitle.Content = mainFrm.getString("Select a new buyer");
                 wind.lblInfo.Content = mainFrm.getString("(Player will be temporarily transferred to this club)");
-                wind.searchType = FMRTE_GUI.windows.wnd_searchNames.SearchType.Club;
+                wind.searchType = FMRTE_GUI.windows.wnd_searchNames.SearchType.Clubs;
                 if (wind.ShowDialog() == true && wind.returnObj is int)
                 {
                     int ptr = (int)wind.returnObj;

@@ -690,7 +690,7 @@ namespace FMRTE_GUI.Pages
                 wnd_searchNames snames = new wnd_searchNames();
                 snames.lblTitle.Content = mainFrm.getString("RES_1598");
                 snames.lblInfo.Content = mainFrm.getString("RES_1599");
-                snames.searchType = wnd_searchNames.SearchType.SearchClub;
+                snames.searchType = wnd_searchNames.SearchType.Clubs;
                 bool? result = snames.ShowDialog();
                 if (result == true)
                 {
@@ -721,7 +721,7 @@ namespace FMRTE_GUI.Pages
                 wnd_searchNames snames = new wnd_searchNames();
                 snames.lblTitle.Content = mainFrm.getString("RES_1600");
                 snames.lblInfo.Content = mainFrm.getString("RES_1601");
-                snames.searchType = wnd_searchNames.SearchType.SearchPlayer;
+                snames.searchType = wnd_searchNames.SearchType.Players;
                 bool? result = snames.ShowDialog();
                 if (result == true)
                 {

@@ -1,3 +1,4 @@
+using FMRTE_Framework.DataManagment;
 using FMRTE_Framework;
 using FMRTE_Framework.Converters;
 using FMRTE_Framework.GameObjects;
@@ -92,7 +93,7 @@ namespace FMRTE_GUI.Pages
    // Items cannot be cleared while ItemsSource is set, so it is detached first.
    cmbCountries.ItemsSource = null;
    cmbCountries.Items.Clear();
-   cmbCountries.ItemsSource = GameData.Nations.OrderBy(nation => nation.Name).ToList();
+   cmbCountries.ItemsSource = ObjectManager.Countries.OrderBy(nation => nation.Name).ToList();
    cmbCountries.DisplayMemberPath = StringTable.Get(-748035234);
    cmbCountries.SelectedValuePath = StringTable.Get(-748059955);
   }

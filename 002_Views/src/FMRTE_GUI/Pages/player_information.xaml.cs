@@ -863,7 +863,7 @@ namespace FMRTE_GUI.Pages
 
                 wndSearch.lblTitle.Content = mainFrm.getString("Funcs.BirthPlaceP");
                 wndSearch.lblInfo.Content = mainFrm.getString("Funcs.SearchString:");
-                wndSearch.searchType = wnd_searchNames.SearchType.City;
+                wndSearch.searchType = wnd_searchNames.SearchType.Cities;
 
                 if (wndSearch.ShowDialog() == true)
                 {

@@ -1,3 +1,4 @@
+using FMRTE_Framework.DataManagment;
 using FMRTE_Framework.Settings;
 using System;
 using System.Collections.Generic;
@@ -89,7 +90,7 @@ namespace FMRTE_GUI.Pages
             // Scanning stops once ai passes 100, so at most 101 retirements are examined. Entries
             // without a player still count toward the limit, so fewer than 101 rows can show even
             // when more retirements exist.
-            foreach (Retire r in GameData.Retirements)
+            foreach (Retire r in ObjectManager.Retirements)
             {
                 ai++;
                 if (r.Player != null)

@@ -1,4 +1,5 @@
 namespace FMRTE_GUI.Pages {
+    using FMRTE_Framework.DataManagment;
     using System;
     using System.CodeDom.Compiler;
     using System.Diagnostics;
@@ -134,7 +135,7 @@ namespace FMRTE_GUI.Pages {
         public override void load(int ptr) {
             try {
                 Player currPlayer;
-                if (GameData.StaffList.Find(p => p.MemoryAddress == ptr) != null) {
+                if (ObjectManager.NonPlayingStaff.Find(p => p.MemoryAddress == ptr) != null) {
                     currPlayer = new PlayerStaff(ptr);
                 }
                 else {

@@ -151,7 +151,7 @@ namespace FMRTE_GUI.Pages {
                     wnd_searchNames search = new wnd_searchNames();
                     search.lblTitle.Content = mainFrm.getString("SEARCH_CITY_TITLE_KEY");
                     search.lblInfo.Content = mainFrm.getString("SEARCH_CITY_INFO_KEY");
-                    search.searchType = wnd_searchNames.SearchType.City;
+                    search.searchType = wnd_searchNames.SearchType.Cities;
                     // Only an int result is taken as a city pointer; a cancelled dialog leaves any
                     // earlier pick in place.
                     if (search.ShowDialog() == true && search.returnObj is int) {

@@ -65,7 +65,7 @@ namespace FMRTE_GUI.Pages
 
             }
 
-            return this.mainFrm.getString("GridPageMemo");
+            return mainFrm.getString("GridPageMemo");
         }
 
         private void listAffClubs_SelectionChanged(object sender, SelectionChangedEventArgs e)

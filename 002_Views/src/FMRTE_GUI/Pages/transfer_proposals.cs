@@ -113,7 +113,7 @@ namespace FMRTE_GUI.Pages
                 }
             }
 
-            return this.mainFrm.getString("GridPageMemo");
+            return mainFrm.getString("GridPageMemo");
         }
 
         private void listAffClubs_SelectionChanged(object sender, SelectionChangedEventArgs e)
@@ -163,7 +163,7 @@ namespace FMRTE_GUI.Pages
                 if (currentContract != null && currentContract.ContractType == 1)
                 {
                     grpContract.Visibility = System.Windows.Visibility.Visible;
-                    grpContract.Header = this.mainFrm.getString("PlayerConArea") + " - " + currentContract.Club.Name + "'s contract offer";
+                    grpContract.Header = mainFrm.getString("PlayerConArea") + " - " + currentContract.Club.Name + "'s contract offer";
                     grpContract.IsEnabled = true;
                     // Written as dd MM yyyy in pt-PT so save() can parse it back with the same
                     // culture.

@@ -1,3 +1,4 @@
+using FMRTE_Framework.DataManagment;
 using FMRTE_Framework.GameObjects;
 using System.Linq;
 using System.Windows.Controls;
@@ -34,7 +35,7 @@ namespace FMRTE_GUI.UserControls
             comboContinents.ItemsSource = null;
             comboContinents.Items.Clear();
 
-            comboContinents.ItemsSource = GameData.Continents.OrderBy(c => c.Name).ToList();
+            comboContinents.ItemsSource = ObjectManager.Continents.OrderBy(c => c.Name).ToList();
             comboContinents.DisplayMemberPath = "Name";
             // Values are continent IDs, so load selects by Continent.ID rather than by object.
             comboContinents.SelectedValuePath = "ID";

@@ -1,3 +1,4 @@
+using FMRTE_Framework.DataManagment;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -69,7 +70,7 @@ namespace FMRTE_GUI.UserControls
             // Relations store a person address, so players are matched on PersonMemoryAddress
             // rather than MemoryAddress. The checks run in order and the first match wins, so a
             // player is found before a staff member with the same address.
-            Player p = (from pl in GameData.Players
+            Player p = (from pl in ObjectManager.Players
                         where pl.PersonMemoryAddress == add
                         select pl).FirstOrDefault();
 
@@ -79,7 +80,7 @@ namespace FMRTE_GUI.UserControls
                 detectedType = RelationObjectType.Person;
                 this.lblObject.Content = mainFrm.getString("Person");
             }
-            else if ((from t in GameData.Teams where t.MemoryAddress == add select t).FirstOrDefault() != null)
+            else if ((from t in ObjectManager.Teams where t.MemoryAddress == add select t).FirstOrDefault() != null)
             {
                 Team tm = new Team(add);
                 // Prefers the short name and falls back to the full name when it is empty.
@@ -90,7 +91,7 @@ namespace FMRTE_GUI.UserControls
                 detectedType = RelationObjectType.Team;
                 this.lblObject.Content = mainFrm.getString("Team");
             }
-            else if ((from c in GameData.Clubs where c.MemoryAddress == add select c).FirstOrDefault() != null)
+            else if ((from c in ObjectManager.Clubs where c.MemoryAddress == add select c).FirstOrDefault() != null)
             {
                 Club cl = new Club(add);
                 if (cl.ShortName.Length > 0)
@@ -100,21 +101,21 @@ namespace FMRTE_GUI.UserControls
                 detectedType = RelationObjectType.Club;
                 this.lblObject.Content = mainFrm.getString("Team");
             }
-            else if ((from r in GameData.Nations where r.MemoryAddress == add select r).FirstOrDefault() != null)
+            else if ((from r in ObjectManager.Countries where r.MemoryAddress == add select r).FirstOrDefault() != null)
             {
                 Nation n = new Nation(add);
                 txtObjectName.Text = n.Name;
                 detectedType = RelationObjectType.Country;
                 this.lblObject.Content = mainFrm.getString("Nation");
             }
-            else if ((from s in GameData.StaffMembers where s.PersonMemoryAddress == add select s).FirstOrDefault() != null)
+            else if ((from s in ObjectManager.NonPlayingStaff where s.PersonMemoryAddress == add select s).FirstOrDefault() != null)
             {
-                Staff s = (from sta in GameData.StaffMembers where sta.PersonMemoryAddress == add select sta).FirstOrDefault();
+                Staff s = (from sta in ObjectManager.NonPlayingStaff where sta.PersonMemoryAddress == add select sta).FirstOrDefault();
                 txtObjectName.Text = s.DisplayedName;
                 detectedType = RelationObjectType.Person;
                 this.lblObject.Content = mainFrm.getString("Staff");
             }
-            else if ((from ct in GameData.Cities where ct.MemoryAddress == add select ct).FirstOrDefault() != null)
+            else if ((from ct in ObjectManager.Cities where ct.MemoryAddress == add select ct).FirstOrDefault() != null)
             {
                 City ct = new City(add);
                 txtObjectName.Text = ct.Name;
@@ -412,16 +413,16 @@ namespace FMRTE_GUI.UserControls
                         // The dialog returns the player's or staff member's MemoryAddress, but the
                         // relation stores PersonMemoryAddress, so the match is translated here.
                         // Players are tried before staff.
-                        Player t = (from p in GameData.Players where p.MemoryAddress == (int)srch.returnObj select p).FirstOrDefault();
+                        Player t = (from p in ObjectManager.Players where p.MemoryAddress == (int)srch.returnObj select p).FirstOrDefault();
                         if (t != null)
                         {
                             this.txtObjectName.Text = t.DisplayedName;
                             this.ObjectAddress = t.PersonMemoryAddress;
                             this.lblObject.Content = mainFrm.getString("Person");
                         }
-                        else if ((from p in GameData.StaffMembers where p.MemoryAddress == (int)srch.returnObj select p).FirstOrDefault() != null)
+                        else if ((from p in ObjectManager.NonPlayingStaff where p.MemoryAddress == (int)srch.returnObj select p).FirstOrDefault() != null)
                         {
-                            Staff pp = (from s in GameData.StaffMembers where s.MemoryAddress == (int)srch.returnObj select s).FirstOrDefault();
+                            Staff pp = (from s in ObjectManager.NonPlayingStaff where s.MemoryAddress == (int)srch.returnObj select s).FirstOrDefault();
                             if (pp != null)
                             {
                                 this.txtObjectName.Text = pp.DisplayedName;

@@ -54,12 +54,12 @@ namespace FMRTE_GUI.windows {
      F_2 = this.cList == null || this.cList.Count <= 0;
      if (F_2)
      {
-      MessageBox.Show(this.mainFrm.getString(gj.cig(-748125665)), this.mainFrm.getString(gj.cig(-748125711)), MessageBoxButton.OK, MessageBoxImage.Asterisk);
+      MessageBox.Show(mainFrm.getString(gj.cig(-748125665)), mainFrm.getString(gj.cig(-748125711)), MessageBoxButton.OK, MessageBoxImage.Asterisk);
      }
      else
      {
       // Any answer but Yes ends the method with nothing changed and the window still shown.
-      F_2 = MessageBox.Show(this.mainFrm.getString(gj.cig(-748125879)), this.mainFrm.getString(gj.cig(-748125795)), MessageBoxButton.YesNo, MessageBoxImage.Asterisk) != MessageBoxResult.Yes;
+      F_2 = MessageBox.Show(mainFrm.getString(gj.cig(-748125879)), mainFrm.getString(gj.cig(-748125795)), MessageBoxButton.YesNo, MessageBoxImage.Asterisk) != MessageBoxResult.Yes;
       if (!F_2)
       {
        NationSelection nationSelection = new NationSelection();
@@ -237,7 +237,7 @@ namespace FMRTE_GUI.windows {
         }
        }
        // The success notice and Hide are reached only after every step has run for every club.
-       MessageBox.Show(this.mainFrm.getString(gj.cig(-748125788)), this.mainFrm.getString(gj.cig(-748125711)), MessageBoxButton.OK, MessageBoxImage.Asterisk);
+       MessageBox.Show(mainFrm.getString(gj.cig(-748125788)), mainFrm.getString(gj.cig(-748125711)), MessageBoxButton.OK, MessageBoxImage.Asterisk);
        base.Hide();
       }
      }
@@ -252,7 +252,7 @@ namespace FMRTE_GUI.windows {
       MessageBox.Show(gj.cig(-748055408), gj.cig(-748055317), MessageBoxButton.OK, MessageBoxImage.Hand);
       return (null);
      }), (null));
-     this.mainFrm.createErrorLog(e);
+     mainFrm.createErrorLog(e);
     }
    }
    finally

@@ -431,7 +431,7 @@ namespace FMRTE_GUI.windows
                 wnd_searchNames wnd = new wnd_searchNames();
                 wnd.lblTitle.Content = mainFrm.getString("STR_SELECT_TEAM");
                 wnd.lblInfo.Content = mainFrm.getString("STR_SELECT_TEAM_STAFF_LBL");
-                wnd.searchType = wnd_searchNames.SearchType.Club;
+                wnd.searchType = wnd_searchNames.SearchType.Clubs;
 
                 if (wnd.ShowDialog() == true && wnd.returnObj is Int32)
                 {
@@ -478,7 +478,7 @@ namespace FMRTE_GUI.windows
                 wnd_searchNames wnd = new wnd_searchNames();
                 wnd.lblTitle.Content = mainFrm.getString("STR_SELECT_TEAM");
                 wnd.lblInfo.Content = mainFrm.getString("STR_SELECT_TEAM_STAFF_LBL");
-                wnd.searchType = wnd_searchNames.SearchType.Club;
+                wnd.searchType = wnd_searchNames.SearchType.Clubs;
 
                 if (wnd.ShowDialog() == true && wnd.returnObj is Int32)
                 {
