@@ -124,13 +124,16 @@ namespace FMRTE_GUI
             State = SessionState.Loading;
             try
             {
-                // A game that exited since the last load is searched for again.
+                // With no game attached, or one that exited since the last load, the game is
+                // searched for again.
                 if (ProcessManager.FMProcess == null || ProcessManager.FMProcess.Process.HasExited)
-                    ProcessManager.isLoaded = GameLoadedStatus.UNKNOWN;
-                if (!ProcessManager.gameDetected)
                 {
-                    loadResult = GameLoadResult.NotDetected;
-                    return;
+                    ProcessManager.isLoaded = GameLoadedStatus.UNKNOWN;
+                    if (!ProcessManager.gameDetected)
+                    {
+                        loadResult = GameLoadResult.NotDetected;
+                        return;
+                    }
                 }
                 ProcessManager.FMProcess = ProcessManager.LoadProcess(FMRTESettings.Config.FMVersion);
                 if (ProcessManager.FMProcess.Pointer == IntPtr.Zero)

@@ -2,12 +2,11 @@ namespace FMRTE_GUI
 {
     using System;
     using System.Diagnostics;
-    using System.Text;
 
     using FMRTE_Framework.Settings;
 
     /// <summary>
-    /// Times a stretch of work from Mark to Dispose; in debug mode the time goes to the diagnostics log.
+    /// Times a stretch of work from Mark to Dispose; in debug mode the time goes to the log.
     /// </summary>
     internal sealed class TraceTime : IDisposable
     {
@@ -22,7 +21,7 @@ namespace FMRTE_GUI
         {
             watch.Stop();
             if (FMRTESettings.Config.DebugMode)
-                mainFrm.createDiagnosticsLog(new StringBuilder("Remaining data loaded in " + watch.ElapsedMilliseconds + " ms"));
+                LogHelper.Logger.Debug("Remaining data loaded in " + watch.ElapsedMilliseconds + " ms");
         }
     }
 }
