@@ -115,14 +115,14 @@ namespace FMRTE_GUI.Pages
                 case SubscrivedEventType.Player:
                 case SubscrivedEventType.Staff:
                 case SubscrivedEventType.Club:
-                    Notification_Player_Staff_Club notPlayerStaffClub = new Notification_Player_Staff_Club();
-                    notPlayerStaffClub.ShowNotification(_selectedNotification);
+                    userGenericNotificationInfo notPlayerStaffClub = new userGenericNotificationInfo();
+                    notPlayerStaffClub.load(_selectedNotification);
                     this.DetailPanel.Children.Add(notPlayerStaffClub);
                     PlaceholderLabel.Visibility = Visibility.Hidden;
                     break;
                 case SubscrivedEventType.Wonderkids:
-                    Notification_Wonderkids notWonderkids = new Notification_Wonderkids();
-                    notWonderkids.ShowNotification(_selectedNotification);
+                    userWonderKidNotificationInfo notWonderkids = new userWonderKidNotificationInfo();
+                    notWonderkids.load(_selectedNotification);
                     this.DetailPanel.Children.Add(notWonderkids);
                     PlaceholderLabel.Visibility = Visibility.Hidden;
                     break;

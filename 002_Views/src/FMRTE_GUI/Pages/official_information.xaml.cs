@@ -1,6 +1,7 @@
 #pragma warning disable 1591
 
 namespace FMRTE_GUI.Pages {
+    using FMRTE_Framework.DataManagment;
     using FMRTE_Framework.Settings;
     using System;
     using System.Windows;
@@ -231,7 +232,7 @@ namespace FMRTE_GUI.Pages {
             cmbNations.Items.Clear();
             // Nations are listed by name but selected by ID, which lets startBinding select one
             // with SelectedValue = Nation.ID.
-            cmbNations.ItemsSource = FMRTE_Framework.Cache.GameCache.Nations.OrderBy(c => c.Name).ToList();
+            cmbNations.ItemsSource = ObjectManager.Countries.OrderBy(c => c.Name).ToList();
             cmbNations.DisplayMemberPath = "Name";
             cmbNations.SelectedValuePath = "ID";
         }

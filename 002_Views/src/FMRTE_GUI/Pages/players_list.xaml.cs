@@ -399,7 +399,7 @@ namespace FMRTE_GUI.Pages
         /// </summary>
         private void btnHealTeam_Click(object sender, RoutedEventArgs e)
         {
-            if (!FMRTE_GUI.Core.ApplicationCore.getApplicationCore().canUseRunningProcess(true, true))
+            if (!GarsaNia.LicenseManager.LicenseManager.getInstance().CheckIfHasPermission(true, true))
                 return;
             for (int counter = 0; counter < list1.Items.Count; counter++)
                 if (list1.Items[counter] is Player)
@@ -411,7 +411,7 @@ namespace FMRTE_GUI.Pages
 
         private void btnInspire_Click(object sender, RoutedEventArgs e)
         {
-            if (!FMRTE_GUI.Core.ApplicationCore.getApplicationCore().canUseRunningProcess(true, true))
+            if (!GarsaNia.LicenseManager.LicenseManager.getInstance().CheckIfHasPermission(true, true))
                 return;
             for (int counter = 0; counter < list1.Items.Count; counter++)
                 if (list1.Items[counter] is Player)
@@ -453,7 +453,7 @@ namespace FMRTE_GUI.Pages
 
         private void btnRemoveBans_Click(object sender, RoutedEventArgs e)
         {
-            if (!FMRTE_GUI.Core.ApplicationCore.getApplicationCore().canUseRunningProcess(true, true))
+            if (!GarsaNia.LicenseManager.LicenseManager.getInstance().CheckIfHasPermission(true, true))
                 return;
             for (int counter = 0; counter < list1.Items.Count; counter++)
                 if (list1.Items[counter] is Player)
@@ -465,7 +465,7 @@ namespace FMRTE_GUI.Pages
 
         private void btnDestroyTeam_Click(object sender, RoutedEventArgs e)
         {
-            if (!FMRTE_GUI.Core.ApplicationCore.getApplicationCore().canUseRunningProcess(true, true))
+            if (!GarsaNia.LicenseManager.LicenseManager.getInstance().CheckIfHasPermission(true, true))
                 return;
             for (int counter = 0; counter < list1.Items.Count; counter++)
                 if (list1.Items[counter] is Player)
@@ -859,7 +859,7 @@ namespace FMRTE_GUI.Pages
         /// </summary>
         private void btnRegisterUEFA_Click(object sender, RoutedEventArgs e)
         {
-            if (!FMRTE_GUI.Core.ApplicationCore.getApplicationCore().canUseRunningProcess(true, true))
+            if (!GarsaNia.LicenseManager.LicenseManager.getInstance().CheckIfHasPermission(true, true))
                 return;
             for (int counter = 0; counter < list1.Items.Count; counter++)
                 if (list1.Items[counter] is Player)
@@ -872,7 +872,7 @@ namespace FMRTE_GUI.Pages
         /// </summary>
         private void btnRemoveIntWithdrawal_Click(object sender, RoutedEventArgs e)
         {
-            if (!FMRTE_GUI.Core.ApplicationCore.getApplicationCore().canUseRunningProcess(true, true))
+            if (!GarsaNia.LicenseManager.LicenseManager.getInstance().CheckIfHasPermission(true, true))
                 return;
             for (int counter = 0; counter < list1.Items.Count; counter++)
                 if (list1.Items[counter] is Player)
