@@ -1,3 +1,4 @@
+using FMRTE_Framework.DataManagment;
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -56,15 +57,15 @@ namespace FMRTE_GUI
 
                     // Lookup order is clubs, then staff, then players. The first ID match wins, so
                     // an ID found among the clubs never reaches the staff or player lists.
-                    Club c = mainFrm.teamsList.Find(o2 => o2.ID == ((EventPropertyChangedInfo)o).ObjectID);
+                    Club c = ObjectManager.Clubs.Find(o2 => o2.ID == ((EventPropertyChangedInfo)o).ObjectID);
                     bo = c;
                     if (bo == null)
                     {
-                        Staff s = mainFrm.StaffList.Find(o2 => o2.ID == ((EventPropertyChangedInfo)o).ObjectID);
+                        Staff s = ObjectManager.NonPlayingStaff.Find(o2 => o2.ID == ((EventPropertyChangedInfo)o).ObjectID);
                         bo = s;
                         if (bo == null)
                         {
-                            Player p = mainFrm.playerList.Find(o2 => o2.ID == ((EventPropertyChangedInfo)o).ObjectID);
+                            Player p = ObjectManager.Players.Find(o2 => o2.ID == ((EventPropertyChangedInfo)o).ObjectID);
                             bo = p;
                         }
                     }

@@ -382,7 +382,7 @@ namespace FMRTE_GUI.Pages
                 var wind = new FMRTE_GUI.windows.wnd_searchNames();
                 wind.lblTitle.Content = mainFrm.getString("Select a new player");
                 wind.lblInfo.Content = mainFrm.getString("(This will override any current selected transfer details)");
-                wind.searchType = FMRTE_GUI.windows.wnd_searchNames.SearchType.Player;
+                wind.searchType = FMRTE_GUI.windows.wnd_searchNames.SearchType.Players;
                 if (wind.ShowDialog() == true && wind.returnObj is int)
                 {
                     int ptr = (int)wind.returnObj;

@@ -1,3 +1,4 @@
+using FMRTE_Framework.DataManagment;
 using FMRTE_GUI.Properties;
 using System;
 using System.Reflection;
@@ -272,13 +273,13 @@ namespace FMRTE_GUI.Pages.NotificationManager
             switch (subscrivedEventType)
             {
                 case SubscrivedEventType.Player:
-                    obj = Global.AllPlayers.Find(p => p.ID == this.ObjectID);
+                    obj = ObjectManager.Players.Find(p => p.ID == this.ObjectID);
                     break;
                 case SubscrivedEventType.Staff:
-                    obj = Global.AllStaff.Find(p => p.ID == this.ObjectID);
+                    obj = ObjectManager.NonPlayingStaff.Find(p => p.ID == this.ObjectID);
                     break;
                 case SubscrivedEventType.Club:
-                    obj = Global.AllClubs.Find(p => p.ID == this.ObjectID);
+                    obj = ObjectManager.Clubs.Find(p => p.ID == this.ObjectID);
                     break;
                 // Other event types find no object and return false.
                 default:
