@@ -1,0 +1,181 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.InteropServices;
+using System.ServiceModel.Web;
+using System.Text;
+using FMRTE.Tests.GameObjects;
+using FMRTE.Tests.Memory;
+using FMRTE_Framework.DataManagment;
+using FMRTE_Framework.Freezer;
+using FMRTE_Framework.GameObjects;
+using FMRTE_Framework.Offsets;
+using FMRTE_Framework.Settings;
+using FMRTEService;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace FMRTE.Tests.Service
+{
+    /// <summary>
+    /// The REST service opened on this machine, called over HTTP, over a game laid out in the
+    /// test's own memory: a club and a player under contract with it.
+    /// </summary>
+    public class ServiceTests : IDisposable
+    {
+        private const int PlayerId = 4242, ClubId = 77;
+
+        private readonly GameLayout game = new GameLayout();
+        private readonly string preferences = FMRTESettings.PreferencesFolder;
+        private readonly string address;
+        private readonly WebServiceHost host;
+
+        public ServiceTests()
+        {
+            // The settings the editor starts with when it has none saved (a currency among them).
+            FMRTESettings.Config.Reset();
+            FMRTESettings.PreferencesFolder = Path.GetTempPath();
+            TcpListener free = new TcpListener(IPAddress.Any, 0);
+            free.Start();
+            address = "http://localhost:" + ((IPEndPoint)free.LocalEndpoint).Port + "/";
+            free.Stop();
+            host = ServiceStart.Open(address);
+        }
+
+        public void Dispose()
+        {
+            host.Close();
+            ObjectManager.DataLoaded = GameLoadedStatus.NotLoaded;
+            FMRTESettings.Config.ResetYear = 0;
+            FMRTESettings.PreferencesFolder = preferences;
+        }
+
+        private void LoadGame()
+        {
+            var addresses = game.Version.MemoryAddresses;
+            game.GameDate(new DateTime(2011, 5, 9));
+            int nation = ClubRecord("Wales", 0);
+            int club = ClubRecord("Arsenal", ClubId);
+            int contract = game.Block(64);
+            game.Int(contract + ContractOffsets.Club, club);
+            int player = game.Block(PlayerOffsets.PlayerLength);
+            game.Int(player + PlayerOffsets.FirstName, game.Name("Ann"));
+            game.Int(player + PlayerOffsets.LastName, game.Name("Lee"));
+            game.Int(player + PlayerOffsets.Id, PlayerId);
+            game.Date(player + PlayerOffsets.DateOfBirth, new DateTime(1990, 5, 10));
+            game.Int(player + PlayerOffsets.Nationality, nation);
+            game.Int(player + PlayerOffsets.ContractAddress, contract);
+            game.Int(player + PlayerOffsets.AddressUsedInGame, addresses.PlayerValue);
+            List(addresses.Persons, player + PlayerOffsets.AddressUsedInGame);
+            List(addresses.Club, club - addresses.Club.BaseObjectOffset);
+            ObjectManager.dataUpdate();
+        }
+
+        private int ClubRecord(string name, int id)
+        {
+            int record = game.Block(0x400);
+            int text = game.Block(2 * name.Length + 2);
+            byte[] bytes = Encoding.Unicode.GetBytes(name + "\0");
+            Marshal.Copy(bytes, 0, (IntPtr)text, bytes.Length);
+            game.Int(record + ClubOffsets.Name, text);
+            game.Int(record + ClubOffsets.ID, id);
+            return record;
+        }
+
+        /// <summary>
+        /// A list the descriptor locates: its word points to the list, whose words BytesToSkip in
+        /// point to the first element and past the last.
+        /// </summary>
+        private void List(FMRTE_Framework.Attributes.MemoryAddressAttribute descriptor, params int[] elements)
+        {
+            int list = game.Block(descriptor.BytesToSkip + 8);
+            int first = game.Block(4 * elements.Length);
+            for (int i = 0; i < elements.Length; i++)
+                game.Int(first + 4 * i, elements[i]);
+            game.Int(list + descriptor.BytesToSkip, first);
+            game.Int(list + descriptor.BytesToSkip + 4, first + 4 * elements.Length);
+            TestMemory.Map(descriptor.Address, 4);
+            game.Int(descriptor.Address, list);
+        }
+
+        private string Get(string operation)
+        {
+            using (WebClient client = new WebClient())
+                return client.DownloadString(address + operation);
+        }
+
+        private HttpStatusCode StatusOf(string operation)
+        {
+            WebException error = Assert.Throws<WebException>(() => Get(operation));
+            return ((HttpWebResponse)error.Response).StatusCode;
+        }
+
+        [Fact]
+        public void APlayerSearchFindsThePlayerByNameWithItsClub()
+        {
+            LoadGame();
+
+            JObject player = (JObject)Assert.Single(JArray.Parse(Get("GetPlayers?name=lee&page=0")));
+
+            Assert.Equal(PlayerId, (int)player["Id"]);
+            Assert.Equal("Ann Lee", (string)player["Name"]);
+            Assert.Equal("Arsenal", (string)player["Club"]);
+            Assert.Equal("Wales", (string)player["Nationality"]);
+            Assert.Empty(JArray.Parse(Get("GetPlayers?name=smith&page=0")));
+        }
+
+        [Fact]
+        public void ANumberSearchesThePlayerIdsOnly()
+        {
+            LoadGame();
+
+            Assert.Single(JArray.Parse(Get("GetPlayers?name=" + PlayerId + "&page=0")));
+            Assert.Empty(JArray.Parse(Get("GetPlayers?name=42&page=0")));
+        }
+
+        [Fact]
+        public void TheClubListGivesTheGamesClubsByName()
+        {
+            LoadGame();
+
+            JObject club = (JObject)Assert.Single(JArray.Parse(Get("GetClubs?name=ars&page=0")));
+
+            Assert.Equal(ClubId, (int)club["Id"]);
+            Assert.Equal("Arsenal", (string)club["Name"]);
+            Assert.Equal("null", Get("GetClubs?name=ars&page=1"));
+        }
+
+        [Fact]
+        public void FreezingAPlayerHandsItToTheFreezer()
+        {
+            LoadGame();
+            Player player = ObjectManager.Players[0];
+
+            Assert.Equal("true", Get("FreezePlayer?PlayerId=" + PlayerId));
+            Assert.True(Freezer.GetInstance().IsFrozen(player));
+            Assert.Equal("true", Get("UnfreezePlayer?PlayerId=" + PlayerId));
+            Assert.False(Freezer.GetInstance().IsFrozen(player));
+            Assert.Equal("false", Get("FreezePlayer?PlayerId=1"));
+        }
+
+        [Fact]
+        public void WithoutAGameTheFreezeAnswersAServerError()
+        {
+            ObjectManager.DataLoaded = GameLoadedStatus.NotLoaded;
+
+            Assert.Equal(HttpStatusCode.InternalServerError, StatusOf("FreezePlayer?PlayerId=" + PlayerId));
+        }
+
+        [Fact]
+        public void TeamWritesAreForbiddenOutsideDebugModeAndTheResetYear()
+        {
+            LoadGame();
+            FMRTESettings.Config.ResetYear = 2010;
+
+            Assert.Equal(HttpStatusCode.Forbidden, StatusOf("FreezeTeam?teamId=1&freeze=true"));
+            FMRTESettings.Config.ResetYear = 2011;
+            Assert.Equal("false", Get("FreezeTeam?teamId=1&freeze=true"));
+        }
+    }
+}
