@@ -14,6 +14,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Data;
 using System.Windows.Controls;
+using FMRTE_GUI.UtilitiesClasses;
 
 namespace FMRTE_GUI.Pages
 {
@@ -115,14 +116,14 @@ namespace FMRTE_GUI.Pages
                 case SubscrivedEventType.Player:
                 case SubscrivedEventType.Staff:
                 case SubscrivedEventType.Club:
-                    Notification_Player_Staff_Club notPlayerStaffClub = new Notification_Player_Staff_Club();
-                    notPlayerStaffClub.ShowNotification(_selectedNotification);
+                    userGenericNotificationInfo notPlayerStaffClub = new userGenericNotificationInfo();
+                    notPlayerStaffClub.load(_selectedNotification);
                     this.DetailPanel.Children.Add(notPlayerStaffClub);
                     PlaceholderLabel.Visibility = Visibility.Hidden;
                     break;
                 case SubscrivedEventType.Wonderkids:
-                    Notification_Wonderkids notWonderkids = new Notification_Wonderkids();
-                    notWonderkids.ShowNotification(_selectedNotification);
+                    userWonderKidNotificationInfo notWonderkids = new userWonderKidNotificationInfo();
+                    notWonderkids.load(_selectedNotification);
                     this.DetailPanel.Children.Add(notWonderkids);
                     PlaceholderLabel.Visibility = Visibility.Hidden;
                     break;
@@ -339,13 +340,13 @@ namespace FMRTE_GUI.Pages
         /// </summary>
         private MessageBoxResult AskDeleteConfirmation(int numOfItems)
         {
-            string Caption = MainWindow3.getString(LanguageConst.STR_ST_ARE_U_SURE);
-            string recordsType = MainWindow3.getString(LanguageConst.DELETE_NOTIFICATION_SINGLE);
+            string Caption = mainFrm.getString(LanguageConst.STR_ST_ARE_U_SURE);
+            string recordsType = mainFrm.getString(LanguageConst.DELETE_NOTIFICATION_SINGLE);
 
             if (numOfItems > 1)
-                recordsType = MainWindow3.getString(LanguageConst.DELETE_NOTIFICATION_MULTIPLE);
+                recordsType = mainFrm.getString(LanguageConst.DELETE_NOTIFICATION_MULTIPLE);
 
-            string message = MainWindow3.getString(LanguageConst.DELETE_NOTIFICATION_CONFIRM).Replace("{RecordsNumber}", numOfItems.ToString());
+            string message = mainFrm.getString(LanguageConst.DELETE_NOTIFICATION_CONFIRM).Replace("{RecordsNumber}", numOfItems.ToString());
             message = message.Replace("{RecordsType}", recordsType.ToLower());
             MessageBoxResult result = MessageBox.Show(message, Caption, MessageBoxButton.YesNo, MessageBoxImage.Asterisk);
 

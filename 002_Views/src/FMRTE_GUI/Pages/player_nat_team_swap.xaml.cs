@@ -13,7 +13,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using FMRTE_Framework.GameObjects;
-using Dialogs;
+using FMRTE_GUI.windows;
 
 namespace FMRTE_GUI.Pages
 {
@@ -102,13 +102,13 @@ namespace FMRTE_GUI.Pages
 		{
 			try
 			{
-				var dialog = new SearchWindow
-				             	{InfoLabel = {Content = mainFrm.getString("Cancel")}, PromptLabel = {Content = mainFrm.getString("Select Player")}, Mode = SearchWindow.SearchMode.Player};
+				var dialog = new wnd_searchNames
+				             	{lblTitle = {Content = mainFrm.getString("Cancel")}, lblInfo = {Content = mainFrm.getString("Select Player")}, searchType = wnd_searchNames.SearchType.Players};
 				var dialogResult = dialog.ShowDialog();
 				// Cancelling, or a key that is not an int, leaves otherP and the page unchanged.
-				if(dialogResult.GetValueOrDefault() && dialog.SelectedKey is int)
+				if(dialogResult.GetValueOrDefault() && dialog.returnObj is int)
 				{
-					otherP = new Player((int) dialog.SelectedKey);
+					otherP = new Player((int) dialog.returnObj);
 					updateInfo();
 				}
 			}

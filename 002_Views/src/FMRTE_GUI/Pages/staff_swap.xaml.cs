@@ -20,7 +20,7 @@ using System.Windows.Media;
 using GarsaNia.Managers;
 using GarsaNia;
 using FMRTE_Framework.GameObjects;
-using Dialogs;
+using FMRTE_GUI.windows;
 
 
 
@@ -651,13 +651,13 @@ namespace FMRTE_GUI.Pages
 
                 // The dialog shows only a confirm button, so it serves as an acknowledgement;
                 // ShowDialog blocks until it is closed.
-                OptionDialog np = new OptionDialog();
-                np.SetMessage("staff_swap_error");
-                np.SetInputText(message);
-                np.SetOptionVisible(false);
-                np.SetConfirmVisible(true);
-                np.SetDismissVisible(false);
-                np.SetConfirmText("ok");
+                wndShowWarning np = new wndShowWarning();
+                np.SetTitle = "staff_swap_error";
+                np.SetText = message;
+                np.EnableCheckBox = false;
+                np.EnableOKButton = true;
+                np.EnableCancelButton = false;
+                np.SetOKButtonText = "ok";
                 np.ShowDialog();
 
             }
@@ -674,16 +674,16 @@ namespace FMRTE_GUI.Pages
         {
             try
             {
-                SearchWindow srch = new SearchWindow();
-                srch.InfoLabel.Content = mainFrm.getString("staff_swap_open_search");
-                srch.PromptLabel.Content = mainFrm.getString("staff_swap_open_search_prompt");
-                srch.Mode = SearchWindow.SearchMode.Staff;
+                wnd_searchNames srch = new wnd_searchNames();
+                srch.lblTitle.Content = mainFrm.getString("staff_swap_open_search");
+                srch.lblInfo.Content = mainFrm.getString("staff_swap_open_search_prompt");
+                srch.searchType = wnd_searchNames.SearchType.Staff;
                 // ShowDialog returns a nullable bool, so == true also rejects a cancelled or
                 // closed window, and the is int check guards the cast below.
-                if (srch.ShowDialog() == true && srch.SelectedKey is int)
+                if (srch.ShowDialog() == true && srch.returnObj is int)
                 {
                     // Pull from global
-                    this.staffSwap.StaffB = Database.AllStaff.Find((FMRTE_Framework.GameObjects.Staff st) => st.MemoryAddress == (int)srch.SelectedKey);
+                    this.staffSwap.StaffB = Database.AllStaff.Find((FMRTE_Framework.GameObjects.Staff st) => st.MemoryAddress == (int)srch.returnObj);
                     // A new B starts a fresh pairing, which allows save to swap again.
                     this.swapped = false;
 
