@@ -26,6 +26,8 @@ namespace FMRTE_Framework.GameObjects
         /// </summary>
         private Stadium _stadium = null;
 
+        public Team(int address) : this((uint)address) { }
+
         /// <summary>
         /// Constructor
         /// </summary>
