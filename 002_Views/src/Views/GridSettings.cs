@@ -17,6 +17,10 @@ internal sealed class Act
 
     public GridLayouts Settings { get; set; } = new GridLayouts();
 
+    /// <summary>How the editor was started: in debug mode it logs more.</summary>
+    [JsonIgnore]
+    public bool IsDebugMode { get; } = System.Diagnostics.Debugger.IsAttached;
+
     private static Act Read()
     {
         try

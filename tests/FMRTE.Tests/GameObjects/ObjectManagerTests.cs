@@ -28,6 +28,8 @@ namespace FMRTE.Tests.GameObjects
             game.Int(list + addresses.Persons.BytesToSkip, elements);
             game.Int(list + addresses.Persons.BytesToSkip + 4, elements + 12);
             game.Int(addresses.Persons.Address, list);
+            // No club list: another test may have left one at the build's fixed address.
+            game.Int(addresses.Club.Address, 0);
 
             ObjectManager.dataUpdate();
 

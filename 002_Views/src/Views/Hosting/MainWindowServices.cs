@@ -211,16 +211,6 @@ internal sealed class Ajz
 }
 
 /// <summary>
-/// How the editor was started: in debug mode it logs more.
-/// </summary>
-internal sealed class Act
-{
-    public static Act Instance { get; } = new Act();
-
-    public bool IsDebugMode { get; } = System.Diagnostics.Debugger.IsAttached;
-}
-
-/// <summary>
 /// The game the window works on now, for the pages that look it up.
 /// </summary>
 internal static class Watcher
