@@ -4,6 +4,7 @@ using System.Text;
 using FMRTE.Tests.Memory;
 using FMRTE_Framework.DataManagment;
 using FMRTE_Framework.GameObjects;
+using FMRTE_Framework.Offsets;
 using FMRTE_Framework.SupportedVersions;
 
 namespace FMRTE.Tests.GameObjects
@@ -33,6 +34,17 @@ namespace FMRTE.Tests.GameObjects
             int block = next;
             next += (size + 15) & ~15;
             return block;
+        }
+
+        /// <summary>
+        /// A player record pointing to its skills block.
+        /// </summary>
+        public int Player(out int skills)
+        {
+            int record = Block(PlayerOffsets.PlayerLength);
+            skills = Block(128);
+            Int(record + PlayerOffsets.SkillsAddress, skills);
+            return record;
         }
 
         public void Int(int address, int value) { Marshal.WriteInt32((IntPtr)address, value); }

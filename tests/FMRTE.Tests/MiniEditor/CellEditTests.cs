@@ -20,9 +20,7 @@ namespace FMRTE.Tests.MiniEditor
         public void AnEditedCellWritesItsAttributeToGameMemory()
         {
             var game = new GameLayout();
-            int record = game.Block(PlayerOffsets.PlayerLength);
-            int skills = game.Block(128);
-            game.Int(record + PlayerOffsets.SkillsAddress, skills);
+            int record = game.Player(out int skills);
             var item = new AttrbiuteItem("MentalAttributes.Aggression", AttributeObjectType.Player);
 
             object source = new Player((uint)record);

@@ -105,6 +105,15 @@ namespace FMRTE.Tests.Service
                 return client.DownloadString(address + operation);
         }
 
+        private string Post(string operation, string json)
+        {
+            using (WebClient client = new WebClient())
+            {
+                client.Headers[HttpRequestHeader.ContentType] = "application/json";
+                return client.UploadString(address + operation, json);
+            }
+        }
+
         private HttpStatusCode StatusOf(string operation)
         {
             WebException error = Assert.Throws<WebException>(() => Get(operation));
@@ -144,6 +153,21 @@ namespace FMRTE.Tests.Service
             Assert.Equal(ClubId, (int)club["Id"]);
             Assert.Equal("Arsenal", (string)club["Name"]);
             Assert.Equal("null", Get("GetClubs?name=ars&page=1"));
+        }
+
+        [Fact]
+        public void ASavedPlayerIsWrittenToTheGameWithItsValueInTheGamesCurrency()
+        {
+            LoadGame();
+            FMRTESettings.Config.Currency = FMRTESettings.Config.Currencies[1];
+            int record = ObjectManager.Players[0].MemoryAddress;
+
+            Assert.Equal("true", Post("SavePlayer", "{\"Id\":" + PlayerId + ",\"CA\":150,\"PA\":170,\"Value\":1140000}"));
+
+            Assert.Equal(150, Marshal.ReadInt16((IntPtr)(record + PlayerOffsets.Ca)));
+            Assert.Equal(170, Marshal.ReadInt16((IntPtr)(record + PlayerOffsets.Pa)));
+            Assert.Equal(1000000, Marshal.ReadInt32((IntPtr)(record + PlayerOffsets.Value)));
+            Assert.Equal("false", Post("SavePlayer", "{\"Id\":1,\"CA\":150}"));
         }
 
         [Fact]

@@ -19,6 +19,7 @@ namespace FMRTE.Tests.Services
             Assert.Equal(1140, CurrencyConverter.ConvertToUsedCurrency(1000));
             Assert.Equal(4902, CurrencyConverter.ConvertToUsedCurrency(1000, true));
             Assert.Equal("$ p/m", CurrencyConverter.GetCurrentCurrencySymb(true));
+            Assert.Equal(1000, CurrencyConverter.ConvertToGameCurrency(4902, true));
         }
     }
 }

@@ -16,9 +16,7 @@ namespace FMRTE.Tests.Services
         public void AFrozenPlayerKeepsHisAttributesAndKeepsGainsOnlyWhenAllowed()
         {
             var game = new GameLayout();
-            int record = game.Block(PlayerOffsets.PlayerLength);
-            int skills = game.Block(128);
-            game.Int(record + PlayerOffsets.SkillsAddress, skills);
+            int record = game.Player(out int skills);
             Marshal.WriteByte((IntPtr)skills, SkillOffsets.Determination, 12);
             Marshal.WriteByte((IntPtr)skills, SkillOffsets.Pace, 14);
             FMRTESettings.PreferencesFolder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;

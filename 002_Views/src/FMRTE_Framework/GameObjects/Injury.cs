@@ -416,7 +416,10 @@ namespace FMRTE_Framework.GameObjects
 
         private void Serialize(byte value, long address) { ProcessManager.WriteByte(value, address); }
         private void Serialize(sbyte value, long address) { ProcessManager.WriteSByte(value, address); }
-        private void Serialize(int value, long address) { ProcessManager.WriteInt32(value, address); }
+        /// <summary>
+        /// The day counts, the only int values written here, are stored in one signed byte, as they are read.
+        /// </summary>
+        private void Serialize(int value, long address) { ProcessManager.WriteSByte((sbyte)value, address); }
         private void Serialize(float value, long address) { ProcessManager.WriteFloat(value, address); }
 
         private const int MaxNameLength = 0x40;

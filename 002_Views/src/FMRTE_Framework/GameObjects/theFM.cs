@@ -39,6 +39,6 @@ namespace theFM.FM
         /// The address holds a pointer to the text, as ReadString(address, true) reads it; writes at
         /// most length characters there.
         /// </summary>
-        public static void WriteString(long address, string value, int length) { FMRTE_Framework.Memory.WriteString(ProcessManager.ReadUInt32(address), value, length); }
+        public static void WriteString(long address, string value, int length) { FMRTE_Framework.Memory.WriteString(address, value, length); }
     }
 }

@@ -890,23 +890,15 @@ namespace FMRTE_Framework.Settings
 			}
 			catch (Exception ex)
 			{
-				ShowSaveError(path, ex);
+				if (ex.GetType() == typeof(UnauthorizedAccessException))
+				{
+					MessageBox.Show("You don't have the right authorizations to save this file! Choose another directory.", "Permission Error", MessageBoxButton.OK, MessageBoxImage.Hand);
+				}
+				else
+				{
+					MessageBoxResult messageBoxResult = MessageBox.Show("Error saving file " + path + "\nDo you want to send an error report to the developer now?" + ex.ToString());
+				}
 				LogHelper.Logger.Error(ex);
-			}
-		}
-
-		/// <summary>
-		/// Kept out of Save, so that Save also runs where no WPF assembly is at hand (the tests under Mono).
-		/// </summary>
-		private static void ShowSaveError(string path, Exception ex)
-		{
-			if (ex.GetType() == typeof(UnauthorizedAccessException))
-			{
-				MessageBox.Show("You don't have the right authorizations to save this file! Choose another directory.", "Permission Error", MessageBoxButton.OK, MessageBoxImage.Hand);
-			}
-			else
-			{
-				MessageBoxResult messageBoxResult = MessageBox.Show("Error saving file " + path + "\nDo you want to send an error report to the developer now?" + ex.ToString());
 			}
 		}
 

@@ -31,6 +31,6 @@ namespace FMRTE_Framework
         /// <summary>
         /// Writes at most length characters of the text at textAddress.
         /// </summary>
-        public static void SetChamp05RawPointerString(this uint baseAddress, uint textAddress, string value, int length) { Memory.WriteString(textAddress, value, length); }
+        public static void SetChamp05RawPointerString(this uint baseAddress, uint textAddress, string value, int length) { ProcessManager.WriteString(value.Length > length ? value.Substring(0, length) : value, textAddress); }
     }
 }

@@ -76,11 +76,12 @@ namespace FMRTE_Framework
         }
 
         /// <summary>
-        /// Writes at most length characters.
+        /// The address holds a pointer to the text, as ReadString(address, true) reads it; writes at
+        /// most length characters there.
         /// </summary>
         public static void WriteString(long address, string value, int length)
         {
-            ProcessManager.WriteString(value.Length > length ? value.Substring(0, length) : value, address);
+            ProcessManager.WriteString(value.Length > length ? value.Substring(0, length) : value, ProcessManager.ReadUInt32(address));
         }
 
         /// <summary>
