@@ -129,7 +129,7 @@ namespace Norvatec.Windows.Wpf.Windows
                 var names = SetFactory.p();
                 SetAdder.p(names, StringSelector.p(TypeRegistrar.p(TypeMapper.p(TypeResolver.p(TypeHandleResolver2.p(typeof(Player)))))));
                 SetAdder.p(names, StringSelector.p(TypeRegistrar.p(TypeMapper.p(TypeResolver.p(TypeHandleResolver2.p(typeof(Runtime)))))));
-                SetAdder.p(names, StringSelector.p(TypeRegistrar.p(TypeMapper.p(TypeResolver.p(TypeHandleResolver2.p(typeof(Views.GameHost)))))));
+                SetAdder.p(names, StringSelector.p(TypeRegistrar.p(TypeMapper.p(TypeResolver.p(TypeHandleResolver2.p(typeof(global::Views.GameHost)))))));
                 // The check passes only when the validator returns exactly 1 for the collected
                 // names; any other result fails.
                 isConsistent = SelectionValidator.p(names) == 1;
@@ -145,14 +145,14 @@ namespace Norvatec.Windows.Wpf.Windows
             // the first failure.
             if (!isConsistent || !PredicateRunner.p(check))
             {
-                string message = Views.StringTable.Get(46925);
+                string message = global::Views.StringTable.Get(46925);
                 ErrorReporter.p(SelfHolder093.p(), message);
                 // The same message is both reported and copied to the clipboard.
                 ClipboardWriter.p(message);
                 // The callback is queued on the application's dispatcher rather than run here.
                 UiDispatcher.p(
                     DispatcherProvider.p(AppResources.p()),
-                    (DispatcherPriority)Views.ArrayTable.GetInt(6),
+                    (DispatcherPriority)global::Views.ArrayTable.GetInt(6),
                     new DispatcherOperationCallback(DelegateCache.Instance.ResolveItem),
                     null);
             }
@@ -160,7 +160,7 @@ namespace Norvatec.Windows.Wpf.Windows
 
         private void OnLicenseStatusChanged(object sender, LicenseStatusEnum status)
         {
-            Notifier2.p(this, Views.StringTable.Get(45528));
+            Notifier2.p(this, global::Views.StringTable.Get(45528));
         }
 
         private void RefreshLayout() => MainWindowInitializer.p(this, false, true);
