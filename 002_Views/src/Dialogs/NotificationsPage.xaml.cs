@@ -14,6 +14,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Data;
 using System.Windows.Controls;
+using FMRTE_GUI.UtilitiesClasses;
 
 namespace FMRTE_GUI.Pages
 {
@@ -339,13 +340,13 @@ namespace FMRTE_GUI.Pages
         /// </summary>
         private MessageBoxResult AskDeleteConfirmation(int numOfItems)
         {
-            string Caption = MainWindow3.getString(LanguageConst.STR_ST_ARE_U_SURE);
-            string recordsType = MainWindow3.getString(LanguageConst.DELETE_NOTIFICATION_SINGLE);
+            string Caption = mainFrm.getString(LanguageConst.STR_ST_ARE_U_SURE);
+            string recordsType = mainFrm.getString(LanguageConst.DELETE_NOTIFICATION_SINGLE);
 
             if (numOfItems > 1)
-                recordsType = MainWindow3.getString(LanguageConst.DELETE_NOTIFICATION_MULTIPLE);
+                recordsType = mainFrm.getString(LanguageConst.DELETE_NOTIFICATION_MULTIPLE);
 
-            string message = MainWindow3.getString(LanguageConst.DELETE_NOTIFICATION_CONFIRM).Replace("{RecordsNumber}", numOfItems.ToString());
+            string message = mainFrm.getString(LanguageConst.DELETE_NOTIFICATION_CONFIRM).Replace("{RecordsNumber}", numOfItems.ToString());
             message = message.Replace("{RecordsType}", recordsType.ToLower());
             MessageBoxResult result = MessageBox.Show(message, Caption, MessageBoxButton.YesNo, MessageBoxImage.Asterisk);
 

@@ -11,6 +11,7 @@ namespace Views
     using Norvatec.Framework.Logging;
     using Fmrte.Licensing;
     using Fmrte.Licensing.Models;
+    using Fmrte.Mvvm;
     using Fmrte.Mvvm.ViewModels;
     using Fmrte.Mvvm.ViewModels.Activation;
     using Fmrte.Mvvm.ViewModels.AdvancedSearch;
@@ -73,6 +74,14 @@ namespace Views
             });
         }
 
+        /// <summary>
+        /// Tells the user that an operation failed and where the log with its details lies.
+        /// </summary>
+        public void ShowReportDialog()
+        {
+            Application.Current.Dispatcher.Invoke(() => ErrorDialog.Show(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Logs")));
+        }
+
         public void ShowAdvancedSearch(
             AdvancedSearchViewModel viewModel,
             Action<(object item, Type type)> done,
@@ -129,7 +138,7 @@ namespace Views
 
         public void ShowPresets()
         {
-            TreeViewPage view = null;
+            Norvatec.Windows.Views.PresetsView view = null;
             var viewModel = new PresetsViewModel();
             viewModel.ApplyCommand = new RelayCommand(() =>
             {
@@ -144,7 +153,7 @@ namespace Views
             {
                 DialogHost.CloseDialogCommand.Execute(false, view);
             }, true);
-            view = new TreeViewPage { DataContext = viewModel };
+            view = new Norvatec.Windows.Views.PresetsView { DataContext = viewModel };
 
             // Dispatcher.Invoke takes an Action, hence async void. Invoke returns at the first
             // await, so ShowPresets does not wait for the dialog to close.
