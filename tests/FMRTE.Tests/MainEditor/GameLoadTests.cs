@@ -17,6 +17,7 @@ namespace FMRTE.Tests.MainEditor
     {
         // DVD_11_1's table: the in-game date, the persons list and the marker of a player record.
         private const int DateAddress = 39249272, PersonsAddress = 39248880, PlayerValue = 32552044;
+        private const int SteamDateAddress = 39245136;
 
         internal static void LayOutPlayer(int id)
         {
@@ -59,6 +60,9 @@ namespace FMRTE.Tests.MainEditor
             new DVD_11_1();
             TestMemory.Map(DateAddress, 4);
             Marshal.WriteInt16((IntPtr)DateAddress, 2, 1900);
+            // The Steam build of the same version reads its date elsewhere; another test may have left one there.
+            TestMemory.Map(SteamDateAddress, 4);
+            Marshal.WriteInt16((IntPtr)SteamDateAddress, 2, 1900);
             TestMemory.AttachToSelf("11.1.0f157094");
             var context = new FMDataContext();
 
