@@ -97,7 +97,7 @@ namespace FMRTE_GUI.Pages
         {
             mainGrid.Visibility = Visibility.Hidden;
             currentC = new Club(ptr);
-            playersResult = GameCache.Players.FindAll(p => p.isClubInterested(currentC.OtherID));
+            playersResult = FMRTE_Framework.DataManagment.ObjectManager.Players.FindAll(p => p.InterestedClubs.Exists(c => c.ID == currentC.ID));
 
 
             // Columns, context menu and ItemsSource are rebuilt only when at least one player

@@ -188,7 +188,7 @@ namespace FMRTE_Framework.Scouting
         /// Puts the best eleven of the rated players into the formation's slots, the best rated
         /// player for each slot in turn, and returns the formation's average rating.
         /// </summary>
-        private double CalculateFormationScoreForTeam(Formation formation, short teamId) {
+        internal double CalculateFormationScoreForTeam(Formation formation, short teamId) {
             formation.BestTeam = new List<KeyValuePair<uint, short>>();
             if (PlayerPositionalRatings == null)
                 return 0.0;

@@ -26,9 +26,9 @@ namespace FMRTE_GUI.Pages
                 this.flag = new Image();
                 BitmapImage mphoto = new BitmapImage();
                 mphoto.BeginInit();
-                // UriKind.Absolute requires Var.path to be a rooted path. A null team or Nation
+                // UriKind.Absolute requires the program folder to be a rooted path. A null team or Nation
                 // also throws here.
-                mphoto.UriSource = new Uri(Var.path + mainFrm.CurrentThemePath + @"\flags\" + team.Nation.ID + ".png", UriKind.Absolute);
+                mphoto.UriSource = new Uri(AppDomain.CurrentDomain.BaseDirectory + mainFrm.CurrentThemePath + @"\flags\" + team.Nation.ID + ".png", UriKind.Absolute);
                 mphoto.EndInit();
                 this.flag.Source = mphoto;
             }

@@ -10,5 +10,10 @@ namespace FMRTE_GUI.Pages
         public string Name2 { get; set; }
 
         public string Name3 { get; set; }
+
+        public Testee(int nameId)
+        {
+            Name1 = EncryptedStrings.Get(nameId);
+        }
     }
 }

@@ -82,7 +82,7 @@ namespace FMRTE_GUI.Pages
                 txtFirstName.MaxLength = txtFirstName.Text.Length;
                 txtLastName.Text = currentA.LastName;
                 txtLastName.MaxLength = txtLastName.Text.Length;
-                txtCommonName.Text = currentA.Nickname;
+                txtCommonName.Text = currentA.CommonName;
                 txtCommonName.MaxLength = txtCommonName.Text.Length;
                 // Nacionalidade
                 if (currentA.Nation != null)
@@ -136,7 +136,7 @@ namespace FMRTE_GUI.Pages
             // example, "silva" to "Silva" is not saved.
             if (!txtFirstName.Text.Equals(currentA.FirstName, StringComparison.InvariantCultureIgnoreCase)) currentA.FirstName = txtFirstName.Text;
             if (!txtLastName.Text.Equals(currentA.LastName, StringComparison.InvariantCultureIgnoreCase)) currentA.LastName = txtLastName.Text;
-            if (!txtCommonName.Text.Equals(currentA.Nickname, StringComparison.InvariantCultureIgnoreCase)) currentA.Nickname = txtCommonName.Text;
+            if (!txtCommonName.Text.Equals(currentA.CommonName, StringComparison.InvariantCultureIgnoreCase)) currentA.CommonName = txtCommonName.Text;
             // If the text does not parse as a pt-BR date, Born keeps its old value without any
             // message.
             if (DateTime.TryParse(txtBorn.Text, System.Globalization.CultureInfo.CreateSpecificCulture("pt-BR"), System.Globalization.DateTimeStyles.None, out tempDate)) currentA.Born = tempDate;
@@ -723,14 +723,14 @@ namespace FMRTE_GUI.Pages
                 wnd_searchNames nameWnd = new wnd_searchNames();
                 nameWnd.lblTitle.Content = mainFrm.getString("labelFirstNameTitle");
                 nameWnd.lblInfo.Content = mainFrm.getString("labelLowerBarInteractable");
-                nameWnd.searchType = wnd_searchNames.SearchType.FirstName;
+                nameWnd.searchType = wnd_searchNames.SearchType.PlayerFirstName;
 
                 bool? dialog = nameWnd.ShowDialog();
                 // ShowDialog returns bool?, so a cancelled or closed window, giving false or null,
                 // changes nothing. A result that is not an int is also ignored.
                 if (dialog == true && nameWnd.returnObj is int)
                 {
-                    currentA.FirstNameAddress = (int)nameWnd.returnObj;
+                    currentA.FirstNameAddress = (uint)(int)nameWnd.returnObj;
                     txtFirstName.Text = currentA.FirstName;
                 }
             }
@@ -747,12 +747,12 @@ namespace FMRTE_GUI.Pages
                 wnd_searchNames nameWnd = new wnd_searchNames();
                 nameWnd.lblTitle.Content = mainFrm.getString("labelLastNameTitle");
                 nameWnd.lblInfo.Content = mainFrm.getString("labelLowerBarInteractable");
-                nameWnd.searchType = wnd_searchNames.SearchType.LastName;
+                nameWnd.searchType = wnd_searchNames.SearchType.PlayerSecondName;
 
                 bool? dialog = nameWnd.ShowDialog();
                 if (dialog == true && nameWnd.returnObj is int)
                 {
-                    currentA.LastNameAddress = (int)nameWnd.returnObj;
+                    currentA.LastNameAddress = (uint)(int)nameWnd.returnObj;
                     txtLastName.Text = currentA.LastName;
                 }
             }
@@ -769,13 +769,13 @@ namespace FMRTE_GUI.Pages
                 wnd_searchNames nameWnd = new wnd_searchNames();
                 nameWnd.lblTitle.Content = mainFrm.getString("labelCommonNameTitle");
                 nameWnd.lblInfo.Content = mainFrm.getString("labelLowerBarInteractable");
-                nameWnd.searchType = wnd_searchNames.SearchType.CommonName;
+                nameWnd.searchType = wnd_searchNames.SearchType.PlayerCommonName;
 
                 bool? dialog = nameWnd.ShowDialog();
                 if (dialog == true && nameWnd.returnObj is int)
                 {
-                    currentA.NickNameAddress = (int)nameWnd.returnObj;
-                    txtCommonName.Text = currentA.Nickname;
+                    currentA.CommonNameAddress = (uint)(int)nameWnd.returnObj;
+                    txtCommonName.Text = currentA.CommonName;
                 }
             }
             catch (Exception ex)

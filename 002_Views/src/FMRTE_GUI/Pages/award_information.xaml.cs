@@ -1,5 +1,5 @@
 using FMRTE_Framework.GameObjects;
-
+using FMRTE_Framework.DataManagment;
 using System;
 using System.Linq;
 using System.Windows;
@@ -109,13 +109,13 @@ namespace FMRTE_GUI.Pages
 			// while ItemsSource is in use.
 			cmbNations.ItemsSource = null;
 			cmbNations.Items.Clear();
-			cmbNations.ItemsSource = Common.Nations.OrderBy(c => c.Name).ToList();
+			cmbNations.ItemsSource = ObjectManager.Countries.OrderBy(c => c.Name).ToList();
 			cmbNations.DisplayMemberPath = "Name";
 			cmbNations.SelectedValuePath = "ID";
 
 			cmbContinents.ItemsSource = null;
 			cmbContinents.Items.Clear();
-			cmbContinents.ItemsSource = Common.Continents.OrderBy(c => c.Name).ToList();
+			cmbContinents.ItemsSource = ObjectManager.Continents.OrderBy(c => c.Name).ToList();
 			cmbContinents.DisplayMemberPath = "Name";
 			cmbContinents.SelectedValuePath = "ID";
 		}

@@ -5,6 +5,7 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using FMRTE_Framework.Converters;
 using FMRTE_Framework.GameObjects;
+using FMRTE_Framework.DataManagment;
 using FMRTE_GUI.windows;
 
 namespace FMRTE_GUI.Pages
@@ -105,7 +106,7 @@ namespace FMRTE_GUI.Pages
             cmbCountries.ItemsSource = null;
             // Items.Clear throws while ItemsSource is set, so the source is dropped first.
             cmbCountries.Items.Clear();
-            cmbCountries.ItemsSource = (cBase.nations.OrderBy(c => c.Name)).ToList();
+            cmbCountries.ItemsSource = (ObjectManager.Countries.OrderBy(c => c.Name)).ToList();
             cmbCountries.DisplayMemberPath = "Designation"; //Display property
             cmbCountries.SelectedValuePath = "ID"; //Value property
 

@@ -5,6 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Collections.Generic;
 using FMRTE_Framework.GameObjects;
+using FMRTE_Framework.DataManagment;
 using System.Windows.Data;
 using System.Xml;
 using FMRTE_Framework.Converters;
@@ -158,7 +159,7 @@ namespace FMRTE_GUI.Pages
             {
                 // A pointer found among Nations is read as a Nation, and any other pointer as a
                 // Club. Both supply the same list of familiarity sets.
-                if ((Nations.Find(p => p.MemoryAddress == ptr)) != null)
+                if ((ObjectManager.Countries.Find(p => p.MemoryAddress == ptr)) != null)
                     MatchPreparation = new Nation(ptr).MatchPreparation;
                 else
                     MatchPreparation = new Club(ptr).MatchPreparation;

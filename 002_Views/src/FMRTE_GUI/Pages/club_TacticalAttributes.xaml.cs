@@ -144,7 +144,7 @@ namespace FMRTE_GUI.Pages
           flag = this.cmbSecondPreferredFormation.SelectedValue != null;
           if (flag)
             this.currentObj.SecondPreferredFormation = (byte) this.cmbSecondPreferredFormation.SelectedValue;
-          Common.SaveFields(0, (object) this);
+          Common.SaveFields(0, (DependencyObject) this);
           return mainFrm.getString("The data was saved successfully.");
         }
       }

@@ -97,21 +97,21 @@ namespace FMRTE_GUI.Pages
                 if (club.Teams != null && club.Teams.Length > 0 && club.Teams[0] != null)
                 {
                     // Only players whose team address matches the first team are rated. If the
-                    // club has no first team, setPlayers is not called on this load.
-                    bestForms.setPlayers(club.Teams[0].Players.FindAll(p => p.TeamAddress == club.Teams[0].MemoryAddress));
+                    // club has no first team, LoadPlayerPositionalRatings is not called on this load.
+                    bestForms.LoadPlayerPositionalRatings(club.Teams[0].Players.FindAll(p => p.TeamAddress == club.Teams[0].MemoryAddress));
                 }
                 cmbTactics.Items.Clear();
-                foreach (var f in BestFormations.formations)
+                foreach (var f in BestFormations.Formations)
                 {
                     cmbTactics.Items.Add(f);
                 }
 
                 // Set before choosing the best formation, so the SelectionChanged raised by that
-                // assignment rates the formation and draws the pitch. When getBestFormation
+                // assignment rates the formation and draws the pitch. When SelectFormationForTeam
                 // returns null, no tactic is selected and the pitch is left untouched.
                 loaded = true;
 
-                Formation best = bestForms.getBestFormation((short)cmbCondition.SelectedItem);
+                Formation best = bestForms.SelectFormationForTeam((short)cmbCondition.SelectedItem);
                 if (best != null)
                 {
                     cmbTactics.SelectedItem = best;
@@ -119,7 +119,7 @@ namespace FMRTE_GUI.Pages
             }
             catch (Exception ex)
             {
-                MessageBox.Show(Localization.LanguageStrings.general_error_loadColors, Localization.LanguageStrings.general_error, MessageBoxButton.OK, MessageBoxImage.Error);
+                MessageBox.Show(mainFrm.getString("general_error_loadColors"), mainFrm.getString("general_error"), MessageBoxButton.OK, MessageBoxImage.Error);
                 mainFrm.createErrorLog(ex);
             }
         }
@@ -275,7 +275,7 @@ namespace FMRTE_GUI.Pages
         /// Sorts ascending by position index. Ties return 0, and List.Sort is not stable, so
         /// players sharing an index may come out in either order.
         /// </summary>
-        private static int ComparePositionsIndex(KeyValuePair<int, short> x, KeyValuePair<int, short> y)
+        private static int ComparePositionsIndex(KeyValuePair<uint, short> x, KeyValuePair<uint, short> y)
         {
             if (x.Value == y.Value)
             {
@@ -323,7 +323,7 @@ namespace FMRTE_GUI.Pages
                 userItem.lblText.Content = DisplayedFormation.GetPosition(item.Value) + " - " + player.DisplayedName;
                 // Shows the rating the player has for the position he fills here. The "00.0"
                 // format pads to two integer digits, so 7.2 shows as "07.2" and 68.46 as "68.5".
-                userItem.lblValue.Content = string.Format("{0:00.0}", bestForms.PlayersRatings[item.Key].Find(p => p.ActualBestPos == DisplayedFormation.GetPosition(item.Value)).ActualRating);
+                userItem.lblValue.Content = string.Format("{0:00.0}", bestForms.PlayerPositionalRatings[item.Key].Find(p => p.ActualBestPos == DisplayedFormation.GetPosition(item.Value)).ActualRating);
 
                 Brush brush;
                 if (alternate)
@@ -345,7 +345,7 @@ namespace FMRTE_GUI.Pages
             // The total row continues the light/dark alternation after the last player.
             userClubRating_RatingItem totalItem = new userClubRating_RatingItem();
             totalItem.lblText.Content = DisplayedFormation.TaticName;
-            totalItem.lblValue.Content = string.Format("{0:00.0}", DisplayedFormation.calculateTotal(bestForms.PlayersRatings));
+            totalItem.lblValue.Content = string.Format("{0:00.0}", DisplayedFormation.calculateTotal(bestForms.PlayerPositionalRatings));
             Brush brush2;
             if (alternate)
             {
@@ -367,10 +367,10 @@ namespace FMRTE_GUI.Pages
             topFormationsGrid.Children.Clear();
             bool alternate = false;
             // Sorts the shared ratings list in place, highest first.
-            bestForms.formationRatings.Sort(CompareDoubles);
-            for (int i = 0; i < bestForms.formationRatings.Count; i++)
+            bestForms.CompatibilityScores.Sort(CompareDoubles);
+            for (int i = 0; i < bestForms.CompatibilityScores.Count; i++)
             {
-                var item = bestForms.formationRatings[i];
+                var item = bestForms.CompatibilityScores[i];
                 userClubRating_RatingItem userItem = new userClubRating_RatingItem();
                 userItem.lblText.Content = item.Key;
                 userItem.lblValue.Content = string.Format("{0:00.0}", item.Value);
@@ -696,7 +696,7 @@ namespace FMRTE_GUI.Pages
             if (cmbTactics.SelectedItem != null && loaded)
             {
                 DisplayedFormation = cmbTactics.SelectedItem as Formation;
-                bestForms.calculateRatingFormation(DisplayedFormation, (short)cmbCondition.SelectedItem);
+                bestForms.CalculateFormationScoreForTeam(DisplayedFormation, (short)cmbCondition.SelectedItem);
                 showCurrentFormation();
             }
         }
@@ -708,7 +708,7 @@ namespace FMRTE_GUI.Pages
             if (loaded && cmbCondition.SelectedItem != null)
             {
                 short val = (short)cmbCondition.SelectedItem;
-                bestForms.calculateRatingFormation(DisplayedFormation, val);
+                bestForms.CalculateFormationScoreForTeam(DisplayedFormation, val);
                 showCurrentFormation();
             }
         }

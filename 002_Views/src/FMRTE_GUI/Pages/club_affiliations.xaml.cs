@@ -44,7 +44,7 @@ namespace FMRTE_GUI.Pages {
                 if ((this.listAffClubs.ItemsSource == null)) {
                     this.listAffClubs.Items.Clear();
                 }
-                if ((this.currentC.Affiliations.Length > 0)) {
+                if ((this.currentC.Affiliations.Count > 0)) {
                     this.affiliations = new List<AffiliationUI>();
                     foreach (Affiliation a in this.currentC.Affiliations) {
                         // When this club is not the parent, the row shows the parent club;
@@ -84,16 +84,16 @@ namespace FMRTE_GUI.Pages {
                         this.currentC.Affiliations[selected].StartDate = parsedDate;
                     }
                     this.currentC.Affiliations[selected].Type = this.getMainBenefictVal();
-                    this.currentC.Affiliations[selected].GetBenefits = this.getBenefitsVal();
+                    this.currentC.Affiliations[selected].GetBenefits = (Benefits)this.getBenefitsVal();
                     Common.SaveFields(0, this);
                     // parentAdd and feederAdd stay -1 until a club is picked, and only positive
                     // addresses are written. Neither load nor a row change resets them, so a pick
                     // is written to whichever row is selected at save time.
                     if ((this.parentAdd > 0)) {
-                        this.currentC.Affiliations[selected].ParentClubAddress = this.parentAdd;
+                        this.currentC.Affiliations[selected].ParentClubAddress = (uint)this.parentAdd;
                     }
                     if ((this.feederAdd >0)) {
-                        this.currentC.Affiliations[selected].FeederClubAddress = this.feederAdd;
+                        this.currentC.Affiliations[selected].FeederClubAddress = (uint)this.feederAdd;
                     }
                 }
             }
@@ -309,7 +309,7 @@ namespace FMRTE_GUI.Pages {
                     wnd.lblTitle.Content = mainFrm.getString("txtParentClubSearch");
                     wnd.lblInfo.Content = mainFrm.getString("txtClickToSelect");
                     // The parent search uses AffClubs, while the feeder search uses Clubs.
-                    wnd.searchType = FMRTE_GUI.windows.wnd_searchNames.SearchType.AffClubs;
+                    wnd.searchType = FMRTE_GUI.windows.wnd_searchNames.SearchType.Clubs;
                     if ((wnd.ShowDialog() == true)) {
                         if ((wnd.returnObj is int)) {
                             int address = ((int)(wnd.returnObj));
@@ -332,14 +332,14 @@ namespace FMRTE_GUI.Pages {
         
         private void showAff(int index) {
             // Assumes the index lies within Affiliations, since the list is built from it.
-            if (((this.currentC.Affiliations.Length > 0) 
+            if (((this.currentC.Affiliations.Count > 0) 
                         && (this.currentC.Affiliations[index] != null))) {
                 lblFeederClub.Content = this.currentC.Affiliations[index].FeederClub.Name;
                 lblParentClub.Content = this.currentC.Affiliations[index].ParentClub.Name;
                 this.cmbMainBenefit.SelectedValue = this.currentC.Affiliations[index].Type;
                 // This format must stay parseable by the en-GB TryParse in save.
                 startDate.Text = this.currentC.Affiliations[index].StartDate.ToString("dd-MM-yyyy", System.Globalization.CultureInfo.CreateSpecificCulture("en-GB"));
-                this.selectBenefits(this.currentC.Affiliations[index].GetBenefits);
+                this.selectBenefits((int)this.currentC.Affiliations[index].GetBenefits);
                 // The DataContext is reset on every row change so the binding targets the selected
                 // affiliation.
                 this.txtAnnualFee.DataContext = this.currentC.Affiliations[index];

@@ -383,7 +383,7 @@ namespace FMRTE_GUI.Pages {
                     MessageBox.Show(EncryptedStrings.Get(-748087615), EncryptedStrings.Get(-748033575), MessageBoxButton.OK, MessageBoxImage.Hand);
                     return null;
                 }), null);
-                ErrorLogger.createErrorLog(ex);
+                mainFrm.createErrorLog(ex);
             }
         }
 

@@ -53,7 +53,7 @@ namespace FMRTE_GUI.Pages {
 				int ind = listClauses.SelectedIndex;
 
 				if (ind > -1) {
-					FMRTE_Framework.GameObjects.ClauseType type = clausesList[ind].Type;
+					FMRTE_Framework.GameObjects.ClauseType type = clausesList[ind].ClauseType;
 
 					if (type == FMRTE_Framework.GameObjects.ClauseType.AppearenceMoney) {
 						FMRTE_Framework.Converters.Common.SaveFields(0, grpAppearenceMoney);
@@ -84,7 +84,7 @@ namespace FMRTE_GUI.Pages {
 
 		private void showClause(int index) {
 			if (clausesList.Count > 0 && clausesList[index] != null) {
-				FMRTE_Framework.GameObjects.ClauseType type = clausesList[index].Type;
+				FMRTE_Framework.GameObjects.ClauseType type = clausesList[index].ClauseType;
 
 				// Exactly one group is made visible per clause type. Each branch returns, so a
 				// later branch never overrides it.

@@ -53,7 +53,7 @@ namespace FMRTE_GUI.Pages
         {
             // fillCombos must run before SelectedValue is set below, because SelectedValue is
             // matched against the items' Key through SelectedValuePath.
-            FMRTE_Framework.Converters.Common.clearBindings(Page_Loaded, this);
+            FMRTE_Framework.Converters.Common.clearBindings(0, this);
             this.fillCombos();
             currentP = new FMRTE_Framework.GameObjects.Player(ptr);
 
@@ -236,7 +236,7 @@ namespace FMRTE_GUI.Pages
                     // Every text box here is bound with UpdateSourceTrigger.Explicit, so typed
                     // values reach the game objects only when their bindings are updated
                     // explicitly.
-                    FMRTE_Framework.Converters.Common.SaveFields(Page_Loaded, this);
+                    FMRTE_Framework.Converters.Common.SaveFields(0, this);
 
                     // A transfer date that does not parse is left as stored, and the result is
                     // still reported as "Save OK".
@@ -382,7 +382,7 @@ namespace FMRTE_GUI.Pages
                 var wind = new FMRTE_GUI.windows.wnd_searchNames();
                 wind.lblTitle.Content = mainFrm.getString("Select a new player");
                 wind.lblInfo.Content = mainFrm.getString("(This will override any current selected transfer details)");
-                wind.searchType = FMRTE_GUI.windows.wnd_searchNames.SearchType.Player;
+                wind.searchType = FMRTE_GUI.windows.wnd_searchNames.SearchType.Players;
                 if (wind.ShowDialog() == true && wind.returnObj is int)
                 {
                     int ptr = (int)wind.returnObj;

@@ -11,6 +11,7 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Data;
 using System.Windows.Input;
 using FMRTE_Framework;
+using FMRTE_Framework.DataManagment;
 using FMRTE_Framework.Converters;
 using FMRTE_Framework.FileIO;
 using FMRTE_Framework.GameObjects;
@@ -203,17 +204,17 @@ namespace FMRTE_GUI.Pages
             {
                 AllValidTransfers = new List<StaticTransfer>();
 
-                foreach (TransferDate tdate in TransferLists.reload_trDataList)
+                foreach (TransferDate tdate in ObjectManager.TransferDates)
                 {
                     // Transfers are matched to their info by the player's memory address. A dated
                     // transfer with no info entry is dropped, and for duplicate entries only the
                     // first match is used.
                     Predicate<TransferInfo> findPred = t => t.Player.MemoryAddress == tdate.Player.MemoryAddress;
-                    TransferInfo info = TransferLists.trDataList.Find(findPred);
+                    TransferInfo info = ObjectManager.TransfInfo.Find(findPred);
 
                     if (info != null)
                     {
-                        AllValidTransfers.Add(new StaticTransfer(info, tdate)
+                        AllValidTransfers.Add(new StaticTransfer() { Info = info, Date = tdate }
                         );
                     }
                 }

@@ -1,4 +1,5 @@
 using FMRTE_Framework.GameObjects;
+using FMRTE_Framework.DataManagment;
 using FMRTE_GUI.UserControls;
 using System;
 using System.Collections.Generic;
@@ -97,9 +98,9 @@ namespace FMRTE_GUI.Pages
         {
             try
             {
-                // Only an address listed in Static.Person is read as Staff; otherwise
+                // Only an address of the loaded staff is read as Staff; otherwise
                 // KnowledgeList keeps its previous value, which is null on the first load.
-                if (Static.Person.Find(p => p.MemoryAddress == ptr) != null)
+                if (ObjectManager.NonPlayingStaff.Find(p => p.MemoryAddress == ptr) != null)
                 {
                     Staff player = new Staff(ptr);
                     KnowledgeList = player.Knowledge;

@@ -179,7 +179,7 @@ namespace FMRTE_GUI.Pages
         private void showStandings(byte? stage)
         {
             List<Object> standing = null;
-            if (stage != null) { standing = currentL.Standings(stage); } else { standing = currentL.Standings(); };
+            if (stage != null) { standing = currentL.GetNumberStage(stage); } else { standing = currentL.GetNumberStage(null); };
 
             if ((standing != null) && (standing.Count > 0))
             {
@@ -275,7 +275,7 @@ namespace FMRTE_GUI.Pages
             // A cell is editable only when the caller allows it and the user has edit rights.
             // Otherwise the value is read once when the row binds and does not follow later
             // changes.
-            if (!(autoUpdate && EditPermissions.GetInstance().CanEdit(false, false)))
+            if (!(autoUpdate && GarsaNia.LicenseManager.LicenseManager.getInstance().CheckIfHasPermission(false, false)))
             {
                 column.IsReadOnly = true;
                 column.Binding = new Binding(name) { Mode = System.Windows.Data.BindingMode.OneTime, UpdateSourceTrigger = System.Windows.Data.UpdateSourceTrigger.Explicit };
@@ -306,7 +306,7 @@ namespace FMRTE_GUI.Pages
             // A tab opens only when the main window is mainFrm and a row is selected.
             if (Application.Current.MainWindow is mainFrm && (sender as System.Windows.Controls.DataGrid).SelectedItem != null)
             {
-                ((mainFrm)Application.Current.MainWindow).genericAddTabItem((sender as System.Windows.Controls.DataGrid).SelectedItem);
+                ((mainFrm)Application.Current.MainWindow).genericAddTabItem((sender as System.Windows.Controls.DataGrid).SelectedItem, false);
             };
         }
 

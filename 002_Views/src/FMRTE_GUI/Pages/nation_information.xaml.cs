@@ -627,25 +627,25 @@ namespace FMRTE_GUI.Pages
         /// </summary>
         private void fillCombos()
         {
-            foreach (FMRTE_Framework.GameObjects.Continent continent in FMRTE_Framework.Converters.Common.cachedContinents0)
+            foreach (FMRTE_Framework.GameObjects.Continent continent in FMRTE_Framework.DataManagment.ObjectManager.Continents)
                 cmbContinent.Items.Add(continent);
             cmbContinent.DisplayMemberPath = "Name";
             cmbContinent.SelectedValuePath = "Name";
 
             cmbDevelopment.Items.Clear();
-            cmbDevelopment.Items.Add(new KeyValuePair<FMRTE_Framework.GameObjects.CountryDevelopment, string>(FMRTE_Framework.GameObjects.CountryDevelopment.FirstWorld, mainFrm.getString("FULLY_DEVELOPPED_COUNTRY")));
-            cmbDevelopment.Items.Add(new KeyValuePair<FMRTE_Framework.GameObjects.CountryDevelopment, string>(FMRTE_Framework.GameObjects.CountryDevelopment.SecondWorld, mainFrm.getString("DEVELOPPING_COUNTRY")));
-            cmbDevelopment.Items.Add(new KeyValuePair<FMRTE_Framework.GameObjects.CountryDevelopment, string>(FMRTE_Framework.GameObjects.CountryDevelopment.ThirdWorld, mainFrm.getString("NOT_DEVELOPPED_COUNTRY")));
+            cmbDevelopment.Items.Add(new KeyValuePair<FMRTE_Framework.GameObjects.CountryDevelopment, string>(FMRTE_Framework.GameObjects.CountryDevelopment.Developed, mainFrm.getString("FULLY_DEVELOPPED_COUNTRY")));
+            cmbDevelopment.Items.Add(new KeyValuePair<FMRTE_Framework.GameObjects.CountryDevelopment, string>(FMRTE_Framework.GameObjects.CountryDevelopment.Developing, mainFrm.getString("DEVELOPPING_COUNTRY")));
+            cmbDevelopment.Items.Add(new KeyValuePair<FMRTE_Framework.GameObjects.CountryDevelopment, string>(FMRTE_Framework.GameObjects.CountryDevelopment.Undeveloped, mainFrm.getString("NOT_DEVELOPPED_COUNTRY")));
 
             cmbImportance.Items.Clear();
-            cmbImportance.Items.Add(new KeyValuePair<FMRTE_Framework.GameObjects.CountryImportance, string>(FMRTE_Framework.GameObjects.CountryImportance.VeryImportant, mainFrm.getString("VERY_IMPORTANT_COUNTRY")));
-            cmbImportance.Items.Add(new KeyValuePair<FMRTE_Framework.GameObjects.CountryImportance, string>(FMRTE_Framework.GameObjects.CountryImportance.Important, mainFrm.getString("IMPORTANT_COUNTRY")));
-            cmbImportance.Items.Add(new KeyValuePair<FMRTE_Framework.GameObjects.CountryImportance, string>(FMRTE_Framework.GameObjects.CountryImportance.Unimportant, mainFrm.getString("UNIMPORTANT_COUNTRY")));
-            cmbImportance.Items.Add(new KeyValuePair<FMRTE_Framework.GameObjects.CountryImportance, string>(FMRTE_Framework.GameObjects.CountryImportance.NooneCares, mainFrm.getString("UNDERRATED_COUNTRY")));
+            cmbImportance.Items.Add(new KeyValuePair<FMRTE_Framework.GameObjects.CountryImportance, string>(FMRTE_Framework.GameObjects.CountryImportance.VeryHigh, mainFrm.getString("VERY_IMPORTANT_COUNTRY")));
+            cmbImportance.Items.Add(new KeyValuePair<FMRTE_Framework.GameObjects.CountryImportance, string>(FMRTE_Framework.GameObjects.CountryImportance.High, mainFrm.getString("IMPORTANT_COUNTRY")));
+            cmbImportance.Items.Add(new KeyValuePair<FMRTE_Framework.GameObjects.CountryImportance, string>(FMRTE_Framework.GameObjects.CountryImportance.Low, mainFrm.getString("UNIMPORTANT_COUNTRY")));
+            cmbImportance.Items.Add(new KeyValuePair<FMRTE_Framework.GameObjects.CountryImportance, string>(FMRTE_Framework.GameObjects.CountryImportance.VeryLow, mainFrm.getString("UNDERRATED_COUNTRY")));
 
             cmbGainNationalityType.Items.Clear();
-            cmbGainNationalityType.Items.Add(new KeyValuePair<FMRTE_Framework.GameObjects.GainNationalityType, string>(FMRTE_Framework.GameObjects.GainNationalityType.Continuous, mainFrm.getString("CONTINUOUS_BANNED_INTERNATIONAL_PLAYER", "continuous")));
-            cmbGainNationalityType.Items.Add(new KeyValuePair<FMRTE_Framework.GameObjects.GainNationalityType, string>(FMRTE_Framework.GameObjects.GainNationalityType.Accumulative, mainFrm.getString("ACCUMULATIVE_BANNED_INTERNATIONAL_PLAYER", "accumulative")));
+            cmbGainNationalityType.Items.Add(new KeyValuePair<FMRTE_Framework.GameObjects.GainNationalityType, string>(FMRTE_Framework.GameObjects.GainNationalityType.Automatic, mainFrm.getString("CONTINUOUS_BANNED_INTERNATIONAL_PLAYER", "continuous")));
+            cmbGainNationalityType.Items.Add(new KeyValuePair<FMRTE_Framework.GameObjects.GainNationalityType, string>(FMRTE_Framework.GameObjects.GainNationalityType.OnRequest, mainFrm.getString("ACCUMULATIVE_BANNED_INTERNATIONAL_PLAYER", "accumulative")));
 
             // The combos show the localized text (Value) and report the enum (Key) as
             // SelectedValue, which save casts back to the enum type.

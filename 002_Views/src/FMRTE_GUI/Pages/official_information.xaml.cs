@@ -70,12 +70,12 @@ namespace FMRTE_GUI.Pages {
                 windows.wnd_searchNames t = new wnd_searchNames();
                 t.lblTitle.Content = mainFrm.getString("fnj_title");
                 t.lblInfo.Content   = mainFrm.getString("fnj_desc");
-                t.searchType = windows.wnd_searchNames.SearchType.firstName;
+                t.searchType = windows.wnd_searchNames.SearchType.PlayerFirstName;
 
                 // The dialog returns a name address rather than text. Assigning it and then
                 // reading FirstName shows the name stored at the new address.
                 if (t.ShowDialog() == true && t.returnObj is int) {
-                    currentO.FirstNameAddress = (int)t.returnObj;
+                    currentO.FirstNameAddress = (uint)(int)t.returnObj;
                     txtFirstName.Text = currentO.FirstName;
                 }
             } catch (Exception ex) { MessageBox.Show(ex.Message); }
@@ -86,10 +86,10 @@ namespace FMRTE_GUI.Pages {
                 windows.wnd_searchNames t = new wnd_searchNames();
                 t.lblTitle.Content = mainFrm.getString("fnj_title_ln");
                 t.lblInfo.Content = mainFrm.getString("fnj_desc");
-                t.searchType = windows.wnd_searchNames.SearchType.firstName;
+                t.searchType = windows.wnd_searchNames.SearchType.PlayerFirstName;
 
                 if (t.ShowDialog() == true && t.returnObj is int) {
-                    currentO.LastNameAddress = (int)t.returnObj;
+                    currentO.LastNameAddress = (uint)(int)t.returnObj;
                     txtLastName.Text = currentO.LastName;
                 }
             } catch (Exception ex) { MessageBox.Show(ex.Message); }
@@ -100,11 +100,11 @@ namespace FMRTE_GUI.Pages {
                 windows.wnd_searchNames t = new wnd_searchNames();
                 t.lblTitle.Content = mainFrm.getString("fnj_title_cn");
                 t.lblInfo.Content = mainFrm.getString("fnj_desc");
-                t.searchType = windows.wnd_searchNames.SearchType.firstName;
+                t.searchType = windows.wnd_searchNames.SearchType.PlayerFirstName;
 
                 if (t.ShowDialog() == true && t.returnObj is int) {
-                    currentO.NickNameAddress = (int)t.returnObj;
-                    txtCommonName.Text = currentO.Nickname;
+                    currentO.CommonNameAddress = (uint)(int)t.returnObj;
+                    txtCommonName.Text = currentO.CommonName;
                 }
             } catch (Exception ex) { MessageBox.Show(ex.Message); }
         }
@@ -231,7 +231,7 @@ namespace FMRTE_GUI.Pages {
             cmbNations.Items.Clear();
             // Nations are listed by name but selected by ID, which lets startBinding select one
             // with SelectedValue = Nation.ID.
-            cmbNations.ItemsSource = FMRTE_Framework.Cache.GameCache.Nations.OrderBy(c => c.Name).ToList();
+            cmbNations.ItemsSource = FMRTE_Framework.DataManagment.ObjectManager.Countries.OrderBy(c => c.Name).ToList();
             cmbNations.DisplayMemberPath = "Name";
             cmbNations.SelectedValuePath = "ID";
         }
@@ -255,7 +255,7 @@ namespace FMRTE_GUI.Pages {
             try {
                 txtFirstName.Text = currentO.FirstName;
                 txtLastName.Text = currentO.LastName;
-                txtCommonName.Text = currentO.Nickname;
+                txtCommonName.Text = currentO.CommonName;
                 // Typed names can't be longer than the stored ones. A longer name has to come
                 // through the "..." dialog, which swaps the name address instead.
                 txtFirstName.MaxLength = txtFirstName.Text.Length;
@@ -329,7 +329,7 @@ namespace FMRTE_GUI.Pages {
                 windows.wnd_searchNames t = new wnd_searchNames();
                 t.lblTitle.Content = mainFrm.getString("fnj_title_bp");
                 t.lblInfo.Content = mainFrm.getString("fnj_desc2");
-                t.searchType = windows.wnd_searchNames.SearchType.city;
+                t.searchType = windows.wnd_searchNames.SearchType.Cities;
 
                 // Cancelling leaves changedCity, and therefore the saved city, unchanged.
                 if (t.ShowDialog() == true && t.returnObj is int) {
@@ -361,8 +361,8 @@ namespace FMRTE_GUI.Pages {
             if (!txtLastName.Text.Equals(currentO.LastName, StringComparison.InvariantCultureIgnoreCase))
                currentO.LastName = txtLastName.Text;
 
-            if (!txtCommonName.Text.Equals(currentO.Nickname, StringComparison.InvariantCultureIgnoreCase))
-                currentO.Nickname = txtCommonName.Text;
+            if (!txtCommonName.Text.Equals(currentO.CommonName, StringComparison.InvariantCultureIgnoreCase))
+                currentO.CommonName = txtCommonName.Text;
 
             string parString = mainFrm.getString("cr_sc");
 

@@ -41,7 +41,7 @@ namespace FMRTE_GUI.Pages
 
         public override string save()
         {
-            Converters.Common.SaveFields(0, this);
+            FMRTE_Framework.Converters.Common.SaveFields(0, this);
 
             DateTime outDate;
             // Empty or unparseable text cancels the retirement instead of keeping the old date.
@@ -74,7 +74,7 @@ namespace FMRTE_GUI.Pages
                 FMRTE_GUI.windows.wnd_searchNames d = new windows.wnd_searchNames();
                 d.lblTitle.Content = mainFrm.getString("person_retire_changePlayer");
                 d.lblInfo.Content = mainFrm.getString("person_retire_changePlayerInfo");
-                d.searchType = windows.wnd_searchNames.SearchType.GetPlayer;
+                d.searchType = windows.wnd_searchNames.SearchType.Players;
 
                 // A cancelled dialog or a non-int result leaves the current player unchanged.
                 if (d.ShowDialog() == true && d.returnObj is int)

@@ -11,6 +11,7 @@ using FMRTE_Framework.GameObjects;
 using FMRTE_GUI.windows;
 using FMRTE_Framework;
 using FMRTE_Framework.Converters;
+using FMRTE_Framework.Settings;
 
 namespace FMRTE_GUI.Pages
 {
@@ -30,7 +31,7 @@ namespace FMRTE_GUI.Pages
 			var d = TryFindResource("stringData") as XmlDataProvider;
 			// The language file is addressed by an absolute path built from the app directory.
 			// When the page has no "stringData" resource, nothing is reloaded.
-			if (d != null) d.Source = new Uri(dDefines.appDir + dMain.Language, UriKind.Absolute);
+			if (d != null) d.Source = new Uri(AppDomain.CurrentDomain.BaseDirectory + "Data/Language/" + FMRTESettings.Config.Language, UriKind.Absolute);
 		}
 
 		private void Page_Unloaded(object sender, RoutedEventArgs e)
@@ -207,7 +208,7 @@ namespace FMRTE_GUI.Pages
 
 					// When AttributesMultiplier is 1, the coaching, mental and tactical groups get
 					// the wider-scale number. Every other group always gets the 1–20 number.
-					if (dMain.AttributesMultiplier != 1)
+					if (FMRTESettings.Config.AttributesMultiplier != 1)
 						motivat = 20;
 					else
 						motivat = 100;
@@ -240,7 +241,7 @@ namespace FMRTE_GUI.Pages
 
 				// This preset gives the coaching, mental and tactical groups 16 when the
 				// multiplier is not 1, or 80 when it is. The other groups always get 16.
-				if (dMain.AttributesMultiplier != 1)
+				if (FMRTESettings.Config.AttributesMultiplier != 1)
 					motivat = 16;
 				else
 					motivat = 80;
@@ -272,7 +273,7 @@ namespace FMRTE_GUI.Pages
 				// work up mental attributes
 				motivat = 70;
 
-				if (dMain.AttributesMultiplier != 1)
+				if (FMRTESettings.Config.AttributesMultiplier != 1)
 					motivat = 14;
 				else
 					motivat = 70;
@@ -303,7 +304,7 @@ namespace FMRTE_GUI.Pages
 				// work up mental attributes
 				motivat = 60;
 
-				if (dMain.AttributesMultiplier != 1)
+				if (FMRTESettings.Config.AttributesMultiplier != 1)
 					motivat = 12;
 				else
 					motivat = 60;
@@ -335,7 +336,7 @@ namespace FMRTE_GUI.Pages
 				// work up mental attributes
 				motivat = 50;
 
-				if (dMain.AttributesMultiplier != 1)
+				if (FMRTESettings.Config.AttributesMultiplier != 1)
 					motivat = 10;
 				else
 					motivat = 50;
@@ -366,7 +367,7 @@ namespace FMRTE_GUI.Pages
 				// work up mental attributes
 				motivat = 10;
 
-				if (dMain.AttributesMultiplier != 1)
+				if (FMRTESettings.Config.AttributesMultiplier != 1)
 					motivat = 5;
 				else
 					motivat = 10;
@@ -398,7 +399,7 @@ namespace FMRTE_GUI.Pages
 				// work up mental attributes
 				motivat = 5;
 
-				if (dMain.AttributesMultiplier != 1)
+				if (FMRTESettings.Config.AttributesMultiplier != 1)
 					motivat = 1;
 				else
 					motivat = 5;
@@ -431,7 +432,7 @@ namespace FMRTE_GUI.Pages
 				var search = new wnd_searchNames();
 				search.lblTitle.Content = mainFrm.getString("firstName");
 				search.lblInfo.Content = mainFrm.getString("searchFieldLabel");
-				search.searchType = wnd_searchNames.SearchType.unknownFirstName;
+				search.searchType = wnd_searchNames.SearchType.PlayerFirstName;
 				bool? result = search.ShowDialog();
 				// Cancelling, or any result that is not an int, leaves the current name unchanged.
 				if (result == true && search.returnObj is int)
@@ -456,7 +457,7 @@ namespace FMRTE_GUI.Pages
 				var search = new wnd_searchNames();
 				search.lblTitle.Content = mainFrm.getString("lastName");
 				search.lblInfo.Content = mainFrm.getString("searchFieldLabel");
-				search.searchType = wnd_searchNames.SearchType.unknownFirstName;
+				search.searchType = wnd_searchNames.SearchType.PlayerFirstName;
 				bool? result = search.ShowDialog();
 				if (result == true && search.returnObj is int)
 				{
@@ -477,7 +478,7 @@ namespace FMRTE_GUI.Pages
 				var search = new wnd_searchNames();
 				search.lblTitle.Content = mainFrm.getString("nickname");
 				search.lblInfo.Content = mainFrm.getString("searchFieldLabel");
-				search.searchType = wnd_searchNames.SearchType.unknownFirstName;
+				search.searchType = wnd_searchNames.SearchType.PlayerFirstName;
 				bool? result = search.ShowDialog();
 				if (result == true && search.returnObj is int)
 				{
@@ -653,7 +654,7 @@ namespace FMRTE_GUI.Pages
 			cmbNations.Items.Clear();
 			// The items are the Nation objects themselves, so save can cast SelectedItem back to
 			// Nation. SelectedValuePath "ID" lets startBinding select by currentS.Nation.ID.
-			cmbNations.ItemsSource = FMRTE_Framework.GameObjects.Nation.nations.OrderBy(c => c.Name).ToList();
+			cmbNations.ItemsSource = FMRTE_Framework.DataManagment.ObjectManager.Countries.OrderBy(c => c.Name).ToList();
 			cmbNations.DisplayMemberPath = "Name";
 			cmbNations.SelectedValuePath = "ID";
 		}

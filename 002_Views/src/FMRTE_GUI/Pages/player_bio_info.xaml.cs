@@ -130,7 +130,7 @@ namespace FMRTE_GUI.Pages
                     wnd_searchNames wnd = new wnd_searchNames();
                     wnd.lblTitle.Content = mainFrm.getString("L2717");
                     wnd.lblInfo.Content = mainFrm.getString("L2718");
-                    wnd.searchType = wnd_searchNames.SearchType.Injury;
+                    wnd.searchType = wnd_searchNames.SearchType.Injuries;
 
                     // Only an int result counts as a selection; cancelling keeps the current
                     // choice.

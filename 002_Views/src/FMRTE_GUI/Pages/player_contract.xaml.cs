@@ -1,6 +1,7 @@
 namespace FMRTE_GUI.Pages
 {
 	using System;
+	using FMRTE_Framework.DataManagment;
 	using System.Collections.Generic;
 	using System.Windows;
 	using System.Windows.Controls;
@@ -29,10 +30,10 @@ namespace FMRTE_GUI.Pages
 			
 			fillCombos();
 			
-			currentP = p = this.mainFrm.car.Find(x => x.MemoryAddress == ptr);
+			currentP = p = ObjectManager.Players.Find(x => x.MemoryAddress == ptr) as PlayerStaff;
 			
 			if (p == null)
-				currentP = this.mainFrm.caj.Find(x => x.MemoryAddress == ptr);
+				currentP = ObjectManager.Players.Find(x => x.MemoryAddress == ptr);
 
 			try {
 				if (currentP.HasContract) {

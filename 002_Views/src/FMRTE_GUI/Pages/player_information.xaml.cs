@@ -2,6 +2,9 @@ using FMRTE_Framework.Settings;
 using FMRTE_Framework;
 using FMRTE_Framework.Converters;
 using FMRTE_Framework.FileIO;
+using FMRTE_Framework.DataManagment;
+using FMRTE_Framework.Offsets;
+using FMRTE_Framework.WonderKid_Generator;
 using FMRTE_Framework.GameObjects;
 using FMRTE_GUI.windows;
 using Microsoft.Win32;
@@ -810,7 +813,7 @@ namespace FMRTE_GUI.Pages
 
                 wndSearch.lblTitle.Content = mainFrm.getString("Funcs.FirstName");
                 wndSearch.lblInfo.Content = mainFrm.getString("Funcs.SearchString");
-                wndSearch.searchType = wnd_searchNames.SearchType.FirstName;
+                wndSearch.searchType = wnd_searchNames.SearchType.PlayerFirstName;
 
                 if (wndSearch.ShowDialog() == true)
                 {
@@ -838,7 +841,7 @@ namespace FMRTE_GUI.Pages
 
                 wndSearch.lblTitle.Content = mainFrm.getString("Funcs.LastName");
                 wndSearch.lblInfo.Content = mainFrm.getString("Funcs.SearchString");
-                wndSearch.searchType = wnd_searchNames.SearchType.LastName;
+                wndSearch.searchType = wnd_searchNames.SearchType.PlayerSecondName;
 
                 if (wndSearch.ShowDialog() == true)
                 {
@@ -891,7 +894,7 @@ namespace FMRTE_GUI.Pages
 
                 wndSearch.lblTitle.Content = mainFrm.getString("Funcs.CommonName");
                 wndSearch.lblInfo.Content = mainFrm.getString("Funcs.SearchString");
-                wndSearch.searchType = wnd_searchNames.SearchType.Nickname;
+                wndSearch.searchType = wnd_searchNames.SearchType.PlayerCommonName;
 
                 if (wndSearch.ShowDialog() == true)
                 {
@@ -1176,7 +1179,7 @@ namespace FMRTE_GUI.Pages
             this.cmbNations.Items.Clear();
 
             //Add cached nations to the ItemsSource
-            this.cmbNations.ItemsSource = Global.Nations.OrderBy(c => c.Name).ToList();
+            this.cmbNations.ItemsSource = ObjectManager.Countries.OrderBy(c => c.Name).ToList();
             this.cmbNations.DisplayMemberPath = "Name";
             // SelectedValuePath must stay "ID". startBinding selects a nation by assigning
             // Nation.ID to SelectedValue.
@@ -1197,7 +1200,7 @@ namespace FMRTE_GUI.Pages
             // The value read at the player's type offset decides which wrapper is built. Only the
             // exact PlayerStaffValue gives a PlayerStaff; anything else is treated as a plain
             // Player.
-            int ptrT = MemoryCoder.ReadMemInt32(ptr + Global.Player.Type);
+            int ptrT = ProcessManager.ReadInt32(ptr + FMRTE_Framework.Offsets.PlayerOffsets.AddressUsedInGame);
 
             if (ptrT == Global.version.MemoryAddresses.PlayerStaffValue)
                 currentP = new PlayerStaff(ptr);
@@ -1206,7 +1209,7 @@ namespace FMRTE_GUI.Pages
 
             // The button caption mirrors the freezer state for this player. Otherwise it would
             // show the text left from the previous player.
-            if (mainFrm.freezer.Contains(currentP))
+            if (mainFrm.freezer.IsFrozen(currentP))
                 btnFreeze.Content = mainFrm.getString("Funcs.Unfreeze");
             else
                 btnFreeze.Content = mainFrm.getString("Funcs.Freeze");
@@ -1653,9 +1656,9 @@ namespace FMRTE_GUI.Pages
                 // A frozen player is taken out of the freezer for the writes and put back after
                 // them. If anything throws in between, the catch below does not add the player
                 // back.
-                if (mainFrm.freezer.Contains(currentP))
+                if (mainFrm.freezer.IsFrozen(currentP))
                 {
-                    mainFrm.freezer.RemPlayer(currentP);
+                    mainFrm.freezer.RemovePlayer(currentP);
                     bRefreeze = true;
                 }
 
@@ -1702,7 +1705,7 @@ namespace FMRTE_GUI.Pages
                     byte val;
                     if (byte.TryParse((string)((Rectangle)cmbHairColour.SelectedValue).Tag, out val))
                     {
-                        currentP.HairColour = (HairColour)val;
+                        currentP.HairColour = val;
                     }
                 }
 
@@ -1871,7 +1874,7 @@ namespace FMRTE_GUI.Pages
                             {
                                 int temp;
                                 if (int.TryParse(a.Value, out temp))
-                                    currentP.Nation =  Global.Nations.Find(n => (n.ID == temp));
+                                    currentP.Nation =  ObjectManager.Countries.Find(n => (n.ID == temp));
                             }
                             else if (elem.Name.Equals("DOB", StringComparison.InvariantCultureIgnoreCase))
                             {
@@ -2039,7 +2042,7 @@ namespace FMRTE_GUI.Pages
         {
             // Both the generator and the freezer need a started game. Without it, nothing is asked
             // or changed.
-            if (!mainFrm.GameStarted(true, true))
+            if (ObjectManager.DataLoaded != GameLoadedStatus.Loaded)
                 return;
 
             bool ret = false;
@@ -2068,15 +2071,15 @@ namespace FMRTE_GUI.Pages
             {
                 //check if player is freezed
                 bool bReFreeze = false;
-                if (mainFrm.freezer.Contains(currentP))
+                if (mainFrm.freezer.IsFrozen(currentP))
                 {
-                    mainFrm.freezer.RemPlayer(currentP);
+                    mainFrm.freezer.RemovePlayer(currentP);
                     bReFreeze = true;
                 }
 
                 // This writes generated values into the live player. The startBinding call after
                 // it is what brings the boxes in line with them before the player is frozen again.
-                Common.GenerateRandomPlayer(currentP);
+                WonderKidGenerator.makeWonderKid(currentP);
                 currentP._Rating = null;
 
                 this.startBinding();
@@ -2091,13 +2094,13 @@ namespace FMRTE_GUI.Pages
         {
             try
             {
-                bool ret = mainFrm.GameStarted(true, true);
+                bool ret = ObjectManager.DataLoaded == GameLoadedStatus.Loaded;
                 if (!ret)
                     return;
 
                 // This toggles the freezer entry for this player. On any exception the caption
                 // falls back to "Freeze" whatever the actual freezer state is.
-                if (!mainFrm.freezer.Contains(currentP))
+                if (!mainFrm.freezer.IsFrozen(currentP))
                 {
                     mainFrm.freezer.AddPlayer(currentP);
 
@@ -2105,7 +2108,7 @@ namespace FMRTE_GUI.Pages
                 }
                 else
                 {
-                    mainFrm.freezer.RemPlayer(currentP);
+                    mainFrm.freezer.RemovePlayer(currentP);
 
                     btnFreeze.Content = mainFrm.getString("Funcs.Freeze");
                 }
@@ -2118,13 +2121,13 @@ namespace FMRTE_GUI.Pages
 
         private void btnUnfreeze_Click(object sender, RoutedEventArgs e)
         {
-            bool ret = mainFrm.GameStarted(true, true);
+            bool ret = ObjectManager.DataLoaded == GameLoadedStatus.Loaded;
             if (!ret)
                 return;
 
             // This removes the player without checking membership and does not change the freeze
             // button's caption.
-            mainFrm.freezer.RemPlayer(currentP);
+            mainFrm.freezer.RemovePlayer(currentP);
         }
 
         private void btnExportCSV_Click(object sender, RoutedEventArgs e)

@@ -7,6 +7,7 @@
  * until load runs again.
  */
 using System;
+using FMRTE_Framework.DataManagment;
 using System.Text;
 using System.Windows;
 using System.Windows.Controls;
@@ -52,9 +53,9 @@ namespace FMRTE_GUI.Pages
 
 		public override void load(int ptr)
 		{
-			// A PlayerStaff is built when ptr matches a MemoryAddress in Database.apv; otherwise a
+			// A PlayerStaff is built when ptr is a loaded player-staff; otherwise a
 			// plain Player is built.
-			if(Database.apv.Find(p => p.MemoryAddress == ptr) == null)
+			if(!(ObjectManager.Players.Find(p => p.MemoryAddress == ptr) is PlayerStaff))
 				currentP = new Player(ptr);
 			else
 				currentP = new PlayerStaff(ptr);
@@ -81,9 +82,9 @@ namespace FMRTE_GUI.Pages
 			// Each non-null team updates its own entries, while a free-agent side has no team to
 			// update.
 			if(o != null)
-				o.SwapPlayer(currentP, otherP);
+				o.ReplacePlayer(currentP, otherP);
 			if(n != null)
-				n.SwapPlayer(otherP, currentP);
+				n.ReplacePlayer(otherP, currentP);
 			swapped = true;
 			txtNotes.Text = "";
 			grpNotes.Background = green;

@@ -1,4 +1,5 @@
 using FMRTE_Framework.Converters;
+using FMRTE_Framework.DataManagment;
 using FMRTE_Framework.GameObjects;
 using System;
 using System.Windows;
@@ -21,12 +22,12 @@ namespace FMRTE_GUI.Pages
 			    // Look in the staff list first and fall back to the player list. If neither list
 			    // matches, currentP stays null, the next call throws, and the catch below reports
 			    // it.
-			    var temp = CurrentData.player_staff_list.Find(p => p.MemoryAddress == ptr);
+			    var temp = ObjectManager.Players.Find(p => p.MemoryAddress == ptr) as PlayerStaff;
 
 			    currentP = temp;
 
 				if (currentP == null)
-					currentP = CurrentData.player_list.Find(p => p.MemoryAddress == ptr);
+					currentP = ObjectManager.Players.Find(p => p.MemoryAddress == ptr);
 
 			    usrCtr_positions.loadPositions(currentP.Positions, currentP.Positions);
 			    // The explicit trigger keeps typed text in each box. It reaches newPositions only

@@ -1,4 +1,5 @@
 using FMRTE_Framework.GameObjects;
+using FMRTE_Framework.DataManagment;
 using System;
 using System.Collections;
 using System.Text;
@@ -21,7 +22,7 @@ namespace FMRTE_GUI.Pages
 	        fillCombos();
 	        // A fresh Player or PlayerStaff is built from the address on every load, not taken
 	        // from the list. PlayerStaff is used only when the staff list has that address.
-	        if (CurrentData.player_staff_list.Find(p => p.MemoryAddress == ptr) == null)
+	        if (!(ObjectManager.Players.Find(p => p.MemoryAddress == ptr) is PlayerStaff))
 	        {
 		        currentP = new Player(ptr);
 	        }

@@ -79,7 +79,7 @@ namespace FMRTE_GUI.Pages
                 this.currentR.Date = d;
                 // The entry is tied to currentP, which btnChangePlayer may have replaced, so
                 // saving moves the date to the chosen player.
-                this.currentR.PlayerSID = currentP.PlayerSID;
+                this.currentR.PlayerSID = currentP.SID;
             }
             else
             {

@@ -65,50 +65,50 @@ namespace FMRTE_GUI.Pages
             {
                 // Both addresses are read before either is written, so the second assignment does
                 // not copy back the first.
-                int otherP_ptr=otherP.TeamAddress;
-                int currentP_ptr=currentP.TeamAddress;
+                uint otherP_ptr=otherP.TeamAddress;
+                uint currentP_ptr=currentP.TeamAddress;
 
                 otherP.TeamAddress = currentP_ptr;
                 currentP.TeamAddress = otherP_ptr;
 
                 if (currentP.HasContract)
                 {
-                    int swp_team = currentP.Contract.Club.FindPlayerTeam(currentP);
+                    int swp_team = (int)currentP.Contract.Club.IsPlayerWithTeam(currentP);
                     // Zero or below means no team was found, and this club's list is left as it
                     // is.
                     if (swp_team > 0)
                     {   // Swap in team list
                         Team swp_today = new Team(swp_team);
-                        swp_today.SwapPlayer(currentP, otherP);
+                        swp_today.ReplacePlayer(currentP, otherP);
                     }
                 }
                 if (otherP.HasContract)
                 {
-                    int swp_team = otherP.Contract.Club.FindPlayerTeam(otherP);
+                    int swp_team = (int)otherP.Contract.Club.IsPlayerWithTeam(otherP);
                     if (swp_team > 0)
                     {
                         Team swp_today = new Team(swp_team);
                         // The arguments are reversed from the block above, so each club's list has
                         // its own player replaced by the other.
-                        swp_today.SwapPlayer(otherP, currentP);
+                        swp_today.ReplacePlayer(otherP, currentP);
                     }
                 }
                 if (currentP.HasLoanContract)
                 {
-                    int swp_team = currentP.LoanContract.Club.FindPlayerTeam(currentP);
+                    int swp_team = (int)currentP.LoanContract.Club.IsPlayerWithTeam(currentP);
                     if (swp_team > 0)
                     {
                         Team swp_today = new Team(swp_team);
-                        swp_today.SwapPlayer(currentP, otherP);
+                        swp_today.ReplacePlayer(currentP, otherP);
                     }
                 }
                 if (otherP.HasLoanContract)
                 {
-                    int swp_team = otherP.LoanContract.Club.FindPlayerTeam(otherP);
+                    int swp_team = (int)otherP.LoanContract.Club.IsPlayerWithTeam(otherP);
                     if (swp_team > 0)
                     {
                         Team swp_today = new Team(swp_team);
-                        swp_today.SwapPlayer(otherP, currentP);
+                        swp_today.ReplacePlayer(otherP, currentP);
                     }
                 }
                 
@@ -141,7 +141,7 @@ namespace FMRTE_GUI.Pages
 
                 srch.lblTitle.Content = mainFrm.getString("lblt_searchPlayersTitle");
                 srch.lblInfo.Content = mainFrm.getString("lbl_searchPlayersText");
-                srch.searchType = wnd_searchNames.SearchType.Player;
+                srch.searchType = wnd_searchNames.SearchType.Players;
 
                 var result = srch.ShowDialog();
                 if (result == true)

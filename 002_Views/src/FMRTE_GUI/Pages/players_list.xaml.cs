@@ -1,4 +1,6 @@
 using FMRTE_GUI.Core.WPFListView;
+using FMRTE_Framework.DataManagment;
+using FMRTE_Framework.Offsets;
 using FMRTE_Framework.Helpers;
 using FMRTE_Framework.Settings;
 using System;
@@ -399,7 +401,7 @@ namespace FMRTE_GUI.Pages
         /// </summary>
         private void btnHealTeam_Click(object sender, RoutedEventArgs e)
         {
-            if (!FMRTE_GUI.Core.ApplicationCore.getApplicationCore().canUseRunningProcess(true, true))
+            if (ObjectManager.DataLoaded != GameLoadedStatus.Loaded)
                 return;
             for (int counter = 0; counter < list1.Items.Count; counter++)
                 if (list1.Items[counter] is Player)
@@ -411,7 +413,7 @@ namespace FMRTE_GUI.Pages
 
         private void btnInspire_Click(object sender, RoutedEventArgs e)
         {
-            if (!FMRTE_GUI.Core.ApplicationCore.getApplicationCore().canUseRunningProcess(true, true))
+            if (ObjectManager.DataLoaded != GameLoadedStatus.Loaded)
                 return;
             for (int counter = 0; counter < list1.Items.Count; counter++)
                 if (list1.Items[counter] is Player)
@@ -453,7 +455,7 @@ namespace FMRTE_GUI.Pages
 
         private void btnRemoveBans_Click(object sender, RoutedEventArgs e)
         {
-            if (!FMRTE_GUI.Core.ApplicationCore.getApplicationCore().canUseRunningProcess(true, true))
+            if (ObjectManager.DataLoaded != GameLoadedStatus.Loaded)
                 return;
             for (int counter = 0; counter < list1.Items.Count; counter++)
                 if (list1.Items[counter] is Player)
@@ -465,7 +467,7 @@ namespace FMRTE_GUI.Pages
 
         private void btnDestroyTeam_Click(object sender, RoutedEventArgs e)
         {
-            if (!FMRTE_GUI.Core.ApplicationCore.getApplicationCore().canUseRunningProcess(true, true))
+            if (ObjectManager.DataLoaded != GameLoadedStatus.Loaded)
                 return;
             for (int counter = 0; counter < list1.Items.Count; counter++)
                 if (list1.Items[counter] is Player)
@@ -490,7 +492,7 @@ namespace FMRTE_GUI.Pages
 
             menuItem = new MenuItem();
             menuItem.AddHandler(System.Windows.Controls.MenuItem.ClickEvent, new RoutedEventHandler(MenuCopyID_Click));
-            menuItem.Header = mainFrm.getString("CopyID", new object[] { "" });
+            menuItem.Header = mainFrm.getString("CopyID");
             list1.ContextMenu.Items.Add(menuItem);
 
             list1.ContextMenu.Items.Add(new Separator());
@@ -859,7 +861,7 @@ namespace FMRTE_GUI.Pages
         /// </summary>
         private void btnRegisterUEFA_Click(object sender, RoutedEventArgs e)
         {
-            if (!FMRTE_GUI.Core.ApplicationCore.getApplicationCore().canUseRunningProcess(true, true))
+            if (ObjectManager.DataLoaded != GameLoadedStatus.Loaded)
                 return;
             for (int counter = 0; counter < list1.Items.Count; counter++)
                 if (list1.Items[counter] is Player)
@@ -872,7 +874,7 @@ namespace FMRTE_GUI.Pages
         /// </summary>
         private void btnRemoveIntWithdrawal_Click(object sender, RoutedEventArgs e)
         {
-            if (!FMRTE_GUI.Core.ApplicationCore.getApplicationCore().canUseRunningProcess(true, true))
+            if (ObjectManager.DataLoaded != GameLoadedStatus.Loaded)
                 return;
             for (int counter = 0; counter < list1.Items.Count; counter++)
                 if (list1.Items[counter] is Player)

@@ -1,4 +1,5 @@
 using System;
+using FMRTE_Framework.DataManagment;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
@@ -137,7 +138,7 @@ namespace FMRTE_GUI.Pages
 
                 Player player = null, apl = null;
 
-                player = fg.caj.Find(p => p.MemoryAddress == ptr);
+                player = ObjectManager.Players.Find(p => p.MemoryAddress == ptr);
                 // PlayerStaff is a subtype of Player, so this test must come before the plain
                 // Player branch, or a PlayerStaff would be loaded as a plain Player.
                 if (player != null && player is PlayerStaff)
@@ -152,26 +153,26 @@ namespace FMRTE_GUI.Pages
                     Relations = (apl as Player).Relations;
                     this.mainObjectType = ObjectType.Player;
                 }
-                else if (fg.caq.Find(p => p.MemoryAddress == ptr) != null)
+                else if (ObjectManager.Gamers.Find(p => p.MemoryAddress == ptr) != null)
                 {
                     Gamer gamer = new Gamer(ptr);
                     Relations = (gamer as Gamer).Relations;
                     this.mainObjectType = ObjectType.Staff;
                 }
-                else if (fg.cap.Find(p => p.MemoryAddress == ptr) != null)
+                else if (ObjectManager.NonPlayingStaff.Find(p => p.MemoryAddress == ptr) != null)
                 {
                     Staff staff = new Staff(ptr);
                     Relations = (staff as Staff).Relations;
                     this.mainObjectType = ObjectType.Staff;
                 }
-                else if (fg.cam.Find(p => p.MemoryAddress == ptr) != null)
+                else if (ObjectManager.Clubs.Find(p => p.MemoryAddress == ptr) != null)
                 {
                     Club club = new Club(ptr);
                     Relations = (club as Club).Relations;
                     isPerson = false;
                     this.mainObjectType = ObjectType.Club;
                 }
-                else if (fg.cay.Find(p => p.MemoryAddress == ptr) != null)
+                else if (ObjectManager.Agents.Find(p => p.MemoryAddress == ptr) != null)
                 {
                     Agent agent = new Agent(ptr);
                     Relations = (agent as Agent).Relations;

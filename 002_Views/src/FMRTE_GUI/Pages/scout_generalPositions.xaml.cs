@@ -1,4 +1,5 @@
 using System;
+using FMRTE_Framework.DataManagment;
 using System.Windows;
 using System.Windows.Controls;
 using FMRTE_Framework;
@@ -39,9 +40,9 @@ namespace FMRTE_GUI.Pages
             try
             {
                 Player o;
-                // An address found in fg.staffList is read as a PlayerStaff, and any other address
+                // An address of a loaded player-staff is read as a PlayerStaff, and any other address
                 // as a plain Player.
-                if (fg.staffList.Find(p => p.MemoryAddress == ptr) == null)
+                if (!(ObjectManager.Players.Find(p => p.MemoryAddress == ptr) is PlayerStaff))
                     o = new Player(ptr);
                 else
                     o = new PlayerStaff(ptr);

@@ -263,7 +263,7 @@ namespace FMRTE_GUI.Pages {
 
                 player = null;
             } catch (Exception ex) {
-                App.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, (System.Windows.Threading.DispatcherOperationCallback)delegate(object param0) {
+                Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, (System.Windows.Threading.DispatcherOperationCallback)delegate(object param0) {
                         MessageBox.Show(ex.Message, "MSG_ERR_TITLE_ERROR", MessageBoxButton.OK, MessageBoxImage.Error);
                         return null;
                     }, null);

@@ -1,4 +1,5 @@
 using System;
+using FMRTE_Framework.DataManagment;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
@@ -15,7 +16,7 @@ namespace FMRTE_GUI.Pages
     internal partial class staff_Tactics_Tendencies : basePage
     {
         /// <summary>
-        /// Stays null when the pointer is not in fg.cap. Save then writes nothing and returns an
+        /// Stays null when the pointer is not in the loaded staff. Save then writes nothing and returns an
         /// empty string.
         /// </summary>
         private Staff currentS ;
@@ -36,7 +37,7 @@ namespace FMRTE_GUI.Pages
                 // matching byte Key.
                 fillCombos();
 
-                currentS = FMRTE_GUI.fg.cap.Find(p => p.MemoryAddress == ptr);
+                currentS = ObjectManager.NonPlayingStaff.Find(p => p.MemoryAddress == ptr);
                 if (currentS != null)
                 {
                     // The byte is matched against each item's Key. A value outside 0–32 selects

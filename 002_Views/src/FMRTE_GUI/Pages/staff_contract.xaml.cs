@@ -1,4 +1,5 @@
 using System;
+using FMRTE_Framework.DataManagment;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -27,7 +28,7 @@ namespace FMRTE_GUI.Pages
             fillCombos();
             // An already loaded staff object with this address is reused; a new one is built only
             // when none is found.
-            currentP = DBase.staff.Find(p => p.MemoryAddress == ptr);
+            currentP = ObjectManager.NonPlayingStaff.Find(p => p.MemoryAddress == ptr);
             if (currentP == null) { currentP = new Staff(ptr); }
 
             //try to load contract

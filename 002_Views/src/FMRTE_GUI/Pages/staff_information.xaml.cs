@@ -1,4 +1,5 @@
 using FMRTE_Framework.Settings;
+using FMRTE_Framework.DataManagment;
 using FMRTE_Framework;
 using FMRTE_Framework.Converters;
 using FMRTE_Framework.GameObjects;
@@ -676,7 +677,7 @@ namespace FMRTE_GUI.Pages
             // Items.Clear throws while ItemsSource is set, which is why ItemsSource is cleared to
             // null first.
             cmbNations.Items.Clear();
-            cmbNations.ItemsSource = averagePlayerData.Nations.OrderBy(c => c.Name).ToList();
+            cmbNations.ItemsSource = ObjectManager.Countries.OrderBy(c => c.Name).ToList();
             cmbNations.DisplayMemberPath = StringCipher.Decrypt(-748035234);
             cmbNations.SelectedValuePath = StringCipher.Decrypt(-748059955);
         }
@@ -693,7 +694,7 @@ namespace FMRTE_GUI.Pages
                 fillNationsCombo();
                 // A ptr that matches a human manager's MemoryAddress is treated as a manager. Any
                 // other ptr is read as plain staff at that address.
-                currentS = averagePlayerData.Gamers.Find(s => s.MemoryAddress == ptr);
+                currentS = ObjectManager.Gamers.Find(s => s.MemoryAddress == ptr);
                 if (currentS != null)
                 {
                     isGamer = true;

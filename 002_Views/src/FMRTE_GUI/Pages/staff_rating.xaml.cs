@@ -1,4 +1,5 @@
 using System;
+using FMRTE_Framework.DataManagment;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
@@ -34,9 +35,9 @@ namespace FMRTE_GUI.Pages
             // Reset before the lookup, so a reused page does not keep the previous pointer's
             // choice.
             isStaff = false;
-            // A pointer found in fg.car is read as a PlayerStaff. Any other pointer is wrapped as
+            // A pointer of a loaded player-staff is read as a PlayerStaff. Any other pointer is wrapped as
             // a new Staff built from the address.
-            currentPS = FMRTE_GUI.fg.car.Find(p => p.MemoryAddress == ptr);
+            currentPS = ObjectManager.Players.Find(p => p.MemoryAddress == ptr) as PlayerStaff;
             if (currentPS == null)
             {
                 currentS = new Staff(ptr);

@@ -20,6 +20,7 @@ using System.Windows.Media;
 using GarsaNia.Managers;
 using GarsaNia;
 using FMRTE_Framework.GameObjects;
+using FMRTE_Framework.DataManagment;
 using FMRTE_GUI.windows;
 
 
@@ -63,7 +64,7 @@ namespace FMRTE_GUI.Pages
 
         /// <summary>
         /// Resets the page for the person whose MemoryAddress equals ptr, found by scanning
-        /// Database.AllStaff. The Swap boxes and B groups stay hidden until checkCompatibility
+        /// the loaded staff. The Swap boxes and B groups stay hidden until checkCompatibility
         /// shows them again, and valid starts false so save refuses to run before a check.
         /// </summary>
         public override void load(int ptr)
@@ -81,7 +82,7 @@ namespace FMRTE_GUI.Pages
             // it.
             this.staffSwap = new StaffRules();
             this.swapped = false;
-            this.staffSwap.StaffA = Database.AllStaff.Find((FMRTE_Framework.GameObjects.Staff st) => st.MemoryAddress == ptr);
+            this.staffSwap.StaffA = ObjectManager.NonPlayingStaff.Find((FMRTE_Framework.GameObjects.Staff st) => st.MemoryAddress == ptr);
 
             updatePersonInfo_A();
 
@@ -638,7 +639,7 @@ namespace FMRTE_GUI.Pages
                     // Other exceptions, including the two thrown above for an invalid or
                     // incomplete pair, show their own message and are written to the error log.
                     message = ex.Message;
-                    ErrorLogger.createErrorLog(ex);
+                    mainFrm.createErrorLog(ex);
                 }
 
                 this.grpClubA.Background = red;
@@ -683,7 +684,7 @@ namespace FMRTE_GUI.Pages
                 if (srch.ShowDialog() == true && srch.returnObj is int)
                 {
                     // Pull from global
-                    this.staffSwap.StaffB = Database.AllStaff.Find((FMRTE_Framework.GameObjects.Staff st) => st.MemoryAddress == (int)srch.returnObj);
+                    this.staffSwap.StaffB = ObjectManager.NonPlayingStaff.Find((FMRTE_Framework.GameObjects.Staff st) => st.MemoryAddress == (int)srch.returnObj);
                     // A new B starts a fresh pairing, which allows save to swap again.
                     this.swapped = false;
 

@@ -37,7 +37,7 @@ namespace FMRTE_GUI.Pages
         }
         public override string save()
         {
-            Converters.Common.SaveFields(0, this);
+            FMRTE_Framework.Converters.Common.SaveFields(0, this);
 
             string changelog = mainFrm.getString("Updated Supporters Profile for the Club");
             return changelog;

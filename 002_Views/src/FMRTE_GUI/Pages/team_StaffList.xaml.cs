@@ -1,4 +1,5 @@
 using FMRTE_Framework.Settings;
+using FMRTE_Framework.DataManagment;
 using FMRTE_Framework;
 using FMRTE_Framework.GameObjects;
 using System;
@@ -304,7 +305,7 @@ namespace FMRTE_GUI.Pages
                 {
                     if (list1.Items[i] is Staff)
                     {
-                        PlayerStaff ps = Common.PlayerStaffList.Find(p => p.ID == ((Staff)list1.Items[i]).ID);
+                        PlayerStaff ps = ObjectManager.Players.Find(p => p is PlayerStaff && p.ID == ((Staff)list1.Items[i]).ID) as PlayerStaff;
                         if(ps==null)
                         {
                             (Application.Current.MainWindow as mainFrm).genericAddTabItem(list1.Items[i], false);
@@ -477,7 +478,7 @@ namespace FMRTE_GUI.Pages
                 var selectedItem =(sender as System.Windows.Controls.ListView).SelectedItem;
                 if (selectedItem != null && selectedItem is Staff)
                 {
-                    PlayerStaff ps = Common.PlayerStaffList.Find(p => p.ID == ((Staff)selectedItem).ID);                    
+                    PlayerStaff ps = ObjectManager.Players.Find(p => p is PlayerStaff && p.ID == ((Staff)selectedItem).ID) as PlayerStaff;                    
                     if (ps == null)
                     {
                         (Application.Current.MainWindow as mainFrm).genericAddTabItem(selectedItem, false);

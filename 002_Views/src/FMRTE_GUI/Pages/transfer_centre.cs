@@ -1,4 +1,5 @@
 using System;
+using FMRTE_Framework.DataManagment;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
@@ -26,7 +27,7 @@ namespace FMRTE_GUI.Pages
             currentC = new Club(ptr);
 
             // Matches the club as seller or as buyer, so both outgoing and incoming offers appear.
-            proposalsList = fg.cas.FindAll(delegate(TransferInfo p) { return p.SellerTeam.Club.ID == currentC.ID || p.BuyerTeam.Club.ID == currentC.ID; });
+            proposalsList = ObjectManager.TransfInfo.FindAll(delegate(TransferInfo p) { return p.SellerTeam.Club.ID == currentC.ID || p.BuyerTeam.Club.ID == currentC.ID; });
             try
             {
                 if (proposalsList != null && proposalsList.Count > 0)

@@ -1,4 +1,5 @@
 using System;
+using FMRTE_Framework.DataManagment;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
@@ -44,7 +45,7 @@ namespace FMRTE_GUI.Pages
 
             currentP = new Player(ptr);
 
-            proposalsList = fg.cas.FindAll(delegate(TransferInfo p) { return p.Player.ID == currentP.ID; });
+            proposalsList = ObjectManager.TransfInfo.FindAll(delegate(TransferInfo p) { return p.Player.ID == currentP.ID; });
             try
             {
                 // A null result throws here and is caught, leaving every group hidden.
@@ -153,8 +154,8 @@ namespace FMRTE_GUI.Pages
                 lblTo.Content = "" + proposalsList[index].BuyerTeam.Club.Name;
 
                 // contract info
-                if (currentP.ContractOffer != null)
-                    currentContract = currentP.ContractOffer.Find(p => p.Club.ID == proposalsList[index].BuyerTeam.Club.ID);
+                if (currentP.FutureContracts != null)
+                    currentContract = currentP.FutureContracts.Find(p => p.Club.ID == proposalsList[index].BuyerTeam.Club.ID);
                 else
                     currentContract = null;
 

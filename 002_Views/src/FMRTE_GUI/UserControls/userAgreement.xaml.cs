@@ -37,7 +37,7 @@ namespace FMRTE_GUI.UserControls
             // use.
             combo.ItemsSource = null;
             combo.Items.Clear();
-            combo.ItemsSource = FMRTE_Framework.Framework.agreements.OrderBy(c => c.Name).ToList();
+            combo.ItemsSource = FMRTE_Framework.DataManagment.ObjectManager.Agreements.OrderBy(c => c.Name).ToList();
             combo.DisplayMemberPath = "Name";
             combo.SelectedValuePath = "ID";
         }

@@ -54,15 +54,15 @@ namespace FMRTE_GUI.UserControls
             // With the Explicit trigger, typed text reaches currentObj only when UpdateSource is
             // called on the binding, not on each keystroke.
             txtMaxAge.SetBinding(System.Windows.Controls.TextBox.TextProperty,
-                new Binding("AverageAgeMax") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit, });
+                new Binding("MaximumAge") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit, });
 
             txtMinAge.DataContext = currentObj;
             txtMinAge.SetBinding(System.Windows.Controls.TextBox.TextProperty,
-                new Binding("AverageAgeMin") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit, });
+                new Binding("MinimumAge") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit, });
 
             txtRating.DataContext = currentObj;
             txtRating.SetBinding(System.Windows.Controls.TextBox.TextProperty,
-                new Binding("RatingAverage") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit, });
+                new Binding("Rating") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit, });
 
             comboContinents.SelectedValue = currentObj.Continent.ID;
         } //load

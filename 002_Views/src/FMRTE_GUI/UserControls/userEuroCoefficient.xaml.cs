@@ -26,7 +26,7 @@ namespace FMRTE_GUI.UserControls
         /// </summary>
         public void load(int ptr, int listIndex, int total)
         {
-            coefficient = new FMRTE_Framework.GameObjects.EuroCoefficient(ptr);
+            coefficient = new FMRTE_Framework.GameObjects.EuroCoefficient((uint)ptr);
             int year;
             year = Global.IngameDate.Year - (total - listIndex) + 1;
             lblSeasson.Content = mainFrm.getString("euroseasson") + " " + (year - 1) + "-" + year;

@@ -39,9 +39,9 @@ namespace FMRTE_GUI.UserControls
                 cmbPersonType.SelectedValue = typeof(Agent);
                 lblPersonName.Text = ((Agent)obj).DisplayedName;
                 lblPersonID.Text = ((Agent)obj).ID + "";
-                // For an Agent the flag is read at an offset (AChMonikerFlag); for a Person it is
+                // For an Agent the flag is read at an offset (Agent.agentValueOffset); for a Person it is
                 // read at the object's address itself.
-                objectFlag = FMRTE_Framework.BufferIO.MemoryMap.ReadInt(currentO.MemoryAddress + FMRTE_Framework.GameObjects.Global.AChMonikerFlag);
+                objectFlag = FMRTE_Framework.DataManagment.ProcessManager.ReadInt32(currentO.MemoryAddress + Agent.agentValueOffset);
             }
             else if (obj is Person)
             {
@@ -49,7 +49,7 @@ namespace FMRTE_GUI.UserControls
                 // selected.
                 lblPersonName.Text = ((Person)obj).DisplayedName;
                 lblPersonID.Text = ((Person)obj).ID + "";
-                objectFlag = FMRTE_Framework.BufferIO.MemoryMap.ReadInt(currentO.MemoryAddress);
+                objectFlag = FMRTE_Framework.DataManagment.ProcessManager.ReadInt32(currentO.MemoryAddress);
             }
           
         }

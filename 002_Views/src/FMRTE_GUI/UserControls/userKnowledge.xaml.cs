@@ -125,7 +125,7 @@ namespace FMRTE_GUI.UserControls
                 wnd_searchNames search = new wnd_searchNames();
                 search.lblTitle.Content = mainFrm.getString("searchcountrytitle");
                 search.lblInfo.Content = mainFrm.getString("searchcountryinfo");
-                search.searchType = wnd_searchNames.SearchType.country;
+                search.searchType = wnd_searchNames.SearchType.Nations;
                 bool? dialogResult = search.ShowDialog();
                 if (dialogResult != null && (bool)dialogResult && search.returnObj is int)
                 {

@@ -6,6 +6,7 @@
  * PropertyPathHelper.cxc on this control. load must run before save.
  */
 using System.Linq;
+using FMRTE_Framework.DataManagment;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
@@ -38,7 +39,7 @@ namespace FMRTE_GUI.UserControls
 
             // ToList copies the sorted nations, so later changes to the source do not reach the
             // combo.
-            comboNations.ItemsSource = Database.aqe.OrderBy(c => c.Name).ToList();
+            comboNations.ItemsSource = ObjectManager.Countries.OrderBy(c => c.Name).ToList();
             comboNations.DisplayMemberPath = StringTable.dod(251874221);
             comboNations.SelectedValuePath = StringTable.dod(251863401);
         }
@@ -92,7 +93,7 @@ namespace FMRTE_GUI.UserControls
                 // An exception from either of these two lines is caught and ignored, so save
                 // always returns normally.
                 currentObj.Nation = (Nation)comboNations.SelectedItem;
-                PropertyPathHelper.cxc(0, this);
+                FMRTE_Framework.Converters.Common.SaveFields(0, this);
             }
             catch
             {

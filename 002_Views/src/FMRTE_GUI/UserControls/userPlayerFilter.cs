@@ -1,4 +1,5 @@
 using System;
+using FMRTE_Framework.DataManagment;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -225,7 +226,7 @@ namespace FMRTE_GUI.UserControls
                         txtValue = new ComboBox();
                         txtValue.Height = 21;
                         txtValue.Style = (Style) Application.Current.FindResource("buttonStyle");
-                        ((ComboBox) txtValue).ItemsSource = gd.continents;
+                        ((ComboBox) txtValue).ItemsSource = ObjectManager.Continents;
                         ((ComboBox) txtValue).SelectedIndex = 0;
                         break;
                     case "CountryEUMember":
@@ -272,7 +273,7 @@ namespace FMRTE_GUI.UserControls
                             txtValue = new ComboBox();
                             txtValue.Height = 21;
                             txtValue.Style = (Style) Application.Current.FindResource("buttonStyle");
-                            ((ComboBox) txtValue).ItemsSource = gd.clubs.OrderBy(c => c.Name).ToList();
+                            ((ComboBox) txtValue).ItemsSource = ObjectManager.Clubs.OrderBy(c => c.Name).ToList();
                             ((ComboBox) txtValue).SelectedIndex = 0;
                         }
 
@@ -303,7 +304,7 @@ namespace FMRTE_GUI.UserControls
                             txtValue.Style = (Style) Application.Current.FindResource("buttonStyle");
                             ((ComboBox) txtValue).ItemsSource = null;
                             ((ComboBox) txtValue).Items.Clear();
-                            ((ComboBox) txtValue).ItemsSource = gd.nations.OrderBy(c => c.Name).ToList();
+                            ((ComboBox) txtValue).ItemsSource = ObjectManager.Countries.OrderBy(c => c.Name).ToList();
                             ((ComboBox) txtValue).DisplayMemberPath = "Name";
                             ((ComboBox) txtValue).SelectedValuePath = "Name";
                             ((ComboBox) txtValue).SelectedIndex = 0;

@@ -49,14 +49,14 @@ namespace FMRTE_GUI.UserControls
             // detectedType and ObjectAddress are set before the type is selected. Selecting it
             // fires cmbType_SelectionChanged, which compares against them and resets the address
             // to -1 if the type needs a different kind of object.
-            this.showObjectTypeName(relation.ObjectAddress);
-            this.ObjectAddress = relation.ObjectAddress;
+            this.showObjectTypeName((int)relation.ObjectAddress);
+            this.ObjectAddress = (int)relation.ObjectAddress;
             // For types whose value box is hidden, the selection on the next line overwrites this
             // loaded value with that type's fixed value.
             txtValue.Text = relation.Value.ToString();
-            // If relation.Type is not among the listed items, nothing is selected and save()
+            // If relation.SubType is not among the listed items, nothing is selected and save()
             // writes nothing.
-            cmbType.SelectedValue = relation.Type;
+            cmbType.SelectedValue = relation.SubType;
 
         }
 
@@ -162,7 +162,7 @@ namespace FMRTE_GUI.UserControls
             // With no type selected, neither type, value nor address is written.
             if (this.cmbType.SelectedValue != null)
             {
-                KeyValuePair<RelationType, string> kvp = (KeyValuePair<RelationType, string>)this.cmbType.SelectedItem;
+                KeyValuePair<RelationSubType, string> kvp = (KeyValuePair<RelationSubType, string>)this.cmbType.SelectedItem;
                 byte tmpValue = 0;
                 // Text that is not a whole number from 0 to 255 keeps the relation's current value
                 // instead of failing. For example "300" or "" leave it unchanged.
@@ -170,14 +170,14 @@ namespace FMRTE_GUI.UserControls
                 {
                     tmpValue = this.relation.Value;
                 }
-                this.relation.Type = kvp.Key;
+                this.relation = this.relation.Setup(kvp.Key);
                 this.relation.Value = tmpValue;
 
                 // Without this check, a relation would be saved with the -1 sentinel when no
                 // object was picked or a type change cleared it.
                 if (this.ObjectAddress > -1)
                 {
-                    this.relation.ObjectAddress = this.ObjectAddress;
+                    this.relation.ObjectAddress = (uint)this.ObjectAddress;
                 }
             }
         }
@@ -194,31 +194,31 @@ namespace FMRTE_GUI.UserControls
             this.cmbType.Items.Clear();
             if (isPerson)
             {
-                cmbType.Items.Add(new KeyValuePair<RelationType, string>(RelationType.LikesClub, mainFrm.getString("Likes Club")));
-                cmbType.Items.Add(new KeyValuePair<RelationType, string>(RelationType.DeslikesClub, mainFrm.getString("Dislikes Club")));
-                cmbType.Items.Add(new KeyValuePair<RelationType, string>(RelationType.LikesPerson, mainFrm.getString("Likes Person")));
-                cmbType.Items.Add(new KeyValuePair<RelationType, string>(RelationType.DeslikesPerson, mainFrm.getString("Dislikes Person")));
-                cmbType.Items.Add(new KeyValuePair<RelationType, string>(RelationType.LikesCountry_0_21, mainFrm.getString("Likes country") + " 0-21"));
-                cmbType.Items.Add(new KeyValuePair<RelationType, string>(RelationType.LikesCountry_15_21, mainFrm.getString("Likes country") + " 15-21"));
-                cmbType.Items.Add(new KeyValuePair<RelationType, string>(RelationType.OtherNationality, mainFrm.getString("Other Nationality")));
-                cmbType.Items.Add(new KeyValuePair<RelationType, string>(RelationType.FormedAtClub_0_21, mainFrm.getString("Formed at club") + " 0-21"));
-                cmbType.Items.Add(new KeyValuePair<RelationType, string>(RelationType.FormedAtClub_15_21, mainFrm.getString("Formed at club") + " 15-21"));
-                cmbType.Items.Add(new KeyValuePair<RelationType, string>(RelationType.UEFARegistration, mainFrm.getString("UEFA Registration (Squad ID)")));
-                cmbType.Items.Add(new KeyValuePair<RelationType, string>(RelationType.LibertadoresRegistration, mainFrm.getString("Libertadores Registration", "Squad ID")));
-                cmbType.Items.Add(new KeyValuePair<RelationType, string>(RelationType.LeagueRegistration, mainFrm.getString("League Registration (Squad ID)")));
-                cmbType.Items.Add(new KeyValuePair<RelationType, string>(RelationType.SquadRegistration, mainFrm.getString("Squad Registration (Squad Number)")));
-                cmbType.Items.Add(new KeyValuePair<RelationType, string>(RelationType.PlayedUEFAGame, mainFrm.getString("Played in UEFA", "Game")));
-                cmbType.Items.Add(new KeyValuePair<RelationType, string>(RelationType.GamesPlayed, mainFrm.getString("Games played", "Count")));
-                cmbType.Items.Add(new KeyValuePair<RelationType, string>(RelationType.InternationalWithdrawal, mainFrm.getString("International", "Withdrawal")));
-                cmbType.Items.Add(new KeyValuePair<RelationType, string>(RelationType.RetiredFromInternationalFootball, mainFrm.getString("Retired from", "International Football")));
+                cmbType.Items.Add(new KeyValuePair<RelationSubType, string>(RelationSubType.LikesClub, mainFrm.getString("Likes Club")));
+                cmbType.Items.Add(new KeyValuePair<RelationSubType, string>(RelationSubType.DeslikesClub, mainFrm.getString("Dislikes Club")));
+                cmbType.Items.Add(new KeyValuePair<RelationSubType, string>(RelationSubType.LikesPerson, mainFrm.getString("Likes Person")));
+                cmbType.Items.Add(new KeyValuePair<RelationSubType, string>(RelationSubType.DeslikesPerson, mainFrm.getString("Dislikes Person")));
+                cmbType.Items.Add(new KeyValuePair<RelationSubType, string>(RelationSubType.FormedAtCountry_0_21, mainFrm.getString("Likes country") + " 0-21"));
+                cmbType.Items.Add(new KeyValuePair<RelationSubType, string>(RelationSubType.FormedAtCountry_15_21, mainFrm.getString("Likes country") + " 15-21"));
+                cmbType.Items.Add(new KeyValuePair<RelationSubType, string>(RelationSubType.OtherNationality, mainFrm.getString("Other Nationality")));
+                cmbType.Items.Add(new KeyValuePair<RelationSubType, string>(RelationSubType.FormedAtClub_0_21, mainFrm.getString("Formed at club") + " 0-21"));
+                cmbType.Items.Add(new KeyValuePair<RelationSubType, string>(RelationSubType.FormedAtClub_15_21, mainFrm.getString("Formed at club") + " 15-21"));
+                cmbType.Items.Add(new KeyValuePair<RelationSubType, string>(RelationSubType.UEFARegistration, mainFrm.getString("UEFA Registration (Squad ID)")));
+                cmbType.Items.Add(new KeyValuePair<RelationSubType, string>(RelationSubType.LibertadoresRegistration, mainFrm.getString("Libertadores Registration", "Squad ID")));
+                cmbType.Items.Add(new KeyValuePair<RelationSubType, string>(RelationSubType.LeagueRegistration, mainFrm.getString("League Registration (Squad ID)")));
+                cmbType.Items.Add(new KeyValuePair<RelationSubType, string>(RelationSubType.SquadRegistration, mainFrm.getString("Squad Registration (Squad Number)")));
+                cmbType.Items.Add(new KeyValuePair<RelationSubType, string>(RelationSubType.PlayedUEFAGame, mainFrm.getString("Played in UEFA", "Game")));
+                cmbType.Items.Add(new KeyValuePair<RelationSubType, string>(RelationSubType.GamesPlayed, mainFrm.getString("Games played", "Count")));
+                cmbType.Items.Add(new KeyValuePair<RelationSubType, string>(RelationSubType.InternationalWithdrawal, mainFrm.getString("International", "Withdrawal")));
+                cmbType.Items.Add(new KeyValuePair<RelationSubType, string>(RelationSubType.RetiredFromInternationalFootball, mainFrm.getString("Retired from", "International Football")));
             }
             else
             {
-                cmbType.Items.Add(new KeyValuePair<RelationType, string>(RelationType.RivalClub, mainFrm.getString("Rival Club")));
-                cmbType.Items.Add(new KeyValuePair<RelationType, string>(RelationType.LikesPerson, mainFrm.getString("Likes Person")));
-                cmbType.Items.Add(new KeyValuePair<RelationType, string>(RelationType.DeslikesPerson, mainFrm.getString("Dislikes Person")));
+                cmbType.Items.Add(new KeyValuePair<RelationSubType, string>(RelationSubType.RivalClub, mainFrm.getString("Rival Club")));
+                cmbType.Items.Add(new KeyValuePair<RelationSubType, string>(RelationSubType.LikesPerson, mainFrm.getString("Likes Person")));
+                cmbType.Items.Add(new KeyValuePair<RelationSubType, string>(RelationSubType.DeslikesPerson, mainFrm.getString("Dislikes Person")));
             }
-            // Shows the text part of each pair while SelectedValue exposes the RelationType key,
+            // Shows the text part of each pair while SelectedValue exposes the RelationSubType key,
             // which load() and save() rely on.
             cmbType.DisplayMemberPath = "Value";
             cmbType.SelectedValuePath = "Key";
@@ -244,7 +244,7 @@ namespace FMRTE_GUI.UserControls
             // Items.Clear in fillCombo.
             if ((e != null && e.AddedItems != null && e.AddedItems.Count > 0 && e.AddedItems[0] != null))
             {
-                KeyValuePair<RelationType, string> kvp = (KeyValuePair<RelationType, string>)((ComboBox)sender).SelectedItem;
+                KeyValuePair<RelationSubType, string> kvp = (KeyValuePair<RelationSubType, string>)((ComboBox)sender).SelectedItem;
                 // Guess if there's a object Search box needed
                 RelationObjectType objType = RelationObjectType.Person;
                 // Every field is made visible first, so each case only has to hide what it does
@@ -254,7 +254,7 @@ namespace FMRTE_GUI.UserControls
                 this.btnChangeObject.Visibility = Visibility.Visible;
                 switch (kvp.Key)
                 {
-                    case RelationType.OtherNationality:
+                    case RelationSubType.OtherNationality:
                         objType = RelationObjectType.Country;
                         this.txtValue.Visibility = Visibility.Hidden;
                         this.lblValue.Visibility = Visibility.Hidden;
@@ -262,77 +262,77 @@ namespace FMRTE_GUI.UserControls
                         // parses and stores.
                         this.txtValue.Text = "16";
                         break;
-                    case RelationType.LikesCountry_15_21:
+                    case RelationSubType.FormedAtCountry_15_21:
                         objType = RelationObjectType.Country;
                         this.txtValue.Visibility = Visibility.Hidden;
                         this.lblValue.Visibility = Visibility.Hidden;
                         this.txtValue.Text = "20";
                         break;
-                    case RelationType.LikesClub:
-                    case RelationType.DeslikesClub:
-                    case RelationType.RivalClub:
-                    case RelationType.GamesPlayed:
+                    case RelationSubType.LikesClub:
+                    case RelationSubType.DeslikesClub:
+                    case RelationSubType.RivalClub:
+                    case RelationSubType.GamesPlayed:
                         objType = RelationObjectType.Club;
                         this.txtValue.Visibility = Visibility.Visible;
                         this.lblValue.Visibility = Visibility.Visible;
                         break;
-                    case RelationType.LikesPerson:
-                    case RelationType.DeslikesPerson:
+                    case RelationSubType.LikesPerson:
+                    case RelationSubType.DeslikesPerson:
                         objType = RelationObjectType.Person;
                         this.txtValue.Visibility = Visibility.Visible;
                         this.lblValue.Visibility = Visibility.Visible;
                         break;
-                    case RelationType.LikesCountry_0_21:
+                    case RelationSubType.FormedAtCountry_0_21:
                         objType = RelationObjectType.Country;
                         this.txtValue.Visibility = Visibility.Hidden;
                         this.lblValue.Visibility = Visibility.Hidden;
                         this.txtValue.Text = "7";
                         break;
-                    case RelationType.FormedAtClub_0_21:
+                    case RelationSubType.FormedAtClub_0_21:
                         objType = RelationObjectType.ClubV2;
                         this.txtValue.Visibility = Visibility.Hidden;
                         this.lblValue.Visibility = Visibility.Hidden;
                         this.txtValue.Text = "7";
                         break;
-                    case RelationType.FormedAtClub_15_21:
+                    case RelationSubType.FormedAtClub_15_21:
                         objType = RelationObjectType.ClubV2;
                         this.txtValue.Visibility = Visibility.Hidden;
                         this.lblValue.Visibility = Visibility.Hidden;
                         this.txtValue.Text = "20";
                         break;
-                    case RelationType.LibertadoresRegistration:
+                    case RelationSubType.LibertadoresRegistration:
                         objType = RelationObjectType.ClubV2;
                         this.txtValue.Visibility = Visibility.Hidden;
                         this.lblValue.Visibility = Visibility.Hidden;
                         this.txtValue.Text = "16";
                         break;
-                    case RelationType.UEFARegistration:
+                    case RelationSubType.UEFARegistration:
                         objType = RelationObjectType.ClubV2;
                         this.txtValue.Visibility = Visibility.Hidden;
                         this.lblValue.Visibility = Visibility.Hidden;
                         this.txtValue.Text = "16";
                         break;
-                    case RelationType.SquadRegistration:
+                    case RelationSubType.SquadRegistration:
                         objType = RelationObjectType.ClubV2;
                         this.txtValue.Visibility = Visibility.Hidden;
                         this.lblValue.Visibility = Visibility.Hidden;
                         this.txtValue.Text = "16";
                         break;
-                    case RelationType.LeagueRegistration:
+                    case RelationSubType.LeagueRegistration:
                         objType = RelationObjectType.ClubV2;
                         this.txtValue.Visibility = Visibility.Visible;
                         this.lblValue.Visibility = Visibility.Visible;
                         this.lblValue.Content = "Squad Number";
                         break;
-                    case RelationType.PlayedUEFAGame:
+                    case RelationSubType.PlayedUEFAGame:
                         objType = RelationObjectType.ClubV2;
                         this.txtValue.Visibility = Visibility.Hidden;
                         this.lblValue.Visibility = Visibility.Hidden;
                         // The value box is hidden but its text is not changed here, so save()
                         // stores whatever the box already holds.
                         break;
-                    case RelationType.InternationalWithdrawal:
-                    case RelationType.RetiredFromInternationalFootball:
+                    case RelationSubType.InternationalWithdrawal:
+                    case RelationSubType.RetiredFromInternationalFootball:
                         // These types have no linked object, so the object row and the search
                         // button are hidden.
                         objType = RelationObjectType.Other;
@@ -375,7 +375,7 @@ namespace FMRTE_GUI.UserControls
                 // -- Discover and update controls based off discovered type
                 if (this.detectedType == RelationObjectType.Person)
                 {
-                    srch.searchType = windows.wnd_searchNames.SearchType.People;
+                    srch.searchType = windows.wnd_searchNames.SearchType.Persons;
                     srch.lblTitle.Content = mainFrm.getString("Search person");
                     srch.lblInfo.Content = mainFrm.getString("Select the staff or player that is the object");
                 }

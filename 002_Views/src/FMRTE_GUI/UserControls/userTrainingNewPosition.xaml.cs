@@ -1,8 +1,8 @@
 /*
  * Shows and edits the value of the TrainingNewPosition held in the public newPosition field, which
  * must be set before load. load labels the row through mainFrm.getString, binds
- * txtValue with an explicit trigger, and passes the box to PropertyPathHelper.cwu. The same call
- * runs again each time the box loses focus. save hands this control to PropertyPathHelper.cxc and,
+ * txtValue with an explicit trigger, and passes the box to Common.updateColor. The same call
+ * runs again each time the box loses focus. save hands this control to Common.SaveFields and,
  * if that throws, queues an error box and logs the exception.
  */
 using System;
@@ -46,7 +46,7 @@ namespace FMRTE_GUI.UserControls
 
                 });
 
-                PropertyPathHelper.cwu(txtValue);
+                FMRTE_Framework.Converters.Common.updateColor(txtValue);
             }
         }
 
@@ -54,7 +54,7 @@ namespace FMRTE_GUI.UserControls
         {
             try
             {
-                PropertyPathHelper.cxc(0, this);
+                FMRTE_Framework.Converters.Common.SaveFields(0, this);
 
             } catch(Exception ex)
             {
@@ -68,9 +68,9 @@ namespace FMRTE_GUI.UserControls
 
         private void TextBoxColoured_LostFocus(object sender, RoutedEventArgs e)
         {
-            // Only TextBox senders are passed to cwu, and any other sender is ignored.
+            // Only TextBox senders are passed to updateColor, and any other sender is ignored.
             if (sender is TextBox && (TextBox)sender != null)
-                PropertyPathHelper.cwu((TextBox)sender);
+                FMRTE_Framework.Converters.Common.updateColor((TextBox)sender);
         }
     }
 }

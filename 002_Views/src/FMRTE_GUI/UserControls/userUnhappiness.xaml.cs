@@ -54,7 +54,7 @@ namespace FMRTE_GUI.UserControls
                 if (this.cmbType.SelectedValue != null)
                 {
                     this.unhappiness.Type = (UnhappinessType)this.cmbType.SelectedValue;
-                    this.unhappiness.Reason = (int)this.cmbReason.SelectedValue;
+                    this.unhappiness.Reason = (short)(int)this.cmbReason.SelectedValue;
                     DateTime date;
                     // Dates that fail to parse with the "en" culture keep their previous value.
                     if (DateTime.TryParse(initdate.Text, CultureInfo.CreateSpecificCulture("en"), DateTimeStyles.None, out date) )

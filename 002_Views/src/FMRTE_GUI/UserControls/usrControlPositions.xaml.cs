@@ -80,7 +80,7 @@ namespace FMRTE_GUI.UserControls
             setPosition(EnumPlayerPositions.AMC, pos.AttackingMidCentral);
             setPosition(EnumPlayerPositions.AML, pos.AttackingMidLeft);
             setPosition(EnumPlayerPositions.AMR, pos.AttackingMidRight);
-            setPosition(EnumPlayerPositions.FS, pos.AttackerCentral);
+            setPosition(EnumPlayerPositions.FS, pos.Striker);
         }
 
         /// <summary>

@@ -29,7 +29,7 @@ namespace FMRTE_GUI.UserControls
             if (cmbLanguage.Items.Count == 0)
                 fillCombo();
 
-            currentLanguage = new LanguageSpoken(address);
+            currentLanguage = new LanguageSpoken((uint)address);
 
             for (int i = 0; i < cmbLanguage.Items.Count; i++)
             {

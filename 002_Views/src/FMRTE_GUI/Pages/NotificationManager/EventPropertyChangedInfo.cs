@@ -17,5 +17,21 @@ namespace FMRTE_GUI.Pages.NotificationManager
         public string PropertyName { get; set; }
         public string ChangeType { get; set; }
         public string ObjectName { get; set; }
+
+        public EventPropertyChangedInfo() { }
+
+        /// <summary>
+        /// Takes what a watched property holds at the moment its condition fired.
+        /// </summary>
+        public EventPropertyChangedInfo(PropertyValueHolder h)
+        {
+            ObjectID = h.ObjectID;
+            OriginalValue = h.InitialValue;
+            CurrentValue = h.Value;
+            PropertyFullPath = h.PropertyFullPath;
+            PropertyName = h.PropertyIntName;
+            ChangeType = h.ChangeType.ToString();
+            ObjectName = h.ObjectName;
+        }
     }
 }

@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Xml.Serialization;
 using System.Collections.ObjectModel;
 using FMRTE_Framework.GameObjects;
+using FMRTE_Framework.DataManagment;
 using System.Windows;
 
 namespace FMRTE_GUI.Pages.NotificationManager {
@@ -236,11 +237,11 @@ namespace FMRTE_GUI.Pages.NotificationManager {
 
             if (num_items == 1 && (EventType == SubscrivedEventType.Player || EventType == SubscrivedEventType.Staff)) {
                 // Player and Staff events look in the players list first, then in the staff list.
-                Person o = PES_2013.Framework.GameObjectsDBManager.playersList.Find(p => p.ID == id);
-                if (o == null) o = PES_2013.Framework.GameObjectsDBManager.staffList.Find(p => p.ID == id);
+                Person o = ObjectManager.Players.Find(p => p.ID == id);
+                if (o == null) o = ObjectManager.NonPlayingStaff.Find(p => p.ID == id);
                 if (o != null) ITEMS_NUMBER_OR_NAME = o.DisplayedName;
             } else if (num_items == 1 && EventType == SubscrivedEventType.Club) {
-                Club c = PES_2013.Framework.GameObjectsDBManager.clubsList.Find(cur => cur.ID == id);
+                Club c = ObjectManager.Clubs.Find(cur => cur.ID == id);
                 if (c != null) ITEMS_NUMBER_OR_NAME = c.ToString();
             } else {
                 ITEMS_NUMBER_OR_NAME = String.Empty;

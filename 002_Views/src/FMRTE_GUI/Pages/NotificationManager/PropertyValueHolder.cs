@@ -5,6 +5,7 @@ using System.Xml.Serialization;
 using FMRTE_Framework;
 using FMRTE_Framework.Converters;
 using FMRTE_Framework.GameObjects;
+using FMRTE_Framework.DataManagment;
 
 namespace FMRTE_GUI.Pages.NotificationManager
 {
@@ -272,13 +273,13 @@ namespace FMRTE_GUI.Pages.NotificationManager
             switch (subscrivedEventType)
             {
                 case SubscrivedEventType.Player:
-                    obj = Global.AllPlayers.Find(p => p.ID == this.ObjectID);
+                    obj = ObjectManager.Players.Find(p => p.ID == this.ObjectID);
                     break;
                 case SubscrivedEventType.Staff:
-                    obj = Global.AllStaff.Find(p => p.ID == this.ObjectID);
+                    obj = ObjectManager.NonPlayingStaff.Find(p => p.ID == this.ObjectID);
                     break;
                 case SubscrivedEventType.Club:
-                    obj = Global.AllClubs.Find(p => p.ID == this.ObjectID);
+                    obj = ObjectManager.Clubs.Find(p => p.ID == this.ObjectID);
                     break;
                 // Other event types find no object and return false.
                 default:
