@@ -1,6 +1,5 @@
 using FMRTE_GUI.Core.WPFListView;
 using FMRTE_Framework.DataManagment;
-using FMRTE_Framework.Offsets;
 using FMRTE_Framework.Helpers;
 using FMRTE_Framework.Settings;
 using System;
@@ -401,7 +400,7 @@ namespace FMRTE_GUI.Pages
         /// </summary>
         private void btnHealTeam_Click(object sender, RoutedEventArgs e)
         {
-            if (ObjectManager.DataLoaded != GameLoadedStatus.Loaded)
+            if (!GarsaNia.LicenseManager.LicenseManager.getInstance().CheckIfHasPermission(true, true))
                 return;
             for (int counter = 0; counter < list1.Items.Count; counter++)
                 if (list1.Items[counter] is Player)
@@ -413,7 +412,7 @@ namespace FMRTE_GUI.Pages
 
         private void btnInspire_Click(object sender, RoutedEventArgs e)
         {
-            if (ObjectManager.DataLoaded != GameLoadedStatus.Loaded)
+            if (!GarsaNia.LicenseManager.LicenseManager.getInstance().CheckIfHasPermission(true, true))
                 return;
             for (int counter = 0; counter < list1.Items.Count; counter++)
                 if (list1.Items[counter] is Player)
@@ -455,7 +454,7 @@ namespace FMRTE_GUI.Pages
 
         private void btnRemoveBans_Click(object sender, RoutedEventArgs e)
         {
-            if (ObjectManager.DataLoaded != GameLoadedStatus.Loaded)
+            if (!GarsaNia.LicenseManager.LicenseManager.getInstance().CheckIfHasPermission(true, true))
                 return;
             for (int counter = 0; counter < list1.Items.Count; counter++)
                 if (list1.Items[counter] is Player)
@@ -467,7 +466,7 @@ namespace FMRTE_GUI.Pages
 
         private void btnDestroyTeam_Click(object sender, RoutedEventArgs e)
         {
-            if (ObjectManager.DataLoaded != GameLoadedStatus.Loaded)
+            if (!GarsaNia.LicenseManager.LicenseManager.getInstance().CheckIfHasPermission(true, true))
                 return;
             for (int counter = 0; counter < list1.Items.Count; counter++)
                 if (list1.Items[counter] is Player)
@@ -861,7 +860,7 @@ namespace FMRTE_GUI.Pages
         /// </summary>
         private void btnRegisterUEFA_Click(object sender, RoutedEventArgs e)
         {
-            if (ObjectManager.DataLoaded != GameLoadedStatus.Loaded)
+            if (!GarsaNia.LicenseManager.LicenseManager.getInstance().CheckIfHasPermission(true, true))
                 return;
             for (int counter = 0; counter < list1.Items.Count; counter++)
                 if (list1.Items[counter] is Player)
@@ -874,7 +873,7 @@ namespace FMRTE_GUI.Pages
         /// </summary>
         private void btnRemoveIntWithdrawal_Click(object sender, RoutedEventArgs e)
         {
-            if (ObjectManager.DataLoaded != GameLoadedStatus.Loaded)
+            if (!GarsaNia.LicenseManager.LicenseManager.getInstance().CheckIfHasPermission(true, true))
                 return;
             for (int counter = 0; counter < list1.Items.Count; counter++)
                 if (list1.Items[counter] is Player)
