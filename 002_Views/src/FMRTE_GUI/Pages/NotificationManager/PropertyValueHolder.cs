@@ -1,3 +1,4 @@
+using FMRTE_Framework.DataManagment;
 using FMRTE_GUI.Properties;
 using System;
 using System.Reflection;
@@ -5,7 +6,6 @@ using System.Xml.Serialization;
 using FMRTE_Framework;
 using FMRTE_Framework.Converters;
 using FMRTE_Framework.GameObjects;
-using FMRTE_Framework.DataManagment;
 
 namespace FMRTE_GUI.Pages.NotificationManager
 {
