@@ -13,8 +13,8 @@ namespace FMRTE_GUI
     internal partial class mainFrm : Window
     {
         /// <summary>
-        /// Builds a closable tab for a player, with sub-pages for profile, nation, club, contract,
-        /// advanced info, personality, relations, languages and an information group. Throws
+        /// Builds a closable tab for a player, with sub-pages for profile, national-team swap, club
+        /// swap, contract, staff attributes, staff rating, relations, languages and a ratings group. Throws
         /// InvalidCastException if item is not a PlayerStaff.
         /// </summary>
         private void addPlayerStaffTab(object item)
@@ -34,30 +34,30 @@ namespace FMRTE_GUI
             playerTabControl.Items.Add(new TabItem
             {
                 Header = getString("strProfile"),
-                Content = "playerProfile",
+                Content = "player_information",
                 Tag = memoryAddress
             });
             playerTabControl.Items.Add(new TabItem
             {
                 Header = getString("strNation"),
-                Content = "playerNation",
+                Content = "player_nat_team_swap",
                 Tag = memoryAddress
             });
             playerTabControl.Items.Add(new TabItem
             {
                 Header = getString("strClub"),
-                Content = "playerClub",
+                Content = "player_swap",
                 Tag = memoryAddress
             });
 
             // The contract page appears only when the person has a contract.
             if (ps.HasContract)
             {
-                // Players use the staff contract page key.
+                // Players use the player contract page.
                 playerTabControl.Items.Add(new TabItem
                 {
                     Header = getString("strContract"),
-                    Content = "staffContract",
+                    Content = "player_contract",
                     Tag = memoryAddress
                 });
             }
@@ -65,13 +65,13 @@ namespace FMRTE_GUI
             playerTabControl.Items.Add(new TabItem
             {
                 Header = getString("strAdvancedInfo"),
-                Content = "playerAdvancedInfo",
+                Content = "playerStaff_StaffAttributes",
                 Tag = memoryAddress
             });
             playerTabControl.Items.Add(new TabItem
             {
-                Header = getString("strPersonality"),
-                Content = "playerPersonality",
+                Header = getString("strStaffRating"),
+                Content = "staff_rating",
                 Tag = memoryAddress
             });
 
@@ -81,7 +81,7 @@ namespace FMRTE_GUI
                 playerTabControl.Items.Add(new TabItem
                 {
                     Header = getString("strRelations"),
-                    Content = "playerRelations",
+                    Content = "relations_screen",
                     Tag = memoryAddress
                 });
             }
@@ -93,7 +93,7 @@ namespace FMRTE_GUI
                 playerTabControl.Items.Add(new TabItem
                 {
                     Header = getString("strLanguages"),
-                    Content = "playerLanguages",
+                    Content = "languages_spoken",
                     Tag = ps.PersonMemoryAddress
                 });
             }
@@ -101,19 +101,19 @@ namespace FMRTE_GUI
             TabControl infoTabControl = new TabControl();
             infoTabControl.Background = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromScRgb(0, 255, 255, 255));
             infoTabControl.Padding = new Thickness(3);
-            // Bio and uniform numbers sit in a nested control with its tabs on the left, shown
-            // together as one Information sub-page.
+            // The general and positional ratings sit in a nested control with its tabs on the
+            // left, shown together as one Information sub-page.
             infoTabControl.TabStripPlacement = System.Windows.Controls.Dock.Left;
             infoTabControl.Items.Add(new TabItem
             {
-                Header = getString("strBio"),
-                Content = "playerBio",
+                Header = getString("strGeneralRating"),
+                Content = "scout_generalPositions",
                 Tag = memoryAddress
             });
             infoTabControl.Items.Add(new TabItem
             {
-                Header = getString("strUniformNumbers"),
-                Content = "playerUniformNumbers",
+                Header = getString("strPositionalRating"),
+                Content = "scout_positionalRating",
                 Tag = memoryAddress
             });
             // This group tab carries no Tag, unlike the leaf sub-pages.
@@ -151,7 +151,7 @@ namespace FMRTE_GUI
             staffTabControl.Items.Add(new TabItem
             {
                 Header = getString("strProfile"),
-                Content = "staffProfile",
+                Content = "staff_information",
                 Tag = memoryAddress
             });
 
@@ -160,21 +160,27 @@ namespace FMRTE_GUI
                 staffTabControl.Items.Add(new TabItem
                 {
                     Header = getString("strContract"),
-                    Content = "staffContract",
+                    Content = "staff_contract",
                     Tag = memoryAddress
                 });
             }
-            // Staff use the same club page key as players.
+            // The club and national-team posts, with their swap.
             staffTabControl.Items.Add(new TabItem
             {
                 Header = getString("strClub"),
-                Content = "playerClub",
+                Content = "staff_swap",
                 Tag = memoryAddress
             });
             staffTabControl.Items.Add(new TabItem
             {
-                Header = getString("strManagerJobHistory"),
-                Content = "managerJobHistory",
+                Header = getString("strTactics"),
+                Content = "staff_Tactics_Tendencies",
+                Tag = memoryAddress
+            });
+            staffTabControl.Items.Add(new TabItem
+            {
+                Header = getString("strStaffRating"),
+                Content = "staff_rating",
                 Tag = memoryAddress
             });
             
@@ -183,7 +189,7 @@ namespace FMRTE_GUI
                 staffTabControl.Items.Add(new TabItem
                 {
                     Header = getString("strRelations"),
-                    Content = "playerRelations",
+                    Content = "relations_screen",
                     Tag = memoryAddress
                 });
             }
@@ -194,7 +200,7 @@ namespace FMRTE_GUI
                 staffTabControl.Items.Add(new TabItem
                 {
                     Header = getString("strKnowledge"),
-                    Content = "staffKnowledge",
+                    Content = "knowledge_screen",
                     Tag = memoryAddress
                 });
             }
@@ -206,7 +212,7 @@ namespace FMRTE_GUI
                 staffTabControl.Items.Add(new TabItem
                 {
                     Header = getString("strStaffRetirement"),
-                    Content = "staffRetirement",
+                    Content = "person_retire",
                     Tag = ps.PersonMemoryAddress
                 });
             }
@@ -216,7 +222,7 @@ namespace FMRTE_GUI
                 staffTabControl.Items.Add(new TabItem
                 {
                     Header = getString("strLanguages"),
-                    Content = "playerLanguages",
+                    Content = "languages_spoken",
                     Tag = ps.PersonMemoryAddress
                 });
             }
@@ -231,8 +237,8 @@ namespace FMRTE_GUI
         }
 
         /// <summary>
-        /// Builds the tab for the user's own manager. It is like a staff tab but has no club, job
-        /// history or retirement pages.
+        /// Builds the tab for the user's own manager. It is like a staff tab but has no posts, tactics,
+        /// rating or retirement pages.
         /// </summary>
         private void addGamerTab(object item)
         {
@@ -247,7 +253,7 @@ namespace FMRTE_GUI
             staffTabControl.Items.Add(new TabItem
             {
                 Header = getString("strProfile"),
-                Content = "staffProfile",
+                Content = "staff_information",
                 Tag = memoryAddress
             });
 
@@ -256,7 +262,7 @@ namespace FMRTE_GUI
                 staffTabControl.Items.Add(new TabItem
                 {
                     Header = getString("strContract"),
-                    Content = "staffContract",
+                    Content = "staff_contract",
                     Tag = memoryAddress
                 });
             }
@@ -266,7 +272,7 @@ namespace FMRTE_GUI
                 staffTabControl.Items.Add(new TabItem
                 {
                     Header = getString("strRelations"),
-                    Content = "playerRelations",
+                    Content = "relations_screen",
                     Tag = memoryAddress
                 });
             }
@@ -276,7 +282,7 @@ namespace FMRTE_GUI
                 staffTabControl.Items.Add(new TabItem
                 {
                     Header = getString("strKnowledge"),
-                    Content = "staffKnowledge",
+                    Content = "knowledge_screen",
                     Tag = memoryAddress
                 });
             }
@@ -286,7 +292,7 @@ namespace FMRTE_GUI
                 staffTabControl.Items.Add(new TabItem
                 {
                     Header = getString("strLanguages"),
-                    Content = "playerLanguages",
+                    Content = "languages_spoken",
                     Tag = ps.PersonMemoryAddress
                 });
             }

@@ -293,42 +293,34 @@ namespace FMRTE_GUI
                 tabPlayerControl.TabStripPlacement = Dock.Top;
                     // Sub-tab Tags carry the player's MemoryAddress, which is copied to the page
                     // when it is shown.
-                    tabPlayerControl.Items.Add(new TabItem() { Header = getString("strTabs_Particulars"),Content= "FMRTE_GUI.Pages.playerInformation", Tag= playerAddress });                       
+                    tabPlayerControl.Items.Add(new TabItem() { Header = getString("strTabs_Particulars"),Content= "player_information", Tag= playerAddress });                       
                     if (player.HasContract) {
-                        tabPlayerControl.Items.Add(new TabItem() { Header = getString("strTabs_ContractClause"), Content="FMRTE_GUI.Pages.playerInformationContractClauses", Tag=playerAddress});
-                        tabPlayerControl.Items.Add(new TabItem() { Header = getString("strTabs_Contract"), Content="FMRTE_GUI.Pages.playerInformationContract", Tag = playerAddress});
+                        tabPlayerControl.Items.Add(new TabItem() { Header = getString("strTabs_ContractClause"), Content="player_contract", Tag=playerAddress});
+                        tabPlayerControl.Items.Add(new TabItem() { Header = getString("strTabs_Swap"), Content="player_swap", Tag = playerAddress});
                     }
                     if (player.Transfer.IsValid()) {
-                        tabPlayerControl.Items.Add(new TabItem() { Header = getString("strTabs_TransferRequests"), Content="FMRTE_GUI.Pages.playerInformationTransfer", Tag=playerAddress});
+                        tabPlayerControl.Items.Add(new TabItem() { Header = getString("strTabs_TransferRequests"), Content="future_transfer", Tag=playerAddress});
                     }
                     if (player.IsInjured) {
-                        tabPlayerControl.Items.Add(new TabItem() { Header = getString("strTabs_Injury"), Content="FMRTE_GUI.Pages.playerInformationInjury", Tag = playerAddress});
-                    }
-                    // Shown only when one of the shortlists in the settings holds this player.
-                    if (FMRTESettings.Config.Shortlists != null && FMRTESettings.Config.Shortlists.Exists(s => (shortlists.loadShortlist_stc(s) ?? new List<FMRTE_Framework.GameObjects.Player>()).Exists(x => x.MemoryAddress == player.MemoryAddress))) {
-                       tabPlayerControl.Items.Add(new TabItem() { Header = getString("strTabs_Shortlists"), Content="FMRTE_GUI.Pages.playerInformationShortlists", Tag=playerAddress});
+                        tabPlayerControl.Items.Add(new TabItem() { Header = getString("strTabs_Injury"), Content="player_injury_info", Tag = playerAddress});
                     }
                     if (player.RetireDate != null) {
-                        // The retired and languages pages get PersonMemoryAddress instead of the
-                        // player address.
-                        tabPlayerControl.Items.Add(new TabItem() { Header = getString("strShowOnPlayerList_HasRetired"), Content="FMRTE_GUI.Pages.playerInformationRetired", Tag=player.PersonMemoryAddress });
+                        tabPlayerControl.Items.Add(new TabItem() { Header = getString("strShowOnPlayerList_HasRetired"), Content="player_retire", Tag=playerAddress });
                     }
-                    tabPlayerControl.Items.Add(new TabItem() { Header = getString("strTabs_Social"), Content="FMRTE_GUI.Pages.playerSocial", Tag=playerAddress });
-                    tabPlayerControl.Items.Add(new TabItem() { Header = getString("strTabs_Negotiation"), Content="FMRTE_GUI.Pages.playerInformationContractInvestigation", Tag=playerAddress});
-                    tabPlayerControl.Items.Add(new TabItem() { Header = getString("strTabs_Relations"), Content="FMRTE_GUI.Pages.playerRelations", Tag=playerAddress});
-                    if (player.RelationsTotal > 0) {
-                        tabPlayerControl.Items.Add(new TabItem() { Header = getString("strTabs_MutualRelations"), Content="FMRTE_GUI.Pages.playerPersonMutualRelations", Tag=player.MemoryAddress});
-                    }
+                    tabPlayerControl.Items.Add(new TabItem() { Header = getString("strTabs_NationalTeam"), Content="player_nat_team_swap", Tag=playerAddress });
+                    tabPlayerControl.Items.Add(new TabItem() { Header = getString("strTabs_Negotiation"), Content="transfer_proposals", Tag=playerAddress});
+                    tabPlayerControl.Items.Add(new TabItem() { Header = getString("strTabs_Relations"), Content="relations_screen", Tag=playerAddress});
                     if (player.NumberOfLanguagesSpoken > 0) {
-                        tabPlayerControl.Items.Add(new TabItem() { Header = getString("strTabs_Languages"), Content="FMRTE_GUI.Pages.playerPersonLanguages", Tag = player.PersonMemoryAddress });
+                        // The languages page gets PersonMemoryAddress instead of the player address.
+                        tabPlayerControl.Items.Add(new TabItem() { Header = getString("strTabs_Languages"), Content="languages_spoken", Tag = player.PersonMemoryAddress });
                     }
 
                     TabControl tabControlProgress = new TabControl();
                     tabControlProgress.Background = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromScRgb(0, 255, 255, 255));
                     tabControlProgress.Padding = new Thickness(3);
                     tabControlProgress.TabStripPlacement = Dock.Left;
-                        tabControlProgress.Items.Add(new TabItem() { Header = getString("strTabs_OverallRating_Plural"), Content="FMRTE_GUI.Pages.playerProgress", Tag = playerAddress });
-                        tabControlProgress.Items.Add(new TabItem() { Header = getString("strTabs_CurrentAbility"), Content="FMRTE_GUI.Pages.playerAbilityProgress", Tag = playerAddress});
+                        tabControlProgress.Items.Add(new TabItem() { Header = getString("strTabs_OverallRating_Plural"), Content="scout_generalPositions", Tag = playerAddress });
+                        tabControlProgress.Items.Add(new TabItem() { Header = getString("strTabs_PositionalRating"), Content="scout_positionalRating", Tag = playerAddress});
                     // The container tab has no Tag. The selection logic recurses into its nested
                     // TabControl to find the page.
                     tabPlayerControl.Items.Add(new TabItem() { Header = getString("strTabs_Progress"), Content=tabControlProgress});
@@ -337,17 +329,8 @@ namespace FMRTE_GUI
                     tabControlAtts.Background = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromScRgb(0, 255, 255, 255));
                     tabControlAtts.Padding = new Thickness(3);
                     tabControlAtts.TabStripPlacement = Dock.Left;
-                        // The same page type is used nine times. The tabs differ only in the key,
-                        // 1 to 9, written into DefaultRequiredBaseObjectAddress.
-                        tabControlAtts.Items.Add(new TabItem() { Header = getString("strTabs_AttributesVisualization"), Content=new KeyValuePair<int, string>(1, "FMRTE_GUI.Pages.playerAttributes"), Tag=playerAddress});
-                        tabControlAtts.Items.Add(new TabItem() { Header = getString("strTabs_HiddenAttributes"), Content=new KeyValuePair<int, string>(2, "FMRTE_GUI.Pages.playerAttributes"), Tag=playerAddress});
-                        tabControlAtts.Items.Add(new TabItem() { Header = getString("strTabs_Potential"), Content=new KeyValuePair<int, string>(3, "FMRTE_GUI.Pages.playerAttributes"), Tag=playerAddress});
-                        tabControlAtts.Items.Add(new TabItem() { Header = getString("strTabs_PotentialFuture"), Content=new KeyValuePair<int, string>(4, "FMRTE_GUI.Pages.playerAttributes"), Tag=playerAddress});
-                        tabControlAtts.Items.Add(new TabItem() { Header = getString("strTabs_Behind"), Content=new KeyValuePair<int, string>(5, "FMRTE_GUI.Pages.playerAttributes"), Tag = playerAddress});
-                        tabControlAtts.Items.Add(new TabItem() { Header = getString("strTabs_Custom"), Content=new KeyValuePair<int, string>(6, "FMRTE_GUI.Pages.playerAttributes"), Tag=playerAddress});
-                        tabControlAtts.Items.Add(new TabItem() { Header = getString("strTabs_Others"), Content=new KeyValuePair<int, string>(7, "FMRTE_GUI.Pages.playerAttributes"), Tag=playerAddress});
-                        tabControlAtts.Items.Add(new TabItem() { Header = getString("strTabs_Averages"), Content=new KeyValuePair<int, string>(8, "FMRTE_GUI.Pages.playerAttributes"), Tag=playerAddress});
-                        tabControlAtts.Items.Add(new TabItem() { Header = getString("strTabs_ProgressHistory"), Content=new KeyValuePair<int, string>(9, "FMRTE_GUI.Pages.playerAttributes"), Tag=playerAddress});
+                        tabControlAtts.Items.Add(new TabItem() { Header = getString("strTabs_Positions"), Content="player_positions", Tag=playerAddress});
+                        tabControlAtts.Items.Add(new TabItem() { Header = getString("strTabs_PreferedMoves"), Content="player_preferedMoves", Tag=playerAddress});
                     tabPlayerControl.Items.Add(new TabItem() { Header = getString("strTabs_Attributes"), Content = tabControlAtts, Tag=playerAddress});
 
                 CloseableTabItem tabPlayer = new CloseableTabItem(){Header=player.DisplayedName,Content=tabPlayerControl,TabImage=CloseableTabItem.TabIcon.Player};
