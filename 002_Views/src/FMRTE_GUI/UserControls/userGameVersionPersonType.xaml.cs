@@ -39,9 +39,9 @@ namespace FMRTE_GUI.UserControls
                 cmbPersonType.SelectedValue = typeof(Agent);
                 lblPersonName.Text = ((Agent)obj).DisplayedName;
                 lblPersonID.Text = ((Agent)obj).ID + "";
-                // For an Agent the flag is read at an offset (AChMonikerFlag); for a Person it is
+                // For an Agent the flag is read at an offset (Agent.agentValueOffset); for a Person it is
                 // read at the object's address itself.
-                objectFlag = FMRTE_Framework.DataManagment.ProcessManager.ReadInt32(currentO.MemoryAddress + FMRTE_Framework.GameObjects.Global.AChMonikerFlag);
+                objectFlag = FMRTE_Framework.DataManagment.ProcessManager.ReadInt32(currentO.MemoryAddress + Agent.agentValueOffset);
             }
             else if (obj is Person)
             {
