@@ -24,6 +24,15 @@ namespace FMRTE_Framework
         public const string PlayerColumnPositions = nameof(Player.Positions);
         public const string PlayerColumnInformation = nameof(Player.Information);
 
+        /// <summary>
+        /// The attribute a saved filter stores a check box's state in; the filter loaders read any
+        /// attribute's value.
+        /// </summary>
+        public static class NameConstants
+        {
+            public const string CHECKBOX_CHECKED = "value";
+        }
+
         public static string ClubLogosFolder;
         public static int MaxTeams;
         public static int COLLECTION_CAPACITY;

@@ -233,6 +233,21 @@ namespace FMRTE_Framework.GameObjects
             get { return ListRecords(ContractOffsets.Clausules, ContractOffsets.ClausuleSize, a => new Clausule(a)); }
         }
 
+        public int LimitedRelease { get { return ClausuleValue(ClausuleType.MinimumFeeRelease); } }
+        public int NonPromotionRelease { get { return ClausuleValue(ClausuleType.NonPromotionRelease); } }
+        public int RelegationRelease { get { return ClausuleValue(ClausuleType.RelegationRelease); } }
+        public int WageRise { get { return ClausuleValue(ClausuleType.PromotionWageRisePercentage); } }
+        public int WageDrop { get { return ClausuleValue(ClausuleType.RelegationWageDropPercentage); } }
+
+        /// <summary>
+        /// The value of the contract's first clause of that kind; 0 when it has none.
+        /// </summary>
+        private int ClausuleValue(ClausuleType type)
+        {
+            Clausule clausule = Clausules.Find(c => c.Type == type);
+            return clausule == null ? 0 : clausule.Value;
+        }
+
         /// <summary>
         /// Takes the next clause of the list's room; null when the list is full.
         /// </summary>

@@ -70,6 +70,14 @@ namespace FMRTE_Framework.GameObjects
         }
 
         /// <summary>
+        /// A person the game generated; false while StaffOffsets.Regen has no value.
+        /// </summary>
+        public bool IsRegen
+        {
+            get { return StaffOffsets.Regen > 0 && ProcessManager.ReadByte(PersonField(StaffOffsets.Regen)) != 0; }
+        }
+
+        /// <summary>
         /// Retirements name the person by this number.
         /// </summary>
         public int ItemRowNumber
@@ -202,6 +210,8 @@ namespace FMRTE_Framework.GameObjects
         public int Age
         {
             get { return AgeAt(Born, Global.IngameDate); }
+            // Moves the birth date by whole years, so the person has that age on the game's date.
+            set { Born = Born.AddYears(Age - value); }
         }
 
         internal static int AgeAt(DateTime born, DateTime date)

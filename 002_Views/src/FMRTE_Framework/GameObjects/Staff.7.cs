@@ -290,17 +290,28 @@ namespace FMRTE_Framework.GameObjects
         public byte Stars_Shooting
         {
             get { return StarLevel(Coaching.Technical * 3 + Coaching.Attacking * 2 + MentalSkills * 2); }
+            set { Coaching.Technical = Coaching.Attacking = StarPreset(value); }
         }
 
         [ShowInGUI(false)]
         public byte Stars_Set_Pieces
         {
             get { return StarLevel((Coaching.Attacking + Coaching.Mental + Coaching.Technical) * 3 + MentalSkills * 2); }
+            set { Coaching.Attacking = Coaching.Mental = Coaching.Technical = StarPreset(value); }
         }
 
         private int MentalSkills
         {
             get { return Attributes.Motivating + Attributes.Determination + Attributes.Discipline; }
+        }
+
+        /// <summary>
+        /// The coaching level a star setting writes, as the other star settings' presets: 0 stars
+        /// give 0, 6 stars 20.
+        /// </summary>
+        private static sbyte StarPreset(byte stars)
+        {
+            return new sbyte[] { 0, 5, 10, 14, 17, 19, 20 }[Math.Min((int)stars, 6)];
         }
 
         internal static byte StarLevel(int sum)

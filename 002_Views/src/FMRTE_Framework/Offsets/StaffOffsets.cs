@@ -102,6 +102,11 @@ namespace FMRTE_Framework.Offsets
         public static byte StaffType;
 
         /// <summary>
+        /// The flag byte that marks a person the game generated (a regen); the project holds no value for it.
+        /// </summary>
+        public static byte Regen;
+
+        /// <summary>
         /// Restores the initial values. Every field is reassigned, so any earlier version setting
         /// is undone.
         /// </summary>

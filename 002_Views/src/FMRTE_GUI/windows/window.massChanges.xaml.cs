@@ -30,282 +30,280 @@ namespace FMRTE_GUI.windows
             // A zero in the control leaves this attribute untouched for every staff member, and
             // the same rule holds for each block below.
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.CHAIRMAN_BUSINESS.L = SetAttributeValue(p.CHAIRMAN_BUSINESS.L, p.CHAIRMAN_BUSINESS.L, incType, 200); });
+                result.ForEach(new oy { min = min, incType = incType, fav = this }.faw);
 
             min = Convert.ToInt32(txtStaffChairManInterferenceL.Value);
             incType = txtStaffChairManInterferenceL.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.CHAIRMAN_INTERFERENCE.L = SetAttributeValue(p.CHAIRMAN_INTERFERENCE.L, p.CHAIRMAN_INTERFERENCE.L, incType, 200); });
+                result.ForEach(new oy { min = min, incType = incType, fav = this }.fax);
 
             min = Convert.ToInt32(txtStaffChairManPatienceL.Value);
             incType = txtStaffChairManPatienceL.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.CHAIRMAN_PATIENCE.L = SetAttributeValue(p.CHAIRMAN_PATIENCE.L, p.CHAIRMAN_PATIENCE.L, incType, 200); });
+                result.ForEach(new oy { min = min, incType = incType, fav = this }.fay);
 
             min = Convert.ToInt32(txtStaffChairManResourcesL.Value);
             incType = txtStaffChairManResourcesL.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.CHAIRMAN_RESOURCES.L = SetAttributeValue(p.CHAIRMAN_RESOURCES.L, p.CHAIRMAN_RESOURCES.L, incType, 200); });
+                result.ForEach(new oy { min = min, incType = incType, fav = this }.faz);
 
             min = Convert.ToInt32(txtStaffRolesAssMngL.Value);
             incType = txtStaffRolesAssMngL.IncrementType;
-            // Role ratings are capped at 100; every other staff field in this method is capped at
-            // 200.
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.ROLE_ASSISTANT_MANAGER.L = SetAttributeValue(p.ROLE_ASSISTANT_MANAGER.L, p.ROLE_ASSISTANT_MANAGER.L, incType, 100); });
+                result.ForEach(new oy { min = min, incType = incType, fav = this }.fba);
 
             min = Convert.ToInt32(txtStaffRolesCoachL.Value);
             incType = txtStaffRolesCoachL.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.ROLE_COACH.L = SetAttributeValue(p.ROLE_COACH.L, p.ROLE_COACH.L, incType, 100); });
+                result.ForEach(new oy { min = min, incType = incType, fav = this }.fbb);
 
             min = Convert.ToInt32(txtStaffRolesFitCoachL.Value);
             incType = txtStaffRolesFitCoachL.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.ROLE_FITNESS_COACH.L = SetAttributeValue(p.ROLE_FITNESS_COACH.L, p.ROLE_FITNESS_COACH.L, incType, 100); });
+                result.ForEach(new oy { min = min, incType = incType, fav = this }.fbc);
 
             min = Convert.ToInt32(txtStaffRolesGkCoachL.Value);
             incType = txtStaffRolesGkCoachL.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.ROLE_GK_COACH.L = SetAttributeValue(p.ROLE_GK_COACH.L, p.ROLE_GK_COACH.L, incType, 100); });
+                result.ForEach(new oy { min = min, incType = incType, fav = this }.fbd);
 
             min = Convert.ToInt32(txtStaffRolesMangL.Value);
             incType = txtStaffRolesMangL.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.ROLE_MANAGER.L = SetAttributeValue(p.ROLE_MANAGER.L, p.ROLE_MANAGER.L, incType, 100); });
+                result.ForEach(new oy { min = min, incType = incType, fav = this }.fbe);
 
             min = Convert.ToInt32(txtStaffRolesPhysioL.Value);
             incType = txtStaffRolesPhysioL.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.ROLE_PHYSIO.L = SetAttributeValue(p.ROLE_PHYSIO.L, p.ROLE_PHYSIO.L, incType, 100); });
+                result.ForEach(new oy { min = min, incType = incType, fav = this }.fbf);
 
             min = Convert.ToInt32(txtStaffRolesScoutL.Value);
             incType = txtStaffRolesScoutL.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.ROLE_SCOUT.L = SetAttributeValue(p.ROLE_SCOUT.L, p.ROLE_SCOUT.L, incType, 100); });
+                result.ForEach(new oy { min = min, incType = incType, fav = this }.fbg);
 
             min = Convert.ToInt32(txtStaffNonTacBuyingL.Value);
             incType = txtStaffNonTacBuyingL.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.NON_TACTICAL_BUYING_SELLING_L = SetAttributeValue(p.NON_TACTICAL_BUYING_SELLING_L, p.NON_TACTICAL_BUYING_SELLING_L, incType, 200); });
+                result.ForEach(new oy { min = min, incType = incType, fav = this }.fbh);
 
             min = Convert.ToInt32(txtStaffNonTacHardnessTrainingL.Value);
             incType = txtStaffNonTacHardnessTrainingL.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.NON_TACTICAL_HARDNESS_OF_TRAINING_L = SetAttributeValue(p.NON_TACTICAL_HARDNESS_OF_TRAINING_L, p.NON_TACTICAL_HARDNESS_OF_TRAINING_L, incType, 200); });
+                result.ForEach(new oy { min = min, incType = incType, fav = this }.fbi);
 
             min = Convert.ToInt32(txtStaffNonTacMindGamesL.Value);
             incType = txtStaffNonTacMindGamesL.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.NON_TACTICAL_MIND_GAMES_L = SetAttributeValue(p.NON_TACTICAL_MIND_GAMES_L, p.NON_TACTICAL_MIND_GAMES_L, incType, 200); });
+                result.ForEach(new oy { min = min, incType = incType, fav = this }.fbj);
 
             min = Convert.ToInt32(txtStaffNonTacSquadRotationL.Value);
             incType = txtStaffNonTacSquadRotationL.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.NON_TACTICAL_SQUAD_ROTATION_L = SetAttributeValue(p.NON_TACTICAL_SQUAD_ROTATION_L, p.NON_TACTICAL_SQUAD_ROTATION_L, incType, 200); });
+                result.ForEach(new oy { min = min, incType = incType, fav = this }.fbk);
 
             min = Convert.ToInt32(txtStaffTacAttAttackingL.Value);
             incType = txtStaffTacAttAttackingL.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.TACTICAL_ATTACKING_ATTITUDES.ATTACKING_L = SetAttributeValue(p.TACTICAL_ATTACKING_ATTITUDES.ATTACKING_L, p.TACTICAL_ATTACKING_ATTITUDES.ATTACKING_L, incType, 200); });
+                result.ForEach(new oy { min = min, incType = incType, fav = this }.fbl);
 
             min = Convert.ToInt32(txtStaffTacAttDepthL.Value);
             incType = txtStaffTacAttDepthL.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.TACTICAL_ATTACKING_ATTITUDES.DEPTH_L = SetAttributeValue(p.TACTICAL_ATTACKING_ATTITUDES.DEPTH_L, p.TACTICAL_ATTACKING_ATTITUDES.DEPTH_L, incType, 200); });
+                result.ForEach(new oy { min = min, incType = incType, fav = this }.fbm);
 
             min = Convert.ToInt32(txtStaffTacAttDirectnessL.Value);
             incType = txtStaffTacAttDirectnessL.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.TACTICAL_ATTACKING_ATTITUDES.DIRECTNESS_L = SetAttributeValue(p.TACTICAL_ATTACKING_ATTITUDES.DIRECTNESS_L, p.TACTICAL_ATTACKING_ATTITUDES.DIRECTNESS_L, incType, 200); });
+                result.ForEach(new oy { min = min, incType = incType, fav = this }.fbn);
 
             min = Convert.ToInt32(txtStaffTacAttFlamboyancyL.Value);
             incType = txtStaffTacAttFlamboyancyL.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.TACTICAL_ATTACKING_ATTITUDES.FLAMBOYANCY_L = SetAttributeValue(p.TACTICAL_ATTACKING_ATTITUDES.FLAMBOYANCY_L, p.TACTICAL_ATTACKING_ATTITUDES.FLAMBOYANCY_L, incType, 200); });
+                result.ForEach(GetStaffAttributeSetters(min, incType)[0]);
 
             min = Convert.ToInt32(txtStaffTacAttFlexibilityL.Value);
             incType = txtStaffTacAttFlexibilityL.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.TACTICAL_ATTACKING_ATTITUDES.FLEXIBILITY_L = SetAttributeValue(p.TACTICAL_ATTACKING_ATTITUDES.FLEXIBILITY_L, p.TACTICAL_ATTACKING_ATTITUDES.FLEXIBILITY_L, incType, 200); });
+                result.ForEach(GetStaffAttributeSetters(min, incType)[1]);
 
             min = Convert.ToInt32(txtStaffTacAttFreeRolesL.Value);
             incType = txtStaffTacAttFreeRolesL.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.TACTICAL_ATTACKING_ATTITUDES.FREEDOM_OF_MOVEMENT_L = SetAttributeValue(p.TACTICAL_ATTACKING_ATTITUDES.FREEDOM_OF_MOVEMENT_L, p.TACTICAL_ATTACKING_ATTITUDES.FREEDOM_OF_MOVEMENT_L, incType, 200); });
+                result.ForEach(GetStaffAttributeSetters(min, incType)[2]);
 
             min = Convert.ToInt32(txtStaffTacAttMarkingL.Value);
             incType = txtStaffTacAttMarkingL.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.TACTICAL_ATTACKING_ATTITUDES.MARKING_L = SetAttributeValue(p.TACTICAL_ATTACKING_ATTITUDES.MARKING_L, p.TACTICAL_ATTACKING_ATTITUDES.MARKING_L, incType, 200); });
+                result.ForEach(GetStaffAttributeSetters(min, incType)[3]);
 
             min = Convert.ToInt32(txtStaffTacAttOffsideL.Value);
             incType = txtStaffTacAttOffsideL.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.TACTICAL_ATTACKING_ATTITUDES.OFFSIDE_TRAP_L = SetAttributeValue(p.TACTICAL_ATTACKING_ATTITUDES.OFFSIDE_TRAP_L, p.TACTICAL_ATTACKING_ATTITUDES.OFFSIDE_TRAP_L, incType, 200); });
+                result.ForEach(GetStaffAttributeSetters(min, incType)[4]);
 
             min = Convert.ToInt32(txtStaffTacAttPressingL.Value);
             incType = txtStaffTacAttPressingL.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.TACTICAL_ATTACKING_ATTITUDES.POSITIONAL_PRESSING_L = SetAttributeValue(p.TACTICAL_ATTACKING_ATTITUDES.POSITIONAL_PRESSING_L, p.TACTICAL_ATTACKING_ATTITUDES.POSITIONAL_PRESSING_L, incType, 200); });
+                result.ForEach(GetStaffAttributeSetters(min, incType)[5]);
 
             min = Convert.ToInt32(txtStaffTacAttSittingBackL.Value);
             incType = txtStaffTacAttSittingBackL.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.TACTICAL_ATTACKING_ATTITUDES.SITTING_BACK_L = SetAttributeValue(p.TACTICAL_ATTACKING_ATTITUDES.SITTING_BACK_L, p.TACTICAL_ATTACKING_ATTITUDES.SITTING_BACK_L, incType, 200); });
+                result.ForEach(GetStaffAttributeSetters(min, incType)[6]);
 
             min = Convert.ToInt32(txtStaffTacAttTempoL.Value);
             incType = txtStaffTacAttTempoL.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.TACTICAL_ATTACKING_ATTITUDES.TEMPO_L = SetAttributeValue(p.TACTICAL_ATTACKING_ATTITUDES.TEMPO_L, p.TACTICAL_ATTACKING_ATTITUDES.TEMPO_L, incType, 200); });
+                result.ForEach(GetStaffAttributeSetters(min, incType)[7]);
 
             min = Convert.ToInt32(txtStaffTacAttUsePlaymakerL.Value);
             incType = txtStaffTacAttUsePlaymakerL.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.TACTICAL_ATTACKING_ATTITUDES.USE_THE_PLAYMAKERS_L = SetAttributeValue(p.TACTICAL_ATTACKING_ATTITUDES.USE_THE_PLAYMAKERS_L, p.TACTICAL_ATTACKING_ATTITUDES.USE_THE_PLAYMAKERS_L, incType, 200); });
+                result.ForEach(GetStaffAttributeSetters(min, incType)[8]);
 
             min = Convert.ToInt32(txtStaffTacAttUseSubsL.Value);
             incType = txtStaffTacAttUseSubsL.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.TACTICAL_ATTACKING_ATTITUDES.USE_OF_SUBSTITUTES_L = SetAttributeValue(p.TACTICAL_ATTACKING_ATTITUDES.USE_OF_SUBSTITUTES_L, p.TACTICAL_ATTACKING_ATTITUDES.USE_OF_SUBSTITUTES_L, incType, 200); });
+                result.ForEach(GetStaffAttributeSetters(min, incType)[9]);
 
             min = Convert.ToInt32(txtStaffTacAttWidthL.Value);
             incType = txtStaffTacAttWidthL.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.TACTICAL_ATTACKING_ATTITUDES.WIDTH_L = SetAttributeValue(p.TACTICAL_ATTACKING_ATTITUDES.WIDTH_L, p.TACTICAL_ATTACKING_ATTITUDES.WIDTH_L, incType, 200); });
+                result.ForEach(GetStaffAttributeSetters(min, incType)[10]);
 
             min = Convert.ToInt32(txtStaffDeterminationL.Value);
             incType = txtStaffDeterminationL.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.BEHAVIOUR.INTERVIEW_DETERMINATION_L = SetAttributeValue(p.BEHAVIOUR.INTERVIEW_DETERMINATION_L, p.BEHAVIOUR.INTERVIEW_DETERMINATION_L, incType, 200); });
+                result.ForEach(GetStaffAttributeSetters(min, incType)[11]);
 
             min = Convert.ToInt32(txtStaffJudgingCAL.Value);
             incType = txtStaffJudgingCAL.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.ABILITIES.ABILITY_CA_L = SetAttributeValue(p.ABILITIES.ABILITY_CA_L, p.ABILITIES.ABILITY_CA_L, incType, 200); });
+                result.ForEach(GetStaffAttributeSetters(min, incType)[12]);
 
             min = Convert.ToInt32(txtStaffJudgingPAL.Value);
             incType = txtStaffJudgingPAL.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.ABILITIES.ABILITY_PA_L = SetAttributeValue(p.ABILITIES.ABILITY_PA_L, p.ABILITIES.ABILITY_PA_L, incType, 200); });
+                result.ForEach(GetStaffAttributeSetters(min, incType)[13]);
 
             min = Convert.ToInt32(txtStaffLevelDiscipL.Value);
             incType = txtStaffLevelDiscipL.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.BEHAVIOUR.DISCIPLINE_L = SetAttributeValue(p.BEHAVIOUR.DISCIPLINE_L, p.BEHAVIOUR.DISCIPLINE_L, incType, 200); });
+                result.ForEach(GetStaffAttributeSetters(min, incType)[14]);
 
             min = Convert.ToInt32(txtStaffMotivatingL.Value);
             incType = txtStaffMotivatingL.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.BEHAVIOUR.MOTIVATING_L = SetAttributeValue(p.BEHAVIOUR.MOTIVATING_L, p.BEHAVIOUR.MOTIVATING_L, incType, 200); });
+                result.ForEach(GetStaffAttributeSetters(min, incType)[15]);
 
             min = Convert.ToInt32(txtStaffPhysiotherapyL.Value);
             incType = txtStaffPhysiotherapyL.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.BEHAVIOUR.SPECIALISATION_PHYSIOTHERAPY_L = SetAttributeValue(p.BEHAVIOUR.SPECIALISATION_PHYSIOTHERAPY_L, p.BEHAVIOUR.SPECIALISATION_PHYSIOTHERAPY_L, incType, 200); });
+                result.ForEach(GetStaffAttributeSetters(min, incType)[16]);
 
             min = Convert.ToInt32(txtStaffTacticalKnowledgeL.Value);
             incType = txtStaffTacticalKnowledgeL.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.BEHAVIOUR.TACTICAL_KNOWLEDGE_L = SetAttributeValue(p.BEHAVIOUR.TACTICAL_KNOWLEDGE_L, p.BEHAVIOUR.TACTICAL_KNOWLEDGE_L, incType, 200); });
+                result.ForEach(GetStaffAttributeSetters(min, incType)[17]);
 
             min = Convert.ToInt32(txtStaffAttackingL.Value);
             incType = txtStaffAttackingL.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.COACHING.ATTACKING_L = SetAttributeValue(p.COACHING.ATTACKING_L, p.COACHING.ATTACKING_L, incType, 200); });
+                result.ForEach(GetStaffAttributeSetters(min, incType)[18]);
 
             min = Convert.ToInt32(txtStaffDefendingL.Value);
             incType = txtStaffDefendingL.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.COACHING.DEFENDING_L = SetAttributeValue(p.COACHING.DEFENDING_L, p.COACHING.DEFENDING_L, incType, 200); });
+                result.ForEach(GetStaffAttributeSetters(min, incType)[19]);
 
             min = Convert.ToInt32(txtStaffFitnessL.Value);
             incType = txtStaffFitnessL.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.COACHING.FITNESS_L = SetAttributeValue(p.COACHING.FITNESS_L, p.COACHING.FITNESS_L, incType, 200); });
+                result.ForEach(GetStaffAttributeSetters(min, incType)[20]);
 
             min = Convert.ToInt32(txtStaffGoalKeepersL.Value);
             incType = txtStaffGoalKeepersL.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.COACHING.GOALKEEPERS_L = SetAttributeValue(p.COACHING.GOALKEEPERS_L, p.COACHING.GOALKEEPERS_L, incType, 200); });
+                result.ForEach(GetStaffAttributeSetters(min, incType)[21]);
 
             min = Convert.ToInt32(txtStaffManManagementL.Value);
             incType = txtStaffManManagementL.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.COACHING.MENTAL_L = SetAttributeValue(p.COACHING.MENTAL_L, p.COACHING.MENTAL_L, incType, 200); });
+                result.ForEach(GetStaffAttributeSetters(min, incType)[22]);
 
             min = Convert.ToInt32(txtStaffMentalL.Value);
             incType = txtStaffMentalL.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.COACHING.TEAM_TALKS_L = SetAttributeValue(p.COACHING.TEAM_TALKS_L, p.COACHING.TEAM_TALKS_L, incType, 200); });
+                result.ForEach(GetStaffAttributeSetters(min, incType)[23]);
 
             min = Convert.ToInt32(txtStaffPlayerL.Value);
             incType = txtStaffPlayerL.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.COACHING.MANAGEMENT_L = SetAttributeValue(p.COACHING.MANAGEMENT_L, p.COACHING.MANAGEMENT_L, incType, 200); });
+                result.ForEach(GetStaffAttributeSetters(min, incType)[24]);
 
             min = Convert.ToInt32(txtStaffTacticalL.Value);
             incType = txtStaffTacticalL.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.COACHING.TACTICAL_L = SetAttributeValue(p.COACHING.TACTICAL_L, p.COACHING.TACTICAL_L, incType, 200); });
+                result.ForEach(GetStaffAttributeSetters(min, incType)[25]);
 
             min = Convert.ToInt32(txtStaffTechnicalL.Value);
             incType = txtStaffTechnicalL.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.COACHING.TECHNICAL_L = SetAttributeValue(p.COACHING.TECHNICAL_L, p.COACHING.TECHNICAL_L, incType, 200); });
+                result.ForEach(GetStaffAttributeSetters(min, incType)[26]);
 
             min = Convert.ToInt32(txtStaffWorkYoungL.Value);
             incType = txtStaffWorkYoungL.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.COACHING.YOUTH_L = SetAttributeValue(p.COACHING.YOUTH_L, p.COACHING.YOUTH_L, incType, 200); });
+                result.ForEach(GetStaffAttributeSetters(min, incType)[27]);
 
 
             min = Convert.ToInt32(txtAdaptabilityL2.Value);
             incType = txtAdaptabilityL2.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.PERSONALITY.ADAPTABILITY_L = SetAttributeValue(p.PERSONALITY.ADAPTABILITY_L, p.PERSONALITY.ADAPTABILITY_L, incType, 200); });
+                result.ForEach(GetStaffAttributeSetters(min, incType)[28]);
 
             min = Convert.ToInt32(txtAmbitionL2.Value);
             incType = txtAmbitionL2.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.PERSONALITY.AMBITION_L = SetAttributeValue(p.PERSONALITY.AMBITION_L, p.PERSONALITY.AMBITION_L, incType, 200); });
+                result.ForEach(GetStaffAttributeSetters(min, incType)[29]);
 
             min = Convert.ToInt32(txtControversyL2.Value);
             incType = txtControversyL2.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.PERSONALITY.CONTROVERSY_L = SetAttributeValue(p.PERSONALITY.CONTROVERSY_L, p.PERSONALITY.CONTROVERSY_L, incType, 200); });
+                result.ForEach(GetStaffAttributeSetters(min, incType)[30]);
 
             min = Convert.ToInt32(txtLoyaltyL2.Value);
             incType = txtLoyaltyL2.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.PERSONALITY.LOYALTY_L = SetAttributeValue(p.PERSONALITY.LOYALTY_L, p.PERSONALITY.LOYALTY_L, incType, 200); });
+                result.ForEach(GetStaffAttributeSetters(min, incType)[31]);
 
             min = Convert.ToInt32(txtPressureL2.Value);
             incType = txtPressureL2.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.PERSONALITY.PRESSURE_L = SetAttributeValue(p.PERSONALITY.PRESSURE_L, p.PERSONALITY.PRESSURE_L, incType, 200); });
+                result.ForEach(GetStaffAttributeSetters(min, incType)[32]);
 
             min = Convert.ToInt32(txtProfessionalL2.Value);
             incType = txtProfessionalL2.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.PERSONALITY.PROFESSIONALISM_L = SetAttributeValue(p.PERSONALITY.PROFESSIONALISM_L, p.PERSONALITY.PROFESSIONALISM_L, incType, 200); });
+                result.ForEach(GetStaffAttributeSetters(min, incType)[33]);
 
             min = Convert.ToInt32(txtSportsmanshipL2.Value);
             incType = txtSportsmanshipL2.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.PERSONALITY.SPORTSMANSHIP_L = SetAttributeValue(p.PERSONALITY.SPORTSMANSHIP_L, p.PERSONALITY.SPORTSMANSHIP_L, incType, 200); });
+                result.ForEach(GetStaffAttributeSetters(min, incType)[34]);
 
             min = Convert.ToInt32(txtTemperamentL2.Value);
             incType = txtTemperamentL2.IncrementType;
             if (min != 0)
-                result.ForEach(delegate(Staff p) { p.PERSONALITY.TEMPERAMENT_L = SetAttributeValue(p.PERSONALITY.TEMPERAMENT_L, p.PERSONALITY.TEMPERAMENT_L, incType, 200); });
+                result.ForEach(GetStaffAttributeSetters(min, incType)[35]);
         }
 
         /// <summary>
         /// Combines a current value with a change according to incType. A null maxValue falls back
-        /// to a per-type default, and the callers in this file pass 200 or 100.
+        /// to a per-type default.
         /// </summary>
-        private Int16 SetAttributeValue(Int16 PlayerVal, Int16 newValue, IncrementType incType, int? maxValue)
+        private Int16 SetAttributeValue(Int16 PlayerVal, Int16 newValue, IncrementType incType, int? maxValue = null)
         {
             // 32767 is Int16.MaxValue, so without a limit only the lower clamp can ever take
             // effect.
@@ -342,7 +340,7 @@ namespace FMRTE_GUI.windows
         /// <summary>
         /// Byte overload; a null maxValue means 255.
         /// </summary>
-        private byte SetAttributeValue(byte PlayerVal, byte newValue, IncrementType incType, int? maxValue)
+        private byte SetAttributeValue(byte PlayerVal, byte newValue, IncrementType incType, int? maxValue = null)
         {
             int iMax = 255;
             if (maxValue != null)
@@ -371,7 +369,7 @@ namespace FMRTE_GUI.windows
         /// <summary>
         /// Sbyte overload; a null maxValue means 20, not the sbyte limit of 127.
         /// </summary>
-        private sbyte SetAttributeValue(sbyte PlayerVal, sbyte newValue, IncrementType incType, int? maxValue)
+        private sbyte SetAttributeValue(sbyte PlayerVal, sbyte newValue, IncrementType incType, int? maxValue = null)
         {
             int iMax = 20;
             if (maxValue != null)
@@ -539,14 +537,14 @@ namespace FMRTE_GUI.windows
             // saving throws InvalidCastException.
             foreach (GroupBox box in gridPlayerGeneral.Children)
             {
-                WriteToXML_Fields(0, box.Content, ref xmlDoc, ref elmAux);
+                WriteToXML_Fields(0, (DependencyObject)box.Content, ref xmlDoc, ref elmAux);
             }
             xmlSFMRTE.AppendChild(elmAux);
 
             elmAux = xmlDoc.CreateElement("ContractBlock");
             foreach (GroupBox box in gridPlayerContract.Children)
             {
-                WriteToXML_Fields(0, box.Content, ref xmlDoc, ref elmAux);
+                WriteToXML_Fields(0, (DependencyObject)box.Content, ref xmlDoc, ref elmAux);
             }
             xmlSFMRTE.AppendChild(elmAux);
 
@@ -555,15 +553,15 @@ namespace FMRTE_GUI.windows
             // The three attribute grids are written into a single AttributesBlock, in grid order.
             foreach (GroupBox box in gridPlayerAttr1.Children)
             {
-                WriteToXML_Fields(0, box.Content, ref xmlDoc, ref elmAux);
+                WriteToXML_Fields(0, (DependencyObject)box.Content, ref xmlDoc, ref elmAux);
             }
             foreach (GroupBox box in gridPlayerAttr2.Children)
             {
-                WriteToXML_Fields(0, box.Content, ref xmlDoc, ref elmAux);
+                WriteToXML_Fields(0, (DependencyObject)box.Content, ref xmlDoc, ref elmAux);
             }
             foreach (GroupBox box in gridPlayerAttr3.Children)
             {
-                WriteToXML_Fields(0, box.Content, ref xmlDoc, ref elmAux);
+                WriteToXML_Fields(0, (DependencyObject)box.Content, ref xmlDoc, ref elmAux);
             }
             xmlSFMRTE.AppendChild(elmAux);
 
@@ -613,7 +611,7 @@ namespace FMRTE_GUI.windows
             // Same rule as the player template: every child of each staff grid must be a GroupBox.
             foreach (GroupBox box in gridStaffGeneral.Children)
             {
-                WriteToXML_Fields(0, box.Content, ref xmlDoc, ref elmAux);
+                WriteToXML_Fields(0, (DependencyObject)box.Content, ref xmlDoc, ref elmAux);
             }
             xmlSFMRTE.AppendChild(elmAux);
 
@@ -621,19 +619,19 @@ namespace FMRTE_GUI.windows
             elmAux = xmlDoc.CreateElement("AttributesBlock");
             foreach (GroupBox box in gridStaffAttr1.Children)
             {
-                WriteToXML_Fields(0, box.Content, ref xmlDoc, ref elmAux);
+                WriteToXML_Fields(0, (DependencyObject)box.Content, ref xmlDoc, ref elmAux);
             }
             foreach (GroupBox box in gridStaffAttr2.Children)
             {
-                WriteToXML_Fields(0, box.Content, ref xmlDoc, ref elmAux);
+                WriteToXML_Fields(0, (DependencyObject)box.Content, ref xmlDoc, ref elmAux);
             }
             foreach (GroupBox box in gridStaffAttr2.Children)
             {
-                WriteToXML_Fields(0, box.Content, ref xmlDoc, ref elmAux);
+                WriteToXML_Fields(0, (DependencyObject)box.Content, ref xmlDoc, ref elmAux);
             }
             foreach (GroupBox box in gridStaffAttr3.Children)
             {
-                WriteToXML_Fields(0, box.Content, ref xmlDoc, ref elmAux);
+                WriteToXML_Fields(0, (DependencyObject)box.Content, ref xmlDoc, ref elmAux);
             }
             xmlSFMRTE.AppendChild(elmAux);
 
@@ -660,7 +658,7 @@ namespace FMRTE_GUI.windows
             // A club template holds only a GeneralData block.
             foreach (GroupBox box in gridClubs.Children)
             {
-                WriteToXML_Fields(0, box.Content, ref xmlDoc, ref elmAux);
+                WriteToXML_Fields(0, (DependencyObject)box.Content, ref xmlDoc, ref elmAux);
             }
             xmlSFMRTE.AppendChild(elmAux);
 

@@ -155,8 +155,8 @@ namespace FMRTE_GUI.windows
                 else
                 if (MessageBox.Show(mainFrm.getString("0c3f38b"), mainFrm.getString("0c3f3f9"), MessageBoxButton.YesNo, MessageBoxImage.Asterisk) == MessageBoxResult.Yes)
                 {
-                    wnd_massChanges.op state = new wnd_massChanges.op();
-                    state.ewv = this;
+                    wnd_massChanges.StaffChanges state = new wnd_massChanges.StaffChanges();
+                    state.window = this;
                     state.value = this.txtStaffAgeL.Value;
                     state.incType = this.txtStaffAgeL.IncrementType;
                     // An age of 0 leaves ages untouched. Other values go through the increment
@@ -167,8 +167,8 @@ namespace FMRTE_GUI.windows
                         flag = (state.incType == IncrementType.SetValue);
                         if (flag)
                         {
-                            wnd_massChanges.oq ageState = new wnd_massChanges.oq();
-                            ageState.exo = state;
+                            wnd_massChanges.StaffBirthDate ageState = new wnd_massChanges.StaffBirthDate();
+                            ageState.staffChanges = state;
 
                             // The birth date keeps the in-game day and month and moves the year
                             // back by the age. For example, with an in-game date of 15 March 2030
@@ -177,11 +177,11 @@ namespace FMRTE_GUI.windows
                             ageState.year = FMRTE_Framework.GameObjects.Global.IngameDate.Year - this.txtStaffAgeL.Value;
                             ageState.day = FMRTE_Framework.GameObjects.Global.IngameDate.Day;
                             ageState.mon = FMRTE_Framework.GameObjects.Global.IngameDate.Month;
-                            this.sList.ForEach(new Action<Staff>(ageState.exq));
+                            this.sList.ForEach(new Action<Staff>(ageState.SetBorn));
                         }
                         else
                         {
-                            this.sList.ForEach(new Action<Staff>(state.eww));
+                            this.sList.ForEach(new Action<Staff>(state.SetAge));
                         }
                     }
                     // One state object is reused for every pass. value and incType must be
@@ -192,7 +192,7 @@ namespace FMRTE_GUI.windows
                     flag = (state.nationName != string.Empty && state.nationName != null);
                     if (flag)
                     {
-                        this.sList.ForEach(new Action<Staff>(state.ewx));
+                        this.sList.ForEach(new Action<Staff>(state.MatchNation));
                     }
                     // This runs after the nationality pass, so the EU flag lands on the nation
                     // each staff member has after that change.
@@ -209,37 +209,37 @@ namespace FMRTE_GUI.windows
                     // negative values.
                     flag = (this.txtStaffIntCapsL.Value != 0);
                     if (flag)
-                        this.sList.ForEach(new Action<Staff>(state.ewy));
+                        this.sList.ForEach(new Action<Staff>(state.SetIntCaps));
                     state.value = this.txtStaffIntGoalsL.Value;
                     state.incType = this.txtStaffIntGoalsL.IncrementType;
                     flag = (this.txtStaffIntGoalsL.Value != 0);
                     if (flag)
-                        this.sList.ForEach(new Action<Staff>(state.ewz));
+                        this.sList.ForEach(new Action<Staff>(state.SetIntGoals));
                     state.value = this.txtStaffHomeRepL.Value;
                     state.incType = this.txtStaffHomeRepL.IncrementType;
                     flag = (this.txtStaffHomeRepL.Value > 0);
                     if (flag)
-                        this.sList.ForEach(new Action<Staff>(state.exa));
+                        this.sList.ForEach(new Action<Staff>(state.SetHomeReputation));
                     state.value = this.txtStaffCurrentRepL.Value;
                     state.incType = this.txtStaffCurrentRepL.IncrementType;
                     flag = (this.txtStaffCurrentRepL.Value > 0);
                     if (flag)
-                        this.sList.ForEach(new Action<Staff>(state.exb));
+                        this.sList.ForEach(new Action<Staff>(state.SetCurrentReputation));
                     state.value = this.txtStaffWorldRepL.Value;
                     state.incType = this.txtStaffWorldRepL.IncrementType;
                     flag = (this.txtStaffWorldRepL.Value > 0);
                     if (flag)
-                        this.sList.ForEach(new Action<Staff>(state.exc));
+                        this.sList.ForEach(new Action<Staff>(state.SetWorldReputation));
                     state.value = this.txtStaffCAL.Value;
                     state.incType = this.txtStaffCAL.IncrementType;
                     flag = (this.txtStaffCAL.Value > 0);
                     if (flag)
-                        this.sList.ForEach(new Action<Staff>(state.exd));
+                        this.sList.ForEach(new Action<Staff>(state.SetCA));
                     state.value = this.txtStaffPAL.Value;
                     state.incType = this.txtStaffPAL.IncrementType;
                     flag = (this.txtStaffPAL.Value > 0);
                     if (flag)
-                        this.sList.ForEach(new Action<Staff>(state.exe));
+                        this.sList.ForEach(new Action<Staff>(state.SetPA));
                     // This comes after both the CA and PA passes, so it overrides any CA edit and
                     // copies the already edited PA.
                     flag = (bool)this.chk_StaffMatchCAtoPA.IsChecked;
@@ -252,47 +252,47 @@ namespace FMRTE_GUI.windows
                     state.incType = this.txtStaffTrainingStrengthL.IncrementType;
                     flag = (this.txtStaffTrainingStrengthL.Value > 0);
                     if (flag)
-                        this.sList.ForEach(new Action<Staff>(state.exf));
+                        this.sList.ForEach(new Action<Staff>(state.SetStrengthAerobicsStars));
                     state.value = this.txtStaffTrainingAerobicL.Value;
                     state.incType = this.txtStaffTrainingAerobicL.IncrementType;
                     flag = (this.txtStaffTrainingAerobicL.Value > 0);
                     if (flag)
-                        this.sList.ForEach(new Action<Staff>(state.exg));
+                        this.sList.ForEach(new Action<Staff>(state.SetStrengthAerobicsStarsAlt));
                     state.value = this.txtStaffTrainingGkL.Value;
                     state.incType = this.txtStaffTrainingGkL.IncrementType;
                     flag = (this.txtStaffTrainingGkL.Value > 0);
                     if (flag)
-                        this.sList.ForEach(new Action<Staff>(state.exh));
+                        this.sList.ForEach(new Action<Staff>(state.SetGoalkeeperStars));
                     state.value = this.txtStaffTrainingTacticsL.Value;
                     state.incType = this.txtStaffTrainingTacticsL.IncrementType;
                     flag = (this.txtStaffTrainingTacticsL.Value > 0);
                     if (flag)
-                        this.sList.ForEach(new Action<Staff>(state.exi));
+                        this.sList.ForEach(new Action<Staff>(state.SetTacticsStars));
                     state.value = this.txtStaffTrainingBallControlL.Value;
                     state.incType = this.txtStaffTrainingBallControlL.IncrementType;
                     flag = (this.txtStaffTrainingBallControlL.Value > 0);
                     if (flag)
-                        this.sList.ForEach(new Action<Staff>(state.exj));
+                        this.sList.ForEach(new Action<Staff>(state.SetBallControlStars));
                     state.value = this.txtStaffTrainingDefendingL.Value;
                     state.incType = this.txtStaffTrainingDefendingL.IncrementType;
                     flag = (this.txtStaffTrainingDefendingL.Value > 0);
                     if (flag)
-                        this.sList.ForEach(new Action<Staff>(state.exk));
+                        this.sList.ForEach(new Action<Staff>(state.SetDefenseStars));
                     state.value = this.txtStaffTrainingAttackingL.Value;
                     state.incType = this.txtStaffTrainingAttackingL.IncrementType;
                     flag = (this.txtStaffTrainingAttackingL.Value > 0);
                     if (flag)
-                        this.sList.ForEach(new Action<Staff>(state.exl));
+                        this.sList.ForEach(new Action<Staff>(state.SetAttackStars));
                     state.value = this.txtStaffTrainingShootingL.Value;
                     state.incType = this.txtStaffTrainingShootingL.IncrementType;
                     flag = (this.txtStaffTrainingShootingL.Value > 0);
                     if (flag)
-                        this.sList.ForEach(new Action<Staff>(state.exm));
+                        this.sList.ForEach(new Action<Staff>(state.SetShootingStars));
                     state.value = this.txtStaffTrainingSetPiecesL.Value;
                     state.incType = this.txtStaffTrainingSetPiecesL.IncrementType;
                     flag = (this.txtStaffTrainingSetPiecesL.Value > 0);
                     if (flag)
-                        this.sList.ForEach(new Action<Staff>(state.exn));
+                        this.sList.ForEach(new Action<Staff>(state.SetSetPiecesStars));
                     // Runs once, after all edits have been applied.
                     this.StaffAttributesFilter(ref sList);
                     MessageBox.Show(mainFrm.getString("0c3f460"), mainFrm.getString("0c3f4db"), MessageBoxButton.OK, MessageBoxImage.Asterisk);

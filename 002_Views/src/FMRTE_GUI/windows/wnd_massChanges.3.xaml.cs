@@ -27,6 +27,8 @@ namespace FMRTE_GUI.windows
                         // or earlier fields would pick up later values.
                         int value;
                         CustomControls.IncrementType incType;
+                        PlayerChanges changes = new PlayerChanges();
+                        changes.window = this;
                         //age low
                         value = txtAgeLow.Value;
                         incType = txtAgeLow.IncrementType;
@@ -51,10 +53,9 @@ namespace FMRTE_GUI.windows
                             }
                             else
                             {
-                                this.pList.ForEach(delegate(FMRTE_Framework.GameObjects.Player pl)
-                                {
-                                    pl.IncTypeValueToInt32(ref pl.DateOfBirth, incType, value);
-                                });
+                                changes.value = value;
+                                changes.incType = incType;
+                                this.pList.ForEach(changes.SetAge);
                             }
                         }
                         
@@ -65,7 +66,7 @@ namespace FMRTE_GUI.windows
                         {
                             // The first entry in the shared list whose Name equals the selected
                             // text is used, and every player gets that same object.
-                            var n = FMRTE_GUI.forms.FRM_Main.cbb.Find(x => x.Name == nation);
+                            var n = fg.cbb.Find(x => x.Name == nation);
                             this.pList.ForEach(delegate(FMRTE_Framework.GameObjects.Player pl) { pl.Nation = n; });
                         }
 
@@ -80,7 +81,9 @@ namespace FMRTE_GUI.windows
                         if (txtIntCapsLow.Value != 0)
                         {
                             incType = txtIntCapsLow.IncrementType;
-                            this.pList.ForEach(delegate(FMRTE_Framework.GameObjects.Player pl) { pl.IncTypeValueToInt32(ref pl.nat_InternationalCaps, incType, value); });
+                            changes.value = value;
+                            changes.incType = incType;
+                            this.pList.ForEach(changes.SetIntCaps);
 
                         }
                         
@@ -90,7 +93,9 @@ namespace FMRTE_GUI.windows
                         if (txtIntGoalsLow.Value != 0)
                         {
                             incType = txtIntGoalsLow.IncrementType;
-                            this.pList.ForEach(delegate(FMRTE_Framework.GameObjects.Player pl) { pl.IncTypeValueToInt32(ref pl.nat_InternationalCaps, incType, value); });
+                            changes.value = value;
+                            changes.incType = incType;
+                            this.pList.ForEach(changes.SetIntGoals);
                         }
 
                         //rep HomeLow
@@ -100,7 +105,9 @@ namespace FMRTE_GUI.windows
                             // and negative values both leave them unchanged.
                             value = txtRepHomeLow.Value;
                             incType = txtRepHomeLow.IncrementType;
-                            this.pList.ForEach(delegate(FMRTE_Framework.GameObjects.Player pl) { pl.IncTypeValueToInt32(ref pl.ReputationHome, incType, value); });
+                            changes.value = value;
+                            changes.incType = incType;
+                            this.pList.ForEach(changes.SetHomeReputation);
                         }
 
                         //rep CurLow
@@ -108,7 +115,9 @@ namespace FMRTE_GUI.windows
                         {
                             value = txtRepCurLow.Value;
                             incType = txtRepCurLow.IncrementType;
-                            this.pList.ForEach(delegate(FMRTE_Framework.GameObjects.Player pl) { pl.IncTypeValueToInt32(ref pl.ReputationCurrent, incType, value); });
+                            changes.value = value;
+                            changes.incType = incType;
+                            this.pList.ForEach(changes.SetCurrentReputation);
                         }
 
                         //rep WorldLow
@@ -116,7 +125,9 @@ namespace FMRTE_GUI.windows
                         {
                             value = txtRepWorldLow.Value;
                             incType = txtRepWorldLow.IncrementType;
-                            this.pList.ForEach(delegate(FMRTE_Framework.GameObjects.Player pl) { pl.IncTypeValueToInt32(ref pl.ReputationWorld, incType, value); });
+                            changes.value = value;
+                            changes.incType = incType;
+                            this.pList.ForEach(changes.SetWorldReputation);
                         }
 
                         //condition CALow
@@ -124,7 +135,9 @@ namespace FMRTE_GUI.windows
                         {
                             value = txtCALow.Value;
                             incType = txtCALow.IncrementType;
-                            this.pList.ForEach(delegate(FMRTE_Framework.GameObjects.Player pl) { pl.IncTypeValueToInt32(ref pl.CA, incType, value); });
+                            changes.value = value;
+                            changes.incType = incType;
+                            this.pList.ForEach(changes.SetCA);
                         }
 
                         //condition PALow
@@ -132,7 +145,9 @@ namespace FMRTE_GUI.windows
                         {
                             value = txtPALow.Value;
                             incType = txtPALow.IncrementType;
-                            this.pList.ForEach(delegate(FMRTE_Framework.GameObjects.Player pl) { pl.IncTypeValueToInt32(ref pl.PA, incType, value); });
+                            changes.value = value;
+                            changes.incType = incType;
+                            this.pList.ForEach(changes.SetPA);
                         }
 
                         // This runs after the PA step, so CA copies the PA that step just set. For
@@ -143,7 +158,7 @@ namespace FMRTE_GUI.windows
 
                         //position FC
                         if (txtPositions.posFC > 0)
-                            this.pList.ForEach(delegate(FMRTE_Framework.GameObjects.Player pl) { pl.Positions.AttackerCentral = this.txtPositions.posFC; });
+                            this.pList.ForEach(delegate(FMRTE_Framework.GameObjects.Player pl) { pl.Positions.Striker = this.txtPositions.posFC; });
                         //position AMC
                         if (txtPositions.posAM > 0)
                             this.pList.ForEach(delegate(FMRTE_Framework.GameObjects.Player pl) { pl.Positions.AttackingMidCentral = this.txtPositions.posAM; });
@@ -190,16 +205,22 @@ namespace FMRTE_GUI.windows
                         //contract val L20
                         if (int.TryParse(this.txtContractValueL.Text, out value))
                         {
-                            // Text that is not a whole number, or is 0, leaves the wage unchanged.
+                            // Text that is not a whole number, or is 0, leaves the value unchanged.
                             // TryParse overwrites value either way.
                             if (value != 0)
-                                this.pList.ForEach(delegate(FMRTE_Framework.GameObjects.Player pl) { pl.Contract.Wage_L20 = value; });
+                                {
+                                changes.valL = value;
+                                this.pList.ForEach(changes.SetValue);
+                            }
                         }
                         //contract Ask val L20
                         if (int.TryParse(this.txtContractAskValueL.Text, out value))
                         {
                             if (value != 0)
-                                this.pList.ForEach(delegate(FMRTE_Framework.GameObjects.Player pl) { pl.Offer.Wage = value; });
+                                {
+                                changes.valL = value;
+                                this.pList.ForEach(changes.SetAskValue);
+                            }
                         }
                         // Attributes are applied last, after positions and wages.
                         PlayerAttributesFilter(ref pList);

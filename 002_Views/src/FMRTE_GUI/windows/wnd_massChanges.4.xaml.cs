@@ -25,16 +25,6 @@ namespace FMRTE_GUI.windows {
    public KeyValuePair<ClubStatus, string> item;
   }
 
-  private sealed partial class AttributeSelection {
-   /// <summary>
-   /// Shared state for the Apply methods used by PlayerAttributesFilter. min and incType hold the
-   /// values of whichever attribute is being applied.
-   /// </summary>
-   public wnd_massChanges owner;
-   public int min;
-   public int incType;
-  }
-
   /// <summary>
   /// Runs the confirmed bulk edit over every club in cList. F_2 is reused as a "skip this step"
   /// flag, so true always means the step is left out. A zero or blank field leaves that club value
@@ -104,7 +94,7 @@ namespace FMRTE_GUI.windows {
        {
         (
            from pl in this.cList
-           where pl.Finances != null && pl.Finances.IsValid
+           where pl.Finances != null && pl.Finances.IsValid()
            select pl).ToList<Club>().ForEach((Club pl) =>
         {
          // In an unchecked context the byte cast keeps only the low 8 bits, so this step depends
@@ -120,7 +110,7 @@ namespace FMRTE_GUI.windows {
         // check on the club.
         this.cList.ForEach((Club pl) =>
         {
-         pl.TrainingGround = (byte)this.txtClubTrainingFacilitiesL.Value;
+         pl.TrainingFacilities = (byte)this.txtClubTrainingFacilitiesL.Value;
         });
        }
        F_2 = this.txtClubYouthFacilitiesL.Value == 0;
@@ -128,7 +118,7 @@ namespace FMRTE_GUI.windows {
        {
         this.cList.ForEach((Club pl) =>
         {
-         pl.YouthSetup = (byte)this.txtClubYouthFacilitiesL.Value;
+         pl.JuniorCoaching = (byte)this.txtClubYouthFacilitiesL.Value;
         });
        }
        F_2 = this.txtClubYouthAcademyL.Value == 0;
@@ -136,7 +126,7 @@ namespace FMRTE_GUI.windows {
        {
         this.cList.ForEach((Club pl) =>
         {
-         pl.YouthAcademy = (byte)this.txtClubYouthAcademyL.Value;
+         pl.YouthFacilities = (byte)this.txtClubYouthAcademyL.Value;
         });
        }
        F_2 = this.txtClubYouthRecruitmentL.Value == 0;
@@ -189,7 +179,7 @@ namespace FMRTE_GUI.windows {
          F_2 = club2.NumberOfAffiliatedClubs < 1 || club2.Teams[0].Stadium == null;
          if (!F_2)
          {
-          club2.Teams[0].Stadium.StadiumCapacity = this.txtClubStadiumCapL.Value;
+          club2.Teams[0].Stadium.Capacity = this.txtClubStadiumCapL.Value;
          }
         }
        }
@@ -270,8 +260,10 @@ namespace FMRTE_GUI.windows {
    // each ForEach, and ForEach runs to completion before the next overwrite, so each Apply method
    // sees only its own field's values.
    AttributeSelection selection = new AttributeSelection();
-   // owner is set once and is not changed by the attribute steps below.
-   selection.owner = this;
+   // window is set once and is not changed by the attribute steps below.
+   selection.window = this;
+   // The attributes ChangeAttributeValue knows by name go to the same players.
+   players = result;
 
    selection.min = this.txtCornerL.Value;
    selection.incType = this.txtCornerL.IncrementType;
@@ -353,7 +345,7 @@ namespace FMRTE_GUI.windows {
    flag = (selection.min != 0);
    if (flag)
    {
-    result.ForEach(selection.ApplyLongThrows);
+    ChangeAttributeValue("longthrows", selection.min, selection.incType);
    }
 
    selection.min = this.txtMarkingL.Value;
@@ -362,7 +354,7 @@ namespace FMRTE_GUI.windows {
    flag = (selection.min != 0);
    if (flag)
    {
-    result.ForEach(selection.ApplyMarking);
+    ChangeAttributeValue("marking", selection.min, selection.incType);
    }
 
    selection.min = this.txtPassingL.Value;
@@ -371,7 +363,7 @@ namespace FMRTE_GUI.windows {
    flag = (selection.min != 0);
    if (flag)
    {
-    result.ForEach(selection.ApplyPassing);
+    ChangeAttributeValue("passing", selection.min, selection.incType);
    }
 
    selection.min = this.txtPenaltyL.Value;
@@ -380,7 +372,7 @@ namespace FMRTE_GUI.windows {
    flag = (selection.min != 0);
    if (flag)
    {
-    result.ForEach(selection.ApplyPenalty);
+    ChangeAttributeValue("penaltyTaking", selection.min, selection.incType);
    }
 
    selection.min = this.txtTacklingL.Value;
@@ -389,7 +381,7 @@ namespace FMRTE_GUI.windows {
    flag = (selection.min != 0);
    if (flag)
    {
-    result.ForEach(selection.ApplyTackling);
+    ChangeAttributeValue("tackling", selection.min, selection.incType);
    }
 
    selection.min = this.txtTechniqueL.Value;
@@ -398,7 +390,7 @@ namespace FMRTE_GUI.windows {
    flag = (selection.min != 0);
    if (flag)
    {
-    result.ForEach(selection.ApplyTechnique);
+    ChangeAttributeValue("technique", selection.min, selection.incType);
    }
 
    selection.min = this.txtAerialAbL.Value;
@@ -407,7 +399,7 @@ namespace FMRTE_GUI.windows {
    flag = (selection.min != 0);
    if (flag)
    {
-    result.ForEach(selection.ApplyAerialAbility);
+    ChangeAttributeValue("aerialAbility", selection.min, selection.incType);
    }
 
    selection.min = this.txtCommandOfAreaL.Value;
@@ -416,7 +408,7 @@ namespace FMRTE_GUI.windows {
    flag = (selection.min != 0);
    if (flag)
    {
-    result.ForEach(selection.ApplyCommandOfArea);
+    ChangeAttributeValue("commandOfArea", selection.min, selection.incType);
    }
 
    selection.min = this.txtCommunicationL.Value;
@@ -425,7 +417,7 @@ namespace FMRTE_GUI.windows {
    flag = (selection.min != 0);
    if (flag)
    {
-    result.ForEach(selection.ApplyCommunication);
+    ChangeAttributeValue("communication", selection.min, selection.incType);
    }
 
    selection.min = this.txtEccentricityL.Value;
@@ -434,7 +426,7 @@ namespace FMRTE_GUI.windows {
    flag = (selection.min != 0);
    if (flag)
    {
-    result.ForEach(selection.ApplyEccentricity);
+    ChangeAttributeValue("eccentricity", selection.min, selection.incType);
    }
 
    selection.min = this.txtHandlingL.Value;
@@ -443,7 +435,7 @@ namespace FMRTE_GUI.windows {
    flag = (selection.min != 0);
    if (flag)
    {
-    result.ForEach(selection.ApplyHandling);
+    ChangeAttributeValue("handling", selection.min, selection.incType);
    }
 
    selection.min = this.txtKickingL.Value;
@@ -452,7 +444,7 @@ namespace FMRTE_GUI.windows {
    flag = (selection.min != 0);
    if (flag)
    {
-    result.ForEach(selection.ApplyKicking);
+    ChangeAttributeValue("kicking", selection.min, selection.incType);
    }
 
    selection.min = this.txtOneOnOnesL.Value;
@@ -461,7 +453,7 @@ namespace FMRTE_GUI.windows {
    flag = (selection.min != 0);
    if (flag)
    {
-    result.ForEach(selection.ApplyOneOnOnes);
+    ChangeAttributeValue("oneOnOnes", selection.min, selection.incType);
    }
 
    selection.min = this.txtReflexesL.Value;
@@ -470,7 +462,7 @@ namespace FMRTE_GUI.windows {
    flag = (selection.min != 0);
    if (flag)
    {
-    result.ForEach(selection.ApplyReflexes);
+    ChangeAttributeValue("reflexes", selection.min, selection.incType);
    }
 
    selection.min = this.txtRushingOutL.Value;
@@ -479,7 +471,7 @@ namespace FMRTE_GUI.windows {
    flag = (selection.min != 0);
    if (flag)
    {
-    result.ForEach(selection.ApplyRushingOut);
+    ChangeAttributeValue("rushingOut", selection.min, selection.incType);
    }
 
    selection.min = this.txtTendencyPunchL.Value;
@@ -488,7 +480,7 @@ namespace FMRTE_GUI.windows {
    flag = (selection.min != 0);
    if (flag)
    {
-    result.ForEach(selection.ApplyTendencyToPunch);
+    ChangeAttributeValue("tendencyToPunch", selection.min, selection.incType);
    }
 
    selection.min = this.txtThrowingL.Value;
@@ -497,7 +489,7 @@ namespace FMRTE_GUI.windows {
    flag = (selection.min != 0);
    if (flag)
    {
-    result.ForEach(selection.ApplyThrowing);
+    ChangeAttributeValue("throwing", selection.min, selection.incType);
    }
 
    selection.min = this.txtAggressionL.Value;
@@ -506,7 +498,7 @@ namespace FMRTE_GUI.windows {
    flag = (selection.min != 0);
    if (flag)
    {
-    result.ForEach(selection.ApplyAggression);
+    ChangeAttributeValue("aggression", selection.min, selection.incType);
    }
 
    selection.min = this.txtAnticipationL.Value;
@@ -515,7 +507,7 @@ namespace FMRTE_GUI.windows {
    flag = (selection.min != 0);
    if (flag)
    {
-    result.ForEach(selection.ApplyAnticipation);
+    ChangeAttributeValue("anticipation", selection.min, selection.incType);
    }
 
    selection.min = this.txtBraveryL.Value;
@@ -524,7 +516,7 @@ namespace FMRTE_GUI.windows {
    flag = (selection.min != 0);
    if (flag)
    {
-    result.ForEach(selection.ApplyBravery);
+    ChangeAttributeValue("bravery", selection.min, selection.incType);
    }
 
    selection.min = this.txtComposureL.Value;
@@ -533,7 +525,7 @@ namespace FMRTE_GUI.windows {
    flag = (selection.min != 0);
    if (flag)
    {
-    result.ForEach(selection.ApplyComposure);
+    ChangeAttributeValue("composure", selection.min, selection.incType);
    }
 
    selection.min = this.txtConcentrationL.Value;
@@ -542,7 +534,7 @@ namespace FMRTE_GUI.windows {
    flag = (selection.min != 0);
    if (flag)
    {
-    result.ForEach(selection.ApplyConcentration);
+    ChangeAttributeValue("concentration", selection.min, selection.incType);
    }
 
    selection.min = this.txtCreativityL.Value;
@@ -551,7 +543,7 @@ namespace FMRTE_GUI.windows {
    flag = (selection.min != 0);
    if (flag)
    {
-    result.ForEach(selection.ApplyCreativity);
+    ChangeAttributeValue("creativity", selection.min, selection.incType);
    }
 
    selection.min = this.txtDecisionsL.Value;
@@ -560,7 +552,7 @@ namespace FMRTE_GUI.windows {
    flag = (selection.min != 0);
    if (flag)
    {
-    result.ForEach(selection.ApplyDecisions);
+    ChangeAttributeValue("decisions", selection.min, selection.incType);
    }
 
    selection.min = this.txtDeterminationL.Value;
@@ -569,7 +561,7 @@ namespace FMRTE_GUI.windows {
    flag = (selection.min != 0);
    if (flag)
    {
-    result.ForEach(selection.ApplyDetermination);
+    ChangeAttributeValue("determination", selection.min, selection.incType);
    }
 
    selection.min = this.txtFlairL.Value;
@@ -578,7 +570,7 @@ namespace FMRTE_GUI.windows {
    flag = (selection.min != 0);
    if (flag)
    {
-    result.ForEach(selection.ApplyFlair);
+    ChangeAttributeValue("flair", selection.min, selection.incType);
    }
 
    selection.min = this.txtInfluenceL.Value;
@@ -587,7 +579,7 @@ namespace FMRTE_GUI.windows {
    flag = (selection.min != 0);
    if (flag)
    {
-    result.ForEach(selection.ApplyInfluence);
+    ChangeAttributeValue("influence", selection.min, selection.incType);
    }
 
    selection.min = this.txtOffTheBallL.Value;
@@ -596,7 +588,7 @@ namespace FMRTE_GUI.windows {
    flag = (selection.min != 0);
    if (flag)
    {
-    result.ForEach(selection.ApplyOffTheBall);
+    ChangeAttributeValue("offTheBall", selection.min, selection.incType);
    }
 
    selection.min = this.txtPositioningL.Value;
@@ -605,7 +597,7 @@ namespace FMRTE_GUI.windows {
    flag = (selection.min != 0);
    if (flag)
    {
-    result.ForEach(selection.ApplyPositioning);
+    ChangeAttributeValue("positioning", selection.min, selection.incType);
    }
 
    selection.min = this.txtTeamWorkL.Value;
@@ -614,7 +606,7 @@ namespace FMRTE_GUI.windows {
    flag = (selection.min != 0);
    if (flag)
    {
-    result.ForEach(selection.ApplyTeamwork);
+    ChangeAttributeValue("teamwork", selection.min, selection.incType);
    }
 
    selection.min = this.txtWorkRateL.Value;
@@ -623,7 +615,7 @@ namespace FMRTE_GUI.windows {
    flag = (selection.min != 0);
    if (flag)
    {
-    result.ForEach(selection.ApplyWorkRate);
+    ChangeAttributeValue("workrate", selection.min, selection.incType);
    }
 
    selection.min = this.txtAdaptabilityL.Value;
@@ -632,7 +624,7 @@ namespace FMRTE_GUI.windows {
    flag = (selection.min != 0);
    if (flag)
    {
-    result.ForEach(selection.ApplyAdaptability);
+    ChangeAttributeValue("adaptability", selection.min, selection.incType);
    }
 
    selection.min = this.txtAmbitionL.Value;
@@ -641,7 +633,7 @@ namespace FMRTE_GUI.windows {
    flag = (selection.min != 0);
    if (flag)
    {
-    result.ForEach(selection.ApplyAmbition);
+    ChangeAttributeValue("ambition", selection.min, selection.incType);
    }
 
    selection.min = this.txtControversyL.Value;
@@ -650,7 +642,7 @@ namespace FMRTE_GUI.windows {
    flag = (selection.min != 0);
    if (flag)
    {
-    result.ForEach(selection.ApplyControversy);
+    ChangeAttributeValue("controversy", selection.min, selection.incType);
    }
 
    selection.min = this.txtLoyaltyL.Value;
@@ -659,7 +651,7 @@ namespace FMRTE_GUI.windows {
    flag = (selection.min != 0);
    if (flag)
    {
-    result.ForEach(selection.ApplyLoyalty);
+    ChangeAttributeValue("loyalty", selection.min, selection.incType);
    }
 
    selection.min = this.txtPressureL.Value;
@@ -668,7 +660,7 @@ namespace FMRTE_GUI.windows {
    flag = (selection.min != 0);
    if (flag)
    {
-    result.ForEach(selection.ApplyPressure);
+    ChangeAttributeValue("pressure", selection.min, selection.incType);
    }
 
    selection.min = this.txtProfessionalL.Value;

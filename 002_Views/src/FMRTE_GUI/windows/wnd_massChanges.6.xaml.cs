@@ -243,32 +243,27 @@ namespace FMRTE_GUI.windows
             }
         }
 
-        private sealed class ClubNation
+        private sealed partial class NationSelection
         {
-            public string nationName;
-
-            public void MatchNation(Club pl)
+            public void ApplyNation(Club pl)
             {
                 string name = pl.Nation.Name;
                 Common.NamesComparer(name, this.nationName);
             }
         }
 
-        private sealed class ClubStatusChange
+        private sealed partial class StatusSelection
         {
-            public wnd_massChanges.ClubNation clubNation;
             /// <summary>
-            /// Only the Key is used. The string half of the pair has no effect on the club.
+            /// Only the Key of item is used. The string half of the pair has no effect on the club.
             /// </summary>
-            public KeyValuePair<ClubStatus, string> item;
-
-            public void SetStatus(Club pl)
+            public void ApplyStatus(Club pl)
             {
                 pl.Status = this.item.Key;
             }
         }
 
-        private sealed partial class TechnicalAttributeChanges
+        private sealed partial class AttributeSelection
         {
             /// <summary>
             /// min is cast to sbyte for every attribute, so values outside -128..127 wrap. The last
@@ -278,7 +273,7 @@ namespace FMRTE_GUI.windows
             public IncrementType incType;
             public wnd_massChanges window;
 
-            public void SetCorners(Player pl)
+            public void ApplyCorners(Player pl)
             {
                 // The result is written through this local, so the change only reaches the player
                 // if TechnicalAttributes is a reference type. A null TechnicalAttributes throws
@@ -287,43 +282,43 @@ namespace FMRTE_GUI.windows
                 technicalAttributes.Corners = this.window.SetAttributeValue(pl.TechnicalAttributes.Corners, (sbyte)this.min, this.incType, default(int?));
             }
 
-            public void SetCrossing(Player pl)
+            public void ApplyCrossing(Player pl)
             {
                 TechnicalAttributes technicalAttributes = pl.TechnicalAttributes;
                 technicalAttributes.Crossing = this.window.SetAttributeValue(pl.TechnicalAttributes.Crossing, (sbyte)this.min, this.incType, default(int?));
             }
 
-            public void SetDribbling(Player pl)
+            public void ApplyDribbling(Player pl)
             {
                 TechnicalAttributes technicalAttributes = pl.TechnicalAttributes;
                 technicalAttributes.Dribbling = this.window.SetAttributeValue(pl.TechnicalAttributes.Dribbling, (sbyte)this.min, this.incType, default(int?));
             }
 
-            public void SetFinishing(Player pl)
+            public void ApplyFinishing(Player pl)
             {
                 TechnicalAttributes technicalAttributes = pl.TechnicalAttributes;
                 technicalAttributes.Finishing = this.window.SetAttributeValue(pl.TechnicalAttributes.Finishing, (sbyte)this.min, this.incType, default(int?));
             }
 
-            public void SetFirstTouch(Player pl)
+            public void ApplyFirstTouch(Player pl)
             {
                 TechnicalAttributes technicalAttributes = pl.TechnicalAttributes;
                 technicalAttributes.FirstTouch = this.window.SetAttributeValue(pl.TechnicalAttributes.FirstTouch, (sbyte)this.min, this.incType, default(int?));
             }
 
-            public void SetFreekicks(Player pl)
+            public void ApplyFreeKick(Player pl)
             {
                 TechnicalAttributes technicalAttributes = pl.TechnicalAttributes;
                 technicalAttributes.Freekicks = this.window.SetAttributeValue(pl.TechnicalAttributes.Freekicks, (sbyte)this.min, this.incType, default(int?));
             }
 
-            public void SetHeading(Player pl)
+            public void ApplyHeading(Player pl)
             {
                 TechnicalAttributes technicalAttributes = pl.TechnicalAttributes;
                 technicalAttributes.Heading = this.window.SetAttributeValue(pl.TechnicalAttributes.Heading, (sbyte)this.min, this.incType, default(int?));
             }
 
-            public void SetLongShots(Player pl)
+            public void ApplyLongShots(Player pl)
             {
                 TechnicalAttributes technicalAttributes = pl.TechnicalAttributes;
                 technicalAttributes.LongShots = this.window.SetAttributeValue(pl.TechnicalAttributes.LongShots, (sbyte)this.min, this.incType, default(int?));

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Windows;
 using FMRTE_Framework.GameObjects;
 using FMRTE_GUI.CustomControls;
@@ -10,6 +12,16 @@ namespace FMRTE_GUI.windows
     internal partial class wnd_massChanges : Window
     {
         #region LASTAUSFÜHRUNG
+
+        /// <summary>
+        /// The players ChangeAttributeValue edits; PlayerAttributesFilter sets it.
+        /// </summary>
+        private List<Player> players;
+
+        private static void ModifyAttributeValue(List<Player> list, int min, IncrementType incType, Action<Player> change)
+        {
+            list.ForEach(change);
+        }
 
         /// <summary>
         /// Applies one attribute change to every player in the window's players collection.

@@ -13,7 +13,7 @@ namespace FMRTE_GUI.windows
     /// </summary>
     internal partial class wnd_massChanges : Window
     {
-        private sealed partial class ox
+        private sealed partial class AttributeSelection
         {
             /// <summary>
             /// Each handler here applies the same amount min and step kind incType to one player
@@ -22,81 +22,81 @@ namespace FMRTE_GUI.windows
             /// context, so 200 would arrive as -56. min must stay within -128 to 127 to arrive
             /// unchanged.
             /// </summary>
-            public void fad(Player pl)
+            public void ApplyProfessionalism(Player pl)
             {
                 // The fourth argument is always null in these handlers, so nothing beyond value,
                 // amount and step kind reaches SetAttributeValue.
-                pl.PersonalityAttributes.Professional = eyk.SetAttributeValue(pl.PersonalityAttributes.Professional, (sbyte)min, incType, null);
+                pl.PersonalityAttributes.Professional = window.SetAttributeValue(pl.PersonalityAttributes.Professional, (sbyte)min, incType, null);
             }
-            public void fae(Player pl)
+            public void ApplySportsmanship(Player pl)
             {
-                pl.PersonalityAttributes.Sportsmanship = eyk.SetAttributeValue(pl.PersonalityAttributes.Sportsmanship, (sbyte)min, incType, null);
+                pl.PersonalityAttributes.Sportsmanship = window.SetAttributeValue(pl.PersonalityAttributes.Sportsmanship, (sbyte)min, incType, null);
             }
-            public void faf(Player pl)
+            public void ApplyTemperament(Player pl)
             {
-                pl.PersonalityAttributes.Temperament = eyk.SetAttributeValue(pl.PersonalityAttributes.Temperament, (sbyte)min, incType, null);
+                pl.PersonalityAttributes.Temperament = window.SetAttributeValue(pl.PersonalityAttributes.Temperament, (sbyte)min, incType, null);
             }
-            public void fag(Player pl)
+            public void ApplyAcceleration(Player pl)
             {
-                pl.PhysicalAttributes.Acceleration = eyk.SetAttributeValue(pl.PhysicalAttributes.Acceleration, (sbyte)min, incType, null);
+                pl.PhysicalAttributes.Acceleration = window.SetAttributeValue(pl.PhysicalAttributes.Acceleration, (sbyte)min, incType, null);
             }
-            public void fah(Player pl)
+            public void ApplyAgility(Player pl)
             {
-                pl.PhysicalAttributes.Agility = eyk.SetAttributeValue(pl.PhysicalAttributes.Agility, (sbyte)min, incType, null);
+                pl.PhysicalAttributes.Agility = window.SetAttributeValue(pl.PhysicalAttributes.Agility, (sbyte)min, incType, null);
             }
-            public void fai(Player pl)
+            public void ApplyBalance(Player pl)
             {
-                pl.PhysicalAttributes.Balance = eyk.SetAttributeValue(pl.PhysicalAttributes.Balance, (sbyte)min, incType, null);
+                pl.PhysicalAttributes.Balance = window.SetAttributeValue(pl.PhysicalAttributes.Balance, (sbyte)min, incType, null);
             }
-            public void faj(Player pl)
+            public void ApplyJumping(Player pl)
             {
-                pl.PhysicalAttributes.Jumping = eyk.SetAttributeValue(pl.PhysicalAttributes.Jumping, (sbyte)min, incType, null);
+                pl.PhysicalAttributes.Jumping = window.SetAttributeValue(pl.PhysicalAttributes.Jumping, (sbyte)min, incType, null);
             }
-            public void fak(Player pl)
+            public void ApplyLeftFoot(Player pl)
             {
-                pl.PhysicalAttributes.LeftFoot = eyk.SetAttributeValue(pl.PhysicalAttributes.LeftFoot, (sbyte)min, incType, null);
+                pl.PhysicalAttributes.LeftFoot = window.SetAttributeValue(pl.PhysicalAttributes.LeftFoot, (sbyte)min, incType, null);
             }
-            public void fal(Player pl)
+            public void ApplyRightFoot(Player pl)
             {
-                pl.PhysicalAttributes.RightFoot = eyk.SetAttributeValue(pl.PhysicalAttributes.RightFoot, (sbyte)min, incType, null);
+                pl.PhysicalAttributes.RightFoot = window.SetAttributeValue(pl.PhysicalAttributes.RightFoot, (sbyte)min, incType, null);
             }
-            public void fam(Player pl)
+            public void ApplyNaturalFitness(Player pl)
             {
-                pl.PhysicalAttributes.NaturalFitness = eyk.SetAttributeValue(pl.PhysicalAttributes.NaturalFitness, (sbyte)min, incType, null);
+                pl.PhysicalAttributes.NaturalFitness = window.SetAttributeValue(pl.PhysicalAttributes.NaturalFitness, (sbyte)min, incType, null);
             }
-            public void fan(Player pl)
+            public void ApplyPace(Player pl)
             {
-                pl.PhysicalAttributes.Pace = eyk.SetAttributeValue(pl.PhysicalAttributes.Pace, (sbyte)min, incType, null);
+                pl.PhysicalAttributes.Pace = window.SetAttributeValue(pl.PhysicalAttributes.Pace, (sbyte)min, incType, null);
             }
-            public void fao(Player pl)
+            public void ApplyStamina(Player pl)
             {
-                pl.PhysicalAttributes.Stamina = eyk.SetAttributeValue(pl.PhysicalAttributes.Stamina, (sbyte)min, incType, null);
+                pl.PhysicalAttributes.Stamina = window.SetAttributeValue(pl.PhysicalAttributes.Stamina, (sbyte)min, incType, null);
             }
-            public void fap(Player pl)
+            public void ApplyStrength(Player pl)
             {
-                pl.PhysicalAttributes.Strength = eyk.SetAttributeValue(pl.PhysicalAttributes.Strength, (sbyte)min, incType, null);
+                pl.PhysicalAttributes.Strength = window.SetAttributeValue(pl.PhysicalAttributes.Strength, (sbyte)min, incType, null);
             }
-            public void faq(Player pl)
+            public void ApplyConsistency(Player pl)
             {
                 // Hidden attributes take exactly the same path as the visible ones, with no
                 // separate check or limit here.
-                pl.HiddenAttributes.Consistency = eyk.SetAttributeValue(pl.HiddenAttributes.Consistency, (sbyte)min, incType, null);
+                pl.HiddenAttributes.Consistency = window.SetAttributeValue(pl.HiddenAttributes.Consistency, (sbyte)min, incType, null);
             }
-            public void far(Player pl)
+            public void ApplyDirtiness(Player pl)
             {
-                pl.HiddenAttributes.Dirtiness = eyk.SetAttributeValue(pl.HiddenAttributes.Dirtiness, (sbyte)min, incType, null);
+                pl.HiddenAttributes.Dirtiness = window.SetAttributeValue(pl.HiddenAttributes.Dirtiness, (sbyte)min, incType, null);
             }
-            public void fas(Player pl)
+            public void ApplyImportantMatches(Player pl)
             {
-                pl.HiddenAttributes.ImportantMatches = eyk.SetAttributeValue(pl.HiddenAttributes.ImportantMatches, (sbyte)min, incType, null);
+                pl.HiddenAttributes.ImportantMatches = window.SetAttributeValue(pl.HiddenAttributes.ImportantMatches, (sbyte)min, incType, null);
             }
-            public void fat(Player pl)
+            public void ApplyInjuryProneness(Player pl)
             {
-                pl.HiddenAttributes.InjuryProness = eyk.SetAttributeValue(pl.HiddenAttributes.InjuryProness, (sbyte)min, incType, null);
+                pl.HiddenAttributes.InjuryProness = window.SetAttributeValue(pl.HiddenAttributes.InjuryProness, (sbyte)min, incType, null);
             }
-            public void fau(Player pl)
+            public void ApplyVersatility(Player pl)
             {
-                pl.HiddenAttributes.Versatility = eyk.SetAttributeValue(pl.HiddenAttributes.Versatility, (sbyte)min, incType, null);
+                pl.HiddenAttributes.Versatility = window.SetAttributeValue(pl.HiddenAttributes.Versatility, (sbyte)min, incType, null);
             }
 
         }
@@ -187,15 +187,15 @@ namespace FMRTE_GUI.windows
             }
             public void fbl(Staff pl)
             {
-                pl.TacticalAttributes.Attacking = fav.SetAttributeValue(pl.TacticalAttributes.Attacking, (sbyte)min, incType, null);
+                pl.TacticalAttributes.Attacking = fav.SetAttributeValue(pl.TacticalAttributes.Attacking, (byte)min, incType, null);
             }
             public void fbm(Staff pl)
             {
-                pl.TacticalAttributes.Depth = fav.SetAttributeValue(pl.TacticalAttributes.Depth, (sbyte)min, incType, null);
+                pl.TacticalAttributes.Depth = fav.SetAttributeValue(pl.TacticalAttributes.Depth, (byte)min, incType, null);
             }
             public void fbn(Staff pl)
             {
-                pl.TacticalAttributes.Directness = fav.SetAttributeValue(pl.TacticalAttributes.Directness, (sbyte)min, incType, null);
+                pl.TacticalAttributes.Directness = fav.SetAttributeValue(pl.TacticalAttributes.Directness, (byte)min, incType, null);
             }
         }
     }

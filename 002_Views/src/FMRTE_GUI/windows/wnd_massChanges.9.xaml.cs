@@ -27,17 +27,17 @@ namespace FMRTE_GUI.windows
             // NullReferenceException.
             return new List<Action<Staff>>
             {
-                pl => pl.TacticalAttributes.Flamboyancy = SetAttributeValue(pl.TacticalAttributes.Flamboyancy, (sbyte)min, incType),
-                pl => pl.TacticalAttributes.Flexibility = SetAttributeValue(pl.TacticalAttributes.Flexibility, (sbyte)min, incType),
-                pl => pl.TacticalAttributes.FreeRoles = SetAttributeValue(pl.TacticalAttributes.FreeRoles, (sbyte)min, incType),
-                pl => pl.TacticalAttributes.Marking = SetAttributeValue(pl.TacticalAttributes.Marking, (sbyte)min, incType),
-                pl => pl.TacticalAttributes.OffSide = SetAttributeValue(pl.TacticalAttributes.OffSide, (sbyte)min, incType),
-                pl => pl.TacticalAttributes.Pressing = SetAttributeValue(pl.TacticalAttributes.Pressing, (sbyte)min, incType),
-                pl => pl.TacticalAttributes.SittingBack = SetAttributeValue(pl.TacticalAttributes.SittingBack, (sbyte)min, incType),
-                pl => pl.TacticalAttributes.Tempo = SetAttributeValue(pl.TacticalAttributes.Tempo, (sbyte)min, incType),
-                pl => pl.TacticalAttributes.UseOfPlaymaker = SetAttributeValue(pl.TacticalAttributes.UseOfPlaymaker, (sbyte)min, incType),
-                pl => pl.TacticalAttributes.UseOfSubstitutions = SetAttributeValue(pl.TacticalAttributes.UseOfSubstitutions, (sbyte)min, incType),
-                pl => pl.TacticalAttributes.Width = SetAttributeValue(pl.TacticalAttributes.Width, (sbyte)min, incType),
+                pl => pl.TacticalAttributes.Flamboyancy = SetAttributeValue(pl.TacticalAttributes.Flamboyancy, (byte)min, incType),
+                pl => pl.TacticalAttributes.Flexibility = SetAttributeValue(pl.TacticalAttributes.Flexibility, (byte)min, incType),
+                pl => pl.TacticalAttributes.FreeRoles = SetAttributeValue(pl.TacticalAttributes.FreeRoles, (byte)min, incType),
+                pl => pl.TacticalAttributes.Marking = SetAttributeValue(pl.TacticalAttributes.Marking, (byte)min, incType),
+                pl => pl.TacticalAttributes.OffSide = SetAttributeValue(pl.TacticalAttributes.OffSide, (byte)min, incType),
+                pl => pl.TacticalAttributes.Pressing = SetAttributeValue(pl.TacticalAttributes.Pressing, (byte)min, incType),
+                pl => pl.TacticalAttributes.SittingBack = SetAttributeValue(pl.TacticalAttributes.SittingBack, (byte)min, incType),
+                pl => pl.TacticalAttributes.Tempo = SetAttributeValue(pl.TacticalAttributes.Tempo, (byte)min, incType),
+                pl => pl.TacticalAttributes.UseOfPlaymaker = SetAttributeValue(pl.TacticalAttributes.UseOfPlaymaker, (byte)min, incType),
+                pl => pl.TacticalAttributes.UseOfSubstitutions = SetAttributeValue(pl.TacticalAttributes.UseOfSubstitutions, (byte)min, incType),
+                pl => pl.TacticalAttributes.Width = SetAttributeValue(pl.TacticalAttributes.Width, (byte)min, incType),
 
                 pl => pl.StaffMentalAttributes.Determination = SetAttributeValue(pl.StaffMentalAttributes.Determination, (sbyte)min, incType),
                 pl => pl.StaffMentalAttributes.JudgingPlayerAbility = SetAttributeValue(pl.StaffMentalAttributes.JudgingPlayerAbility, (sbyte)min, incType),

@@ -21,9 +21,9 @@ namespace FMRTE_GUI.windows
                 List<Club> fiterList = fg.cam;
 
                 //Search Club Name
-                if (txtName.Text != string.Empty)
+                if (txtClubName.Text != string.Empty)
                 {
-                    fiterList = fiterList.FindAll(pl => FMRTE_Framework.Converters.Common.NamesComparer(pl.AllNames, txtClubName.Text));
+                    fiterList = fiterList.FindAll(pl => FMRTE_Framework.Converters.Common.NamesComparer(pl.SearchableNames, txtClubName.Text));
                 }
 
                 //Search Club Age Average
@@ -45,7 +45,7 @@ namespace FMRTE_GUI.windows
                         {
                             // Nations are compared by MemoryAddress, not by object reference.
                             // Clubs with no Country are dropped.
-                            return (pl.Country != null && pl.Country.MemoryAddress == nationN.MemoryAddress);
+                            return (pl.Nation != null && pl.Nation.MemoryAddress == nationN.MemoryAddress);
                         }
                         );
                     }
@@ -68,7 +68,7 @@ namespace FMRTE_GUI.windows
                     KeyValuePair<ClubStatus, String> item = (KeyValuePair<ClubStatus, String>)cmbClubStatus.SelectedItem;
                     fiterList = fiterList.FindAll(delegate(Club pl)
                     {
-                        return (ClubStatus)pl.ClubStatus == (ClubStatus)item.Key;
+                        return (ClubStatus)pl.Status == (ClubStatus)item.Key;
                     }
                     );
                 }
@@ -88,7 +88,7 @@ namespace FMRTE_GUI.windows
                 {
                     // While this filter is active, clubs without valid Finances are excluded.
                     fiterList = fiterList.FindAll(pl =>
-                        pl.Finances != null && pl.Finances.IsValid && pl.Finances.CorporateFacilities >= txtClubCorpFacilitiesL.Value && pl.Finances.CorporateFacilities <= txtClubCorpFacilitiesH.Value
+                        pl.Finances != null && pl.Finances.IsValid() && pl.Finances.CorporateFacilities >= txtClubCorpFacilitiesL.Value && pl.Finances.CorporateFacilities <= txtClubCorpFacilitiesH.Value
                         );
                 }
 
@@ -96,7 +96,7 @@ namespace FMRTE_GUI.windows
                 if (txtClubTrainingFacilitiesL.Value != -1)
                 {
                     fiterList = fiterList.FindAll(pl =>
-                        pl.TrainingGround >= txtClubTrainingFacilitiesL.Value && pl.TrainingGround <= txtClubTrainingFacilitiesH.Value
+                        pl.TrainingFacilities >= txtClubTrainingFacilitiesL.Value && pl.TrainingFacilities <= txtClubTrainingFacilitiesH.Value
                         );
                 }
 
@@ -104,7 +104,7 @@ namespace FMRTE_GUI.windows
                 if (txtClubYouthFacilitiesL.Value != -1)
                 {
                     fiterList = fiterList.FindAll(pl =>
-                        pl.YouthSetup >= txtClubYouthFacilitiesL.Value && pl.YouthSetup <= txtClubYouthFacilitiesH.Value
+                        pl.JuniorCoaching >= txtClubYouthFacilitiesL.Value && pl.JuniorCoaching <= txtClubYouthFacilitiesH.Value
                         );
                 }
 
@@ -112,7 +112,7 @@ namespace FMRTE_GUI.windows
                 if (txtClubTrainingFacilitiesL.Value != -1)
                 {
                     fiterList = fiterList.FindAll(pl =>
-                        pl.YouthAcademy >= txtClubTrainingFacilitiesL.Value && pl.YouthAcademy <= txtClubTrainingFacilitiesH.Value
+                        pl.YouthFacilities >= txtClubTrainingFacilitiesL.Value && pl.YouthFacilities <= txtClubTrainingFacilitiesH.Value
                         );
                 }
 
@@ -167,15 +167,15 @@ namespace FMRTE_GUI.windows
                     // more.
                     if (txtClubStadiumCapH.Value == 0)
                     {
-                        stads = stads.FindAll(pl => pl.StadiumCapacity >= txtClubStadiumCapL.Value);
+                        stads = stads.FindAll(pl => pl.Capacity >= txtClubStadiumCapL.Value);
                     }
                     else if (txtClubStadiumCapL.Value == 0)
                     {
-                        stads = stads.FindAll(pl => pl.StadiumCapacity <= txtClubStadiumCapH.Value);
+                        stads = stads.FindAll(pl => pl.Capacity <= txtClubStadiumCapH.Value);
                     }
                     else
                     {
-                        stads = stads.FindAll(pl => pl.StadiumCapacity >= txtClubStadiumCapL.Value && pl.StadiumCapacity <= txtClubStadiumCapH.Value);
+                        stads = stads.FindAll(pl => pl.Capacity >= txtClubStadiumCapL.Value && pl.Capacity <= txtClubStadiumCapH.Value);
                     }
 
                     // A club matches when some filtered stadium has at least its own stadium's
@@ -183,8 +183,8 @@ namespace FMRTE_GUI.windows
                     // not by reference, and string.Contains is case-sensitive, so "Park" matches a
                     // "Park Lane" entry but not "park lane". Clubs with no team, stadium or
                     // stadium name are dropped.
-                    fiterList = fiterList.FindAll(pl => pl.NumberOfTeams >= 1 && pl.Teams[0] != null && pl.Teams[0].Stadium != null && pl.Teams[0].Stadium.StadiumName != null &&
-                        stads.Exists(pls => (pls.StadiumCapacity >= pl.Teams[0].Stadium.StadiumCapacity && pls.StadiumName.Contains(pl.Teams[0].Stadium.StadiumName))));
+                    fiterList = fiterList.FindAll(pl => pl.NumberOfTeams >= 1 && pl.Teams[0] != null && pl.Teams[0].Stadium != null && pl.Teams[0].Stadium.Name != null &&
+                        stads.Exists(pls => (pls.Capacity >= pl.Teams[0].Stadium.Capacity && pls.Name.Contains(pl.Teams[0].Stadium.Name))));
                 }
 
                 //Search Club Balance
@@ -198,7 +198,7 @@ namespace FMRTE_GUI.windows
                     {
                         fiterList = fiterList.FindAll(delegate(Club pl)
                         {
-                            return (pl.ClubBalance >= valL && pl.ClubBalance <= valH);
+                            return (pl.Finances.Balance >= valL && pl.Finances.Balance <= valH);
                         }
                         );
                     }
@@ -211,7 +211,7 @@ namespace FMRTE_GUI.windows
                     {
                         fiterList = fiterList.FindAll(delegate(Club pl)
                         {
-                            return (pl.TransferBudgetThisSeason >= valL && pl.TransferBudgetThisSeason <= valH);
+                            return (pl.Finances.SeasonTransferBudget >= valL && pl.Finances.SeasonTransferBudget <= valH);
                         }
                         );
 
@@ -225,7 +225,7 @@ namespace FMRTE_GUI.windows
                     {
                         fiterList = fiterList.FindAll(delegate(Club pl)
                         {
-                            return (pl.TransferBudgetRemaining >= valL && pl.TransferBudgetRemaining <= valH);
+                            return (pl.Finances.RemainingTransferBudget >= valL && pl.Finances.RemainingTransferBudget <= valH);
                         }
                         );
 
@@ -239,7 +239,7 @@ namespace FMRTE_GUI.windows
                     {
                         fiterList = fiterList.FindAll(delegate(Club pl)
                         {
-                            return (pl.WageBudget >= valL && pl.WageBudget <= valH);
+                            return (pl.Finances.WageBudget >= valL && pl.Finances.WageBudget <= valH);
                         }
                         );
 
@@ -311,7 +311,7 @@ namespace FMRTE_GUI.windows
             try
             {
                 Stadium st = pl.Stadium;
-                int temp = st.StadiumCapacity;
+                int temp = st.Capacity;
 
                 return (!(temp < minValue || temp > maxValue));
             }

@@ -352,10 +352,10 @@ namespace FMRTE_GUI.windows
             cmbNations.Items.Add(string.Empty);
             cmbStaffNation.Items.Add(string.Empty);
             cmbClubsNation.Items.Add(string.Empty);
-            // Sorting a copy leaves the order of Utilities.nationList untouched. Sort uses
+            // Sorting a copy leaves the order of fg.cbb untouched. Sort uses
             // Nation's own comparison and throws InvalidOperationException if Nation has none.
-            List<Nation> nations = new List<Nation>(Utilities.nationList.Count);
-            foreach (Nation nat in Utilities.nationList)
+            List<Nation> nations = new List<Nation>(fg.cbb.Count);
+            foreach (Nation nat in fg.cbb)
             {
                 nations.Add(nat);
             }

@@ -18,7 +18,7 @@ namespace FMRTE_GUI.windows
 				{
 					staff = staff.FindAll(delegate(Staff pl)
 					{
-						bool result = FMRTE_Framework.Converters.Common.NamesComparer(pl.AllNames, txtStaffName.Text);
+						bool result = FMRTE_Framework.Converters.Common.NamesComparer(pl.SearchableNames, txtStaffName.Text);
 						return result;
 					});
 				}
@@ -42,8 +42,8 @@ namespace FMRTE_GUI.windows
 					{
 						if (predicate==null) predicate =(Staff pl) =>
 						{
-							Nation nationality;
-							bool result = pl.GetNationality(out nationality) && nationN.Address == nationality.Address;
+							Nation nationality = pl.Nation;
+							bool result = nationality != null && nationN.Address == nationality.Address;
 							return result;
 						};
 						staff = staff.FindAll(predicate);
@@ -54,15 +54,10 @@ namespace FMRTE_GUI.windows
 					staff = staff.FindAll(delegate(Staff pl)
 					{
 						bool result;
-						// Staff whose nation has no agreements list never count as EU nationals;
-						// the agreement predicate is built once and reused.
+						// Staff whose nation has no agreements list never count as EU nationals.
 						if (pl.Nation.Agreements != null)
 						{
-							if (fel == null)
-							{
-								fel = new Predicate<AgreementInfo>(fgf);
-							}
-							result = (pl.Nation.Agreements.Find(fel) !=null);
+							result = (pl.Nation.Agreements.Find(FilterAgreementInUse) !=null);
 						}
 						else
 						{
@@ -195,8 +190,7 @@ namespace FMRTE_GUI.windows
 				{
 					KeyValuePair<JobType, string> item = (KeyValuePair<JobType, string>)cmbStaffJobType.SelectedItem;
 					staff = staff.FindAll((Staff pl)=> {
-						int val;
-						return pl.TryGetJobType(out val) && val == (int)item.Key;
+						return pl.Job == item.Key;
 					});
 				}
 				// The wage filter runs only when both boxes hold integers that differ; equal

@@ -29,10 +29,10 @@ namespace FMRTE_GUI.windows
                 // The timer is stopped in the finally block, so timing ends whether filtering
                 // succeeds or throws.
                 startAnalyticsTiming();
-                List<Player> a = PlayerCache.AllPlayers;
+                List<Player> a = fg.caj;
 
                 if (chk_WonderKid.IsChecked == true) a = a.FindAll(delegate (Player pl) { return isWonderKid(pl); });
-                if (txtName.Text != string.Empty) a = a.FindAll(delegate (Player pl) { return FMRTE_Framework.Converters.Common.NamesComparer(pl.AllNames, txtName.Text); });
+                if (txtName.Text != string.Empty) a = a.FindAll(delegate (Player pl) { return FMRTE_Framework.Converters.Common.NamesComparer(pl.SearchableNames, txtName.Text); });
                 // The filter is skipped only when both bounds are 0. For example, 0..0 means no
                 // age filter, 18..18 keeps only 18-year-olds, and a low bound above the high bound
                 // keeps nobody.
@@ -51,10 +51,9 @@ namespace FMRTE_GUI.windows
                         {
                             a = a.FindAll(searcher = delegate (Player pl)
                             {
-                                if (nationN.Pointer == (long)pl.NationIndex) return true;
-                                if (pl.Nation.Agreements != null && pl.Nation.Agreements.Find(agl => agl.TwoNation.Pointer == pl.Nation.Pointer) != null) return true;
-                                else if (pl.NationalitiesList.Find(nat => nat.Pointer == nationN.Pointer) != null) return true;
-                                else if (pl.NonFifaNationIndex > 0 && (long)pl.NonFifaNationIndex == nationN.Pointer) return true;
+                                if (nationFilter(nationN)(pl)) return true;
+                                if (pl.Nation.Agreements != null && pl.Nation.Agreements.Find(agl => nationN.Agreements != null && nationN.Agreements.Exists(agn => agn.Agreement.ID == agl.Agreement.ID)) != null) return true;
+                                else if (nationalitiesFilter(nationN)(pl)) return true;
                                 else
                                     return false;
                             }
@@ -66,8 +65,8 @@ namespace FMRTE_GUI.windows
                             // nationality.
                             a = a.FindAll(searcher1 = delegate (Player pl)
                             {
-                                if (nationN.Pointer == (long)pl.NationIndex) return true;
-                                else if (pl.NationalitiesList.Find(nat => nat.Pointer == nationN.Pointer) != null) return true;
+                                if (nationFilter(nationN)(pl)) return true;
+                                else if (nationalitiesFilter(nationN)(pl)) return true;
                                 else return false;
                             }
                             );
@@ -80,7 +79,7 @@ namespace FMRTE_GUI.windows
                 {
                     a = a.FindAll(delegate (Player pl)
                     {
-                        if (pl.Nation.Agreements != null && pl.Nation.Agreements.Find(agl => agl.TwoNation.Pointer == 28) != null)
+                        if (pl.Nation.Agreements != null && pl.Nation.Agreements.Find(FilterAgreementInUse) != null)
                             return true;
                         else
                             return false;
@@ -88,7 +87,7 @@ namespace FMRTE_GUI.windows
                     );
                     a = a.FindAll(delegate (Player pl)
                     {
-                        if (pl.NationalitiesList.Find(nat => nat.Pointer == 28) != null) return true;
+                        if (pl.NationalitiesList.Find(FilterAgreementInUse3) != null) return true;
                         else return false;
                     }
                     );
@@ -117,9 +116,9 @@ namespace FMRTE_GUI.windows
                 if (txtPositions.posFC > 0)
                 {
                     if (chk_AtLeastPlayerPos.IsChecked==true)
-                        a = a.FindAll(delegate (Player pl) { return pl.Positions.AttackerCentral >= txtPositions.posFC; });
+                        a = a.FindAll(delegate (Player pl) { return pl.Positions.Striker >= txtPositions.posFC; });
                     else
-                        a = a.FindAll(delegate (Player pl) { return pl.Positions.AttackerCentral == txtPositions.posFC; });
+                        a = a.FindAll(delegate (Player pl) { return pl.Positions.Striker == txtPositions.posFC; });
                 }
                 if (txtPositions.posAM > 0)
                 {
@@ -303,7 +302,7 @@ namespace FMRTE_GUI.windows
                     {
                         a = a.FindAll(delegate (Player pl)
                         {
-                            return (pl.HasContract && pl.Contract.TransferFee >= valL && pl.Contract.TransferFee <= valH);
+                            return (pl.HasContract && pl.Contract.Value >= valL && pl.Contract.Value <= valH);
                         });
                     }
                 }
@@ -315,7 +314,7 @@ namespace FMRTE_GUI.windows
                     {
                         a = a.FindAll(delegate (Player pl)
                         {
-                            return (pl.HasContract && pl.Contract.TransferAskingFee >= valL && pl.Contract.TransferAskingFee <= valH);
+                            return (pl.HasContract && pl.AskValue >= valL && pl.AskValue <= valH);
                         });
                     }
                 }
@@ -369,10 +368,7 @@ namespace FMRTE_GUI.windows
                 }
                 if ((Nullable<bool>)chk_YearlyWageRise.IsChecked == true && int.TryParse(txtYearlyWageRise.Text, out valL))
                 {
-                    a = a.FindAll(delegate (Player pl)
-                    {
-                        return (pl.HasContract && pl.Contract.WageRise >= valL);
-                    });
+                    a = a.FindAll(wageRiseClauseFilter(valL));
                 }
                 // Index 1 matches players who are listed or listed by request. Index 2 matches
                 // loan-listed players.
@@ -412,31 +408,7 @@ namespace FMRTE_GUI.windows
                     if (cmbCurrentRating.SelectedIndex > 1)
                     {
                         KeyValuePair<EnumPlayerPositions, string> item = (KeyValuePair<EnumPlayerPositions, string>)cmbCurrentRating.SelectedItem;
-                        a = a.FindAll(delegate (Player pl)
-                        {
-                            // A position not listed in the switch leaves rat at 0, which is then
-                            // tested against the range.
-                            int rat = 0;
-                            switch (item.Key)
-                            {
-                                case EnumPlayerPositions.GK: rat = pl.GKCurrentRating; break;
-                                case EnumPlayerPositions.SW: rat = pl.SWCurrentRating; break;
-                                case EnumPlayerPositions.DL: rat = pl.DLCurrentRating; break;
-                                case EnumPlayerPositions.DC: rat = pl.DCCurrentRating; break;
-                                case EnumPlayerPositions.DR: rat = pl.DRCurrentRating; break;
-                                case EnumPlayerPositions.WBL: rat = pl.WBLCurrentRating; break;
-                                case EnumPlayerPositions.DMC: rat = pl.DMCCurrentRating; break;
-                                case EnumPlayerPositions.WBR: rat = pl.WBRCurrentRating; break;
-                                case EnumPlayerPositions.ML: rat = pl.MLCurrentRating; break;
-                                case EnumPlayerPositions.MC: rat = pl.MCCurrentRating; break;
-                                case EnumPlayerPositions.MR: rat = pl.MRCurrentRating; break;
-                                case EnumPlayerPositions.AML: rat = pl.AMLCurrentRating; break;
-                                case EnumPlayerPositions.AMC: rat = pl.AMCCurrentRating; break;
-                                case EnumPlayerPositions.AMR: rat = pl.AMRCurrentRating; break;
-                                case EnumPlayerPositions.FC: rat = pl.FCCurrentRating; break;
-                            }
-                            return insideRange(rat, txtCurRatL.Value, txtCurRatH.Value, true);
-                        });
+                        a = a.FindAll(currentRatingFilter(item));
                     }
                     else
                     {
@@ -448,39 +420,16 @@ namespace FMRTE_GUI.windows
                     if (cmbPotRating.SelectedIndex > 1)
                     {
                         KeyValuePair<EnumPlayerPositions, string> item = (KeyValuePair<EnumPlayerPositions, string>)cmbPotRating.SelectedItem;
-                        a = a.FindAll(delegate (Player pl)
-                        {
-                            int rat = 0;
-                            switch (item.Key)
-                            {
-                                case EnumPlayerPositions.GK: rat = pl.GKPotentialRating; break;
-                                case EnumPlayerPositions.SW: rat = pl.SWPotentialRating; break;
-                                case EnumPlayerPositions.DL: rat = pl.DLPotentialRating; break;
-                                case EnumPlayerPositions.DC: rat = pl.DCPotentialRating; break;
-                                case EnumPlayerPositions.DR: rat = pl.DRPotentialRating; break;
-                                case EnumPlayerPositions.WBL: rat = pl.WBLPotentialRating; break;
-                                case EnumPlayerPositions.DMC: rat = pl.DMCPotentialRating; break;
-                                case EnumPlayerPositions.WBR: rat = pl.WBRPotentialRating; break;
-                                case EnumPlayerPositions.ML: rat = pl.MLPotentialRating; break;
-                                case EnumPlayerPositions.MC: rat = pl.MCPotentialRating; break;
-                                case EnumPlayerPositions.MR: rat = pl.MRPotentialRating; break;
-                                case EnumPlayerPositions.AML: rat = pl.AMLPotentialRating; break;
-                                case EnumPlayerPositions.AMC: rat = pl.AMCPotentialRating; break;
-                                case EnumPlayerPositions.AMR: rat = pl.AMRPotentialRating; break;
-                                case EnumPlayerPositions.FC: rat = pl.FCPotentialRating; break;
-                            }
-                            return insideRange(rat, txtPotRatL.Value, txtPotRatH.Value, false);
-                        });
+                        a = a.FindAll(potentialRatingFilter(item));
                     }
                     else
                     {
                         a = a.FindAll(delegate (Player pl) { return insideRange(pl.PlayerRating, txtPotRatL.Value, txtPotRatH.Value, false); });
                     }
                 }
-                // Each ticked checkbox whose Tag is an int adds its own equality filter. Ticking
-                // two different values therefore leaves no players. Players without a
-                // PersonalityMind value are always excluded.
-                System.Collections.IEnumerator ie = listPPM.Items.GetEnumerator();
+                // Each ticked checkbox whose Tag is an int keeps only the players with that
+                // preferred move, so ticking two moves keeps the players with both.
+                System.Collections.IEnumerator ie = ((System.Collections.IEnumerable)listPPM.Items).GetEnumerator();
                 while (ie.MoveNext())
                 {
                     CheckBox c = (CheckBox)ie.Current;
@@ -488,7 +437,7 @@ namespace FMRTE_GUI.windows
                     {
                         // c is declared inside the loop body, and FindAll runs immediately, so
                         // each predicate uses its own checkbox.
-                        a = a.FindAll(delegate (Player pl) { return (pl.PersonalityMind.HasValue) && pl.PersonalityMind == (int)c.Tag; });
+                        a = a.FindAll(preferredMoveFilter(c));
                     }
                 }
                 // In mass mode the list is handed back to the caller. Otherwise it fills a search

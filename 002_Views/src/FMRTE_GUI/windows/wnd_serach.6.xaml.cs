@@ -43,7 +43,7 @@ namespace FMRTE_GUI.windows
                 // 15 is kept. If min is larger than max, no player passes and the result becomes
                 // empty. Every later step then keeps it empty, because FindAll on an empty list
                 // returns an empty list.
-                result = result.FindAll(x => x.CornersCorner >= min && x.CornersCorner <= max);
+                result = result.FindAll(x => x.TechnicalAttributes.Corners >= min && x.TechnicalAttributes.Corners <= max);
             }
 
             min = (int)txtCrossingL.Value;
@@ -51,7 +51,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.CrossingDelivery >= min && x.CrossingDelivery <= max);
+                result = result.FindAll(x => x.TechnicalAttributes.Crossing >= min && x.TechnicalAttributes.Crossing <= max);
             }
 
             min = (int)txtDribblingL.Value;
@@ -59,7 +59,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.DribblingDribbling >= min && x.DribblingDribbling <= max);
+                result = result.FindAll(x => x.TechnicalAttributes.Dribbling >= min && x.TechnicalAttributes.Dribbling <= max);
             }
 
             min = (int)txtFinishingL.Value;
@@ -67,7 +67,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.FinishingFinishing >= min && x.FinishingFinishing <= max);
+                result = result.FindAll(x => x.TechnicalAttributes.Finishing >= min && x.TechnicalAttributes.Finishing <= max);
             }
 
             min = (int)txtFirstTouchL.Value;
@@ -75,7 +75,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.FirstTouchFirstTouch >= min && x.FirstTouchFirstTouch <= max);
+                result = result.FindAll(x => x.TechnicalAttributes.FirstTouch >= min && x.TechnicalAttributes.FirstTouch <= max);
             }
 
             min = (int)txtFreeKickL.Value;
@@ -83,7 +83,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.FreeKickFK >= min && x.FreeKickFK <= max);
+                result = result.FindAll(x => x.TechnicalAttributes.Freekicks >= min && x.TechnicalAttributes.Freekicks <= max);
             }
 
             min = (int)txtHeadingL.Value;
@@ -91,7 +91,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.HeadingHeading >= min && x.HeadingHeading <= max);
+                result = result.FindAll(x => x.TechnicalAttributes.Heading >= min && x.TechnicalAttributes.Heading <= max);
             }
 
             min = (int)txtLongShotsL.Value;
@@ -99,7 +99,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.LongShotsShooting >= min && x.LongShotsShooting <= max);
+                result = result.FindAll(x => x.TechnicalAttributes.LongShots >= min && x.TechnicalAttributes.LongShots <= max);
             }
 
             min = (int)txtLongThrowsL.Value;
@@ -107,7 +107,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.LongThrowsLongThrows >= min && x.LongThrowsLongThrows <= max);
+                result = result.FindAll(x => x.TechnicalAttributes.Longthrows >= min && x.TechnicalAttributes.Longthrows <= max);
             }
 
             min = (int)txtMarkingL.Value;
@@ -115,7 +115,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.MarkingMarking >= min && x.MarkingMarking <= max);
+                result = result.FindAll(x => x.TechnicalAttributes.Marking >= min && x.TechnicalAttributes.Marking <= max);
             }
 
             min = (int)txtPassingL.Value;
@@ -123,7 +123,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.PassingPassing >= min && x.PassingPassing <= max);
+                result = result.FindAll(x => x.TechnicalAttributes.Passing >= min && x.TechnicalAttributes.Passing <= max);
             }
 
             min = (int)txtPenaltyL.Value;
@@ -131,7 +131,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.PenaltyPenTaking >= min && x.PenaltyPenTaking <= max);
+                result = result.FindAll(x => x.TechnicalAttributes.PenaltyTaking >= min && x.TechnicalAttributes.PenaltyTaking <= max);
             }
 
             min = (int)txtTacklingL.Value;
@@ -139,7 +139,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.TacklingTackling >= min && x.TacklingTackling <= max);
+                result = result.FindAll(x => x.TechnicalAttributes.Tackling >= min && x.TechnicalAttributes.Tackling <= max);
             }
 
             min = (int)txtTechniqueL.Value;
@@ -147,7 +147,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.TechniqueTechnique >= min && x.TechniqueTechnique <= max);
+                result = result.FindAll(x => x.TechnicalAttributes.Technique >= min && x.TechnicalAttributes.Technique <= max);
             }
             #endregion
 
@@ -161,7 +161,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.AerialAbilityAerialAbility >= min && x.AerialAbilityAerialAbility <= max);
+                result = result.FindAll(x => x.GoalKeeperAttributes.AerialAbility >= min && x.GoalKeeperAttributes.AerialAbility <= max);
             }
 
             min = (int)txtCommandOfAreaL.Value;
@@ -169,7 +169,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.CommandOfAreaCommandOfArea >= min && x.CommandOfAreaCommandOfArea <= max);
+                result = result.FindAll(x => x.GoalKeeperAttributes.CommandOfArea >= min && x.GoalKeeperAttributes.CommandOfArea <= max);
             }
 
             min = (int)txtCommunicationL.Value;
@@ -177,7 +177,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.CommunicationCommunication >= min && x.CommunicationCommunication <= max);
+                result = result.FindAll(x => x.GoalKeeperAttributes.Communication >= min && x.GoalKeeperAttributes.Communication <= max);
             }
 
             min = (int)txtEccentricityL.Value;
@@ -185,7 +185,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.EccentricityEccentricity >= min && x.EccentricityEccentricity <= max);
+                result = result.FindAll(x => x.GoalKeeperAttributes.Eccentricity >= min && x.GoalKeeperAttributes.Eccentricity <= max);
             }
 
             min = (int)txtHandlingL.Value;
@@ -193,7 +193,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.HandlingHandling >= min && x.HandlingHandling <= max);
+                result = result.FindAll(x => x.GoalKeeperAttributes.Handling >= min && x.GoalKeeperAttributes.Handling <= max);
             }
 
             min = (int)txtKickingL.Value;
@@ -201,7 +201,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.KickingKicking >= min && x.KickingKicking <= max);
+                result = result.FindAll(x => x.GoalKeeperAttributes.Kicking >= min && x.GoalKeeperAttributes.Kicking <= max);
             }
 
             min = (int)txtOneOnOnesL.Value;
@@ -209,7 +209,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.OneOnOnesOne_on_One >= min && x.OneOnOnesOne_on_One <= max);
+                result = result.FindAll(x => x.GoalKeeperAttributes.OneOnOnes >= min && x.GoalKeeperAttributes.OneOnOnes <= max);
             }
 
             min = (int)txtReflexesL.Value;
@@ -217,7 +217,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.ReflexesReflexes >= min && x.ReflexesReflexes <= max);
+                result = result.FindAll(x => x.GoalKeeperAttributes.Reflexes >= min && x.GoalKeeperAttributes.Reflexes <= max);
             }
 
             min = (int)txtRushingOutL.Value;
@@ -225,7 +225,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.RushingOutTendencyRushing_Out_Tendency >= min && x.RushingOutTendencyRushing_Out_Tendency <= max);
+                result = result.FindAll(x => x.GoalKeeperAttributes.RushingOut >= min && x.GoalKeeperAttributes.RushingOut <= max);
             }
 
             min = (int)txtTendencyPunchL.Value;
@@ -233,7 +233,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.TendencyPunchTendency_To_Punch >= min && x.TendencyPunchTendency_To_Punch <= max);
+                result = result.FindAll(x => x.GoalKeeperAttributes.TendencyToPunch >= min && x.GoalKeeperAttributes.TendencyToPunch <= max);
             }
 
             min = (int)txtThrowingL.Value;
@@ -241,7 +241,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.ThrowingThrowing >= min && x.ThrowingThrowing <= max);
+                result = result.FindAll(x => x.GoalKeeperAttributes.Throwing >= min && x.GoalKeeperAttributes.Throwing <= max);
             }
             #endregion
 
@@ -254,7 +254,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.AggressionAggression >= min && x.AggressionAggression <= max);
+                result = result.FindAll(x => x.MentalAttributes.Aggression >= min && x.MentalAttributes.Aggression <= max);
             }
 
 
@@ -263,7 +263,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.AnticipationAnticipation >= min && x.AnticipationAnticipation <= max);
+                result = result.FindAll(x => x.MentalAttributes.Anticipation >= min && x.MentalAttributes.Anticipation <= max);
             }
 
 
@@ -272,7 +272,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.BraveryBravery >= min && x.BraveryBravery <= max);
+                result = result.FindAll(x => x.MentalAttributes.Bravery >= min && x.MentalAttributes.Bravery <= max);
             }
 
 
@@ -281,7 +281,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.ComposureComposure >= min && x.ComposureComposure <= max);
+                result = result.FindAll(x => x.MentalAttributes.Composure >= min && x.MentalAttributes.Composure <= max);
             }
 
 
@@ -290,7 +290,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.ConcentrationConcentration >= min && x.ConcentrationConcentration <= max);
+                result = result.FindAll(x => x.MentalAttributes.Concentration >= min && x.MentalAttributes.Concentration <= max);
             }
 
 
@@ -299,7 +299,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.CreativityCreativity >= min && x.CreativityCreativity <= max);
+                result = result.FindAll(x => x.MentalAttributes.Creativity >= min && x.MentalAttributes.Creativity <= max);
             }
 
 
@@ -308,7 +308,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.DecisionsDecisions >= min && x.DecisionsDecisions <= max);
+                result = result.FindAll(x => x.MentalAttributes.Decisions >= min && x.MentalAttributes.Decisions <= max);
             }
 
 
@@ -317,7 +317,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.DeterminationDetermination >= min && x.DeterminationDetermination <= max);
+                result = result.FindAll(x => x.MentalAttributes.Determination >= min && x.MentalAttributes.Determination <= max);
             }
 
 
@@ -326,7 +326,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.FlairFlair >= min && x.FlairFlair <= max);
+                result = result.FindAll(x => x.MentalAttributes.Flair >= min && x.MentalAttributes.Flair <= max);
             }
 
 
@@ -335,7 +335,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.InfluenceInfluence >= min && x.InfluenceInfluence <= max);
+                result = result.FindAll(x => x.MentalAttributes.Influence >= min && x.MentalAttributes.Influence <= max);
             }
 
 
@@ -344,7 +344,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.OffTheBallOff_The_Ball >= min && x.OffTheBallOff_The_Ball <= max);
+                result = result.FindAll(x => x.MentalAttributes.OffTheBall >= min && x.MentalAttributes.OffTheBall <= max);
             }
 
 
@@ -353,7 +353,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.PositioningPositioning >= min && x.PositioningPositioning <= max);
+                result = result.FindAll(x => x.MentalAttributes.Positioning >= min && x.MentalAttributes.Positioning <= max);
             }
 
 
@@ -362,7 +362,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.TeamWorkTeam_Work >= min && x.TeamWorkTeam_Work <= max);
+                result = result.FindAll(x => x.MentalAttributes.Teamwork >= min && x.MentalAttributes.Teamwork <= max);
             }
 
 
@@ -371,7 +371,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.WorkRateWork_Rate >= min && x.WorkRateWork_Rate <= max);
+                result = result.FindAll(x => x.MentalAttributes.Workrate >= min && x.MentalAttributes.Workrate <= max);
             }
             #endregion
 
@@ -385,7 +385,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.AdaptabilityAdaptability >= min && x.AdaptabilityAdaptability <= max);
+                result = result.FindAll(x => x.PersonalityAttributes.Adaptability >= min && x.PersonalityAttributes.Adaptability <= max);
             }
 
             min = (int)txtAmbitionL.Value;
@@ -393,7 +393,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.AmbitionAmbition >= min && x.AmbitionAmbition <= max);
+                result = result.FindAll(x => x.PersonalityAttributes.Ambition >= min && x.PersonalityAttributes.Ambition <= max);
             }
 
             min = (int)txtControversyL.Value;
@@ -401,7 +401,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.ControversyControversy >= min && x.ControversyControversy <= max);
+                result = result.FindAll(x => x.PersonalityAttributes.Controversy >= min && x.PersonalityAttributes.Controversy <= max);
             }
 
             min = (int)txtLoyaltyL.Value;
@@ -409,7 +409,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.LoyaltyLoyalty >= min && x.LoyaltyLoyalty <= max);
+                result = result.FindAll(x => x.PersonalityAttributes.Loyalty >= min && x.PersonalityAttributes.Loyalty <= max);
             }
 
             min = (int)txtPressureL.Value;
@@ -417,7 +417,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.PressurePressure >= min && x.PressurePressure <= max);
+                result = result.FindAll(x => x.PersonalityAttributes.Pressure >= min && x.PersonalityAttributes.Pressure <= max);
             }
 
             min = (int)txtProfessionalL.Value;
@@ -425,7 +425,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.ProfessionalismProfessionalism >= min && x.ProfessionalismProfessionalism <= max);
+                result = result.FindAll(x => x.PersonalityAttributes.Professionalism >= min && x.PersonalityAttributes.Professionalism <= max);
             }
 
             min = (int)txtSportsmanshipL.Value;
@@ -433,7 +433,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.SportsmanshipSportsmanship >= min && x.SportsmanshipSportsmanship <= max);
+                result = result.FindAll(x => x.PersonalityAttributes.Sportsmanship >= min && x.PersonalityAttributes.Sportsmanship <= max);
             }
 
             min = (int)txtTemperamentL.Value;
@@ -441,7 +441,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.TemperamentTemperament >= min && x.TemperamentTemperament <= max);
+                result = result.FindAll(x => x.PersonalityAttributes.Temperament >= min && x.PersonalityAttributes.Temperament <= max);
             }
             #endregion
 
@@ -453,7 +453,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.AccelerationAcceleration >= min && x.AccelerationAcceleration <= max);
+                result = result.FindAll(x => x.PhysicalAttributes.Acceleration >= min && x.PhysicalAttributes.Acceleration <= max);
             }
 
             min = (int)txtAgilityL.Value;
@@ -461,7 +461,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.AgilityAgility >= min && x.AgilityAgility <= max);
+                result = result.FindAll(x => x.PhysicalAttributes.Agility >= min && x.PhysicalAttributes.Agility <= max);
             }
 
             min = (int)txtBalanceL.Value;
@@ -469,7 +469,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.BalanceBalance >= min && x.BalanceBalance <= max);
+                result = result.FindAll(x => x.PhysicalAttributes.Balance >= min && x.PhysicalAttributes.Balance <= max);
             }
 
             min = (int)txtJumpingL.Value;
@@ -477,7 +477,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.JumpingReachJumping_Reach >= min && x.JumpingReachJumping_Reach <= max);
+                result = result.FindAll(x => x.PhysicalAttributes.Jumping >= min && x.PhysicalAttributes.Jumping <= max);
             }
 
             // Left foot and right foot are filtered independently. Asking for a strong left foot
@@ -488,7 +488,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.LeftFootLeft_Foot >= min && x.LeftFootLeft_Foot <= max);
+                result = result.FindAll(x => x.PhysicalAttributes.LeftFoot >= min && x.PhysicalAttributes.LeftFoot <= max);
             }
 
             min = (int)txtRightFootL.Value;
@@ -496,7 +496,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.RightFootRight_Foot >= min && x.RightFootRight_Foot <= max);
+                result = result.FindAll(x => x.PhysicalAttributes.RightFoot >= min && x.PhysicalAttributes.RightFoot <= max);
             }
 
             min = (int)txtNaturalFitnessL.Value;
@@ -504,7 +504,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.NaturalFitnessNatural_Fitness >= min && x.NaturalFitnessNatural_Fitness <= max);
+                result = result.FindAll(x => x.PhysicalAttributes.NaturalFitness >= min && x.PhysicalAttributes.NaturalFitness <= max);
             }
 
             min = (int)txtPaceL.Value;
@@ -512,7 +512,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.PacePace >= min && x.PacePace <= max);
+                result = result.FindAll(x => x.PhysicalAttributes.Pace >= min && x.PhysicalAttributes.Pace <= max);
             }
 
             min = (int)txtStamiaL.Value;
@@ -520,7 +520,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.StaminaStamina >= min && x.StaminaStamina <= max);
+                result = result.FindAll(x => x.PhysicalAttributes.Stamina >= min && x.PhysicalAttributes.Stamina <= max);
             }
 
             min = (int)txtStrengthL.Value;
@@ -528,7 +528,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.StrengthStrength >= min && x.StrengthStrength <= max);
+                result = result.FindAll(x => x.PhysicalAttributes.Strength >= min && x.PhysicalAttributes.Strength <= max);
             }
 
             #endregion
@@ -544,7 +544,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.ConsistencyConsistency >= min && x.ConsistencyConsistency <= max);
+                result = result.FindAll(x => x.HiddenAttributes.Consistency >= min && x.HiddenAttributes.Consistency <= max);
             }
 
             min = (int)txtDirtinessL.Value;
@@ -552,7 +552,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.DirtinessDirtiness >= min && x.DirtinessDirtiness <= max);
+                result = result.FindAll(x => x.HiddenAttributes.Dirtiness >= min && x.HiddenAttributes.Dirtiness <= max);
             }
 
             min = (int)txtImpMatchesL.Value;
@@ -560,7 +560,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.ImportantMatchesImportantMatches >= min && x.ImportantMatchesImportantMatches <= max);
+                result = result.FindAll(x => x.HiddenAttributes.ImportantMatches >= min && x.HiddenAttributes.ImportantMatches <= max);
             }
 
             min = (int)txtInjuryPronL.Value;
@@ -568,7 +568,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.InjuryProneInjuryProne >= min && x.InjuryProneInjuryProne <= max);
+                result = result.FindAll(x => x.HiddenAttributes.InjuryProness >= min && x.HiddenAttributes.InjuryProness <= max);
             }
 
             // This is the final step. Whatever list it produces, or the list from the last active
@@ -578,7 +578,7 @@ namespace FMRTE_GUI.windows
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
-                result = result.FindAll(x => x.VersatilityVersatility >= min && x.VersatilityVersatility <= max);
+                result = result.FindAll(x => x.HiddenAttributes.Versatility >= min && x.HiddenAttributes.Versatility <= max);
             }
 
             #endregion

@@ -49,8 +49,8 @@ namespace FMRTE_GUI.windows
         private void StaffAttributesFilter(ref List<Staff> result)
         {
             {
-                sbyte min = this.txtStaffChairManBusinessL.Value;
-                sbyte max = this.txtStaffChairManBusinessH.Value;
+                sbyte min = (sbyte)this.txtStaffChairManBusinessL.Value;
+                sbyte max = (sbyte)this.txtStaffChairManBusinessH.Value;
                 // The full range 0 to 20 counts as "no filter" and the step is skipped. Because of
                 // that, a staff member whose value lies outside 0 to 20 is still kept when the
                 // range is left at full, but is dropped once either bound moves.
@@ -59,428 +59,428 @@ namespace FMRTE_GUI.windows
                     // Both bounds are inclusive: with min 12 and max 15, values 12, 13, 14 and 15
                     // pass. If min is greater than max, nothing passes and the result becomes
                     // empty.
-                    result = result.FindAll((Staff staff) => staff.ChairManAttributes.Business >= min && staff.ChairManAttributes.Business <= max);
+                    result = result.FindAll((Staff staff) => staff.ChairmanAttributes.Business >= min && staff.ChairmanAttributes.Business <= max);
                 }
             }
             {
-                sbyte min = this.txtStaffChairManInterferenceL.Value;
-                sbyte max = this.txtStaffChairManInterferenceH.Value;
+                sbyte min = (sbyte)this.txtStaffChairManInterferenceL.Value;
+                sbyte max = (sbyte)this.txtStaffChairManInterferenceH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
-                    result = result.FindAll((Staff staff) => staff.ChairManAttributes.Interference >= min && staff.ChairManAttributes.Interference <= max);
+                    result = result.FindAll((Staff staff) => staff.ChairmanAttributes.Interference >= min && staff.ChairmanAttributes.Interference <= max);
                 }
             }
             {
-                sbyte min = this.txtStaffChairManPatienceL.Value;
-                sbyte max = this.txtStaffChairManPatienceH.Value;
+                sbyte min = (sbyte)this.txtStaffChairManPatienceL.Value;
+                sbyte max = (sbyte)this.txtStaffChairManPatienceH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
-                    result = result.FindAll((Staff staff) => staff.ChairManAttributes.Patience >= min && staff.ChairManAttributes.Patience <= max);
+                    result = result.FindAll((Staff staff) => staff.ChairmanAttributes.Patience >= min && staff.ChairmanAttributes.Patience <= max);
                 }
             }
             {
-                sbyte min = this.txtStaffChairManResourcesL.Value;
-                sbyte max = this.txtStaffChairManResourcesH.Value;
+                sbyte min = (sbyte)this.txtStaffChairManResourcesL.Value;
+                sbyte max = (sbyte)this.txtStaffChairManResourcesH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
-                    result = result.FindAll((Staff staff) => staff.ChairManAttributes.Resources >= min && staff.ChairManAttributes.Resources <= max);
+                    result = result.FindAll((Staff staff) => staff.ChairmanAttributes.Resources >= min && staff.ChairmanAttributes.Resources <= max);
                 }
             }
             {
-                sbyte min = this.txtStaffRolesAssMngL.Value;
-                sbyte max = this.txtStaffRolesAssMngH.Value;
+                sbyte min = (sbyte)this.txtStaffRolesAssMngL.Value;
+                sbyte max = (sbyte)this.txtStaffRolesAssMngH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
-                    result = result.FindAll((Staff staff) => staff.RolesAttributes.AssMng >= min && staff.RolesAttributes.AssMng <= max);
+                    result = result.FindAll((Staff staff) => staff.RolesAttributes.AssistantManager >= min && staff.RolesAttributes.AssistantManager <= max);
                 }
             }
             {
-                sbyte min = this.txtStaffRolesCoachL.Value;
-                sbyte max = this.txtStaffRolesCoachH.Value;
+                sbyte min = (sbyte)this.txtStaffRolesCoachL.Value;
+                sbyte max = (sbyte)this.txtStaffRolesCoachH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
                     result = result.FindAll((Staff staff) => staff.RolesAttributes.Coach >= min && staff.RolesAttributes.Coach <= max);
                 }
             }
             {
-                sbyte min = this.txtStaffRolesFitCoachL.Value;
-                sbyte max = this.txtStaffRolesFitCoachH.Value;
+                sbyte min = (sbyte)this.txtStaffRolesFitCoachL.Value;
+                sbyte max = (sbyte)this.txtStaffRolesFitCoachH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
-                    result = result.FindAll((Staff staff) => staff.RolesAttributes.FitCoach >= min && staff.RolesAttributes.FitCoach <= max);
+                    result = result.FindAll((Staff staff) => staff.RolesAttributes.FitnessCoach >= min && staff.RolesAttributes.FitnessCoach <= max);
                 }
             }
             {
-                sbyte min = this.txtStaffRolesGkCoachL.Value;
-                sbyte max = this.txtStaffRolesGkCoachH.Value;
+                sbyte min = (sbyte)this.txtStaffRolesGkCoachL.Value;
+                sbyte max = (sbyte)this.txtStaffRolesGkCoachH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
-                    result = result.FindAll((Staff staff) => staff.RolesAttributes.GkCoach >= min && staff.RolesAttributes.GkCoach <= max);
+                    result = result.FindAll((Staff staff) => staff.RolesAttributes.GoalkeepingCoach >= min && staff.RolesAttributes.GoalkeepingCoach <= max);
                 }
             }
             {
-                sbyte min = this.txtStaffRolesMangL.Value;
-                sbyte max = this.txtStaffRolesMangH.Value;
+                sbyte min = (sbyte)this.txtStaffRolesMangL.Value;
+                sbyte max = (sbyte)this.txtStaffRolesMangH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
-                    result = result.FindAll((Staff staff) => staff.RolesAttributes.Chairman >= min && staff.RolesAttributes.Chairman <= max);
+                    result = result.FindAll((Staff staff) => staff.RolesAttributes.Manager >= min && staff.RolesAttributes.Manager <= max);
                 }
             }
             {
-                sbyte min = this.txtStaffRolesPhysioL.Value;
-                sbyte max = this.txtStaffRolesPhysioH.Value;
+                sbyte min = (sbyte)this.txtStaffRolesPhysioL.Value;
+                sbyte max = (sbyte)this.txtStaffRolesPhysioH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
                     result = result.FindAll((Staff staff) => staff.RolesAttributes.Physio >= min && staff.RolesAttributes.Physio <= max);
                 }
             }
             {
-                sbyte min = this.txtStaffRolesScoutL.Value;
-                sbyte max = this.txtStaffRolesScoutH.Value;
+                sbyte min = (sbyte)this.txtStaffRolesScoutL.Value;
+                sbyte max = (sbyte)this.txtStaffRolesScoutH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
                     result = result.FindAll((Staff staff) => staff.RolesAttributes.Scout >= min && staff.RolesAttributes.Scout <= max);
                 }
             }
             {
-                sbyte min = this.txtStaffNonTacBuyingL.Value;
-                sbyte max = this.txtStaffNonTacBuyingH.Value;
+                sbyte min = (sbyte)this.txtStaffNonTacBuyingL.Value;
+                sbyte max = (sbyte)this.txtStaffNonTacBuyingH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
-                    result = result.FindAll((Staff staff) => staff.NonTacticAttribute.Buying >= min && staff.NonTacticAttribute.Buying <= max);
+                    result = result.FindAll((Staff staff) => staff.NonTacticalAttributes.BuyingPlayers >= min && staff.NonTacticalAttributes.BuyingPlayers <= max);
                 }
             }
             {
-                sbyte min = this.txtStaffNonTacHardnessTrainingL.Value;
-                sbyte max = this.txtStaffNonTacHardnessTrainingH.Value;
+                sbyte min = (sbyte)this.txtStaffNonTacHardnessTrainingL.Value;
+                sbyte max = (sbyte)this.txtStaffNonTacHardnessTrainingH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
-                    result = result.FindAll((Staff staff) => staff.NonTacticAttribute.HardnessTaining >= min && staff.NonTacticAttribute.HardnessTaining <= max);
+                    result = result.FindAll((Staff staff) => staff.NonTacticalAttributes.HardnessOfTraining >= min && staff.NonTacticalAttributes.HardnessOfTraining <= max);
                 }
             }
             {
-                sbyte min = this.txtStaffNonTacMindGamesL.Value;
-                sbyte max = this.txtStaffNonTacMindGamesH.Value;
+                sbyte min = (sbyte)this.txtStaffNonTacMindGamesL.Value;
+                sbyte max = (sbyte)this.txtStaffNonTacMindGamesH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
-                    result = result.FindAll((Staff staff) => staff.NonTacticAttribute.MindGames >= min && staff.NonTacticAttribute.MindGames <= max);
+                    result = result.FindAll((Staff staff) => staff.NonTacticalAttributes.MindGames >= min && staff.NonTacticalAttributes.MindGames <= max);
                 }
             }
             {
-                sbyte min = this.txtStaffNonTacSquadRotationL.Value;
-                sbyte max = this.txtStaffNonTacSquadRotationH.Value;
+                sbyte min = (sbyte)this.txtStaffNonTacSquadRotationL.Value;
+                sbyte max = (sbyte)this.txtStaffNonTacSquadRotationH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
-                    result = result.FindAll((Staff staff) => staff.NonTacticAttribute.SquadRotation >= min && staff.NonTacticAttribute.SquadRotation <= max);
+                    result = result.FindAll((Staff staff) => staff.NonTacticalAttributes.SquadRotation >= min && staff.NonTacticalAttributes.SquadRotation <= max);
                 }
             }
             {
-                sbyte min = this.txtStaffTacAttAttackingL.Value;
-                sbyte max = this.txtStaffTacAttAttackingH.Value;
+                sbyte min = (sbyte)this.txtStaffTacAttAttackingL.Value;
+                sbyte max = (sbyte)this.txtStaffTacAttAttackingH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
-                    result = result.FindAll((Staff staff) => staff.TacticAttributes.Attacking >= min && staff.TacticAttributes.Attacking <= max);
+                    result = result.FindAll((Staff staff) => staff.TacticalAttributes.Attacking >= min && staff.TacticalAttributes.Attacking <= max);
                 }
             }
             {
-                sbyte min = this.txtStaffTacAttDepthL.Value;
-                sbyte max = this.txtStaffTacAttDepthH.Value;
+                sbyte min = (sbyte)this.txtStaffTacAttDepthL.Value;
+                sbyte max = (sbyte)this.txtStaffTacAttDepthH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
-                    result = result.FindAll((Staff staff) => staff.TacticAttributes.Depth >= min && staff.TacticAttributes.Depth <= max);
+                    result = result.FindAll((Staff staff) => staff.TacticalAttributes.Depth >= min && staff.TacticalAttributes.Depth <= max);
                 }
             }
             {
-                sbyte min = this.txtStaffTacAttDirectnessL.Value;
-                sbyte max = this.txtStaffTacAttDirectnessH.Value;
+                sbyte min = (sbyte)this.txtStaffTacAttDirectnessL.Value;
+                sbyte max = (sbyte)this.txtStaffTacAttDirectnessH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
-                    result = result.FindAll((Staff staff) => staff.TacticAttributes.Directness >= min && staff.TacticAttributes.Directness <= max);
+                    result = result.FindAll((Staff staff) => staff.TacticalAttributes.Directness >= min && staff.TacticalAttributes.Directness <= max);
                 }
             }
             {
-                sbyte min = this.txtStaffTacAttFlamboyancyL.Value;
-                sbyte max = this.txtStaffTacAttFlamboyancyH.Value;
+                sbyte min = (sbyte)this.txtStaffTacAttFlamboyancyL.Value;
+                sbyte max = (sbyte)this.txtStaffTacAttFlamboyancyH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
-                    result = result.FindAll((Staff staff) => staff.TacticAttributes.Flamboyancy >= min && staff.TacticAttributes.Flamboyancy <= max);
+                    result = result.FindAll((Staff staff) => staff.TacticalAttributes.Flamboyancy >= min && staff.TacticalAttributes.Flamboyancy <= max);
                 }
             }
             {
-                sbyte min = this.txtStaffTacAttFlexibilityL.Value;
-                sbyte max = this.txtStaffTacAttFlexibilityH.Value;
+                sbyte min = (sbyte)this.txtStaffTacAttFlexibilityL.Value;
+                sbyte max = (sbyte)this.txtStaffTacAttFlexibilityH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
-                    result = result.FindAll((Staff staff) => staff.TacticAttributes.Flexibilty >= min && staff.TacticAttributes.Flexibilty <= max);
+                    result = result.FindAll((Staff staff) => staff.TacticalAttributes.Flexibility >= min && staff.TacticalAttributes.Flexibility <= max);
                 }
             }
             {
-                sbyte min = this.txtStaffTacAttFreeRolesL.Value;
-                sbyte max = this.txtStaffTacAttFreeRolesH.Value;
+                sbyte min = (sbyte)this.txtStaffTacAttFreeRolesL.Value;
+                sbyte max = (sbyte)this.txtStaffTacAttFreeRolesH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
-                    result = result.FindAll((Staff staff) => staff.TacticAttributes.FreeRoles >= min && staff.TacticAttributes.FreeRoles <= max);
+                    result = result.FindAll((Staff staff) => staff.TacticalAttributes.FreeRoles >= min && staff.TacticalAttributes.FreeRoles <= max);
                 }
             }
             {
-                sbyte min = this.txtStaffTacAttMarkingL.Value;
-                sbyte max = this.txtStaffTacAttMarkingH.Value;
+                sbyte min = (sbyte)this.txtStaffTacAttMarkingL.Value;
+                sbyte max = (sbyte)this.txtStaffTacAttMarkingH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
-                    result = result.FindAll((Staff staff) => staff.TacticAttributes.Marking >= min && staff.TacticAttributes.Marking <= max);
+                    result = result.FindAll((Staff staff) => staff.TacticalAttributes.Marking >= min && staff.TacticalAttributes.Marking <= max);
                 }
             }
             {
-                sbyte min = this.txtStaffTacAttOffsideL.Value;
-                sbyte max = this.txtStaffTacAttOffsideH.Value;
+                sbyte min = (sbyte)this.txtStaffTacAttOffsideL.Value;
+                sbyte max = (sbyte)this.txtStaffTacAttOffsideH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
-                    result = result.FindAll((Staff staff) => staff.TacticAttributes.OffSide >= min && staff.TacticAttributes.OffSide <= max);
+                    result = result.FindAll((Staff staff) => staff.TacticalAttributes.OffSide >= min && staff.TacticalAttributes.OffSide <= max);
                 }
             }
             {
-                sbyte min = this.txtStaffTacAttPressingL.Value;
-                sbyte max = this.txtStaffTacAttPressingH.Value;
+                sbyte min = (sbyte)this.txtStaffTacAttPressingL.Value;
+                sbyte max = (sbyte)this.txtStaffTacAttPressingH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
-                    result = result.FindAll((Staff staff) => staff.TacticAttributes.Pressing >= min && staff.TacticAttributes.Pressing <= max);
+                    result = result.FindAll((Staff staff) => staff.TacticalAttributes.Pressing >= min && staff.TacticalAttributes.Pressing <= max);
                 }
             }
             {
-                sbyte min = this.txtStaffTacAttSittingBackL.Value;
-                sbyte max = this.txtStaffTacAttSittingBackH.Value;
+                sbyte min = (sbyte)this.txtStaffTacAttSittingBackL.Value;
+                sbyte max = (sbyte)this.txtStaffTacAttSittingBackH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
-                    result = result.FindAll((Staff staff) => staff.TacticAttributes.SittingBack >= min && staff.TacticAttributes.SittingBack <= max);
+                    result = result.FindAll((Staff staff) => staff.TacticalAttributes.SittingBack >= min && staff.TacticalAttributes.SittingBack <= max);
                 }
             }
             {
-                sbyte min = this.txtStaffTacAttTempoL.Value;
-                sbyte max = this.txtStaffTacAttTempoH.Value;
+                sbyte min = (sbyte)this.txtStaffTacAttTempoL.Value;
+                sbyte max = (sbyte)this.txtStaffTacAttTempoH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
-                    result = result.FindAll((Staff staff) => staff.TacticAttributes.Tempo >= min && staff.TacticAttributes.Tempo <= max);
+                    result = result.FindAll((Staff staff) => staff.TacticalAttributes.Tempo >= min && staff.TacticalAttributes.Tempo <= max);
                 }
             }
             {
-                sbyte min = this.txtStaffTacAttUsePlaymakerL.Value;
-                sbyte max = this.txtStaffTacAttUsePlaymakerH.Value;
+                sbyte min = (sbyte)this.txtStaffTacAttUsePlaymakerL.Value;
+                sbyte max = (sbyte)this.txtStaffTacAttUsePlaymakerH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
-                    result = result.FindAll((Staff staff) => staff.TacticAttributes.UsePlaymaker >= min && staff.TacticAttributes.UsePlaymaker <= max);
+                    result = result.FindAll((Staff staff) => staff.TacticalAttributes.UseOfPlaymaker >= min && staff.TacticalAttributes.UseOfPlaymaker <= max);
                 }
             }
             {
-                sbyte min = this.txtStaffTacAttUseSubsL.Value;
-                sbyte max = this.txtStaffTacAttUseSubsH.Value;
+                sbyte min = (sbyte)this.txtStaffTacAttUseSubsL.Value;
+                sbyte max = (sbyte)this.txtStaffTacAttUseSubsH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
-                    result = result.FindAll((Staff staff) => staff.TacticAttributes.UseSubs >= min && staff.TacticAttributes.UseSubs <= max);
+                    result = result.FindAll((Staff staff) => staff.TacticalAttributes.UseOfSubstitutions >= min && staff.TacticalAttributes.UseOfSubstitutions <= max);
                 }
             }
             {
-                sbyte min = this.txtStaffTacAttWidthL.Value;
-                sbyte max = this.txtStaffTacAttWidthH.Value;
+                sbyte min = (sbyte)this.txtStaffTacAttWidthL.Value;
+                sbyte max = (sbyte)this.txtStaffTacAttWidthH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
-                    result = result.FindAll((Staff staff) => staff.TacticAttributes.Width >= min && staff.TacticAttributes.Width <= max);
+                    result = result.FindAll((Staff staff) => staff.TacticalAttributes.Width >= min && staff.TacticalAttributes.Width <= max);
                 }
             }
             {
-                sbyte min = this.txtStaffDeterminationL.Value;
-                sbyte max = this.txtStaffDeterminationH.Value;
+                sbyte min = (sbyte)this.txtStaffDeterminationL.Value;
+                sbyte max = (sbyte)this.txtStaffDeterminationH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
-                    result = result.FindAll((Staff staff) => staff.StaffAttributes.Determination >= min && staff.StaffAttributes.Determination <= max);
+                    result = result.FindAll((Staff staff) => staff.StaffMentalAttributes.Determination >= min && staff.StaffMentalAttributes.Determination <= max);
                 }
             }
             {
-                sbyte min = this.txtStaffJudgingCAL.Value;
-                sbyte max = this.txtStaffJudgingCAH.Value;
+                sbyte min = (sbyte)this.txtStaffJudgingCAL.Value;
+                sbyte max = (sbyte)this.txtStaffJudgingCAH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
-                    result = result.FindAll((Staff staff) => staff.StaffAttributes.JudgingAbCurrent >= min && staff.StaffAttributes.JudgingAbCurrent <= max);
+                    result = result.FindAll((Staff staff) => staff.StaffMentalAttributes.JudgingPlayerAbility >= min && staff.StaffMentalAttributes.JudgingPlayerAbility <= max);
                 }
             }
             {
-                sbyte min = this.txtStaffJudgingPAL.Value;
-                sbyte max = this.txtStaffJudgingPAH.Value;
+                sbyte min = (sbyte)this.txtStaffJudgingPAL.Value;
+                sbyte max = (sbyte)this.txtStaffJudgingPAH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
-                    result = result.FindAll((Staff staff) => staff.StaffAttributes.JudgingAbPotential >= min && staff.StaffAttributes.JudgingAbPotential <= max);
+                    result = result.FindAll((Staff staff) => staff.StaffMentalAttributes.JudgingPlayerPotential >= min && staff.StaffMentalAttributes.JudgingPlayerPotential <= max);
                 }
             }
             {
-                sbyte min = this.txtStaffLevelDiscipL.Value;
-                sbyte max = this.txtStaffLevelDiscipH.Value;
+                sbyte min = (sbyte)this.txtStaffLevelDiscipL.Value;
+                sbyte max = (sbyte)this.txtStaffLevelDiscipH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
-                    result = result.FindAll((Staff staff) => staff.StaffAttributes.LevelOfDiscipline >= min && staff.StaffAttributes.LevelOfDiscipline <= max);
+                    result = result.FindAll((Staff staff) => staff.StaffMentalAttributes.LevelOfDiscipline >= min && staff.StaffMentalAttributes.LevelOfDiscipline <= max);
                 }
             }
             {
-                sbyte min = this.txtStaffMotivatingL.Value;
-                sbyte max = this.txtStaffMotivatingH.Value;
+                sbyte min = (sbyte)this.txtStaffMotivatingL.Value;
+                sbyte max = (sbyte)this.txtStaffMotivatingH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
-                    result = result.FindAll((Staff staff) => staff.StaffAttributes.Motivating >= min && staff.StaffAttributes.Motivating <= max);
+                    result = result.FindAll((Staff staff) => staff.StaffMentalAttributes.Motivating >= min && staff.StaffMentalAttributes.Motivating <= max);
                 }
             }
             {
-                sbyte min = this.txtStaffPhysiotherapyL.Value;
-                sbyte max = this.txtStaffPhysiotherapyH.Value;
+                sbyte min = (sbyte)this.txtStaffPhysiotherapyL.Value;
+                sbyte max = (sbyte)this.txtStaffPhysiotherapyH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
-                    result = result.FindAll((Staff staff) => staff.StaffAttributes.Physoitherapy >= min && staff.StaffAttributes.Physoitherapy <= max);
+                    result = result.FindAll((Staff staff) => staff.StaffMentalAttributes.Physiotherapy >= min && staff.StaffMentalAttributes.Physiotherapy <= max);
                 }
             }
             {
-                sbyte min = this.txtStaffTacticalKnowledgeL.Value;
-                sbyte max = this.txtStaffTacticalKnowledgeH.Value;
+                sbyte min = (sbyte)this.txtStaffTacticalKnowledgeL.Value;
+                sbyte max = (sbyte)this.txtStaffTacticalKnowledgeH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
-                    result = result.FindAll((Staff staff) => staff.StaffAttributes.TacKnow >= min && staff.StaffAttributes.TacKnow <= max);
+                    result = result.FindAll((Staff staff) => staff.StaffMentalAttributes.TacticalKnowledge >= min && staff.StaffMentalAttributes.TacticalKnowledge <= max);
                 }
             }
             {
-                sbyte min = this.txtStaffAttackingL.Value;
-                sbyte max = this.txtStaffAttackingH.Value;
+                sbyte min = (sbyte)this.txtStaffAttackingL.Value;
+                sbyte max = (sbyte)this.txtStaffAttackingH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
-                    result = result.FindAll((Staff staff) => staff.StaffPerformances.Attacking >= min && staff.StaffPerformances.Attacking <= max);
+                    result = result.FindAll((Staff staff) => staff.CoachingAttributes.Attacking >= min && staff.CoachingAttributes.Attacking <= max);
                 }
             }
             {
-                sbyte min = this.txtStaffDefendingL.Value;
-                sbyte max = this.txtStaffDefendingH.Value;
+                sbyte min = (sbyte)this.txtStaffDefendingL.Value;
+                sbyte max = (sbyte)this.txtStaffDefendingH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
-                    result = result.FindAll((Staff staff) => staff.StaffPerformances.Defending >= min && staff.StaffPerformances.Defending <= max);
+                    result = result.FindAll((Staff staff) => staff.CoachingAttributes.Defending >= min && staff.CoachingAttributes.Defending <= max);
                 }
             }
             {
-                sbyte min = this.txtStaffFitnessL.Value;
-                sbyte max = this.txtStaffFitnessH.Value;
+                sbyte min = (sbyte)this.txtStaffFitnessL.Value;
+                sbyte max = (sbyte)this.txtStaffFitnessH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
-                    result = result.FindAll((Staff staff) => staff.StaffPerformances.Fitness >= min && staff.StaffPerformances.Fitness <= max);
+                    result = result.FindAll((Staff staff) => staff.CoachingAttributes.Fitness >= min && staff.CoachingAttributes.Fitness <= max);
                 }
             }
             {
-                sbyte min = this.txtStaffGoalKeepersL.Value;
-                sbyte max = this.txtStaffGoalKeepersH.Value;
+                sbyte min = (sbyte)this.txtStaffGoalKeepersL.Value;
+                sbyte max = (sbyte)this.txtStaffGoalKeepersH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
-                    result = result.FindAll((Staff staff) => staff.StaffPerformances.Goalkeepers >= min && staff.StaffPerformances.Goalkeepers <= max);
+                    result = result.FindAll((Staff staff) => staff.CoachingAttributes.Goalkeepers >= min && staff.CoachingAttributes.Goalkeepers <= max);
                 }
             }
             {
-                sbyte min = this.txtStaffManManagementL.Value;
-                sbyte max = this.txtStaffManManagementH.Value;
+                sbyte min = (sbyte)this.txtStaffManManagementL.Value;
+                sbyte max = (sbyte)this.txtStaffManManagementH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
-                    result = result.FindAll((Staff staff) => staff.StaffPerformances.ManManagement >= min && staff.StaffPerformances.ManManagement <= max);
+                    result = result.FindAll((Staff staff) => staff.CoachingAttributes.ManManagement >= min && staff.CoachingAttributes.ManManagement <= max);
                 }
             }
             {
-                sbyte min = this.txtStaffMentalL.Value;
-                sbyte max = this.txtStaffMentalH.Value;
+                sbyte min = (sbyte)this.txtStaffMentalL.Value;
+                sbyte max = (sbyte)this.txtStaffMentalH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
-                    result = result.FindAll((Staff staff) => staff.StaffPerformances.Mental >= min && staff.StaffPerformances.Mental <= max);
+                    result = result.FindAll((Staff staff) => staff.CoachingAttributes.Mental >= min && staff.CoachingAttributes.Mental <= max);
                 }
             }
             {
-                sbyte min = this.txtStaffPlayerL.Value;
-                sbyte max = this.txtStaffPlayerH.Value;
+                sbyte min = (sbyte)this.txtStaffPlayerL.Value;
+                sbyte max = (sbyte)this.txtStaffPlayerH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
-                    result = result.FindAll((Staff staff) => staff.StaffPerformances.Player >= min && staff.StaffPerformances.Player <= max);
+                    result = result.FindAll((Staff staff) => staff.CoachingAttributes.Player >= min && staff.CoachingAttributes.Player <= max);
                 }
             }
             {
-                sbyte min = this.txtStaffTacticalL.Value;
-                sbyte max = this.txtStaffTacticalH.Value;
+                sbyte min = (sbyte)this.txtStaffTacticalL.Value;
+                sbyte max = (sbyte)this.txtStaffTacticalH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
-                    result = result.FindAll((Staff staff) => staff.StaffPerformances.Tactical >= min && staff.StaffPerformances.Tactical <= max);
+                    result = result.FindAll((Staff staff) => staff.CoachingAttributes.Tactical >= min && staff.CoachingAttributes.Tactical <= max);
                 }
             }
             {
-                sbyte min = this.txtStaffTechnicalL.Value;
-                sbyte max = this.txtStaffTechnicalH.Value;
+                sbyte min = (sbyte)this.txtStaffTechnicalL.Value;
+                sbyte max = (sbyte)this.txtStaffTechnicalH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
-                    result = result.FindAll((Staff staff) => staff.StaffPerformances.Technical >= min && staff.StaffPerformances.Technical <= max);
+                    result = result.FindAll((Staff staff) => staff.CoachingAttributes.Technical >= min && staff.CoachingAttributes.Technical <= max);
                 }
             }
             {
-                sbyte min = this.txtStaffWorkYoungL.Value;
-                sbyte max = this.txtStaffWorkYoungH.Value;
+                sbyte min = (sbyte)this.txtStaffWorkYoungL.Value;
+                sbyte max = (sbyte)this.txtStaffWorkYoungH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
-                    result = result.FindAll((Staff staff) => staff.StaffPerformances.WorkingWithYounger >= min && staff.StaffPerformances.WorkingWithYounger <= max);
+                    result = result.FindAll((Staff staff) => staff.CoachingAttributes.WorkingWithYoungsters >= min && staff.CoachingAttributes.WorkingWithYoungsters <= max);
                 }
             }
             {
-                sbyte min = this.txtAdaptabilityL.Value;
-                sbyte max = this.txtAdaptabilityH.Value;
+                sbyte min = (sbyte)this.txtAdaptabilityL.Value;
+                sbyte max = (sbyte)this.txtAdaptabilityH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
                     result = result.FindAll((Staff staff) => staff.StaffPersonality.Adaptability >= min && staff.StaffPersonality.Adaptability <= max);
                 }
             }
             {
-                sbyte min = this.txtAmbitionL.Value;
-                sbyte max = this.txtAmbitionH.Value;
+                sbyte min = (sbyte)this.txtAmbitionL.Value;
+                sbyte max = (sbyte)this.txtAmbitionH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
                     result = result.FindAll((Staff staff) => staff.StaffPersonality.Ambition >= min && staff.StaffPersonality.Ambition <= max);
                 }
             }
             {
-                sbyte min = this.txtControversyL.Value;
-                sbyte max = this.txtControversyH.Value;
+                sbyte min = (sbyte)this.txtControversyL.Value;
+                sbyte max = (sbyte)this.txtControversyH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
                     result = result.FindAll((Staff staff) => staff.StaffPersonality.Controversy >= min && staff.StaffPersonality.Controversy <= max);
                 }
             }
             {
-                sbyte min = this.txtLoyaltyL.Value;
-                sbyte max = this.txtLoyaltyH.Value;
+                sbyte min = (sbyte)this.txtLoyaltyL.Value;
+                sbyte max = (sbyte)this.txtLoyaltyH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
                     result = result.FindAll((Staff staff) => staff.StaffPersonality.Loyalty >= min && staff.StaffPersonality.Loyalty <= max);
                 }
             }
             {
-                sbyte min = this.txtPressureL.Value;
-                sbyte max = this.txtPressureH.Value;
+                sbyte min = (sbyte)this.txtPressureL.Value;
+                sbyte max = (sbyte)this.txtPressureH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
                     result = result.FindAll((Staff staff) => staff.StaffPersonality.Pressure >= min && staff.StaffPersonality.Pressure <= max);
                 }
             }
             {
-                sbyte min = this.txtProfessionalL.Value;
-                sbyte max = this.txtProfessionalH.Value;
+                sbyte min = (sbyte)this.txtProfessionalL.Value;
+                sbyte max = (sbyte)this.txtProfessionalH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
                     result = result.FindAll((Staff staff) => staff.StaffPersonality.Professional >= min && staff.StaffPersonality.Professional <= max);
                 }
             }
             {
-                sbyte min = this.txtSportsmanshipL.Value;
-                sbyte max = this.txtSportsmanshipH.Value;
+                sbyte min = (sbyte)this.txtSportsmanshipL.Value;
+                sbyte max = (sbyte)this.txtSportsmanshipH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
                     result = result.FindAll((Staff staff) => staff.StaffPersonality.Sportsmanship >= min && staff.StaffPersonality.Sportsmanship <= max);
                 }
             }
             {
-                sbyte min = this.txtTemperamentL.Value;
-                sbyte max = this.txtTemperamentH.Value;
+                sbyte min = (sbyte)this.txtTemperamentL.Value;
+                sbyte max = (sbyte)this.txtTemperamentH.Value;
                 if (!(min == (sbyte)0 && max == (sbyte)20))
                 {
                     result = result.FindAll((Staff staff) => staff.StaffPersonality.Temperament >= min && staff.StaffPersonality.Temperament <= max);
@@ -601,7 +601,7 @@ namespace FMRTE_GUI.windows
                 this.WriteToXML_Fields(0, (DependencyObject)c1.Content, ref doc, ref groupNode);
             foreach (GroupBox c1 in this.gridStaffAttr2.Children)
                 this.WriteToXML_Fields(0, (DependencyObject)c1.Content, ref doc, ref groupNode);
-            foreach (GroupBox c1 in this.gridStaffAttr2.Children)
+            foreach (GroupBox c1 in this.gridStaffAttr3.Children)
                 this.WriteToXML_Fields(0, (DependencyObject)c1.Content, ref doc, ref groupNode);
             filterDataNode.AppendChild(groupNode);
             root.AppendChild(filterDataNode);

@@ -43,7 +43,7 @@ namespace FMRTE_GUI.windows {
         private static Predicate<Player> preferredMoveFilter(CheckBox c) {
             // Tag must hold a boxed int and the box a definite checked state, both read on every
             // call. An unchecked box keeps only players without that move.
-            return pl => pl.HasPreferedMove((int)c.Tag) == c.IsChecked.Value;
+            return pl => pl.IsPreferedMove((int)c.Tag) == c.IsChecked.Value;
         }
     }
 }

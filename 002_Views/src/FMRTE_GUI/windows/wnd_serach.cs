@@ -213,7 +213,7 @@ namespace FMRTE_GUI.windows
             }
          }
 
-        public static void WriteToXML_Fields(int depth, DependencyObject obj, ref XmlDocument xmlDom, ref XmlElement parent) 
+        public void WriteToXML_Fields(int depth, DependencyObject obj, ref XmlDocument xmlDom, ref XmlElement parent) 
         {
             for (int i = 0; i < VisualTreeHelper.GetChildrenCount(obj); i++)
             {

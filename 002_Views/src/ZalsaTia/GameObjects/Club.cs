@@ -329,6 +329,10 @@ namespace FMRTE_Framework.GameObjects
             {
                 return manager.ReadByte(this.SafeAddress + ClubOffsets.YouthSetup);
             }
+            set
+            {
+                manager.Write(value, this.SafeAddress + ClubOffsets.YouthSetup);
+            }
         }
 
         /// <summary>
@@ -344,6 +348,10 @@ namespace FMRTE_Framework.GameObjects
             get
             {
                 return manager.ReadByte(this.SafeAddress + ClubOffsets.YouthRecruitment);
+            }
+            set
+            {
+                manager.Write(value, this.SafeAddress + ClubOffsets.YouthRecruitment);
             }
         }
 
