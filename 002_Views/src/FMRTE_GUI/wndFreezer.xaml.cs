@@ -9,6 +9,9 @@ using System.Collections.Generic;
 using System;
 using System.Windows.Controls;
 using FMRTE_Framework.ActionsCenter;
+using FMRTE_Framework.FileIO;
+using FMRTE_Framework.Settings;
+using System.Windows.Data;
 
 namespace FMRTE_GUI
 {
@@ -46,7 +49,7 @@ namespace FMRTE_GUI
             // Only one of the two all-buttons is visible at a time, chosen by comparing freezer
             // counts rather than the stored list. If both counts are zero they are equal, so
             // Unfreeze All is the one shown.
-            if (player_db.freezer.frozenPlayers.Count == player_db.freezer.GetPlayers().Count)
+            if (mainFrm.freezer.frozenPlayers.Count == storedPlayer.Count)
             {
                 btnFreezeAll.Visibility = Visibility.Hidden;
                 btnUnfreezeAll.Visibility = Visibility.Visible;
@@ -60,7 +63,7 @@ namespace FMRTE_GUI
 
         void UpdateFreezeAllStatusForStaff()
         {
-            if (staff_db.freezer.frozenStaffs.Count == staff_db.freezer.GetStaffs().Count)
+            if (mainFrm.freezer.frozenStaffs.Count == storedStaff.Count)
             {
                 btnFreezeAll.Visibility = Visibility.Hidden;
                 btnUnfreezeAll.Visibility = Visibility.Visible;
@@ -87,50 +90,49 @@ namespace FMRTE_GUI
             // Create First Item
             MenuItem item = new MenuItem();
             item.Click += MenuCopyName_Click;
-            item.Header = L.Get("¬COPY_NAME");
+            item.Header = mainFrm.getString("¬COPY_NAME");
             var item1 = list1.ContextMenu.Items.Add(item);
             var sep = list1.ContextMenu.Items.Add(new Separator());
 
             item = new MenuItem();
             item.Click += MenuCopyID_Click;
-            item.Header = L.Get("CM_COPY", "ID");
+            item.Header = mainFrm.getString("CM_COPY", "ID");
             list1.ContextMenu.Items.Add(item);
             var sep1 = list1.ContextMenu.Items.Add(new Separator());
 
             item = new MenuItem();
             item.Click += MenuNewHistoryPoint_Click;
-            item.Header = L.Get("¤NEW_HISTORY_POINT");
+            item.Header = mainFrm.getString("¤NEW_HISTORY_POINT");
             var item_nhp = list1.ContextMenu.Items.Add(item);
 
             list1.ContextMenu.Items.Add(new Separator());
 
             item = new MenuItem();
             item.Click += MenuAddToNewShortlist_Click;
-            item.Header = L.Get("¬SHORTLIST_ADD_SELECTED_TO_NEW");
+            item.Header = mainFrm.getString("¬SHORTLIST_ADD_SELECTED_TO_NEW");
             var item_a1 = list1.ContextMenu.Items.Add(item);
 
             item = new MenuItem();
             item.Click += MenuAddToExistingShortlist_Click;
-            item.Header = L.Get("¬SHORTLIST_ADD_SELECTED_TO_EXISTING");
+            item.Header = mainFrm.getString("¬SHORTLIST_ADD_SELECTED_TO_EXISTING");
             var item_a2 = list1.ContextMenu.Items.Add(item);
 
-            // A null quickyActions counts as empty, so the submenu and its separator are skipped.
-            if ((ActionManager.quickyActions?.Count ?? 0) > 0)
+            // No recent shortlists (null or empty) means the submenu and its separator are skipped.
+            if ((FMRTESettings.Config.Shortlists?.Count ?? 0) > 0)
             {
                 item = new MenuItem();
-                item.Header = L.Get("o_9332_Performance_in_each_competition");
+                item.Header = mainFrm.getString("o_9332_Performance_in_each_competition");
                 var item_sep = list1.ContextMenu.Items.Add(new Separator());
-                foreach (var actionName in ActionManager.quickyActions)
+                foreach (var actionName in FMRTESettings.Config.Shortlists)
                 {
-                    // The header uses only the text before the first '#', while Tag keeps the
-                    // whole string for the handler. For example, "A#x" shows as "A". An entry that
-                    // starts with '#' has an empty name and gets no item.
-                    var name = (actionName.Split('#'))[0];
+                    // The header shows the shortlist's name, while Tag keeps its path for the
+                    // handler. A shortlist whose name can't be read gets no item.
+                    var name = Pages.shortlists.readShortlistName(actionName);
                     if (name != "")
                     {
                         MenuItem in_item = new MenuItem();
                         in_item.Click += MenuPlayerAddToShortList;
-                        in_item.Header = L.Get("CM_ADD_TO_EXISTING_SHORTLIST") + " " + name;
+                        in_item.Header = mainFrm.getString("CM_ADD_TO_EXISTING_SHORTLIST") + " " + name;
                         in_item.Tag = actionName;
                         var item_qs = item.Items.Add(in_item);
                     }
@@ -144,11 +146,11 @@ namespace FMRTE_GUI
 
             // Each category key becomes a submenu, with one item per value. The value goes in Tag
             // so the click handler can tell which action was chosen.
-            var actions = ActionManager.GetActions(FMRTE_Framework.ActionsCenter.DestinationType.DT_PlayersToStaff);
+            var actions = ActionManager.listRegisteredCommandsWithCategory(FMRTE_Framework.ActionsCenter.DestinationType.Player);
             if (actions.Count > 0)
             {
                 MenuItem menuActions = new MenuItem();
-                menuActions.Header = L.Get("PP_BUTTON_APPLY_ACTION_ON");
+                menuActions.Header = mainFrm.getString("PP_BUTTON_APPLY_ACTION_ON");
                 foreach (string key in actions.Keys)
                 {
                     List<string> v;
@@ -159,7 +161,7 @@ namespace FMRTE_GUI
                         foreach (string val in v)
                         {
                             MenuItem smi = new MenuItem();
-                            smi.Header = L.Get("AS_PASS_TO") + val;
+                            smi.Header = mainFrm.getString("AS_PASS_TO") + val;
                             smi.Tag = val;
                             smi.Click += MenuPlayerApplyCommand;
                             catMenu.Items.Add(smi);
@@ -176,26 +178,26 @@ namespace FMRTE_GUI
 
         void MenuStaffApplyCommand(Object sender, RoutedEventArgs e)
         {
-            string cmdName = UIHelper.GetCmdNameForListContextMenu(list1, e);
+            string cmdName = FMRTE_Framework.Converters.Common.MenuStaffApplyCommand(list1, e);
         }
 
         void MenuPlayerApplyCommand(Object sender, RoutedEventArgs e)
         {
-            string cmdName = UIHelper.GetPlayerCmdNameForListContextMenu(list1, e);
+            string cmdName = FMRTE_Framework.Converters.Common.MenuPlayerApplyCommand(list1, e);
         }
 
         void MenuPlayerAddToShortList(Object sender, RoutedEventArgs e)
         {
-            string cmdName = UIHelper.GetCmdNameForShortlistListContextMenu(list1, e);
+            string cmdName = FMRTE_Framework.Converters.Common.MenuPlayerAddToShortList(list1, e);
         }
         void MenuAddToExistingShortlist_Click(Object sender, RoutedEventArgs e)
         {
-            UIHelper.AddSelectedPlayerOrStaffToExistingShortlist(list1);
+            FMRTE_Framework.Converters.Common.MenuAddToExistingShortlist_Click(list1);
         }
 
         void MenuAddToNewShortlist_Click(Object sender, RoutedEventArgs e)
         {
-            UIHelper.AddSelectedPlayerOrStaffToNewShortlist(list1);
+            FMRTE_Framework.Converters.Common.MenuAddToNewShortlist_Click(list1);
         }
 
         void MenuCopyID_Click(Object sender, RoutedEventArgs e)
@@ -208,7 +210,7 @@ namespace FMRTE_GUI
                 // UIDs 12 and 345 give "12, 345".
                 var result = string.Join(", ", items.Select(p => p.UID.ToString()));
 
-                UIHelper.SetClipBoard(result);
+                FMRTE_Framework.Converters.Common.setClipboardText(result);
             }
         }
 
@@ -216,7 +218,7 @@ namespace FMRTE_GUI
         {
             // The sort state is passed in and written back through out parameters, so the next
             // header click can compare against the last header and direction.
-            UIHelper.GridViewColumnHeaderClickedHandler(sender, e, lastHeaderClicked, direction, (ListView)sender,
+            FMRTE_Framework.Converters.Common.GridViewColumnHeaderClickedHandler(sender, e, lastHeaderClicked, direction, (ListView)sender,
                 out lastHeaderClicked, out direction);
         }
 
@@ -234,7 +236,7 @@ namespace FMRTE_GUI
             // Create First Item
             MenuItem item = new MenuItem();
             item.Click += MenuCopyName_Click;
-            item.Header = L.Get("¬COPY_NAME");
+            item.Header = mainFrm.getString("¬COPY_NAME");
             var item1 = list1.ContextMenu.Items.Add(item);
 
             // Add a Seprator after first item
@@ -249,12 +251,12 @@ namespace FMRTE_GUI
             MenuAddToStaffTV.Click += MenuSwapClubJob_Click;
             list1.ContextMenu.Items.Add(MenuAddToStaffTV);
 
-            var actions = ActionManager.GetActions(FMRTE_Framework.ActionsCenter.DestinationType.DT_StaffToStaff);
+            var actions = ActionManager.listRegisteredCommandsWithCategory(FMRTE_Framework.ActionsCenter.DestinationType.Staff);
             if (actions.Count > 0)
             {
                 MenuItem menuActions = new MenuItem();
 
-                menuActions.Header = L.Get("PP_BUTTON_APPLY_ACTION_ON");
+                menuActions.Header = mainFrm.getString("PP_BUTTON_APPLY_ACTION_ON");
                 foreach (string key in actions.Keys)
                 {
                     List<string> v;
@@ -265,7 +267,7 @@ namespace FMRTE_GUI
                         foreach (string val in v)
                         {
                             MenuItem smi = new MenuItem();
-                            smi.Header = L.Get("AS_PASS_TO") + val;
+                            smi.Header = mainFrm.getString("AS_PASS_TO") + val;
                             smi.Tag = val;
                             smi.Click += MenuStaffApplyCommand;
                             catMenu.Items.Add(smi);
@@ -293,13 +295,13 @@ namespace FMRTE_GUI
         internal void SyncWithDatabase()
         {
             list1.ItemsSource = storedStaff;
-            storedPlayer = player_db.freezer.GetPlayers();
-            storedStaff = staff_db.freezer.GetStaffs();
+            storedPlayer = mainFrm.freezer.frozenPlayers;
+            storedStaff = mainFrm.freezer.frozenStaffs;
             cmbType.Items.Clear();
             // Clearing first stops repeated syncs from piling up duplicate entries. Index 0 is the
             // player entry and index 1 is the coach entry.
-            int i1 = cmbType.Items.Add(L.Get("¬PLAYER"));
-            int i2 = cmbType.Items.Add(L.Get("¶COACH"));
+            int i1 = cmbType.Items.Add(mainFrm.getString("¬PLAYER"));
+            int i2 = cmbType.Items.Add(mainFrm.getString("¶COACH"));
             cmbType.SelectedIndex = 0;
             // A row is selected only when the list has items, so an empty list keeps no selection.
             if (list1.Items != null && list1.Items.Count > 0)
@@ -318,28 +320,28 @@ namespace FMRTE_GUI
         void FreezeAllPlayers()
         {
             foreach (var player in storedPlayer)
-                player_db.freezer.AddPlayer(player);
+                mainFrm.freezer.AddPlayer(player);
             UpdateFreezeAllStatus();
         }
 
         void FreezeAllStaff()
         {
             foreach (var staff in storedStaff)
-                staff_db.freezer.AddStaff(staff);
+                mainFrm.freezer.AddStaff(staff);
             UpdateFreezeAllStatusForStaff();
         }
 
         void UnfreezeAllPlayers()
         {
             foreach (var player in storedPlayer)
-                player_db.freezer.RemovePlayer(player);
+                mainFrm.freezer.RemovePlayer(player);
             UpdateFreezeAllStatus();
         }
 
         void UnfreezeAllStaff()
         {
             foreach (var staff in storedStaff)
-                staff_db.freezer.RemoveStaff(staff);
+                mainFrm.freezer.RemoveStaff(staff);
             UpdateFreezeAllStatusForStaff();
         }
 
@@ -354,6 +356,106 @@ namespace FMRTE_GUI
         {
             // Like IsSelectedPlayer, this needs a Staff to be selected and matches by UID.
             return p.UID == ((Staff)list1.SelectedItem).UID;
+        }
+
+        void cmbType_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            // Index 0 lists the frozen players, index 1 the frozen staff.
+            gridView1.Columns.Clear();
+            if (cmbType.SelectedIndex == 0)
+            {
+                list1.ItemsSource = storedPlayer;
+                InitializePlayerContextMenu();
+                AddColumns("Player", "DisplayedName", "Age", "CA", "PA", "Nation.Name");
+                UpdateFreezeAllStatus();
+            }
+            else if (cmbType.SelectedIndex == 1)
+            {
+                list1.ItemsSource = storedStaff;
+                InitializeStaffContextMenu();
+                AddColumns("Staff", "DisplayedName", "ContractJob", "Team", "Nation.Name");
+                UpdateFreezeAllStatusForStaff();
+            }
+        }
+
+        void AddColumns(string type, params string[] paths)
+        {
+            foreach (string path in paths)
+                gridView1.Columns.Add(new GridViewColumn
+                {
+                    Header = mainFrm.getString("/MainWindow/Attributes/" + type + "/" + path.Split('.')[0] + "/@Name", path),
+                    DisplayMemberBinding = new Binding(path) { Mode = BindingMode.OneTime }
+                });
+        }
+
+        void list1_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            // Freeze shows for a selection that is not frozen, Unfreeze for one that is.
+            bool frozen = list1.SelectedItem is Player ? mainFrm.freezer.frozenPlayers.Exists(IsSelectedPlayer)
+                : list1.SelectedItem is Staff && mainFrm.freezer.frozenStaffs.Exists(IsSelectedStaff);
+            btnFreeze.Visibility = list1.SelectedItem != null && !frozen ? Visibility.Visible : Visibility.Collapsed;
+            btnUnfreeze.Visibility = frozen ? Visibility.Visible : Visibility.Collapsed;
+        }
+
+        void list1_MouseDoubleClick(object sender, MouseButtonEventArgs e)
+        {
+            if (list1.SelectedItem != null && mainFrm.GetInstance() != null)
+                mainFrm.GetInstance().genericAddTabItem(list1.SelectedItem, false);
+        }
+
+        void btnFreeze_Click(object sender, RoutedEventArgs e)
+        {
+            if (list1.SelectedItem is Player)
+                mainFrm.freezer.AddPlayer((Player)list1.SelectedItem);
+            else if (list1.SelectedItem is Staff)
+                mainFrm.freezer.AddStaff((Staff)list1.SelectedItem);
+            list1_SelectionChanged(sender, null);
+            if (cmbType.SelectedIndex == 0) UpdateFreezeAllStatus(); else UpdateFreezeAllStatusForStaff();
+        }
+
+        void btnUnfreeze_Click(object sender, RoutedEventArgs e)
+        {
+            if (list1.SelectedItem is Player)
+                mainFrm.freezer.RemovePlayer((Player)list1.SelectedItem);
+            else if (list1.SelectedItem is Staff)
+                mainFrm.freezer.RemoveStaff((Staff)list1.SelectedItem);
+            list1_SelectionChanged(sender, null);
+            if (cmbType.SelectedIndex == 0) UpdateFreezeAllStatus(); else UpdateFreezeAllStatusForStaff();
+        }
+
+        void btnFreezeAll_Click(object sender, RoutedEventArgs e)
+        {
+            if (cmbType.SelectedIndex == 0) FreezeAllPlayers(); else FreezeAllStaff();
+            list1_SelectionChanged(sender, null);
+        }
+
+        void btnUnfreezeAll_Click(object sender, RoutedEventArgs e)
+        {
+            if (cmbType.SelectedIndex == 0) UnfreezeAllPlayers(); else UnfreezeAllStaff();
+            list1_SelectionChanged(sender, null);
+        }
+
+        void MenuCopyName_Click(object sender, RoutedEventArgs e)
+        {
+            if (list1.SelectedItem is Person)
+                FMRTE_Framework.Converters.Common.setClipboardText(((Person)list1.SelectedItem).DisplayedName);
+        }
+
+        void MenuNewHistoryPoint_Click(object sender, RoutedEventArgs e)
+        {
+            foreach (Player p in list1.SelectedItems.OfType<Player>())
+                HistoryIO.SavePlayerHistory(p);
+        }
+
+        void MenuSwapNationalJob_Click(object sender, RoutedEventArgs e)
+        {
+            Staff s = list1.SelectedItem as Staff;
+            if (s == null)
+                return;
+            windows.wnd_Swap w = new windows.wnd_Swap();
+            w.load(s.NationJob, windows.wnd_Swap.PersonType.Staff, s, true);
+            if (w.ShowDialog() == true && w.isGamer)
+                MessageBox.Show(mainFrm.getString("/MainWindow/Swap/GamerJobSwapped/@Name"));
         }
 
         public sealed class PlayerSort

@@ -130,8 +130,8 @@ namespace FMRTE_GUI.windows
 
                             // The last-checked time is saved only after a feed has downloaded and
                             // deserialized to a non-null WebNote.
-                            NORVATECSettings.Config.LastTimeCheckedVersion = DateTime.Now;
-                            NORVATECSettings.Config.Save();
+                            FMRTESettings.Config.LastTimeCheckedVersion = DateTime.Now;
+                            FMRTESettings.Config.Save();
                         }), new object[0]);
                     }
                 }
@@ -243,10 +243,10 @@ namespace FMRTE_GUI.windows
 
             switch (note.VersionInfo)
             {
-                case WebNote.VersionType.All:
+                case WebNote.VersionType.AnyVersion:
                     viewNote = true;
                     break;
-                case WebNote.VersionType.Exactly:
+                case WebNote.VersionType.ExactVersion:
                     // Dots are stripped and the rest is parsed as one integer, so "1.2.3" is
                     // compared as 123. If either version fails to parse, the Exactly, Forward and
                     // Backwards cases leave the note hidden.
@@ -255,13 +255,13 @@ namespace FMRTE_GUI.windows
                         if (webVersion == myVersion) viewNote = true;
                     }
                     break;
-                case WebNote.VersionType.Forward:
+                case WebNote.VersionType.SuperiorVersion:
                     if (Int32.TryParse(note.Version.Replace(".", ""), out webVersion) && Int32.TryParse(this.buildV.Replace(".", ""), out myVersion))
                     {
                         if (webVersion > myVersion) viewNote = true;
                     }
                     break;
-                case WebNote.VersionType.Backwards:
+                case WebNote.VersionType.InferiorVersion:
                     if (Int32.TryParse(note.Version.Replace(".", ""), out webVersion) && Int32.TryParse(this.buildV.Replace(".", ""), out myVersion))
                     {
                         if (webVersion < myVersion) viewNote = true;

@@ -497,14 +497,14 @@ namespace FMRTE_GUI.windows
 
                 if (!result)
                 {
-                    MessageBox.Show(mainFrm.getString(Language.Data.CantSwapPersonWith));
+                    MessageBox.Show(mainFrm.getString(UtilitiesClasses.LanguageConst.CANT_SWAP_PERSON_WITH));
                 }
                 else
                 {
                     result = (!(p.p1 is Gamer) && !(p.p2 is Gamer)) || nationalJob;
                     if (!result)
                     {
-                        MessageBox.Show(mainFrm.getString(Language.Data.CantSwapPersonWith));
+                        MessageBox.Show(mainFrm.getString(UtilitiesClasses.LanguageConst.CANT_SWAP_PERSON_WITH));
                     }
                     else
                     {
@@ -531,19 +531,19 @@ namespace FMRTE_GUI.windows
                                 // SwapPhysio result is not used.
                                 if (p1t != null)
                                 {
-                                    result = p1t.Club.SwapCoaches(p.p1, p.p2);
+                                    result = p1t.Club.ReplaceCoach(p.p1, p.p2);
 
                                     if (!result)
                                     {
-                                        p1t.Club.SwapPhysio(p.p1, p.p2);
+                                        p1t.Club.ReplaceMedicalStaff(p.p1, p.p2);
                                     }
                                 }
                                 if (p2t != null)
                                 {
-                                    result = p2t.Club.SwapCoaches(p.p2, p.p1);
+                                    result = p2t.Club.ReplaceCoach(p.p2, p.p1);
                                     if (!result)
                                     {
-                                        p2t.Club.SwapPhysio(p.p2, p.p1);
+                                        p2t.Club.ReplaceMedicalStaff(p.p2, p.p1);
                                     }
                                 }
 
@@ -580,7 +580,7 @@ namespace FMRTE_GUI.windows
                             }
                             else
                             {
-                                MessageBox.Show(mainFrm.getString(Language.Data.CantSwapPersonWith));
+                                MessageBox.Show(mainFrm.getString(UtilitiesClasses.LanguageConst.CANT_SWAP_PERSON_WITH));
                                 DialogResult = true;
                             }
                         }
@@ -619,33 +619,33 @@ namespace FMRTE_GUI.windows
                                 // that club's lists and p2 is put in.
                                 if (p1t != null)
                                 {
-                                    result = p1t.Club.SwapCoaches(p.p1, p.p2);
+                                    result = p1t.Club.ReplaceCoach(p.p1, p.p2);
 
                                     if (!result)
                                     {
-                                        result = p1t.Club.SwapPhysio(p.p1, p.p2);
+                                        result = p1t.Club.ReplaceMedicalStaff(p.p1, p.p2);
                                         if (!result)
                                         {
-                                            result = t1c.SwapManDirectors(p.p1, p.p2);
+                                            result = t1c.ReplaceAdministrator(p.p1, p.p2);
                                             if (!result)
                                             {
-                                                t1c.SwapScouts(p.p1, p.p2);
+                                                t1c.ReplaceScout(p.p1, p.p2);
                                             }
                                         }
                                     }
                                 }
                                 if (p2t != null)
                                 {
-                                    result = p2t.Club.SwapCoaches(p.p2, p.p1);
+                                    result = p2t.Club.ReplaceCoach(p.p2, p.p1);
                                     if (!result)
                                     {
-                                        result = p2t.Club.SwapPhysio(p.p2, p.p1);
+                                        result = p2t.Club.ReplaceMedicalStaff(p.p2, p.p1);
                                         if (!result)
                                         {
-                                            result = t2c.SwapManDirectors(p.p2, p.p1);
+                                            result = t2c.ReplaceAdministrator(p.p2, p.p1);
                                             if (!result)
                                             {
-                                                t2c.SwapScouts(p.p2, p.p1);
+                                                t2c.ReplaceScout(p.p2, p.p1);
                                             }
                                         }
                                     }
@@ -743,7 +743,7 @@ namespace FMRTE_GUI.windows
                             }
                             else
                             {
-                                MessageBox.Show(mainFrm.getString(Language.Data.CantSwapPersonWith));
+                                MessageBox.Show(mainFrm.getString(UtilitiesClasses.LanguageConst.CANT_SWAP_PERSON_WITH));
                                 DialogResult = true;
                             }
                         }

@@ -131,51 +131,51 @@ namespace FMRTE_GUI.Pages
             try
             {
                 txtSpRange1.DataContext = hg.cpq;
-                txtSpRange1.SetBinding(TextBox.TextProperty, new Binding("SpRange1") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                txtSpRange1.SetBinding(TextBox.TextProperty, new Binding("Range1") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 
                 txtSpRange2.DataContext = hg.cpq;
-                txtSpRange2.SetBinding(TextBox.TextProperty, new Binding("SpRange2") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                txtSpRange2.SetBinding(TextBox.TextProperty, new Binding("Range2") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 
                 txtSpRange3.DataContext = hg.cpq;
-                txtSpRange3.SetBinding(TextBox.TextProperty, new Binding("SpRange3") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                txtSpRange3.SetBinding(TextBox.TextProperty, new Binding("Range3") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 
                 txtSpRange4.DataContext = hg.cpq;
-                txtSpRange4.SetBinding(TextBox.TextProperty, new Binding("SpRange4") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                txtSpRange4.SetBinding(TextBox.TextProperty, new Binding("Range4") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 
                 txtSpRange5.DataContext = hg.cpq;
-                txtSpRange5.SetBinding(TextBox.TextProperty, new Binding("SpRange5") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                txtSpRange5.SetBinding(TextBox.TextProperty, new Binding("Range5") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 
                 txtSpRange6.DataContext = hg.cpq;
-                txtSpRange6.SetBinding(TextBox.TextProperty, new Binding("SpRange6") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                txtSpRange6.SetBinding(TextBox.TextProperty, new Binding("Range6") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 
                 // The property names are the same in each group; only the DataContext differs, so
                 // each row writes to its own object.
                 txtAdRange1.DataContext = hg.cpr;
-                txtAdRange1.SetBinding(TextBox.TextProperty, new Binding("SpRange1") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                txtAdRange1.SetBinding(TextBox.TextProperty, new Binding("Range1") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 
                 txtAdRange2.DataContext = hg.cpr;
-                txtAdRange2.SetBinding(TextBox.TextProperty, new Binding("SpRange2") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                txtAdRange2.SetBinding(TextBox.TextProperty, new Binding("Range2") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
                 txtAdRange3.DataContext = hg.cpr;
-                txtAdRange3.SetBinding(TextBox.TextProperty, new Binding("SpRange3") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                txtAdRange3.SetBinding(TextBox.TextProperty, new Binding("Range3") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
                 txtAdRange4.DataContext = hg.cpr;
-                txtAdRange4.SetBinding(TextBox.TextProperty, new Binding("SpRange4") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                txtAdRange4.SetBinding(TextBox.TextProperty, new Binding("Range4") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
                 txtAdRange5.DataContext = hg.cpr;
-                txtAdRange5.SetBinding(TextBox.TextProperty, new Binding("SpRange5") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                txtAdRange5.SetBinding(TextBox.TextProperty, new Binding("Range5") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
                 txtAdRange6.DataContext = hg.cpr;
-                txtAdRange6.SetBinding(TextBox.TextProperty, new Binding("SpRange6") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                txtAdRange6.SetBinding(TextBox.TextProperty, new Binding("Range6") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 
                 txtNormalRange1.DataContext = hg.cpp;
-                txtNormalRange1.SetBinding(TextBox.TextProperty, new Binding("SpRange1") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                txtNormalRange1.SetBinding(TextBox.TextProperty, new Binding("Range1") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
                 txtNormalRange2.DataContext = hg.cpp;
-                txtNormalRange2.SetBinding(TextBox.TextProperty, new Binding("SpRange2") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                txtNormalRange2.SetBinding(TextBox.TextProperty, new Binding("Range2") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
                 txtNormalRange3.DataContext = hg.cpp;
-                txtNormalRange3.SetBinding(TextBox.TextProperty, new Binding("SpRange3") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                txtNormalRange3.SetBinding(TextBox.TextProperty, new Binding("Range3") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
                 txtNormalRange4.DataContext = hg.cpp;
-                txtNormalRange4.SetBinding(TextBox.TextProperty, new Binding("SpRange4") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                txtNormalRange4.SetBinding(TextBox.TextProperty, new Binding("Range4") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
                 txtNormalRange5.DataContext = hg.cpp;
-                txtNormalRange5.SetBinding(TextBox.TextProperty, new Binding("SpRange5") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                txtNormalRange5.SetBinding(TextBox.TextProperty, new Binding("Range5") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
                 txtNormalRange6.DataContext = hg.cpp;
-                txtNormalRange6.SetBinding(TextBox.TextProperty, new Binding("SpRange6") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                txtNormalRange6.SetBinding(TextBox.TextProperty, new Binding("Range6") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
             }
             catch (Exception ex)
             {

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using FMRTE_Framework.DataManagment;
 using FMRTE_Framework.GameObjects;
 using System.Windows;
 using System.Windows.Input;
@@ -299,7 +300,7 @@ namespace FMRTE_GUI.windows
             // Returns null when the main window is not mainFrm; searchByName then returns 0 and
             // leaves the list as it was.
             if( System.Windows.Application.Current.MainWindow is mainFrm ) {
-                var lisClub = Club.ClubsInMemory;
+                var lisClub = ObjectManager.Clubs;
 
                 // Name and ShortName are joined with a space, so the pattern may match either one
                 // or text spanning the join.
@@ -371,7 +372,7 @@ namespace FMRTE_GUI.windows
             var results = new ArrayList();
 
             if( System.Windows.Application.Current.MainWindow is mainFrm ) {
-                var lisStaff = Staff.AllInMemory;
+                var lisStaff = ObjectManager.NonPlayingStaff;
 
                 // First, last and nick names are joined with spaces, so one pattern can match any
                 // of them.
@@ -401,7 +402,7 @@ namespace FMRTE_GUI.windows
             var results = new ArrayList();
 
             if( System.Windows.Application.Current.MainWindow is mainFrm ) {
-                var lisClub = Club.ClubsInMemory;
+                var lisClub = ObjectManager.Clubs;
 
                 lisClub = lisClub.FindAll(c => checkName(c.Name + " " + c.ShortName, txt));
 
@@ -424,7 +425,7 @@ namespace FMRTE_GUI.windows
             var results = new ArrayList();
 
             if( System.Windows.Application.Current.MainWindow is mainFrm ) {
-                var lisClub = Club.ClubsInMemory;
+                var lisClub = ObjectManager.Clubs;
 
                 lisClub = lisClub.FindAll(c => checkName(c.Name + " " + c.ShortName, txt));
 
@@ -468,7 +469,7 @@ namespace FMRTE_GUI.windows
             var results = new ArrayList();
 
             if( System.Windows.Application.Current.MainWindow is mainFrm ) {
-                var lisInjuries = Injury.Injuries;
+                var lisInjuries = ObjectManager.Injuries;
 
                 // The blank row keyed -1 is added before filtering, so it appears for every
                 // search. Records with an empty name are skipped, so no second blank row appears.
@@ -497,7 +498,7 @@ namespace FMRTE_GUI.windows
             var results = new ArrayList();
 
             if( System.Windows.Application.Current.MainWindow is mainFrm ) {
-                var lisWeather = Weather.Weathers;
+                var lisWeather = ObjectManager.Weathers;
 
                 // Blank row keyed -1, as in searchInjuriesByTheirName.
                 results.Add(new KeyValuePair<int, string>(-1, string.Empty));
@@ -525,7 +526,7 @@ namespace FMRTE_GUI.windows
             var results = new ArrayList();
 
             if( System.Windows.Application.Current.MainWindow is mainFrm ) {
-                var lisStadiums = Stadium.Stadiums;
+                var lisStadiums = ObjectManager.Stadiums;
 
                 // Blank row keyed -1, as in searchInjuriesByTheirName.
                 results.Add(new KeyValuePair<int, string>(-1, string.Empty));
@@ -553,7 +554,7 @@ namespace FMRTE_GUI.windows
             var results = new ArrayList();
 
             if( System.Windows.Application.Current.MainWindow is mainFrm ) {
-                var lisLanguages = Language.Languages;
+                var lisLanguages = ObjectManager.Languages;
 
                 // Blank row keyed -1, as in searchInjuriesByTheirName.
                 results.Add(new KeyValuePair<int, string>(-1, string.Empty));
@@ -581,7 +582,7 @@ namespace FMRTE_GUI.windows
             var results = new ArrayList();
 
             if( System.Windows.Application.Current.MainWindow is mainFrm ) {
-                var lisLocalRegion = LocalRegion.LocalRegions;
+                var lisLocalRegion = ObjectManager.LocalRegions;
 
                 // Blank row keyed -1, as in searchInjuriesByTheirName.
                 results.Add(new KeyValuePair<int, string>(-1, string.Empty));
@@ -609,7 +610,7 @@ namespace FMRTE_GUI.windows
             var results = new ArrayList();
 
             if( System.Windows.Application.Current.MainWindow is mainFrm ) {
-                var lisCompetition = League.Leagues;
+                var lisCompetition = ObjectManager.Competitions;
 
                 // Blank row keyed -1, as in searchInjuriesByTheirName.
                 results.Add(new KeyValuePair<int, string>(-1, string.Empty));
@@ -646,7 +647,7 @@ namespace FMRTE_GUI.windows
             var results = new ArrayList();
 
             if( System.Windows.Application.Current.MainWindow is mainFrm ) {
-                var lisNation = Nation.Nations;
+                var lisNation = ObjectManager.Countries;
 
                 lisNation = lisNation.FindAll(c => checkName(c.Name, txt));
 
@@ -669,7 +670,7 @@ namespace FMRTE_GUI.windows
             var results = new ArrayList();
 
             if( System.Windows.Application.Current.MainWindow is mainFrm ) {
-                var lisPlayer = Player.allInMemory;
+                var lisPlayer = ObjectManager.Players;
 
                 lisPlayer = lisPlayer.FindAll(c => checkName(c.FirstName + " " + c.LastName + " " + c.Nickname, txt));
 
@@ -697,8 +698,8 @@ namespace FMRTE_GUI.windows
 
             // Unlike the other searches, this checks that the city list is present rather than
             // that the main window is mainFrm.
-            if( City.CitiesInMemory != null ) {
-                var lisCities = City.CitiesInMemory;
+            if( ObjectManager.Cities != null ) {
+                var lisCities = ObjectManager.Cities;
 
                 lisCities = lisCities.FindAll(c => checkName(c.Name, txt));
 
@@ -725,7 +726,7 @@ namespace FMRTE_GUI.windows
             var results = new ArrayList();
 
             if( System.Windows.Application.Current.MainWindow is mainFrm ) {
-                var lisPlayer = Player.allInMemory;
+                var lisPlayer = ObjectManager.Players;
 
                 if( stype == SearchType.PlayerFirstName || stype == SearchType.PlayersNames ) {
                     var firstNames = lisPlayer.FindAll(c => checkName(c.FirstName, txt));

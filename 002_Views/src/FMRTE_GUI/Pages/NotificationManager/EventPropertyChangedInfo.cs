@@ -10,6 +10,25 @@ namespace FMRTE_GUI.Pages.NotificationManager
     /// </summary>
     public class EventPropertyChangedInfo
     {
+        public EventPropertyChangedInfo()
+        {
+        }
+
+        /// <summary>
+        /// The change a condition's holder saw: its object, its property, and its values when
+        /// watching began and now.
+        /// </summary>
+        public EventPropertyChangedInfo(PropertyValueHolder holder)
+        {
+            ObjectID = holder.ObjectID;
+            ObjectName = holder.ObjectName;
+            PropertyFullPath = holder.PropertyFullPath;
+            PropertyName = holder.PropertyIntName;
+            ChangeType = holder.ChangeType.ToString();
+            OriginalValue = holder.InitialValue;
+            CurrentValue = holder.Value;
+        }
+
         public int ObjectID { get; set; }
         public object OriginalValue { get; set; }
         public object CurrentValue { get; set; }

@@ -236,11 +236,11 @@ namespace FMRTE_GUI.Pages.NotificationManager {
 
             if (num_items == 1 && (EventType == SubscrivedEventType.Player || EventType == SubscrivedEventType.Staff)) {
                 // Player and Staff events look in the players list first, then in the staff list.
-                Person o = PES_2013.Framework.GameObjectsDBManager.playersList.Find(p => p.ID == id);
-                if (o == null) o = PES_2013.Framework.GameObjectsDBManager.staffList.Find(p => p.ID == id);
+                Person o = FMRTE_Framework.DataManagment.ObjectManager.Players.Find(p => p.ID == id);
+                if (o == null) o = FMRTE_Framework.DataManagment.ObjectManager.NonPlayingStaff.Find(p => p.ID == id);
                 if (o != null) ITEMS_NUMBER_OR_NAME = o.DisplayedName;
             } else if (num_items == 1 && EventType == SubscrivedEventType.Club) {
-                Club c = PES_2013.Framework.GameObjectsDBManager.clubsList.Find(cur => cur.ID == id);
+                Club c = FMRTE_Framework.DataManagment.ObjectManager.Clubs.Find(cur => cur.ID == id);
                 if (c != null) ITEMS_NUMBER_OR_NAME = c.ToString();
             } else {
                 ITEMS_NUMBER_OR_NAME = String.Empty;
