@@ -10,25 +10,6 @@ namespace FMRTE_GUI.Pages.NotificationManager
     /// </summary>
     public class EventPropertyChangedInfo
     {
-        public EventPropertyChangedInfo()
-        {
-        }
-
-        /// <summary>
-        /// The change a condition's holder saw: its object, its property, and its values when
-        /// watching began and now.
-        /// </summary>
-        public EventPropertyChangedInfo(PropertyValueHolder holder)
-        {
-            ObjectID = holder.ObjectID;
-            ObjectName = holder.ObjectName;
-            PropertyFullPath = holder.PropertyFullPath;
-            PropertyName = holder.PropertyIntName;
-            ChangeType = holder.ChangeType.ToString();
-            OriginalValue = holder.InitialValue;
-            CurrentValue = holder.Value;
-        }
-
         public int ObjectID { get; set; }
         public object OriginalValue { get; set; }
         public object CurrentValue { get; set; }
@@ -36,5 +17,21 @@ namespace FMRTE_GUI.Pages.NotificationManager
         public string PropertyName { get; set; }
         public string ChangeType { get; set; }
         public string ObjectName { get; set; }
+
+        public EventPropertyChangedInfo() { }
+
+        /// <summary>
+        /// Takes what a watched property holds at the moment its condition fired.
+        /// </summary>
+        public EventPropertyChangedInfo(PropertyValueHolder h)
+        {
+            ObjectID = h.ObjectID;
+            OriginalValue = h.InitialValue;
+            CurrentValue = h.Value;
+            PropertyFullPath = h.PropertyFullPath;
+            PropertyName = h.PropertyIntName;
+            ChangeType = h.ChangeType.ToString();
+            ObjectName = h.ObjectName;
+        }
     }
 }
