@@ -1,3 +1,5 @@
+using FMRTE_Framework.DataManagment;
+using FMRTE_Framework.Settings;
 using FMRTE_Framework.GameObjects;
 using System;
 using System.Collections.Generic;
@@ -80,7 +82,7 @@ namespace FMRTE_GUI.Pages
                 txtFirstName.MaxLength = txtFirstName.Text.Length;
                 txtLastName.Text = currentA.LastName;
                 txtLastName.MaxLength = txtLastName.Text.Length;
-                txtCommonName.Text = currentA.Nickname;
+                txtCommonName.Text = currentA.CommonName;
                 txtCommonName.MaxLength = txtCommonName.Text.Length;
                 // Nacionalidade
                 if (currentA.Nation != null)
@@ -134,7 +136,7 @@ namespace FMRTE_GUI.Pages
             // example, "silva" to "Silva" is not saved.
             if (!txtFirstName.Text.Equals(currentA.FirstName, StringComparison.InvariantCultureIgnoreCase)) currentA.FirstName = txtFirstName.Text;
             if (!txtLastName.Text.Equals(currentA.LastName, StringComparison.InvariantCultureIgnoreCase)) currentA.LastName = txtLastName.Text;
-            if (!txtCommonName.Text.Equals(currentA.Nickname, StringComparison.InvariantCultureIgnoreCase)) currentA.Nickname = txtCommonName.Text;
+            if (!txtCommonName.Text.Equals(currentA.CommonName, StringComparison.InvariantCultureIgnoreCase)) currentA.CommonName = txtCommonName.Text;
             // If the text does not parse as a pt-BR date, Born keeps its old value without any
             // message.
             if (DateTime.TryParse(txtBorn.Text, System.Globalization.CultureInfo.CreateSpecificCulture("pt-BR"), System.Globalization.DateTimeStyles.None, out tempDate)) currentA.Born = tempDate;
@@ -162,8 +164,8 @@ namespace FMRTE_GUI.Pages
             {
                 // The new order is saved at once, so it survives a restart even if the page is
                 // never saved.
-                FMRTE_Framework.Converters.Common.sortColumns(mainFrm.Config.SearchPlayersColumns, e.OldStartingIndex, e.NewStartingIndex);
-                mainFrm.Config.Save();
+                FMRTE_Framework.Converters.Common.sortColumns(FMRTESettings.Config.SearchPlayersColumns, e.OldStartingIndex, e.NewStartingIndex);
+                FMRTESettings.Config.Save();
             }
         }
 
@@ -200,27 +202,27 @@ namespace FMRTE_GUI.Pages
             gridPlayers.Columns.Clear();
 
             //Init the Xml if its empty
-            if (mainFrm.Config.SearchPlayersColumns == null || mainFrm.Config.SearchPlayersColumns.Count == 0)
+            if (FMRTESettings.Config.SearchPlayersColumns == null || FMRTESettings.Config.SearchPlayersColumns.Count == 0)
             {
-                mainFrm.Config.SearchPlayersColumns = new List<string>();
-                mainFrm.Config.SearchPlayersColumns.Add("DisplayedName");
-                mainFrm.Config.SearchPlayersColumns.Add("Club");
-                mainFrm.Config.SearchPlayersColumns.Add("SecondNationality");
-                mainFrm.Config.SearchPlayersColumns.Add("Nationality");
-                mainFrm.Config.SearchPlayersColumns.Add("Product");
-                mainFrm.Config.SearchPlayersColumns.Add("SecondNationality");
-                mainFrm.Config.SearchPlayersColumns.Add("Position");
-                mainFrm.Config.SearchPlayersColumns.Add("PA");
-                mainFrm.Config.SearchPlayersColumns.Add("Wage");
-                mainFrm.Config.SearchPlayersColumns.Add("Age");
-                mainFrm.Config.SearchPlayersColumns.Add("Crossing");
-                mainFrm.Config.SearchPlayersColumns.Add("Finishing");
-                mainFrm.Config.Save();
+                FMRTESettings.Config.SearchPlayersColumns = new List<string>();
+                FMRTESettings.Config.SearchPlayersColumns.Add("DisplayedName");
+                FMRTESettings.Config.SearchPlayersColumns.Add("Club");
+                FMRTESettings.Config.SearchPlayersColumns.Add("SecondNationality");
+                FMRTESettings.Config.SearchPlayersColumns.Add("Nationality");
+                FMRTESettings.Config.SearchPlayersColumns.Add("Product");
+                FMRTESettings.Config.SearchPlayersColumns.Add("SecondNationality");
+                FMRTESettings.Config.SearchPlayersColumns.Add("Position");
+                FMRTESettings.Config.SearchPlayersColumns.Add("PA");
+                FMRTESettings.Config.SearchPlayersColumns.Add("Wage");
+                FMRTESettings.Config.SearchPlayersColumns.Add("Age");
+                FMRTESettings.Config.SearchPlayersColumns.Add("Crossing");
+                FMRTESettings.Config.SearchPlayersColumns.Add("Finishing");
+                FMRTESettings.Config.Save();
             }
 
-            if(mainFrm.Config.SearchPlayersColumns != null)
+            if(FMRTESettings.Config.SearchPlayersColumns != null)
             {
-                foreach (String s in mainFrm.Config.SearchPlayersColumns)
+                foreach (String s in FMRTESettings.Config.SearchPlayersColumns)
                 {
                     //Get column that needs to be dynamically added to the Columns collection
                     column = s;
@@ -523,7 +525,7 @@ namespace FMRTE_GUI.Pages
 
             // The per-shortlist submenu is only added when the config lists shortlists. Entries
             // whose name reads as empty are left out.
-            if (mainFrm.Config.Shortlists != null && mainFrm.Config.Shortlists.Count > 0)
+            if (FMRTESettings.Config.Shortlists != null && FMRTESettings.Config.Shortlists.Count > 0)
             {
                 mItem = new MenuItem();
                 mItem.Header = mainFrm.getString("labelShortlistsAddToSpecific");
@@ -532,7 +534,7 @@ namespace FMRTE_GUI.Pages
                 string shortlistFile = string.Empty;
                 string shortlistName = string.Empty;
 
-                foreach (String shortlist in mainFrm.Config.Shortlists)
+                foreach (String shortlist in FMRTESettings.Config.Shortlists)
                 {
                     shortlistFile = shortlist;
                     shortlistName = shortlists.readShortlistName(shortlistFile);
@@ -721,14 +723,14 @@ namespace FMRTE_GUI.Pages
                 wnd_searchNames nameWnd = new wnd_searchNames();
                 nameWnd.lblTitle.Content = mainFrm.getString("labelFirstNameTitle");
                 nameWnd.lblInfo.Content = mainFrm.getString("labelLowerBarInteractable");
-                nameWnd.searchType = wnd_searchNames.SearchType.FirstName;
+                nameWnd.searchType = wnd_searchNames.SearchType.PlayerFirstName;
 
                 bool? dialog = nameWnd.ShowDialog();
                 // ShowDialog returns bool?, so a cancelled or closed window, giving false or null,
                 // changes nothing. A result that is not an int is also ignored.
                 if (dialog == true && nameWnd.returnObj is int)
                 {
-                    currentA.FirstNameAddress = (int)nameWnd.returnObj;
+                    currentA.FirstNameAddress = (uint)(int)nameWnd.returnObj;
                     txtFirstName.Text = currentA.FirstName;
                 }
             }
@@ -745,12 +747,12 @@ namespace FMRTE_GUI.Pages
                 wnd_searchNames nameWnd = new wnd_searchNames();
                 nameWnd.lblTitle.Content = mainFrm.getString("labelLastNameTitle");
                 nameWnd.lblInfo.Content = mainFrm.getString("labelLowerBarInteractable");
-                nameWnd.searchType = wnd_searchNames.SearchType.LastName;
+                nameWnd.searchType = wnd_searchNames.SearchType.PlayerSecondName;
 
                 bool? dialog = nameWnd.ShowDialog();
                 if (dialog == true && nameWnd.returnObj is int)
                 {
-                    currentA.LastNameAddress = (int)nameWnd.returnObj;
+                    currentA.LastNameAddress = (uint)(int)nameWnd.returnObj;
                     txtLastName.Text = currentA.LastName;
                 }
             }
@@ -767,13 +769,13 @@ namespace FMRTE_GUI.Pages
                 wnd_searchNames nameWnd = new wnd_searchNames();
                 nameWnd.lblTitle.Content = mainFrm.getString("labelCommonNameTitle");
                 nameWnd.lblInfo.Content = mainFrm.getString("labelLowerBarInteractable");
-                nameWnd.searchType = wnd_searchNames.SearchType.CommonName;
+                nameWnd.searchType = wnd_searchNames.SearchType.PlayerCommonName;
 
                 bool? dialog = nameWnd.ShowDialog();
                 if (dialog == true && nameWnd.returnObj is int)
                 {
-                    currentA.NickNameAddress = (int)nameWnd.returnObj;
-                    txtCommonName.Text = currentA.Nickname;
+                    currentA.CommonNameAddress = (uint)(int)nameWnd.returnObj;
+                    txtCommonName.Text = currentA.CommonName;
                 }
             }
             catch (Exception ex)
@@ -791,12 +793,12 @@ namespace FMRTE_GUI.Pages
             cmbNations.ItemsSource = null;
             cmbNations.Items.Clear();
 
-            cmbNations.ItemsSource = GameData.Nations.OrderBy(c => c.Name).ToList();
+            cmbNations.ItemsSource = ObjectManager.Countries.OrderBy(c => c.Name).ToList();
 
             cmbBased.ItemsSource = null;
             cmbBased.Items.Clear();
 
-            cmbBased.ItemsSource = GameData.Nations.OrderBy(c => c.Name).ToList();
+            cmbBased.ItemsSource = ObjectManager.Countries.OrderBy(c => c.Name).ToList();
 
             //Nations combobox & Based combobox
             cmbNations.DisplayMemberPath = "Name";

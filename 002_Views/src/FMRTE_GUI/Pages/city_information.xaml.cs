@@ -5,6 +5,7 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using FMRTE_Framework.Converters;
 using FMRTE_Framework.GameObjects;
+using FMRTE_Framework.DataManagment;
 using FMRTE_GUI.windows;
 
 namespace FMRTE_GUI.Pages
@@ -105,7 +106,7 @@ namespace FMRTE_GUI.Pages
             cmbCountries.ItemsSource = null;
             // Items.Clear throws while ItemsSource is set, so the source is dropped first.
             cmbCountries.Items.Clear();
-            cmbCountries.ItemsSource = (cBase.nations.OrderBy(c => c.Name)).ToList();
+            cmbCountries.ItemsSource = (ObjectManager.Countries.OrderBy(c => c.Name)).ToList();
             cmbCountries.DisplayMemberPath = "Designation"; //Display property
             cmbCountries.SelectedValuePath = "ID"; //Value property
 
@@ -159,7 +160,7 @@ namespace FMRTE_GUI.Pages
                 wnd_searchNames frm = new wnd_searchNames();
                 frm.lblTitle.Content = mainFrm.getString("HDR_Regions");
                 frm.lblInfo.Content = mainFrm.getString("LBL_ChooseRegion");
-                frm.searchType = wnd_searchNames.SearchType.Regions;
+                frm.searchType = wnd_searchNames.SearchType.LocalRegion;
                 if (frm.ShowDialog() == true && frm.returnObj is int)
                 {
                     //change name, tag...

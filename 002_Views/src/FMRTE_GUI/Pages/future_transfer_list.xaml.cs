@@ -11,6 +11,7 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Data;
 using System.Windows.Input;
 using FMRTE_Framework;
+using FMRTE_Framework.DataManagment;
 using FMRTE_Framework.Converters;
 using FMRTE_Framework.FileIO;
 using FMRTE_Framework.GameObjects;
@@ -203,17 +204,17 @@ namespace FMRTE_GUI.Pages
             {
                 AllValidTransfers = new List<StaticTransfer>();
 
-                foreach (TransferDate tdate in TransferLists.reload_trDataList)
+                foreach (TransferDate tdate in ObjectManager.TransferDates)
                 {
                     // Transfers are matched to their info by the player's memory address. A dated
                     // transfer with no info entry is dropped, and for duplicate entries only the
                     // first match is used.
                     Predicate<TransferInfo> findPred = t => t.Player.MemoryAddress == tdate.Player.MemoryAddress;
-                    TransferInfo info = TransferLists.trDataList.Find(findPred);
+                    TransferInfo info = ObjectManager.TransfInfo.Find(findPred);
 
                     if (info != null)
                     {
-                        AllValidTransfers.Add(new StaticTransfer(info, tdate)
+                        AllValidTransfers.Add(new StaticTransfer() { Info = info, Date = tdate }
                         );
                     }
                 }
@@ -690,7 +691,7 @@ namespace FMRTE_GUI.Pages
                 wnd_searchNames snames = new wnd_searchNames();
                 snames.lblTitle.Content = mainFrm.getString("RES_1598");
                 snames.lblInfo.Content = mainFrm.getString("RES_1599");
-                snames.searchType = wnd_searchNames.SearchType.SearchClub;
+                snames.searchType = wnd_searchNames.SearchType.Clubs;
                 bool? result = snames.ShowDialog();
                 if (result == true)
                 {
@@ -721,7 +722,7 @@ namespace FMRTE_GUI.Pages
                 wnd_searchNames snames = new wnd_searchNames();
                 snames.lblTitle.Content = mainFrm.getString("RES_1600");
                 snames.lblInfo.Content = mainFrm.getString("RES_1601");
-                snames.searchType = wnd_searchNames.SearchType.SearchPlayer;
+                snames.searchType = wnd_searchNames.SearchType.Players;
                 bool? result = snames.ShowDialog();
                 if (result == true)
                 {

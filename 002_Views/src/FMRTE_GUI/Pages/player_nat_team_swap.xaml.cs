@@ -7,13 +7,14 @@
  * until load runs again.
  */
 using System;
+using FMRTE_Framework.DataManagment;
 using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using FMRTE_Framework.GameObjects;
-using Dialogs;
+using FMRTE_GUI.windows;
 
 namespace FMRTE_GUI.Pages
 {
@@ -52,9 +53,9 @@ namespace FMRTE_GUI.Pages
 
 		public override void load(int ptr)
 		{
-			// A PlayerStaff is built when ptr matches a MemoryAddress in Database.apv; otherwise a
+			// A PlayerStaff is built when ptr is a loaded player-staff; otherwise a
 			// plain Player is built.
-			if(Database.apv.Find(p => p.MemoryAddress == ptr) == null)
+			if(!(ObjectManager.Players.Find(p => p.MemoryAddress == ptr) is PlayerStaff))
 				currentP = new Player(ptr);
 			else
 				currentP = new PlayerStaff(ptr);
@@ -81,9 +82,9 @@ namespace FMRTE_GUI.Pages
 			// Each non-null team updates its own entries, while a free-agent side has no team to
 			// update.
 			if(o != null)
-				o.SwapPlayer(currentP, otherP);
+				o.ReplacePlayer(currentP, otherP);
 			if(n != null)
-				n.SwapPlayer(otherP, currentP);
+				n.ReplacePlayer(otherP, currentP);
 			swapped = true;
 			txtNotes.Text = "";
 			grpNotes.Background = green;
@@ -102,13 +103,13 @@ namespace FMRTE_GUI.Pages
 		{
 			try
 			{
-				var dialog = new SearchWindow
-				             	{InfoLabel = {Content = mainFrm.getString("Cancel")}, PromptLabel = {Content = mainFrm.getString("Select Player")}, Mode = SearchWindow.SearchMode.Player};
+				var dialog = new wnd_searchNames
+				             	{lblTitle = {Content = mainFrm.getString("Cancel")}, lblInfo = {Content = mainFrm.getString("Select Player")}, searchType = wnd_searchNames.SearchType.Players};
 				var dialogResult = dialog.ShowDialog();
 				// Cancelling, or a key that is not an int, leaves otherP and the page unchanged.
-				if(dialogResult.GetValueOrDefault() && dialog.SelectedKey is int)
+				if(dialogResult.GetValueOrDefault() && dialog.returnObj is int)
 				{
-					otherP = new Player((int) dialog.SelectedKey);
+					otherP = new Player((int) dialog.returnObj);
 					updateInfo();
 				}
 			}

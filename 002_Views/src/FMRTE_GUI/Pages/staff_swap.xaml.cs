@@ -20,7 +20,8 @@ using System.Windows.Media;
 using GarsaNia.Managers;
 using GarsaNia;
 using FMRTE_Framework.GameObjects;
-using Dialogs;
+using FMRTE_Framework.DataManagment;
+using FMRTE_GUI.windows;
 
 
 
@@ -63,7 +64,7 @@ namespace FMRTE_GUI.Pages
 
         /// <summary>
         /// Resets the page for the person whose MemoryAddress equals ptr, found by scanning
-        /// Database.AllStaff. The Swap boxes and B groups stay hidden until checkCompatibility
+        /// the loaded staff. The Swap boxes and B groups stay hidden until checkCompatibility
         /// shows them again, and valid starts false so save refuses to run before a check.
         /// </summary>
         public override void load(int ptr)
@@ -81,7 +82,7 @@ namespace FMRTE_GUI.Pages
             // it.
             this.staffSwap = new StaffRules();
             this.swapped = false;
-            this.staffSwap.StaffA = Database.AllStaff.Find((FMRTE_Framework.GameObjects.Staff st) => st.MemoryAddress == ptr);
+            this.staffSwap.StaffA = ObjectManager.NonPlayingStaff.Find((FMRTE_Framework.GameObjects.Staff st) => st.MemoryAddress == ptr);
 
             updatePersonInfo_A();
 
@@ -638,7 +639,7 @@ namespace FMRTE_GUI.Pages
                     // Other exceptions, including the two thrown above for an invalid or
                     // incomplete pair, show their own message and are written to the error log.
                     message = ex.Message;
-                    ErrorLogger.createErrorLog(ex);
+                    mainFrm.createErrorLog(ex);
                 }
 
                 this.grpClubA.Background = red;
@@ -651,13 +652,13 @@ namespace FMRTE_GUI.Pages
 
                 // The dialog shows only a confirm button, so it serves as an acknowledgement;
                 // ShowDialog blocks until it is closed.
-                OptionDialog np = new OptionDialog();
-                np.SetMessage("staff_swap_error");
-                np.SetInputText(message);
-                np.SetOptionVisible(false);
-                np.SetConfirmVisible(true);
-                np.SetDismissVisible(false);
-                np.SetConfirmText("ok");
+                wndShowWarning np = new wndShowWarning();
+                np.SetTitle = "staff_swap_error";
+                np.SetText = message;
+                np.EnableCheckBox = false;
+                np.EnableOKButton = true;
+                np.EnableCancelButton = false;
+                np.SetOKButtonText = "ok";
                 np.ShowDialog();
 
             }
@@ -674,16 +675,16 @@ namespace FMRTE_GUI.Pages
         {
             try
             {
-                SearchWindow srch = new SearchWindow();
-                srch.InfoLabel.Content = mainFrm.getString("staff_swap_open_search");
-                srch.PromptLabel.Content = mainFrm.getString("staff_swap_open_search_prompt");
-                srch.Mode = SearchWindow.SearchMode.Staff;
+                wnd_searchNames srch = new wnd_searchNames();
+                srch.lblTitle.Content = mainFrm.getString("staff_swap_open_search");
+                srch.lblInfo.Content = mainFrm.getString("staff_swap_open_search_prompt");
+                srch.searchType = wnd_searchNames.SearchType.Staff;
                 // ShowDialog returns a nullable bool, so == true also rejects a cancelled or
                 // closed window, and the is int check guards the cast below.
-                if (srch.ShowDialog() == true && srch.SelectedKey is int)
+                if (srch.ShowDialog() == true && srch.returnObj is int)
                 {
                     // Pull from global
-                    this.staffSwap.StaffB = Database.AllStaff.Find((FMRTE_Framework.GameObjects.Staff st) => st.MemoryAddress == (int)srch.SelectedKey);
+                    this.staffSwap.StaffB = ObjectManager.NonPlayingStaff.Find((FMRTE_Framework.GameObjects.Staff st) => st.MemoryAddress == (int)srch.returnObj);
                     // A new B starts a fresh pairing, which allows save to swap again.
                     this.swapped = false;
 

@@ -1,3 +1,4 @@
+using FMRTE_Framework.DataManagment;
 using FMRTE_Framework.GameObjects;
 using System.Linq;
 using System.Windows.Controls;
@@ -34,7 +35,7 @@ namespace FMRTE_GUI.UserControls
             comboContinents.ItemsSource = null;
             comboContinents.Items.Clear();
 
-            comboContinents.ItemsSource = GameData.Continents.OrderBy(c => c.Name).ToList();
+            comboContinents.ItemsSource = ObjectManager.Continents.OrderBy(c => c.Name).ToList();
             comboContinents.DisplayMemberPath = "Name";
             // Values are continent IDs, so load selects by Continent.ID rather than by object.
             comboContinents.SelectedValuePath = "ID";
@@ -53,15 +54,15 @@ namespace FMRTE_GUI.UserControls
             // With the Explicit trigger, typed text reaches currentObj only when UpdateSource is
             // called on the binding, not on each keystroke.
             txtMaxAge.SetBinding(System.Windows.Controls.TextBox.TextProperty,
-                new Binding("AverageAgeMax") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit, });
+                new Binding("MaximumAge") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit, });
 
             txtMinAge.DataContext = currentObj;
             txtMinAge.SetBinding(System.Windows.Controls.TextBox.TextProperty,
-                new Binding("AverageAgeMin") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit, });
+                new Binding("MinimumAge") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit, });
 
             txtRating.DataContext = currentObj;
             txtRating.SetBinding(System.Windows.Controls.TextBox.TextProperty,
-                new Binding("RatingAverage") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit, });
+                new Binding("Rating") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit, });
 
             comboContinents.SelectedValue = currentObj.Continent.ID;
         } //load
