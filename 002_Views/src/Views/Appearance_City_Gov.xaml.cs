@@ -55,7 +55,7 @@ namespace Views
                 BindCoordinate(txtLongitude, StringTable.Get(10433));
 
                 // ComboBoxes
-                cmbRegion.SelectedIndex = city.Region;
+                cmbRegion.SelectedIndex = city.InhabintantsRange;
                 // This matches Nation.Id against SelectedValuePath, so it needs the list filled
                 // first.
                 cmbNation.SelectedValue = city.Nation.ID;
@@ -83,7 +83,7 @@ namespace Views
                 {
                     // SelectedIndex is stored as the Region value, so the list order has to match
                     // the Region numbers (item i is Region i).
-                    city.Region = (sbyte)this.cmbRegion.SelectedIndex;
+                    city.InhabintantsRange = (sbyte)this.cmbRegion.SelectedIndex;
                 }
 
                 // Save the new LocalRegion in the city

@@ -94,7 +94,7 @@ namespace Views
 
             if (rule != null)
             {
-                return rule.CreateTabs(obj);
+                return TabPages.Attach(rule.CreateTabs(obj));
             }
 
             return null;

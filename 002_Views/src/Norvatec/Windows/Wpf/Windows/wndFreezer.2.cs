@@ -16,7 +16,7 @@ namespace Norvatec.Windows.Wpf.Windows {
             IEnumerable<AbstractClub> clubs = freezer.frozenPlayers.Select(player => (AbstractClub)player.Club)
                 .Concat(freezer.frozenStaffs.Select(member => (AbstractClub)member.Club))
                 .Where(club => club != null).Distinct().OrderBy(club => club.Name);
-            cmbFilterByTeam.ItemsSource = new[] { AbstractClub.Empty }.Concat(clubs).ToList();
+            cmbFilterByTeam.ItemsSource = new[] { (AbstractClub)Club.Default }.Concat(clubs).ToList();
             cmbFilterByTeam.DisplayMemberPath = nameof(AbstractClub.Name);
             cmbFilterByTeam.SelectedIndex = 0;
         }

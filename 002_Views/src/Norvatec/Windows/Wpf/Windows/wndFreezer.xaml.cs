@@ -76,7 +76,7 @@ namespace Norvatec.Windows.Wpf.Windows {
                 return PeopleSource;
             } else {
                 AbstractClub selectedValue=(AbstractClub)cmbFilterByTeam.SelectedValue;
-                if (Equals(selectedValue, AbstractClub.Empty)) { return PeopleSource; } else return PeopleSource.Where(person => person.Club==selectedValue);
+                if (Equals(selectedValue, Club.Default)) { return PeopleSource; } else return PeopleSource.Where(person => person.Club==selectedValue);
             }
         }
 

@@ -11,6 +11,14 @@ namespace Norvatec.Windows.Wpf.Pages.Interfaces
     }
 
     /// <summary>
+    /// A page that edits no game object (the hot keys): it loads its own data.
+    /// </summary>
+    internal interface IGenericPage
+    {
+        void LoadPage();
+    }
+
+    /// <summary>
     /// An editor page that writes its changes back to the game; it returns the message to show.
     /// </summary>
     internal interface ISavablePage
