@@ -71,9 +71,9 @@ namespace MaterialDesignThemes.Wpf
             return current;
         }
 
-        internal void Close(DialogSession session)
+        internal void Close(DialogSession session, object parameter)
         {
-            DialogClosing?.Invoke(this, new DialogClosingEventArgs(session));
+            DialogClosing?.Invoke(this, new DialogClosingEventArgs(session, parameter));
             if (current == session)
             {
                 overlay.Content = null;
@@ -109,7 +109,7 @@ namespace MaterialDesignThemes.Wpf
                 return;
             }
             IsEnded = true;
-            host.Close(this);
+            host.Close(this, parameter);
             result.SetResult(parameter);
         }
     }
@@ -123,8 +123,17 @@ namespace MaterialDesignThemes.Wpf
 
     public class DialogClosingEventArgs : EventArgs
     {
-        public DialogClosingEventArgs(DialogSession session) => Session = session;
+        public DialogClosingEventArgs(DialogSession session, object parameter)
+        {
+            Session = session;
+            Parameter = parameter;
+        }
 
         public DialogSession Session { get; }
+
+        /// <summary>
+        /// What the dialog was closed with.
+        /// </summary>
+        public object Parameter { get; }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Windows;
 using System.Windows.Threading;
+using Microsoft.Extensions.Logging;
 using Norvatec.Framework.Logging;
 using Norvatec.Windows.ViewModels;
 
@@ -35,11 +36,13 @@ OnClosed = onClosed};
         MessageBoxViewModel viewModel = new MessageBoxViewModel();
         viewModel.Title = title;
         viewModel.Message = message;
-        viewModel.CheckBoxText = checkBoxText;
+        viewModel.Details = checkBoxText;
         // A null or empty checkbox text hides the checkbox.
-        viewModel.IsCheckBoxVisible = !string.IsNullOrEmpty(checkBoxText);
-        viewModel.PrimaryButtonText = primaryText;
-        viewModel.SecondaryButtonText = secondaryText;
+        viewModel.ShowCheckbox = !string.IsNullOrEmpty(checkBoxText);
+        // The second button shows unless the button set has only one.
+        viewModel.ShowCancelButton = true;
+        viewModel.OkText = primaryText;
+        viewModel.CancelText = secondaryText;
         // Overwrites the texts assigned just above. The button set supplies localized defaults,
         // and a non-empty custom text replaces them after its own translation.
         SetButtons(viewModel, buttons, primaryText, secondaryText);
@@ -86,29 +89,29 @@ OnClosed = onClosed};
     {
         switch (b) {
             case LoginView2.OKCancel:
-                a.PrimaryButtonText = GetOkText();
-                a.SecondaryButtonText = GetCancelText();
+                a.OkText = GetOkText();
+                a.CancelText = GetCancelText();
                 break;
             case LoginView2.OK:
-                a.PrimaryButtonText = GetOkText();
+                a.OkText = GetOkText();
                 // The secondary button is hidden, but a custom secondary text is still assigned
                 // below.
-                a.IsSecondaryButtonVisible = false;
+                a.ShowCancelButton = false;
                 break;
             case LoginView2.YesNo:
-                a.PrimaryButtonText = GetYesText();
-                a.SecondaryButtonText = GetNoText();
+                a.OkText = GetYesText();
+                a.CancelText = GetNoText();
                 break;
             case LoginView2.Yes:
-                a.PrimaryButtonText = GetYesText();
-                a.IsSecondaryButtonVisible = false;
+                a.OkText = GetYesText();
+                a.ShowCancelButton = false;
                 break;
         }
         if (!string.IsNullOrEmpty(c)) {
-            a.PrimaryButtonText = TranslateButtonText(c);
+            a.OkText = TranslateButtonText(c);
         }
         if (!string.IsNullOrEmpty(d)) {
-            a.SecondaryButtonText = TranslateButtonText(d);
+            a.CancelText = TranslateButtonText(d);
         }
     }
 
@@ -132,8 +135,7 @@ OnClosed = onClosed};
             try {
                 result = Owner.ShowDialogCore(Title, Message, PrimaryText, Buttons, SecondaryText, TertiaryText, OnClosed);
             } catch (Exception ex) {
-                IFmrteLogger logger = LogManager.GetLogger();
-                logger.Error(ex, StringTable.Get(11757), new object[] { Title, Message });
+                Log.Logger.LogError(ex, StringTable.Get(11757), new object[] { Title, Message });
                 result = null;
             }
             return result;

@@ -47,6 +47,11 @@ internal sealed class Translator
 {
     public static Translator T { get; } = new Translator();
 
+    /// <summary>
+    /// The UI text under the key, or the fallback when the resources lack it.
+    /// </summary>
+    public static string Translate(string key, string fallback) => TextLocalizationManager.GetValue(key, fallback, true).ToString();
+
     public string YouMayContactUsAt => Localizer.Get(nameof(YouMayContactUsAt));
 
     public string ExceptionsDetails => Localizer.Get(nameof(ExceptionsDetails));
