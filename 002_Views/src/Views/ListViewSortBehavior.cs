@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
-using Norvatec.Windows.Wpf.Utils;
 
 namespace Views
 {

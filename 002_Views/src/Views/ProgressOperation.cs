@@ -29,6 +29,5 @@ namespace Views
         public abstract void Start();
 
         public abstract void Cancel();
-
     }
 }
