@@ -8,6 +8,11 @@ namespace FMRTE_GUI.CustomControls
     /// </summary>
     partial class btnContinueControl : UserControl
     {
+        public btnContinueControl()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// Constant: always true, with no setter.
         /// </summary>

@@ -15,6 +15,11 @@ namespace FMRTE_GUI.Pages
 {
   internal partial class club_TacticalAttributes : basePage
   {
+      public club_TacticalAttributes()
+      {
+          InitializeComponent();
+      }
+
     private TacticalAttributes currentObj;
 
     public override void load(int ptr)

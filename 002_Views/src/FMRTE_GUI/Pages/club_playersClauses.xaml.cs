@@ -8,6 +8,11 @@ namespace FMRTE_GUI.Pages {
 	/// Interaction logic for club_playersClauses.xaml
 	/// </summary>
 	internal partial class club_playersClauses : basePage {
+		public club_playersClauses()
+		{
+			InitializeComponent();
+		}
+
 
 		private FMRTE_Framework.GameObjects.Club currentC = null;
 		System.Collections.Generic.List<FMRTE_Framework.GameObjects.PlayerClause> clausesList = null;

@@ -16,6 +16,11 @@ namespace FMRTE_GUI.Pages
     /// </summary>
     partial class future_transfer : basePage
     {
+        public future_transfer()
+        {
+            InitializeComponent();
+        }
+
 
         FMRTE_Framework.GameObjects.Team buyer;
         FMRTE_Framework.GameObjects.Player currentP;

@@ -19,6 +19,11 @@ using Newtonsoft.Json;
         /// </summary>
         internal partial class injury_info : basePage
         {
+            public injury_info()
+            {
+                InitializeComponent();
+            }
+
             /// <summary>
             /// The injury edited by this page. Load replaces it, and save writes the checkbox and
             /// combo values back into it.

@@ -14,6 +14,11 @@ namespace FMRTE_GUI.Pages
     /// </summary>
     internal partial class nation_information : basePage
     {
+        public nation_information()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// The nation currently shown. It is created in load and cleared in unload, and every
         /// reload and save method reads it.

@@ -23,6 +23,11 @@ namespace FMRTE_GUI.Pages {
     /// Lógica interna para official_information.xaml
     /// </summary>
     internal partial class official_information : basePage {
+        public official_information()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// The official being edited. It is set by load, and every handler here assumes load has
         /// already run.

@@ -12,6 +12,11 @@ namespace FMRTE_GUI.Pages
     /// </summary>
     internal partial class person_retire : FMRTE_GUI.Pages.basePage
     {
+        public person_retire()
+        {
+            InitializeComponent();
+        }
+
         Person currentP;
         Retire currentR;
 

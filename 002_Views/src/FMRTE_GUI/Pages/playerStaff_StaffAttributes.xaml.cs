@@ -20,6 +20,11 @@ namespace FMRTE_GUI.Pages
 	/// </summary>
 	internal partial class playerStaff_StaffAttributes : basePage
 	{
+		public playerStaff_StaffAttributes()
+		{
+			InitializeComponent();
+		}
+
 		/// <summary>
 		/// Set by load and cleared on unload. It is the single source every binding and save on
 		/// this page reads from.

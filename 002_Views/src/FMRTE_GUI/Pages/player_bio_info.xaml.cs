@@ -14,6 +14,11 @@ namespace FMRTE_GUI.Pages
     /// </summary>
     partial class player_injury_info : basePage
     {
+        public player_injury_info()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// Null until load finds an injured player; the change dialog does nothing while it is
         /// null.

@@ -18,6 +18,11 @@ namespace FMRTE_GUI.Pages
 	/// Interaction logic for player_contract.xaml
 	/// </summary>
 	internal partial class player_contract : basePage {
+		public player_contract()
+		{
+			InitializeComponent();
+		}
+
 		private Player currentP;
 		
 		/// <summary>

@@ -13,6 +13,11 @@ namespace FMRTE_GUI.Pages
 	/// </summary>
     partial class player_positions : basePage
     {
+        public player_positions()
+        {
+            InitializeComponent();
+        }
+
 	    Player currentP;
         
 	    public override void load(int ptr)

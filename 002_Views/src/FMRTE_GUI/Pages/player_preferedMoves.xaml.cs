@@ -15,6 +15,11 @@ namespace FMRTE_GUI.Pages
 	/// </summary>
     partial class player_preferedMoves : basePage
 	{
+        public player_preferedMoves()
+        {
+            InitializeComponent();
+        }
+
         Player currentP;
         
         public override void load(int ptr)

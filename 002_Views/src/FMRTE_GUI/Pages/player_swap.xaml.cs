@@ -13,6 +13,11 @@ namespace FMRTE_GUI.Pages
     /// </summary>
     internal partial class player_swap : basePage
     {
+        public player_swap()
+        {
+            InitializeComponent();
+        }
+
         // current player
         Player currentP;
         // other player

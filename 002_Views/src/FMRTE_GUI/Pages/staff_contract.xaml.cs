@@ -14,6 +14,11 @@ namespace FMRTE_GUI.Pages
     /// </summary>
     partial class staff_contract : basePage
     {
+        public staff_contract()
+        {
+            InitializeComponent();
+        }
+
         Staff currentP;
 
         #region event functions

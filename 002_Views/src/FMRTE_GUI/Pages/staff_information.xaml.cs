@@ -18,6 +18,11 @@ namespace FMRTE_GUI.Pages
 {
     internal partial class staff_information : basePage
     {
+        public staff_information()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// Page for one staff member or human manager. currentS is the object every field reads
         /// from and writes to. It is replaced on each load(ptr), so no state from the previous

@@ -9,6 +9,11 @@ namespace FMRTE_GUI.Pages
 {
     partial class supporterProfile : basePage
     {
+        public supporterProfile()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// All five text boxes share this as their DataContext. Each load replaces it and rebinds
         /// them.

@@ -16,6 +16,11 @@ namespace FMRTE_GUI.Pages
     /// </summary>
     internal partial class transfer_centre : basePage
     {
+        public transfer_centre()
+        {
+            InitializeComponent();
+        }
+
         Club currentC = null;
         List<TransferInfo> proposalsList;
 

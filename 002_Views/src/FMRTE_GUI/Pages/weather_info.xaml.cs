@@ -13,6 +13,11 @@ namespace FMRTE_GUI.Pages
     /// </summary>
     internal partial class weather_info : basePage
     {
+        public weather_info()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// currentS is one season of currentW, chosen by the SeasonType passed in as the extra
         /// argument.

@@ -10,6 +10,11 @@ namespace FMRTE_GUI.UserControls
     /// </summary>
     internal partial class userControlClubBadge : UserControl
     {
+        public userControlClubBadge()
+        {
+            InitializeComponent();
+        }
+
         private byte[] pixels = null;
         private byte[] original = null;
         private BitmapSource newBms = null;

@@ -14,6 +14,11 @@ namespace FMRTE_GUI.UserControls
     /// </summary>
     internal partial class userNotificationConditionItem : UserControl
     {
+        public userNotificationConditionItem()
+        {
+            InitializeComponent();
+        }
+
         #region Methods
         /// <summary>
         /// Fills the two combo boxes by adding the items in their listing.
