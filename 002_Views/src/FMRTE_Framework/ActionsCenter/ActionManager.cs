@@ -35,6 +35,16 @@ namespace FMRTE_Framework.ActionsCenter
         public static bool isAgentNode = false;
 
         /// <summary>
+        /// The preset manager's choice to load the presets when the editor starts.
+        /// </summary>
+        public static bool LoadOnStartup = true;
+
+        /// <summary>
+        /// Categories added in the preset manager that no saved preset uses yet.
+        /// </summary>
+        private static List<string> storedCategories = new List<string>();
+
+        /// <summary>
         /// Setting this replaces the whole registry. The list of generated numbers is left as it
         /// was.
         /// </summary>
@@ -427,6 +437,29 @@ namespace FMRTE_Framework.ActionsCenter
         /// <summary>
         /// The names of the active actions, grouped by category.
         /// </summary>
+        /// <summary>
+        /// The name of the loaded preset with that name; empty when none is loaded.
+        /// </summary>
+        public static string SearchAction(string actionName)
+        {
+            ActionManagerExporter preset = getActionExporterByName(actionName);
+            return preset == null ? string.Empty : preset.Command;
+        }
+
+        /// <summary>
+        /// The loaded presets' categories and those stored since, in capitals, each once.
+        /// </summary>
+        public static List<string> GetAllActionCategories()
+        {
+            return actions.Values.Select(a => a.Category).Union(storedCategories).ToList();
+        }
+
+        public static void StoreActionCategory(string category)
+        {
+            if (!storedCategories.Contains(category.ToUpper()))
+                storedCategories.Add(category.ToUpper());
+        }
+
         public static Dictionary<string, List<string>> listRegisteredCommandsWithCategory()
         {
             return listRegisteredCommands(actionManager => true);
