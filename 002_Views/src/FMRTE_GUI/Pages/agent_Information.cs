@@ -95,9 +95,9 @@ namespace FMRTE_GUI.Pages
                 txtWillingness.DataContext = currentA;
                 // With Explicit, typing never writes to currentA. The value only reaches the agent
                 // when UpdateSource is called on this binding expression.
-                txtWillingness.SetBinding(TextBox.TextProperty, new Binding("Willingness") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                txtWillingness.SetBinding(TextBox.TextProperty, new Binding("WillingnessToToutPlayers") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
                 txtFeeDemands.DataContext = currentA;
-                txtFeeDemands.SetBinding(TextBox.TextProperty, new Binding("FeeDemands") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                txtFeeDemands.SetBinding(TextBox.TextProperty, new Binding("AgentFeeDemands") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
                 txtPatience.DataContext = currentA;
                 txtPatience.SetBinding(TextBox.TextProperty, new Binding("Patience") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
                 // pt-BR with dd/MM/yyyy matches the culture save parses with. For example, 5 March

@@ -56,11 +56,11 @@ namespace FMRTE_GUI.Pages
 				{ UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 
 				txtWinnerHomeRep.DataContext = currentA;
-				txtWinnerHomeRep.SetBinding(TextBox.TextProperty, new Binding("WinnerHomeRep")
+				txtWinnerHomeRep.SetBinding(TextBox.TextProperty, new Binding("WinnerHomeReputation")
 				{ UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 
 				txtWinnerWorldRep.DataContext = currentA;
-				txtWinnerWorldRep.SetBinding(TextBox.TextProperty, new Binding("WinnerWorldRep")
+				txtWinnerWorldRep.SetBinding(TextBox.TextProperty, new Binding("WinnerWorldReputation")
 				{ UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 
 				txtNationalReputation.DataContext = currentA;

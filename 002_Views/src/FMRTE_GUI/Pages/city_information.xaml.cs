@@ -53,16 +53,16 @@ namespace FMRTE_GUI.Pages
                 txtAltitude.DataContext = currentC;
                 // Explicit trigger: typing does not change the City until the binding's source is
                 // updated explicitly.
-                txtAltitude.SetBinding(TextBox.TextProperty, new Binding("altitude") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                txtAltitude.SetBinding(TextBox.TextProperty, new Binding("Altitude") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 
                 txtAtraction.DataContext = currentC;
-                txtAtraction.SetBinding(TextBox.TextProperty, new Binding("attraction") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                txtAtraction.SetBinding(TextBox.TextProperty, new Binding("Atraction") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 
                 txtLatitude.DataContext = currentC;
-                txtLatitude.SetBinding(TextBox.TextProperty, new Binding("latitude") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                txtLatitude.SetBinding(TextBox.TextProperty, new Binding("Latitude") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 
                 txtLongitude.DataContext = currentC;
-                txtLongitude.SetBinding(TextBox.TextProperty, new Binding("longitude") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                txtLongitude.SetBinding(TextBox.TextProperty, new Binding("Longitude") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 
                 cmbInhabitantsRange.SelectedIndex = currentC.InhabintantsRange;
 

@@ -746,14 +746,14 @@ namespace FMRTE_GUI.Pages
 				txtWorldRep.SetBinding(TextBox.TextProperty, new Binding("WorldReputation") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
 
 				txtIntCaps.DataContext = currentS;
-				txtIntCaps.SetBinding(TextBox.TextProperty, new Binding("NIntCaps") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
+				txtIntCaps.SetBinding(TextBox.TextProperty, new Binding("IntCaps") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
 				txtIntGoals.DataContext = currentS;
-				txtIntGoals.SetBinding(TextBox.TextProperty, new Binding("NIntGoals") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
+				txtIntGoals.SetBinding(TextBox.TextProperty, new Binding("IntGoals") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
 
 				txtSubCaps.DataContext = currentS;
-				txtSubCaps.SetBinding(TextBox.TextProperty, new Binding("NUnder21Caps") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
+				txtSubCaps.SetBinding(TextBox.TextProperty, new Binding("U21Caps") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
 				txtSubGoals.DataContext = currentS;
-				txtSubGoals.SetBinding(TextBox.TextProperty, new Binding("NUnder21Goals") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
+				txtSubGoals.SetBinding(TextBox.TextProperty, new Binding("U21Goals") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
 
 				txtAdaptability.DataContext = currentS.StaffPersonality;
 				txtAdaptability.SetBinding(TextBox.TextProperty, new Binding("Adaptability") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
@@ -801,16 +801,16 @@ namespace FMRTE_GUI.Pages
 				txtCoachAttFitness.SetBinding(TextBox.TextProperty, new Binding("Fitness") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
 
 				txtCoachAttGK.DataContext = currentS.CoachingAttributes;
-				txtCoachAttGK.SetBinding(TextBox.TextProperty, new Binding("Goalkeeping") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
+				txtCoachAttGK.SetBinding(TextBox.TextProperty, new Binding("Goalkeepers") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
 
 				txtCoachAttManManag.DataContext = currentS.CoachingAttributes;
-				txtCoachAttManManag.SetBinding(TextBox.TextProperty, new Binding("MarkingManMarking") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
+				txtCoachAttManManag.SetBinding(TextBox.TextProperty, new Binding("ManManagement") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
 
 				txtCoachAttMental.DataContext = currentS.CoachingAttributes;
 				txtCoachAttMental.SetBinding(TextBox.TextProperty, new Binding("Mental") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
 
 				txtCoachAttPlayer.DataContext = currentS.CoachingAttributes;
-				txtCoachAttPlayer.SetBinding(TextBox.TextProperty, new Binding("PlayerManagement") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
+				txtCoachAttPlayer.SetBinding(TextBox.TextProperty, new Binding("Player") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
 
 				txtCoachAttTactical.DataContext = currentS.CoachingAttributes;
 				txtCoachAttTactical.SetBinding(TextBox.TextProperty, new Binding("Tactical") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
@@ -822,10 +822,10 @@ namespace FMRTE_GUI.Pages
 				txtCoachAttWorkYoung.SetBinding(TextBox.TextProperty, new Binding("WorkingWithYoungsters") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
 
 				txtNonTacBuying.DataContext = currentS.NonTacticalAttributes;
-				txtNonTacBuying.SetBinding(TextBox.TextProperty, new Binding("Buying") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
+				txtNonTacBuying.SetBinding(TextBox.TextProperty, new Binding("BuyingPlayers") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
 
 				txtNonTacHardness.DataContext = currentS.NonTacticalAttributes;
-				txtNonTacHardness.SetBinding(TextBox.TextProperty, new Binding("Hardness") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
+				txtNonTacHardness.SetBinding(TextBox.TextProperty, new Binding("HardnessOfTraining") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
 
 				txtNonTacMindGames.DataContext = currentS.NonTacticalAttributes;
 				txtNonTacMindGames.SetBinding(TextBox.TextProperty, new Binding("MindGames") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
@@ -837,10 +837,10 @@ namespace FMRTE_GUI.Pages
 				txtMentalDetermination.SetBinding(TextBox.TextProperty, new Binding("Determination") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
 
 				txtMentalJudgeCA.DataContext = currentS.StaffMentalAttributes;
-				txtMentalJudgeCA.SetBinding(TextBox.TextProperty, new Binding("JudgeCA") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
+				txtMentalJudgeCA.SetBinding(TextBox.TextProperty, new Binding("JudgingPlayerAbility") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
 
 				txtMentalJudgePA.DataContext = currentS.StaffMentalAttributes;
-				txtMentalJudgePA.SetBinding(TextBox.TextProperty, new Binding("JudgePA") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
+				txtMentalJudgePA.SetBinding(TextBox.TextProperty, new Binding("JudgingPlayerPotential") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
 
 				txtMentalLevelDiscipline.DataContext = currentS.StaffMentalAttributes;
 				txtMentalLevelDiscipline.SetBinding(TextBox.TextProperty, new Binding("LevelOfDiscipline") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
@@ -873,10 +873,10 @@ namespace FMRTE_GUI.Pages
 				txtTacAttFreeRoles.SetBinding(TextBox.TextProperty, new Binding("FreeRoles") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
 
 				txtTacAttMarking.DataContext = currentS.TacticalAttributes;
-				txtTacAttMarking.SetBinding(TextBox.TextProperty, new Binding("MarkingManMarking") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
+				txtTacAttMarking.SetBinding(TextBox.TextProperty, new Binding("Marking") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
 
 				txtTacAttOffside.DataContext = currentS.TacticalAttributes;
-				txtTacAttOffside.SetBinding(TextBox.TextProperty, new Binding("OffsideTrap") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
+				txtTacAttOffside.SetBinding(TextBox.TextProperty, new Binding("Offside") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
 
 				txtTacAttPressing.DataContext = currentS.TacticalAttributes;
 				txtTacAttPressing.SetBinding(TextBox.TextProperty, new Binding("Pressing") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
@@ -888,10 +888,10 @@ namespace FMRTE_GUI.Pages
 				txtTacAttTempo.SetBinding(TextBox.TextProperty, new Binding("Tempo") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
 
 				txtTacAttUsePlayamker.DataContext = currentS.TacticalAttributes;
-				txtTacAttUsePlayamker.SetBinding(TextBox.TextProperty, new Binding("UsePlaymaker") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
+				txtTacAttUsePlayamker.SetBinding(TextBox.TextProperty, new Binding("UseOfPlaymaker") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
 
 				txtTacAttUseSubs.DataContext = currentS.TacticalAttributes;
-				txtTacAttUseSubs.SetBinding(TextBox.TextProperty, new Binding("UseSubstitutions") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
+				txtTacAttUseSubs.SetBinding(TextBox.TextProperty, new Binding("UseOfSubstitutions") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
 
 				txtTacAttWidth.DataContext = currentS.TacticalAttributes;
 				txtTacAttWidth.SetBinding(TextBox.TextProperty, new Binding("Width") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
@@ -906,7 +906,7 @@ namespace FMRTE_GUI.Pages
 				txtRoleFitness.SetBinding(TextBox.TextProperty, new Binding("FitnessCoach") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
 
 				txtRoleGK.DataContext = currentS.RolesAttributes;
-				txtRoleGK.SetBinding(TextBox.TextProperty, new Binding("GoalkeeperCoach") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
+				txtRoleGK.SetBinding(TextBox.TextProperty, new Binding("GoalkeepingCoach") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
 
 				txtRoleManager.DataContext = currentS.RolesAttributes;
 				txtRoleManager.SetBinding(TextBox.TextProperty, new Binding("Manager") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });

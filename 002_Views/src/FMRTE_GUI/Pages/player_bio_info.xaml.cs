@@ -55,14 +55,14 @@ namespace FMRTE_GUI.Pages
                 clkLbl_InjuryName.Tag = currentI.Injury;
 
                 txtMinDays.DataContext = currentI;
-                Binding bindingMinDays = new Binding("MinimumDays.Days");
+                Binding bindingMinDays = new Binding("MinimumDays");
                 // Explicit trigger: typing does not push the day values into the live game object
                 // until the binding is updated by code.
                 bindingMinDays.UpdateSourceTrigger = UpdateSourceTrigger.Explicit;
                 txtMinDays.SetBinding(TextBox.TextProperty, bindingMinDays);
 
                 txtExtraDays.DataContext = currentI;
-                Binding bindingExtraDays = new Binding("ExtraDays.Days");
+                Binding bindingExtraDays = new Binding("ExtraDays");
                 bindingExtraDays.UpdateSourceTrigger = UpdateSourceTrigger.Explicit;
                 txtExtraDays.SetBinding(TextBox.TextProperty, bindingExtraDays);
 

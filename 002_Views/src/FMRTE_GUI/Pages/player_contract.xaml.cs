@@ -68,10 +68,10 @@ namespace FMRTE_GUI.Pages
 					txtContractWages.DataContext = currentP.Contract;
 					// With an explicit trigger, typing does not write to the contract or player;
 					// the value only reaches them when this binding's source is updated.
-					txtContractWages.SetBinding(TextBox.TextProperty, new Binding("ActualWage") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+					txtContractWages.SetBinding(TextBox.TextProperty, new Binding("Wage") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 					
 					txtContractAskingValue.DataContext = currentP;
-					txtContractAskingValue.SetBinding(TextBox.TextProperty, new Binding("AskingPrice") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+					txtContractAskingValue.SetBinding(TextBox.TextProperty, new Binding("AskValue") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 					
 					txtContractValue.DataContext = currentP;
 					txtContractValue.SetBinding(TextBox.TextProperty, new Binding("Value") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
@@ -156,10 +156,10 @@ namespace FMRTE_GUI.Pages
 					lblLoanWagesSymb.Content = CurrencyConverter.GetCurrentCurrencySymb(true);
 					lblAgreedPriceSymb.Content = CurrencyConverter.GetCurrentCurrencySymb(false);
 					txtLoanAgreedPrice.DataContext = currentP.LoanContract;
-					txtLoanAgreedPrice.SetBinding(TextBox.TextProperty, new Binding("AgreedFee") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+					txtLoanAgreedPrice.SetBinding(TextBox.TextProperty, new Binding("Value") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 					
 					txtLoanWages.DataContext = currentP.LoanContract;
-					txtLoanWages.SetBinding(TextBox.TextProperty, new Binding("ActualWage") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+					txtLoanWages.SetBinding(TextBox.TextProperty, new Binding("Wage") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 					
 					// The From box shows the club of the main contract, not the loan club named in
 					// the header.

@@ -1396,7 +1396,7 @@ namespace FMRTE_GUI.Pages
                 txtJadeness.SetBinding(TextBox.TextProperty, new Binding("Jadeness") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 
                 txtMatchExercice.DataContext = this.currentP;
-                txtMatchExercice.SetBinding(TextBox.TextProperty, new Binding("MatchExercise") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                txtMatchExercice.SetBinding(TextBox.TextProperty, new Binding("Condition") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 
                 txtMorale.DataContext = this.currentP;
                 txtMorale.SetBinding(TextBox.TextProperty, new Binding("Morale") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
@@ -1469,7 +1469,7 @@ namespace FMRTE_GUI.Pages
                 txtPassing.SetBinding(TextBox.TextProperty, new Binding("Passing") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 
                 txtPenalty.DataContext = this.currentP.TechnicalAttributes;
-                txtPenalty.SetBinding(TextBox.TextProperty, new Binding("Penalty") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                txtPenalty.SetBinding(TextBox.TextProperty, new Binding("PenaltyTaking") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 
                 txtTackling.DataContext = this.currentP.TechnicalAttributes;
                 txtTackling.SetBinding(TextBox.TextProperty, new Binding("Tackling") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
@@ -1503,17 +1503,17 @@ namespace FMRTE_GUI.Pages
                 txtTeamWork.SetBinding(TextBox.TextProperty, new Binding("Teamwork") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 
                 txtWorkRate.DataContext = this.currentP.MentalAttributes;
-                txtWorkRate.SetBinding(TextBox.TextProperty, new Binding("WorkRate") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                txtWorkRate.SetBinding(TextBox.TextProperty, new Binding("Workrate") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 
                 txtLongThrows.DataContext = this.currentP.TechnicalAttributes;
-                txtLongThrows.SetBinding(TextBox.TextProperty, new Binding("LongThrows") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                txtLongThrows.SetBinding(TextBox.TextProperty, new Binding("Longthrows") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 
 
                 txtAcceleration.DataContext = this.currentP.PhysicalAttributes;
                 txtAcceleration.SetBinding(TextBox.TextProperty, new Binding("Acceleration") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 
                 txtSetPieces.DataContext = this.currentP.TechnicalAttributes;
-                txtSetPieces.SetBinding(TextBox.TextProperty, new Binding("SetPieces") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                txtSetPieces.SetBinding(TextBox.TextProperty, new Binding("Freekicks") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 
                 txtStrength.DataContext = this.currentP.PhysicalAttributes;
                 txtStrength.SetBinding(TextBox.TextProperty, new Binding("Strength") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
@@ -1532,7 +1532,7 @@ namespace FMRTE_GUI.Pages
 
 
                 txtDirtiness.DataContext = this.currentP.HiddenAttributes;
-                txtDirtiness.SetBinding(TextBox.TextProperty, new Binding("Dirtyness") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                txtDirtiness.SetBinding(TextBox.TextProperty, new Binding("Dirtiness") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 
                 txtBalance.DataContext = this.currentP.PhysicalAttributes;
                 txtBalance.SetBinding(TextBox.TextProperty, new Binding("Balance") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
@@ -1553,7 +1553,7 @@ namespace FMRTE_GUI.Pages
                 txtImpMatches.SetBinding(TextBox.TextProperty, new Binding("ImportantMatches") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 
                 txtInjuryProne.DataContext = this.currentP.HiddenAttributes;
-                txtInjuryProne.SetBinding(TextBox.TextProperty, new Binding("InjuryProning") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                txtInjuryProne.SetBinding(TextBox.TextProperty, new Binding("InjuryProness") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 
                 txtVersatility.DataContext = this.currentP.HiddenAttributes;
                 txtVersatility.SetBinding(TextBox.TextProperty, new Binding("Versatility") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
@@ -1575,7 +1575,7 @@ namespace FMRTE_GUI.Pages
                 txtAerialAbility.SetBinding(TextBox.TextProperty, new Binding("AerialAbility") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 
                 txtCommandOfArea.DataContext = this.currentP.GoalKeeperAttributes;
-                txtCommandOfArea.SetBinding(TextBox.TextProperty, new Binding("CommandForArea") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                txtCommandOfArea.SetBinding(TextBox.TextProperty, new Binding("CommandOfArea") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 
                 txtCommunication.DataContext = this.currentP.GoalKeeperAttributes;
                 txtCommunication.SetBinding(TextBox.TextProperty, new Binding("Communication") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });

@@ -39,35 +39,35 @@ namespace FMRTE_GUI.Pages
 			    // when something calls UpdateSource on the binding. Setting DataContext also
 			    // raises DataContextChanged, which recolours the box.
 			    txtGK.DataContext = usrCtr_positions.newPositions;
-				txtGK.SetBinding(TextBox.TextProperty, new Binding("GK") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+				txtGK.SetBinding(TextBox.TextProperty, new Binding("Goalkeeper") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 				txtSW.DataContext = usrCtr_positions.newPositions;
-				txtSW.SetBinding(TextBox.TextProperty, new Binding("SW") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+				txtSW.SetBinding(TextBox.TextProperty, new Binding("Sweeper") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 				txtNewPosAMC.DataContext = usrCtr_positions.newPositions;
-				txtNewPosAMC.SetBinding(TextBox.TextProperty, new Binding("AMC") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+				txtNewPosAMC.SetBinding(TextBox.TextProperty, new Binding("AttackingMidCentral") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 				txtNewPosAML.DataContext = usrCtr_positions.newPositions;
-				txtNewPosAML.SetBinding(TextBox.TextProperty, new Binding("AML") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+				txtNewPosAML.SetBinding(TextBox.TextProperty, new Binding("AttackingMidLeft") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 				txtNewPosAMR.DataContext = usrCtr_positions.newPositions;
-				txtNewPosAMR.SetBinding(TextBox.TextProperty, new Binding("AMR") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+				txtNewPosAMR.SetBinding(TextBox.TextProperty, new Binding("AttackingMidRight") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 				txtNewPosDC.DataContext = usrCtr_positions.newPositions;
-				txtNewPosDC.SetBinding(TextBox.TextProperty, new Binding("DC") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+				txtNewPosDC.SetBinding(TextBox.TextProperty, new Binding("DefenderCentral") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 				txtNewPosDL.DataContext = usrCtr_positions.newPositions;
-				txtNewPosDL.SetBinding(TextBox.TextProperty, new Binding("DL") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+				txtNewPosDL.SetBinding(TextBox.TextProperty, new Binding("DefenderLeft") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 				txtNewPosDM.DataContext = usrCtr_positions.newPositions;
-				txtNewPosDM.SetBinding(TextBox.TextProperty, new Binding("DM") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+				txtNewPosDM.SetBinding(TextBox.TextProperty, new Binding("DefensiveMidfielder") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 				txtNewPosDR.DataContext = usrCtr_positions.newPositions;
-				txtNewPosDR.SetBinding(TextBox.TextProperty, new Binding("DR") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+				txtNewPosDR.SetBinding(TextBox.TextProperty, new Binding("DefenderRight") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 				txtNewPosMC.DataContext = usrCtr_positions.newPositions;
-				txtNewPosMC.SetBinding(TextBox.TextProperty, new Binding("MC") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+				txtNewPosMC.SetBinding(TextBox.TextProperty, new Binding("MidfielderCentral") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 				txtNewPosML.DataContext = usrCtr_positions.newPositions;
-				txtNewPosML.SetBinding(TextBox.TextProperty, new Binding("ML") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+				txtNewPosML.SetBinding(TextBox.TextProperty, new Binding("MidfielderLeft") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 				txtNewPosMR.DataContext = usrCtr_positions.newPositions;
-				txtNewPosMR.SetBinding(TextBox.TextProperty, new Binding("MR") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+				txtNewPosMR.SetBinding(TextBox.TextProperty, new Binding("MidfielderRight") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 				txtNewPosST.DataContext = usrCtr_positions.newPositions;
-				txtNewPosST.SetBinding(TextBox.TextProperty, new Binding("ST") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+				txtNewPosST.SetBinding(TextBox.TextProperty, new Binding("Striker") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 				txtNewPosWBL.DataContext = usrCtr_positions.newPositions;
-				txtNewPosWBL.SetBinding(TextBox.TextProperty, new Binding("WBL") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+				txtNewPosWBL.SetBinding(TextBox.TextProperty, new Binding("WingBackLeft") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 				txtNewPosWBR.DataContext = usrCtr_positions.newPositions;
-				txtNewPosWBR.SetBinding(TextBox.TextProperty, new Binding("WBR") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+				txtNewPosWBR.SetBinding(TextBox.TextProperty, new Binding("WingBackRight") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
                 // This runs after every box is bound, so the colours reflect the values just
                 // loaded.
                 updateColors();

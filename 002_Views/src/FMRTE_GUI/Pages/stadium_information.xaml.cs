@@ -58,19 +58,19 @@ namespace FMRTE_GUI.Pages {
                 txtStadiumCap.DataContext = currentS;
                 // With an explicit trigger, typing changes nothing on the stadium until the
                 // binding source is updated explicitly.
-                txtStadiumCap.SetBinding(TextBox.TextProperty, new Binding("STADIUM_CAPACITY_PATH") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                txtStadiumCap.SetBinding(TextBox.TextProperty, new Binding("Capacity") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
                 txtStadiumSeating.DataContext = currentS;
-                txtStadiumSeating.SetBinding(TextBox.TextProperty, new Binding("STADIUM_SEATING_PATH") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                txtStadiumSeating.SetBinding(TextBox.TextProperty, new Binding("SeatingCapacity") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
                 txtStadiumCapUsed.DataContext = currentS;
-                txtStadiumCapUsed.SetBinding(TextBox.TextProperty, new Binding("STADIUM_CAPACITY_USED_PATH") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                txtStadiumCapUsed.SetBinding(TextBox.TextProperty, new Binding("UsedCapacity") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
                 txtStadiumExpCap.DataContext = currentS;
-                txtStadiumExpCap.SetBinding(TextBox.TextProperty, new Binding("STADIUM_EXPANSION_CAPACITY_PATH") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                txtStadiumExpCap.SetBinding(TextBox.TextProperty, new Binding("ExpansionCapacity") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
                 txtPitchLength.DataContext = currentS;
-                txtPitchLength.SetBinding(TextBox.TextProperty, new Binding("PITCH_LENGTH_PATH") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                txtPitchLength.SetBinding(TextBox.TextProperty, new Binding("PitchLength") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
                 txtPitchWidth.DataContext = currentS;
-                txtPitchWidth.SetBinding(TextBox.TextProperty, new Binding("PITCH_WIDTH_PATH") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                txtPitchWidth.SetBinding(TextBox.TextProperty, new Binding("PitchWidth") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
                 txtPitchCond.DataContext = currentS;
-                txtPitchCond.SetBinding(TextBox.TextProperty, new Binding("PITCH_CONDITION_PATH") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                txtPitchCond.SetBinding(TextBox.TextProperty, new Binding("PitchCondition") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 
                 // Any Extras value other than these three clears both boxes.
                 switch (currentS.Extras) {

@@ -33,7 +33,7 @@ namespace FMRTE_GUI.UserControls
             txtValue.DataContext = coefficient;
             // With an Explicit trigger, typing never changes the coefficient; the value moves only
             // when the binding source is updated explicitly.
-            txtValue.SetBinding(System.Windows.Controls.TextBox.TextProperty, new Binding("Value")
+            txtValue.SetBinding(System.Windows.Controls.TextBox.TextProperty, new Binding("Coefficient")
             { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
         }
 
