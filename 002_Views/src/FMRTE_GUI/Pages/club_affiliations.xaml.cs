@@ -343,7 +343,7 @@ namespace FMRTE_GUI.Pages {
                 // The DataContext is reset on every row change so the binding targets the selected
                 // affiliation.
                 this.txtAnnualFee.DataContext = this.currentC.Affiliations[index];
-                Binding b = new Binding("AnnualFee");
+                Binding b = new Binding("AnnualPayment");
                 // With an Explicit trigger, text edits reach AnnualFee only when UpdateSource is
                 // called on this binding.
                 b.UpdateSourceTrigger = UpdateSourceTrigger.Explicit;

@@ -57,28 +57,28 @@ namespace FMRTE_GUI.Pages
                     // Explicit trigger: the game value changes only when the page saves, never on
                     // a keystroke or on focus loss.
                     this.txtPercentage.SetBinding(TextBox.TextProperty,
-                        new Binding("LoanRate")
+                        new Binding("TransferRevenueMadeAvailable")
                         {
                             UpdateSourceTrigger = UpdateSourceTrigger.Explicit
                         });
 
                     this.txtBalance.DataContext = currentC.Finances;
                     this.txtBalance.SetBinding(TextBox.TextProperty,
-                        new Binding("TransferBudget")
+                        new Binding("Balance")
                         {
                             UpdateSourceTrigger = UpdateSourceTrigger.Explicit
                         });
 
                     this.txtBudgetRemain.DataContext = currentC.Finances;
                     this.txtBudgetRemain.SetBinding(TextBox.TextProperty,
-                        new Binding("TransferBudgetBalance")
+                        new Binding("RemainingTransferBudget")
                         {
                             UpdateSourceTrigger = UpdateSourceTrigger.Explicit
                         });
 
                     this.txtBudgetSeason.DataContext = currentC.Finances;
                     this.txtBudgetSeason.SetBinding(TextBox.TextProperty,
-                        new Binding("MaxLoanBidAmount")
+                        new Binding("SeasonTransferBudget")
                         {
                             UpdateSourceTrigger = UpdateSourceTrigger.Explicit
                         });
@@ -92,7 +92,7 @@ namespace FMRTE_GUI.Pages
 
                     // One-way because this box is read-only; the wage budget balance is shown but
                     // never written back.
-                    myBinding = new Binding("WageBudgetBalance");
+                    myBinding = new Binding("WageBudgetUsed");
                     myBinding.Mode = BindingMode.OneWay;
                     this.txtWageUsed.DataContext = currentC.Finances;
                     this.txtWageUsed.SetBinding(TextBox.TextProperty, myBinding);
@@ -179,7 +179,7 @@ namespace FMRTE_GUI.Pages
 
                     this.txtStadiumRental.DataContext = currentC.Finances;
                     this.txtStadiumRental.SetBinding(TextBox.TextProperty,
-                      new Binding("StadiumRentalFee")
+                      new Binding("StadiumRentalPerYear")
                       {
                           UpdateSourceTrigger = UpdateSourceTrigger.Explicit
                       });

@@ -79,7 +79,7 @@ namespace FMRTE_GUI.Pages
                     txtEconomy.SetBinding(TextBox.TextProperty, b1);
 
                 txtYearsToNationality.DataContext = currentN;
-                Binding b2 = new Binding("YearsToNationality");
+                Binding b2 = new Binding("YearsToGainNationality");
                 b2.UpdateSourceTrigger = UpdateSourceTrigger.Explicit;
                 txtYearsToNationality.SetBinding(TextBox.TextProperty, b2);
 
@@ -89,7 +89,7 @@ namespace FMRTE_GUI.Pages
                 txtFIFAPosition.SetBinding(TextBox.TextProperty, b3);
 
                 txtFIFAPoints.DataContext = currentN;
-                Binding b4 = new Binding("FIFAPoints");
+                Binding b4 = new Binding("FIFAScore");
                 b4.UpdateSourceTrigger = UpdateSourceTrigger.Explicit;
                 txtFIFAPoints.SetBinding(TextBox.TextProperty, b4);
 
@@ -125,17 +125,17 @@ namespace FMRTE_GUI.Pages
                 txtAverageAttendence.SetBinding(TextBox.TextProperty, b5);
 
                 txtMinAttendence.DataContext = currentN;
-                Binding b6 = new Binding("MinAttendance");
+                Binding b6 = new Binding("MinimumAttendance");
                 b6.UpdateSourceTrigger = UpdateSourceTrigger.Explicit;
                 txtMinAttendence.SetBinding(TextBox.TextProperty, b6);
 
                 txtMaxAttendence.DataContext = currentN;
-                Binding b7 = new Binding("MaxAttendance");
+                Binding b7 = new Binding("MaximumAttendance");
                 b7.UpdateSourceTrigger = UpdateSourceTrigger.Explicit;
                 txtMaxAttendence.SetBinding(TextBox.TextProperty, b7);
 
                 txtFAFinancialPower.DataContext = currentN;
-                Binding b8 = new Binding("FinancialPower");
+                Binding b8 = new Binding("FaFinancialPower");
                 b8.UpdateSourceTrigger = UpdateSourceTrigger.Explicit;
                 txtFAFinancialPower.SetBinding(TextBox.TextProperty, b8);
 
@@ -145,22 +145,22 @@ namespace FMRTE_GUI.Pages
                 txtYearAffiliatedFIFA.SetBinding(TextBox.TextProperty, b9);
 
                 txtYearAffiliatedFederation.DataContext = currentN;
-                Binding b10 = new Binding("YearAffiliatedCountry");
+                Binding b10 = new Binding("YearAffiliatedToFederation");
                 b10.UpdateSourceTrigger = UpdateSourceTrigger.Explicit;
                 txtYearAffiliatedFederation.SetBinding(TextBox.TextProperty, b10);
 
                 txtYearAssociationFormed.DataContext = currentN;
-                Binding b11 = new Binding("YearNationFormed");
+                Binding b11 = new Binding("YearAssociationFormed");
                 b11.UpdateSourceTrigger = UpdateSourceTrigger.Explicit;
                 txtYearAssociationFormed.SetBinding(TextBox.TextProperty, b11);
 
                 txtForgeinManagerLikelihood.DataContext = currentN;
-                Binding b12 = new Binding("ForeignManagerLikelihood");
+                Binding b12 = new Binding("ForgeinManagerLikelihood");
                 b12.UpdateSourceTrigger = UpdateSourceTrigger.Explicit;
                 txtForgeinManagerLikelihood.SetBinding(TextBox.TextProperty, b12);
 
                 txtFAPatience.DataContext = currentN;
-                Binding b13 = new Binding("FAPatience");
+                Binding b13 = new Binding("FaPatience");
                 b13.UpdateSourceTrigger = UpdateSourceTrigger.Explicit;
                 txtFAPatience.SetBinding(TextBox.TextProperty, b13);
 
