@@ -46,7 +46,7 @@ using Newtonsoft.Json;
                 // on the binding. Until then, the box and the injury can differ.
                 this.txtMinDays.DataContext = this.currentI;
                 this.txtMinDays.SetBinding(TextBox.TextProperty,
-                    new Binding() { Path = new PropertyPath("MinDays"), UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                    new Binding() { Path = new PropertyPath("MinimumDays"), UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 
                 this.txtExtraDays.DataContext = this.currentI;
                 this.txtExtraDays.SetBinding(TextBox.TextProperty,
@@ -62,7 +62,7 @@ using Newtonsoft.Json;
 
                 this.txtMatchInjPerc.DataContext = this.currentI;
                 this.txtMatchInjPerc.SetBinding(TextBox.TextProperty,
-                    new Binding() { Path = new PropertyPath("MatchAddChance"), UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                    new Binding() { Path = new PropertyPath("MatchInjuryPercentage"), UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 
                 // The checkboxes and combos are not bound. Their values are copied here once and
                 // read back in save, so a change to currentI made after load does not show on
