@@ -768,7 +768,7 @@ namespace FMRTE_GUI.Pages
 
                     // Start message is info text + count + start text. For example, 12 selected
                     // rows put "12" between the two strings.
-                    _PBar1 = new wndProgressBar(new PlayerXMLExporter(ffff, dlg.SelectedPath, mainFrm.getString("Search_Players_Export_CSV_Start_Info", "Search_Players_Export_CSV_Start_Info_Description") + string.Empty + count + mainFrm.getString("Search_Players_Export_CSV_Start", "Search_Players_Export_CSV_Start_Description")));
+                    _PBar1 = new wndProgressBar(new PlayerCSVExporter(ffff, dlg.SelectedPath, mainFrm.getString("Search_Players_Export_CSV_Start_Info", "Search_Players_Export_CSV_Start_Info_Description") + string.Empty + count + mainFrm.getString("Search_Players_Export_CSV_Start", "Search_Players_Export_CSV_Start_Description")));
                     _PBar1.ShowDialog();
                 }
             }
