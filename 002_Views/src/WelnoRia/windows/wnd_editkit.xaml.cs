@@ -2,11 +2,10 @@ using System;
 using System.Windows.Controls;
 using System.Windows.Input;
 using FMRTE_Framework.GameObjects;
-using WelnoRia;
-using FMRTE_Framework.Common;
+using FMRTE_GUI;
 using System.Windows.Media;
-using WelnoRia.UserControls;
-namespace WelnoRia.windows
+using FMRTE_GUI.UserControls;
+namespace FMRTE_GUI.windows
 {
     using System;
     using System.Windows;
@@ -21,7 +20,7 @@ namespace WelnoRia.windows
     /// <summary>
     /// Interaction logic for wnd_editkit.xaml
     /// </summary>
-    public partial class wnd_editKit : Window
+    internal partial class wnd_editKit : Window
     {
         /// <summary>
         /// Edits are written straight into this object, so they stay on it even when the dialog is
