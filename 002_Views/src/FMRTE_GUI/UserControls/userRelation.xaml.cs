@@ -170,7 +170,8 @@ namespace FMRTE_GUI.UserControls
                 {
                     tmpValue = this.relation.Value;
                 }
-                this.relation = this.relation.Setup(kvp.Key);
+                if (kvp.Key != this.relation.SubType)
+                    this.relation = this.relation.Setup(kvp.Key);
                 this.relation.Value = tmpValue;
 
                 // Without this check, a relation would be saved with the -1 sentinel when no
