@@ -19,6 +19,11 @@ using Newtonsoft.Json;
         /// </summary>
         internal partial class injury_info : basePage
         {
+            public injury_info()
+            {
+                InitializeComponent();
+            }
+
             /// <summary>
             /// The injury edited by this page. Load replaces it, and save writes the checkbox and
             /// combo values back into it.
@@ -41,7 +46,7 @@ using Newtonsoft.Json;
                 // on the binding. Until then, the box and the injury can differ.
                 this.txtMinDays.DataContext = this.currentI;
                 this.txtMinDays.SetBinding(TextBox.TextProperty,
-                    new Binding() { Path = new PropertyPath("MinDays"), UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                    new Binding() { Path = new PropertyPath("MinimumDays"), UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 
                 this.txtExtraDays.DataContext = this.currentI;
                 this.txtExtraDays.SetBinding(TextBox.TextProperty,
@@ -57,7 +62,7 @@ using Newtonsoft.Json;
 
                 this.txtMatchInjPerc.DataContext = this.currentI;
                 this.txtMatchInjPerc.SetBinding(TextBox.TextProperty,
-                    new Binding() { Path = new PropertyPath("MatchAddChance"), UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                    new Binding() { Path = new PropertyPath("MatchInjuryPercentage"), UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 
                 // The checkboxes and combos are not bound. Their values are copied here once and
                 // read back in save, so a change to currentI made after load does not show on
