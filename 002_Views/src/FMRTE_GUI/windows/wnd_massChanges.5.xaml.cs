@@ -30,7 +30,7 @@ namespace FMRTE_GUI.windows
             XmlDocument xmlDom = new XmlDocument();
             // The defaults always come from the players resource, whichever tab is selected, and
             // not from the data\filters folder.
-            Uri uri = new Uri(@"language/filters/players_default.xml", UriKind.Absolute);
+            Uri uri = new Uri(@"language/filters/players_default.xml", UriKind.Relative);
             Stream stream = Application.GetResourceStream(uri).Stream;
 
             xmlDom.Load(stream);

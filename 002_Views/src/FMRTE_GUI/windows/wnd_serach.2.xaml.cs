@@ -61,6 +61,9 @@ namespace FMRTE_GUI.windows
             reloadSymb();
             PlayersTabControl.SelectedIndex = 0;
             loadContextMenu();
+            // The boxes start empty, which reads as 0 and would close every range; the window
+            // starts from the values its Clear command restores.
+            loadDefaultXMLFile();
         }
 
         /// <summary>
