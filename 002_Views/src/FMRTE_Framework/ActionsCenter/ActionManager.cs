@@ -435,9 +435,6 @@ namespace FMRTE_Framework.ActionsCenter
         }
 
         /// <summary>
-        /// The names of the active actions, grouped by category.
-        /// </summary>
-        /// <summary>
         /// The name of the loaded preset with that name; empty when none is loaded.
         /// </summary>
         public static string SearchAction(string actionName)
@@ -460,6 +457,9 @@ namespace FMRTE_Framework.ActionsCenter
                 storedCategories.Add(category.ToUpper());
         }
 
+        /// <summary>
+        /// The names of the active actions, grouped by category.
+        /// </summary>
         public static Dictionary<string, List<string>> listRegisteredCommandsWithCategory()
         {
             return listRegisteredCommands(actionManager => true);
