@@ -37,6 +37,8 @@ namespace FMRTE.Tests.NewerEditor
             game.Int(list + addresses.Persons.BytesToSkip, elements);
             game.Int(list + addresses.Persons.BytesToSkip + 4, elements + 4 * (players + staff));
             game.Int(addresses.Persons.Address, list);
+            // No club list: another test may have left one at the build's fixed address.
+            game.Int(addresses.Club.Address, 0);
             return elements;
         }
 
