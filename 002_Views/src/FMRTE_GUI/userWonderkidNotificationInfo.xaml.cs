@@ -50,7 +50,7 @@ namespace FMRTE_GUI
             // Row order follows the global player list, not Objects. IDs with no loaded player are
             // dropped, and duplicate IDs still yield one row. List.Contains is linear, so the cost
             // is players times IDs.
-            List<FMRTE_Framework.GameObjects.Player> kids = GeneralInfos.globalPlayerList.FindAll(p => kidsIDS.Contains(p.ID));
+            List<FMRTE_Framework.GameObjects.Player> kids = FMRTE_Framework.DataManagment.ObjectManager.Players.FindAll(p => kidsIDS.Contains(p.ID));
 
             listNewWonderkids.ItemsSource = kids;
 
@@ -120,7 +120,7 @@ namespace FMRTE_GUI
                 {
                     column.Header = column.Header + " (" + FMRTE_Framework.Converters.CurrencyConverter.GetCurrentCurrencySymb(false) + ")";
                     column.DisplayMemberBinding = new System.Windows.Data.Binding(column_property);
-                    GridViewSort.SetPropertyName(column, column_property);
+                    Wpf.Util.GridViewSort.SetPropertyName(column, column_property);
                 }
                 else if (column_property.Equals("CurrentAbilityPercentIndicator"))
                 {
@@ -133,7 +133,7 @@ namespace FMRTE_GUI
                 else
                 {
                     column.DisplayMemberBinding = new System.Windows.Data.Binding(column_property);
-                    GridViewSort.SetPropertyName(column, column_property);
+                    Wpf.Util.GridViewSort.SetPropertyName(column, column_property);
                 }
 
                 gridPlayers.Columns.Add(column);

@@ -1,11 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using FMRTE_Framework.GameObjects;
-using Fmrte.Mvvm.Enums.Search;
+using Norvatec.Windows.Enums;
 using Fmrte.Mvvm.ViewModels.Search;
 using Norvatec.Windows.Wpf.Pages.Interfaces;
 using Norvatec.Windows.Wpf.Windows;
@@ -103,17 +104,17 @@ namespace Views
 
         public string SavePageChanges()
         {
-            PageNavigator.Update(0, this);
+            PageNavigator.p(0, this);
             string item = CategoryNameResolver.Resolve(StringTable.Get(20504));
             return item;
         }
 
         private async void AddSearch_Click(object sender, RoutedEventArgs e)
         {
-            SearchItemsViewModel searchViewModel = new SearchItemsViewModel(pageGameObject?.GameContext, SearchItemType.Player);
+            SearchItemsViewModel searchViewModel = new SearchItemsViewModel(pageGameObject?.GameContext, SearchItemType.Players);
             searchViewModel.Title = CategoryNameResolver.Resolve(StringTable.Get(15690));
             searchViewModel.Description = CategoryNameResolver.Resolve(StringTable.Get(12757));
-            DispatcherAccessor.Current.ShowSearchDialog(searchViewModel, ItemsControl_OnSelected, null);
+            DispatcherAccessor.Current.ShowSearchItems(searchViewModel, ItemsControl_OnSelected, null);
         }
 
         /// <summary>
@@ -188,12 +189,12 @@ namespace Views
                 selection.Apply();
                 // The message appears only if Apply returns normally. On any exception the user
                 // sees nothing, and the error is only logged below.
-                mainWindow.ShowMessage(CategoryNameResolver.Resolve(StringTable.Get(35416)));
+                mainWindow.StatusMessage = CategoryNameResolver.Resolve(StringTable.Get(35416));
             }
             catch (Exception e2)
             {
                 // Errors are swallowed here so a failed copy does not bring down the page.
-                Logger.Error(e2.Demystify());
+                Logger.Default.Error(e2.Demystify());
             }
         }
 

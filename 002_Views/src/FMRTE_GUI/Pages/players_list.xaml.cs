@@ -1,4 +1,5 @@
 using FMRTE_GUI.Core.WPFListView;
+using FMRTE_Framework.DataManagment;
 using FMRTE_Framework.Helpers;
 using FMRTE_Framework.Settings;
 using System;
@@ -490,7 +491,7 @@ namespace FMRTE_GUI.Pages
 
             menuItem = new MenuItem();
             menuItem.AddHandler(System.Windows.Controls.MenuItem.ClickEvent, new RoutedEventHandler(MenuCopyID_Click));
-            menuItem.Header = mainFrm.getString("CopyID", new object[] { "" });
+            menuItem.Header = mainFrm.getString("CopyID");
             list1.ContextMenu.Items.Add(menuItem);
 
             list1.ContextMenu.Items.Add(new Separator());
