@@ -204,14 +204,16 @@ internal partial class MainWindow
     }
 
     /// <summary>
-    /// Save: commits the edit in the focused field, then reads the game again so the window shows
-    /// what the game now holds.
+    /// Save: commits the edit in the focused field, has the pages of the tab shown write their
+    /// changes into the game and shows what they report, then reads the game again so the window
+    /// shows what the game now holds.
     /// </summary>
     private void OnThirdAsyncClick(object sender, RoutedEventArgs e)
     {
         FocusSaveButton();
         if (CurrentDocument != null)
         {
+            StatusMessage = TabPages.Save(mainTabs.SelectedItem as TabItem);
             Services.Refresh(true);
             ReportUpdateResult();
         }
