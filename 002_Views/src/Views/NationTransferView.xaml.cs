@@ -1,3 +1,4 @@
+using FMRTE_Framework.DataManagment;
 using FMRTE_Framework.GameObjects;
 using System.Linq;
 using System.Windows.Controls;
@@ -19,15 +20,15 @@ namespace Views
             comboNations.ItemsSource = null;
             // Items.Clear throws while ItemsSource is set, so the source is detached first.
             comboNations.Items.Clear();
-            comboNations.ItemsSource = preference.GameContext.Nations.OrderBy(nation => nation.Name).ToList();
+            comboNations.ItemsSource = ObjectManager.Countries.OrderBy(nation => nation.Name).ToList();
         }
 
         public void Load(NationTransferPreference nationPreference)
         {
             // Each keystroke updates the preference immediately instead of on focus loss.
-            txtScoutingKnowledge.SetBinding(TextBox.TextProperty, new Binding("ScoutingKnowledgeText") { UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged });
-            txtRating.SetBinding(TextBox.TextProperty, new Binding("RatingText") { UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged });
-            txtMaxAge.SetBinding(TextBox.TextProperty, new Binding("MaximumAgeText") { UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged });
+            txtScoutingKnowledge.SetBinding(TextBox.TextProperty, new Binding("ScoutingKnowledge") { UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged });
+            txtRating.SetBinding(TextBox.TextProperty, new Binding("Rating") { UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged });
+            txtMaxAge.SetBinding(TextBox.TextProperty, new Binding("MaximumAge") { UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged });
             PotentialTextBox.SetBinding(TextBox.TextProperty, new Binding("PotentialText") { UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged });
             preference = nationPreference;
             // Nations must be listed before selecting, because the combo only keeps a selected
@@ -46,7 +47,7 @@ namespace Views
         public void Save()
         {
             preference.Nation = (Nation)(comboNations.SelectedItem);
-            PageNavigator.Navigate(0, this);
+            PageNavigator.p(0, this);
         }
     }
 }
