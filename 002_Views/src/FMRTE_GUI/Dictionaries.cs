@@ -7,14 +7,14 @@ namespace FMRTE_GUI
     {
         internal static class Language
         {
-            public const string ID = "/Elements/Language/ID/@Value";
+            public const string ID = "/MainWindow/Language/ID/@Value";
         }
 
         internal static class MiscDictionary
         {
-            public const string lblClubnovoText = "/Elements/MiscDictionary/lblClubnovoText/@Value";
-            public const string lblClubsemclub = "/Elements/MiscDictionary/lblClubsemclub/@Value";
-            public const string lblClubagente = "/Elements/MiscDictionary/lblClubagente/@Value";
+            public const string lblClubnovoText = "/MainWindow/MiscDictionary/lblClubnovoText/@Value";
+            public const string lblClubsemclub = "/MainWindow/MiscDictionary/lblClubsemclub/@Value";
+            public const string lblClubagente = "/MainWindow/MiscDictionary/lblClubagente/@Value";
         }
     }
 }

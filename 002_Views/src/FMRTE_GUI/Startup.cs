@@ -54,7 +54,7 @@ namespace FMRTE_GUI
                         Startup.Execute();
                     else
                     {
-                        Startup.Execute();
+                        Startup.miniExecute();
                     }
                 }
                 else
@@ -153,8 +153,21 @@ namespace FMRTE_GUI
             app.Run();
         }
 
+        /// <summary>
+        /// The start with -minihook: the main window opens as in Execute, and beside it the floating
+        /// panel that follows the player the game shows once the game is loaded.
+        /// </summary>
         private static void miniExecute()
         {
+            FMRTE_GUI.App app = new FMRTE_GUI.App();
+            app.InitializeComponent();
+            app.Startup += delegate
+            {
+                miniFMRTE panel = new miniFMRTE();
+                panel.Show();
+                panel.startCurrentObjectThread();
+            };
+            app.Run();
         }
 
 

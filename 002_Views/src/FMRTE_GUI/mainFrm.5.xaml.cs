@@ -77,6 +77,46 @@ namespace FMRTE_GUI
                     actions.addAction(new FMAction(DestinationType.Player, "photo", "ParseStringToFieldValue", 0));
                     ActionManager.createAndSaveNewAction("Copy Image", new ActionManagerExporter("Copy Image 1", FMRTE_version, true, actions));
                 }
+
+                // The presets the players list's Heal, Inspire, Remove bans and Destroy buttons apply,
+                // setting what the team staff list's buttons of the same names set on each player. The
+                // contract's happiness, which Inspire there sets only for a player under contract, is
+                // left out: a preset can't test for the contract. They are kept with the loaded presets.
+                string presetsFolder = AppDomain.CurrentDomain.BaseDirectory + "ActionsCenter";
+                if (!ActionManager.IsRegistered("MentalHealTeam"))
+                {
+                    actions = new ActionList();
+                    actions.addAction(new FMAction(DestinationType.Player, "IsInjured", "false", 0));
+                    actions.addAction(new FMAction(DestinationType.Player, "Condition", "10000", 0));
+                    actions.addAction(new FMAction(DestinationType.Player, "Jadeness", "0", 0));
+                    actions.addAction(new FMAction(DestinationType.Player, "Fitness", "10000", 0));
+                    ActionManager.createAndSaveNewAction(System.IO.Path.Combine(presetsFolder, "MentalHealTeam.xml"), new ActionManagerExporter("MentalHealTeam", FMRTE_version, true, actions));
+                }
+
+                if (!ActionManager.IsRegistered("InspireTeam"))
+                {
+                    actions = new ActionList();
+                    actions.addAction(new FMAction(DestinationType.Player, "Morale", "20", 0));
+                    actions.addAction(new FMAction(DestinationType.Player, "Jadeness", "0", 0));
+                    ActionManager.createAndSaveNewAction(System.IO.Path.Combine(presetsFolder, "InspireTeam.xml"), new ActionManagerExporter("InspireTeam", FMRTE_version, true, actions));
+                }
+
+                if (!ActionManager.IsRegistered("RemoveBans"))
+                {
+                    actions = new ActionList();
+                    actions.addAction(new FMAction(DestinationType.Player, "IsBanned", "false", 0));
+                    ActionManager.createAndSaveNewAction(System.IO.Path.Combine(presetsFolder, "RemoveBans.xml"), new ActionManagerExporter("RemoveBans", FMRTE_version, true, actions));
+                }
+
+                if (!ActionManager.IsRegistered("DestroyTeams"))
+                {
+                    actions = new ActionList();
+                    actions.addAction(new FMAction(DestinationType.Player, "Morale", "1", 0));
+                    actions.addAction(new FMAction(DestinationType.Player, "Jadeness", "10000", 0));
+                    actions.addAction(new FMAction(DestinationType.Player, "Fitness", "5000", 0));
+                    actions.addAction(new FMAction(DestinationType.Player, "Condition", "5000", 0));
+                    ActionManager.createAndSaveNewAction(System.IO.Path.Combine(presetsFolder, "DestroyTeams.xml"), new ActionManagerExporter("DestroyTeams", FMRTE_version, true, actions));
+                }
             }
             catch (Exception ex)
             {
@@ -171,10 +211,9 @@ namespace FMRTE_GUI
                     // the game.
                     if (CheckIfHasValidSaveGame(CurrentSaveGameID, silent: true) || paginaActual is wndSettings)
                     {
-                        // Every page shown here must have a public LoadPage(int). If it has none,
-                        // GetMethod returns null and the call throws. Errors inside LoadPage come
-                        // back wrapped in a TargetInvocationException.
-                        paginaActual.GetType().GetMethod("LoadPage", new Type[] { typeof(int) }).Invoke(paginaActual, new object[] { memoryAddress });
+                        // The page's load(int), which every page has from basePage. Errors inside
+                        // it come back wrapped in a TargetInvocationException.
+                        paginaActual.GetType().GetMethod("load", new Type[] { typeof(int) }).Invoke(paginaActual, new object[] { memoryAddress });
                         pagesAlreadyLoaded.Add(this.paginaActual);
                     }
                     else
@@ -196,7 +235,7 @@ namespace FMRTE_GUI
                 }
                 else
                 {
-                    paginaActual.GetType().GetMethod("LoadPage", new Type[] { typeof(int) }).Invoke(paginaActual, new object[] { memoryAddress });
+                    paginaActual.GetType().GetMethod("load", new Type[] { typeof(int) }).Invoke(paginaActual, new object[] { memoryAddress });
                     pagesAlreadyLoaded.Add(this.paginaActual);
                 }
 

@@ -140,7 +140,8 @@ namespace FMRTE_GUI {
                     return retNull ? string.Empty : "#####";
 
 
-                XmlNode el = xmlDataProvider.Document.SelectSingleNode(xpath);
+                // A path without a leading slash is read below the root element.
+                XmlNode el = xmlDataProvider.Document.DocumentElement.SelectSingleNode(xpath);
                 if (el != null)
                     return el.InnerText;
                 else
@@ -194,7 +195,7 @@ namespace FMRTE_GUI {
                     xmlData.Source = new Uri(AppDomain.CurrentDomain.BaseDirectory + "Data/Language/" + FMRTESettings.Config.Language, UriKind.Absolute);
                 }
 
-                string langVersion = getString("/Elements/Language/Version/@Value", true);
+                string langVersion = getString("/MainWindow/Language/Version/@Value", true);
                 if (!checkIfLanguageFileVersionIsSupported(langVersion)) {
                     MessageBox.Show("Warning: This language file version is not supported.\nLoading the default language.");
                     loadInternalLangFile();

@@ -16,6 +16,11 @@ namespace FMRTE_GUI
         private System.Threading.Thread threadCurrentObj;
         public delegate void BasicDelegate();
 
+        public miniFMRTE()
+        {
+            InitializeComponent();
+        }
+
         protected override void OnMouseLeftButtonDown(System.Windows.Input.MouseButtonEventArgs e)
         {
             base.OnMouseLeftButtonDown(e);

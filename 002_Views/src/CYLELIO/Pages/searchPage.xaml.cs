@@ -1963,7 +1963,7 @@ namespace FMRTE_GUI.Pages
                     // The file name is a localized prefix, the selected count, then a localized
                     // suffix. For example, 3 selected players put "3" between the two strings.
                     // ToList takes the selection at the moment the dialog returns.
-                    windows.wndProgressBar prWnd = new wndProgressBar(new PlayerCSVExporter(coll.ToList(), fdInfo.SelectedPath, mainFrm.getString("namePlayerExport", "ExportPlayer") + count + mainFrm.getString("nameXMLFile", "ExportPlayer")));
+                    windows.wndProgressBar prWnd = new wndProgressBar(new PlayerCSVExporter(coll.ToList(), fdInfo.SelectedPath, mainFrm.getString("namePlayerExport", "ExportPlayer") + count + mainFrm.getString("nameCSVFile", "ExportPlayer")));
                     prWnd.ShowDialog();
                 }
             }
@@ -1990,7 +1990,7 @@ namespace FMRTE_GUI.Pages
                     // The selection is copied to a list before the progress window opens. Changing
                     // the selection during export does not affect the file.
                     IEnumerable<Player> coll = selectedItems.Cast<Player>();
-                    windows.wndProgressBar prWnd = new wndProgressBar(new PlayerXMLExporter(coll.ToList(), fdInfo.SelectedPath, mainFrm.getString("namePlayerExport", "ExportPlayer") + count + mainFrm.getString("nameCSVFile", "ExportPlayer")));
+                    windows.wndProgressBar prWnd = new wndProgressBar(new PlayerXMLExporter(coll.ToList(), fdInfo.SelectedPath, mainFrm.getString("namePlayerExport", "ExportPlayer") + count + mainFrm.getString("nameXMLFile", "ExportPlayer")));
                     prWnd.ShowDialog();
                 }
             }
