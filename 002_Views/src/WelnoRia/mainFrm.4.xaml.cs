@@ -280,14 +280,17 @@ namespace FMRTE_GUI
             Menu mainMenu = new Menu();
             stackMenuBar.Children.Add(mainMenu);
             menuFavorites = new MenuItem();
+            menuFavorites.Header = "Favourites";
             mainMenu.Items.Add(menuFavorites);
             menuFavorites_1 = new MenuItem();
             menuFavorites.Items.Add(menuFavorites_1);
             menuShortlists = new MenuItem();
+            menuShortlists.Header = "Shortlists";
             mainMenu.Items.Add(menuShortlists);
             menuFavorites_2 = new MenuItem();
             menuShortlists.Items.Add(menuFavorites_2);
             menuFMRTE = new MenuItem();
+            menuFMRTE.Header = "Editor";
             mainMenu.Items.Add(menuFMRTE);
             MenuItem settingsItem = new MenuItem();
             settingsItem.Header = "Settings";

@@ -25,6 +25,9 @@ namespace FMRTE.Tests.MainEditor
             TestMemory.Map(DateAddress, 4);
             Marshal.WriteInt16((IntPtr)DateAddress, 100);
             Marshal.WriteInt16((IntPtr)DateAddress, 2, 2011);
+            // No date at the Steam build's address (another test may have left one), so the DVD build is picked.
+            TestMemory.Map(SteamDateAddress, 4);
+            Marshal.WriteInt16((IntPtr)SteamDateAddress, 2, 0);
 
             int record = TestMemory.Map(0, 0x1000);
             int person = record + PlayerOffsets.AddressUsedInGame;
