@@ -378,6 +378,11 @@ namespace FMRTE_GUI
             dockFooter.Children.Add(lblSaveGameInfo);
             uiScaleSlider = new Slider();
             dockFooter.Children.Add(uiScaleSlider);
+            // The interface scale: the slider's value scales the window's content.
+            System.Windows.Media.ScaleTransform uiScale = new System.Windows.Media.ScaleTransform();
+            System.Windows.Data.BindingOperations.SetBinding(uiScale, System.Windows.Media.ScaleTransform.ScaleXProperty, new System.Windows.Data.Binding("Value") { Source = uiScaleSlider });
+            System.Windows.Data.BindingOperations.SetBinding(uiScale, System.Windows.Media.ScaleTransform.ScaleYProperty, new System.Windows.Data.Binding("Value") { Source = uiScaleSlider });
+            LayoutRoot.LayoutTransform = uiScale;
 
             // content
             mainTabControl = new TabControl();
