@@ -257,7 +257,7 @@ namespace FMRTE_GUI
 
                         wndShowWarning wndWarning = new wndShowWarning();
                         wndWarning.SetTitle = getString("CurrentScreenNotSupported");
-                        wndWarning.SetText = getString("ThisVersionIsntSupported1") + " " + currentGameVersion.Description + getString("ThisVersionIsntSupported2");
+                        wndWarning.SetText = getString("ThisVersionIsntSupported1") + " " + currentGameVersion?.Description + getString("ThisVersionIsntSupported2");
                         wndWarning.SetBoolText = getString("DontShow");
                         wndWarning.Height = 150;
                         wndWarning.SetOKButtonText = getString("Yes");
