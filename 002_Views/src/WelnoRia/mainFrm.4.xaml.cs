@@ -280,14 +280,17 @@ namespace FMRTE_GUI
             Menu mainMenu = new Menu();
             stackMenuBar.Children.Add(mainMenu);
             menuFavorites = new MenuItem();
+            menuFavorites.Header = "Favourites";
             mainMenu.Items.Add(menuFavorites);
             menuFavorites_1 = new MenuItem();
             menuFavorites.Items.Add(menuFavorites_1);
             menuShortlists = new MenuItem();
+            menuShortlists.Header = "Shortlists";
             mainMenu.Items.Add(menuShortlists);
             menuFavorites_2 = new MenuItem();
             menuShortlists.Items.Add(menuFavorites_2);
             menuFMRTE = new MenuItem();
+            menuFMRTE.Header = "Editor";
             mainMenu.Items.Add(menuFMRTE);
             MenuItem settingsItem = new MenuItem();
             settingsItem.Header = "Settings";
@@ -375,6 +378,11 @@ namespace FMRTE_GUI
             dockFooter.Children.Add(lblSaveGameInfo);
             uiScaleSlider = new Slider();
             dockFooter.Children.Add(uiScaleSlider);
+            // The interface scale: the slider's value scales the window's content.
+            System.Windows.Media.ScaleTransform uiScale = new System.Windows.Media.ScaleTransform();
+            System.Windows.Data.BindingOperations.SetBinding(uiScale, System.Windows.Media.ScaleTransform.ScaleXProperty, new System.Windows.Data.Binding("Value") { Source = uiScaleSlider });
+            System.Windows.Data.BindingOperations.SetBinding(uiScale, System.Windows.Media.ScaleTransform.ScaleYProperty, new System.Windows.Data.Binding("Value") { Source = uiScaleSlider });
+            LayoutRoot.LayoutTransform = uiScale;
 
             // content
             mainTabControl = new TabControl();

@@ -14,6 +14,11 @@ namespace FMRTE_GUI.Pages
     /// </summary>
     partial class player_injury_info : basePage
     {
+        public player_injury_info()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// Null until load finds an injured player; the change dialog does nothing while it is
         /// null.
@@ -50,14 +55,14 @@ namespace FMRTE_GUI.Pages
                 clkLbl_InjuryName.Tag = currentI.Injury;
 
                 txtMinDays.DataContext = currentI;
-                Binding bindingMinDays = new Binding("MinimumDays.Days");
+                Binding bindingMinDays = new Binding("MinimumDays");
                 // Explicit trigger: typing does not push the day values into the live game object
                 // until the binding is updated by code.
                 bindingMinDays.UpdateSourceTrigger = UpdateSourceTrigger.Explicit;
                 txtMinDays.SetBinding(TextBox.TextProperty, bindingMinDays);
 
                 txtExtraDays.DataContext = currentI;
-                Binding bindingExtraDays = new Binding("ExtraDays.Days");
+                Binding bindingExtraDays = new Binding("ExtraDays");
                 bindingExtraDays.UpdateSourceTrigger = UpdateSourceTrigger.Explicit;
                 txtExtraDays.SetBinding(TextBox.TextProperty, bindingExtraDays);
 
