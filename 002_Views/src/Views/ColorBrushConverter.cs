@@ -38,6 +38,12 @@ namespace Views
             brushes = dictionary;
         }
 
+        /// <summary>
+        /// The brush of a listed id; any other value gives null.
+        /// </summary>
+        public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+            => value is int id && brushes.TryGetValue(id, out SolidColorBrush brush) ? brush : null;
+
         public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
             throw new NotSupportedException();

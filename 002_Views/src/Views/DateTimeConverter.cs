@@ -17,5 +17,11 @@ namespace Views
             }
             return value;
         }
+
+        /// <summary>
+        /// Text reads back as a date; any other value is returned as it is.
+        /// </summary>
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+            => value is string text && DateTime.TryParse(text, culture, DateTimeStyles.None, out DateTime date) ? date : value;
     }
 }

@@ -11,18 +11,18 @@ namespace Views
             // PageRoot exists only after InitializeComponent, so wiring must follow it.
             InitializeComponent();
             PageRoot.MouseDoubleClick += PageRoot_OnMouseDoubleClick;
-            CommandBinder.Bind(PageRoot, CommandFactory2.Create(null, null));
+            CommandBinder.p(PageRoot, CommandFactory2.p(null, null));
         }
 
         private void PageRoot_OnMouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
-            var selection = ObjectWrapper.Get(PageRoot);
+            var selection = ObjectWrapper.p(PageRoot);
             // A double-click with no selection or an empty selection does nothing.
-            if (selection == null || ListCounter.Count(selection) == 0)
+            if (selection == null || ListCounter.p(selection) == 0)
                 return;
 
             // The selection always resolves against StaffTarget.Default with the flag off.
-            StaffDoubleClickHandler.Handle(sender, StaffDoubleClickResolver.Resolve(selection, StaffTarget.Default, false));
+            StaffDoubleClickHandler.p(sender, StaffDoubleClickResolver.p(selection, StaffTarget.Default, false));
         }
 
         /// <summary>

@@ -27,8 +27,8 @@ namespace Views
             }
             catch (Exception ex)
             {
-                // Failures are handed to sy.p and the converter falls through to return null.
-                sy.p(SelfHolder093.p(), ex);
+                // Failures are handed to ErrorRouter.p and the converter falls through to return null.
+                ErrorRouter.p(SelfHolder093.p(), ex);
             }
             // Also reached for any value that is not an int.
             return null;

@@ -23,7 +23,7 @@ public class PathToImageSourceConverter : IValueConverter
         {
             // Create and cache options come from the table, so loading behaviour follows those
             // values.
-            ImageSource result = Helpers.imageUriToBitmapImage(UriFactory.Create(path), (BitmapCreateOptions)ArrayTable.GetInt(15), (BitmapCacheOption)ArrayTable.GetInt(1));
+            ImageSource result = Helpers.imageUriToBitmapImage(UriFactory.p(path, UriKind.RelativeOrAbsolute), (BitmapCreateOptions)ArrayTable.GetInt(15), (BitmapCacheOption)ArrayTable.GetInt(1));
             return result;
         }
         catch

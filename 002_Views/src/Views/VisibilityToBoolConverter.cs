@@ -6,6 +6,12 @@ namespace Views;
 
 // Osztály deklaráció
 public sealed partial class VisibilityToBoolConverter : IValueConverter {
+    /// <summary>
+    /// True shows the element; anything else collapses it.
+    /// </summary>
+    public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        => value is true ? Visibility.Visible : Visibility.Collapsed;
+
     // Metódus deklaráció
     public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
     {    // Visszatérési érték: Object
