@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media;
@@ -20,6 +21,8 @@ internal static class ValueWrapper { internal static object p(decimal value) => 
 internal static class StaffTarget { internal const int Default = 0; }
 internal static class DateHelper { internal static string p(ref DateTime date) => date.ToShortDateString(); }
 internal static class TextChecks { internal static bool IsBlank(string text) => string.IsNullOrWhiteSpace(text); }
+internal static class InterpolationAppender { internal static void p(ref DefaultInterpolatedStringHandler handler, string text) => handler.AppendLiteral(text); }
+internal static class InterpolationBuilder { internal static string p(ref DefaultInterpolatedStringHandler handler) => handler.ToStringAndClear(); }
 internal static class ConverterResults { internal static object From(string text) => text; }
 
 /// <summary>
