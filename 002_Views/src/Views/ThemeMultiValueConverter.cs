@@ -1,6 +1,7 @@
 namespace Views;
 
 using FMRTE_Framework.GameObjects;
+using Microsoft.Extensions.Logging;
 using Norvatec.Framework.Media.Imaging;
 using System;
 using System.Collections.Generic;
@@ -45,7 +46,7 @@ internal class ThemeMultiValueConverter: ThemeResolverBase, IMultiValueConverter
                 return BuildImage(values, numberPath, overlayPath!);
             }
 
-            SelfHolder093.p().Warning(StringTable.Get(43135), kitType);
+            SelfHolder093.p().LogWarning(StringTable.Get(43135), kitType);
         }
         catch (Exception e)
         {
