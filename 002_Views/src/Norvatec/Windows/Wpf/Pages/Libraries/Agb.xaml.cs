@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Controls;
-using Norvatec.Windows.Wpf.PagesM;
 
 namespace Norvatec.Windows.Wpf.Pages.Libraries;
 

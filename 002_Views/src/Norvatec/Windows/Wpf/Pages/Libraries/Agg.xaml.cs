@@ -1,5 +1,4 @@
 using System;
-using Norvatec.Windows.Wpf.PagesM;
 
 namespace Norvatec.Windows.Wpf.Pages.Libraries;
 
