@@ -23,16 +23,16 @@ namespace Norvatec.Views.Connections {
             this.Loaded += new System.Windows.RoutedEventHandler(OnLoaded);
         }
         private void OnSizeChanged(object sender, System.Windows.SizeChangedEventArgs e) {
-            AppLog.Logger.Debug("Connection view size changed");
+            Singleton<INorvatecLogger>.Instance.Debug("Connection view size changed");
         }
         private void OnSourceUpdated(object sender, System.Windows.Data.DataTransferEventArgs e) {
-            AppLog.Logger.Debug("Connection view source updated");
+            Singleton<INorvatecLogger>.Instance.Debug("Connection view source updated");
         }
         private void OnTargetUpdated(object sender, System.EventArgs e) {
-            AppLog.Logger.Debug("Connection view target updated");
+            Singleton<INorvatecLogger>.Instance.Debug("Connection view target updated");
         }
         private void OnLoaded(object sender, System.Windows.RoutedEventArgs e) {
-            IFmrteLogger logger = AppLog.Logger;
+            INorvatecLogger logger = Singleton<INorvatecLogger>.Instance;
             // Elapsed time is read before Stop; any later Loaded logs the same frozen value.
             logger.Debug($"Connection view loaded, elapsed milliseconds: {loadStopwatch.ElapsedMilliseconds}");
             loadStopwatch.Stop();

@@ -1,5 +1,4 @@
 using System.Windows.Controls;
-using Norvatec.Windows.ViewModels.Teams;
 
 namespace Norvatec.Windows.Views.Teams
 {
