@@ -1,7 +1,10 @@
 using System;
 using System.Windows.Controls;
+using System.Windows.Input;
 
 using Norvatec.Controls;
+using Norvatec.Windows.Wpf.Providers;
+using Views;
 
 namespace Norvatec.Views;
 
@@ -14,8 +17,18 @@ internal partial class Ake : UserControl, IView
     {
         // Must run first so EntityList exists before its source and handler are set.
         InitializeComponent();
-        EntityList.Source = EntitySource.Create(null, null);
+        CommandBinder.p(EntityList, CommandFactory2.p(null, null));
         EntityList.MouseDoubleClick += EntityList_MouseDoubleClick;
+    }
+
+    private void EntityList_MouseDoubleClick(object sender, MouseButtonEventArgs e)
+    {
+        if (EntityList.SelectedItems == null || EntityList.SelectedItems.Count == 0)
+        {
+            return;
+        }
+
+        sender.OpenEditor(EntityList.SelectedItems.ToGameObject(default(TextField), false));
     }
 
     event EventHandler IView.Closed
