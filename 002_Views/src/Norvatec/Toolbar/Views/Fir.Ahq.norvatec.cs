@@ -2,6 +2,8 @@ using System;
 using System.Collections;
 using System.Windows.Controls;
 using System.Windows.Input;
+using Norvatec.Windows.Wpf.Providers;
+using Views;
 namespace Norvatec.Toolbar.Views;
 
 public partial class ToolbarView2 : UserControl, IView
@@ -10,7 +12,7 @@ public partial class ToolbarView2 : UserControl, IView
     {
         InitializeComponent();
         this.ToolbarItems.MouseDoubleClick += new MouseButtonEventHandler(this.OnItemsMouseDoubleClick);
-        ToolbarBehavior.Attach(this.ToolbarItems, ToolbarBehavior.Create(null, null));
+        CommandBinder.p(this.ToolbarItems, CommandFactory2.p(null, null));
     }
 
     /// <summary>
@@ -24,7 +26,7 @@ public partial class ToolbarView2 : UserControl, IView
         {
             return;
         }
-        ToolbarActions.Execute(sender, ToolbarActions.Create(this.ToolbarItems.SelectedItems, ToolbarMode.None, false));
+        sender.OpenEditor(this.ToolbarItems.SelectedItems.ToGameObject(default(TextField), false));
     }
 
     /// <summary>
