@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Data;
 using System.Xml;
+using Views;
 
 namespace Norvatec.Windows.Converters
 {
