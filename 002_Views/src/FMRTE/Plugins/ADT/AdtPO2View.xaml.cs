@@ -5,7 +5,6 @@ using MaterialDesignThemes.Wpf;
 using System.ComponentModel.DataAnnotations;
 using System.Windows.Controls;
 using System.Windows;
-using Norvatec.Framework.OperatorsLicense;
 
 namespace FMRTE.Plugins.ADT
 {

@@ -3,7 +3,6 @@ using System.ComponentModel.DataAnnotations;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
-using Norvatec.Framework.OperatorsLicense;
 using Fmrte.Mvvm;
 using MaterialDesignThemes.Wpf;
 

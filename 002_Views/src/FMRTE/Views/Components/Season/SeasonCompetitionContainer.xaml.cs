@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using Fmrte.Mvvm.ViewModels.Seasons;
 
 namespace FMRTE.Views.Components.Season
 {

@@ -1,0 +1,7 @@
+using System.Windows;
+
+// The view shells' proxy that hands a view its view model: its DataContext.
+internal static class dv
+{
+    internal static void g(FrameworkElement view, object value) => view.DataContext = value;
+}
