@@ -43,7 +43,7 @@ namespace Views
                 return;
             }
             contentLoaded = true;
-            Uri resourceLocator = new Uri("/Fmrte;component/views/pages/system/protection.xaml", UriKind.Relative);
+            Uri resourceLocator = new Uri("/Norvatec;component/views/pages/system/protection.xaml", UriKind.Relative);
             Application.LoadComponent(this, resourceLocator);
         }
 
