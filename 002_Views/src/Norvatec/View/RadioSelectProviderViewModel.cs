@@ -1,7 +1,7 @@
 namespace Norvatec.View
 {
     /// <summary>
-    /// The radio selection view's model: whether the choice it offers is the Turkish one.
+    /// The radio selection view's model: the flag the view is made with.
     /// </summary>
     internal sealed class RadioSelectProviderViewModel
     {
