@@ -16,7 +16,7 @@ namespace Views
             var page = new ClubPageViewModel(club);
             var tabControl = new TabControl { TabStripPlacement = Dock.Left };
 
-            tabControl.Items.Add(new TabItem { Header = CategoryNameResolver.p(nameof(Club.Staff)), Content = typeof(StaffListView), DataContext = club.Staff });
+            tabControl.Items.Add(new TabItem { Header = CategoryNameResolver.p(nameof(Club.Staff)), Content = typeof(Norvatec.Views.Teams.StaffMembersView), DataContext = new Fmrte.Mvvm.ViewModels.Teams.StaffMembersViewModel(club) });
             tabControl.Items.Add(new TabItem { Header = CategoryNameResolver.p(nameof(WageContributionsPage)), Content = typeof(WageContributionsPage), DataContext = club });
             AddFinancesTab(tabControl, page);
 

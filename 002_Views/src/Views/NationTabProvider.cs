@@ -63,7 +63,7 @@ internal class NationTabProvider : ITabBuilder
         items.Items.Add(new TabItem
         {
             Header = LocalizationStringMap.GetString(StringTable.Get(48225)),
-            Content = typeof(StaffListView),
+            Content = typeof(Norvatec.Views.Teams.StaffMembersView),
             DataContext = page.Staff
         });
 

@@ -33,7 +33,5 @@ namespace Views
 
     internal sealed class PlayerDetailsPage : ObjectPage { }
 
-    internal sealed class StaffListView : ObjectPage { }
-
     internal sealed class FormationPage : ObjectPage { }
 }

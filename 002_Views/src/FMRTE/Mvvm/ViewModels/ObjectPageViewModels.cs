@@ -182,7 +182,7 @@ namespace Fmrte.Mvvm.ViewModels.Nations
 
         public object Officials => Nation;
 
-        public object Staff => Nation?.FirstTeamManager;
+        public object Staff => new Fmrte.Mvvm.ViewModels.Teams.StaffMembersViewModel(Nation);
 
         public object Profile => Nation;
 

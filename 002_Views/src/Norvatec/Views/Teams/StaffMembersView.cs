@@ -7,6 +7,9 @@ namespace Norvatec.Views.Teams {
     using System.Windows.Input;
     using FMRTE_Framework.GameObjects;
     using Fmrte.Mvvm.ViewModels.Teams;
+    using Norvatec.Windows.Wpf.Providers;
+    using Norvatec.Windows.Wpf.Services;
+    using Norvatec.Windows.Wpf.Windows;
     public partial class StaffMembersView : UserControl, IView {
         public StaffMembersView() {
             this.InitializeComponent();
@@ -17,7 +20,7 @@ namespace Norvatec.Views.Teams {
             this.MembersListView.SelectionChanged += this.MembersListView_SelectionChanged;
             // MembersListView exists only after InitializeComponent, so the column definition is
             // assigned here rather than before it.
-            this.MembersListView.ColumnsDefinition = StaffColumns.Definition;
+            this.MembersListView.ColumnsSettings = StaffColumnSet.Create();
         }
         private void StaffMembersView_Loaded(object sender, RoutedEventArgs e) {
             StaffMembersViewModel viewModel = this.DataContext as StaffMembersViewModel;
@@ -92,14 +95,14 @@ namespace Norvatec.Views.Teams {
                 }
             }
             catch (Exception ex) {
-                LogManager.GetLogger().Error(ex);
+                ServicesProvider.MainLog().WriteLogEntry(ex);
             }
         }
         private void MembersListView_MouseDoubleClick(object sender, MouseButtonEventArgs e) {
             if (((this.MembersListView.SelectedItems == null) || (this.MembersListView.SelectedItems.Count == 0))) {
                 return;
             }
-            EditorNavigation.Open(sender, EditorTarget.FromItems(this.MembersListView.SelectedItems, OpenMode.Default, false));
+            sender.OpenEditor(this.MembersListView.SelectedItems.ToGameObject(default(TextField), false));
         }
         /// <summary>
         /// Subscriptions are ignored, and this view never raises Closed.
