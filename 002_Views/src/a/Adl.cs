@@ -28,6 +28,8 @@ public partial class Adl : System.Windows.Controls.UserControl, global::Abb, glo
         set => dt.e(this, value);
     }
 
+    private bool _contentLoaded;
+
     /// <summary>
     /// The flag is set before loading, so repeat or re-entrant calls skip loading the layout.
     /// </summary>
@@ -40,7 +42,7 @@ public partial class Adl : System.Windows.Controls.UserControl, global::Abb, glo
             return;
         }
         _contentLoaded = true;
-        global::System.Uri resourceLocater = new global::System.Uri(lr.Aauv(56597), global::System.UriKind.Relative);
+        global::System.Uri resourceLocater = new global::System.Uri(global::Views.StringTable.Get(56597), global::System.UriKind.Relative);
         global::System.Windows.Application.LoadComponent(this, resourceLocater);
     }
 

@@ -28,6 +28,8 @@ public partial class Adp : System.Windows.Controls.UserControl, global::Abb, glo
         set => dt.e(this, value);
     }
 
+    private bool _contentLoaded;
+
     /// <summary>
     /// Loads the layout once per instance; later calls return early.
     /// </summary>
@@ -40,7 +42,7 @@ public partial class Adp : System.Windows.Controls.UserControl, global::Abb, glo
             return;
         }
         _contentLoaded = true;
-        global::System.Uri resourceLocater = new global::System.Uri(lr.Aauv(56789), global::System.UriKind.Relative);
+        global::System.Uri resourceLocater = new global::System.Uri(global::Views.StringTable.Get(56789), global::System.UriKind.Relative);
         global::System.Windows.Application.LoadComponent(this, resourceLocater);
     }
 

@@ -28,6 +28,8 @@ public partial class Adr : System.Windows.Controls.UserControl, global::Abb, glo
         set => dt.e(this, value);
     }
 
+    private bool _contentLoaded;
+
     /// <summary>
     /// Guarded by the loaded flag, so the layout is loaded at most once.
     /// </summary>
@@ -40,7 +42,7 @@ public partial class Adr : System.Windows.Controls.UserControl, global::Abb, glo
             return;
         }
         _contentLoaded = true;
-        global::System.Uri resourceLocater = new global::System.Uri(lr.Aauv(55827), global::System.UriKind.Relative);
+        global::System.Uri resourceLocater = new global::System.Uri(global::Views.StringTable.Get(55827), global::System.UriKind.Relative);
         global::System.Windows.Application.LoadComponent(this, resourceLocater);
     }
 

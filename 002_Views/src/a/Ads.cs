@@ -28,6 +28,8 @@ public partial class Ads : System.Windows.Controls.UserControl, global::Abb, glo
         set => dt.e(this, value);
     }
 
+    private bool _contentLoaded;
+
     /// <summary>
     /// The loaded flag prevents the layout from being loaded twice.
     /// </summary>
@@ -40,7 +42,7 @@ public partial class Ads : System.Windows.Controls.UserControl, global::Abb, glo
             return;
         }
         _contentLoaded = true;
-        global::System.Uri resourceLocater = new global::System.Uri(lr.Aauv(60651), global::System.UriKind.Relative);
+        global::System.Uri resourceLocater = new global::System.Uri(global::Views.StringTable.Get(60651), global::System.UriKind.Relative);
         global::System.Windows.Application.LoadComponent(this, resourceLocater);
     }
 

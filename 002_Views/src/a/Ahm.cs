@@ -3,6 +3,10 @@ namespace a {
 
     public partial class Ahm : System.Windows.Controls.UserControl, global::Abb, System.Windows.Markup.IComponentConnector {
 
+        private bool Aaq;
+
+        internal System.Windows.Controls.Grid LayoutRoot;
+
         /// <summary>
         /// Ahm Constructor
         /// </summary>
@@ -29,8 +33,8 @@ namespace a {
                 return;
             }
 
-            this.Aaq = ls.Aauv(1) != 0;
-            System.Uri resourceLocater = du.e(lr.Aauv(61493), ((System.UriKind)(ls.Aauv(5))));
+            this.Aaq = global::Views.ArrayTable.GetInt(1) != 0;
+            System.Uri resourceLocater = du.e(global::Views.StringTable.Get(61493), ((System.UriKind)(global::Views.ArrayTable.GetInt(5))));
             dv.e(this, resourceLocater);
         }
 
@@ -52,12 +56,12 @@ namespace a {
         [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "6.0.8.0")]
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
         void System.Windows.Markup.IComponentConnector.Connect(int connectionId, object target) {
-            if (connectionId == ls.Aauv(1)) {
+            if (connectionId == global::Views.ArrayTable.GetInt(1)) {
                 LayoutRoot = ((System.Windows.Controls.Grid)(target));
                 return;
             }
 
-            this.Aaq = ls.Aauv(1) != 0;
+            this.Aaq = global::Views.ArrayTable.GetInt(1) != 0;
         }
     }
 }

@@ -4,4 +4,7 @@ using System.Windows;
 internal static class dv
 {
     internal static void g(FrameworkElement view, object value) => view.DataContext = value;
+
+    // What a view's generated code calls to load its markup.
+    internal static void e(object component, System.Uri locator) => Application.LoadComponent(component, locator);
 }
