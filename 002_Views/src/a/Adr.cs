@@ -14,18 +14,18 @@ public partial class Adr : System.Windows.Controls.UserControl, global::Abb, glo
     {
         add
         {
-			throw nd.e();
+			throw nf.g();
         }
         remove
         {
-			throw nd.e();
+			throw nf.g();
         }
     }
 
     object global::Abb.pm
     {
-        get => btf.e(this);
-        set => dt.e(this, value);
+        get => bth.g(this);
+        set => dv.g(this, value);
     }
 
     private bool _contentLoaded;

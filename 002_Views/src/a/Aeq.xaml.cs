@@ -6,15 +6,15 @@ internal partial class Aeq : global::System.Windows.Controls.UserControl, global
 {
     object global::Abb.pm
     {
-        get => btk.j(this);
-        set => dy.j(this, value);
+        get => bth.g(this);
+        set => dv.g(this, value);
 	}
 
     event global::System.EventHandler global::Abb.Aa
 	{
         // Both adding and removing a handler throw, so no host can subscribe to Aa on this screen.
-        add => throw ni.j();
-		remove => throw ni.j();
+        add => throw nf.g();
+		remove => throw nf.g();
 	}
 
     public Aeq()

@@ -10,14 +10,14 @@ internal partial class Aes : global::System.Windows.Controls.UserControl, global
     /// </summary>
     object global::Abb.pm 
     {
-        get => btk.j(this);
-        set => dy.j(this, value);
+        get => bth.g(this);
+        set => dv.g(this, value);
     }
 
     event global::System.EventHandler global::Abb.Aa
     {
-        add => throw ni.j();
-        remove => throw ni.j();
+        add => throw nf.g();
+        remove => throw nf.g();
     }
 
     public Aes()

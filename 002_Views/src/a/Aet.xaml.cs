@@ -6,14 +6,14 @@ internal partial class Aet : global::System.Windows.Controls.UserControl, global
 {
     object global::Abb.pm 
 	{
-        get => btk.j(this);
-        set => dy.j(this, value);
+        get => bth.g(this);
+        set => dv.g(this, value);
     }
 
     event global::System.EventHandler global::Abb.Aa
 	{
-        add => throw ni.j();
-        remove => throw ni.j();
+        add => throw nf.g();
+        remove => throw nf.g();
     }
 
     public Aet()

@@ -16,10 +16,10 @@ namespace a {
         
         event System.EventHandler global::Abb.Aa {
             add {
-                throw nd.e();
+                throw nf.g();
             }
             remove {
-                throw nd.e();
+                throw nf.g();
             }
         }
         
@@ -45,8 +45,8 @@ namespace a {
         }
         
         object global::Abb.pm {
-            get => btf.e(this);
-            set => dt.e(this, value);
+            get => bth.g(this);
+            set => dv.g(this, value);
         }
         
         /// <summary>
