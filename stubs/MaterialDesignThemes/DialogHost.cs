@@ -45,14 +45,21 @@ namespace MaterialDesignThemes.Wpf
         /// Shows the content in the loaded host of that identifier, or in the one loaded host when
         /// none has it; the task ends with the dialog, giving its result.
         /// </summary>
-        public static Task<object> Show(object content, object dialogIdentifier)
+        public static Task<object> Show(object content, object dialogIdentifier) => Show(content, dialogIdentifier, null);
+
+        /// <summary>
+        /// As Show, and hands the opened session to the handler.
+        /// </summary>
+        public static Task<object> Show(object content, object dialogIdentifier, DialogOpenedEventHandler openedEventHandler)
         {
             DialogHost host = loaded.Find(candidate => Equals(candidate.Identifier, dialogIdentifier)) ?? (loaded.Count == 1 ? loaded[0] : null);
             if (host == null)
             {
                 throw new InvalidOperationException("No loaded DialogHost has the identifier " + dialogIdentifier + ".");
             }
-            return host.Show(content).Result;
+            DialogSession session = host.Show(content);
+            openedEventHandler?.Invoke(host, new DialogOpenedEventArgs(session));
+            return session.Result;
         }
 
         public DialogSession Show(object content)
@@ -113,6 +120,8 @@ namespace MaterialDesignThemes.Wpf
             result.SetResult(parameter);
         }
     }
+
+    public delegate void DialogOpenedEventHandler(object sender, DialogOpenedEventArgs eventArgs);
 
     public class DialogOpenedEventArgs : EventArgs
     {

@@ -53,14 +53,14 @@ namespace Views
                 PreviewImage.Source = c;
                 d = new List<Color>();
                 e = new List<Color>();
-                // Marker colours and kit colours are paired by index: the first marker becomes
-                // Colour1, and so on.
+                // Marker colours and kit colours are paired by index: the first marker becomes the
+                // foreground, and so on.
                 d.Add(Color.FromRgb((byte)ArrayTable.GetInt(0), (byte)ArrayTable.GetInt(58), (byte)ArrayTable.GetInt(59)));
                 d.Add(Color.FromRgb((byte)ArrayTable.GetInt(0), (byte)ArrayTable.GetInt(59), (byte)ArrayTable.GetInt(0)));
                 d.Add(Color.FromRgb((byte)ArrayTable.GetInt(59), (byte)ArrayTable.GetInt(0), (byte)ArrayTable.GetInt(0)));
-                e.Add(b.Colour1.ToMediaColor());
-                e.Add(b.Colour2.ToMediaColor());
-                e.Add(b.Colour3.ToMediaColor());
+                e.Add(b.Foreground);
+                e.Add(b.Background);
+                e.Add(b.Outline);
                 // If recolouring throws, the catch leaves the plain image set just above on
                 // screen.
                 PreviewImage.Source = ReplaceColours(PreviewImage.Source, d, e, ArrayTable.GetInt(60));
@@ -99,9 +99,9 @@ namespace Views
                 list.Add(Color.FromRgb((byte)ArrayTable.GetInt(0), (byte)ArrayTable.GetInt(58), (byte)ArrayTable.GetInt(59)));
                 list.Add(Color.FromRgb((byte)ArrayTable.GetInt(0), (byte)ArrayTable.GetInt(59), (byte)ArrayTable.GetInt(0)));
                 list.Add(Color.FromRgb((byte)ArrayTable.GetInt(59), (byte)ArrayTable.GetInt(0), (byte)ArrayTable.GetInt(0)));
-                list2.Add(kanc.Colour1.ToMediaColor());
-                list2.Add(kanc.Colour2.ToMediaColor());
-                list2.Add(kanc.Colour3.ToMediaColor());
+                list2.Add(kanc.Foreground);
+                list2.Add(kanc.Background);
+                list2.Add(kanc.Outline);
                 PreviewImage.Source = ReplaceColours(PreviewImage.Source, list, list2, ArrayTable.GetInt(60));
                 bitmapImage = null;
             }

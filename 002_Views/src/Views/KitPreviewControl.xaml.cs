@@ -36,7 +36,7 @@ internal partial class KitPreviewControl : UserControl
             // The resource name is the head id, a literal "B", then the kit type. If no such
             // resource exists, the catch below swallows the error and the preview keeps whatever
             // it last showed.
-            imageSource.UriSource = new Uri($"pack://application:,,,/FMRTE;component/Resources/{headId}B{kit.KitType}.bmp", UriKind.Absolute);
+            imageSource.UriSource = new Uri($"pack://application:,,,/Norvatec;component/Resources/{headId}B{kit.KitType}.bmp", UriKind.Absolute);
             imageSource.EndInit();
 
             previewImage.Source = null;
@@ -47,15 +47,15 @@ internal partial class KitPreviewControl : UserControl
             fromData = new();
             toData = new();
 
-            // Marker colours map to the kit colours by index: the first marker becomes Colour1,
+            // Marker colours map to the kit colours by index: the first marker becomes the foreground,
             // and so on. Both lists must stay the same length and order.
             fromData.Add(System.Windows.Media.Color.FromRgb(0, 128, 255));
             fromData.Add(System.Windows.Media.Color.FromRgb(0, 255, 0));
             fromData.Add(System.Windows.Media.Color.FromRgb(255, 0, 0));
 
-            toData.Add((System.Windows.Media.Color)kit.Colour1);
-            toData.Add((System.Windows.Media.Color)kit.Colour2);
-            toData.Add((System.Windows.Media.Color)kit.Colour3);
+            toData.Add((System.Windows.Media.Color)kit.Foreground);
+            toData.Add((System.Windows.Media.Color)kit.Background);
+            toData.Add((System.Windows.Media.Color)kit.Outline);
 
             // A tolerance of 60 means, for example, the marker channel 128 accepts values 69 to
             // 187.

@@ -23,14 +23,14 @@ namespace Views
 			txtRating.DataContext = preference;
 			// Text fields write to the preference on every keystroke, so Save only has to store
 			// the nation.
-			txtRating.SetBinding(TextBox.TextProperty, new Binding("Reputation") { UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged });
+			txtRating.SetBinding(TextBox.TextProperty, new Binding("Rating") { UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged });
 			txtScoutingKnowledge.DataContext = preference;
 			txtScoutingKnowledge.SetBinding(TextBox.TextProperty, new Binding("ScoutingKnowledge") { UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged });
 			txtMinAge.DataContext = preference;
-			txtMinAge.SetBinding(TextBox.TextProperty, new Binding("CurrentAbility") { UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged });
+			txtMinAge.SetBinding(TextBox.TextProperty, new Binding("MinimumAge") { UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged });
 			txtMaxAge.DataContext = preference;
 			txtMaxAge.SetBinding(TextBox.TextProperty, new Binding("MaximumAge") { UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged });
-			comboNations.SelectedItem = preference.AcceptedCountry;
+			comboNations.SelectedItem = preference.Nation;
 		}
 
 		public void Initialize(NationTransferPreference transferPreference)
@@ -54,7 +54,7 @@ namespace Views
 		public void Save()
 		{
 			// With no nation selected, this stores null.
-			preference.AcceptedCountry = (Nation)comboNations.SelectedItem;
+			preference.Nation = (Nation)comboNations.SelectedItem;
 		}
 	}
 }

@@ -69,5 +69,10 @@ namespace Norvatec.Windows.Wpf.Controls
         /// The text.
         /// </value>
         public string Text { get { return (string)this.GetValue(ComparableHighlightableAttribute.TextProperty); } set { this.SetValue(ComparableHighlightableAttribute.TextProperty, (object)value); } }
+
+        /// <summary>
+        /// Redraws the control when its maximum changes.
+        /// </summary>
+        private static void OnPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e) => ((ComparableHighlightableAttribute)d).InvalidateVisual();
     }
 }

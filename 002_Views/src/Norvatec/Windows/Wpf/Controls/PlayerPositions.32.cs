@@ -26,6 +26,8 @@ namespace Norvatec.Windows.Wpf.Controls
         /// </summary>
         public static readonly global::System.Windows.DependencyProperty ShowGrayPositionsProperty = global::System.Windows.DependencyProperty.Register(global::Views.StringTable.Get(31579), typeof(bool), typeof(PlayerPositions), new global::System.Windows.FrameworkPropertyMetadata(global::Views.ArrayTable.GetInt(0) != 0, (global::System.Windows.FrameworkPropertyMetadataOptions)global::Views.ArrayTable.GetInt(65), OnPositionChanged));
 
+        public static readonly global::System.Windows.DependencyProperty RotatePositionValueProperty = global::System.Windows.DependencyProperty.Register(nameof(RotatePositionValue), typeof(bool), typeof(PlayerPositions), new global::System.Windows.FrameworkPropertyMetadata(false, (global::System.Windows.FrameworkPropertyMetadataOptions)global::Views.ArrayTable.GetInt(65)));
+
         public static readonly global::System.Windows.DependencyProperty HighlightPositionsProperty = global::System.Windows.DependencyProperty.Register(global::Views.StringTable.Get(31538), typeof(bool), typeof(PlayerPositions), new global::System.Windows.FrameworkPropertyMetadata(global::Views.ArrayTable.GetInt(0) != 0, (global::System.Windows.FrameworkPropertyMetadataOptions)global::Views.ArrayTable.GetInt(65), OnPositionChanged));
 
         public static readonly global::System.Windows.DependencyProperty CurrentPositionProperty = global::System.Windows.DependencyProperty.Register(global::Views.StringTable.Get(7206), typeof(int), typeof(PlayerPositions), new global::System.Windows.FrameworkPropertyMetadata(global::Views.ArrayTable.GetInt(1), (global::System.Windows.FrameworkPropertyMetadataOptions)global::Views.ArrayTable.GetInt(65), OnPositionChanged));
@@ -77,6 +79,12 @@ namespace Norvatec.Windows.Wpf.Controls
         {
             get => (bool)GetValue(ShowGrayPositionsProperty);
             set => SetValue(ShowGrayPositionsProperty, value);
+        }
+
+        public bool RotatePositionValue
+        {
+            get => (bool)GetValue(RotatePositionValueProperty);
+            set => SetValue(RotatePositionValueProperty, value);
         }
 
         public bool HighlightPositions
