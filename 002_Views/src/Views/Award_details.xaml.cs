@@ -45,7 +45,7 @@ namespace Views
             txtReputation.SetBinding(TextBox.TextProperty, new System.Windows.Data.Binding(StringTable.Get(604)) { UpdateSourceTrigger = System.Windows.Data.UpdateSourceTrigger.PropertyChanged });
             if (SelfHolder085.p(award) != null) SelfHolder087.p(cmbNations, SelfHolder086.p(SelfHolder085.p(award)));
             if (SelfHolder088.p(award) != null) SelfHolder087.p(cmbContinents, SelfHolder086.p(SelfHolder088.p(award)));
-            if (SelfHolder089.p(award) != null) clkLbl_Competition.Content = SelfHolder090.p(SelfHolder089.p(award));
+            if (SelfHolder089.p(award) != null) clkLbl_Competition.Content = SelfHolder090.Invoke(SelfHolder089.p(award));
             // This is set even when the value is null. The click handler then does nothing instead
             // of opening an empty object.
             clkLbl_Competition.DataContext = SelfHolder089.p(award);
@@ -97,7 +97,7 @@ namespace Views
             FMRTE_Framework.GameObjects.BaseObject awardObject = award;
             // This is null-conditional, so the search still opens when no award is loaded.
             var gameContext = awardObject?.GameContext;
-            Fmrte.Mvvm.ViewModels.Search.SearchItemsViewModel searchViewModel = SelfHolder103.p(gameContext, Fmrte.Mvvm.Enums.Search.SearchItemType.AwardTournamentsOnly);
+            Fmrte.Mvvm.ViewModels.Search.SearchItemsViewModel searchViewModel = SelfHolder103.p(gameContext, Norvatec.Windows.Enums.SearchItemType.AwardTournamentsOnly);
             SelfHolder104.p(searchViewModel, CategoryNameResolver.p(StringTable.Get(11919)));
             SelfHolder105.p(searchViewModel, CategoryNameResolver.p(StringTable.Get(387)));
             SelfHolder106.p(DispatcherAccessor.p(), searchViewModel, OnCompetitionSelected, null);
@@ -112,7 +112,7 @@ namespace Views
                 // The address, label text and click target are updated together so that the shown
                 // competition matches the one saved.
                 this.competitionAddress = zk.p(competition);
-                clkLbl_Competition.Content = SelfHolder090.p(competition);
+                clkLbl_Competition.Content = SelfHolder090.Invoke(competition);
                 clkLbl_Competition.DataContext = competition;
             }
         }

@@ -49,7 +49,7 @@ internal static class SelfHolder119
 // The injury page: the injury's fields, its check boxes and lists.
 internal static class SelfHolder228 { internal static void p(InjuryEditPage page) => page.InitializeComponent(); }
 internal static class SelfHolder229 { internal static void p(InjuryEditPage page) => page.PopulateComboBoxes(); }
-internal static class SelfHolder086 { internal static int p(FMRTE_Framework.GameObjects.Injury injury) => injury.ID; }
+internal static class SelfHolder086 { internal static int p(FMRTE_Framework.GameObjects.Injury injury) => injury.ID; internal static int p(FMRTE_Framework.GameObjects.BaseObject record) => record.ID; }
 internal static class SelfHolder231 { internal static bool p(FMRTE_Framework.GameObjects.Injury injury) => injury.Contagious; }
 internal static class SelfHolder233 { internal static bool p(FMRTE_Framework.GameObjects.Injury injury) => injury.Recurring; }
 internal static class SelfHolder234 { internal static bool p(FMRTE_Framework.GameObjects.Injury injury) => injury.TreatmentByPhysio; }

@@ -355,6 +355,7 @@ namespace Fmrte.Mvvm.ViewModels.Search
                 case SearchItemType.Continents:
                     return ObjectManager.Continents;
                 case SearchItemType.Competition:
+                case SearchItemType.AwardTournamentsOnly:
                     return ObjectManager.Competitions;
                 case SearchItemType.Injuries:
                     return ObjectManager.Injuries;

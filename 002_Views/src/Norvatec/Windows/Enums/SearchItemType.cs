@@ -26,5 +26,6 @@ namespace Norvatec.Windows.Enums
     Stadiums,
     Staff,
     StadiumsRoofs,
+    AwardTournamentsOnly,
   }
 }
