@@ -57,7 +57,7 @@ namespace Views
                 LoadPlayerAttributes();
             else if (objectType == AttributeObjectType.Official)
                 LoadOfficialAttributes();
-            else if (objectType == AttributeObjectType.Staff)
+            else if (objectType == AttributeObjectType.Coach)
                 LoadStaffAttributes();
 
             // Index 0 is the plain-string entry each loader adds first, not an AttrbiuteItem.
@@ -335,7 +335,7 @@ namespace Views
             BindingMode c;
             try
             {
-                c = item.IsReadOnly ? BindingMode.OneWay : BindingMode.TwoWay;
+                c = item.ReadOnly ? BindingMode.OneWay : BindingMode.TwoWay;
 
                 var sdf = new Binding(item.AttributeName);
                 sdf.Mode = c;
@@ -343,9 +343,9 @@ namespace Views
             }
             catch
             {
-                // The fallback writes IsReadOnly back onto the item. Any later ApplyItemBinding
+                // The fallback writes ReadOnly back onto the item. Any later ApplyItemBinding
                 // call for the same instance therefore binds one-way from the start.
-                item.IsReadOnly = true;
+                item.ReadOnly = true;
                 var sdf = new Binding(item.AttributeName);
                 sdf.Mode = BindingMode.OneWay;
                 textBox.SetBinding(TextBox.TextProperty, sdf);
@@ -417,6 +417,19 @@ namespace Views
 
                 return false;
             }
+        }
+
+        /// <summary>
+        /// Shows the chosen attribute of the object the mini window follows: its name, and its
+        /// value bound to that object.
+        /// </summary>
+        public void Refresh()
+        {
+            if (Item == null)
+                return;
+            lblAttributeName.Content = Item.ToString();
+            txtValue.DataContext = MainWindow2.currentObject;
+            ApplyItemBinding(txtValue, Item);
         }
 
         /// <summary>

@@ -14,7 +14,7 @@ using System.Xml;
 using System.Xml.Serialization;
 using FMRTE_Framework.GameObjects;
 using Norvatec.Framework.IO;
-using Norvatec.Windows.Wpf.MiniNorvatec;
+using Norvatec.Windows.Wpf.MiniFmrte;
 
 namespace Views
 {
@@ -42,7 +42,7 @@ namespace Views
 
         private static XmlDataProvider settingsProvider;
 
-        private MiniNorvatecViewModel viewModel;
+        private MiniFmrteViewModel viewModel;
 
         private ObjectBuilder objectBuilder = null;
 
@@ -83,12 +83,12 @@ namespace Views
                 BackgroundWorker backgroundWorker = new BackgroundWorker();
                 backgroundWorker.DoWork += new DoWorkEventHandler(this.Worker_DoWork);
                 backgroundWorker.RunWorkerAsync();
-                this.viewModel = new MiniNorvatecViewModel();
+                this.viewModel = new MiniFmrteViewModel();
                 base.DataContext = this.viewModel;
             }
             catch (Exception ex)
             {
-                ErrorRouter.Report(SelfHolder093.Instance, ex);
+                ErrorRouter.Report(SelfHolder093.Logger, ex);
                 ErrorLogger2.Write(ex.Message);
             }
         }
@@ -101,12 +101,12 @@ namespace Views
             try
             {
                 LicenseCheck.Run();
-                Act.Instance.Show();
-                Act.Instance.WindowState = this.viewModel.WindowState;
+                Norvatec.Windows.Wpf.Windows.MainWindow.GetInstance().Show();
+                Norvatec.Windows.Wpf.Windows.MainWindow.GetInstance().WindowState = this.viewModel.WindowState;
             }
             catch (Exception ex)
             {
-                ErrorRouter.Report(SelfHolder093.Instance, ex);
+                ErrorRouter.Report(SelfHolder093.Logger, ex);
             }
         }
 
@@ -269,10 +269,13 @@ namespace Views
                 this.HideAllGrids();
                 this.LoadPositions(AttributeObjectType.Player);
                 this.LoadPositions(AttributeObjectType.Club);
+                // The poller that follows the game's object starts behind the licence check.
+                LicenseCheck.Run();
+                this.LoadSession();
             }
             catch (Exception ex)
             {
-                ErrorRouter.Report(SelfHolder093.Instance, ex, StringTable.Get(1318));
+                ErrorRouter.Report(SelfHolder093.Logger, ex, StringTable.Get(1318));
                 ErrorLogger2.Write(ex.Message);
             }
         }
@@ -313,7 +316,7 @@ namespace Views
             }
             catch (Any ex)
             {
-                ErrorRouter.Report(SelfHolder093.Instance, ex, StringTable.Get(1306));
+                ErrorRouter.Report(SelfHolder093.Logger, ex, StringTable.Get(1306));
                 ErrorLogger2.Write(ex.Message);
                 return false;
             }
@@ -369,21 +372,21 @@ namespace Views
             {
                 if (element is AttributeEditor editor)
                 {
-                    editor.SetEditMode(!this.isEditMode);
+                    editor.ShowAttributeList = !this.isEditMode;
                 }
             }
             foreach (UIElement element in this.ClubsGrid.Children)
             {
                 if (element is AttributeEditor editor)
                 {
-                    editor.SetEditMode(!this.isEditMode);
+                    editor.ShowAttributeList = !this.isEditMode;
                 }
             }
             foreach (UIElement element in this.StaffGrid.Children)
             {
                 if (element is AttributeEditor editor)
                 {
-                    editor.SetEditMode(!this.isEditMode);
+                    editor.ShowAttributeList = !this.isEditMode;
                 }
             }
             this.HideAllGrids();
@@ -543,7 +546,7 @@ namespace Views
                     // editors at row 3, columns 0 to 2. With no columns defined, no editors are
                     // created.
                     editor.SetValue(Grid.RowProperty, rowCount - 1);
-                    editor.SetEditMode(true);
+                    editor.ShowAttributeList = true;
                     grid.Children.Add(editor);
                 }
             }
@@ -556,7 +559,7 @@ namespace Views
                     // The column definition is added before this call, so columnCount - 1 is the
                     // new column. With no rows defined, the loop creates nothing.
                     editor.SetValue(Grid.ColumnProperty, columnCount - 1);
-                    editor.SetEditMode(true);
+                    editor.ShowAttributeList = true;
                     grid.Children.Add(editor);
                 }
             }
@@ -625,11 +628,11 @@ namespace Views
                     AttributeEditor editor = new AttributeEditor(AttributeObjectType.Player);
                     editor.SetValue(Grid.ColumnProperty, position.Column);
                     editor.SetValue(Grid.RowProperty, position.Row);
-                    editor.Attribute = position.Attribute;
+                    editor.Item = position.AttributeInfo;
                     this.PlayersGrid.Children.Add(editor);
                     // Edit mode is set after the editor joins the grid, and loaded editors start
                     // read-only.
-                    editor.SetEditMode(false);
+                    editor.ShowAttributeList = false;
                 }
                 // Definitions are added until the highest stored index exists. For example,
                 // positions reaching column 2 need 3 column definitions. An empty list leaves
@@ -661,9 +664,9 @@ namespace Views
                     AttributeEditor editor = new AttributeEditor(AttributeObjectType.Coach);
                     editor.SetValue(Grid.RowProperty, position.Row);
                     editor.SetValue(Grid.ColumnProperty, position.Column);
-                    editor.Attribute = position.Attribute;
+                    editor.Item = position.AttributeInfo;
                     this.StaffGrid.Children.Add(editor);
-                    editor.SetEditMode(false);
+                    editor.ShowAttributeList = false;
                 }
                 while (this.StaffGrid.ColumnDefinitions.Count - 1 < maxColumn)
                 {
@@ -691,7 +694,7 @@ namespace Views
                     if (element is AttributeEditor editor)
                     {
                         ItemPosition position = new ItemPosition();
-                        position.Attribute = editor.Attribute;
+                        position.AttributeInfo = editor.Item;
                         position.Column = (int)editor.GetValue(Grid.ColumnProperty);
                         position.Row = (int)editor.GetValue(Grid.RowProperty);
                         this.playerPositions.Add(position);
@@ -707,7 +710,7 @@ namespace Views
                     if (element is AttributeEditor editor)
                     {
                         ItemPosition position = new ItemPosition();
-                        position.Attribute = editor.Attribute;
+                        position.AttributeInfo = editor.Item;
                         position.Column = (int)editor.GetValue(Grid.ColumnProperty);
                         position.Row = (int)editor.GetValue(Grid.RowProperty);
                         this.clubPositions.Add(position);
@@ -723,7 +726,7 @@ namespace Views
                     if (element is AttributeEditor editor)
                     {
                         ItemPosition position = new ItemPosition();
-                        position.Attribute = editor.Attribute;
+                        position.AttributeInfo = editor.Item;
                         position.Column = (int)editor.GetValue(Grid.ColumnProperty);
                         position.Row = (int)editor.GetValue(Grid.RowProperty);
                         this.staffPositions.Add(position);
@@ -817,6 +820,34 @@ namespace Views
         }
 
         /// <summary>
+        /// Follows the object the game shows, once a second until cancelled, and shows the grid of
+        /// its kind. Edit mode pauses it, so the layout being edited stays in view.
+        /// </summary>
+        private void ProcessWork(object state)
+        {
+            CancellationToken token = (CancellationToken)state;
+            Application.Current.Dispatcher.Invoke(DispatcherPriority.Normal, new DispatcherOperationCallback(this.HideLoading), null);
+            while (!token.IsCancellationRequested)
+            {
+                if (!this.isEditMode)
+                {
+                    BaseObject active = this.objectBuilder.GetActiveObject();
+                    if (active == null)
+                    {
+                        currentObject = null;
+                        this.Dispatcher.Invoke(new VoidAction(this.HideAllGrids));
+                    }
+                    else if (currentObject == null || currentObject.MemoryAddress != active.MemoryAddress)
+                    {
+                        currentObject = active;
+                        this.Dispatcher.Invoke(active is Player ? new VoidAction(this.showPlayer) : active is Staff ? new VoidAction(this.showStaff) : new VoidAction(this.HideAllGrids));
+                    }
+                }
+                Thread.Sleep(1000);
+            }
+        }
+
+        /// <summary>
         /// Cancel comes before Dispose, and the field is then set to null so a second call finds
         /// nothing to act on.
         /// </summary>
@@ -830,7 +861,7 @@ namespace Views
             }
             catch (Exception ex)
             {
-                ErrorRouter.Report(SelfHolder093.Instance, ex);
+                ErrorRouter.Report(SelfHolder093.Logger, ex);
             }
         }
 

@@ -20,6 +20,8 @@ public class MiniFmrteViewModel : ViewModel
     set => RaiseAndSetIfChanged(ref scaleY, value);
   }
 
+  public System.Windows.WindowState WindowState { get; set; }
+
   public ICommand IncreaseCommand { get;set; }
 
   public ICommand DecreaseCommand { get; set; }
