@@ -67,42 +67,42 @@ namespace Views
 
         private async void FirstNameSearch_Click(object sender, RoutedEventArgs e)
         {
-            var searchItems = new SearchItemsViewModel(currentO.GameContext, SearchItemType.Name)
+            var searchItems = new SearchItemsViewModel(currentO.GameContext, SearchItemType.PlayerFirstName)
             {
                 Title = Translations.Get("SearchFirstNameTitle"),
                 Description = Translations.Get("SearchFirstNameDescription")
             };
-            SearchDialogs.Current.ShowSearch(searchItems, OnFirstNameSelected, null);
+            DispatcherAccessor.Current.ShowSearchItems(searchItems, OnFirstNameSelected, null);
         }
 
         private async void LastNameSearch_Click(object sender, RoutedEventArgs e)
         {
-            var searchItems = new SearchItemsViewModel(currentO.GameContext, SearchItemType.Name)
+            var searchItems = new SearchItemsViewModel(currentO.GameContext, SearchItemType.PlayerSecondName)
             {
                 Title = Translations.Get("SearchLastNameTitle"),
                 Description = Translations.Get("SearchLastNameDescription")
             };
-            SearchDialogs.Current.ShowSearch(searchItems, OnLastNameSelected, null);
+            DispatcherAccessor.Current.ShowSearchItems(searchItems, OnLastNameSelected, null);
         }
 
         private async void CommonNameSearch_Click(object sender, RoutedEventArgs e)
         {
-            var searchItems = new SearchItemsViewModel(currentO.GameContext, SearchItemType.Name)
+            var searchItems = new SearchItemsViewModel(currentO.GameContext, SearchItemType.PlayerCommonName)
             {
                 Title = Translations.Get("SearchCommonNameTitle"),
                 Description = Translations.Get("SearchCommonNameDescription")
             };
-            SearchDialogs.Current.ShowSearch(searchItems, OnCommonNameSelected, null);
+            DispatcherAccessor.Current.ShowSearchItems(searchItems, OnCommonNameSelected, null);
         }
 
         private async void CityOfBirthSearch_Click(object sender, RoutedEventArgs e)
         {
-            var searchItems = new SearchItemsViewModel(currentO.GameContext, SearchItemType.City)
+            var searchItems = new SearchItemsViewModel(currentO.GameContext, SearchItemType.Cities)
             {
                 Title = Translations.Get("SearchCityTitle"),
                 Description = Translations.Get("SearchCityDescription")
             };
-            SearchDialogs.Current.ShowSearch(searchItems, OnCitySelected, null);
+            DispatcherAccessor.Current.ShowSearchItems(searchItems, OnCitySelected, null);
         }
 
         private void LoadNations()
@@ -113,7 +113,7 @@ namespace Views
             cmbNations.Items.Clear();
             cmbNations.ItemsSource = currentO.GameContext.GetNations().OrderBy(nat => nat.Name).ToList();
             cmbNations.DisplayMemberPath = nameof(Nation.Name);
-            cmbNations.SelectedValuePath = nameof(Nation.Id);
+            cmbNations.SelectedValuePath = nameof(Nation.ID);
         }
 
         private void LoadEuropeanCategories()
@@ -143,25 +143,25 @@ namespace Views
                 txtLastName.CaretIndex = txtLastName.Text.Length;
                 txtCommonName.CaretIndex = txtCommonName.Text.Length;
 
-                txtNationalityCode.Text = currentO.Id.ToString() ?? "";
+                txtNationalityCode.Text = currentO.ID.ToString() ?? "";
                 // This selects by Nation.Id, which works because LoadNations set SelectedValuePath
                 // to Id.
-                cmbNations.SelectedValue = currentO.Nationality.Id;
+                cmbNations.SelectedValue = currentO.Nation.ID;
 
-                if (currentO.PlaceOfBirth != null)
-                    txtCityOfBirth.Text = currentO.PlaceOfBirth.Name;
+                if (currentO.CityOfBirth != null)
+                    txtCityOfBirth.Text = currentO.CityOfBirth.Name;
                 else
                     txtCityOfBirth.Text = "";
 
                 // The "d" pattern in en-US gives month/day/year, e.g. 7 March 1980 shows as
                 // 3/7/1980. The save parses with the same culture, so the two must change
                 // together.
-                txtBorn.Text = currentO.DateOfBirth.ToString("d", CultureInfo.GetCultureInfo("en-US"));
+                txtBorn.Text = currentO.Born.ToString("d", CultureInfo.GetCultureInfo("en-US"));
 
                 // Bindings are made against this official, so each LoadPage call rebinds the boxes
                 // to the object being edited.
                 txtOfficialRating.DataContext = currentO;
-                Binding referee = new Binding("OfficialRating");
+                Binding referee = new Binding("Reputation");
                 referee.UpdateSourceTrigger = UpdateSourceTrigger.Explicit;
                 txtOfficialRating.SetBinding(TextBox.TextProperty, referee);
 
@@ -228,14 +228,14 @@ namespace Views
             BindingUpdater.UpdateSources(0, this);
             // If the text does not parse, the stored date of birth is left unchanged.
             if (DateTime.TryParse(txtBorn.Text, CultureInfo.GetCultureInfo("en-US"), DateTimeStyles.None, out dateOfBirth))
-                currentO.DateOfBirth = dateOfBirth;
+                currentO.Born = dateOfBirth;
 
-            currentO.Nationality = (Nation)cmbNations.SelectedItem;
+            currentO.Nation = (Nation)cmbNations.SelectedItem;
 
             // The birth city changes only when one was picked through the search on this page.
             // Otherwise the stored city is kept.
             if (selectedCity != null)
-                currentO.PlaceOfBirth = selectedCity;
+                currentO.CityOfBirth = selectedCity;
 
             // The comparison ignores case, so an edit that only changes case, such as "smith" to
             // "Smith", is not written.
@@ -290,9 +290,9 @@ namespace Views
         {
             if (item is not null)
             {
-                // A picked name is written to the official at once, not on save. The result's Id
-                // is used as the name text.
-                currentO.FirstName = item.Id;
+                // A picked name is written to the official at once, not on save. The result's
+                // name is used as the name text.
+                currentO.FirstName = item.Name;
                 txtFirstName.Text = currentO.FirstName;
             }
         }
@@ -301,7 +301,7 @@ namespace Views
         {
             if (item is not null)
             {
-                currentO.LastName = item.Id;
+                currentO.LastName = item.Name;
                 txtLastName.Text = currentO.LastName;
             }
         }
@@ -310,7 +310,7 @@ namespace Views
         {
             if (item is not null)
             {
-                currentO.CommonName = item.Id;
+                currentO.CommonName = item.Name;
                 txtCommonName.Text = currentO.CommonName;
             }
         }
@@ -320,7 +320,7 @@ namespace Views
             if (item is not null)
             {
                 // A picked city is held here and written to the official only by SavePageChanges.
-                selectedCity = item.Get() as City;
+                selectedCity = item.ToSearchResult() as City;
                 txtCityOfBirth.Text = selectedCity.Name;
             }
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using Fmrte.Mvvm;
@@ -58,3 +59,27 @@ internal static class SelfHolder105 { internal static void p(SearchItemsViewMode
 internal static class SelfHolder106 { internal static void p(MainView3 dialogs, SearchItemsViewModel viewModel, Action<SearchItemResultViewModel> done, string message) => dialogs.ShowSearchItems(viewModel, done, message); }
 internal static class SelfHolder099 { internal static object p(SearchItemResultViewModel result) => result.ToSearchResult(); }
 internal static class zk { internal static Address p(League competition) => new Address(competition.MemoryAddress); }
+
+// The official's page: its texts, its input rules and the sources its explicit bindings write to.
+internal static class Translations
+{
+    internal static string Get(string key, string fallback = null) => TextLocalizationManager.GetValue(key, fallback, fallback != null).ToString();
+}
+
+internal static class Utils
+{
+    /// <summary>
+    /// Names take letters, spaces, hyphens, apostrophes and dots.
+    /// </summary>
+    internal static bool IsTextInputAllowed(string text, string current) => text.All(c => char.IsLetter(c) || c == ' ' || c == '-' || c == '\'' || c == '.');
+
+    internal static bool IsNumericTextInput(string text) => text.All(char.IsDigit);
+}
+
+/// <summary>
+/// Writes the text of every text box under the page to its binding's source.
+/// </summary>
+internal static class BindingUpdater
+{
+    internal static void UpdateSources(int argument, FrameworkElement page) => SelfHolder119.p(page, (element, _) => (element as System.Windows.Controls.TextBox)?.GetBindingExpression(System.Windows.Controls.TextBox.TextProperty)?.UpdateSource(), argument, null);
+}

@@ -238,6 +238,25 @@ namespace FMRTE_Framework.GameObjects
         /// Each refereeing attribute is one signed byte, so only values from -128 to 127 can be
         /// stored.
         /// </summary>
+        /// <summary>
+        /// Whether the official referees at national and at continental level, and his European
+        /// category.
+        /// </summary>
+        public bool IsNationalCategoryLevel
+        {
+            get { return Memory.ReadByte(BaseAddress + Hex.NationalCategoryLevelOffset) != 0; }
+            set { Memory.WriteByte(value ? (byte)1 : (byte)0, BaseAddress + Hex.NationalCategoryLevelOffset); }
+        }
+        public bool IsContinentalCategoryLevel
+        {
+            get { return Memory.ReadByte(BaseAddress + Hex.ContinentalCategoryLevelOffset) != 0; }
+            set { Memory.WriteByte(value ? (byte)1 : (byte)0, BaseAddress + Hex.ContinentalCategoryLevelOffset); }
+        }
+        public EuropeanCategoryType EuropeanCategory
+        {
+            get { return (EuropeanCategoryType)Memory.ReadByte(BaseAddress + Hex.EuropeanCategoryOffset); }
+            set { Memory.WriteByte((byte)value, BaseAddress + Hex.EuropeanCategoryOffset); }
+        }
         public sbyte AllowingFlow
         {
             get { return Memory.ReadSignedByte(BaseAddress + Hex.AllowingFlowOffset); }

@@ -11,11 +11,14 @@ namespace FMRTE_Framework.Offsets
         public static int CityOfBirthOffset;
         public static int CommonNameOffset;
         public static int CurrentAbilityOffset;
+        public static int ContinentalCategoryLevelOffset;
         public static int DisciplineOffset;
+        public static int EuropeanCategoryOffset;
         public static int FirstNameOffset;
         public static int IDOffset;
         public static int ImportantMatchesOffset;
         public static int LastNameOffset;
+        public static int NationalCategoryLevelOffset;
         public static int NationalityOffset;
         public static int PersonOffset;
         public static int PotentialAbilityOffset;
