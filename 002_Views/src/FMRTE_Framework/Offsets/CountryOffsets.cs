@@ -42,6 +42,15 @@ namespace FMRTE_Framework.Offsets
         public static class RegionTransferPreferences { public static int Offset, Length; }
         public static class TaxRules { public static int Offset, Length; }
 
+        public static int GeneratedPlayers;
+        public static int NgpTemperament;
+        public static int NgpControversy;
+        public static int NgpAdaptability;
+        public static int NgpSportsmanship;
+        public static int NgpProfessionalism;
+        public static int NgpAmbition;
+        public static int NgpPressure;
+        public static int NgpLoyalty;
         public static int NtpNationId;
         public static int NtpRating;
         public static int NtpScoutingKnowledge;

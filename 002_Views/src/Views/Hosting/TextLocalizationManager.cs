@@ -69,4 +69,9 @@ internal static class L
     public static string MainWindowInitializingComponent => Localizer.Get(nameof(MainWindowInitializingComponent));
 
     public static string MainWindowInitialized => Localizer.Get(nameof(MainWindowInitialized));
+
+    /// <summary>
+    /// A level's text: its qualifier's text, then its level's.
+    /// </summary>
+    public static string R(string qualifier, string level) => Localizer.Get(qualifier) + " " + Localizer.Get(level);
 }
