@@ -42,6 +42,13 @@ internal class AttributeEditor2 : UserControl
         return "";
     }
 
+    /// <summary>
+    /// Called when the page's tab lets its object go; a page drops what it holds.
+    /// </summary>
+    public virtual void UnloadPage()
+    {
+    }
+
     public virtual void Clear()
     {
         try

@@ -2,7 +2,7 @@ using System;
 using System.Globalization;
 
 namespace Views {
-    internal partial class StadiumSchedulePage : AttributeEditor2, IPageHost, global::Norvatec.Windows.Wpf.Pages.Interfaces.ISavablePage {
+    internal partial class StadiumSchedulePage : AttributeEditor2, global::Norvatec.Windows.Wpf.Pages.Interfaces.IPageHost, global::Norvatec.Windows.Wpf.Pages.Interfaces.ISavablePage {
         
         private global::FMRTE_Framework.GameObjects.StadiumUpgradeSchedule App;
         

@@ -26,6 +26,11 @@ namespace FMRTE_Framework.Offsets {
 			PitchCondition = 220;
 		}
 
+		/// <summary>
+		/// Where a stadium upgrade schedule keeps its start date; no build in the tree gives it.
+		/// </summary>
+		public static int UpgradeScheduleStartDate;
+
 		public static byte ID = 20;
 		public static byte Name = 28;
 		public static byte Location = 32;
