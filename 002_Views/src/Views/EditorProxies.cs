@@ -16,7 +16,7 @@ internal static class SelfHolder108 { internal static object p(ContentControl pa
 internal static class SelfHolder109 { internal static void p(ContentControl page, object content) => page.Content = content; }
 internal static class SelfHolder110 { internal static void p(FrameworkElement page, object dataContext) => page.DataContext = dataContext; }
 
-internal static class ErrorRouter { internal static void p(ILogger logger, Exception exception) => logger.LogError(exception, exception.Message); }
+internal static class ErrorRouter { internal static void p(ILogger logger, Exception exception) => logger.LogError(exception, exception.Message); internal static void Report(ILogger logger, Exception exception, string message = null) => logger.LogError(exception, message ?? exception.Message); }
 internal static class ErrorLogger { internal static void p(Exception exception) => Trace.WriteLine(exception); }
 
 internal static class Converter { internal static bool p(string text, ref int value) => int.TryParse(text, out value); }
@@ -49,7 +49,7 @@ internal static class SelfHolder119
 // The injury page: the injury's fields, its check boxes and lists.
 internal static class SelfHolder228 { internal static void p(InjuryEditPage page) => page.InitializeComponent(); }
 internal static class SelfHolder229 { internal static void p(InjuryEditPage page) => page.PopulateComboBoxes(); }
-internal static class SelfHolder086 { internal static int p(FMRTE_Framework.GameObjects.Injury injury) => injury.ID; }
+internal static class SelfHolder086 { internal static int p(FMRTE_Framework.GameObjects.Injury injury) => injury.ID; internal static int p(FMRTE_Framework.GameObjects.BaseObject record) => record.ID; }
 internal static class SelfHolder231 { internal static bool p(FMRTE_Framework.GameObjects.Injury injury) => injury.Contagious; }
 internal static class SelfHolder233 { internal static bool p(FMRTE_Framework.GameObjects.Injury injury) => injury.Recurring; }
 internal static class SelfHolder234 { internal static bool p(FMRTE_Framework.GameObjects.Injury injury) => injury.TreatmentByPhysio; }
