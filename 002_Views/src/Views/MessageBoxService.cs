@@ -32,7 +32,7 @@ OnClosed = onClosed};
         // caller through onClosed.
         Application.Current.Dispatcher.BeginInvoke(DispatcherPriority.Background, new DispatcherOperationCallback(request.Run), null);
     }
-    private object ShowDialogCore(string title, string message, string checkBoxText, LoginView2 buttons, string primaryText, string secondaryText, Action<SettingsView2> onClosed) {
+    internal object ShowDialogCore(string title, string message, string checkBoxText, LoginView2 buttons, string primaryText, string secondaryText, Action<SettingsView2> onClosed) {
         MessageBoxViewModel viewModel = new MessageBoxViewModel();
         viewModel.Title = title;
         viewModel.Message = message;

@@ -4,6 +4,8 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Controls;
+using System.Windows.Data;
+using Fmrte.Mvvm;
 using Norvatec.Framework;
 using FMRTE_Framework.GameObjects;
 using Norvatec.Windows.Wpf.Pages.Interfaces;
@@ -51,8 +53,32 @@ namespace Views
         {
             InitializeComponent();
             DataContext = this;
-            IncreaseAttributesCommand = new ParametrizedCommand(IncreaseAttributes, true);
-            DecreaseAttributesCommand = new ParametrizedCommand(DecreaseAttributes, true);
+            IncreaseAttributesCommand = new RelayCommand(IncreaseAttributes, true);
+            DecreaseAttributesCommand = new RelayCommand(DecreaseAttributes, true);
+        }
+
+        public void LoadPage(BaseObject obj, params object[] args)
+        {
+            AddColumn(nameof(WorkPermitHolder.RuleType), "Rule type", new WorkPermitRuleTypeToStringConverter());
+            AddColumn(nameof(WorkPermitHolder.DecisionDate), "Decision date", null);
+            AddColumn(nameof(WorkPermitHolder.DecisionType), "Decision type", null);
+            SetDecisionSources();
+            BindData(obj as Nation);
+        }
+
+        private void AddColumn(string path, string header, IValueConverter converter)
+        {
+            columnsView.Columns.Add(new GridViewColumn { Header = header, DisplayMemberBinding = new Binding(path) { Converter = converter } });
+        }
+
+        /// <summary>
+        /// Lists the nation's rules, one row a rule in the rules' order.
+        /// </summary>
+        private void BindData(Nation nation)
+        {
+            _nation = nation;
+            _rules = nation.Regulations.WorkPermit.Rules;
+            listWorkPermits.ItemsSource = _rules.Select(rule => new WorkPermitHolder(rule)).ToList();
         }
 
         /// <summary>
@@ -64,10 +90,10 @@ namespace Views
             _currentRule.RuleType = (WorkPermitRuleType)cmbRuleType.SelectedValue;
             _currentRule.DecisionDate = (DecisionDate)cmbDecisionDate.SelectedValue;
             _currentRule.DecisionType = (DecisionType)cmbDecisionType.SelectedValue;
-            _currentRule.Threshold = (short)txtThreshold.GetHotKeyValue();
+            _currentRule.Threshold = (short)txtThreshold.Value;
             // Both values are narrowed to short; the ranges set in LoadWorkPernit keep them within
             // it.
-            _currentRule.DaysPolicyWillHoldFull = (short)txtDaysToWaitForNextApplication.GetHotKeyValue();
+            _currentRule.DaysPolicyWillHoldFull = (short)txtDaysToWaitForNextApplication.Value;
             return Translator.Translate(@"CollectionWasNotSaved");
         }
 
@@ -158,8 +184,8 @@ namespace Views
             cmbDecisionType.SelectedValue = _currentRule.DecisionType;
             cmbDecisionDate.SelectedValue = _currentRule.DecisionDate;
             cmbRuleType.SelectedValue = _currentRule.RuleType;
-            txtThreshold.SetHotKeyValue(_currentRule.Threshold);
-            txtDaysToWaitForNextApplication.SetHotKeyValue(_currentRule.DaysPolicyWillHoldFull);
+            txtThreshold.Value = _currentRule.Threshold;
+            txtDaysToWaitForNextApplication.Value = _currentRule.DaysPolicyWillHoldFull;
 
             Visibility visibility = Visibility.Visible;
             // A rule whose type is the enum's default (zero) value hides the waiting-days field.
@@ -176,10 +202,10 @@ namespace Views
             lblDaysToWaitForNextApplication.Visibility = visibility;
             // Threshold ranges from 0 to 100; the waiting days range from 1 up to short.MaxValue
             // (32767).
-            txtThreshold.MinimumValue = 0;
-            txtThreshold.MaximumValue = 100;
-            txtDaysToWaitForNextApplication.MinimumValue = 1;
-            txtDaysToWaitForNextApplication.MaximumValue = short.MaxValue;
+            txtThreshold.Minimum = 0;
+            txtThreshold.Maximum = 100;
+            txtDaysToWaitForNextApplication.Minimum = 1;
+            txtDaysToWaitForNextApplication.Maximum = short.MaxValue;
         }
 
         private void IncreaseAttributes(object param)
@@ -259,18 +285,18 @@ namespace Views
                     switch (rule != null)
                     {
                         case true:
-                            // Read right after ConfirmationDialog.Show returns, so the callback
+                            // Read right after ShowDialogCore returns, so the callback
                             // must have run by then for a "No" to stop the removal.
                             bool isCancelled = false;
-                            switch (UserSettings.Instance.ConfirmRuleRemoval)
+                            switch (AppSettings.Instance.ConfirmRuleRemoval)
                             {
                                 case true:
                                     string title = Translator.Translate(@"RemoveRuleTitle", @"Remove rule");
                                     string message = Translator.Translate(@"RemoveRuleMessage", @"Remove the selected rule?");
                                     string checkBoxText = Translator.Translate(@"DoNotAskAgain", @"Do not ask again");
-                                    ConfirmationDialog.Show(title, message, checkBoxText, DialogButtons.YesNo, result =>
+                                    new MessageBoxService().ShowDialogCore(title, message, checkBoxText, LoginView2.YesNo, string.Empty, string.Empty, result =>
                                     {
-                                        switch (result.IsConfirmed)
+                                        switch (result.Result)
                                         {
                                             case false:
                                                 isCancelled = true;
@@ -280,8 +306,8 @@ namespace Views
                                         }
                                         // Ticking the checkbox turns the prompt off for later
                                         // removals and is saved at once, whatever the answer.
-                                        UserSettings.Instance.ConfirmRuleRemoval = !result.DoNotAskAgain;
-                                        UserSettings.Instance.Save();
+                                        AppSettings.Instance.ConfirmRuleRemoval = !result.IsChecked;
+                                        AppSettings.Instance.Save();
                                     });
                                     break;
                                 default:
@@ -308,7 +334,7 @@ namespace Views
                     break;
             }
             // Shown when nothing is selected or the selected index has no matching rule.
-            MessageBoxService.Show(Translator.Translate(@"RemoveRuleTitle", @"Remove rule"), Translator.Translate(@"NoQuotaWasChosen", @"No quota was chosen."));
+            new MessageBoxService().Show(Translator.Translate(@"RemoveRuleTitle", @"Remove rule"), Translator.Translate(@"NoQuotaWasChosen", @"No quota was chosen."), null, LoginView2.OK);
         }
     }
 }

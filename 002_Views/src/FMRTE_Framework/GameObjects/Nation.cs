@@ -506,6 +506,24 @@ namespace FMRTE_Framework.GameObjects
             }
         }
 
+        /// <summary>
+        /// The nation's code; the work-permit page takes its template rule from the nation coded "000".
+        /// </summary>
+        public string Code
+        {
+            get { return FMRTE_Framework.Memory.ReadString(offset + CountryOffsets.Code, true); }
+        }
+
+        public GameContext GameContext
+        {
+            get { return GameContext.Current; }
+        }
+
+        public NationRegulations Regulations
+        {
+            get { return new NationRegulations(this); }
+        }
+
         public short YearAffiliatedFIFA
         {
             // Stored as a 16-bit year.

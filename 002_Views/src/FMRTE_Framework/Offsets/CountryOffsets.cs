@@ -2,7 +2,7 @@ namespace FMRTE_Framework.Offsets
 {
     /// <summary>
     /// Offsets of the nation record and of the records its lists hold (kits, languages, agreements,
-    /// coefficients, transfer preferences, tax rules). No version in the tree gives their values, so every
+    /// coefficients, transfer preferences, tax rules, work-permit rules). No version in the tree gives their values, so every
     /// field stays 0 and the setFM_ methods the version files call set nothing. An Offset of 0 marks a
     /// list the layout does not have.
     /// </summary>
@@ -41,6 +41,7 @@ namespace FMRTE_Framework.Offsets
         public static class ContinentTransferPreferences { public static int Offset, Length; }
         public static class RegionTransferPreferences { public static int Offset, Length; }
         public static class TaxRules { public static int Offset, Length; }
+        public static class WorkPermitRules { public static int Offset, Length; }
 
         public static int GeneratedPlayers;
         public static int NgpTemperament;
@@ -71,6 +72,12 @@ namespace FMRTE_Framework.Offsets
         public static int TaxRuleTaxType;
         public static int TaxRuleTaxPersonType;
         public static int TaxRuleRate;
+        public static int Code;
+        public static int WprRuleType;
+        public static int WprDecisionDate;
+        public static int WprDecisionType;
+        public static int WprThreshold;
+        public static int WprDaysPolicyWillHoldFull;
 
         public static void setDefaultValues() { }
         public static void setFM_10_2_0() { }

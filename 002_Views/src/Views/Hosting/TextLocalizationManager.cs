@@ -50,7 +50,7 @@ internal sealed class Translator
     /// <summary>
     /// The UI text under the key, or the fallback when the resources lack it.
     /// </summary>
-    public static string Translate(string key, string fallback) => TextLocalizationManager.GetValue(key, fallback, true).ToString();
+    public static string Translate(string key, string fallback = null) => TextLocalizationManager.GetValue(key, fallback, true).ToString();
 
     public string YouMayContactUsAt => Localizer.Get(nameof(YouMayContactUsAt));
 

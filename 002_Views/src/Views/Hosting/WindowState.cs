@@ -38,6 +38,8 @@ internal sealed class AppSettings
 
     public string Credentials { get; set; }
 
+    public bool ConfirmRuleRemoval { get; set; } = true;
+
     public event EventHandler AboutRequested;
 
     public event EventHandler SettingsLoaded;
