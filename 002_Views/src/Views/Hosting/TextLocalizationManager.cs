@@ -50,7 +50,7 @@ internal sealed class Translator
     /// <summary>
     /// The UI text under the key, or the fallback when the resources lack it.
     /// </summary>
-    public static string Translate(string key, string fallback) => TextLocalizationManager.GetValue(key, fallback, true).ToString();
+    public static string Translate(string key, string fallback = null) => TextLocalizationManager.GetValue(key, fallback, true).ToString();
 
     public string YouMayContactUsAt => Localizer.Get(nameof(YouMayContactUsAt));
 
@@ -69,4 +69,9 @@ internal static class L
     public static string MainWindowInitializingComponent => Localizer.Get(nameof(MainWindowInitializingComponent));
 
     public static string MainWindowInitialized => Localizer.Get(nameof(MainWindowInitialized));
+
+    /// <summary>
+    /// A level's text: its qualifier's text, then its level's.
+    /// </summary>
+    public static string R(string qualifier, string level) => Localizer.Get(qualifier) + " " + Localizer.Get(level);
 }
