@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
+using FMRTE_GUI.Core.WPFListView;
 
 namespace Views
 {
@@ -82,6 +83,19 @@ namespace Views
             _listView = listView;
 
             AttachHeaderClickHandler(listView, args);
+        }
+
+        /// <summary>
+        /// Sorting on: a click on any of the list's column headers sorts by its column; off: the headers no
+        /// longer sort.
+        /// </summary>
+        private static void AttachHeaderClickHandler(ListView listView, DependencyPropertyChangedEventArgs args)
+        {
+            listView.RemoveHandler(GridViewColumnHeader.ClickEvent, new RoutedEventHandler(OnColumnHeaderClick));
+            if ((bool)args.NewValue)
+            {
+                listView.AddHandler(GridViewColumnHeader.ClickEvent, new RoutedEventHandler(OnColumnHeaderClick));
+            }
         }
 
         private static void OnColumnHeaderClick(
