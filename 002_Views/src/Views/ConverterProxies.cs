@@ -55,6 +55,7 @@ internal static class Helpers
 // The generated pages' markup is loaded through these.
 internal static class HomeHandlers { internal static void p(HomePage10 view) => view.InitializeComponent(); }
 internal static class LoginHandlers { internal static void p(LoginPage9 view) => view.InitializeComponent(); }
+internal static class MessageHandlers { internal static void p(MessagePage view) => view.InitializeComponent(); }
 internal static class ScanHandlers { internal static void p(ScanPage view) => view.InitializeComponent(); }
 
 // The range control's own values, set for each new control.
