@@ -309,9 +309,7 @@ namespace FMRTE_Framework.GameObjects
             get
             {
                 int list = RelationsAddress;
-                if (list == 0)
-                    return 0;
-                return (ProcessManager.ReadInt32(list + 4) - ProcessManager.ReadInt32(list)) / RelationOffsets.RelationSize;
+                return list == 0 ? 0 : FMRTE_Framework.Memory.ReadArrayCount(list, RelationOffsets.RelationSize);
             }
         }
 
