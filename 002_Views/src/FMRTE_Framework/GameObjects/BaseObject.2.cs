@@ -134,15 +134,7 @@ namespace FMRTE_Framework.GameObjects
         /// </summary>
         public string GetUTF16String(uint address, FMRTE_Framework.Utility.StringConversionMethod method)
         {
-            System.Text.StringBuilder text = new System.Text.StringBuilder();
-            for (int i = 0; i < MaxTextLength; i++)
-            {
-                char c = (char)ProcessManager.ReadInt16(address + i * 2);
-                if (c == '\0')
-                    break;
-                text.Append(c);
-            }
-            return text.ToString();
+            return ProcessManager.ReadString(address, MaxTextLength * 2);
         }
     }
 
