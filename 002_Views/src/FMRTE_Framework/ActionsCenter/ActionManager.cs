@@ -403,7 +403,8 @@ namespace FMRTE_Framework.ActionsCenter
         /// </summary>
         public static void saveActionXMLFile(string actionName)
         {
-            writeActionXMLFile(getActionPathbyName(actionName), getActionExporterByName(actionName));
+            KeyValuePair<string, ActionManagerExporter> action = getKeyPairValueByActionName(actionName);
+            writeActionXMLFile(action.Key, action.Value);
         }
 
         /// <summary>
@@ -412,7 +413,8 @@ namespace FMRTE_Framework.ActionsCenter
         /// </summary>
         public static void saveActionXMLFile(string path, string actionName)
         {
-            writeActionXMLFile(Path.Combine(path, Path.GetFileName(getActionPathbyName(actionName))), getActionExporterByName(actionName));
+            KeyValuePair<string, ActionManagerExporter> action = getKeyPairValueByActionName(actionName);
+            writeActionXMLFile(Path.Combine(path, Path.GetFileName(action.Key)), action.Value);
         }
 
         private static void writeActionXMLFile(string filePath, ActionManagerExporter actionManager)
