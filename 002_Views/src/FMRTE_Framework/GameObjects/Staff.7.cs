@@ -34,16 +34,8 @@ namespace FMRTE_Framework.GameObjects
             get { return StaffOffsets.AddressUsedInGame; }
         }
 
-        /// <summary>
-        /// A field of the staff record, counted from the record's start.
-        /// </summary>
-        private static int StaffField(int staffOffset)
-        {
-            return staffOffset;
-        }
-
-        private static int STAFF_TEAM { get { return StaffField(StaffOffsets.Team); } }
-        private static int STAFF_NATIONAL_TEAM { get { return StaffField(StaffOffsets.NationalTeam); } }
+        private static int STAFF_TEAM { get { return StaffOffsets.Team; } }
+        private static int STAFF_NATIONAL_TEAM { get { return StaffOffsets.NationalTeam; } }
 
         private Team TeamAt(int field)
         {
@@ -60,7 +52,7 @@ namespace FMRTE_Framework.GameObjects
             // The contract field (StaffOffsets.ContractPointer) holds a pointer: follow it.
             public static bool ForceLegibility = true;
             public static readonly StaffOffset ContractOffset = new StaffOffset(() => 0);
-            public static readonly StaffOffset OtherContractsOffset = new StaffOffset(() => StaffField(StaffOffsets.ContractPointer));
+            public static readonly StaffOffset OtherContractsOffset = new StaffOffset(() => StaffOffsets.ContractPointer);
             public static int ContractDataOffset;
         }
 
@@ -116,7 +108,7 @@ namespace FMRTE_Framework.GameObjects
             get
             {
                 List<Tendency> tendencies = new List<Tendency>();
-                int list = ProcessManager.ReadInt32(Address + StaffField(StaffOffsets.Tendencies));
+                int list = ProcessManager.ReadInt32(Address + StaffOffsets.Tendencies);
                 if (list == 0 || StaffOffsets.TendencySize == 0)
                     return tendencies;
                 int first = ProcessManager.ReadInt32(list);
@@ -129,7 +121,7 @@ namespace FMRTE_Framework.GameObjects
 
         public int JobId
         {
-            get { return ProcessManager.ReadByte(Address + StaffField(StaffOffsets.JobType)); }
+            get { return ProcessManager.ReadByte(Address + StaffOffsets.JobType); }
         }
 
         public string InternalJobId
@@ -218,26 +210,26 @@ namespace FMRTE_Framework.GameObjects
 
         public byte PreferedFormation
         {
-            get { return ProcessManager.ReadByte(Address + StaffField(StaffOffsets.PreferedFormation)); }
-            set { ProcessManager.WriteByte(value, Address + StaffField(StaffOffsets.PreferedFormation)); }
+            get { return ProcessManager.ReadByte(Address + StaffOffsets.PreferedFormation); }
+            set { ProcessManager.WriteByte(value, Address + StaffOffsets.PreferedFormation); }
         }
 
         public byte SecondPreferedFormation
         {
-            get { return ProcessManager.ReadByte(Address + StaffField(StaffOffsets.SecondPreferedFormation)); }
-            set { ProcessManager.WriteByte(value, Address + StaffField(StaffOffsets.SecondPreferedFormation)); }
+            get { return ProcessManager.ReadByte(Address + StaffOffsets.SecondPreferedFormation); }
+            set { ProcessManager.WriteByte(value, Address + StaffOffsets.SecondPreferedFormation); }
         }
 
         public byte DefensiveFormation
         {
-            get { return ProcessManager.ReadByte(Address + StaffField(StaffOffsets.DefensiveFormation)); }
-            set { ProcessManager.WriteByte(value, Address + StaffField(StaffOffsets.DefensiveFormation)); }
+            get { return ProcessManager.ReadByte(Address + StaffOffsets.DefensiveFormation); }
+            set { ProcessManager.WriteByte(value, Address + StaffOffsets.DefensiveFormation); }
         }
 
         public byte AttackingFormation
         {
-            get { return ProcessManager.ReadByte(Address + StaffField(StaffOffsets.AttackingFormation)); }
-            set { ProcessManager.WriteByte(value, Address + StaffField(StaffOffsets.AttackingFormation)); }
+            get { return ProcessManager.ReadByte(Address + StaffOffsets.AttackingFormation); }
+            set { ProcessManager.WriteByte(value, Address + StaffOffsets.AttackingFormation); }
         }
 
         public sbyte Judging_Ability
@@ -347,7 +339,7 @@ namespace FMRTE_Framework.GameObjects
         /// </summary>
         private uint address_temp
         {
-            get { return (uint)ProcessManager.ReadInt32(Address + StaffField(StaffOffsets.PersonalityAttributes)); }
+            get { return (uint)ProcessManager.ReadInt32(Address + StaffOffsets.PersonalityAttributes); }
         }
 
         private ulong STAFF_ADDRESS_BASE
