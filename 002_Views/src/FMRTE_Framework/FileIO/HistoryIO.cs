@@ -44,8 +44,8 @@ namespace FMRTE_Framework.FileIO
 					bw.Write(gameId);
 					// DayOfYear starts at 1, so 1 January is stored as 0 and 31 December of a leap
 					// year as 365.
-					bw.Write((short) (Global.IngameDate.DayOfYear - 1));
-					bw.Write((short) Global.IngameDate.Year);
+					bw.Write((short) (gameTime.DayOfYear - 1));
+					bw.Write((short) gameTime.Year);
 					bw.Write(p.ID);
 					bw.Flush();
 					// The reader takes these five values as Int16 in this order, so the written
