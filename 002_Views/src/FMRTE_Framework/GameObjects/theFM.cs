@@ -14,21 +14,8 @@ namespace theFM.FM
         public static void WriteInt(int value, long address) { ProcessManager.WriteInt32(value, address); }
         public static uint ReadUInt(long address) { return ProcessManager.ReadUInt32(address); }
 
-        public static int ReadInt(long address, int size)
-        {
-            byte[] bytes = ProcessManager.ReadBytes(address, size);
-            int value = 0;
-            for (int i = size - 1; i >= 0; i--)
-                value = (value << 8) | bytes[i];
-            return value;
-        }
-
-        public static void WriteByte(long address, byte value, int size)
-        {
-            byte[] bytes = new byte[size];
-            bytes[0] = value;
-            ProcessManager.WriteBytes(bytes, address);
-        }
+        public static int ReadInt(long address, int size) { return FMRTE_Framework.MemoryHandler.Instance.GetValueOfAddress(address, size); }
+        public static void WriteByte(long address, byte value, int size) { FMRTE_Framework.MemoryHandler.Instance.SetValueOfAddress(address, value, size); }
 
         /// <summary>
         /// isPointer: the address holds a pointer to the text.
