@@ -1,6 +1,3 @@
-using System;
-using System.IO;
-using Newtonsoft.Json;
 using Norvatec.Framework.Settings;
 
 namespace Views;
@@ -11,31 +8,11 @@ namespace Views;
 /// </summary>
 internal sealed partial class Act
 {
-    private static readonly string LayoutsPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Norvatec", "grids.json");
+    private static readonly SettingsStore<GridLayouts> LayoutsStore = new SettingsStore<GridLayouts>(Logger.Default, "Norvatec", "grids.json");
 
     private GridLayouts settings;
 
-    public GridLayouts Settings => settings ??= ReadLayouts();
+    public GridLayouts Settings => settings ??= LayoutsStore.Load();
 
-    private static GridLayouts ReadLayouts()
-    {
-        try
-        {
-            if (File.Exists(LayoutsPath))
-            {
-                return JsonConvert.DeserializeObject<GridLayouts>(File.ReadAllText(LayoutsPath)) ?? new GridLayouts();
-            }
-        }
-        catch (Exception ex)
-        {
-            Logger.Default.LogError(ex);
-        }
-        return new GridLayouts();
-    }
-
-    public void Save()
-    {
-        Directory.CreateDirectory(Path.GetDirectoryName(LayoutsPath));
-        File.WriteAllText(LayoutsPath, JsonConvert.SerializeObject(Settings));
-    }
+    public void Save() => LayoutsStore.Save(Settings);
 }

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
-using System.IO;
 using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows;
@@ -13,7 +12,6 @@ using System.Windows.Media;
 using FMRTE_Framework.GameObjects;
 using Fmrte.Mvvm.ViewModels.Shortlists;
 using Microsoft.Extensions.Logging;
-using Newtonsoft.Json;
 using Norvatec.Framework.Settings;
 
 namespace Views;
@@ -24,9 +22,9 @@ namespace Views;
 /// </summary>
 internal sealed class AppSettings
 {
-    private static readonly string FilePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Norvatec", "settings.json");
+    private static readonly SettingsStore<AppSettings> Store = new SettingsStore<AppSettings>(Logger.Default, "Norvatec", "settings.json");
 
-    public static AppSettings Instance { get; } = Read();
+    public static AppSettings Instance { get; } = Store.Load();
 
     public double Zoom { get; set; } = 1;
 
@@ -46,27 +44,7 @@ internal sealed class AppSettings
 
     public event EventHandler LogoutRequested;
 
-    private static AppSettings Read()
-    {
-        try
-        {
-            if (File.Exists(FilePath))
-            {
-                return JsonConvert.DeserializeObject<AppSettings>(File.ReadAllText(FilePath)) ?? new AppSettings();
-            }
-        }
-        catch (Exception ex)
-        {
-            Logger.Default.LogError(ex);
-        }
-        return new AppSettings();
-    }
-
-    public void Save()
-    {
-        Directory.CreateDirectory(Path.GetDirectoryName(FilePath));
-        File.WriteAllText(FilePath, JsonConvert.SerializeObject(this));
-    }
+    public void Save() => Store.Save(this);
 }
 
 /// <summary>
