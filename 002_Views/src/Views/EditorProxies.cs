@@ -16,7 +16,7 @@ internal static class SelfHolder108 { internal static object p(ContentControl pa
 internal static class SelfHolder109 { internal static void p(ContentControl page, object content) => page.Content = content; }
 internal static class SelfHolder110 { internal static void p(FrameworkElement page, object dataContext) => page.DataContext = dataContext; }
 
-internal static class ErrorRouter { internal static void p(ILogger logger, Exception exception) => logger.LogError(exception, exception.Message); internal static void Report(ILogger logger, Exception exception, string message = null) => logger.LogError(exception, message ?? exception.Message); }
+internal static class ErrorRouter { internal static void p(ILogger logger, Exception exception) => logger.LogError(exception); internal static void Report(ILogger logger, Exception exception, string message = null) => logger.Error(exception, message); }
 internal static class ErrorLogger { internal static void p(Exception exception) => Trace.WriteLine(exception); }
 
 internal static class Converter { internal static bool p(string text, ref int value) => int.TryParse(text, out value); }
