@@ -30,11 +30,11 @@ namespace Views
                 {
                     continue;
                 }
+                var names = path.Split('.').ToList();
+                string last = names[names.Count - 1];
+                names.RemoveAt(names.Count - 1);
                 foreach (Player target in targets)
                 {
-                    var names = path.Split('.').ToList();
-                    string last = names[names.Count - 1];
-                    names.RemoveAt(names.Count - 1);
                     BaseObject.FindProperty(target, names, out object owner);
                     PropertyInfo property = owner?.GetType().GetProperty(last, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
                     if (property != null && property.CanWrite)
