@@ -13,10 +13,6 @@ internal partial class LeagueOptionsView : UserControl, global::Abd
 		MouseBinder.p(this.OptionsPanel, new MouseButtonEventHandler(this.OnOptionsPanelMouseButton));
 	}
 
-	/// <summary>
-	/// Adding or removing a Loaded handler through Abd always throws, so subscribe through the
-	/// control itself.
-	/// </summary>
 	private void OnOptionsPanelMouseButton(object sender, MouseButtonEventArgs e)
 	{
 		if (OptionsPanel.SelectedItem is FMRTE_Framework.GameObjects.BaseObject gameObject)
@@ -25,6 +21,10 @@ internal partial class LeagueOptionsView : UserControl, global::Abd
 		}
 	}
 
+	/// <summary>
+	/// Adding or removing a Loaded handler through Abd always throws, so subscribe through the
+	/// control itself.
+	/// </summary>
 	event EventHandler global::Abd.Loaded
 	{
 		add
