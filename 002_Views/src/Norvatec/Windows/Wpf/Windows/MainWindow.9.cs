@@ -362,7 +362,7 @@ internal partial class MainWindow
 
     private void ShowLoadingWindow()
     {
-        progressBar.Visibility = Visibility.Visible;
+        IsLoadingGameData = true;
     }
 
     /// <summary>
