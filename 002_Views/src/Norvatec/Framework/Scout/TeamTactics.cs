@@ -85,6 +85,11 @@ namespace Norvatec.Framework.Scout
     /// </summary>
     internal sealed class BestFormationsCalculator
     {
+        /// <summary>
+        /// Each player's rating for each place, read from the game once for all the formations.
+        /// </summary>
+        private readonly Dictionary<(FMRTE_Framework.GameObjects.Player, EnumPlayerPositions), double> ratings = new Dictionary<(FMRTE_Framework.GameObjects.Player, EnumPlayerPositions), double>();
+
         public BestFormationsCalculator()
         {
             new BestFormations();
@@ -99,18 +104,27 @@ namespace Norvatec.Framework.Scout
             double total = 0;
             foreach (EnumPlayerPositions place in tactic.Formation.FormationPositions)
             {
-                var best = available.OrderByDescending(player => player.PositionRate(place).ActualRating).FirstOrDefault();
+                var best = available.OrderByDescending(player => Rate(player, place)).FirstOrDefault();
                 if (best == null)
                 {
                     continue;
                 }
                 available.Remove(best);
-                total += best.PositionRate(place).ActualRating;
-                var rates = Places.Select(pair => new PlayerPositionRate { Position = pair.Value, Rate = best.PositionRate(pair.Key).ActualRating }).ToList();
+                total += Rate(best, place);
+                var rates = Places.Select(pair => new PlayerPositionRate { Position = pair.Value, Rate = Rate(best, pair.Key) }).ToList();
                 evaluation.Lineup.Add(new KeyValuePair<LineupPlayer, PlayerPosition>(new LineupPlayer(best, rates), Places[place]));
             }
             evaluation.Rating = total / 11;
             return evaluation;
+        }
+
+        private double Rate(FMRTE_Framework.GameObjects.Player player, EnumPlayerPositions place)
+        {
+            if (!ratings.TryGetValue((player, place), out double rating))
+            {
+                ratings[(player, place)] = rating = player.PositionRate(place).ActualRating;
+            }
+            return rating;
         }
 
         /// <summary>
