@@ -11,5 +11,5 @@ internal static class Log
 {
     public static ILogger Logger => SelfHolder093.Logger;
 
-    public static void Error(Exception exception) => Logger.LogError(exception, exception.Message);
+    public static void Error(Exception exception) => Logger.LogError(exception);
 }

@@ -60,7 +60,7 @@ namespace Norvatec.Windows.Controls
         /// <summary>
         /// The UI text under the key; when the resources lack it, the key if asked for, else empty.
         /// </summary>
-        public static string GetString(string key, bool keyWhenMissing) => Plural.Lingo(key) ?? (keyWhenMissing ? key : string.Empty);
+        public static string GetString(string key, bool keyWhenMissing) => Plural.Lingo(key, !keyWhenMissing);
 
         public static string GetString(string key, string fallback) => Plural.Lingo(key, fallback);
     }

@@ -15,7 +15,7 @@ namespace Norvatec.Windows.Wpf.Services
     {
         public static ILogger MainLog() => SelfHolder093.Logger;
 
-        public static void WriteLogEntry(this ILogger logger, Exception exception) => logger.LogError(exception, exception.Message);
+        public static void WriteLogEntry(this ILogger logger, Exception exception) => logger.LogError(exception);
     }
 
     /// <summary>
