@@ -57,7 +57,7 @@ namespace Norvatec.Windows.Wpf.Providers
     /// </summary>
     internal static class EditorProvider
     {
-        public static BaseObject ToGameObject(this IList items, TextField field, bool last) => (last ? items[items.Count - 1] : items[0]) as BaseObject;
+        public static BaseObject ToGameObject(this IList items, TextField field, bool last) => StaffDoubleClickResolver.p(items, 0, last);
 
         public static void OpenEditor(this object sender, BaseObject gameObject) => StaffDoubleClickHandler.p(sender, gameObject);
     }
