@@ -229,7 +229,9 @@ internal partial class MainWindow
     /// </summary>
     private void OnFirstAsyncClick(object sender, RoutedEventArgs e)
     {
-        dialogHost.Show(new wndFreezer());
+        wndFreezer freezerView = new wndFreezer();
+        freezerView.refreshData();
+        dialogHost.Show(freezerView);
     }
 
     private void OnSecondAsyncClick(object sender, RoutedEventArgs e)
