@@ -129,12 +129,12 @@ namespace Norvatec.Framework.Scout
 
         /// <summary>
         /// The framework's places as the pitch draws them: the sweeper with the central defenders,
-        /// both strikers as one.
+        /// both strikers as one. The page shows a place's first rating, so DC comes before SW.
         /// </summary>
         private static readonly Dictionary<EnumPlayerPositions, PlayerPosition> Places = new Dictionary<EnumPlayerPositions, PlayerPosition>
         {
-            { EnumPlayerPositions.GK, PlayerPosition.GK }, { EnumPlayerPositions.SW, PlayerPosition.DC },
-            { EnumPlayerPositions.DL, PlayerPosition.DL }, { EnumPlayerPositions.DC, PlayerPosition.DC },
+            { EnumPlayerPositions.GK, PlayerPosition.GK }, { EnumPlayerPositions.DC, PlayerPosition.DC },
+            { EnumPlayerPositions.DL, PlayerPosition.DL }, { EnumPlayerPositions.SW, PlayerPosition.DC },
             { EnumPlayerPositions.DR, PlayerPosition.DR }, { EnumPlayerPositions.WBL, PlayerPosition.WBL },
             { EnumPlayerPositions.WBR, PlayerPosition.WBR }, { EnumPlayerPositions.DMC, PlayerPosition.DM },
             { EnumPlayerPositions.ML, PlayerPosition.ML }, { EnumPlayerPositions.MC, PlayerPosition.MC },
