@@ -65,6 +65,22 @@ namespace FMRTE.Tests.GameObjects
         }
 
         /// <summary>
+        /// A list the descriptor locates: its word points to the list, whose words BytesToSkip in
+        /// point to the first element and past the last.
+        /// </summary>
+        public void List(FMRTE_Framework.Attributes.MemoryAddressAttribute descriptor, params int[] elements)
+        {
+            int list = Block(descriptor.BytesToSkip + 8);
+            int first = Block(4 * elements.Length);
+            for (int i = 0; i < elements.Length; i++)
+                Int(first + 4 * i, elements[i]);
+            Int(list + descriptor.BytesToSkip, first);
+            Int(list + descriptor.BytesToSkip + 4, first + 4 * elements.Length);
+            TestMemory.Map(descriptor.Address, 4);
+            Int(descriptor.Address, list);
+        }
+
+        /// <summary>
         /// A name record: its first word points to the UTF-16 text.
         /// </summary>
         public int Name(string text)

@@ -18,16 +18,8 @@ namespace FMRTE.Tests.GameObjects
             game.Int(staff + StaffOffsets.AddressUsedInGame, addresses.StaffValue);
             game.Int(gamer + StaffOffsets.AddressUsedInGame, addresses.GamerValue);
 
-            // The persons list: its descriptor's word points to the list, whose words BytesToSkip in
-            // point to the first element and past the last; each element points to a person.
-            int list = game.Block(addresses.Persons.BytesToSkip + 8);
-            int elements = game.Block(12);
-            game.Int(elements, player + PlayerOffsets.AddressUsedInGame);
-            game.Int(elements + 4, staff + StaffOffsets.AddressUsedInGame);
-            game.Int(elements + 8, gamer + StaffOffsets.AddressUsedInGame);
-            game.Int(list + addresses.Persons.BytesToSkip, elements);
-            game.Int(list + addresses.Persons.BytesToSkip + 4, elements + 12);
-            game.Int(addresses.Persons.Address, list);
+            game.List(addresses.Persons, player + PlayerOffsets.AddressUsedInGame, staff + StaffOffsets.AddressUsedInGame,
+                gamer + StaffOffsets.AddressUsedInGame);
             // No club list: another test may have left one at the build's fixed address.
             game.Int(addresses.Club.Address, 0);
 

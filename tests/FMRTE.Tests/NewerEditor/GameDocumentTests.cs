@@ -18,28 +18,15 @@ namespace FMRTE.Tests.NewerEditor
         private const string SteamVersionText = "11.3.0f178533";
 
         /// <summary>
-        /// The persons list holds the given players' and staff members' in-game addresses; it returns
-        /// the list's element block, whose end word is at list + BytesToSkip + 4.
+        /// A player's or a staff member's record; it returns the in-game address the persons list holds.
         /// </summary>
-        private static int LayOutPersons(GameLayout game, int players, int staff, out int list)
+        private static int Person(GameLayout game, bool isPlayer)
         {
             var addresses = game.Version.MemoryAddresses;
-            list = game.Block(addresses.Persons.BytesToSkip + 8);
-            int elements = game.Block(4 * 8);
-            for (int i = 0; i < players + staff; i++)
-            {
-                bool isPlayer = i < players;
-                int record = game.Block(isPlayer ? PlayerOffsets.PlayerLength : StaffOffsets.StaffLength);
-                int usedInGame = record + (isPlayer ? PlayerOffsets.AddressUsedInGame : StaffOffsets.AddressUsedInGame);
-                game.Int(usedInGame, isPlayer ? addresses.PlayerValue : addresses.StaffValue);
-                game.Int(elements + 4 * i, usedInGame);
-            }
-            game.Int(list + addresses.Persons.BytesToSkip, elements);
-            game.Int(list + addresses.Persons.BytesToSkip + 4, elements + 4 * (players + staff));
-            game.Int(addresses.Persons.Address, list);
-            // No club list: another test may have left one at the build's fixed address.
-            game.Int(addresses.Club.Address, 0);
-            return elements;
+            int record = game.Block(isPlayer ? PlayerOffsets.PlayerLength : StaffOffsets.StaffLength);
+            int usedInGame = record + (isPlayer ? PlayerOffsets.AddressUsedInGame : StaffOffsets.AddressUsedInGame);
+            game.Int(usedInGame, isPlayer ? addresses.PlayerValue : addresses.StaffValue);
+            return usedInGame;
         }
 
         private static AppServiceHost AttachedServices(List<string> raised)
@@ -59,7 +46,11 @@ namespace FMRTE.Tests.NewerEditor
         {
             var game = new GameLayout();
             game.GameDate(new DateTime(2011, 8, 1));
-            int elements = LayOutPersons(game, 1, 1, out int list);
+            var addresses = game.Version.MemoryAddresses;
+            int player = Person(game, true), staff = Person(game, false);
+            game.List(addresses.Persons, player, staff);
+            // No club list: another test may have left one at the build's fixed address.
+            game.Int(addresses.Club.Address, 0);
             var raised = new List<string>();
             var services = AttachedServices(raised);
 
@@ -77,10 +68,7 @@ namespace FMRTE.Tests.NewerEditor
             Assert.Equal(new[] { "Opened", "Loaded" }, raised);
 
             // A third person the game added meanwhile shows up on the next refresh.
-            int player = game.Block(PlayerOffsets.PlayerLength);
-            game.Int(player + PlayerOffsets.AddressUsedInGame, game.Version.MemoryAddresses.PlayerValue);
-            game.Int(elements + 8, player + PlayerOffsets.AddressUsedInGame);
-            game.Int(list + game.Version.MemoryAddresses.Persons.BytesToSkip + 4, elements + 12);
+            game.List(addresses.Persons, player, staff, Person(game, true));
             services.Refresh(false);
             Assert.Equal(2, document.Players.Count);
 

@@ -67,8 +67,8 @@ namespace FMRTE.Tests.Service
             game.Int(player + PlayerOffsets.Nationality, nation);
             game.Int(player + PlayerOffsets.ContractAddress, contract);
             game.Int(player + PlayerOffsets.AddressUsedInGame, addresses.PlayerValue);
-            List(addresses.Persons, player + PlayerOffsets.AddressUsedInGame);
-            List(addresses.Club, club - addresses.Club.BaseObjectOffset);
+            game.List(addresses.Persons, player + PlayerOffsets.AddressUsedInGame);
+            game.List(addresses.Club, club - addresses.Club.BaseObjectOffset);
             ObjectManager.dataUpdate();
         }
 
@@ -81,22 +81,6 @@ namespace FMRTE.Tests.Service
             game.Int(record + ClubOffsets.Name, text);
             game.Int(record + ClubOffsets.ID, id);
             return record;
-        }
-
-        /// <summary>
-        /// A list the descriptor locates: its word points to the list, whose words BytesToSkip in
-        /// point to the first element and past the last.
-        /// </summary>
-        private void List(FMRTE_Framework.Attributes.MemoryAddressAttribute descriptor, params int[] elements)
-        {
-            int list = game.Block(descriptor.BytesToSkip + 8);
-            int first = game.Block(4 * elements.Length);
-            for (int i = 0; i < elements.Length; i++)
-                game.Int(first + 4 * i, elements[i]);
-            game.Int(list + descriptor.BytesToSkip, first);
-            game.Int(list + descriptor.BytesToSkip + 4, first + 4 * elements.Length);
-            TestMemory.Map(descriptor.Address, 4);
-            game.Int(descriptor.Address, list);
         }
 
         private string Get(string operation)
