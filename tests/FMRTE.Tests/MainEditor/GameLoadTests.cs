@@ -15,19 +15,15 @@ namespace FMRTE.Tests.MainEditor
     /// </summary>
     public class GameLoadTests
     {
-        // DVD_11_1's table: the in-game date, the persons list and the marker of a player record.
-        private const int DateAddress = 39249272, PersonsAddress = 39248880, PlayerValue = 32552044;
-        private const int SteamDateAddress = 39245136;
+        // DVD_11_1's table: the persons list and the marker of a player record.
+        private const int PersonsAddress = 39248880, PlayerValue = 32552044;
 
         internal static void LayOutPlayer(int id)
         {
             new DVD_11_1();
-            TestMemory.Map(DateAddress, 4);
-            Marshal.WriteInt16((IntPtr)DateAddress, 100);
-            Marshal.WriteInt16((IntPtr)DateAddress, 2, 2011);
+            SupportedVersionTests.LayOut(SupportedVersionTests.DvdDate, 2011);
             // No date at the Steam build's address (another test may have left one), so the DVD build is picked.
-            TestMemory.Map(SteamDateAddress, 4);
-            Marshal.WriteInt16((IntPtr)SteamDateAddress, 2, 0);
+            SupportedVersionTests.LayOut(SupportedVersionTests.SteamDate, 0);
 
             int record = TestMemory.Map(0, 0x1000);
             int person = record + PlayerOffsets.AddressUsedInGame;
@@ -61,11 +57,9 @@ namespace FMRTE.Tests.MainEditor
         public void AGameWithoutASaveGameIsNotLoaded()
         {
             new DVD_11_1();
-            TestMemory.Map(DateAddress, 4);
-            Marshal.WriteInt16((IntPtr)DateAddress, 2, 1900);
+            SupportedVersionTests.LayOut(SupportedVersionTests.DvdDate, 1900);
             // The Steam build of the same version reads its date elsewhere; another test may have left one there.
-            TestMemory.Map(SteamDateAddress, 4);
-            Marshal.WriteInt16((IntPtr)SteamDateAddress, 2, 1900);
+            SupportedVersionTests.LayOut(SupportedVersionTests.SteamDate, 1900);
             TestMemory.AttachToSelf("11.1.0f157094");
             var context = new FMDataContext();
 

@@ -41,9 +41,9 @@ namespace FMRTE.Tests.Memory
     {
         // CurrentDateTime in the tables of SupportedVersions/DVD_11_1 and STEAM_11_1, whose builds
         // share the version text 11.1.0f157094.
-        private const int DvdDate = 39249272, SteamDate = 39245136;
+        internal const int DvdDate = 39249272, SteamDate = 39245136;
 
-        private static void LayOut(int address, short year)
+        internal static void LayOut(int address, short year)
         {
             TestMemory.Map(address, 4);
             Marshal.WriteInt16((IntPtr)address, 100);
