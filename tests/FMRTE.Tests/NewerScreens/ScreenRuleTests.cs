@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
-using FMRTE.Tests.Memory;
+using FMRTE.Tests.GameObjects;
 using FMRTE_Framework.GameObjects;
 using FMRTE_Framework.Offsets;
 using Norvatec.Framework.Settings;
@@ -39,24 +39,17 @@ namespace FMRTE.Tests.NewerScreens
         [Fact]
         public void CloneWritesTheChosenAttributesOfOnePlayerToTheListedPlayers()
         {
-            int records = TestMemory.Map(0, 0x1000);
-            TestMemory.AttachToSelf();
-            Player source = PlayerWithSkills(records, 0x000, 0x800);
-            Player target = PlayerWithSkills(records, 0x400, 0x900);
-            Marshal.WriteByte((IntPtr)(records + 0x800), SkillOffsets.Determination, 18);
-            Marshal.WriteByte((IntPtr)(records + 0x900), SkillOffsets.Determination, 5);
-            Marshal.WriteByte((IntPtr)(records + 0x900), SkillOffsets.Pace, 7);
+            var game = new GameLayout();
+            Player source = new Player((uint)game.Player(out int sourceSkills));
+            Player target = new Player((uint)game.Player(out int targetSkills));
+            Marshal.WriteByte((IntPtr)sourceSkills, SkillOffsets.Determination, 18);
+            Marshal.WriteByte((IntPtr)targetSkills, SkillOffsets.Determination, 5);
+            Marshal.WriteByte((IntPtr)targetSkills, SkillOffsets.Pace, 7);
 
             new SelectionState(source, new[] { target }, new List<string> { "MentalAttributes.Determination", "NoSuchAttribute" }).Apply();
 
             Assert.Equal(18, target.MentalAttributes.Determination);
             Assert.Equal(7, target.PhysicalAttributes.Pace);
-        }
-
-        private static Player PlayerWithSkills(int records, int record, int skills)
-        {
-            Marshal.WriteInt32((IntPtr)(records + record + PlayerOffsets.SkillsAddress), records + skills);
-            return new Player((uint)(records + record));
         }
     }
 }
