@@ -81,14 +81,23 @@ namespace FMRTE.Tests.GameObjects
         }
 
         /// <summary>
+        /// The UTF-16 text, ended by a zero character.
+        /// </summary>
+        public int Text(string text)
+        {
+            byte[] bytes = Encoding.Unicode.GetBytes(text + "\0");
+            int address = Block(bytes.Length);
+            Marshal.Copy(bytes, 0, (IntPtr)address, bytes.Length);
+            return address;
+        }
+
+        /// <summary>
         /// A name record: its first word points to the UTF-16 text.
         /// </summary>
         public int Name(string text)
         {
-            byte[] bytes = Encoding.Unicode.GetBytes(text + "\0");
-            int record = Block(4 + bytes.Length);
-            Int(record, record + 4);
-            Marshal.Copy(bytes, 0, (IntPtr)(record + 4), bytes.Length);
+            int record = Block(4);
+            Int(record, Text(text));
             return record;
         }
     }

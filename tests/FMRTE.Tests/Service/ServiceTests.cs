@@ -4,7 +4,6 @@ using System.Net;
 using System.Net.Sockets;
 using System.Runtime.InteropServices;
 using System.ServiceModel.Web;
-using System.Text;
 using FMRTE.Tests.GameObjects;
 using FMRTE.Tests.Memory;
 using FMRTE_Framework.DataManagment;
@@ -75,10 +74,7 @@ namespace FMRTE.Tests.Service
         private int ClubRecord(string name, int id)
         {
             int record = game.Block(0x400);
-            int text = game.Block(2 * name.Length + 2);
-            byte[] bytes = Encoding.Unicode.GetBytes(name + "\0");
-            Marshal.Copy(bytes, 0, (IntPtr)text, bytes.Length);
-            game.Int(record + ClubOffsets.Name, text);
+            game.Int(record + ClubOffsets.Name, game.Text(name));
             game.Int(record + ClubOffsets.ID, id);
             return record;
         }
