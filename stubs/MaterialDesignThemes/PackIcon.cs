@@ -34,7 +34,5 @@ namespace MaterialDesignThemes.Wpf
             new PropertyMetadata(null, (d, e) => { if (d is FrameworkElement element) element.ToolTip = e.NewValue; }));
 
         public static void SetHint(DependencyObject element, object value) => element.SetValue(HintProperty, value);
-
-        public static object GetHint(DependencyObject element) => element.GetValue(HintProperty);
     }
 }
