@@ -1,7 +1,7 @@
 // Test-only stand-in for the message box of WPF's PresentationFramework, which Mono does not have.
 // Mono compiles a whole method at once, so a method that shows a message box in an error handler can't
 // run in the tests at all without it. The tests put this assembly beside the code under test; the programs
-// never use it (on Windows the real WPF serves). It shows nothing: it records the text and answers None.
+// never use it (on Windows the real WPF serves). It shows nothing and answers None.
 namespace System.Windows
 {
     public enum MessageBoxButton { OK = 0, OKCancel = 1, YesNoCancel = 3, YesNo = 4 }
@@ -12,9 +12,6 @@ namespace System.Windows
 
     public static class MessageBox
     {
-        /// <summary>The text of the last message box shown.</summary>
-        public static string LastText;
-
         public static MessageBoxResult Show(string text) => Show(text, null);
 
         public static MessageBoxResult Show(string text, string caption) => Show(text, caption, MessageBoxButton.OK);
@@ -22,10 +19,7 @@ namespace System.Windows
         public static MessageBoxResult Show(string text, string caption, MessageBoxButton button) =>
             Show(text, caption, button, MessageBoxImage.None);
 
-        public static MessageBoxResult Show(string text, string caption, MessageBoxButton button, MessageBoxImage icon)
-        {
-            LastText = text;
-            return MessageBoxResult.None;
-        }
+        public static MessageBoxResult Show(string text, string caption, MessageBoxButton button, MessageBoxImage icon) =>
+            MessageBoxResult.None;
     }
 }
