@@ -39,7 +39,7 @@ namespace FMRTEService
             if (ProcessManager.gameDetected)
             {
                 ProcessManager.FMProcess = ProcessManager.LoadProcess(FMRTESettings.Config.FMVersion);
-                ObjectManager.dataUpdate();
+                new FMGameData();
                 Freezer.GetInstance().loadData();
             }
 
