@@ -282,8 +282,6 @@ namespace FMRTE_GUI
             wonderKidTabControl.Padding = new System.Windows.Thickness { Left = 3, Right = 3, Top = 3, Bottom = 3 };
             wonderKidTabControl.TabStripPlacement = Dock.Left;
 
-            // The generator's stored probabilities and attribute lists, which both wonderkid pages show.
-            FMRTE_Framework.WonderKid_Generator.WonderKidGenerator.init();
             wonderKidProbabilitiesSettings probs = new wonderKidProbabilitiesSettings();
             wonderKidTabControl.Items.Add(new TabItem { Header = getString("<WonderKid_SbPossibilities_Tab>", "<WonderKid_SbPossibilities_Tab_Header>"), Content = probs, Tag = 0 });
 

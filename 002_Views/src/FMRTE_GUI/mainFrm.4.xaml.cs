@@ -388,6 +388,10 @@ namespace FMRTE_GUI {
 
             loadSearchOptions();
 
+            // The wonderkid generator's stored probabilities and attribute lists, which the
+            // wonderkid pages show and the player page's generator draws with.
+            FMRTE_Framework.WonderKid_Generator.WonderKidGenerator.init();
+
             FilterManager.Initialize();
 
             loadDefaultPresets();
