@@ -11,13 +11,10 @@ namespace FMRTE_GUI
     internal static class fg
     {
         public static List<Player> caj { get { return ObjectManager.Players; } }
-        public static List<Gamer> caq { get { return ObjectManager.Gamers; } }
         public static List<Staff> cap { get { return ObjectManager.NonPlayingStaff; } }
         public static List<Club> cam { get { return ObjectManager.Clubs; } }
-        public static List<Agent> cay { get { return ObjectManager.Agents; } }
         public static List<Team> can { get { return ObjectManager.Teams; } }
         public static List<Stadium> cao { get { return ObjectManager.Stadiums; } }
         public static List<Nation> cbb { get { return ObjectManager.Countries; } }
-        public static List<TransferInfo> cas { get { return ObjectManager.TransfInfo; } }
     }
 }
