@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using FMRTE_Framework.DataManagment;
@@ -8,9 +9,9 @@ namespace Fmrte.Mvvm.ViewModels.FutureTransfers
 {
     /// <summary>
     /// The future transfers tab: the players of the open game who hold contracts with other clubs
-    /// that start later.
+    /// that start later. The tab's view lists the model itself, so it enumerates those players.
     /// </summary>
-    internal sealed class FutureTransfersPageViewModel : ViewModel
+    internal sealed class FutureTransfersPageViewModel : ViewModel, IEnumerable<Player>
     {
         public FutureTransfersPageViewModel(EditorDocument document)
         {
@@ -18,15 +19,20 @@ namespace Fmrte.Mvvm.ViewModels.FutureTransfers
         }
 
         public List<Player> Players { get; }
+
+        public IEnumerator<Player> GetEnumerator() => Players.GetEnumerator();
+
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 }
 
 namespace Fmrte.Mvvm.ViewModels.Persons
 {
     /// <summary>
-    /// The retirements tab: the retirements the open game has announced.
+    /// The retirements tab: the retirements the open game has announced. The tab's view lists the
+    /// model itself, so it enumerates those retirements.
     /// </summary>
-    internal sealed class RetirementsPageViewModel : ViewModel
+    internal sealed class RetirementsPageViewModel : ViewModel, IEnumerable<Retire>
     {
         public RetirementsPageViewModel(EditorDocument document)
         {
@@ -34,5 +40,9 @@ namespace Fmrte.Mvvm.ViewModels.Persons
         }
 
         public List<Retire> Retirements { get; }
+
+        public IEnumerator<Retire> GetEnumerator() => Retirements.GetEnumerator();
+
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 }

@@ -109,8 +109,9 @@ internal partial class MainWindow : Window, INotifyPropertyChanged
             BoolSetter.p(tabItem, true);
             ContentSetter.p(tabItem, typeof(LeagueOptionsView));
             CompetitionLabelUpdater.p(tabItem, futureTransfersPage);
-            // The tab is added only after its header, page, flag, content and label are set.
-            Updater.p(this, tabItem, true);
+            // The tab is added only after its header, page, flag, content and label are set; the
+            // view is made from its type then, and lists the tab's model.
+            Updater.p(this, TabPages.Attach(tabItem), true);
         }
         else
         {
@@ -130,7 +131,7 @@ internal partial class MainWindow : Window, INotifyPropertyChanged
             ContentSetter.p(tabItem, typeof(RetirementsPageModel));
             CompetitionLabelUpdater.p(tabItem, retirementsPage);
             // The tab is added only after it is fully set up, as in the future-transfers handler.
-            Updater.p(this, tabItem, true);
+            Updater.p(this, TabPages.Attach(tabItem), true);
         }
         else
         {
