@@ -1,4 +1,5 @@
 using System.Windows.Media;
+using FuzzyColor = System.Drawing.Color;
 
 namespace Views;
 
