@@ -32,21 +32,21 @@ namespace Norvatec.Windows.Wpf.Pages
         /// A null Info or Player yields empty text rather than null, so the cell shows blank.
         /// </summary>
         public string DisplayedName =>
-            Info?.Player?.FullName ?? string.Empty;
+            Info?.Player?.DisplayedName ?? string.Empty;
 
         public string SellerTeam =>
-            Info?.FromTeam?.Name ?? string.Empty;
+            Info?.SellerTeam?.Club?.Name ?? string.Empty;
 
         public string BuyerTeam =>
-            Info?.ToTeam?.Name ?? string.Empty;
+            Info?.BuyerTeam?.Club?.Name ?? string.Empty;
 
         public long Value =>
             Info.Value;
 
         public DateTime TransferDate =>
-            Date.FullDate;
+            Date.Date;
 
-        public TransferType TransferType => Info.Type;
+        public TransferType TransferType => Info.TransferType;
 
         #endregion
     }
