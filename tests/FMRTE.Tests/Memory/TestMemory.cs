@@ -20,9 +20,16 @@ namespace FMRTE.Tests.Memory
         [DllImport("libc", SetLastError = true)]
         private static extern IntPtr mmap(IntPtr address, UIntPtr length, int protection, int flags, int fd, IntPtr offset);
 
-        private const int PROT_READ_WRITE = 3, MAP_PRIVATE_ANONYMOUS = 0x22, MAP_32BIT = 0x40, MAP_FIXED_NOREPLACE = 0x100000;
+        private const int PROT_READ_WRITE = 3, MAP_PRIVATE_ANONYMOUS = 0x22, MAP_FIXED_NOREPLACE = 0x100000;
+
+        // Steps of 64 KB, a whole number of pages on x86-64 and on Arm64 alike.
+        private const long Step = 0x10000;
 
         private static readonly HashSet<long> mappedPages = new HashSet<long>();
+
+        // Where memory with no given address is tried next: from 1 GB up to 2 GB, clear of the game's
+        // fixed addresses. x86-64 and Arm64 Linux both map at an asked address that is free.
+        private static long nextLow = 0x40000000;
 
         /// <summary>
         /// Memory of size bytes (within one page when an address is given) at a low address; at the
@@ -30,14 +37,26 @@ namespace FMRTE.Tests.Memory
         /// </summary>
         public static int Map(int address, int size)
         {
-            long page = address & ~0xFFF;
-            if (address != 0 && !mappedPages.Add(page))
-                return address;
-            int flags = MAP_PRIVATE_ANONYMOUS | (address == 0 ? MAP_32BIT : MAP_FIXED_NOREPLACE);
-            long mapped = (long)mmap((IntPtr)page, (UIntPtr)(uint)(size + address - page), PROT_READ_WRITE, flags, -1, IntPtr.Zero);
-            if (mapped == -1 || (address != 0 && mapped != page))
+            if (address == 0)
+            {
+                for (; nextLow + size < 0x80000000L; nextLow += Step)
+                    if (MapAt(nextLow, size))
+                    {
+                        int mapped = (int)nextLow;
+                        nextLow += (size + Step - 1) & ~(Step - 1);
+                        return mapped;
+                    }
+                throw new InvalidOperationException("no memory below 2 GB");
+            }
+            long page = address & ~((long)Environment.SystemPageSize - 1);
+            if (mappedPages.Add(page) && !MapAt(page, size + address - page))
                 throw new InvalidOperationException("no memory at " + address);
-            return address == 0 ? (int)mapped : address;
+            return address;
+        }
+
+        private static bool MapAt(long page, long length)
+        {
+            return (long)mmap((IntPtr)page, (UIntPtr)(ulong)length, PROT_READ_WRITE, MAP_PRIVATE_ANONYMOUS | MAP_FIXED_NOREPLACE, -1, IntPtr.Zero) == page;
         }
 
         public static GameProcess AttachToSelf(string versionDescription = null)
