@@ -2,7 +2,7 @@ using System;
 using System.Windows.Data;
 using FMRTE_Framework.GameObjects;
 
-namespace WelnoRia.WPF.Converters {
+namespace FMRTE_GUI.WPF.Converters {
 	[ValueConversion( typeof( TransferType ), typeof( string ) )]
 	public class CellTemplate_transferTypeConverter : IValueConverter {
 		/// <summary>
