@@ -211,8 +211,8 @@ namespace Mini_FMRTE
             combo.Items.Add(new AttrbiuteItem("U21Caps", type));
             combo.Items.Add(new AttrbiuteItem("U21Goals", type));
             combo.Items.Add(new AttrbiuteItem("Morale", type));
-            combo.Items.Add(new AttrbiuteItem("HasContract", type));
-            combo.Items.Add(new AttrbiuteItem("HasLoanContract", type));
+            combo.Items.Add(new AttrbiuteItem("HasContract", type, true));
+            combo.Items.Add(new AttrbiuteItem("HasLoanContract", type, true));
             combo.Items.Add(new AttrbiuteItem("PreferedMoves", type));
             combo.Items.Add(new AttrbiuteItem("PlayerRating.PotentialRating", type, true));
             combo.Items.Add(new AttrbiuteItem("PlayerRating.ActualRating", type, true));
