@@ -210,7 +210,7 @@ namespace FMRTE_GUI {
 
         private void loadInternalLangFile() {
 
-            FMRTESettings.Config.Language = "English";
+            FMRTESettings.Config.Language = "English.xml";
 
             XmlDataProvider xmlData = Application.Current.TryFindResource("langFile") as XmlDataProvider;
             if (xmlData != null) {

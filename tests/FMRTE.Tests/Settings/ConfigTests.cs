@@ -45,7 +45,7 @@ namespace FMRTE.Tests.Settings
 
             FMRTESettings.Config.Load();
 
-            Assert.Equal("en-GB", FMRTESettings.Config.Language);
+            Assert.Equal("English.xml", FMRTESettings.Config.Language);
             Assert.Equal(FullGameVersions.NOT_LOADED, FMRTESettings.Config.FMVersion);
             Assert.Equal("euros", FMRTESettings.Config.Currency.Name);
             Assert.Equal(EnumWages.Weekly, FMRTESettings.Config.Wages);

@@ -913,7 +913,7 @@ namespace FMRTE_Framework.Settings
 			this.showMobileServiceAdminMessage = true;
 			this.showSavegameBackupMessage = true;
 			this.attributesRange = 20;
-			this.language = "en-GB";
+			this.language = "English.xml";
 			this.skinInUse = "Black";
 			this.lastShortlist = "";
 			this.ratingsPath = "";
