@@ -64,18 +64,20 @@ namespace FMRTE.Tests.Memory
         }
 
         [Fact]
-        public void RefusesAnotherBuildOrNoSaveGame()
+        public void AGameWithNoSaveGameIsDetectedAndItsSaveGameRefused()
         {
             LayOut(DvdDate, 2008);
             LayOut(SteamDate, 0);
             TestMemory.AttachToSelf("11.1.0f157094");
             ProcessManager.LoadProcess(FMRTE_Framework.Offsets.FullGameVersions.NONE);
-            Assert.Equal(FMRTE_Framework.Offsets.GameLoadedStatus.WrongGameVersion, ProcessManager.isLoaded);
-            Assert.Null(ProcessManager.Version);
+            Assert.Equal(FMRTE_Framework.Offsets.GameLoadedStatus.NotLoaded, ProcessManager.isLoaded);
+            Assert.True(ProcessManager.gameDetected);
+            Assert.False(new FMGameData().validSaveGame);
 
             LayOut(DvdDate, 2011);
             TestMemory.AttachToSelf("11.1.0f157095");
             ProcessManager.LoadProcess(FMRTE_Framework.Offsets.FullGameVersions.NONE);
+            Assert.Equal(FMRTE_Framework.Offsets.GameLoadedStatus.WrongGameVersion, ProcessManager.isLoaded);
             Assert.Null(ProcessManager.Version);
         }
 

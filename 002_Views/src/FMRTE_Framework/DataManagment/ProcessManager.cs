@@ -67,7 +67,8 @@ namespace FMRTE_Framework.DataManagment
 
         /// <summary>
         /// Setting UNKNOWN makes the next read search for the game again: NOT_DETECTED when no
-        /// process is accepted by a supported build, Loaded when one is.
+        /// process has the version text of a supported build, NotLoaded when one has it but no
+        /// save game is loaded, Loaded when a build accepts it.
         /// </summary>
         public static GameLoadedStatus isLoaded
         {
@@ -97,23 +98,20 @@ namespace FMRTE_Framework.DataManagment
 
         /// <summary>
         /// Attaches to the game (searching for it when none is attached) and picks its build,
-        /// preferring the one the user chose. With no build accepting it the status becomes
-        /// WrongGameVersion and Version null.
+        /// preferring the one the user chose. With no build accepting it Version is null.
         /// </summary>
         public static GameProcess LoadProcess(FullGameVersions version)
         {
             if (FMProcess == null)
                 loadedStatus = DetectGame();
             if (FMProcess != null)
-            {
-                Version = PickVersion(version);
-                loadedStatus = Version == null ? GameLoadedStatus.WrongGameVersion : GameLoadedStatus.Loaded;
-            }
+                loadedStatus = PickVersion(version);
             return FMProcess;
         }
 
         /// <summary>
-        /// Attaches to the first process whose version text and memory a supported build accepts.
+        /// Attaches to the first process whose version text is a supported build's, whether a
+        /// save game is loaded or not.
         /// </summary>
         private static GameLoadedStatus DetectGame()
         {
@@ -135,29 +133,34 @@ namespace FMRTE_Framework.DataManagment
                 if (candidate.VersionDescription == null)
                     continue;
                 FMProcess = candidate;
-                Version = PickVersion(FullGameVersions.NONE);
-                if (Version != null)
-                    return GameLoadedStatus.Loaded;
+                GameLoadedStatus status = PickVersion(FullGameVersions.NONE);
+                if (status != GameLoadedStatus.WrongGameVersion)
+                    return status;
             }
             FMProcess = null;
             return GameLoadedStatus.NOT_DETECTED;
         }
 
         /// <summary>
-        /// The supported build that accepts the attached process; among several, the one whose
-        /// name (FM_ and its Description with '.' and ' ' as '_') is the wanted version.
+        /// Sets Version to the supported build that accepts the attached process; among several,
+        /// the one whose name (FM_ and its Description with '.' and ' ' as '_') is the wanted
+        /// version. Loaded when one accepts it, NotLoaded when a build has its version text but
+        /// none accepts it (no save game loaded), WrongGameVersion otherwise.
         /// </summary>
-        private static FMSupportedVersion PickVersion(FullGameVersions wanted)
+        private static GameLoadedStatus PickVersion(FullGameVersions wanted)
         {
             Type picked = null;
+            bool named = false;
             foreach (Type type in supportedVersions)
             {
                 FMSupportedVersion version = (FMSupportedVersion)Activator.CreateInstance(type);
+                named |= version.VersionDescription == FMProcess.VersionDescription;
                 if (version.SupportsProcess(FMProcess)
                     && (picked == null || "FM_" + version.Description.Replace('.', '_').Replace(' ', '_') == wanted.ToString()))
                     picked = type;
             }
-            return picked == null ? null : (FMSupportedVersion)Activator.CreateInstance(picked);
+            Version = picked == null ? null : (FMSupportedVersion)Activator.CreateInstance(picked);
+            return Version != null ? GameLoadedStatus.Loaded : named ? GameLoadedStatus.NotLoaded : GameLoadedStatus.WrongGameVersion;
         }
 
         #endregion

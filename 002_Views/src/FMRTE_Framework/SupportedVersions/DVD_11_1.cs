@@ -249,13 +249,15 @@ namespace FMRTE_Framework.SupportedVersions
         /// </summary>
         public string MD5 { get { return md5_1 + " - " + md5_2; } }
 
+        public string VersionDescription { get { return "11.1.0f157094"; } }
+
         /// <summary>
         /// Accepts a process only if its version text is exactly "11.1.0f157094" (case-sensitive)
         /// and the game date read at this build's CurrentDateTime address is plausible.
         /// </summary>
         public bool SupportsProcess(FMRTE_Framework.ProcessFunctions.GameProcess process)
         {
-            if (!process.VersionDescription.Equals("11.1.0f157094", StringComparison.InvariantCulture))
+            if (!process.VersionDescription.Equals(VersionDescription, StringComparison.InvariantCulture))
                 return false;
 
             DateTime ddd = ProcessManager.ReadDateTime(MemoryAddresses.CurrentDateTime.Address);

@@ -235,13 +235,15 @@ namespace FMRTE_Framework.SupportedVersions
 
         public string MD5 { get { return "d435510223dc7b240e2fb5f963bd0da0"; } }
 
+        public string VersionDescription { get { return "11.1.1f158038"; } }
+
         /// <summary>
         /// Requires the exact text "11.1.1f158038", which the Steam build also reports, and a
         /// plausible game date at this build's CurrentDateTime address.
         /// </summary>
         public bool SupportsProcess(FMRTE_Framework.ProcessFunctions.GameProcess process)
         {
-            if (!process.VersionDescription.Equals("11.1.1f158038", StringComparison.InvariantCulture))
+            if (!process.VersionDescription.Equals(VersionDescription, StringComparison.InvariantCulture))
                 return false;
 
             DateTime ddd = ProcessManager.ReadDateTime(MemoryAddresses.CurrentDateTime.Address);

@@ -45,6 +45,10 @@ namespace FMRTE_Framework.SupportedVersions
             // A fixed 32-hex-digit string; nothing in this class reads it.
             get { return "d133dab97ac731987e554ce5757a274f"; }
         }
+        public string VersionDescription
+        {
+            get { return "11.3.0f178533"; }
+        }
         public DataManagment.FMObjectsMemoryAddresses MemoryAddresses
         {
             get { return memoryAddresses; }
@@ -243,7 +247,7 @@ namespace FMRTE_Framework.SupportedVersions
             // STEAM_11_3 expects the same '11.3.0f178533', so this case-sensitive
             // invariant-culture match alone cannot tell the two apart. The date read at this
             // table's CurrentDateTime.Address is the only other test.
-            if (!process.VersionDescription.Equals("11.3.0f178533", StringComparison.InvariantCulture))
+            if (!process.VersionDescription.Equals(VersionDescription, StringComparison.InvariantCulture))
                 return false;
 
             // Runs second, so memory is read only for a matching build. The read goes through

@@ -35,6 +35,10 @@ namespace FMRTE_Framework.SupportedVersions
                 return "b80e0d8c7f9794aef15d4b9d02d82282";
             }
         }
+        public string VersionDescription
+        {
+            get { return "11.1.1f158213"; }
+        }
 
         /// <summary>
         /// The version string alone is not trusted. The date read confirms that this release's
@@ -44,7 +48,7 @@ namespace FMRTE_Framework.SupportedVersions
         {
             // The comparison is case-sensitive and exact, so the whole string, including the build
             // suffix, must match.
-            if (!process.VersionDescription.Equals("11.1.1f158213", StringComparison.InvariantCulture))
+            if (!process.VersionDescription.Equals(VersionDescription, StringComparison.InvariantCulture))
                 return false;
             else
             {

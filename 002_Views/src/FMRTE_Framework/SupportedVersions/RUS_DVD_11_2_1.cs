@@ -46,6 +46,10 @@ namespace FMRTE_Framework.SupportedVersions
             // A fixed 32-hex-digit string; nothing in this class reads it.
             get { return "8f1b01684c043626795234c28b3b5ae1"; }
         }
+        public string VersionDescription
+        {
+            get { return "11.2.1f164522"; }
+        }
         public DataManagment.FMObjectsMemoryAddresses MemoryAddresses
         {
             get { return memoryAddresses; }
@@ -245,7 +249,7 @@ namespace FMRTE_Framework.SupportedVersions
         {
             // A case-sensitive whole-string match under the invariant culture; the expected text
             // uses the 'f' form, so the Description text '11.2.1 164522 DVD' would not match.
-            if (!process.VersionDescription.Equals("11.2.1f164522", StringComparison.InvariantCulture))
+            if (!process.VersionDescription.Equals(VersionDescription, StringComparison.InvariantCulture))
                 return false;
 
             // Runs second, so memory is read only for a matching build. The read goes through

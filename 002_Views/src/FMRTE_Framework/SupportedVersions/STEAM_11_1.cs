@@ -37,6 +37,10 @@ namespace FMRTE_Framework.SupportedVersions
         {
             get { return "38eea5edd843a0dc7191725322220488"; }
         }
+        public string VersionDescription
+        {
+            get { return "11.1.0f157094"; }
+        }
 
         /// <summary>
         /// Accepts a process only if its version string matches exactly and the date read from
@@ -45,7 +49,7 @@ namespace FMRTE_Framework.SupportedVersions
         /// </summary>
         public bool SupportsProcess(GameProcess process)
         {
-            if (!process.VersionDescription.Equals("11.1.0f157094", StringComparison.InvariantCulture)) return false;
+            if (!process.VersionDescription.Equals(VersionDescription, StringComparison.InvariantCulture)) return false;
             DateTime dt = ProcessManager.ReadDateTime(MemoryAddresses.CurrentDateTime.Address);
 
             // Both bounds are exclusive: 2009 through 2199 pass, while 2008 and 2200 fail. A date

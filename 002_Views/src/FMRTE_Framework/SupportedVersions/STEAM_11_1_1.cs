@@ -239,6 +239,8 @@ namespace FMRTE_Framework.SupportedVersions
 
         public string MD5 { get { return "8c2d1886ab6a3c73d14f857f2780f594"; } }
 
+        public string VersionDescription { get { return "11.1.1f158038"; } }
+
 
         /// <summary>
         /// The version test alone also accepts the DVD 11.1.1 process. The date read at this
@@ -246,7 +248,7 @@ namespace FMRTE_Framework.SupportedVersions
         /// </summary>
         public bool SupportsProcess(FMRTE_Framework.ProcessFunctions.GameProcess process)
         {
-            if (!process.VersionDescription.Equals("11.1.1f158038", StringComparison.InvariantCulture))
+            if (!process.VersionDescription.Equals(VersionDescription, StringComparison.InvariantCulture))
                 return false;
 
             DateTime ddd = ProcessManager.ReadDateTime(MemoryAddresses.CurrentDateTime.Address);

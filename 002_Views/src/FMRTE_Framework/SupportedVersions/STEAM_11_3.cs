@@ -45,6 +45,10 @@ namespace FMRTE_Framework.SupportedVersions
             // A fixed 32-hex-digit string; nothing in this class reads it.
             get { return "d95320c4074d594bd4ec995d52c2820f"; }
         }
+        public string VersionDescription
+        {
+            get { return "11.3.0f178533"; }
+        }
         public DataManagment.FMObjectsMemoryAddresses MemoryAddresses
         {
             get { return memoryAddresses; }
@@ -246,7 +250,7 @@ namespace FMRTE_Framework.SupportedVersions
             // the same '11.3.0f178533', so this test alone does not tell the two classes apart.
             // The date read at each class's own CurrentDateTime.Address is the only other test:
             // 39689232 here and 39697488 there.
-            if (!process.VersionDescription.Equals("11.3.0f178533", StringComparison.InvariantCulture))
+            if (!process.VersionDescription.Equals(VersionDescription, StringComparison.InvariantCulture))
                 return false;
 
             // Runs second, so memory is read only for a matching build. The read goes through
