@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Runtime.InteropServices;
 using FMRTE.Tests.GameObjects;
+using FMRTE_Framework;
 using FMRTE_Framework.ActionsCenter;
 using FMRTE_Framework.ActionsCenter.XML;
 using FMRTE_Framework.Offsets;
@@ -32,6 +33,22 @@ namespace FMRTE.Tests.Services
             Assert.Equal(new[] { "HEAL" }, ActionManager.listRegisteredCommandsWithCategory(DestinationType.Player)["FMRTE"]);
             Assert.Empty(ActionManager.listRegisteredCommandsWithCategory(DestinationType.Club));
             Assert.Equal("ActionNotExecuted", ActionManager.ApplyTo("HEAL", record, DestinationType.Club));
+        }
+
+        [Fact]
+        public void TheRemoveBansPresetClearsAPlayersBan()
+        {
+            var game = new GameLayout();
+            int record = game.Block(PlayerOffsets.PlayerLength);
+            Marshal.WriteByte((IntPtr)(record + Constants.PlayerOffsets.BAN_FLAG), 1);
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "ActionsCenter", "RemoveBans.xml");
+            ActionList actions = new ActionList();
+            actions.addAction(new FMAction(DestinationType.Player, "IsBanned", "false", 0));
+            ActionManager.createAndSaveNewAction(file, new ActionManagerExporter("RemoveBans", "FM RTE ", true, actions));
+
+            ActionManager.ApplyTo(@"RemoveBans", record, DestinationType.Player);
+
+            Assert.Equal(0, Marshal.ReadByte((IntPtr)(record + Constants.PlayerOffsets.BAN_FLAG)));
         }
     }
 }

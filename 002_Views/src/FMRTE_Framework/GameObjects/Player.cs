@@ -235,6 +235,8 @@ namespace FMRTE_Framework.GameObjects
             {
                 if (value == true)
                     Memory.WriteByte(1, this.MemoryAddress + Constants.PlayerOffsets.INJURY_FLAG);
+                else
+                    Memory.WriteByte(0, this.MemoryAddress + Constants.PlayerOffsets.INJURY_FLAG);
             }
         }
 
@@ -306,6 +308,8 @@ namespace FMRTE_Framework.GameObjects
             {
                 if (value == true)
                     Memory.WriteByte(1, this.MemoryAddress + Constants.PlayerOffsets.BAN_FLAG);
+                else
+                    Memory.WriteByte(0, this.MemoryAddress + Constants.PlayerOffsets.BAN_FLAG);
             }
         }
 
