@@ -42,7 +42,14 @@ namespace FMRTE_GUI {
                 return;
 
             // Branches are tested in this order, and only the first one that matches runs.
-            if (Keyboard.IsKeyDown(Key.F4))
+            if ((Keyboard.IsKeyDown(Key.LeftCtrl) || Keyboard.IsKeyDown(Key.RightCtrl)) && Keyboard.IsKeyDown(Key.F4)) {
+                // After a tab is closed, the current search tab is detected again, because the
+                // removed tab may have been that tab.
+                if (mainTabControl.SelectedItem != null) {
+                    mainTabControl.Items.Remove(mainTabControl.SelectedItem);
+                    detectCurrentSearchTab();
+                }
+            } else if (Keyboard.IsKeyDown(Key.F4))
                 btnLoadGame_Click(this, null);
             else if (Keyboard.IsKeyDown(Key.F3))
                 txtSearch.Focus();
@@ -53,14 +60,7 @@ namespace FMRTE_GUI {
                 addAboutTab(null);
             } else if ((Keyboard.IsKeyDown(Key.F5)) || ((Keyboard.IsKeyDown(Key.LeftCtrl) || Keyboard.IsKeyDown(Key.RightCtrl)) && Keyboard.IsKeyDown(Key.R)))
                 btnRefresh_Click(null, null);
-            else if ((Keyboard.IsKeyDown(Key.LeftCtrl) || Keyboard.IsKeyDown(Key.RightCtrl)) && Keyboard.IsKeyDown(Key.F4)) {
-                // After a tab is closed, the current search tab is detected again, because the
-                // removed tab may have been that tab.
-                if (mainTabControl.SelectedItem != null) {
-                    mainTabControl.Items.Remove(mainTabControl.SelectedItem);
-                    detectCurrentSearchTab();
-                }
-            } else if ((Keyboard.IsKeyDown(Key.LeftCtrl) || Keyboard.IsKeyDown(Key.RightCtrl)) && Keyboard.IsKeyDown(Key.S))
+            else if ((Keyboard.IsKeyDown(Key.LeftCtrl) || Keyboard.IsKeyDown(Key.RightCtrl)) && Keyboard.IsKeyDown(Key.S))
                 btnSave_Click(this, null);
             else if ((Keyboard.IsKeyDown(Key.LeftCtrl) || Keyboard.IsKeyDown(Key.RightCtrl)) && Keyboard.IsKeyDown(Key.F))
                 btnFilter_Click(this, null);
