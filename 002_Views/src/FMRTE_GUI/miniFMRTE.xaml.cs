@@ -91,7 +91,7 @@ namespace FMRTE_GUI
             this.txtPA.SetBinding(TextBox.TextProperty, new Binding("PotentialAbility")); //Set Potential Ability
             this.txtID.Text = string.Format("{0}", p.ID); //Show ID
             this.txtMatchExercise.DataContext = p; //Our binding source is the player
-            this.txtMatchExercise.SetBinding(TextBox.TextProperty, new Binding("MatchReadiness"));
+            this.txtMatchExercise.SetBinding(TextBox.TextProperty, new Binding("MatchSharpness"));
             this.txtFitness.DataContext = p; //Our binding source is the player
             this.txtFitness.SetBinding(TextBox.TextProperty, new Binding("Fitness"));
             this.txtValue.DataContext = p;
