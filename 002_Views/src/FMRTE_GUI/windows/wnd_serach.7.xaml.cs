@@ -537,10 +537,10 @@ namespace FMRTE_GUI.windows
             XmlElement root = doc.DocumentElement;
             XmlElement filterDataNode = doc.CreateElement("playerFilterData");
             XmlElement groupNode = doc.CreateElement("fields");
-            // The foreach casts every child of the grid to GroupBox, so any other kind of child
-            // here throws InvalidCastException. Each box's Content must also be a
+            // Each grid holds one WrapPanel (the contract tab's Canvas holds the boxes itself), and
+            // the foreach casts every child of it to GroupBox. Each box's Content must also be a
             // DependencyObject.
-            foreach (GroupBox c1 in this.gridPlayerGeneral.Children)
+            foreach (GroupBox c1 in ((WrapPanel)this.gridPlayerGeneral.Children[0]).Children)
                 this.WriteToXML_Fields(0, (DependencyObject)c1.Content, ref doc, ref groupNode);
             // The group is only attached after all its fields have been written. The variable is
             // then pointed at a new element, so each group node goes into the document exactly
@@ -553,11 +553,11 @@ namespace FMRTE_GUI.windows
             // The three attribute grids all write into this one "attributes" element, so field
             // names must be unique across all three grids.
             groupNode = doc.CreateElement("attributes");
-            foreach (GroupBox c1 in this.gridPlayerAttr1.Children)
+            foreach (GroupBox c1 in ((WrapPanel)this.gridPlayerAttr1.Children[0]).Children)
                 this.WriteToXML_Fields(0, (DependencyObject)c1.Content, ref doc, ref groupNode);
-            foreach (GroupBox c1 in this.gridPlayerAttr2.Children)
+            foreach (GroupBox c1 in ((WrapPanel)this.gridPlayerAttr2.Children[0]).Children)
                 this.WriteToXML_Fields(0, (DependencyObject)c1.Content, ref doc, ref groupNode);
-            foreach (GroupBox c1 in this.gridPlayerAttr3.Children)
+            foreach (GroupBox c1 in ((WrapPanel)this.gridPlayerAttr3.Children[0]).Children)
                 this.WriteToXML_Fields(0, (DependencyObject)c1.Content, ref doc, ref groupNode);
             filterDataNode.AppendChild(groupNode);
             groupNode = doc.CreateElement("positions");
@@ -592,16 +592,16 @@ namespace FMRTE_GUI.windows
             XmlElement root = doc.DocumentElement;
             XmlElement filterDataNode = doc.CreateElement("staffFilterData");
             XmlElement groupNode = doc.CreateElement("fields");
-            foreach (GroupBox c1 in this.gridStaffGeneral.Children)
+            foreach (GroupBox c1 in ((WrapPanel)this.gridStaffGeneral.Children[0]).Children)
                 this.WriteToXML_Fields(0, (DependencyObject)c1.Content, ref doc, ref groupNode);
             filterDataNode.AppendChild(groupNode);
             // Every attribute grid adds its fields to the same "attributes" element.
             groupNode = doc.CreateElement("attributes");
-            foreach (GroupBox c1 in this.gridStaffAttr1.Children)
+            foreach (GroupBox c1 in ((WrapPanel)this.gridStaffAttr1.Children[0]).Children)
                 this.WriteToXML_Fields(0, (DependencyObject)c1.Content, ref doc, ref groupNode);
-            foreach (GroupBox c1 in this.gridStaffAttr2.Children)
+            foreach (GroupBox c1 in ((WrapPanel)this.gridStaffAttr2.Children[0]).Children)
                 this.WriteToXML_Fields(0, (DependencyObject)c1.Content, ref doc, ref groupNode);
-            foreach (GroupBox c1 in this.gridStaffAttr3.Children)
+            foreach (GroupBox c1 in ((WrapPanel)this.gridStaffAttr3.Children[0]).Children)
                 this.WriteToXML_Fields(0, (DependencyObject)c1.Content, ref doc, ref groupNode);
             filterDataNode.AppendChild(groupNode);
             root.AppendChild(filterDataNode);
@@ -609,8 +609,8 @@ namespace FMRTE_GUI.windows
         }
 
         /// <summary>
-        /// A club filter only has a "fields" group, taken from the boxes in gridClubs. Every child
-        /// of gridClubs must be a GroupBox.
+        /// A club filter only has a "fields" group, taken from the boxes in gridClubs' WrapPanel.
+        /// Every child of it must be a GroupBox.
         /// </summary>
         private void CreateClubXMLFile(string fname)
         {
@@ -620,7 +620,7 @@ namespace FMRTE_GUI.windows
             XmlElement filterDataNode = doc.CreateElement("clubFilterData");
             XmlElement groupNode = doc.CreateElement("fields");
             // The same GroupBox and DependencyObject casts apply as in the player file.
-            foreach (GroupBox c1 in this.gridClubs.Children)
+            foreach (GroupBox c1 in ((WrapPanel)this.gridClubs.Children[0]).Children)
                 this.WriteToXML_Fields(0, (DependencyObject)c1.Content, ref doc, ref groupNode);
             filterDataNode.AppendChild(groupNode);
             root.AppendChild(filterDataNode);
