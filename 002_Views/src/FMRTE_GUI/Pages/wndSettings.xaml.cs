@@ -164,7 +164,7 @@ namespace FMRTE_GUI.Pages
       cmbLang.DisplayMemberPath = "LangName";
       cmbLang.SelectedValuePath = "FileName";
 
-      cmbLang.SelectedValue = AppDomain.CurrentDomain.BaseDirectory + "lang\\" + FMRTESettings.Config.Language;
+      cmbLang.SelectedValue = AppDomain.CurrentDomain.BaseDirectory + "Data\\Language\\" + FMRTESettings.Config.Language;
 
       refreshLangInfo();
     }
@@ -208,7 +208,7 @@ namespace FMRTE_GUI.Pages
         UpdateFMRTEVersion();
 
         DirectoryInfo di;
-        di = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory + "lang");
+        di = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory + "Data\\Language");
 
         LangCollection.Clear();
         
@@ -445,11 +445,11 @@ namespace FMRTE_GUI.Pages
         XmlDataProvider provider =
           System.Windows.Application.Current.TryFindResource("xmlLanguageInfo") as XmlDataProvider;
 
+        FileInfo file2 = new FileInfo(cmbLang.SelectedValue as string);
+        FMRTESettings.Config.Language = file2.Name;
         if (provider != null)
         {
-          FileInfo file2 = new FileInfo(cmbLang.SelectedValue as string);
-          FMRTESettings.Config.Language = file2.Name;
-          provider.Source = new Uri(@"lang/" + FMRTESettings.Config.Language, UriKind.Absolute);
+          provider.Source = new Uri(AppDomain.CurrentDomain.BaseDirectory + "Data/Language/" + FMRTESettings.Config.Language, UriKind.Absolute);
         }
       }
       catch (Exception)
@@ -645,19 +645,19 @@ namespace FMRTE_GUI.Pages
         LangInfo info = new LangInfo();
         info.FileName = p;
         string someValue = string.Empty;
-        if (readXmlFile(p, "/Language/Info/Author", out someValue) == -1)
+        if (readXmlFile(p, "/MainWindow/Language/Info/Author", out someValue) == -1)
         {
           return null;
         }
         info.Author = someValue;
-        if (readXmlFile(p, "/Language/Info/Contact", out someValue) == -1)
+        if (readXmlFile(p, "/MainWindow/Language/Info/Contact", out someValue) == -1)
         {
           return null;
         }
 
         info.Contact = someValue;
 
-        if (readXmlFile(p, "/Language/Info/Description", out someValue) != -1)
+        if (readXmlFile(p, "/MainWindow/Language/Info/Description", out someValue) != -1)
         {
           info.Description = someValue;
         }
@@ -666,7 +666,7 @@ namespace FMRTE_GUI.Pages
           return null;
         }
 
-        if (readXmlFile(p, "/Language/Info/LanguageName", out someValue) != -1)
+        if (readXmlFile(p, "/MainWindow/Language/Info/LanguageName", out someValue) != -1)
         {
           info.LangName = someValue;
         }
@@ -675,7 +675,7 @@ namespace FMRTE_GUI.Pages
           return null;
         }
 
-        if (readXmlFile(p, "/Language/Info/LanguageVersion", out someValue) != -1)
+        if (readXmlFile(p, "/MainWindow/Language/Info/LanguageVersion", out someValue) != -1)
         {
           info.Version = someValue;
         }
@@ -683,7 +683,7 @@ namespace FMRTE_GUI.Pages
         {
           return null;
         }
-        if (readXmlFile(p, "/Language/Info/EditorVersion", out someValue) != -1)
+        if (readXmlFile(p, "/MainWindow/Language/Info/EditorVersion", out someValue) != -1)
         {
           info.EditorVersion = someValue;
         }
