@@ -634,28 +634,34 @@ namespace Mini_FMRTE
                 string folder = AppDomain.CurrentDomain.BaseDirectory + "\\miniFMRTE";
                 if (type == AttributeObjectType.Player)
                 {
-                    TextReader reader = new StreamReader(folder + "\\"+Players_FILENAME);
-                    XmlSerializer x = new XmlSerializer(typeof(List<ItemPosition>));
-                    // A missing or unreadable layout file lands in the empty catch. The list stays
-                    // as it was (empty at startup) and the grid gets no items.
-                    playersAttributes = (List<ItemPosition>)x.Deserialize(reader);
-                    reader.Close();
+                    using (TextReader reader = new StreamReader(folder + "\\"+Players_FILENAME))
+                    {
+                        XmlSerializer x = new XmlSerializer(typeof(List<ItemPosition>));
+                        // A missing or unreadable layout file lands in the empty catch. The list stays
+                        // as it was (empty at startup) and the grid gets no items.
+                        playersAttributes = (List<ItemPosition>)x.Deserialize(reader);
+                        reader.Close();
+                    }
                     refreshUI(type);
                 }
                 else if (type == AttributeObjectType.Club)
                 {
-                    TextReader reader = new StreamReader(folder + "\\" + Clubs_FILENAME);
-                    XmlSerializer x = new XmlSerializer(typeof(List<ItemPosition>));
-                    clubsAttributes = (List<ItemPosition>)x.Deserialize(reader);
-                    reader.Close();
+                    using (TextReader reader = new StreamReader(folder + "\\" + Clubs_FILENAME))
+                    {
+                        XmlSerializer x = new XmlSerializer(typeof(List<ItemPosition>));
+                        clubsAttributes = (List<ItemPosition>)x.Deserialize(reader);
+                        reader.Close();
+                    }
                     refreshUI(type);
                 }
                 else if (type == AttributeObjectType.Coach)
                 {
-                    TextReader reader = new StreamReader(folder + "\\" + Staff_FILENAME);
-                    XmlSerializer x = new XmlSerializer(typeof(List<ItemPosition>));
-                    staffAttributes = (List<ItemPosition>)x.Deserialize(reader);
-                    reader.Close();
+                    using (TextReader reader = new StreamReader(folder + "\\" + Staff_FILENAME))
+                    {
+                        XmlSerializer x = new XmlSerializer(typeof(List<ItemPosition>));
+                        staffAttributes = (List<ItemPosition>)x.Deserialize(reader);
+                        reader.Close();
+                    }
                     refreshUI(type);
                 }
             }
@@ -721,7 +727,7 @@ namespace Mini_FMRTE
                                 }
                                 else
                                 {
-                                    stackPanel.Dispatcher.Invoke(new BasicDelegate(hideGrids));
+                                    stackPanel.Dispatcher.Invoke(new BasicDelegate(hideGridsUnlessEditing));
                                 }
                             }
                         }
@@ -730,7 +736,7 @@ namespace Mini_FMRTE
                     // reset, so the next object, even the same one, is shown again.
                     if (Global.ActiveObject == null)
                     {
-                        stackPanel.Dispatcher.Invoke(new BasicDelegate(hideGrids));
+                        stackPanel.Dispatcher.Invoke(new BasicDelegate(hideGridsUnlessEditing));
                         currentObject = null;
                     }
                 }
@@ -741,6 +747,7 @@ namespace Mini_FMRTE
 
         private void showPlayer()
         {
+            if (editMode) return;
             hideGrids();            
             PlayersGrid.Visibility = System.Windows.Visibility.Visible;
             foreach (var item in PlayersGrid.Children)
@@ -754,6 +761,7 @@ namespace Mini_FMRTE
 
         private void showStaff()
         {
+            if (editMode) return;
             hideGrids();
             StaffGrid.Visibility = System.Windows.Visibility.Visible;
             foreach (var item in StaffGrid.Children)
@@ -768,6 +776,12 @@ namespace Mini_FMRTE
             PlayersGrid.Visibility = System.Windows.Visibility.Hidden;
             ClubsGrid.Visibility = System.Windows.Visibility.Hidden;
             StaffGrid.Visibility = System.Windows.Visibility.Hidden;
+        }
+
+        private void hideGridsUnlessEditing()
+        {
+            if (!editMode)
+                hideGrids();
         }
         #endregion
 
@@ -791,14 +805,12 @@ namespace Mini_FMRTE
                 string ver = getString("/MainWindow/EditorInfo/SupportedVersion/@ID", true);
                 if (ver != string.Empty)
                 {
-                    int locVer = 0; int langVer = 0;
-                    // Versions are compared by dropping the dots and reading the digits as one
-                    // integer. For example "5.2.1" gives 521 and a build of "5.2.10" gives 5210,
-                    // so that file counts as older and English is loaded. If either string fails
-                    // to parse, the chosen file is kept.
-                    if (int.TryParse(ver.Replace(".", ""), out langVer) && int.TryParse(buildV.Replace(".", ""), out locVer))
+                    Version locVer; Version langVer;
+                    // Versions are compared part by part, with missing parts read as 0. If either
+                    // string fails to parse, the chosen file is kept.
+                    if (Version.TryParse(ver, out langVer) && Version.TryParse(buildV, out locVer))
                     {
-                        if (langVer < locVer)
+                        if (padVersion(langVer) < padVersion(locVer))
                         {
                             MessageBox.Show("You are using an old Translation File, this file is not supported, FMRTE will now change the Language to English");
                             loadInternalLangFile();
@@ -821,6 +833,10 @@ namespace Mini_FMRTE
                 loadInternalLangFile();
                 reloadLangAux();
             }
+        }
+        private static Version padVersion(Version v)
+        {
+            return new Version(v.Major, v.Minor, Math.Max(v.Build, 0), Math.Max(v.Revision, 0));
         }
         private void reloadLangAux()
         {

@@ -710,15 +710,15 @@ namespace WelnoRia
 
                 if (version != string.Empty)
                 {
-                    int currentVersion;
-                    int currentBuildVersion;
+                    Version currentVersion;
+                    Version currentBuildVersion;
 
-                    if (int.TryParse(version.Replace(".", ""), out currentBuildVersion))
+                    if (Version.TryParse(version, out currentBuildVersion))
                     {
-                        if (int.TryParse(buildV.Replace(".", ""), out currentVersion))
+                        if (Version.TryParse(buildV, out currentVersion))
                         {
                             // The translation file supports an older build
-                            if (currentBuildVersion < currentVersion)
+                            if (padVersion(currentBuildVersion) < padVersion(currentVersion))
                             {
                                 // An outdated file is replaced, not merely warned about: the
                                 // English built-in file becomes the source for both providers.
@@ -743,6 +743,11 @@ namespace WelnoRia
                 loadInternalLangFile();
             }
 
+        }
+
+        private static Version padVersion(Version v)
+        {
+            return new Version(v.Major, v.Minor, Math.Max(v.Build, 0), Math.Max(v.Revision, 0));
         }
 
         private void loadInternalLangFile()
