@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
@@ -8,13 +9,14 @@ namespace Mini_FMRTE
     public partial class Wizzard : Window
     {
         List<ComboBox> list = new List<ComboBox>();
+        ObservableCollection<string> names = new ObservableCollection<string>();
 
         public Wizzard()
         {
             InitializeComponent();
 
             // The column's selected value binds to each row's Name property.
-            gridPlayer.Columns.Add(new DataGridComboBoxColumn() { Header = "1", SelectedItemBinding = new Binding("Name") });
+            gridPlayer.Columns.Add(new DataGridComboBoxColumn() { Header = "1", SelectedItemBinding = new Binding("Name"), ItemsSource = names });
             // Only the column added above is shown; MiniItem's properties get no generated
             // columns.
             gridPlayer.AutoGenerateColumns = false;
@@ -27,7 +29,10 @@ namespace Mini_FMRTE
             c.Items.Add(new MiniItem() { Name = "TEste", InternalName = "Falseasdas" });
 
             // Rows are added straight to Items, which works only while ItemsSource is unset.
-            gridPlayer.Items.Add(new MiniItem() { Name = "TEste", InternalName = "Falseasdas" });
+            MiniItem item = new MiniItem() { Name = "TEste", InternalName = "Falseasdas" };
+            if (!names.Contains(item.Name))
+                names.Add(item.Name);
+            gridPlayer.Items.Add(item);
         }
     }
 
