@@ -200,7 +200,6 @@ namespace Mini_FMRTE
             combo.Items.Add(new AttrbiuteItem("InternationalRetirement", type, true));
             combo.Items.Add(new AttrbiuteItem("DeclaredForNation", type, true));
             combo.Items.Add(new AttrbiuteItem("CityOfBirth", type, true));
-            combo.Items.Add(new AttrbiuteItem("DisplayedName", type, true));
             combo.Items.Add(new AttrbiuteItem("IsInjured", type, true));
             combo.Items.Add(new AttrbiuteItem("IsBanned", type, true));
             combo.Items.Add(new AttrbiuteItem("Fitness", type));
