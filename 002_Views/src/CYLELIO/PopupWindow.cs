@@ -43,6 +43,7 @@ namespace FMRTE_GUI
         protected override void OnClosed(EventArgs e)
         {
             this.HideOverlay();
+            base.OnClosed(e);
         }
 
         /// <summary>
