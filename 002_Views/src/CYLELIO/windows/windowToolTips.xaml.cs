@@ -9,6 +9,7 @@ using System.Windows.Input;
 using System.IO;
 using System.Net;
 using System.Threading;
+using System.Diagnostics;
 using System.Xml.Serialization;
 using FMRTE_Framework.FileIO.XML.WebNotes;
 using FMRTE_Framework.Settings;
@@ -239,7 +240,7 @@ namespace FMRTE_GUI.windows
         private Boolean checkIfNote_isForThisVersion(WebNote note)
         {
             Boolean viewNote = false;
-            Int32 myVersion, webVersion;
+            Int32 cmp;
 
             switch (note.VersionInfo)
             {
@@ -247,24 +248,24 @@ namespace FMRTE_GUI.windows
                     viewNote = true;
                     break;
                 case WebNote.VersionType.ExactVersion:
-                    // Dots are stripped and the rest is parsed as one integer, so "1.2.3" is
-                    // compared as 123. If either version fails to parse, the Exactly, Forward and
-                    // Backwards cases leave the note hidden.
-                    if (Int32.TryParse(note.Version.Replace(".", ""), out webVersion) && Int32.TryParse(buildV.Replace(".", ""), out myVersion))
+                    // Versions are compared segment by segment, missing segments counting as 0.
+                    // If either version fails to parse, the Exactly, Forward and Backwards cases
+                    // leave the note hidden.
+                    if (tryCompareVersions(note.Version, buildV, out cmp))
                     {
-                        if (webVersion == myVersion) viewNote = true;
+                        if (cmp == 0) viewNote = true;
                     }
                     break;
                 case WebNote.VersionType.SuperiorVersion:
-                    if (Int32.TryParse(note.Version.Replace(".", ""), out webVersion) && Int32.TryParse(this.buildV.Replace(".", ""), out myVersion))
+                    if (tryCompareVersions(note.Version, this.buildV, out cmp))
                     {
-                        if (webVersion > myVersion) viewNote = true;
+                        if (cmp > 0) viewNote = true;
                     }
                     break;
                 case WebNote.VersionType.InferiorVersion:
-                    if (Int32.TryParse(note.Version.Replace(".", ""), out webVersion) && Int32.TryParse(this.buildV.Replace(".", ""), out myVersion))
+                    if (tryCompareVersions(note.Version, this.buildV, out cmp))
                     {
-                        if (webVersion < myVersion) viewNote = true;
+                        if (cmp < 0) viewNote = true;
                     }
                     break;
                 default:
@@ -273,6 +274,27 @@ namespace FMRTE_GUI.windows
             }
 
             return viewNote;
+        }
+
+        private static Boolean tryCompareVersions(String a, String b, out Int32 result)
+        {
+            result = 0;
+            String[] pa = a.Split('.');
+            String[] pb = b.Split('.');
+            for (int i = 0; i < Math.Max(pa.Length, pb.Length); i++)
+            {
+                Int32 va = 0, vb = 0;
+                if ((i < pa.Length && !Int32.TryParse(pa[i], out va)) || (i < pb.Length && !Int32.TryParse(pb[i], out vb)))
+                    return false;
+                if (result == 0) result = va.CompareTo(vb);
+            }
+            return true;
+        }
+
+        private void link_RequestNavigate(object sender, System.Windows.Navigation.RequestNavigateEventArgs e)
+        {
+            Process.Start(new ProcessStartInfo(e.Uri.AbsoluteUri) { UseShellExecute = true });
+            e.Handled = true;
         }
 
         /// <summary>
@@ -453,12 +475,18 @@ namespace FMRTE_GUI.windows
 
             par = new Paragraph();
             par.Inlines.Add(new Bold(new Run("Download Link: ")));
-            par.Inlines.Add(new Hyperlink(new Run("http://www.notes-site.example")));
+            Run downloadRun = new Run("http://www.notes-site.example");
+            Hyperlink downloadLink = new Hyperlink(downloadRun) { NavigateUri = new Uri(downloadRun.Text) };
+            downloadLink.RequestNavigate += link_RequestNavigate;
+            par.Inlines.Add(downloadLink);
             doc.Blocks.Add(par);
 
             par = new Paragraph();
             par.Inlines.Add(new Bold(new Run("Community Forum: ")));
-            par.Inlines.Add(new Hyperlink(new Run("http://forum.notes-site.example")));
+            Run forumRun = new Run("http://forum.notes-site.example");
+            Hyperlink forumLink = new Hyperlink(forumRun) { NavigateUri = new Uri(forumRun.Text) };
+            forumLink.RequestNavigate += link_RequestNavigate;
+            par.Inlines.Add(forumLink);
             doc.Blocks.Add(par);
 
             par = new Paragraph();
