@@ -624,11 +624,6 @@ namespace Dialogs
                 GroupBox box2 = (GroupBox)child2;
                 WriteControlsToXml(0, (DependencyObject)box2.Content, ref xmlDocument, ref newChild2);
             }
-            foreach (UIElement child3 in ClubPanel2.Children)
-            {
-                GroupBox box3 = (GroupBox)child3;
-                WriteControlsToXml(0, (DependencyObject)box3.Content, ref xmlDocument, ref newChild2);
-            }
             foreach (UIElement child4 in ContractPanel.Children)
             {
                 GroupBox box4 = (GroupBox)child4;

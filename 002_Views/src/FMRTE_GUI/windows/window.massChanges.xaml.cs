@@ -625,10 +625,6 @@ namespace FMRTE_GUI.windows
             {
                 WriteToXML_Fields(0, (DependencyObject)box.Content, ref xmlDoc, ref elmAux);
             }
-            foreach (GroupBox box in gridStaffAttr2.Children)
-            {
-                WriteToXML_Fields(0, (DependencyObject)box.Content, ref xmlDoc, ref elmAux);
-            }
             foreach (GroupBox box in gridStaffAttr3.Children)
             {
                 WriteToXML_Fields(0, (DependencyObject)box.Content, ref xmlDoc, ref elmAux);
