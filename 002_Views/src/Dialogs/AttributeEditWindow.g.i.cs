@@ -449,16 +449,16 @@ namespace Dialogs
                 return;
             case 139:
                 this.SelectAllPlayersButton = ((System.Windows.Controls.Button)(target));
-                this.SelectAllPlayersButton.Click += new System.Windows.RoutedEventHandler((sender, e) => {
+                this.SelectAllPlayersButton.Click += new System.Windows.RoutedEventHandler(this.CheckAllPlayers);
+                return;
+            case 140:
+                this.ClearPlayersButton = ((System.Windows.Controls.Button)(target));
+                this.ClearPlayersButton.Click += new System.Windows.RoutedEventHandler((sender, e) => {
                     for (int i = 0; i < ExtraCheckList.Items.Count; i++)
                     {
                         ((System.Windows.Controls.CheckBox)ExtraCheckList.Items[i]).IsChecked = null;
                     }
                 });
-                return;
-            case 140:
-                this.ClearPlayersButton = ((System.Windows.Controls.Button)(target));
-                this.ClearPlayersButton.Click += new System.Windows.RoutedEventHandler(this.CheckAllPlayers);
                 return;
             case 141:
                 this.SecondTab = ((System.Windows.Controls.TabItem)(target));
