@@ -101,9 +101,9 @@ namespace Dialogs
                     clubs = clubs.FindAll(a => a.YouthSetup >= this.AttributeBox296.Value && a.YouthSetup <= this.AttributeBox297.Value);
                 }
 
-                if (this.AttributeBox294.Value != -1)
+                if (this.AttributeBox298.Value != -1)
                 {
-                    clubs = clubs.FindAll(a => a.YouthAcademy >= this.AttributeBox294.Value && a.YouthAcademy <= this.AttributeBox295.Value);
+                    clubs = clubs.FindAll(a => a.YouthAcademy >= this.AttributeBox298.Value && a.YouthAcademy <= this.AttributeBox299.Value);
                 }
 
                 if (this.AttributeBox300.Value != -1)
