@@ -194,6 +194,7 @@ namespace Dialogs
             {
                 // Limpa a lista de conteúdos e insere os dados.
                 this.dataAdressList = new List<int>();
+                this.SelectedId = new object();
                 ResultsList.Items.Clear();
                 for (int i = 0; i < a.Count; i++)
                 {
