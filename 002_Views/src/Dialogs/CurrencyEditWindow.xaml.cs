@@ -120,9 +120,9 @@ namespace Dialogs {
                 _currency.Name = NameTextBox.Text;
                 _currency.Symbol = SymbolTextBox.Text;
                 double value = 0d;
-                // The text box keeps the changed text, so "1.5" is shown as "1,5". Text that
-                // doesn't parse stores a value of 1.
-                ValueTextBox.Text = ValueTextBox.Text.Replace('.', ',');
+                // The text box keeps the changed text, so a point is shown as the current culture's
+                // decimal separator. Text that doesn't parse stores a value of 1.
+                ValueTextBox.Text = ValueTextBox.Text.Replace(".", System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
                 if (double.TryParse(ValueTextBox.Text, out value)) {
                     _currency.Value = value;
                 } else {

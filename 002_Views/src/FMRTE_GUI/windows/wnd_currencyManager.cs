@@ -160,7 +160,7 @@ namespace FMRTE_GUI.windows
 				this.currentC.Name = this.txtName.Text;
 				this.currentC.Symbol = this.txtSymbol.Text;
 				double value;
-				this.txtValue.Text = this.txtValue.Text.Replace('.', ',');
+				this.txtValue.Text = this.txtValue.Text.Replace(".", System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
 				if (double.TryParse(this.txtValue.Text, out value))
 				{
 					this.currentC.Value = value;
