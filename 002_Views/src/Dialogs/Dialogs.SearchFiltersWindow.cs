@@ -333,9 +333,9 @@ namespace Dialogs
 			else
 			{
 				// Removes every occurrence of two fixed strings and then the current culture's
-				// currency decimal separator; with "." as that separator, "12.5" becomes "125", so
-				// the fraction digits join the whole number instead of being dropped.
-				result = text.Replace(ResourceStrings.dod(251871723), string.Empty).Replace(ResourceStrings.dod(251884874), string.Empty).Replace(global::System.Globalization.CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator, string.Empty);
+				// currency group separator; a decimal separator is kept, so "12.5" does not parse
+				// as an int instead of becoming "125".
+				result = text.Replace(ResourceStrings.dod(251871723), string.Empty).Replace(ResourceStrings.dod(251884874), string.Empty).Replace(global::System.Globalization.CultureInfo.CurrentCulture.NumberFormat.CurrencyGroupSeparator, string.Empty);
 			}
 			return result;
 		}

@@ -556,7 +556,7 @@ namespace Dialogs
         }
 
         /// <summary>
-        /// Removes T$, Floating points and possible leftover appended zeros due to complex
+        /// Removes T$, group separators and possible leftover appended zeros due to complex
         /// pattern for T$
         /// </summary>
         private string StripCurrencyFormatting(string tmp)
@@ -570,15 +570,13 @@ namespace Dialogs
             }
             else
             {
-                // TXT_COMMON_moneyOper, belozek and the current culture's currency decimal
-                // separator are deleted wherever they appear, not only at the ends. Because the
-                // decimal separator is removed rather than treated as a decimal point, its
-                // neighbouring digits join. For example, with "." as that separator, "1.50"
-                // becomes "150".
+                // TXT_COMMON_moneyOper, belozek and the current culture's currency group
+                // separator are deleted wherever they appear, not only at the ends. A decimal
+                // separator is kept, so "1.50" does not parse as an int instead of becoming "150".
                 tmp = tmp
                     .Replace(TXT_COMMON_moneyOper, string.Empty)
                     .Replace(belozek, string.Empty)
-                    .Replace(CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator, string.Empty);
+                    .Replace(CultureInfo.CurrentCulture.NumberFormat.CurrencyGroupSeparator, string.Empty);
             }
             
             return tmp;
