@@ -33,7 +33,7 @@ namespace Dialogs
 					if ((Keyboard.IsKeyDown(Key.LeftCtrl) || Keyboard.IsKeyDown(Key.RightCtrl)) && Keyboard.IsKeyDown(Key.Tab))
 					{
 					}
-					else if (Keyboard.IsKeyDown(Key.F4))
+					else if (Keyboard.IsKeyDown(Key.F4) && !(Keyboard.IsKeyDown(Key.LeftCtrl) || Keyboard.IsKeyDown(Key.RightCtrl)))
 					{
 						OnConnectClick(this, null);
 					}

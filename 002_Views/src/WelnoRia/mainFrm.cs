@@ -226,7 +226,7 @@ namespace WelnoRia
 			{
 				return;
 			}
-			if (System.Windows.Input.Keyboard.IsKeyDown(System.Windows.Input.Key.F4))
+			if (System.Windows.Input.Keyboard.IsKeyDown(System.Windows.Input.Key.F4) && !System.Windows.Input.Keyboard.IsKeyDown(System.Windows.Input.Key.LeftCtrl) && !System.Windows.Input.Keyboard.IsKeyDown(System.Windows.Input.Key.RightCtrl))
 			{
 				btnLoadGame_Click(this, null);
 				return;
