@@ -120,7 +120,7 @@ namespace Dialogs
 
 		/// <summary>
 		/// Fills ComboBox3 and ComboBox2 with the same sequence of pairs, and each starts on its
-		/// blank row 0. The blank row and the next rows share the GK key, so code reading a choice
+		/// blank row 0. The blank row and the next row share the GK key, so code reading a choice
 		/// should go by SelectedIndex or SelectedItem rather than SelectedValue.
 		/// </summary>
 		private void FillPositionCombos()
@@ -129,7 +129,7 @@ namespace Dialogs
 			ComboBox comboBox = this.ComboBox3;
 			comboBox.Items.Add(new KeyValuePair<EnumPlayerPositions, string>(EnumPlayerPositions.GK, string.Empty));
 			this.ComboBox3.Items.Add(new KeyValuePair<EnumPlayerPositions, string>(EnumPlayerPositions.GK, MainWindow3.getString("YouthSetupDialog_PS_Goalkeeper")));
-			this.ComboBox3.Items.Add(new KeyValuePair<EnumPlayerPositions, string>(EnumPlayerPositions.GK, MainWindow3.getString("YouthSetupDialog_PS_Sweeper")));
+			this.ComboBox3.Items.Add(new KeyValuePair<EnumPlayerPositions, string>(EnumPlayerPositions.SW, MainWindow3.getString("YouthSetupDialog_PS_Sweeper")));
 			this.ComboBox3.Items.Add(new KeyValuePair<EnumPlayerPositions, string>(EnumPlayerPositions.SW, MainWindow3.getString("YouthSetupDialog_PS_DefensiveMidfielder")));
 			this.ComboBox3.Items.Add(new KeyValuePair<EnumPlayerPositions, string>(EnumPlayerPositions.DL, MainWindow3.getString("YouthSetupDialog_PS_DefenderLeft")));
 			this.ComboBox3.Items.Add(new KeyValuePair<EnumPlayerPositions, string>(EnumPlayerPositions.DC, MainWindow3.getString("YouthSetupDialog_PS_DefenderCentral")));
@@ -153,7 +153,7 @@ namespace Dialogs
 			this.ComboBox2.Items.Clear();
 			this.ComboBox2.Items.Add(new KeyValuePair<EnumPlayerPositions, string>(EnumPlayerPositions.GK, string.Empty));
 			this.ComboBox2.Items.Add(new KeyValuePair<EnumPlayerPositions, string>(EnumPlayerPositions.GK, MainWindow3.getString("YouthSetupDialog_PS_Goalkeeper")));
-			this.ComboBox2.Items.Add(new KeyValuePair<EnumPlayerPositions, string>(EnumPlayerPositions.GK, MainWindow3.getString("YouthSetupDialog_PS_Sweeper")));
+			this.ComboBox2.Items.Add(new KeyValuePair<EnumPlayerPositions, string>(EnumPlayerPositions.SW, MainWindow3.getString("YouthSetupDialog_PS_Sweeper")));
 			this.ComboBox2.Items.Add(new KeyValuePair<EnumPlayerPositions, string>(EnumPlayerPositions.SW, MainWindow3.getString("YouthSetupDialog_PS_DefensiveMidfielder")));
 			this.ComboBox2.Items.Add(new KeyValuePair<EnumPlayerPositions, string>(EnumPlayerPositions.DL, MainWindow3.getString("YouthSetupDialog_PS_DefenderLeft")));
 			this.ComboBox2.Items.Add(new KeyValuePair<EnumPlayerPositions, string>(EnumPlayerPositions.DC, MainWindow3.getString("YouthSetupDialog_PS_DefenderCentral")));
@@ -291,7 +291,7 @@ namespace Dialogs
 		{
 			this.ComboBox14.Items.Clear();
 			ComboBox comboBox = this.ComboBox14;
-			comboBox.Items.Add(new KeyValuePair<byte, string>(0, "NationScope_EU"));
+			comboBox.Items.Add(new KeyValuePair<byte, string>(0, MainWindow3.getString("NationScope_EU")));
 			this.ComboBox14.Items.Add(new KeyValuePair<byte, string>(1, MainWindow3.getString("NationScope_CP")));
 			this.ComboBox14.Items.Add(new KeyValuePair<byte, string>(2, MainWindow3.getString("NationScope_PS")));
 			this.ComboBox14.Items.Add(new KeyValuePair<byte, string>(3, MainWindow3.getString("Nation_Level_Int")));
