@@ -111,7 +111,7 @@ namespace Dialogs {
                 BackButton.IsEnabled = false;
             }
 
-            if (currentStep == lastStep)
+            if (currentStep == lastStep || noPersons)
             {
                 NextButton.Content = MainWindow.getString("Home_NewDatabaseSteps_SuccessPage_Finish");
             }
@@ -258,7 +258,7 @@ namespace Dialogs {
                                 ShowStep(currentStep + 1);
                             }
                             else if (OptionLaunchGame.IsChecked.Value) {
-                                try { Process.Start("Home_NewDatabaseWithFMConfig_Help"); }
+                                try { Process.Start(MainWindow.getString("Home_NewDatabaseWithFMConfig_Help")); }
                                 catch (Exception) { }
                             }
                             else if (OptionImport.IsChecked.Value) {
