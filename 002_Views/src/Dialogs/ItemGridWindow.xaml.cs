@@ -4,6 +4,7 @@
  * same table.
  */
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
@@ -13,6 +14,7 @@ namespace Dialogs
     public sealed partial class ItemGridWindow : Window
     {
         private readonly List<ComboBox> comboBoxes = new List<ComboBox>();
+        private readonly ObservableCollection<string> comboItems = new ObservableCollection<string>();
 
         public ItemGridWindow()
         {
@@ -20,6 +22,7 @@ namespace Dialogs
             this.ItemsGrid.Columns.Add(new DataGridComboBoxColumn
             {
                 Header             = ResourceStrings.dod( 251863628U ),
+                ItemsSource        = this.comboItems,
                 SelectedItemBinding = new Binding( ResourceStrings.dod( 251874221U ) )
             } );
             // Turning auto-generation off keeps the grid from adding extra columns for GridItem's
@@ -33,6 +36,8 @@ namespace Dialogs
             var comboItem = new GridItem { Name = ResourceStrings.dod( 251848433U ) };
             comboItem.bwn( ResourceStrings.dod( 251848445U ) );
             combo.Items.Add( comboItem );
+            if ( !this.comboItems.Contains( comboItem.Name ) )
+                this.comboItems.Add( comboItem.Name );
 
             // Items go straight into ItemsGrid.Items, so the grid owns its rows and no ItemsSource
             // may be set.
