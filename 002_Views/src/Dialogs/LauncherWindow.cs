@@ -779,7 +779,7 @@ namespace Dialogs
                                 // Both values are stored before the refresh so the next poll finds
                                 // this object unchanged and does nothing.
                                 currentObject = vmMemorySearch;
-                                lastMemoryAddress = currentObject.MemoryAddress;
+                                lastMemoryAddress = vmMemorySearch.MemoryAddress;
                                 if (currentObject != null)
                                 {
                                     // Players and staff refresh their own grid's bindings and
