@@ -546,8 +546,12 @@ namespace Dialogs
                 // written in one fixed format, for example "3:07 PM" on "6/5/2013", whatever the
                 // user's locale. The saved culture is put back after writing.
                 CultureInfo mycurCulture = Thread.CurrentThread.CurrentCulture;
+                CultureInfo mycurUICulture = Thread.CurrentThread.CurrentUICulture;
                 Thread.CurrentThread.CurrentCulture = CultureInfo.CreateSpecificCulture("en-US");
                 Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US");
+
+                try
+                {
 
                 // FileMode.Append creates the file when it does not exist and otherwise writes
                 // after the last report.
@@ -569,8 +573,12 @@ namespace Dialogs
                     }
                 }
                 
+                }
+                finally
+                {
                 Thread.CurrentThread.CurrentCulture = mycurCulture;
-				Thread.CurrentThread.CurrentUICulture = mycurCulture;
+				Thread.CurrentThread.CurrentUICulture = mycurUICulture;
+                }
             }
             catch (Exception ioe)
             {
