@@ -290,7 +290,7 @@ namespace Dialogs {
                 // If any listed worker is still busy, this branch cancels all workers and calls
                 // the method again, which re-runs InitializeWorkers and checks once more.
                 // Otherwise every worker is started. All workers receive the same argument i.
-                if (this.TaskWorker02.IsBusy || this.playerWorker.IsBusy || this.TaskWorker06.IsBusy || this.TaskWorker01.IsBusy || this.TaskWorker04.IsBusy || this.TaskWorker07.IsBusy || this.TaskWorker08.IsBusy || this.TaskWorker09.IsBusy || this.TaskWorker10.IsBusy || this.TaskWorker11.IsBusy || this.TaskWorker12.IsBusy || this.TaskWorker13.IsBusy) {
+                if (this.TaskWorker02.IsBusy || this.playerWorker.IsBusy || this.TaskWorker06.IsBusy || this.TaskWorker01.IsBusy || this.TaskWorker03.IsBusy || this.TaskWorker04.IsBusy || this.TaskWorker07.IsBusy || this.TaskWorker08.IsBusy || this.TaskWorker09.IsBusy || this.TaskWorker10.IsBusy || this.TaskWorker11.IsBusy || this.TaskWorker12.IsBusy || this.TaskWorker13.IsBusy) {
                     this.TaskWorker02.CancelAsync();
                     this.playerWorker.CancelAsync();
                     this.TaskWorker06.CancelAsync();
