@@ -422,8 +422,8 @@ namespace Dialogs
 
         private void LoadImage(int id)
         {
-            // Exceptions raised in this block are swallowed. If the Uri constructor throws, the
-            // previous Source and Visibility stay as they were.
+            // Exceptions raised in this block are swallowed. If anything throws, the image is
+            // cleared and hidden.
             try
             {
                 if (id <= 0)
@@ -456,6 +456,8 @@ namespace Dialogs
             }
             catch (Exception)
             {
+                this.FlagImage.Source = null;
+                this.FlagImage.Visibility = Visibility.Hidden;
             }
         }
     }
