@@ -52,7 +52,7 @@ namespace Dialogs
 				{
 					if ((!Keyboard.IsKeyDown(Key.LeftCtrl) && !Keyboard.IsKeyDown(Key.RightCtrl)) || !Keyboard.IsKeyDown(Key.Tab))
 					{
-						if (Keyboard.IsKeyDown(Key.F4))
+						if (Keyboard.IsKeyDown(Key.F4) && !Keyboard.IsKeyDown(Key.LeftCtrl) && !Keyboard.IsKeyDown(Key.RightCtrl))
 						{
 							OnLoadClick(this, null);
 						}
@@ -392,8 +392,9 @@ namespace Dialogs
 					{
 						AddEditorTabs(null);
 					}
-					catch (Exception)
+					catch (Exception e)
 					{
+						LogException(e);
 					}
 				};
 				return;
