@@ -48,7 +48,9 @@ namespace Dialogs {
 					AddPlayerStaffTabs(a);
 				}
 				else if (a is Player) {
+					int n = MainTabs.Items.Count;
 					AddPlayerTabs(a);
+					c = MainTabs.Items.Count > n;
 				}
 				else if (a is Gamer) {
 					AddStaffTab(a);
