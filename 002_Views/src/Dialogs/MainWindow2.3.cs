@@ -429,11 +429,6 @@ namespace Dialogs
             {
                 BuildXmlFromVisualTree(0, (DependencyObject)box.Content, ref doc, ref group);
             }
-
-            foreach (System.Windows.Controls.GroupBox box in ContractGrid.Children)
-            {
-                BuildXmlFromVisualTree(0, (DependencyObject)box.Content, ref doc, ref group);
-            }
             foreach (System.Windows.Controls.GroupBox box in ScoutingGrid.Children)
             {
                 BuildXmlFromVisualTree(0, (DependencyObject)box.Content, ref doc, ref group);
