@@ -31,6 +31,14 @@ namespace Dialogs
         /// </summary>
         private static void OnUnhandledException(object sender, UnhandledExceptionEventArgs e)
         {
+            Dispatcher uiDispatcher = Application.Current.Dispatcher;
+            if (!uiDispatcher.CheckAccess())
+            {
+                // Dialogs must be created on the UI thread, so the whole report runs there.
+                uiDispatcher.Invoke(new Action(() => OnUnhandledException(sender, e)));
+                return;
+            }
+
             Exception ex = (Exception)e.ExceptionObject;
 
             // Check what kind of exception is thrown

@@ -302,6 +302,11 @@ namespace FMRTE_GUI {
         /// only after the user dismisses the dialog.
         /// </summary>
         private static void CurrentDomain_UnhandledException(Object sender, UnhandledExceptionEventArgs e) {
+            // Windows must be created on the UI thread, so the whole report runs there.
+            if (!Application.Current.Dispatcher.CheckAccess()) {
+                Application.Current.Dispatcher.Invoke(new Action(() => CurrentDomain_UnhandledException(sender, e)));
+                return;
+            }
             // ExceptionObject is cast directly to Exception.
             Exception exp = (Exception)e.ExceptionObject;
             if (exp is FMRTE_Exception) {
