@@ -270,7 +270,7 @@ namespace Dialogs {
 			}
 			
 			//comments
-			mDataTabs.Items.Add(new TabItem() { Header = "data_main_comments", Content = DB_Keys.pg_staff_comments, Tag = pMemAddress });
+			mDataTabs.Items.Add(new TabItem() { Header = getString("data_main_comments"), Content = DB_Keys.pg_staff_comments, Tag = pMemAddress });
 
 			//reputation
 			mDataTabs.Items.Add(new TabItem() { Header = getString("data_main_reputation"), Content = DB_Keys.pg_staff_reputation, Tag = pMemAddress });
@@ -328,7 +328,7 @@ namespace Dialogs {
 				mDataTabs.Items.Add(new TabItem() { Header = getString("data_main_contract"), Content = DB_Keys.pg_inf_staff_contract, Tag = pMemAddress });
 
 			//comments
-			mDataTabs.Items.Add(new TabItem() { Header = "data_main_comments", Content = DB_Keys.pg_staff_comments, Tag = pMemAddress });
+			mDataTabs.Items.Add(new TabItem() { Header = getString("data_main_comments"), Content = DB_Keys.pg_staff_comments, Tag = pMemAddress });
 
 			//relations
 			if (((Staff)memAddress).RelationsTotal > 0)
