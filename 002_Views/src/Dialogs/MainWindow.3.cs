@@ -287,7 +287,7 @@ namespace Dialogs {
         private void ToggleWorkers(int i) {
             try {
                 InitializeWorkers();
-                // If any listed worker is still busy, this branch cancels all workers and calls
+                // If any listed worker is still busy, this branch cancels all workers and queues
                 // the method again, which re-runs InitializeWorkers and checks once more.
                 // Otherwise every worker is started. All workers receive the same argument i.
                 if (this.TaskWorker02.IsBusy || this.playerWorker.IsBusy || this.TaskWorker06.IsBusy || this.TaskWorker01.IsBusy || this.TaskWorker03.IsBusy || this.TaskWorker04.IsBusy || this.TaskWorker07.IsBusy || this.TaskWorker08.IsBusy || this.TaskWorker09.IsBusy || this.TaskWorker10.IsBusy || this.TaskWorker11.IsBusy || this.TaskWorker12.IsBusy || this.TaskWorker13.IsBusy) {
@@ -304,7 +304,7 @@ namespace Dialogs {
                     this.TaskWorker11.CancelAsync();
                     this.TaskWorker12.CancelAsync();
                     this.TaskWorker13.CancelAsync();
-                    ToggleWorkers(i);
+                    this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Background, new Action<int>(this.ToggleWorkers), i);
                 } else {
                     this.TaskWorker02.RunWorkerAsync(i);
                     this.playerWorker.RunWorkerAsync(i);

@@ -189,9 +189,9 @@ namespace Dialogs
             // The message shows the directory, obtained by stripping the file name back out of the
             // path.
             MessageBox.Show(ResourceStrings.dod(251915264) + path.Replace(ResourceStrings.dod(251865957), string.Empty), ResourceStrings.dod(251872029), MessageBoxButton.OK, MessageBoxImage.Asterisk);
-            // A new process is started with the base directory as its file name; nothing here ends
+            // A new process is started from the running executable's path; nothing here ends
             // the current process.
-            string rutaExe = System.AppDomain.CurrentDomain.BaseDirectory;
+            string rutaExe = Process.GetCurrentProcess().MainModule.FileName;
             Process p = new Process();
             p.StartInfo.FileName = rutaExe;
             p.Start();
@@ -589,6 +589,14 @@ namespace Dialogs
                 {
                     this.CacheWorker.CancelAsync();
                 }
+                if (this.IndexWorker != null)
+                {
+                    this.IndexWorker.CancelAsync();
+                }
+                if (this.CleanupWorker != null)
+                {
+                    this.CleanupWorker.CancelAsync();
+                }
                 FMRTE_GUI.Pages.NotificationManager.SubscrivedEventsManager.getInstance().StopWorker();
                 return;
             }
@@ -611,7 +619,7 @@ namespace Dialogs
             {
                 do
                 {
-                    if (!(Config.ace() != SessionState.Disconnected || (ProcessMonitor.bth().Process != null && !ProcessMonitor.bth().Process.HasExited)))
+                    if (!(Config.ace() != SessionState.Disconnected || (ProcessMonitor.bth() != null && ProcessMonitor.bth().Process != null && !ProcessMonitor.bth().Process.HasExited)))
                     {
                         FMRTE_Framework.Freezer.Freezer.isRunning = false;
                         gameLoaded = false;
@@ -756,7 +764,7 @@ namespace Dialogs
                 // StartSearchWorkers prepares the workers first; the busy check below then reads
                 // IsBusy on each of them.
                 this.StartSearchWorkers ( );
-                if ( !( ( ( ( this.PlayerSearchWorker.IsBusy || this.NationSearchWorker.IsBusy ) || ( this.OfficialSearchWorker.IsBusy || this.ImageLoadWorker.IsBusy ) ) || ( ( this.BadgeWorker.IsBusy || this.ExportWorker.IsBusy ) || ( this.AgentSearchWorker.IsBusy || this.CitySearchWorker.IsBusy ) ) ) || ( this.StaffSearchWorker.IsBusy || this.CacheWorker.IsBusy ) || ( this.IndexWorker.IsBusy || this.CleanupWorker.IsBusy ) ) )
+                if ( !( ( ( ( this.PlayerSearchWorker.IsBusy || this.NationSearchWorker.IsBusy ) || ( this.OfficialSearchWorker.IsBusy || this.ImageLoadWorker.IsBusy ) ) || ( ( this.BadgeWorker.IsBusy || this.ExportWorker.IsBusy ) || ( this.AgentSearchWorker.IsBusy || this.CitySearchWorker.IsBusy ) ) ) || ( this.StaffSearchWorker.IsBusy || this.CacheWorker.IsBusy ) || ( this.IndexWorker.IsBusy || this.CleanupWorker.IsBusy || this.CompetitionSearchWorker.IsBusy ) ) )
                 {
                     // When none of the checked workers is busy, all of them start with the same
                     // argument a.
@@ -776,7 +784,7 @@ namespace Dialogs
                 }
                 else
                 {
-                    // When any worker is busy, all are asked to cancel and the method calls itself
+                    // When any worker is busy, all are asked to cancel and the method is queued to run
                     // again with the same argument. A RunWorkerAsync call on a still-busy worker
                     // throws InvalidOperationException, which ends up in the catch below.
                     this.PlayerSearchWorker.CancelAsync ( );
@@ -792,7 +800,7 @@ namespace Dialogs
                     this.CacheWorker.CancelAsync ( );
                     this.IndexWorker.CancelAsync ( );
                     this.CleanupWorker.CancelAsync ( );
-                    this.ToggleWorkers ( a );
+                    this.Dispatcher.BeginInvoke(DispatcherPriority.Background, new Action<int>(this.ToggleWorkers), a);
                 }
             }
             catch (Exception exception)
