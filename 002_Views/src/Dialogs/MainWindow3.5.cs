@@ -109,6 +109,11 @@ namespace Dialogs
 						long id = r.ID;
 						return id == (long)num;
 					});
+					if (((BackgroundWorker)sender).CancellationPending)
+					{
+						e.Cancel = true;
+						return;
+					}
 					// DoWork runs on a pool thread, so the list is handed to the frame's
 					// Dispatcher. Invoke blocks this worker until PublishResults has finished on
 					// the UI thread.
@@ -128,6 +133,11 @@ namespace Dialogs
 						// makes Regex throw inside DoWork, and BackgroundWorker reports that
 						// through the completion event's Error.
 						List<Stadium> items2 = Database.aps.FindAll((Stadium r) => MainWindow3.MatchesPattern(r.Name, stringToSearch));
+						if (((BackgroundWorker)sender).CancellationPending)
+						{
+							e.Cancel = true;
+							return;
+						}
 						this.ResultsPage.Dispatcher.Invoke(new MainWindow3.ListCallback<Stadium>(this.PublishResults<Stadium>), new object[]
 						{
 							items2
@@ -358,13 +368,9 @@ namespace Dialogs
 				this.FilterPopup.IsOpen = false;
 			};
 			StackPanel panel = this.FilterPanel;
-			// The focus handler is created once and stored in a static field, so every later call
-			// reuses that same delegate.
-			if (MainWindow3.KeyboardFocusHandler == null)
-			{
-				MainWindow3.KeyboardFocusHandler = new KeyboardFocusChangedEventHandler(this.HandleFocusChanged);
-			}
-			panel.LostKeyboardFocus += MainWindow3.KeyboardFocusHandler;
+			// The focus handler is created for this window, so each window handles its own
+			// focus changes.
+			panel.LostKeyboardFocus += new KeyboardFocusChangedEventHandler(this.HandleFocusChanged);
 			// Capture is taken when the popup opens and released when it closes. The MouseDown
 			// check above depends on that capture.
 			this.FilterPopup.Opened += new EventHandler(this.CaptureMouseForPanel);
