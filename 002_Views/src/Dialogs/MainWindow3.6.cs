@@ -334,9 +334,9 @@ namespace Dialogs
 				LoadNationFlag(nation.ID);
 				HomeImage.Visibility = Visibility.Visible;
 
-				// The league link uses the nation's first team. When that league's name is empty,
-				// the button falls back to fixed text with no Tag.
-				if (nation.Teams[0].League.Name != string.Empty)
+				// The league link uses the nation's first team. When there is no team or that
+				// league's name is empty, the button falls back to fixed text with no Tag.
+				if (nation.Teams != null && nation.Teams.Any() && nation.Teams[0].League.Name != string.Empty)
 				{
 					ClubButton.Content = nation.Teams[0].League.Name;
 					ClubButton.Tag = nation.Teams[0].League;
