@@ -409,7 +409,7 @@ namespace Dialogs
 					// If the configured skin cannot be loaded, the default skin path is written
 					// into the setting and the URI is built once more. A second failure falls
 					// through to the outer catch and is logged.
-					AppContext2.UserSettings.SkinInUse = @"Skins\ThemeBlue.xaml";
+					AppContext2.UserSettings.SkinInUse = @"ThemeBlue.xaml";
 
 					uri = new Uri(StringTable.Get(251860469) + GetSkinFolder() + StringTable.Get(251857113), @UriKind.Absolute);
 					themeDict.Source = uri;
@@ -436,7 +436,7 @@ namespace Dialogs
 					for (int i = 0; i < System.Windows.Application.Current.Resources.MergedDictionaries.Count; i++)
 					{
 						var dictionary = System.Windows.Application.Current.Resources.MergedDictionaries[i];
-						if (System.Windows.Application.Current.Resources.MergedDictionaries[0].Source.ToString().Contains("ThemeBlue.xaml"))
+						if (dictionary.Source.ToString().Contains("ThemeBlue.xaml"))
 						{
 							System.Windows.Application.Current.Resources.MergedDictionaries.RemoveAt(i);
 							break;
@@ -487,7 +487,7 @@ namespace Dialogs
 
 				while (keys.MoveNext())
 				{
-					string key = (string)keys.Current;
+					object key = keys.Current;
 					object resource = themeDictPassed[key];
 					if (resource.GetType() == this.FontFamily.GetType())
 					{
