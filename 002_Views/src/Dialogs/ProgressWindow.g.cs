@@ -152,6 +152,7 @@ namespace Dialogs {
         }
         public ProgressWindow(GameDataStore source, bool showCancel) {
             progressSource = source;
+            progressSource.ProgressIndeterminateChanged += new System.EventHandler(OnIndeterminateChanged);
             progressSource.ProgressChanged += new System.EventHandler(OnProgressChanged);
             progressSource.ProgressTotalChanged += new System.EventHandler(OnTotalChanged);
             progressSource.Complete += new System.EventHandler(OnComplete);
