@@ -36,6 +36,7 @@ internal sealed partial class ProgressWindow : Window, IProgressHost, INotifyPro
     public ProgressWindow(IProgressOperation operation, bool showCancel)
     {
         _operation = operation;
+        _operation.ProgressIndeterminateChanged += OnIndeterminateChanged;
         _operation.ProgressChanged += OnProgressChanged;
         _operation.ProgressTotalChanged += OnTotalChanged;
         _operation.Complete += OnComplete;
