@@ -285,12 +285,14 @@ namespace Dialogs
         {
             try
             {
-                this.InitializeWorkers();
+                if (this.TaskWorker02 == null)
+                    this.InitializeWorkers();
 
                 if (this.TaskWorker02.IsBusy || 
                     this.playerWorker.IsBusy || 
                     this.TaskWorker06.IsBusy || 
                     this.TaskWorker01.IsBusy ||
+                    this.TaskWorker03.IsBusy ||
                     this.TaskWorker04.IsBusy || 
                     this.TaskWorker07.IsBusy || 
                     this.TaskWorker08.IsBusy || 
