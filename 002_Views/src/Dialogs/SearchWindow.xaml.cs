@@ -157,9 +157,9 @@ namespace Dialogs
 
         private bool SearchByCA(Player player)
         {
-            // The NumericInput013 to NumericInput014 range is applied to PA here.
-            return player.PA >= (int)NumericInput013.Value
-                && player.PA <= (int)NumericInput014.Value;
+            // The NumericInput013 to NumericInput014 range is applied to CA here.
+            return player.CA >= (int)NumericInput013.Value
+                && player.CA <= (int)NumericInput014.Value;
         }
 
         private bool SearchByAW(Player player)
