@@ -64,7 +64,7 @@ namespace Dialogs
                 {
                     // Keeps staff whose nation holds at least one AllowedToLiveAndWork agreement;
                     // a null Agreements list excludes the person.
-                    staffList = staffList.FindAll(a => a.Nation.Agreements != null && a.Nation.Agreements.Find(b => b.AgreementType == FMRTE_Framework.GameObjects.AgreementType.AllowedToLiveAndWork) != null);
+                    staffList = staffList.FindAll(a => a.Nation != null && a.Nation.Agreements != null && a.Nation.Agreements.Find(b => b.AgreementType == FMRTE_Framework.GameObjects.AgreementType.AllowedToLiveAndWork) != null);
                 }
 
                 if (CheckBox13.IsChecked.Value == true)

@@ -54,8 +54,9 @@ namespace FMRTE_GUI.windows
 					staff = staff.FindAll(delegate(Staff pl)
 					{
 						bool result;
-						// Staff whose nation has no agreements list never count as EU nationals.
-						if (pl.Nation.Agreements != null)
+						// Staff with no nation, or whose nation has no agreements list, never count as EU
+						// nationals.
+						if (pl.Nation != null && pl.Nation.Agreements != null)
 						{
 							result = (pl.Nation.Agreements.Find(FilterAgreementInUse) !=null);
 						}
