@@ -30,15 +30,15 @@ namespace Dialogs
         }
 
         /// <summary>
-        /// Runs as the window begins to close. It cancels the close only when allowClose is set;
-        /// otherwise the window closes normally.
+        /// Runs as the window begins to close. It cancels the close only while allowClose is not
+        /// set; otherwise the window closes normally.
         /// </summary>
         private void OnWindowClosing(object sender, CancelEventArgs e)
         {
-            // flag is the negation of allowClose, so the !flag branch below is the allowClose ==
-            // true case.
+            // flag is the negation of allowClose, so the flag branch below is the allowClose ==
+            // false case.
             bool flag = !this.allowClose;
-            if (!flag)
+            if (flag)
             {
                 // Setting Cancel keeps the window open, and the three tabs are collapsed so their
                 // content disappears from view straight away.
