@@ -93,6 +93,8 @@ namespace Dialogs
                 // BackButton always points at the person's nation, whichever branch ran above.
                 BackButton.Content = playerStaff.Nation.Name;
                 BackButton.Tag = playerStaff.Nation;
+                ClubButton.Visibility = Visibility.Visible;
+                ClubLabel.Visibility = Visibility.Visible;
                 // Clearing the flag first means the image shown afterwards is only what LoadImage
                 // sets for this nation's ID.
                 FlagImage.Source = null;
@@ -102,8 +104,9 @@ namespace Dialogs
                 // step throws, it keeps whatever visibility it had.
                 ContentGrid.Visibility = Visibility.Visible;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogException(ex);
             }
         }
 
@@ -169,13 +172,16 @@ namespace Dialogs
 
                 BackButton.Content = player.Nation.Name;
                 BackButton.Tag = player.Nation;
+                ClubButton.Visibility = Visibility.Visible;
+                ClubLabel.Visibility = Visibility.Visible;
                 FlagImage.Source = null;
                 LoadImage(player.Nation.ID);
                 FlagImage.Visibility = Visibility.Visible;
                 ContentGrid.Visibility = Visibility.Visible;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogException(ex);
             }
         }
 
@@ -235,13 +241,16 @@ namespace Dialogs
 
                 BackButton.Content = staff.Nation.Name;
                 BackButton.Tag = staff.Nation;
+                ClubButton.Visibility = Visibility.Visible;
+                ClubLabel.Visibility = Visibility.Visible;
                 FlagImage.Source = null;
                 LoadImage(staff.Nation.ID);
                 FlagImage.Visibility = Visibility.Visible;
                 ContentGrid.Visibility = Visibility.Visible;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogException(ex);
             }
         }
 
@@ -266,6 +275,8 @@ namespace Dialogs
                 ApplyNationKit(agent.Nation);
                 BackButton.Content = agent.Nation.Name;
                 BackButton.Tag = agent.Nation;
+                ClubButton.Visibility = Visibility.Visible;
+                ClubLabel.Visibility = Visibility.Visible;
                 FlagImage.Source = null;
                 LoadImage(agent.Nation.ID);
                 FlagImage.Visibility = Visibility.Visible;
@@ -273,8 +284,9 @@ namespace Dialogs
                 ClubButton.Tag = null;
                 ContentGrid.Visibility = Visibility.Visible;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogException(ex);
             }
         }
 
@@ -329,13 +341,16 @@ namespace Dialogs
 
                 BackButton.Content = gamer.Nation.Name;
                 BackButton.Tag = gamer.Nation;
+                ClubButton.Visibility = Visibility.Visible;
+                ClubLabel.Visibility = Visibility.Visible;
                 FlagImage.Source = null;
                 LoadImage(gamer.Nation.ID);
                 FlagImage.Visibility = Visibility.Visible;
                 ContentGrid.Visibility = Visibility.Visible;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogException(ex);
             }
         }
 
@@ -392,7 +407,6 @@ namespace Dialogs
             }
             catch (Exception ex)
             {
-                // Unlike the person headers, failures here are passed to LogException.
                 LogException(ex);
             }
         }
@@ -421,6 +435,8 @@ namespace Dialogs
                 {
                     ClubButton.Content = club.Teams[0].League.Name;
                     ClubButton.Tag = club.Teams[0].League;
+                    ClubButton.Visibility = Visibility.Visible;
+                    ClubLabel.Visibility = Visibility.Visible;
                 }
                 else
                 {
@@ -457,12 +473,14 @@ namespace Dialogs
                 BackButton.Content = nation.Continent.Name;
                 // The Tag is null, so the continent appears as text only and holds no object.
                 BackButton.Tag = null;
+                ClubButton.Visibility = Visibility.Visible;
+                ClubLabel.Visibility = Visibility.Visible;
                 FlagImage.Source = null;
                 LoadImage(nation.ID);
                 FlagImage.Visibility = Visibility.Visible;
                 // The first team's league becomes the link; an empty league name falls back to
                 // fixed text and a null Tag.
-                if (nation.Teams[0].League.Name != string.Empty)
+                if (nation.Teams != null && nation.Teams.Any() && nation.Teams[0].League.Name != string.Empty)
                 {
                     ClubButton.Content = nation.Teams[0].League.Name;
                     ClubButton.Tag = nation.Teams[0].League;
@@ -567,8 +585,9 @@ namespace Dialogs
                 }
                 else
                 {
-                    // With no badge kit, only the background badge is hidden here.
+                    // With no badge kit, both badges are hidden here.
                     ClubBadgeBackground.Visibility = Visibility.Hidden;
+                    ClubBadge.Visibility = Visibility.Hidden;
                 }
             }
             catch (Exception ex)

@@ -16,8 +16,8 @@ namespace FMRTE_GUI
     internal partial class mainFrm : Window
     {
         /// <summary>
-        /// Fills the title bar for a person's tab. Any exception is swallowed without logging, so
-        /// the bar stays as far as it got.
+        /// Fills the title bar for a person's tab. Any exception is logged, and the bar stays as
+        /// far as it got.
         /// </summary>
         private void setGamerTopColors(TabItem item)
         {
@@ -64,8 +64,9 @@ namespace FMRTE_GUI
                 topNationImage.Visibility = Visibility.Visible;
                 gridClicableInfo.Visibility = Visibility.Visible;
             }
-            catch (Exception)
+            catch (Exception erro)
             {
+                createErrorLog(erro);
             }
         }
 
@@ -175,9 +176,8 @@ namespace FMRTE_GUI
                 SetNationSmallFlag(tmpC.ID);
                 topNationImage.Visibility = Visibility.Visible;
 
-                // Teams[0] is read without a check. A nation with no teams ends in the catch and
-                // the error log.
-                if (tmpC.Teams[0].League.Name != string.Empty)
+                // A nation with no teams gets the fallback text, as an empty league name does.
+                if (tmpC.Teams != null && tmpC.Teams[0].League.Name != string.Empty)
                 {
                     lblClub.Content = tmpC.Teams[0].League.Name;
                     lblClub.Tag = tmpC.Teams[0].League;
@@ -202,6 +202,10 @@ namespace FMRTE_GUI
         {
             KitAndColours group = null;
             bool hadColorsDefined = false;
+            // Every title bar but the league's comes through here or setTopColorNation, so the
+            // league label that a club without a league collapsed is shown again.
+            lblClub.Visibility = Visibility.Visible;
+            lblSeparator.Visibility = Visibility.Visible;
             try
             {
                 try
@@ -264,9 +268,9 @@ namespace FMRTE_GUI
                 }
                 else
                 {
-                    // Only the badge background is hidden here. clubBadge keeps its current
-                    // visibility.
+                    // Both badges are hidden here, so no badge of an earlier club stays.
                     clubBadgeBackground.Visibility = Visibility.Hidden;
+                    clubBadge.Visibility = Visibility.Hidden;
                 }
             }
             catch (Exception erro)
@@ -283,6 +287,8 @@ namespace FMRTE_GUI
         {
             KitAndColours group = null;
             bool hadColorsDefined = false;
+            lblClub.Visibility = Visibility.Visible;
+            lblSeparator.Visibility = Visibility.Visible;
             try
             {
                 // The nation's memory address is wrapped in a Club so that its kit colours can be
