@@ -566,7 +566,7 @@ namespace Dialogs
             {
                 CheckBox box = (CheckBox)currentObj;
                 newChild = doc.CreateElement(box.Name);
-                newChild.SetAttribute(ResourceStrings.dod(251885261), box.IsChecked.Value + "");
+                newChild.SetAttribute(ResourceStrings.dod(251885261), box.IsChecked.HasValue ? box.IsChecked.Value + "" : string.Empty);
                 currentElem.AppendChild(newChild);
             }
             else if (currentObj is ComboBox)
