@@ -84,11 +84,11 @@ namespace Dialogs
             DragMove();
         }
         /// <summary>
-        /// Closes with a true result but neither validates nor saves.
+        /// Closes with a false result and neither validates nor saves.
         /// </summary>
         private void closeWindow(object sender, RoutedEventArgs e)
         {
-            DialogResult = true;
+            DialogResult = false;
         }
         private void buttonLoadData_Click(object sender, RoutedEventArgs e)
         {
