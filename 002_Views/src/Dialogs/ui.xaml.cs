@@ -4,7 +4,7 @@
  * the column's SortBy binding and picks a direction: it flips when the same header is clicked
  * twice in a row and starts ascending otherwise. It then sorts and swaps the header's template for
  * an up or down one. The last header, its direction and the ListView are static fields shared by
- * every list, and sorting always acts on the list whose EnableSorting changed most recently. A
+ * every list, and sorting acts on the list whose header was clicked. A
  * CustomSorter on that list takes the place of SortDescriptions.
  */
 using System;
@@ -79,6 +79,7 @@ namespace FMRTE_GUI.Core.WPFListView
         static ListSortDirection listViewSortDir = ListSortDirection.Ascending;
 
         static ListView mainListView = null;
+        static DataTemplate listViewSortColTemplate = null;
 
         // sorting enabled/disabled
         private static void OnListViewSortingChanged(DependencyObject obj, DependencyPropertyChangedEventArgs e)
@@ -87,8 +88,8 @@ namespace FMRTE_GUI.Core.WPFListView
 
             if (null != listView)
             {
-                // Overwritten on every EnableSorting change, including a change to false, so later
-                // clicks on any hooked list sort this one.
+                // Overwritten on every EnableSorting change, including a change to false; a header
+                // click then sets it to the clicked list.
                 mainListView = listView;
                 Hook_ListViewSorting(listView, e);
             }
@@ -117,6 +118,7 @@ namespace FMRTE_GUI.Core.WPFListView
 
             if (null != headerClicked)
             {
+                mainListView = sender as ListView;
                 ListSortDirection direction;
                 if (null != listViewSortCol)
                 {
@@ -161,8 +163,14 @@ namespace FMRTE_GUI.Core.WPFListView
                         break;
                 }
 
-                // Only the clicked column's template is replaced; the previously sorted header
-                // keeps the template it was given.
+                // The clicked column's template is replaced; the previously sorted header gets
+                // back the template it had before it was sorted.
+                if (headerClicked != listViewSortCol)
+                {
+                    if (listViewSortCol != null)
+                        listViewSortCol.Column.HeaderTemplate = listViewSortColTemplate;
+                    listViewSortColTemplate = headerClicked.Column.HeaderTemplate;
+                }
                 DataTemplate sortingColumnHeaderTemplate = mainListView.TryFindResource(SortingTemplateKey) as DataTemplate;
                 if (sortingColumnHeaderTemplate != null)
                 {
@@ -202,7 +210,7 @@ namespace FMRTE_GUI.Core.WPFListView
                             mainListView.Items.Refresh();
 
                             int Gou = System.Environment.TickCount;
-                            MessageBox.Show(((Gou - STAAAAAAAART) / 1000.0).ToString() + " SECS");
+                            System.Diagnostics.Debug.WriteLine(((Gou - STAAAAAAAART) / 1000.0).ToString() + " SECS");
                         }
                         else
                         {
@@ -217,7 +225,7 @@ namespace FMRTE_GUI.Core.WPFListView
                             mainListView.Items.Refresh();
 
                             int Gou = System.Environment.TickCount;
-                            MessageBox.Show(((Gou - STAAAAAAAART) / 1000.0).ToString() + " SECS");
+                            System.Diagnostics.Debug.WriteLine(((Gou - STAAAAAAAART) / 1000.0).ToString() + " SECS");
                         }
                 }
                 catch (Exception ex)
