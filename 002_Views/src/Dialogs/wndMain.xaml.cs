@@ -346,8 +346,7 @@ namespace Dialogs
 
 		/// <summary>
 		/// Joins the application path with the relative path from GetSkinName, so a SkinInUse of
-		/// Dark gives a path ending in Skins/Dark. ApplySkin does not call this; it builds its URI
-		/// from Environment.CurrentDirectory.
+		/// Dark gives a path ending in Skins/Dark. ApplySkin builds its skin URI from this path.
 		/// </summary>
 		public static string GetSkinFolderPath()
         {
@@ -399,7 +398,7 @@ namespace Dialogs
 		        	commonDictionary = new ResourceDictionary();
 		        	openSansResources = new ResourceDictionary();
 					// Setting Source loads each file at once. Any exception here is caught and
-					// ignored, so the dictionary that failed and every one after it in this block
+					// logged, so the dictionary that failed and every one after it in this block
 					// are merged below without a Source.
 					try
 					{
@@ -416,21 +415,21 @@ namespace Dialogs
 			        	openSansResources.Source = openSansDictionaryUri;
 			        	
 					}
-					catch(Exception fnf){}
+					catch(Exception fnf){ LogException(fnf); }
 	            }
 	        	try
 	        	{
-		        	// With a current directory of C:\Editor and skin Blue, this becomes
+		        	// With an application folder of C:\Editor and skin Blue, this becomes
 		        	// C:\Editor/Skins/Blue/Skin.xaml. If loading fails, SkinInUse is rewritten to
 		        	// Aero, so both the retry and later calls use the default skin; if the retry
 		        	// also fails, the outer catch handles it before anything is merged.
-		        	Uri skinDictionaryUri = new Uri(Environment.CurrentDirectory + "/" + GetSkinName() + "/Skin.xaml", UriKind.Absolute);
+		        	Uri skinDictionaryUri = new Uri(GetSkinFolderPath() + "/Skin.xaml", UriKind.Absolute);
 		        	skinDictionary.Source = skinDictionaryUri;
 	        	}
 	        	catch(Exception fnf)
 	        	{
 	        		AppPaths.CurrentConfiguration.SkinInUse = "Aero";
-	        		Uri skinDictionaryUri = new Uri(Environment.CurrentDirectory + "/" + GetSkinName() + "/Skin.xaml", UriKind.Absolute);
+	        		Uri skinDictionaryUri = new Uri(GetSkinFolderPath() + "/Skin.xaml", UriKind.Absolute);
 		        	skinDictionary.Source = skinDictionaryUri;
 	        	}
 	        	

@@ -203,7 +203,7 @@ namespace FMRTE_GUI
                     NationsFlags = new ResourceDictionary();
 
                     // If one image dictionary fails to load, it and the ones after it stay empty,
-                    // but all four are still merged below.
+                    // but all four are still merged below; the failure is logged.
                     try
                     {
                         Uri uri = new Uri( @"Skins\basic_images.xaml", UriKind.Relative );
@@ -218,7 +218,7 @@ namespace FMRTE_GUI
                         Uri flags = new Uri( @"Skins\flags_images.xaml", UriKind.Relative );
                         NationsFlags.Source = flags;
                     }
-                    catch ( Exception ) { }
+                    catch ( Exception exc ) { createErrorLog( exc ); }
                 }
 
                 try
