@@ -61,7 +61,7 @@ namespace FMRTE {
             this._contentLoaded = true;
         }
         object Norvatec.Windows.GUI.Models.IEditableControl.Parent {
-            get => this.Parent;
+            get => this.Tag ?? this.Parent;
             set => this.Tag = value;
         }
     }
