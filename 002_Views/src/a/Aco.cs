@@ -39,13 +39,13 @@ namespace a
 
         private void OnDataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
-            // The new view model is activated before the old one is deactivated. One set before
-            // the control loads is activated here and again in OnLoaded.
-            if (e.NewValue is PlayersViewModel newViewModel)
+            // While the control is loaded, the new view model is activated before the old one is
+            // deactivated; otherwise OnLoaded activates it and OnUnloaded has deactivated the old.
+            if (IsLoaded && e.NewValue is PlayersViewModel newViewModel)
             {
                 newViewModel.Activate();
             }
-            if (e.OldValue is PlayersViewModel oldViewModel)
+            if (IsLoaded && e.OldValue is PlayersViewModel oldViewModel)
             {
                 oldViewModel.Deactivate();
             }

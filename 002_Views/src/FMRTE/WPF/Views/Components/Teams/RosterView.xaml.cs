@@ -37,12 +37,12 @@ namespace FMRTE.WPF.Views.Components.Teams
 
 			this.DataContextChanged += (a, b) =>
 			{
-				if (b.NewValue is PlayersViewModel newVm)
+				if (this.IsLoaded && b.NewValue is PlayersViewModel newVm)
 				{
 					newVm.Load();
 				}
 
-				if (b.OldValue is PlayersViewModel oldVm)
+				if (this.IsLoaded && b.OldValue is PlayersViewModel oldVm)
 				{
 					oldVm.Unload();
 				}
