@@ -100,6 +100,7 @@ namespace FMRTEService
         }
         private ServicePositions getPositions(FMRTE_Framework.GameObjects.Player plr) {
             ServicePositions result = new ServicePositions();
+            if (plr.Positions == null) { return result; }
             result.Goalkeeper = plr.Positions.Goalkeeper;
             result.Sweeper = plr.Positions.Sweeper;
             result.DefenderLeft = plr.Positions.DefenderLeft;
