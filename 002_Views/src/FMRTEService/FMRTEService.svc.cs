@@ -57,9 +57,9 @@ namespace FMRTEService
                         temp.Add(retInfo);
                     }
                 }
-                // The sort compares the formatted short date strings as text in the current
+                // The sort parses the formatted short date strings back to dates in the current
                 // culture's format.
-                ret = temp.OrderBy(item => item.RetireApproxToGameDate).ToArray();
+                ret = temp.OrderBy(item => DateTime.Parse(item.RetireApproxToGameDate)).ToArray();
             }
 
             return ret;
@@ -123,8 +123,8 @@ namespace FMRTEService
                     }
                 }
 
-                // As with retirements, the sort compares the formatted date text.
-                ret = temp.OrderBy(item => item.FutureTransferDate).ToArray();
+                // As with retirements, the sort compares the formatted date text parsed back to dates.
+                ret = temp.OrderBy(item => string.IsNullOrEmpty(item.FutureTransferDate) ? DateTime.MinValue : DateTime.Parse(item.FutureTransferDate)).ToArray();
             }
 
             return ret;

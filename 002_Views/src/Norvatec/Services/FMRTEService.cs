@@ -89,7 +89,7 @@ namespace FMRTEService
                         transfers.Add(transfer);
                     }
                 }
-                output = transfers.OrderBy(t => t.TransferDate).ToArray();
+                output = transfers.OrderBy(t => string.IsNullOrEmpty(t.TransferDate) ? DateTime.MinValue : DateTime.Parse(t.TransferDate)).ToArray();
             }
             return output;
         }
