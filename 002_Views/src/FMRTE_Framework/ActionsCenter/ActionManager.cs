@@ -68,14 +68,13 @@ namespace FMRTE_Framework.ActionsCenter
         public static string getActionPart(string path, DestinationType destinationType)
         {
             StringBuilder sb = new StringBuilder();
-            sb.AppendLine("<?xml version= ' 1.0' encoding= ' ISO-8859-1' ?>");
+            sb.AppendLine("<?xml version='1.0' encoding='ISO-8859-1' ?>");
             sb.AppendLine("<configs>");
-            sb.AppendLine("<?xml version= ' 1.0' encoding= ' ISO-8859-1' ?>");
             // Time and date use the current culture's short formats, so this text differs between
             // machine locales.
-            sb.AppendLine("<!-- Data: " + DateTime.Now.ToShortTimeString() + " " + DateTime.Now.ToShortDateString());
-            sb.AppendLine("<!-- Path da Action: " + path);
-            sb.AppendLine("<!-- Destino: " + destinationType);
+            sb.AppendLine("<!-- Data: " + DateTime.Now.ToShortTimeString() + " " + DateTime.Now.ToShortDateString() + " -->");
+            sb.AppendLine("<!-- Path da Action: " + path + " -->");
+            sb.AppendLine("<!-- Destino: " + destinationType + " -->");
 
             return sb.ToString();
         }
