@@ -141,10 +141,12 @@ namespace FMRTE_Framework.CheckForUpdates
                             }
                             if (result.Contains("ALERT"))
                             {
-                                // Every "OK" and "ALERT" in the reply is stripped before decoding,
-                                // so what is left must be valid Base64; otherwise FromBase64String
-                                // throws and the silent catch drops the alert.
-                                string newUpdatePackage = DataDecoder(result.Replace("OK", "").Replace("ALERT", ""));
+                                // A leading "OK" and the first "ALERT" marker are stripped before
+                                // decoding, so what is left must be valid Base64; otherwise
+                                // FromBase64String throws and the silent catch drops the alert.
+                                string payload = result.StartsWith("OK") ? result.Substring(2) : result;
+                                payload = payload.Remove(payload.IndexOf("ALERT"), "ALERT".Length);
+                                string newUpdatePackage = DataDecoder(payload);
                                 // The worker is off the UI thread, so the dialog is marshalled to
                                 // the dispatcher. BeginInvoke does not wait, so the timestamp is
                                 // saved before the user answers.
@@ -226,8 +228,8 @@ namespace FMRTE_Framework.CheckForUpdates
             string dest = string.Concat(credentialInfo.SslPass, "<separator>", source);
 
 
-            ServicePointManager.ServerCertificateValidationCallback += ValidateServerCertificate;
             var request = (HttpWebRequest)WebRequest.Create(dest);
+            request.ServerCertificateValidationCallback = ValidateServerCertificate;
             request.KeepAlive = true;
             request.ProtocolVersion = HttpVersion.Version10;
             request.Method = WebRequestMethods.Http.Post;
@@ -238,16 +240,18 @@ namespace FMRTE_Framework.CheckForUpdates
             // this is important - make sure you specify type this way
             request.ContentType = "application/x-www-form-urlencoded";
             request.ContentLength = postBytes.Length;
-            Stream requestStream = request.GetRequestStream();
+            using (Stream requestStream = request.GetRequestStream())
+            {
+                // now send it
+                requestStream.Write(postBytes, 0, postBytes.Length);
+            }
 
-            // now send it
-            requestStream.Write(postBytes, 0, postBytes.Length);
-            requestStream.Close();
-
-            var response = (HttpWebResponse)request.GetResponse();
-            Stream res = response.GetResponseStream();
-            var reader = new StreamReader(res);
-            return reader.ReadToEnd();
+            using (var response = (HttpWebResponse)request.GetResponse())
+            using (Stream res = response.GetResponseStream())
+            using (var reader = new StreamReader(res))
+            {
+                return reader.ReadToEnd();
+            }
         }
 
         /// <summary> This delegate methods check the SSL
