@@ -124,7 +124,7 @@ namespace FMRTE_Framework.Converters
             GridViewColumnHeader headerClicked = e.OriginalSource as GridViewColumnHeader;
             GridView gView = ((ListView)sender).View as GridView;
             ListSortDirection direction;
-            if (headerClicked == null)
+            if (headerClicked == null || headerClicked.Column == null)
             {
                 return;
             }
@@ -1165,12 +1165,12 @@ namespace FMRTE_Framework.Converters
         /// <returns></returns>
         public static PropertyInfo GetPropertyByPath(String fullPath, Type objectType = null)
         {
-            // Without objectType, the first dotted segment is resolved as a type name through
+            // Without objectType, the part before the first dash is resolved as a type name through
             // Type.GetType. An unresolved name returns null.
             if (objectType == null)
             {
-                objectType = System.Type.GetType((fullPath.Split('.'))[0]);
-                fullPath = fullPath.Replace(fullPath.Split('.')[0] + "-", String.Empty);
+                objectType = System.Type.GetType((fullPath.Split('-'))[0]);
+                fullPath = fullPath.Replace(fullPath.Split('-')[0] + "-", String.Empty);
                 if (objectType == null)
                     return null;
             }
@@ -1181,6 +1181,8 @@ namespace FMRTE_Framework.Converters
             foreach (String pathPart in fullPath.Split('.'))
             {
                 ret = objectType.GetProperty(pathPart);
+                if (ret == null)
+                    return null;
                 objectType = ret.PropertyType;
             }
 
