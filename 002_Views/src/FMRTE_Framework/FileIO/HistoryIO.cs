@@ -156,13 +156,14 @@ namespace FMRTE_Framework.FileIO
 		/// <returns>True if the data was successfully loaded.</returns>
 		public static bool getPlayerHistoryData(Player p, string file_path, out Dictionary<string, object> data)
 		{
+			BinaryReader br = null;
 			try
 			{
 				// The out parameter must be assigned on every path; the early false returns leave
 				// it null.
 				data = null;
 				FileStream fs = new FileStream(file_path, FileMode.Open, FileAccess.Read);
-				BinaryReader br = new BinaryReader(fs);
+				br = new BinaryReader(fs);
 				int gameId = br.ReadInt32();
 				short days = br.ReadInt16();
 				short year = br.ReadInt16();
@@ -208,6 +209,11 @@ namespace FMRTE_Framework.FileIO
 				data = null;
 				MessageBoxResult result = MessageBox.Show(ex.Message, StringTable.get(4003));
 				return false;
+			}
+			finally
+			{
+				if(br != null)
+					br.Close();
 			}
 
 		}
@@ -282,7 +288,7 @@ namespace FMRTE_Framework.FileIO
 
 				foreach(string fileName in fileNamesWithoutCulture)
 				{
-					string fileName2 = fileName.Replace(directory, "");
+					string fileName2 = Path.GetFileName(fileName);
 
 					if(fileName2.StartsWith(gameId + StringTable.get(23106) + p.ID))
 					{
