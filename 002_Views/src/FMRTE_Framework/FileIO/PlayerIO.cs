@@ -19,11 +19,12 @@ namespace FMRTE_Framework.FileIO
         /// <returns>true if the export was successful, otherwise false</returns>
         public static bool exportToBinary (Player p, string path)
         {
+            FileStream fs = null;
             try
             {
                 // Changing the fields or their order here means importFromBinary must change the
                 // same way, because the file has no field names or lengths.
-                FileStream fs = new FileStream(path, FileMode.OpenOrCreate, FileAccess.Write);
+                fs = new FileStream(path, FileMode.Create, FileAccess.Write);
 
                 //create the binary writer
                 BinaryWriter bw = new BinaryWriter(fs);
@@ -70,6 +71,7 @@ namespace FMRTE_Framework.FileIO
             {
                 // Any failure is shown to the user and returned as false rather than thrown.
                 MessageBoxResult mbr = MessageBox.Show(ex.Message, "Export Failed");
+                if (fs != null) fs.Close();
                 return false;
             }
         }
@@ -82,10 +84,11 @@ namespace FMRTE_Framework.FileIO
         /// <returns>true if the import was successful, otherwise false</returns>
         public static bool importFromBinary (Player p, string path)
         {
+            FileStream fs = null;
             //Try to open the file that is being loaded
             try
             {
-                FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read);
+                fs = new FileStream(path, FileMode.Open, FileAccess.Read);
 
                 //Create the binary Reader
                BinaryReader br = new BinaryReader(fs);
@@ -134,6 +137,7 @@ namespace FMRTE_Framework.FileIO
                 // Any failure, including a file that is too short, is shown to the user and
                 // returned as false.
                 MessageBox.Show(ex.Message, "Import Failed");
+                if (fs != null) fs.Close();
                 return false;
             }
         }
@@ -157,7 +161,7 @@ namespace FMRTE_Framework.FileIO
             {
                 // GetFiles returns paths that include localData, so that prefix is removed before
                 // the name is matched.
-                string savenumber = file.Replace(localData, "");
+                string savenumber = System.IO.Path.GetFileName(file);
                 // Only names that begin with the game number, Save and this player's PlayerID
                 // count as this player's saves.
                 if (savenumber.StartsWith(gameNumber + Utilities.Save + p.PlayerID))
