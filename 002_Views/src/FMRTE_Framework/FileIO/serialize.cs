@@ -57,6 +57,7 @@ namespace FMRTE_Framework.FileIO
             catch (Exception ex)
             {
                 // A failed write returns false and is not reported.
+                try { binWriter.Close(); } catch (Exception) { }
                 return false;
             }
         }
@@ -101,6 +102,7 @@ namespace FMRTE_Framework.FileIO
             {
                 // On failure p may already hold some of the values read, and a fresh Player is
                 // returned instead of it.
+                binReader.Close();
                 return new Player();
             }
         }
