@@ -475,7 +475,7 @@ namespace FMRTE_Framework.GameObjects
             get { return (byte)theFM.FM.Memory.ReadInt(RelationsTotalOffset, 1); }
             set
             {
-                theFM.FM.Memory.WriteByte(RelationsTotalOffset, (byte)(RelationsTotal + 1), 1);
+                theFM.FM.Memory.WriteByte(RelationsTotalOffset, (byte)value, 1);
             }
         }
 
@@ -515,8 +515,7 @@ namespace FMRTE_Framework.GameObjects
         }
 
         /// <summary>
-        /// Takes the next relation of the list's room (the count's setter counts one more); null
-        /// when the list is full.
+        /// Takes the next relation of the list's room; null when the list is full.
         /// </summary>
         public Relation AddNewRelation()
         {

@@ -298,7 +298,7 @@ namespace FMRTE_Framework.GameObjects
             set
             {
                 UInt32 lRelAdd = Game.RAMHandler.AddressFromPtr(BaseAddress + AgentOffsets.Relations);
-                Game.RAMHandler.IntToPtr(lRelAdd, this.RelationsTotal + 1, 2);
+                Game.RAMHandler.IntToPtr(lRelAdd, value, 2);
             }
         }
 
@@ -314,8 +314,7 @@ namespace FMRTE_Framework.GameObjects
         }
 
         /// <summary>
-        /// Takes the next relation of the list's room (the count's setter counts one more); null
-        /// when the list is full.
+        /// Takes the next relation of the list's room; null when the list is full.
         /// </summary>
         public Relation AddNewRelation()
         {
