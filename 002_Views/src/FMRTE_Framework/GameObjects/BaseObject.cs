@@ -181,8 +181,8 @@ namespace FMRTE_Framework.GameObjects
 
         public ShowInGUI(bool show)
         {
-            _show = false;
-            _show = false;
+            _show = show;
+            _show = show;
         }
 
         public bool Show
