@@ -135,9 +135,9 @@ namespace FMRTE_Framework.GameObjects
         {
             var ct = ClauseType;
             var p = Player;
-            // The short forms are returned here only when the player is Game.NullPlayer. Any other
-            // player falls through to the raw dump.
-            if (p == Game.NullPlayer)
+            // The short forms are returned here only for a player found in the list. One not found
+            // (null) or the Game.NullPlayer placeholder falls through to the raw dump.
+            if (p != null && p != Game.NullPlayer)
             {
                 if (ct == ClauseType.PlayerReservesFromPlayingForFirstTeam)
                 {
