@@ -29,7 +29,7 @@ namespace FMRTE_Framework.GameObjects
 		public Int16 Reason
 		{
 			get { return GameHelper.ReadShort(GetBaseAddress() + Offset.Player.playerUnhappiness.reasonOff); }
-			set { GameHelper.WriteInt((int)value, GetBaseAddress() + Offset.Player.playerUnhappiness.reasonOff); }
+			set { ProcessManager.WriteInt16(value, GetBaseAddress() + Offset.Player.playerUnhappiness.reasonOff); }
 		}
 
 		public UnhappinessType Type
