@@ -186,8 +186,8 @@ namespace FMRTE_Framework.GameObjects
                     result = 7;
                 // The added offsets go by which line has a positive rating as well as by the
                 // winning index. For example, DefenderCentral 15 and MidfielderCentral 20 give
-                // index 3 (midfielder), and the positive Defender then makes it 3 + 11 = 14.
-                if (Defender > 0 && (uint) result > 0U)
+                // index 3 (midfielder), and the positive Midfielder then makes it 3 + 13 = 16.
+                if (Defender > 0 && result == 1)
                     result += 11;
                 if (WingBack > 0 && result == 2)
                     result += 12;
