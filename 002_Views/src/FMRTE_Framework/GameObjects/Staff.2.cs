@@ -253,7 +253,7 @@ namespace FMRTE_Framework.GameObjects
                     int address = BaseAttributesValue.GetIntValue(new IntPtr(KnowledgeAddress + SAVE_DATA_OFFSET - STAFF_CONST.DATUM_SIZE));
                     List<Knowledge> knowledges = new List<Knowledge>();
                     // for each knowledge
-                    for (int i = KNOWLEDGE_INIT_INDEX; i < ttLength; i += KNOWLEDGE_STRIDE)
+                    for (int i = KNOWLEDGE_INIT_INDEX; i < ttLength; i++)
                     {
                         knowledges.Add(new Knowledge(BaseAttributesValue.GetUIntValue(new IntPtr(address + KNOWLEDGE_STRIDE * i))));
                     }
