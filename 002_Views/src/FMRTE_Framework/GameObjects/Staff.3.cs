@@ -38,19 +38,19 @@ namespace FMRTE_Framework.GameObjects
                     }
                     else if (value == (byte)3)
                     {
-                        Coa = 10; Cao = 10; Cac = 10; Cas = 10;
+                        Coa = 7; Cao = 7; Cac = 7; Cas = 7;
                     }
                     else if (value == (byte)4)
                     {
-                        Coa = 14; Cao = 14; Cac = 14; Cas = 14;
+                        Coa = 10; Cao = 10; Cac = 10; Cas = 10;
                     }
                     else if (value == (byte)5)
                     {
-                        Coa = 17; Cao = 17; Cac = 17; Cas = 17;
+                        Coa = 12; Cao = 12; Cac = 12; Cas = 12;
                     }
                     else if (value == (byte)6)
                     {
-                        Coa = 19; Cao = 19; Cac = 19; Cas = 19;
+                        Coa = 14; Cao = 14; Cac = 14; Cas = 14;
                     }
                     else if (value == (byte)7)
                     {
@@ -94,19 +94,19 @@ namespace FMRTE_Framework.GameObjects
                     }
                     else if (value == (byte)3)
                     {
-                        Coa = 10; Cao = 10; Cac = 10; Judging_Ability = 10;
+                        Coa = 7; Cao = 7; Cac = 7; Judging_Ability = 7;
                     }
                     else if (value == (byte)4)
                     {
-                        Coa = 14; Cao = 14; Cac = 14; Judging_Ability = 14;
+                        Coa = 10; Cao = 10; Cac = 10; Judging_Ability = 10;
                     }
                     else if (value == (byte)5)
                     {
-                        Coa = 17; Cao = 17; Cac = 17; Judging_Ability = 17;
+                        Coa = 12; Cao = 12; Cac = 12; Judging_Ability = 12;
                     }
                     else if (value == (byte)6)
                     {
-                        Coa = 19; Cao = 19; Cac = 19; Judging_Ability = 19;
+                        Coa = 14; Cao = 14; Cac = 14; Judging_Ability = 14;
                     }
                     else if (value == (byte)7)
                     {
