@@ -97,9 +97,9 @@ namespace FMRTE_Framework.GameObjects
             var receivingClub = ReceivingClub;
             var player = Player;
 
-            var payingClubString = payingClub == GameObjectCache.NULL ? FMRTE_Framework.Properties.Resources.No_Selection : payingClub.ToString();
-            var receivingClubString = receivingClub == GameObjectCache.NULL ? FMRTE_Framework.Properties.Resources.No_Selection : receivingClub.ToString();
-            var playerString = player == GameObjectCache.NULL ? FMRTE_Framework.Properties.Resources.No_Selection : player.ToString();
+            var payingClubString = payingClub == null || payingClub == GameObjectCache.NULL ? FMRTE_Framework.Properties.Resources.No_Selection : payingClub.ToString();
+            var receivingClubString = receivingClub == null || receivingClub == GameObjectCache.NULL ? FMRTE_Framework.Properties.Resources.No_Selection : receivingClub.ToString();
+            var playerString = player == null || player == GameObjectCache.NULL ? FMRTE_Framework.Properties.Resources.No_Selection : player.ToString();
 
             var toString = FMRTE_Framework.Properties.Resources.WageContribution_To_String;
 
