@@ -165,7 +165,7 @@ namespace FMRTE_Framework.Offsets
                     return version_10_2_0_93471_DIGITAL;
 
                 case FullGameVersions.FM_10_3_0_104859_STEAM:
-                    GameLoadedStatus version_10_3_0_104859_STEAM = GameVersion.SetGameVersion("10.3.0f104859_STEAM", false);
+                    GameLoadedStatus version_10_3_0_104859_STEAM = GameVersion.SetGameVersion("10.3.0f104859", false);
                     return version_10_3_0_104859_STEAM;
 
                 case FullGameVersions.FM_10_3_0_104766_DVD:
