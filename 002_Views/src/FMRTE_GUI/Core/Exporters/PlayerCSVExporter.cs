@@ -113,14 +113,24 @@ namespace FMRTE_GUI.Core.Exporters
             // before touching controls.
             this.Total = this.listPlayers.Count;
             Exception ex = null;
+            HashSet<string> usedNames = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 
             foreach (Player player in listPlayers)
             {
 
                 string playerName = player.DisplayedName;
                 // One file is written per player in folderPath, named by the displayed name.
-                // Players who share a displayed name map to the same path.
-                player.ExportToCSV(folderPath + @"\" + playerName + ".csv", out ex);
+                // Players who share a displayed name get a numbered suffix so each keeps its own file.
+                string fileName = playerName;
+                for (int n = 2; !usedNames.Add(fileName); n++)
+                {
+                    fileName = playerName + " (" + n + ")";
+                }
+                player.ExportToCSV(folderPath + @"\" + fileName + ".csv", out ex);
+                if (ex != null)
+                {
+                    throw ex;
+                }
 
                 // Cancellation is checked only after the current player's file is written, so a
                 // cancel takes effect between players. Returning early still raises Complete
@@ -146,6 +156,10 @@ namespace FMRTE_GUI.Core.Exporters
             // BackgroundWorker raises this on the synchronization context captured by
             // RunWorkerAsync, which is the UI thread when Start is called from WPF. The progress
             // events do not get this.
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message, this._title, MessageBoxButton.OK, MessageBoxImage.Error);
+            }
             this.OnComplete(EventArgs.Empty);
         }
 
