@@ -57,7 +57,9 @@ namespace FMRTE_GUI.Core.Exporters
                 // is finished first but not counted in Current. Returning here still raises
                 // RunWorkerCompleted, so Complete fires after a cancel too.
                 if (_isCancelationPending) return;
-                CurrentText = "Exported " + player_id_tag + " to [database]\\extras\\players_xml\\" + player_id_tag + ".xml";
+                CurrentText = exception == null
+                    ? "Exported " + player_id_tag + " to [database]\\extras\\players_xml\\" + player_id_tag + ".xml"
+                    : "Failed to export " + player_id_tag + ": " + exception.Message;
                 // Current counts finished players and reaches Total only when the loop is not
                 // cancelled.
                 Current++;
