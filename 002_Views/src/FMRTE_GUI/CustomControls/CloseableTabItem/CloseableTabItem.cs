@@ -110,36 +110,36 @@ namespace FMRTE_GUI.CustomControls.CloseableTabItem
                         image.BeginInit();
                         // The theme path is read once here, so a later theme change does not
                         // refresh the icon.
-                        image.UriSource = new Uri("Resources/" + mainFrm.CurrentThemePath + "/Global/search.png", UriKind.Absolute);
+                        image.UriSource = new Uri("Resources/" + mainFrm.CurrentThemePath + "/Global/search.png", UriKind.Relative);
                         image.EndInit();
                         break;
                     case TabIcon.Player:
                         image = new BitmapImage(); image.BeginInit();
-                        image.UriSource = new Uri("Resources/" + mainFrm.CurrentThemePath + "/Global/playerTab1.png", UriKind.Absolute);
+                        image.UriSource = new Uri("Resources/" + mainFrm.CurrentThemePath + "/Global/playerTab1.png", UriKind.Relative);
                         image.EndInit();
                         break;
                     case TabIcon.Staff:
                         image = new BitmapImage();
                         image.BeginInit();
-                        image.UriSource = new Uri("Resources/" + mainFrm.CurrentThemePath + "/Global/staffTab1.png", UriKind.Absolute);
+                        image.UriSource = new Uri("Resources/" + mainFrm.CurrentThemePath + "/Global/staffTab1.png", UriKind.Relative);
                         image.EndInit();
                         break;
                     case TabIcon.Club:
                         image = new BitmapImage();
                         image.BeginInit();
-                        image.UriSource = new Uri("Resources/" + mainFrm.CurrentThemePath + "/Global/clubTab1.png", UriKind.Absolute);
+                        image.UriSource = new Uri("Resources/" + mainFrm.CurrentThemePath + "/Global/clubTab1.png", UriKind.Relative);
                         image.EndInit();
                         break;
                     case TabIcon.Nation:
                         image = new BitmapImage();
                         image.BeginInit();
-                        image.UriSource = new Uri("Resources/" + mainFrm.CurrentThemePath + "/Global/nationTab1.png", UriKind.Absolute);
+                        image.UriSource = new Uri("Resources/" + mainFrm.CurrentThemePath + "/Global/nationTab1.png", UriKind.Relative);
                         image.EndInit();
                         break;
                     case TabIcon.Settings:
                         image = new BitmapImage();
                         image.BeginInit();
-                        image.UriSource = new Uri("Resources/" + mainFrm.CurrentThemePath + "/Global/settingsTab1.png", UriKind.Absolute);
+                        image.UriSource = new Uri("Resources/" + mainFrm.CurrentThemePath + "/Global/settingsTab1.png", UriKind.Relative);
                         image.EndInit();
                         break;
                 }
