@@ -16,8 +16,8 @@ namespace FMRTE_GUI.CustomControls
         private ImageSource normal;
 
         /// <summary>
-        /// normal holds the source as of construction. MouseLeave restores this, not any value set
-        /// later through ImgSource.
+        /// normal holds the source as of construction, or the last value set through ImgSource.
+        /// MouseLeave restores this.
         /// </summary>
         public customButton()
         {
@@ -34,7 +34,7 @@ namespace FMRTE_GUI.CustomControls
         public ImageSource ImgSource
         {
             get { return img.Source; }
-            set { img.Source = value; }
+            set { img.Source = value; normal = value; }
         }
 
         public ImageSource MouseDownImgSource
