@@ -37,10 +37,12 @@ namespace WelnoRia.CustomControls
 
         private void textBox_PreviewKeyUp(object sender, System.Windows.Input.KeyEventArgs e)
         {
-            // TryParse accepts "+5" as 5 and "-5" as -5. On failure it sets the field to 0 but
-            // leaves the scroll bar unchanged.
+            // TryParse accepts "+5" as 5 and "-5" as -5; the scroll bar holds the amount without
+            // the sign. On failure it sets the field to 0 but leaves the scroll bar unchanged.
             if (int.TryParse(textBox.Text, out value))
             {
+                if (IncrementType == IncrementType.Decrement)
+                    value = -value;
                 // ScrollBar coerces into Minimum..Maximum, and ValueChanged rewrites the text from
                 // the result.
                 numScroll.Value = value;
@@ -49,14 +51,15 @@ namespace WelnoRia.CustomControls
         private void textBox_PreviewKeyDown(object sender, System.Windows.Input.KeyEventArgs e)
         {
             // Utilisation des flèches haut-bas pour changer la valeur
+            int current = IncrementType == IncrementType.Decrement ? -Value : Value;
             if (e.Key == System.Windows.Input.Key.Up)
             {
                 // The step starts from the number parsed out of the text, not from the field.
-                Value += 1;
+                Value = current + 1;
             }
             else if (e.Key == System.Windows.Input.Key.Down)
             {
-                Value -= 1;
+                Value = current - 1;
             }
         }
 

@@ -48,23 +48,28 @@ namespace FMRTE_GUI.CustomControls
         {
             if (int.TryParse(textBox.Text, out value))
             {
+                if (this.IncrementType == FMRTE_GUI.CustomControls.IncrementType.Decrement)
+                {
+                    value = -value;
+                }
                 numScroll.Value = value;
             }
         }
 
         private void textBox_PreviewKeyDown(object sender, KeyEventArgs e)
         {
+            int current = this.IncrementType == FMRTE_GUI.CustomControls.IncrementType.Decrement ? -Value : Value;
             if (e.Key == Key.Up)
             {
                 // Arrow keys step through the scroll bar, so the Minimum/Maximum range applies to
                 // them too.
-                Value += 1;
+                Value = current + 1;
             }
             else
             {
                 if (e.Key == Key.Down)
                 {
-                    Value -= 1;
+                    Value = current - 1;
                 }
             }
         }
