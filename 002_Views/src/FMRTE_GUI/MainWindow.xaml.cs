@@ -110,13 +110,14 @@ namespace FMRTE_GUI
         {
             try
             {
-                // Each call replaces every worker field with a new BackgroundWorker and attaches
-                // its handlers to it, so the IsBusy checks below read these new instances.
-                this.initWorkers();
+                // The workers are created on the first call and reused afterwards, so the IsBusy
+                // checks below read the workers of the previous search.
+                if (this.workerSearchMediaSources == null)
+                    this.initWorkers();
                 // RunWorkerAsync throws InvalidOperationException on a busy worker, so the
                 // searches start only when every worker in this check is idle. Otherwise this same
                 // call acts as a cancel request for all of them.
-                if (!this.workerSearchClubs.IsBusy && !this.workerSearchPlayers.IsBusy && !this.workerSearchStaff.IsBusy && !this.workerSearchCity.IsBusy &&
+                if (!this.workerSearchClubs.IsBusy && !this.workerSearchPlayers.IsBusy && !this.workerSearchStaff.IsBusy && !this.workerSearchCity.IsBusy && !this.workerSearchNation.IsBusy &&
                     !this.workerSearchCompetitions.IsBusy && !this.workerSearchInjuries.IsBusy && !this.workerSearchWeather.IsBusy && !this.workerSearchOfficial.IsBusy &&
                     !this.workerSearchStadiums.IsBusy && !this.workerSearchAgents.IsBusy && !this.workerSearchAwards.IsBusy && !this.workerSearchMediaSources.IsBusy)
                 {

@@ -538,8 +538,10 @@ namespace FMRTE_GUI
 
             try
             {
-                // initWorkers runs first because every worker below is used without a null check.
-                initWorkers();
+                // The workers are created on the first search and reused afterwards, so the IsBusy
+                // checks below read the workers of the previous search.
+                if (workerSearchMediaSources == null)
+                    initWorkers();
                 // RunWorkerAsync throws InvalidOperationException on a busy worker. For that
                 // reason all workers are checked together before any is started.
                 if (workerSearchClubs.IsBusy || workerSearchPlayers.IsBusy || workerSearchStaff.IsBusy || workerSearchCity.IsBusy
