@@ -74,8 +74,8 @@ namespace FMRTE_GUI.Pages.NotificationManager
                 if (worker == null)
                     return;
                 worker.DoWork -= new DoWorkEventHandler(CheckEvents);
-                // CheckEvents never reads CancellationPending; the loop ends through the running
-                // flag set next.
+                // CheckEvents reads CancellationPending of its own worker together with the running
+                // flag set next, so this loop ends even if another worker starts at once.
                 worker.CancelAsync();
                 running = false;
                 worker.Dispose();
@@ -98,6 +98,7 @@ namespace FMRTE_GUI.Pages.NotificationManager
         {
             try
             {
+                BackgroundWorker bw = sender as BackgroundWorker;
                 int saveGameID = FMRTE_Framework.GameObjects.Global.CurrentSaveGame;
                 DateTime inGameDate = FMRTE_Framework.GameObjects.Global.IngameDate;
 
@@ -122,7 +123,12 @@ namespace FMRTE_GUI.Pages.NotificationManager
                         // difference is 5 and checks stop.
                         if (d.Year != 1900 && d.Subtract(inGameDate).Days < 5)
                         {
-                            foreach (SubscrivedEvent evt in events)
+                            List<SubscrivedEvent> currentEvents;
+                            lock (events)
+                            {
+                                currentEvents = events.ToList();
+                            }
+                            foreach (SubscrivedEvent evt in currentEvents)
                             {
 
                                 Notification notification = null;
@@ -152,7 +158,7 @@ namespace FMRTE_GUI.Pages.NotificationManager
 
                     }
                 }
-                while (running);
+                while (running && (bw == null || !bw.CancellationPending));
             }
             catch
             {
@@ -220,14 +226,26 @@ namespace FMRTE_GUI.Pages.NotificationManager
             return r;
         }
 
+        private static XmlSerializer _serializer = null;
+        private static readonly object _serializerLock = new object();
+
+        private static XmlSerializer GetSerializer()
+        {
+            lock (_serializerLock)
+            {
+                if (_serializer == null)
+                    _serializer = new XmlSerializer(typeof(List<SubscrivedEvent>), new XmlRootAttribute("SubscribedEvents"));
+                return _serializer;
+            }
+        }
+
         bool saveToXML(string path)
         {
             try
             {
-                // The root name must be the same as in loadFromXML, or saved files cannot be read
-                // back.
-                XmlSerializer serializer = new XmlSerializer(typeof(List<SubscrivedEvent>)
-                    , new XmlRootAttribute("SubscribedEvents"));
+                // The same serializer and root name are used as in loadFromXML, or saved files
+                // cannot be read back.
+                XmlSerializer serializer = GetSerializer();
 
                 // The folder for a save game is created on its first save.
                 if (!(new FileInfo(path).Directory.Exists))
@@ -264,12 +282,14 @@ namespace FMRTE_GUI.Pages.NotificationManager
             {
                 // The list is cleared before the file check, so a missing file leaves no
                 // subscriptions and returns false.
-                events.Clear();
+                lock (events)
+                {
+                    events.Clear();
+                }
                 if (!(new FileInfo(path).Exists))
                     return false;
 
-                XmlSerializer serializer = new XmlSerializer(typeof(List<SubscrivedEvent>)
-                    , new XmlRootAttribute("SubscribedEvents"));
+                XmlSerializer serializer = GetSerializer();
                 using (TextReader reader = new StreamReader(path))
                 {
                     object eventsO = serializer.Deserialize(reader);
@@ -281,8 +301,12 @@ namespace FMRTE_GUI.Pages.NotificationManager
                     // Generic events get their conditions reassigned before the list goes live.
                     FixLoadedData(lista);
 
-                    // The deserialized list replaces the field instead of being copied into it.
-                    events = lista;
+                    // The deserialized items are copied into the existing list.
+                    lock (events)
+                    {
+                        events.Clear();
+                        events.AddRange(lista);
+                    }
 
                 }
                 return true;
@@ -336,8 +360,8 @@ namespace FMRTE_GUI.Pages.NotificationManager
         List<int> wonderKids = null;
 
         /// <summary>
-        /// The wonderkids present at creation are taken as already known, so only later arrivals
-        /// are reported.
+        /// The wonderkids present at creation (or at the first check, if none could be read then)
+        /// are taken as already known, so only later arrivals are reported.
         /// </summary>
         public WonderkidEvent()
         {
@@ -375,6 +399,11 @@ namespace FMRTE_GUI.Pages.NotificationManager
             List<int> myActualWonderKids = this.GetCurrentWonderKids();
             if (myActualWonderKids == null)
                 return null;
+            if (this.wonderKids == null)
+            {
+                this.wonderKids = myActualWonderKids;
+                return null;
+            }
 
             // New wonderkids are the current IDs missing from the stored list. Example: stored
             // {10, 20}, current {20, 30, 40} gives {30, 40}, a notification for 2, and stored
@@ -435,8 +464,8 @@ namespace FMRTE_GUI.Pages.NotificationManager
         {
             get
             {
-                // Returns a de-duplicated copy; changing it does not change the stored list.
-                return this.wonderKids.Distinct().ToList();
+                // Returns the stored list itself, so items added while loading are kept.
+                return this.wonderKids;
             }
             set
             {
