@@ -126,7 +126,7 @@ namespace FMRTE_GUI.Pages.NotificationManager {
                 var GroupedByGameObjects = from p in listGameObjectsAttributesValues group p by p.ObjectID;
                 foreach (var gameObject in GroupedByGameObjects) {
                     var ConditionsAndCount = gameObject.Count(g => g.TriggerKind == AttributeTriggerKind.And);
-                    var ConditionsOrCount = gameObject.Count(g => g.TriggerKind == AttributeTriggerKind.Or && g.Complete == true);
+                    var ConditionsOrCount = gameObject.Count(g => g.TriggerKind == AttributeTriggerKind.And && g.Complete == true);
 
                     bool allAndConditionsSatisfied = false;
                     if (ConditionsAndCount == ConditionsOrCount) {
@@ -228,6 +228,7 @@ namespace FMRTE_GUI.Pages.NotificationManager {
 
             NUM_CONDITIONS = Convert.ToString(num_conditions);
             ITEMS_TYPE_OR_NOTHING = String.Empty;
+            ITEMS_NUMBER_OR_NAME = String.Empty;
 
             if (num_conditions == 1) {
                 CONDITIONS_PLURAL_SINGULAR = mainFrm.getString("CONDITION").ToLower();
