@@ -277,6 +277,14 @@ namespace FMRTE_GUI.Pages.NotificationManager
         /// </summary>
         static ObservableCollection<Notification> notifications;
         bool isLoading = false;
+        private static System.Xml.Serialization.XmlSerializer _xmlSerializer = null;
+
+        private static System.Xml.Serialization.XmlSerializer GetXmlSerializer()
+        {
+            if (_xmlSerializer == null)
+                _xmlSerializer = new System.Xml.Serialization.XmlSerializer(typeof(ObservableCollection<Notification>), new System.Xml.Serialization.XmlRootAttribute("Notifications"));
+            return _xmlSerializer;
+        }
 
         public NotificationsManager()
         {
@@ -350,9 +358,9 @@ namespace FMRTE_GUI.Pages.NotificationManager
         {
             try
             {
-                // The root name "Notifications" must match the one in loadFromXML, or saved files
-                // will not load.
-                System.Xml.Serialization.XmlSerializer xmlSerializer = new System.Xml.Serialization.XmlSerializer(typeof(ObservableCollection<Notification>), new System.Xml.Serialization.XmlRootAttribute("Notifications"));
+                // loadFromXML reads with this same serializer and root name "Notifications", so
+                // saved files load.
+                System.Xml.Serialization.XmlSerializer xmlSerializer = GetXmlSerializer();
 
                 FileInfo fInfo = new FileInfo(path);
                 DirectoryInfo dInfo = fInfo.Directory;
@@ -377,7 +385,7 @@ namespace FMRTE_GUI.Pages.NotificationManager
             {
                 // SaveData ignores the return value, so a failed save shows up only in this box
                 // and the error log.
-                MessageBox.Show("description_notification_error_save" + Environment.NewLine + "error_desc" + e.Message + Environment.NewLine + Environment.NewLine + "restart_fmrte_notification", "error_caption", MessageBoxButton.OK, MessageBoxImage.Error);
+                MessageBox.Show(mainFrm.getString("description_notification_error_save") + Environment.NewLine + mainFrm.getString("error_desc") + e.Message + Environment.NewLine + Environment.NewLine + mainFrm.getString("restart_fmrte_notification"), mainFrm.getString("error_caption"), MessageBoxButton.OK, MessageBoxImage.Error);
                 mainFrm.createErrorLog(e);
                 return false;
             }
@@ -401,7 +409,7 @@ namespace FMRTE_GUI.Pages.NotificationManager
                     return false;
                 }
 
-                System.Xml.Serialization.XmlSerializer xmlSerializer = new System.Xml.Serialization.XmlSerializer(typeof(ObservableCollection<Notification>), new System.Xml.Serialization.XmlRootAttribute("Notifications"));
+                System.Xml.Serialization.XmlSerializer xmlSerializer = GetXmlSerializer();
 
                 using (System.IO.TextReader tr = new System.IO.StreamReader(path))
                 {
