@@ -193,6 +193,8 @@ namespace FMRTE_GUI.Pages.NotificationManager
         {
             // Values that are not IConvertible throw here. Fractions give null: 12.0 gives 12, but
             // 12.4 converts to 12 and 12.4 != 12, so the result is null.
+            if (xx == null)
+                return null;
             IConvertible obj = (IConvertible)xx;
             int i = Convert.ToInt32(obj);
             if (Convert.ToDouble(obj) != Convert.ToDouble(i))
