@@ -131,6 +131,8 @@ namespace FMRTE_GUI.Pages.NotificationManager
         private bool _FiredOnce;
         private SubscrivedEventType _eventType;
         private Int64 _eventID;
+        private static readonly object _eventIDLock = new object();
+        private static Int64 _lastEventID;
 
         /// <summary>
         /// Construtor padrão da classe SubscrivedEvent.
@@ -143,9 +145,16 @@ namespace FMRTE_GUI.Pages.NotificationManager
             IsRecurrent = false;
             FiredOnce = false;
             DateTime now = DateTime.Now;
-            // EventID is the creation time in ticks, and notifications find their event by it. Two
-            // events created at the same clock reading get the same ID.
-            this.EventID = now.Ticks;
+            // EventID is the creation time in ticks, and notifications find their event by it. Events
+            // created at the same clock reading get the next free tick value, so IDs stay distinct.
+            Int64 id = now.Ticks;
+            lock (_eventIDLock)
+            {
+                if (id <= _lastEventID)
+                    id = _lastEventID + 1;
+                _lastEventID = id;
+            }
+            this.EventID = id;
         }
     } // SubscribedEvent
 }
