@@ -77,6 +77,8 @@ namespace FMRTE_GUI.Pages
 
 				if(currentA.Competition != null)
 					clkLbl_Competition.Content = currentA.Competition.Name;
+				else
+					clkLbl_Competition.Content = null;
 
 				// Tag is null when there is no competition, and then clicking the label opens
 				// nothing.
