@@ -44,8 +44,8 @@ namespace FMRTE_GUI.Pages
 
                 txtUID.Text = currentC.ID + "";
 
-                clkLbl_LocalRegion.Content = currentC.LocalRegion.Name;
-                clkLbl_Weather.Content = currentC.Weather.Name;
+                clkLbl_LocalRegion.Content = currentC.LocalRegion == null ? null : (object)currentC.LocalRegion.Name;
+                clkLbl_Weather.Content = currentC.Weather == null ? null : (object)currentC.Weather.Name;
 
                 clkLbl_Weather.Tag = currentC.Weather;
                 clkLbl_LocalRegion.Tag = currentC.LocalRegion;
@@ -66,10 +66,12 @@ namespace FMRTE_GUI.Pages
 
                 cmbInhabitantsRange.SelectedIndex = currentC.InhabintantsRange;
 
-                cmbCountries.SelectedValue = currentC.Nation.ID;
+                if (currentC.Nation != null)
+                    cmbCountries.SelectedValue = currentC.Nation.ID;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -81,7 +83,8 @@ namespace FMRTE_GUI.Pages
             {
                 Common.SaveFields(0, this);
 
-                currentC.Nation = (Nation)cmbCountries.SelectedItem;
+                if (cmbCountries.SelectedItem != null)
+                    currentC.Nation = (Nation)cmbCountries.SelectedItem;
 
                 // SelectedIndex is -1 with no selection; it is skipped then. Indices 0 to 15 fit
                 // in an sbyte.
