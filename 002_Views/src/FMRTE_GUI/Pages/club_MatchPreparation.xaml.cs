@@ -86,7 +86,7 @@ namespace FMRTE_GUI.Pages
         /// </summary>
         private LangInfo checkIfIsLangFile(string p)
         {
-            XmlTextReader XmlReader;
+            XmlTextReader XmlReader = null;
             XmlNodeType nType;
             LangInfo l = new LangInfo();
             l.FileName = p; 
@@ -150,6 +150,11 @@ namespace FMRTE_GUI.Pages
                 // language file.
                 MessageBox.Show(ex.Message);
                 return null;
+            }
+            finally
+            {
+                if (XmlReader != null)
+                    XmlReader.Close();
             }
         }
 
