@@ -39,8 +39,11 @@ namespace FMRTE_GUI.Pages {
             try {
                 this.currentC = new Club(ptr);
                 this.fillCombos();
-                // WPF throws if Items is modified while ItemsSource is set, so the list is only
-                // cleared when no source is bound.
+                this.parentAdd = -1;
+                this.feederAdd = -1;
+                // WPF throws if Items is modified while ItemsSource is set, so the source is
+                // unbound before the list is cleared.
+                this.listAffClubs.ItemsSource = null;
                 if ((this.listAffClubs.ItemsSource == null)) {
                     this.listAffClubs.Items.Clear();
                 }
@@ -87,8 +90,8 @@ namespace FMRTE_GUI.Pages {
                     this.currentC.Affiliations[selected].GetBenefits = (Benefits)this.getBenefitsVal();
                     Common.SaveFields(0, this);
                     // parentAdd and feederAdd stay -1 until a club is picked, and only positive
-                    // addresses are written. Neither load nor a row change resets them, so a pick
-                    // is written to whichever row is selected at save time.
+                    // addresses are written. Both load and a row change reset them, so a pick
+                    // is written only to the row it was made for.
                     if ((this.parentAdd > 0)) {
                         this.currentC.Affiliations[selected].ParentClubAddress = (uint)this.parentAdd;
                     }
@@ -325,6 +328,8 @@ namespace FMRTE_GUI.Pages {
         }
 
         private void listAffClubs_SelectionChanged(object sender, SelectionChangedEventArgs e) {
+            this.parentAdd = -1;
+            this.feederAdd = -1;
             if ((this.listAffClubs.SelectedIndex >= 0)) {
                 this.showAff(listAffClubs.SelectedIndex);
             }
