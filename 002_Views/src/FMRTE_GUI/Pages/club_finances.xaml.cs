@@ -243,12 +243,14 @@ namespace FMRTE_GUI.Pages
                     DateTime d;
                     // Text that does not parse leaves the stored date unchanged instead of failing
                     // the save.
-                    if (DateTime.TryParse(this.embargoStarts.Text, CultureInfo.CreateSpecificCulture("en-US"), DateTimeStyles.None, out d))
+                    if (DateTime.TryParseExact(this.embargoStarts.Text, "dd-MM-yyyy", CultureInfo.CreateSpecificCulture("en-US"), DateTimeStyles.None, out d)
+                        || DateTime.TryParse(this.embargoStarts.Text, CultureInfo.CreateSpecificCulture("en-US"), DateTimeStyles.None, out d))
                     {
                         this.currentC.Finances.EmbargoStartDate = d;
                     }
 
-                    if (DateTime.TryParse(this.embargoEnds.Text, CultureInfo.CreateSpecificCulture("en-US"), DateTimeStyles.None, out d))
+                    if (DateTime.TryParseExact(this.embargoEnds.Text, "dd-MM-yyyy", CultureInfo.CreateSpecificCulture("en-US"), DateTimeStyles.None, out d)
+                        || DateTime.TryParse(this.embargoEnds.Text, CultureInfo.CreateSpecificCulture("en-US"), DateTimeStyles.None, out d))
                     {
                         this.currentC.Finances.EmbargoEndDate = d;
                     }
