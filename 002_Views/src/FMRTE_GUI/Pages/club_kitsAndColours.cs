@@ -557,16 +557,16 @@ namespace FMRTE_GUI.Pages
         public System.Windows.Media.ImageSource replaceColorV2(System.Windows.Media.ImageSource src, List<System.Windows.Media.Color> oldColors, List<System.Windows.Media.Color> newColors, int tol)
         {
             // src must be a BitmapSource; any other ImageSource kind throws on this cast.
-            BitmapSource bms = (BitmapSource)src;
+            BitmapSource bms = new FormatConvertedBitmap((BitmapSource)src, System.Windows.Media.PixelFormats.Bgra32, null, 0);
             bms.Freeze();
             int size = bms.PixelWidth * bms.PixelHeight;
             System.Windows.Media.PixelFormat format = bms.Format;
-            int colorArraySize = size * format.BitsPerPixel;
+            int colorArraySize = size * format.BitsPerPixel / 8;
             pixels = new byte[colorArraySize];
 
             try
             {
-                bms.CopyPixels(pixels, bms.PixelWidth * format.BitsPerPixel, 0);
+                bms.CopyPixels(pixels, bms.PixelWidth * format.BitsPerPixel / 8, 0);
             }
             catch (Exception e)
             {
@@ -606,7 +606,7 @@ namespace FMRTE_GUI.Pages
             // The result is always Bgra32, with the source's pixel size and DPI.
             newBms = BitmapSource.Create(bms.PixelWidth, bms.PixelHeight, bms.DpiX, bms.DpiY,
                         System.Windows.Media.PixelFormats.Bgra32, null, pixels,
-                        bms.PixelWidth * format.BitsPerPixel);
+                        bms.PixelWidth * format.BitsPerPixel / 8);
 
             src = newBms;
             src.Freeze();
@@ -722,7 +722,7 @@ namespace FMRTE_GUI.Pages
             if (currentKit != null)
             {
                 byte maxNoOfStyles = 0;
-                switch (currentKit.KitType)
+                switch (currentKitType)
                 {
                     case KitTypes.Shirt:
                         maxNoOfStyles = 53;
@@ -788,7 +788,7 @@ namespace FMRTE_GUI.Pages
         private void refresthStylesButtons()
         {
             byte maxNoOfStyles = 0;
-            switch (currentKit.KitType)
+            switch (currentKitType)
             {
                 case KitTypes.Shirt:
                     maxNoOfStyles = 53;
@@ -837,7 +837,7 @@ namespace FMRTE_GUI.Pages
                 currentKitType = (KitTypes)cmbItemType.SelectedItem;
                 currentKitStyle = 1;
 
-                switch (currentKit.KitType)
+                switch (currentKitType)
                 {
                     case KitTypes.Shirt:
                         gridStyles.Visibility = System.Windows.Visibility.Visible;
