@@ -20,16 +20,19 @@ namespace FMRTE_GUI.Pages {
 		/// <summary>
 		/// Builds the combo before binding the list, because setting SelectedIndex raises
 		/// SelectionChanged, and showClause then sets cmbAppType.SelectedValue. That needs the
-		/// items to be present already. An empty or null clause list binds nothing, so every group
-		/// stays collapsed as declared in the XAML.
+		/// items to be present already. An empty or null clause list selects nothing, so every group
+		/// stays collapsed.
 		/// </summary>
 		public override void load(int ptr) {
 			currentC = new FMRTE_Framework.GameObjects.Club(ptr);
 			fillCombo();
 			clausesList = currentC.PlayersClauses;
 			try {
+				listClauses.ItemsSource = clausesList;
+				grpAppearenceMoney.Visibility = Visibility.Collapsed;
+				grpPlayerBuyBack.Visibility = Visibility.Collapsed;
+				grpSellOnClause.Visibility = Visibility.Collapsed;
 				if (clausesList != null && clausesList.Count > 0) {
-					listClauses.ItemsSource = clausesList;
 					listClauses.SelectedIndex = 0;
 				}
 			}
