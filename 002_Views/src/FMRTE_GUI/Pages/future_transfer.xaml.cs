@@ -144,12 +144,12 @@ namespace FMRTE_GUI.Pages
 
 
                 // The contract group appears only when a future contract exists and its type code
-                // is 1. Its header labels it as a loan.
+                // is 1 (Full-Time).
                 if (currentP.HasFutureContract == true && currentP.FutureContract.ContractType == 1)
                 {
                     this.grpContract.Visibility = System.Windows.Visibility.Visible;
                     this.grpTransferDetails.Visibility = System.Windows.Visibility.Visible;
-                    this.grpContract.Header = mainFrm.getString("Future") + " - " + currentP.FutureContract.Club.Name + " (Loan)";
+                    this.grpContract.Header = mainFrm.getString("Future") + " - " + currentP.FutureContract.Club.Name;
                     this.grpContract.IsEnabled = true;
                     
                     this.dateStarted.Text = currentP.FutureContract.ContractStarted.ToString("dd/MM/yyyy", CultureInfo.CreateSpecificCulture("en-GB"));
@@ -193,7 +193,11 @@ namespace FMRTE_GUI.Pages
 
 
             }
-            catch (Exception e) { };
+            catch (Exception e)
+            {
+                MessageBox.Show(e.Message);
+                mainFrm.createErrorLog(e);
+            };
         }
 
         public override string save()
@@ -216,10 +220,10 @@ namespace FMRTE_GUI.Pages
                 {
                     TimeSpan ts = mailDate.Subtract(FMRTE_Framework.GameObjects.Global.IngameDate);
                     // TimeSpan.Days counts whole days. With both dates at midnight, an in-game
-                    // date of 01/01 and a mail date of 07/01 give 6 and are accepted, while 08/01
-                    // gives 7 and is refused. Dates earlier than the in-game date give a negative
+                    // date of 01/01 and a mail date of 08/01 give 7 and are accepted, while 09/01
+                    // gives 8 and is refused. Dates earlier than the in-game date give a negative
                     // count and pass.
-                    if (ts.Days < 7)
+                    if (ts.Days <= 7)
                     {
                         cancel = false;
                         currentT.Date.Date = mailDate;
