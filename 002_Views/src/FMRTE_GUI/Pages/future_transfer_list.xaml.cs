@@ -174,7 +174,8 @@ namespace FMRTE_GUI.Pages
 
             gridC = new GridViewColumn();
             gridC.Header = "Future Date";
-            gridC.DisplayMemberBinding = new Binding("TransferDate");
+            gridC.DisplayMemberBinding = new Binding("Date") { StringFormat = "dd.MM.yyyy" };
+            gridView1.Columns.Add(gridC);
         }
 
         private void button1_Click(object sender, RoutedEventArgs e)
@@ -273,7 +274,7 @@ namespace FMRTE_GUI.Pages
             if (chkTransferDate.IsChecked.Value && (dateLow != DateTime.MinValue && dateHigh != DateTime.MinValue && (matchDate < dateLow || matchDate > dateHigh))) return false;
             // Three-state check: null ignores league membership, true keeps buyers whose club has
             // Finances, false keeps only those without.
-            if (chkPlayableLeague.IsChecked != null) { bool isLeagueTeam = t.BuyerTeam.Club.Finances != null; if (chkPlayableLeague.IsChecked.Value != isLeagueTeam) return false; }
+            if (chkPlayableLeague.IsChecked != null && t.BuyerTeam != null) { bool isLeagueTeam = t.BuyerTeam.Club.Finances != null; if (chkPlayableLeague.IsChecked.Value != isLeagueTeam) return false; }
 
             return true;
         }
@@ -426,6 +427,9 @@ namespace FMRTE_GUI.Pages
 
             currentP = currentItem.Player;
             currentT = currentP.Transfer;
+            // Cleared first, so a failure below leaves no team of the previous row for save.
+            buyer = null;
+            seller = null;
 
             try
             {
@@ -538,8 +542,9 @@ namespace FMRTE_GUI.Pages
                     grpTransferDetails.Visibility = Visibility.Collapsed;
                 }
             }
-            catch (Exception)
+            catch (Exception exception)
             {
+                mainFrm.createErrorLog(exception);
             }
         }
 
