@@ -50,6 +50,11 @@ namespace FMRTE_GUI.Pages
      clkLbl_Language.Content = currentR.Language.Name;
      clkLbl_Language.Tag = currentR.Language;
     }
+    else
+    {
+     clkLbl_Language.Content = null;
+     clkLbl_Language.Tag = null;
+    }
     txtPopulation.DataContext = currentR;
     Binding populationBinding = new Binding(StringTable.Get(-748090397));
     // With an Explicit trigger, typing does not change the record until the binding's source is
@@ -65,8 +70,10 @@ namespace FMRTE_GUI.Pages
      cmbCountries.SelectedValue = null;
     }
    }
-   catch (Exception)
+   catch (Exception ex)
    {
+    currentR = null;
+    MessageBox.Show(ex.Message);
    }
   }
 
