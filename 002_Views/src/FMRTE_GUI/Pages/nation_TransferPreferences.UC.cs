@@ -90,6 +90,11 @@ namespace FMRTE_GUI.Pages
                 MessageBox.Show(e.Message);
                 return null;
             }
+            finally
+            {
+                if (reader != null)
+                    reader.Close();
+            }
             return null;
         }
 
