@@ -132,11 +132,11 @@ namespace FMRTE_GUI.Pages
             // Save misc
             DateTime tempDate;
 
-            // The comparison ignores case, so a change only in letter case is never written. For
-            // example, "silva" to "Silva" is not saved.
-            if (!txtFirstName.Text.Equals(currentA.FirstName, StringComparison.InvariantCultureIgnoreCase)) currentA.FirstName = txtFirstName.Text;
-            if (!txtLastName.Text.Equals(currentA.LastName, StringComparison.InvariantCultureIgnoreCase)) currentA.LastName = txtLastName.Text;
-            if (!txtCommonName.Text.Equals(currentA.CommonName, StringComparison.InvariantCultureIgnoreCase)) currentA.CommonName = txtCommonName.Text;
+            // The comparison is case-sensitive, so a change only in letter case is written too. For
+            // example, "silva" to "Silva" is saved.
+            if (!txtFirstName.Text.Equals(currentA.FirstName, StringComparison.Ordinal)) currentA.FirstName = txtFirstName.Text;
+            if (!txtLastName.Text.Equals(currentA.LastName, StringComparison.Ordinal)) currentA.LastName = txtLastName.Text;
+            if (!txtCommonName.Text.Equals(currentA.CommonName, StringComparison.Ordinal)) currentA.CommonName = txtCommonName.Text;
             // If the text does not parse as a pt-BR date, Born keeps its old value without any
             // message.
             if (DateTime.TryParse(txtBorn.Text, System.Globalization.CultureInfo.CreateSpecificCulture("pt-BR"), System.Globalization.DateTimeStyles.None, out tempDate)) currentA.Born = tempDate;

@@ -359,15 +359,15 @@ namespace FMRTE_GUI.Pages {
             // A null here means no city was picked, so the existing birth city is kept.
             if (changedCity != null) currentO.CityOfBirth = changedCity;
 
-            // The comparison ignores case, so an edit that only changes case (for example "john"
-            // to "John") is not written.
-            if (!txtFirstName.Text.Equals(currentO.FirstName, StringComparison.InvariantCultureIgnoreCase))
+            // The comparison is case-sensitive, so an edit that only changes case (for example
+            // "john" to "John") is also written.
+            if (!txtFirstName.Text.Equals(currentO.FirstName, StringComparison.Ordinal))
                 currentO.FirstName = txtFirstName.Text;
 
-            if (!txtLastName.Text.Equals(currentO.LastName, StringComparison.InvariantCultureIgnoreCase))
+            if (!txtLastName.Text.Equals(currentO.LastName, StringComparison.Ordinal))
                currentO.LastName = txtLastName.Text;
 
-            if (!txtCommonName.Text.Equals(currentO.CommonName, StringComparison.InvariantCultureIgnoreCase))
+            if (!txtCommonName.Text.Equals(currentO.CommonName, StringComparison.Ordinal))
                 currentO.CommonName = txtCommonName.Text;
 
             string parString = mainFrm.getString("cr_sc");

@@ -531,6 +531,7 @@ namespace FMRTE_GUI.Pages
 					else
 					{
 						newText = newText.Remove(i, 1);
+						i--;
 					}
 				}
 			}
@@ -710,7 +711,7 @@ namespace FMRTE_GUI.Pages
 				txtLastName.MaxLength = txtLastName.Text.Length;
 				txtCommonName.MaxLength = txtCommonName.Text.Length;
 
-				this.cmbNations.SelectedValue = currentS.Nation.ID;
+				this.cmbNations.SelectedValue = currentS.Nation != null ? (object)currentS.Nation.ID : null;
 
 				// Shown as day/month/year in the it-IT culture. save parses with the same culture,
 				// so the text must keep that order. Text that does not parse leaves Born
@@ -917,8 +918,9 @@ namespace FMRTE_GUI.Pages
 				txtRoleScout.DataContext = currentS.RolesAttributes;
 				txtRoleScout.SetBinding(TextBox.TextProperty, new Binding("Scout") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				MessageBox.Show(ex.Message);
 			}
 		}
 
@@ -945,15 +947,15 @@ namespace FMRTE_GUI.Pages
 			DateTime born;
 			string SaveOk;
 
-			// The comparisons ignore case, so a change that only alters the letter case is not
-			// written back.
-			if (!txtFirstName.Text.Equals(currentS.FirstName, StringComparison.InvariantCultureIgnoreCase))
+			// The comparisons are case-sensitive, so a change that only alters the letter case is
+			// also written back.
+			if (!txtFirstName.Text.Equals(currentS.FirstName, StringComparison.Ordinal))
 				currentS.FirstName = txtFirstName.Text;
 
-			if (!txtLastName.Text.Equals(currentS.LastName, StringComparison.InvariantCultureIgnoreCase))
+			if (!txtLastName.Text.Equals(currentS.LastName, StringComparison.Ordinal))
 				currentS.LastName = txtLastName.Text;
 
-			if (!txtCommonName.Text.Equals(currentS.Nickname, StringComparison.InvariantCultureIgnoreCase))
+			if (!txtCommonName.Text.Equals(currentS.Nickname, StringComparison.Ordinal))
 				currentS.Nickname = txtCommonName.Text;
 
 			// The culture here has to match the one used to format the date in startBinding.

@@ -1677,15 +1677,15 @@ namespace FMRTE_GUI.Pages
                 if (chk_Injury.IsChecked == false)
                     currentP.IsInjured = false;
 
-                // The comparison ignores case, so an edit that only changes letter case is not
-                // written.
-                if (!txtFirstName.Text.Equals(currentP.FirstName, StringComparison.InvariantCultureIgnoreCase))
+                // The comparison is case-sensitive, so an edit that only changes letter case is
+                // written too.
+                if (!txtFirstName.Text.Equals(currentP.FirstName, StringComparison.Ordinal))
                     currentP.FirstName = this.txtFirstName.Text;
 
-                if (!txtLastName.Text.Equals(currentP.LastName, StringComparison.InvariantCultureIgnoreCase))
+                if (!txtLastName.Text.Equals(currentP.LastName, StringComparison.Ordinal))
                     currentP.LastName = this.txtLastName.Text;
 
-                if (!txtCommonName.Text.Equals(currentP.Nickname, StringComparison.InvariantCultureIgnoreCase))
+                if (!txtCommonName.Text.Equals(currentP.Nickname, StringComparison.Ordinal))
                     currentP.Nickname = this.txtCommonName.Text;
 
                 // No SelectedValuePath is set on this combo, so SelectedValue is the Rectangle

@@ -110,9 +110,9 @@ namespace FMRTE_GUI.Pages {
                 if (DateTime.TryParse(txtBuiltDate.Text, CultureInfo.CreateSpecificCulture("en-GB"), DateTimeStyles.None, out dt)) {
                     currentS.BuildDate = dt;
                 }
-                // The comparison ignores case, so a name that differs only in letter case is not
-                // written.
-                if (!txtStadiumName.Text.Equals(currentS.Name, StringComparison.InvariantCultureIgnoreCase)) {
+                // The comparison is case-sensitive, so a name that differs only in letter case is
+                // written too.
+                if (!txtStadiumName.Text.Equals(currentS.Name, StringComparison.Ordinal)) {
                     currentS.Name = txtStadiumName.Text;
                 }
                 // The four checkbox combinations map back onto the four extras values read in

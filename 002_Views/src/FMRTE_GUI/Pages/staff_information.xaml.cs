@@ -1040,13 +1040,13 @@ namespace FMRTE_GUI.Pages
                 FMRTE_Framework.Converters.Common.SaveFields(0, grpPersonality);
                 FMRTE_Framework.Converters.Common.SaveFields(0, grpTacicalAttributes);
             }
-            // The comparison ignores case, so a change that only alters letter case is not written
-            // back.
-            if (!txtFirstName.Text.Equals(currentS.FirstName, StringComparison.InvariantCultureIgnoreCase))
+            // The comparison is case-sensitive, so a change that only alters letter case is written
+            // back too.
+            if (!txtFirstName.Text.Equals(currentS.FirstName, StringComparison.Ordinal))
                 currentS.FirstName = txtFirstName.Text;
-            if (!txtLastName.Text.Equals(currentS.LastName, StringComparison.InvariantCultureIgnoreCase))
+            if (!txtLastName.Text.Equals(currentS.LastName, StringComparison.Ordinal))
                 currentS.LastName = txtLastName.Text;
-            if (!txtCommonName.Text.Equals(currentS.Nickname, StringComparison.InvariantCultureIgnoreCase))
+            if (!txtCommonName.Text.Equals(currentS.Nickname, StringComparison.Ordinal))
                 currentS.Nickname = txtCommonName.Text;
             DateTime shit; 
             // The date is written only if it parses in the same culture used to display it.
