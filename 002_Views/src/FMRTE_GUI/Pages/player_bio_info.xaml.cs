@@ -84,6 +84,9 @@ namespace FMRTE_GUI.Pages
 
                 Common.SaveFields(0,this);
 
+                if (currentI == null)
+                    return mainFrm.getString("L2716");
+
                 // IsChecked is nullable; a null state is skipped and leaves the game's value as it
                 // was. The same local is reused for all four boxes.
                 bool? treatmentByPhysio = chkPhysio.IsChecked;
