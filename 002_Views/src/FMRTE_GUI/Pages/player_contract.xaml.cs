@@ -55,10 +55,12 @@ namespace FMRTE_GUI.Pages
 					
 					sbyte sqNumber;
 					
-					// Only numbers above -2 are written to the box; for lower numbers the text is
-					// left unchanged.
+					// Only numbers above -2 are written to the box; for lower numbers the box is
+					// cleared.
 					if ((sqNumber = currentP.Number) > -2) {
 						txtSquadNumber.Text = "" + sqNumber;
+					} else {
+						txtSquadNumber.Text = "";
 					}
 					
 					lblContractWagesSymb.Content = CurrencyConverter.GetCurrentCurrencySymb(true);
@@ -109,9 +111,10 @@ namespace FMRTE_GUI.Pages
 					
 					clausulesStack.Children.Clear();
 					
+					btnNewClausule.Visibility = currentP.Contract.NumberOfClausules < currentP.Contract.MaxClausules ? Visibility.Visible : Visibility.Collapsed;
+					
 					if (currentP.Contract.NumberOfClausules > 0 && currentP.Contract.Clausules != null) {
-						// The New clause button is only shown here when at least one clause exists
-						// and the count is below MaxClausules.
+						// The New clause button is shown while the count is below MaxClausules.
 						if (currentP.Contract.NumberOfClausules < currentP.Contract.MaxClausules) {
 							btnNewClausule.Visibility = Visibility.Visible;
 						}
