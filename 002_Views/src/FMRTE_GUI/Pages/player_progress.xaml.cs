@@ -146,8 +146,8 @@ namespace FMRTE_GUI.Pages
 
         private void btnHistoryPrev_Click(object sender, RoutedEventArgs e)
         {
-            // Never moves startIndex below 1.
-            if (startIndex > 1)
+            // Never moves startIndex below 0.
+            if (startIndex > 0)
             {
                 startIndex -= 1;
                 refreshHistoryButtons();
