@@ -38,10 +38,11 @@ namespace FMRTE_GUI.Pages
             this.currentP = new Player(ptr);
             try
             {
-                // With no retire entry the group is hidden, and the date, label and currentR are
-                // left as they were.
+                // With no retire entry the group is hidden and currentR is cleared; the date and
+                // label are left as they were.
                 if (this.currentP.RetireDate == null)
                 {
+                    currentR = null;
                     grpLoan.Visibility = Visibility.Hidden;
                 }
                 else
@@ -71,6 +72,11 @@ namespace FMRTE_GUI.Pages
         public override string save()
         {
             Common.SaveFields(0, this);
+
+            if (this.currentR == null)
+            {
+                return mainFrm.getString("/MainWindow/Attributes/RetireDates/SaveMessage/@Name");
+            }
 
             DateTime d;
             // Parsing "05/03/2030" gives 5 March, not 3 May.
