@@ -35,6 +35,7 @@ namespace FMRTE_GUI.Pages
                 this.currentP = new Player(ptr);
             // Reset on every load, so each loaded player can be swapped once.
             swapped = false;
+            otherP = null;
             try
             {
                 bool hasContract = currentP.HasContract;
@@ -64,6 +65,8 @@ namespace FMRTE_GUI.Pages
         public override string save()
         {
             string output;
+            if (otherP == null)
+                return mainFrm.getString("txt_selectPlayer");
             // A second save on the same load only returns the "already" message and writes
             // nothing.
             if (!swapped)
