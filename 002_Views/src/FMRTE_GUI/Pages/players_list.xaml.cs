@@ -362,7 +362,7 @@ namespace FMRTE_GUI.Pages
                 {
                     // Players are listed by position order; null entries in the team's player list
                     // are skipped.
-                    List<Player> sortedPlayers = currentTeam.Players.OrderBy(pl => pl.Positions.PositionsDescVal).ToList();
+                    List<Player> sortedPlayers = currentTeam.Players.Where(pl => pl != null).OrderBy(pl => pl.Positions.PositionsDescVal).ToList();
                     foreach (Player player in sortedPlayers)
                     {
                         if (player != null)
