@@ -26,9 +26,10 @@ namespace FMRTE_GUI.Pages
         {
             LangInfo newLang = new LangInfo();
             newLang.FileName = p;
+            XmlTextReader reader = null;
             try
             {
-                XmlTextReader reader = new XmlTextReader(p);
+                reader = new XmlTextReader(p);
                 // With no resolver, external DTDs and entities referenced by the file are not
                 // fetched.
                 reader.XmlResolver = null;
@@ -81,6 +82,11 @@ namespace FMRTE_GUI.Pages
             {
                 MessageBox.Show(ex.Message);
                 return null;
+            }
+            finally
+            {
+                if (reader != null)
+                    reader.Close();
             }
             return null;
         }

@@ -62,9 +62,10 @@ namespace FMRTE_GUI.Pages
             LangInfo result = new LangInfo();
             result.FileName = p;
 
+            XmlTextReader xmlReader = null;
             try
             {
-                XmlTextReader xmlReader = new XmlTextReader(p);
+                xmlReader = new XmlTextReader(p);
                 // A null resolver stops the reader from fetching external resources that the file
                 // refers to.
                 xmlReader.XmlResolver = null;
@@ -116,6 +117,13 @@ namespace FMRTE_GUI.Pages
             {
                 MessageBox.Show(ex.Message);
                 return null;
+            }
+            finally
+            {
+                if (xmlReader != null)
+                {
+                    xmlReader.Close();
+                }
             }
 
             return null;

@@ -30,7 +30,7 @@ namespace FMRTE_GUI.Pages
         /// </summary>
         private LangInfo checkIfIsLangFile(string p)
         {
-            XmlTextReader txt;
+            XmlTextReader txt = null;
             XmlNodeType nType = new XmlNodeType();
             LangInfo rtn = new LangInfo();
             rtn.FileName = p;
@@ -85,6 +85,11 @@ namespace FMRTE_GUI.Pages
                 // a translation file.
                 MessageBox.Show(ex.Message);
                 return null;
+            }
+            finally
+            {
+                if (txt != null)
+                    txt.Close();
             }
         }
         public wnd_FreezerSettings()
