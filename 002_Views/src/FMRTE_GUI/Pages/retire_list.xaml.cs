@@ -160,7 +160,7 @@ namespace FMRTE_GUI.Pages
                     {
                         MenuItem toclick = new MenuItem();
                         toclick.AddHandler(MenuItem.ClickEvent, new RoutedEventHandler(MenuPlayerAddToShortList));
-                        toclick.Header = mainFrm.getString("AddPlayersToShortlistBTN") + " \"" + lname;
+                        toclick.Header = mainFrm.getString("AddPlayersToShortlistBTN") + " \"" + lname + "\"";
                         // The Tag carries the shortlist key rather than its display name, so the
                         // shared handler receives the key through the event.
                         toclick.Tag = slname;
