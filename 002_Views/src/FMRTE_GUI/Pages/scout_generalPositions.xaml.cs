@@ -161,12 +161,12 @@ namespace FMRTE_GUI.Pages
                         double value = double.Parse(txt);
 
 
-                        // Branches are tried in order and the first match wins. For example, 45
-                        // gives VeryLow, 48 gives Normal, 67 gives Good, 74 gives VeryGood, and 75
-                        // or more gives Excellent.
-                        if (value <= 45)
+                        // Branches are tried in order and the first match wins. For example, 40
+                        // gives VeryLow, 45 gives Low, 48 gives Normal, 67 gives Good, 74 gives
+                        // VeryGood, and 75 or more gives Excellent.
+                        if (value <= 40)
                             (item as TextBox).Foreground = mainFrm.Colors_Scout_VeryLowRating;
-                        else if (value <= 40)
+                        else if (value <= 45)
                             (item as TextBox).Foreground = mainFrm.Colors_Scout_LowRating;
                         else if (value <= 50)
                             (item as TextBox).Foreground = mainFrm.Colors_Scout_NormalRating;
