@@ -172,12 +172,12 @@ namespace FMRTE_GUI.Pages {
                     colorizeRatings(child as Grid);
                 else if(child is TextBox)
                 {
-                    string t = (child as TextBox).Text.Replace(",", string.Empty);
-					double d = double.Parse(t);
+                    string t = (child as TextBox).Text.Replace(",", ".");
+					double d = double.Parse(t, System.Globalization.CultureInfo.InvariantCulture);
 					
-					if(d <= 45)
+					if(d <= 40)
 						(child as TextBox).Foreground = mainFrm.Colors_Scout_VeryLowRating;
-					else if(d <= 40)
+					else if(d <= 45)
 						(child as TextBox).Foreground = mainFrm.Colors_Scout_LowRating;
 					else if(d <= 50)
 						(child as TextBox).Foreground = mainFrm.Colors_Scout_NormalRating;
