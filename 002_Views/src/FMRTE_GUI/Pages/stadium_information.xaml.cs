@@ -38,6 +38,7 @@ namespace FMRTE_GUI.Pages {
             try {
                 // Each load reads a fresh stadium from the pointer instead of reusing the previous
                 // one.
+                newCity = null;
                 currentS = new Stadium(ptr);
                 grpStadium.Visibility = Visibility.Visible;
                 txtStadiumUID.Text = string.Concat(currentS.ID);
@@ -126,7 +127,9 @@ namespace FMRTE_GUI.Pages {
                 } else {
                     currentS.Extras = StadiumExtras.None;
                 }
-            } catch {
+            } catch (Exception ex) {
+                mainFrm.createErrorLog(ex);
+                return ex.Message;
             }
             return mainFrm.getString("STADIUM_SAVED_MESSAGE_KEY");
         }
