@@ -64,6 +64,11 @@ namespace FMRTE_GUI.Pages
             }
             catch (Exception) //if failed, show empty values
             {
+                dateStarted.Text = string.Empty;
+                dateExpires.Text = string.Empty;
+                System.Windows.Data.BindingOperations.ClearBinding(txtContractWages, TextBox.TextProperty);
+                txtContractWages.Text = string.Empty;
+                cmbContractType.SelectedIndex = -1;
             }
         }
 
@@ -85,7 +90,8 @@ namespace FMRTE_GUI.Pages
                 }
             }
             // SelectedValue is the byte key of the chosen item, through SelectedValuePath.
-            currentP.Contract.ContractType = (byte)cmbContractType.SelectedValue;
+            if (currentP.HasContract && cmbContractType.SelectedValue is byte)
+                currentP.Contract.ContractType = (byte)cmbContractType.SelectedValue;
             return mainFrm.getString("lbl_infoUpdated"); //return successupdate message
         }
         #endregion
