@@ -587,6 +587,7 @@ namespace FMRTE_GUI.Pages
 				if (!Char.IsDigit(newText, i))
 				{
 					newText = newText.Remove(i, 1);
+					i--;
 				}
 			}
 
@@ -628,6 +629,7 @@ namespace FMRTE_GUI.Pages
 				if (!Char.IsDigit(newText, i))
 				{
 					newText = newText.Remove(i, 1);
+					i--;
 				}
 			}
 

@@ -1115,6 +1115,7 @@ namespace FMRTE_GUI.Pages
                 if (!char.IsDigit(textTextBox, i))
                 {
                     textTextBox = textTextBox.Remove(i, 1);
+                    i--;
                 }
             }
 
@@ -1151,6 +1152,7 @@ namespace FMRTE_GUI.Pages
                 if (!char.IsDigit(textTextBox, i))
                 {
                     textTextBox = textTextBox.Remove(i, 1);
+                    i--;
                 }
             }
 

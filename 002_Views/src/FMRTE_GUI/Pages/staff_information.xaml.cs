@@ -603,6 +603,7 @@ namespace FMRTE_GUI.Pages
                 if (!char.IsDigit(displayString, i))
                 {
                     displayString = displayString.Remove(i, 1);
+                    i--;
                     continue;
                 }
             }
@@ -646,6 +647,7 @@ namespace FMRTE_GUI.Pages
                 if (!char.IsDigit(displayString, i))
                 {
                     displayString = displayString.Remove(i, 1);
+                    i--;
                     continue;
                 }
             }
@@ -739,8 +741,8 @@ namespace FMRTE_GUI.Pages
             catch (System.Exception ex)
             {
                 System.Windows.MessageBox.Show(ex.Message);
-                // The message is shown and the error is logged. The page is left with whatever
-                // bindings were made before the failure.
+                // The message is shown and the error is logged. Text bindings on the page are
+                // cleared by startBinding when it fails.
                 mainFrm.createErrorLog(ex, StringCipher.Decrypt(-748105800));
             }
         }
@@ -1008,8 +1010,17 @@ namespace FMRTE_GUI.Pages
             }
             catch (System.Exception)
             {
-                // Ignore: simple way to ignore these exceptions
+                // Drop bindings that may still point at the previous person, then pass the error on.
+                clearBindings(this);
+                throw;
             }
+        }
+        private void clearBindings(System.Windows.DependencyObject obj)
+        {
+            for (int i = 0; i < System.Windows.Media.VisualTreeHelper.GetChildrenCount(obj); i++)
+                clearBindings(System.Windows.Media.VisualTreeHelper.GetChild(obj, i));
+            if (obj is TextBox)
+                BindingOperations.ClearBinding(obj, TextBox.TextProperty);
         }
 
 
