@@ -38,7 +38,16 @@ namespace FMRTE_GUI.Pages
                 txtTemperament.DataContext = this.currentObj;
                 txtTemperament.SetBinding(TextBox.TextProperty, new Binding("Temperament") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
             }
-            catch (Exception e) { }
+            catch (Exception e)
+            {
+                this.currentObj = null;
+                txtAffluence.DataContext = null;
+                txtLoyalty.DataContext = null;
+                txtPassion.DataContext = null;
+                txtPatience.DataContext = null;
+                txtTemperament.DataContext = null;
+                throw;
+            }
         }
         public override string save()
         {
