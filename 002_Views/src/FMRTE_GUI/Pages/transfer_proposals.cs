@@ -81,7 +81,7 @@ namespace FMRTE_GUI.Pages
 
                 // Runs whether or not a row is selected, using the offer last shown by
                 // showProposal.
-                if (currentContract != null)
+                if (currentContract != null && currentContract.ContractType == 1)
                 {
                     // saves contract
                     DateTime result;
