@@ -34,9 +34,10 @@ namespace FMRTE_GUI.Pages
 
         LangInfo checkIfIsLangFile(string p)
         {
+            XmlTextReader inf = null;
             try
             {
-                XmlTextReader inf = new XmlTextReader(p);
+                inf = new XmlTextReader(p);
                 // With no resolver, external entities and DTDs referenced by the file are not
                 // fetched.
                 inf.XmlResolver = null;
@@ -99,6 +100,11 @@ namespace FMRTE_GUI.Pages
                 MessageBox.Show(ioEx.Message);
                 return null;
             }
+            finally
+            {
+                if (inf != null)
+                    inf.Close();
+            }
 
         }
 
@@ -129,7 +135,7 @@ namespace FMRTE_GUI.Pages
                     {
                         var listitem = new ListBoxItem();
                         if (column.Contains('.'))
-                            listitem.Content = mainFrm.getString("Type." + column.Replace('.', '/') + ".Name", true);
+                            listitem.Content = mainFrm.getString("Type." + column.Replace(".", "/Property.") + ".Name", true);
                         else
                             listitem.Content = mainFrm.getString("Property." + column + ".Name", true);
                         listitem.Tag = column;
