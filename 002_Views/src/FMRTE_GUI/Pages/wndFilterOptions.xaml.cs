@@ -92,6 +92,11 @@ namespace FMRTE_GUI.Pages
                 MessageBox.Show(ex.Message);
                 return null;
             }
+            finally
+            {
+                if (textReader != null)
+                    textReader.Close();
+            }
         }
         public wndFilterOptions()
         {
