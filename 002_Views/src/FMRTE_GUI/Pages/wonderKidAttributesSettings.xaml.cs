@@ -216,7 +216,7 @@ namespace FMRTE_GUI.Pages
                         }
                     }
 
-                    if ((string)root.Header != string.Empty)
+                    if ((string)root.Header != string.Empty && !tree.Items.Contains(root))
                     {
                         tree.Items.Add(root);
                     }
