@@ -55,7 +55,7 @@ namespace FMRTE_GUI.Pages
         /// </summary>
         private LangInfo checkIfIsLangFile(string p)
         {
-            XmlTextReader reader;
+            XmlTextReader reader = null;
             XmlNodeType nType = XmlNodeType.None;
 
             LangInfo r = new LangInfo();
@@ -118,6 +118,13 @@ namespace FMRTE_GUI.Pages
             {
                 System.Windows.MessageBox.Show(ex.Message);
                 return null;
+            }
+            finally
+            {
+                if (reader != null)
+                {
+                    reader.Close();
+                }
             }
 
         }
