@@ -30,10 +30,10 @@ namespace FMRTE_GUI
                 if (p == CmdParams.Install)
                 {
                     // Runs the installers in this executable and in the assembly that holds
-                    // miniHook's Resource1.Python30 type. The process then returns without
+                    // miniHook's Resource1 type. The process then returns without
                     // starting the GUI.
                     ManagedInstallerClass.InstallHelper(new string[] { Assembly.GetExecutingAssembly().Location });
-                    ManagedInstallerClass.InstallHelper(new string[] { Assembly.GetAssembly(miniHook.Resources.Resource1.Python30.GetType()).Location });
+                    ManagedInstallerClass.InstallHelper(new string[] { Assembly.GetAssembly(typeof(miniHook.Resources.Resource1)).Location });
                     if (!silentMode)
                         MessageBox.Show("Installation complete", "Success", MessageBoxButton.OK, MessageBoxImage.Asterisk);
                     return;
@@ -42,7 +42,7 @@ namespace FMRTE_GUI
                 {
                     // "/u" makes InstallHelper uninstall instead of install.
                     ManagedInstallerClass.InstallHelper(new string[] { "/u", Assembly.GetExecutingAssembly().Location });
-                    ManagedInstallerClass.InstallHelper(new string[] { "/u", Assembly.GetAssembly(miniHook.Resources.Resource1.Python30.GetType()).Location });
+                    ManagedInstallerClass.InstallHelper(new string[] { "/u", Assembly.GetAssembly(typeof(miniHook.Resources.Resource1)).Location });
                     if (!silentMode)
                         MessageBox.Show("Uninstall complete", "Success", MessageBoxButton.OK, MessageBoxImage.Asterisk);
                     return;
