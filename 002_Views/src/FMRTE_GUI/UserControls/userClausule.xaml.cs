@@ -205,7 +205,7 @@ namespace FMRTE_GUI.UserControls {
                     break;
                 case ClausuleType.WageAfterReachingClubCareerLeagueGames:
                     stackGamesOrGoals.Visibility = Visibility.Visible;
-                    lblGamesOrGoals.Content = mainFrm.getString("League games played to stimulate the 1 year extension", "This is the amount of league games played throughout the season after which an extension of 1 year is automatically added to the contract at the end of the season.");
+                    lblGamesOrGoals.Content = mainFrm.getString("Career league games played for the club before the wage rise", "This is the amount of career league games played for the club after which the wage rise is applied.");
                     break;
                 case ClausuleType.SellOnFeePercentage:
                     lblValue.Visibility = Visibility.Hidden;
