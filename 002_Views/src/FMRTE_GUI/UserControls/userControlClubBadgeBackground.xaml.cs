@@ -28,7 +28,7 @@ namespace FMRTE_GUI.UserControls
                 // leaves the background blank rather than showing the previous club. A failure
                 // during recolouring leaves the uncoloured image.
                 clubBadge.Source = null;
-                BitmapImage src = new BitmapImage(new System.Uri("Themes/" + theme + "/CBB/" + current_Kit.KitStyle + ".png", System.UriKind.Absolute));
+                BitmapImage src = new BitmapImage(new System.Uri(System.IO.Path.GetFullPath("Themes/" + theme + "/CBB/" + current_Kit.KitStyle + ".png"), System.UriKind.Absolute));
                 // replaceColor takes its input from clubBadge.Source, so this assignment must come
                 // before that call.
                 clubBadge.Source = src;
@@ -60,7 +60,7 @@ namespace FMRTE_GUI.UserControls
                 // Any exception here, such as a missing nation image, falls back to loadBadge
                 // using current_Kit's style.
                 clubBadge.Source = null;
-                BitmapImage src = new BitmapImage(new System.Uri("Themes/" + theme + "/CBB/" + nationID + ".png", System.UriKind.Absolute));
+                BitmapImage src = new BitmapImage(new System.Uri(System.IO.Path.GetFullPath("Themes/" + theme + "/CBB/" + nationID + ".png"), System.UriKind.Absolute));
                 clubBadge.Source = src;
 
                 List<Color> oldColors = new List<Color>();
@@ -154,7 +154,7 @@ namespace FMRTE_GUI.UserControls
                 if (firstShirt != null)
                 {
                     clubBadge.Source = null;
-                    BitmapImage src = new BitmapImage(new System.Uri("Themes/" + theme + "/CBB/" + firstShirt.KitStyle + ".png", System.UriKind.Absolute));
+                    BitmapImage src = new BitmapImage(new System.Uri(System.IO.Path.GetFullPath("Themes/" + theme + "/CBB/" + firstShirt.KitStyle + ".png"), System.UriKind.Absolute));
                     clubBadge.Source = src;
 
                     List<Color> oldColors = new List<Color>();
