@@ -28,7 +28,7 @@ namespace FMRTE_GUI.UserControls
                 // image is assigned leaves the badge blank, not the previous one. A failure inside
                 // replaceColor leaves the uncoloured image shown.
                 clubBadge.Source = null;
-                BitmapImage src = new BitmapImage(new System.Uri("Themes/" + theme + "/CB/" + current_Kit.KitStyle + ".png", System.UriKind.Absolute));
+                BitmapImage src = new BitmapImage(new System.Uri(System.IO.Path.GetFullPath("Themes/" + theme + "/CB/" + current_Kit.KitStyle + ".png"), System.UriKind.Absolute));
                 // replaceColor reads clubBadge.Source, so the loaded image must be assigned before
                 // that call.
                 clubBadge.Source = src;
@@ -60,7 +60,7 @@ namespace FMRTE_GUI.UserControls
                 // If anything here throws, such as a missing nation image, the catch falls back to
                 // the club badge for current_Kit's style.
                 clubBadge.Source = null;
-                BitmapImage src = new BitmapImage(new System.Uri("Themes/" + theme + "/CB/" + nationID + ".png", System.UriKind.Absolute));
+                BitmapImage src = new BitmapImage(new System.Uri(System.IO.Path.GetFullPath("Themes/" + theme + "/CB/" + nationID + ".png"), System.UriKind.Absolute));
                 clubBadge.Source = src;
 
                 List<Color> oldColors = new List<Color>();
@@ -153,7 +153,7 @@ namespace FMRTE_GUI.UserControls
                 if (firstShirt != null)
                 {
                     clubBadge.Source = null;
-                    BitmapImage src = new BitmapImage(new System.Uri("Themes/" + theme + "/CB/" + firstShirt.KitStyle + ".png", System.UriKind.Absolute));
+                    BitmapImage src = new BitmapImage(new System.Uri(System.IO.Path.GetFullPath("Themes/" + theme + "/CB/" + firstShirt.KitStyle + ".png"), System.UriKind.Absolute));
                     clubBadge.Source = src;
 
                     List<Color> oldColors = new List<Color>();
