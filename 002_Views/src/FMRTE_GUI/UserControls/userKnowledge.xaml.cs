@@ -48,7 +48,7 @@ namespace FMRTE_GUI.UserControls
         {
             BitmapImage bmi = new BitmapImage();
             bmi.BeginInit();
-            bmi.UriSource = new Uri(@"pack://application:,,,/GFX/imgs/flags/fl_" + id + @".png", UriKind.Relative);
+            bmi.UriSource = new Uri(@"pack://application:,,,/GFX/imgs/flags/fl_" + id + @".png", UriKind.Absolute);
             bmi.EndInit();
             nationFlag.Source = null;
             nationFlag.Source = bmi;
