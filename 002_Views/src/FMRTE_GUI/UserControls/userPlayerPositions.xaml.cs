@@ -140,25 +140,25 @@ namespace FMRTE_GUI.UserControls
 
             // Tooltips read the fields when they are built, so they have to be rebuilt after each
             // change, which reloadImages does.
-            btnFC.ToolTip = mainFrm.getString("Forward") + ": {0}" + posFC;
-            btnAM.ToolTip = mainFrm.getString("Attacking") + ": {0}" + posAM;
-            btnAML.ToolTip = mainFrm.getString("Attacking") + ": {0}" + posAML;
-            btnAMR.ToolTip = mainFrm.getString("Attacking") + ": {0}" + posAMR;
+            btnFC.ToolTip = mainFrm.getString("Forward") + ": " + posFC;
+            btnAM.ToolTip = mainFrm.getString("Attacking") + ": " + posAM;
+            btnAML.ToolTip = mainFrm.getString("Attacking") + ": " + posAML;
+            btnAMR.ToolTip = mainFrm.getString("Attacking") + ": " + posAMR;
 
-            btnMC.ToolTip = mainFrm.getString("MC") + ": {0}" + posMC;
-            btnML.ToolTip = mainFrm.getString("ML") + ": {0}" + posML;
-            btnMR.ToolTip = mainFrm.getString("MR") + ": {0}" + posMR;
-            btnDMC.ToolTip = mainFrm.getString("Defensive Mid") + ": {0}" + posDMC;
-            btnWBL.ToolTip = mainFrm.getString("DL") + ": {0}" + posWBL;
-            btnWBR.ToolTip = mainFrm.getString("DR") + ": {0}" + posWBR;
+            btnMC.ToolTip = mainFrm.getString("MC") + ": " + posMC;
+            btnML.ToolTip = mainFrm.getString("ML") + ": " + posML;
+            btnMR.ToolTip = mainFrm.getString("MR") + ": " + posMR;
+            btnDMC.ToolTip = mainFrm.getString("Defensive Mid") + ": " + posDMC;
+            btnWBL.ToolTip = mainFrm.getString("DL") + ": " + posWBL;
+            btnWBR.ToolTip = mainFrm.getString("DR") + ": " + posWBR;
 
-            btnDC.ToolTip = mainFrm.getString("Defender") + ": {0}" + posDC;
-            btnDL.ToolTip = mainFrm.getString("DL") + ": {0}" + posDL;
-            btnDR.ToolTip = mainFrm.getString("DR") + ": {0}" + posDR;
+            btnDC.ToolTip = mainFrm.getString("Defender") + ": " + posDC;
+            btnDL.ToolTip = mainFrm.getString("DL") + ": " + posDL;
+            btnDR.ToolTip = mainFrm.getString("DR") + ": " + posDR;
 
-            btnSW.ToolTip = mainFrm.getString("DS") + ": {0}" + posSW;
+            btnSW.ToolTip = mainFrm.getString("DS") + ": " + posSW;
 
-            btnGK.ToolTip = mainFrm.getString("Goalkeeper") + ": {0}" + posGK;
+            btnGK.ToolTip = mainFrm.getString("Goalkeeper") + ": " + posGK;
         }
 
         /// <summary>
@@ -258,6 +258,7 @@ namespace FMRTE_GUI.UserControls
         /// </summary>
         private void incrementPos(ref sbyte value)
         {
+            if (readOnly) return;
             if (value < 20) {
                 value += 5;
             } else {

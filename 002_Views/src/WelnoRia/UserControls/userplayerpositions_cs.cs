@@ -266,6 +266,7 @@ namespace WelnoRia.UserControls
         /// </summary>
         private void incrementPos(ref sbyte value)
         {
+            if (readOnly) return;
             if (value < 20)
                 value += 5;
             else
