@@ -30,10 +30,12 @@ namespace FMRTE_GUI.UserControls
         /// existing address.
         /// </summary>
         private int ObjectAddress = -1;
+        private object defaultValueLabel;
 
         public userRelation()
         {
             InitializeComponent();
+            this.defaultValueLabel = this.lblValue.Content;
         }
 
         /// <summary>
@@ -253,6 +255,7 @@ namespace FMRTE_GUI.UserControls
                 this.txtObjectName.Visibility = Visibility.Visible;
                 this.lblObject.Visibility = Visibility.Visible;
                 this.btnChangeObject.Visibility = Visibility.Visible;
+                this.lblValue.Content = this.defaultValueLabel;
                 switch (kvp.Key)
                 {
                     case RelationSubType.OtherNationality:

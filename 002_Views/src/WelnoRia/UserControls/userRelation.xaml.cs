@@ -31,10 +31,12 @@ namespace WelnoRia.UserControls
         /// </summary>
         private int ObjectAddress = -1;
         private bool isPerson;
+        private object defaultValueLabel;
 
         public userRelation()
         {
             InitializeComponent();
+            this.defaultValueLabel = this.lblValue.Content;
         }
 
         /// <summary>
@@ -282,6 +284,7 @@ namespace WelnoRia.UserControls
 
                 // Types not listed below keep the Person kind.
                 RelationObjectType newType = RelationObjectType.Person;
+                this.lblValue.Content = this.defaultValueLabel;
 
                 switch (key.Key)
                 {
