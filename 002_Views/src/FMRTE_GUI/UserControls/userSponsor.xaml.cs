@@ -54,7 +54,8 @@ namespace FMRTE_GUI.UserControls
                 {
                     sponsor.Value = value;
                 }
-                if (DateTime.TryParse(endDate.Text, CultureInfo.CreateSpecificCulture("en"), DateTimeStyles.None, out date))
+                if (DateTime.TryParseExact(endDate.Text, "dd.MM.yyyy", CultureInfo.CreateSpecificCulture("en"), DateTimeStyles.None, out date)
+                    || DateTime.TryParse(endDate.Text, CultureInfo.CreateSpecificCulture("en"), DateTimeStyles.None, out date))
                 {
                     sponsor.EndDate = date;
                 }
