@@ -56,12 +56,15 @@ namespace FMRTE_GUI.UserControls
                     this.unhappiness.Type = (UnhappinessType)this.cmbType.SelectedValue;
                     this.unhappiness.Reason = (short)(int)this.cmbReason.SelectedValue;
                     DateTime date;
-                    // Dates that fail to parse with the "en" culture keep their previous value.
-                    if (DateTime.TryParse(initdate.Text, CultureInfo.CreateSpecificCulture("en"), DateTimeStyles.None, out date) )
+                    // Dates are read day first, as load writes them, else in the "en" culture; text
+                    // that fails both keeps the previous value.
+                    if (DateTime.TryParseExact(initdate.Text, "d.M.yyyy", CultureInfo.CreateSpecificCulture("en"), DateTimeStyles.None, out date)
+                        || DateTime.TryParse(initdate.Text, CultureInfo.CreateSpecificCulture("en"), DateTimeStyles.None, out date))
                     {//parse english format.
                         unhappiness.InitDate = date;
                     }
-                    if (DateTime.TryParse(enddate.Text, CultureInfo.CreateSpecificCulture("en"), DateTimeStyles.None, out date))
+                    if (DateTime.TryParseExact(enddate.Text, "d.M.yyyy", CultureInfo.CreateSpecificCulture("en"), DateTimeStyles.None, out date)
+                        || DateTime.TryParse(enddate.Text, CultureInfo.CreateSpecificCulture("en"), DateTimeStyles.None, out date))
                     {//parse english format.
                         unhappiness.EndDate = date;
                     }
