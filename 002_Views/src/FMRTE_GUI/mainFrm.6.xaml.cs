@@ -46,12 +46,12 @@ namespace FMRTE_GUI
                 {
                     if (!FMRTESettings.Config.DebugMode)
                     {
-                        if (MessageBox.Show("debug.mode.activation.offers.more.info" + Environment.NewLine + Environment.NewLine + "Enable debug mode now?" + Environment.NewLine + Environment.NewLine + "Do you want to enable FMRTE debug mode?",
+                        if (MessageBox.Show(getString("debug.mode.activation.offers.more.info") + Environment.NewLine + Environment.NewLine + "Enable debug mode now?" + Environment.NewLine + Environment.NewLine + "Do you want to enable FMRTE debug mode?",
                                 "FMRTE Debug", MessageBoxButton.YesNo, MessageBoxImage.Error) == MessageBoxResult.Yes)
                             FMRTESettings.Config.DebugMode = true;
                     }
                     else
-                        MessageBox.Show("debug.mode.activation.offers.more.info" + Environment.NewLine + Environment.NewLine + "Enable debug mode now?",
+                        MessageBox.Show(getString("debug.mode.activation.offers.more.info") + Environment.NewLine + Environment.NewLine + "Enable debug mode now?",
                             "FMRTE Debug", MessageBoxButton.OK, MessageBoxImage.Error);
                     createDiagnosticsLog(new StringBuilder("debug.mode.activation.offers.more.info"));
                     return;
@@ -318,7 +318,7 @@ namespace FMRTE_GUI
                     favItem.Header = gamer.DisplayedName;
 
                     sub_menu.Foreground = mainFrm.MenuSubItemBrushColor;
-                    sub_menu.Header = "favorites.menu.showprofile";
+                    sub_menu.Header = getString("favorites.menu.showprofile");
                     // Each Tag holds the memory address that the click handler uses to open the
                     // profile, nation or club.
                     sub_menu.Tag = gamer.MemoryAddress;
@@ -563,9 +563,9 @@ namespace FMRTE_GUI
                     workerSearchAgents.CancelAsync();
                     workerSearchAwards.CancelAsync();
                     workerSearchMediaSources.CancelAsync();
-                    // CancelAsync only sets CancellationPending. This call keeps recursing until
-                    // every worker's DoWork has returned and none reports busy.
-                    searchByID(searchID);
+                    // CancelAsync only sets CancellationPending. The search is queued again on the
+                    // dispatcher until every worker's DoWork has returned and none reports busy.
+                    Dispatcher.BeginInvoke(DispatcherPriority.Background, new Action(() => searchByID(searchID)));
                 }
                 else
                 {
