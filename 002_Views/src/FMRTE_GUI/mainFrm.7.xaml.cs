@@ -128,16 +128,24 @@ namespace FMRTE_GUI
 
 
         /// <summary>
-        /// The search text is used as a regular expression pattern, not as a literal, and the match
+        /// The search text is used as a regular expression pattern (text that is not a valid
+        /// pattern is matched as a literal), and the match
         /// is case-insensitive and unanchored: "ron" matches both "Ronaldo" and "Aaron", and "."
         /// matches any character. A null txt1 makes Regex.IsMatch throw.
         /// </summary>
         private static bool CompararStingsRegex(string txt1, string txt)
         {
-            if (Regex.IsMatch(txt1, txt, RegexOptions.IgnoreCase))
-                return true;
-            else
-                return false;
+            try
+            {
+                if (Regex.IsMatch(txt1, txt, RegexOptions.IgnoreCase))
+                    return true;
+                else
+                    return false;
+            }
+            catch (ArgumentException)
+            {
+                return Regex.IsMatch(txt1, Regex.Escape(txt), RegexOptions.IgnoreCase);
+            }
 
         }
 
@@ -400,7 +408,7 @@ namespace FMRTE_GUI
                 topNationImage.Visibility = Visibility.Visible;
                 gridClicableInfo.Visibility = Visibility.Visible;
             }
-            catch (Exception) { }
+            catch (Exception erro) { createErrorLog(erro); }
         }
 
         private void setPlayerTopColors(TabItem item)
@@ -446,7 +454,7 @@ namespace FMRTE_GUI
                 topNationImage.Visibility = Visibility.Visible;
                 gridClicableInfo.Visibility = Visibility.Visible;
             }
-            catch (Exception) { }
+            catch (Exception erro) { createErrorLog(erro); }
         }
 
         private void setStaffTopColors(TabItem item)
@@ -494,7 +502,7 @@ namespace FMRTE_GUI
                 topNationImage.Visibility = Visibility.Visible;
                 gridClicableInfo.Visibility = Visibility.Visible;
             }
-            catch (Exception) { }
+            catch (Exception erro) { createErrorLog(erro); }
         }
 
         private void setAgentTopColors(TabItem item)
@@ -517,7 +525,7 @@ namespace FMRTE_GUI
                 lblClub.Tag = null;
                 gridClicableInfo.Visibility = Visibility.Visible;
             }
-            catch (Exception) { }
+            catch (Exception erro) { createErrorLog(erro); }
         }
         #endregion
     }
