@@ -81,6 +81,7 @@ namespace FMRTE_GUI
                     }
                 }else { paginaActual = null; }
             } catch (Exception ex) {
+                createErrorLog(ex);
                 Application.Current.Dispatcher.BeginInvoke(
                     DispatcherPriority.Normal,
                     new DispatcherOperationCallback(delegate
@@ -191,7 +192,9 @@ namespace FMRTE_GUI
                 if (item is FMRTE_Framework.GameObjects.PlayerStaff) {
                     this.addPlayerStaffTab(item);
                 } else if (item is FMRTE_Framework.GameObjects.Player) {
+                    int n = this.mainTabControl.Items.Count;
                     this.addPlayerTab(item);
+                    needFocusShift = this.mainTabControl.Items.Count > n;
                 } else if (item is FMRTE_Framework.GameObjects.Gamer) {
                     this.addGamerTab(item);
                 } else if (item is FMRTE_Framework.GameObjects.Staff) {
@@ -230,8 +233,9 @@ namespace FMRTE_GUI
                     // Unknown types add nothing, so focus is left where it is.
                     needFocusShift = false;
                 }
-                // This assumes the add method appended its tab last. If an add method caught its
-                // own error, the last existing tab is selected instead.
+                // This assumes the add method appended its tab last. A player tab that failed to
+                // build leaves focus where it is; if another add method caught its own error, the
+                // last existing tab is selected instead.
                 if (focus && needFocusShift) { this.mainTabControl.SelectedIndex = this.mainTabControl.Items.Count - 1; }
             } catch (Exception ex) {
                 displayErrorMessage(ex,getString("strMessageBox_wasNotPossible") + ex.Message, getString("strMessageBox_Warning"));
