@@ -55,7 +55,8 @@ namespace FMRTE_GUI
                 }
                 else
                 {
-                    currentE = (SubscrivedEvent)this.subscrivedEventsList.Items[0];
+                    needsSaving = false;
+                    ShowSubscrivedEvent((SubscrivedEvent)this.subscrivedEventsList.Items[0]);
                 }
 
                 updateSelectedEventSettings();
@@ -209,7 +210,7 @@ namespace FMRTE_GUI
                         // conditions there are 6 entries, which become 3 condition rows and 2
                         // objects. TriggerKind is not part of the key, so rows that differ only in
                         // it collapse into the first.
-                        if (!propConditions.Exists(p => p.DesiredValue.Equals(prop.DesiredValue) && p.PropertyFullPath.Equals(prop.PropertyFullPath) && p.ChangeType.Equals(prop.ChangeType)))
+                        if (!propConditions.Exists(p => object.Equals(p.DesiredValue, prop.DesiredValue) && p.PropertyFullPath.Equals(prop.PropertyFullPath) && p.ChangeType.Equals(prop.ChangeType)))
                             propConditions.Add(prop);
 
                         if (!gameobjects.Exists(p => p == prop.ObjectID))
@@ -437,7 +438,7 @@ namespace FMRTE_GUI
             if (!mainFrm.CheckValidSaveGame()) return;
             if (sender is MenuItem && ((MenuItem)sender).Tag != null && subscrivedEventsList != null)
             {
-                var subList = subscrivedEventsList.SelectedItems.Cast<SubscrivedEvent>();
+                var subList = subscrivedEventsList.SelectedItems.Cast<SubscrivedEvent>().ToList();
                 int count = subList.Count();
 
                 if (count == 0)
@@ -458,7 +459,7 @@ namespace FMRTE_GUI
             if (!mainFrm.CheckValidSaveGame()) return;
             if (sender is MenuItem && ((MenuItem)sender).Tag != null && subscrivedEventsList != null)
             {
-                var subList = subscrivedEventsList.SelectedItems.Cast<SubscrivedEvent>();
+                var subList = subscrivedEventsList.SelectedItems.Cast<SubscrivedEvent>().ToList();
                 int count = subList.Count();
 
                 if (count == 0)
