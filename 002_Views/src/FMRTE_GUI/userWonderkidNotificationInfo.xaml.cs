@@ -127,7 +127,7 @@ namespace FMRTE_GUI
                     // This column has a cell template and no DisplayMemberBinding, because WPF
                     // ignores CellTemplate when DisplayMemberBinding is set. No sort property is
                     // registered, so GridViewSort does not sort it.
-                    column.Header = "%CurrentAbility/Header";
+                    column.Header = mainFrm.getString("%CurrentAbility/Header");
                     column.CellTemplate = Application.Current.TryFindResource("perCAHeader") as DataTemplate;
                 }
                 else
