@@ -83,8 +83,8 @@ namespace FMRTE_GUI.windows
             currentStep = step;
 
             if (currentStep > 1) { btnPrevious.IsEnabled = true; } else { btnPrevious.IsEnabled = false; }
-            // The last step relabels Next as Finish.
-            if (currentStep == maxStep) { btnNext.Content = mainFrm.getString("state_button_finish"); } else { btnNext.Content = mainFrm.getString("state_button_nextstep"); }
+            // The last step, or an aborting step, relabels Next as Finish.
+            if (currentStep == maxStep || abort) { btnNext.Content = mainFrm.getString("state_button_finish"); } else { btnNext.Content = mainFrm.getString("state_button_nextstep"); }
 
         }
 
@@ -106,7 +106,7 @@ namespace FMRTE_GUI.windows
 
         private void btnNext_Click(object sender, RoutedEventArgs e)
         {
-            if (abort) { this.DialogResult = true; }
+            if (abort) { this.DialogResult = true; return; }
 
             if (currentStep == 1)
             {
