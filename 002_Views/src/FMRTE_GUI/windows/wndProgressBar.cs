@@ -25,13 +25,10 @@ namespace FMRTE_GUI.windows
             lblTitle.Content = _operation.Title;            
         }
 
-        /// <summary>
-        /// This overload never subscribes to ProgressIndeterminateChanged, so the count row's
-        /// visibility here follows only Total.
-        /// </summary>
         public wndProgressBar(IProgressOperation operation, bool cancelEnable)
         {
             _operation = operation;
+            _operation.ProgressIndeterminateChanged += new EventHandler(_operation_ProgressIndeterminateChanged);
             _operation.ProgressChanged += new EventHandler(_operation_ProgressChanged);
             _operation.ProgressTotalChanged += new EventHandler(_operation_TotalChanged);
             _operation.Complete += new EventHandler(_operation_Complete);
@@ -79,6 +76,7 @@ namespace FMRTE_GUI.windows
             OnPropertyChanged("Indeterminate");
             if (stackProgValues.Dispatcher.CheckAccess())
             {
+                progressBar.IsIndeterminate = Indeterminate;
                 if (progressBar.IsIndeterminate)
                 {
                     stackProgValues.Visibility = System.Windows.Visibility.Hidden;
@@ -92,6 +90,7 @@ namespace FMRTE_GUI.windows
             {
                 stackProgValues.Dispatcher.Invoke(new Action(() =>
                 {
+                    progressBar.IsIndeterminate = Indeterminate;
                     if (progressBar.IsIndeterminate)
                     {
                         stackProgValues.Visibility = System.Windows.Visibility.Hidden;
