@@ -298,6 +298,7 @@ namespace FMRTE_GUI.windows
 
             // Hide keeps the instance alive, so the caller can still read getSearchList and the
             // fields, and can show the dialog again. A closed WPF window cannot be reopened.
+            OkPressed = true;
             Hide();
 
         }
@@ -305,6 +306,7 @@ namespace FMRTE_GUI.windows
         private void btnCancel_Click(object sender, RoutedEventArgs e)
         {
             // Hides rather than closes, for the same reason as the OK button.
+            OkPressed = false;
             Hide();
         }
 

@@ -253,10 +253,12 @@ namespace WelnoRia.windows
         {
             // Hide instead of Close keeps the window and its filter state for reuse; a closed WPF
             // window cannot be shown again.
+            OkPressed = true;
             base.Hide();
         }
         private void btnCancel_Click(object sender, RoutedEventArgs e)
         {
+            OkPressed = false;
             base.Hide();
         }
         private void btnSearch_Click(object sender, RoutedEventArgs e)
