@@ -13,9 +13,9 @@ namespace NORVATEC
 
         public static void BeginInvoke(DispatcherPriority dispatcherPriority, InvokeCall invokeCall, params object[] args)
         {
-            // Omitting args gives an empty array, not null, so the else branch runs only when null
-            // is passed explicitly, and then hands the callback one null argument.
-            if (args != null)
+            // Omitting args gives an empty array, not null; in that case, as when null is passed
+            // explicitly, the else branch hands the callback one null argument.
+            if (args != null && args.Length > 0)
                 Application.Current.Dispatcher.BeginInvoke(invokeCall, dispatcherPriority, args);
             else
                 Application.Current.Dispatcher.BeginInvoke(invokeCall, dispatcherPriority, new object[] { null });
