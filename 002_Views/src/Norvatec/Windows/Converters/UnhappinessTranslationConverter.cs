@@ -15,7 +15,7 @@ namespace Norvatec.Windows.Converters
             // A missing resource or one holding only whitespace falls back to the default text.
             if (string.IsNullOrWhiteSpace(value2))
             {
-                return string.Format("UnhappinessTrigger_Default_Shaame_Format", value);
+                return string.Format(R.FindResource("UnhappinessTrigger_Default_Shaame_Format", string.Empty), value);
             }
             return value2;
         }
