@@ -36,9 +36,9 @@ public partial class GroupItemBackgroundConverter : IValueConverter
     /// </summary>
     static GroupItemBackgroundConverter()
     {
-        Transparent = new (System.Windows.Media.Color.FromArgb(0xFF, 0x00, 0x00, 0x00));
+        Transparent = new (System.Windows.Media.Color.FromArgb(0x00, 0x00, 0x00, 0x00));
         Blue = new (System.Windows.Media.Color.FromArgb(0xFF, 0x00, 0x00, 0xFF));
-        Green = new (System.Windows.Media.Color.FromArgb(0xFF, 0x00, 0xFF, 0xFF));
+        Green = new (System.Windows.Media.Color.FromArgb(0xFF, 0x00, 0xFF, 0x00));
     }
 
     public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
