@@ -183,7 +183,7 @@ namespace Norvatec.Windows.Wpf.MiniFmrte {
             combo.Items.Add(new Item("TICAPDIRECTORY", type));
             combo.Items.Add(new Item("VERIFIER_VUB", type));
             combo.Items.Add(new Item("SESSIONID", type));
-            combo.Items.Add(new Item("_PLATFORM", type));
+            combo.Items.Add(new Item("PLATFORM", type));
 
 
             combo.Items.Add(new Item("_FMRTE_GUI", type));
@@ -230,7 +230,6 @@ namespace Norvatec.Windows.Wpf.MiniFmrte {
             combo.Items.Add(new Item("_VERIFIER_VUB", type));
             combo.Items.Add(new Item("_SESSIONID", type));
             combo.Items.Add(new Item("_PLATFORM", type));
-            combo.Items.Add(new Item("_VERIFIER_VUB", type));
 
             // chooseFromAttribute sets index 0 again after this, so the prompt entry is selected
             // either way.
