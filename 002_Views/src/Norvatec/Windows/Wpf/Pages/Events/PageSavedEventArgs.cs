@@ -14,9 +14,19 @@ namespace Norvatec.Windows.Wpf.Pages.Events
         private readonly bool Success;
 
         /// <summary>
+        /// True if the save was successful, false if not
+        /// </summary>
+        public bool IsSuccess { get { return Success; } }
+
+        /// <summary>
         /// Gets the save message
         /// </summary>
         private readonly string Message;
+
+        /// <summary>
+        /// Gets the save message
+        /// </summary>
+        public string SaveMessage { get { return Message; } }
 
         /// <summary>
         /// Sets up a new PageSavedEvent success event with an attached message.
@@ -31,8 +41,8 @@ namespace Norvatec.Windows.Wpf.Pages.Events
         /// <param name="message"></param>
         public PageSavedEventArgs(bool success, string message) : base()
         {
-            // Both fields are private, so handlers cannot read the outcome or message from this
-            // type itself; the message constructor always sets Success to true.
+            // Both fields are private and reach handlers through read-only properties;
+            // the message constructor always sets Success to true.
             Success = success;
             // The message is kept as given, including null or empty.
             Message = message;
