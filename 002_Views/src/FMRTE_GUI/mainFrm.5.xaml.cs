@@ -441,10 +441,10 @@ namespace FMRTE_GUI
                 {
                     this.Hide();
 
-                    // Expects the command line to start with a quoted executable path, e.g.
-                    // "\"C:\app\x.exe\" -a" gives C:\app\x.exe. Without a leading quote, IndexOf
-                    // returns -1 and Substring throws.
-                    string ruta = System.Environment.CommandLine.Substring(1, System.Environment.CommandLine.IndexOf('\"', 1) - 1);
+                    // A command line that starts with a quoted executable path, e.g.
+                    // "\"C:\app\x.exe\" -a", gives C:\app\x.exe; without a leading quote the first
+                    // argument is the path.
+                    string ruta = System.Environment.CommandLine.StartsWith("\"") ? System.Environment.CommandLine.Substring(1, System.Environment.CommandLine.IndexOf('\"', 1) - 1) : System.Environment.GetCommandLineArgs()[0];
                     var psi = new ProcessStartInfo();
                     // "runas" asks Windows to start the program elevated after an access-denied
                     // load. If the user declines the prompt, Process.Start throws.

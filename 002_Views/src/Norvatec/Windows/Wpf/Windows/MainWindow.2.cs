@@ -80,11 +80,13 @@ namespace Norvatec.Windows.Wpf.Windows
                 this.Hide();
 
                 // The executable path is taken from the command line by skipping its first
-                // character and reading up to the next occurrence of the looked-up character, so
-                // it assumes a line that starts with that character and repeats it after the path.
-                string path = Environment.CommandLine.Substring(
-                    1,
-                    Environment.CommandLine.IndexOf((char)ArrayTable.GetInt(36), 1) - 1);
+                // character and reading up to the next occurrence of the looked-up character when
+                // the line is wrapped in that character; otherwise the first argument is used.
+                char mark = (char)ArrayTable.GetInt(36);
+                int end = Environment.CommandLine.IndexOf(mark, 1);
+                string path = Environment.CommandLine.StartsWith(mark.ToString()) && end > 0
+                    ? Environment.CommandLine.Substring(1, end - 1)
+                    : Environment.GetCommandLineArgs()[0];
 
                 var startInfo = new ProcessStartInfo();
                 startInfo.Arguments = StringTable.Get(45320);
