@@ -94,7 +94,7 @@ internal partial class MainWindow : Window, INotifyPropertyChanged
         }
         else
         {
-            ApplicationShutdown.p();
+            MessageBoxService.p(CategoryNameResolver.p(StringTable.Get(43327)), CategoryNameResolver.p(StringTable.Get(43268)), Ajn.Warning);
         }
     }
 
