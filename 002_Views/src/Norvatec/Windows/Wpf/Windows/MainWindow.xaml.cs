@@ -171,7 +171,9 @@ internal partial class MainWindow : Window, INotifyPropertyChanged
         viewModel.Zoom = AppSettings.Instance.Zoom;
 
         NavigationView navigationView = new();
-        navigationView.ContentHost.Content = tab.Content;
+        object content = tab.Content;
+        tab.Content = null;
+        navigationView.ContentHost.Content = content;
 
         Window window = MainView3.CreateWindow<Window>(
             navigationView,
