@@ -315,7 +315,7 @@ namespace Views
                 polyline = new Polyline();
 
                 polyline.Stroke = Brushes.LightGray;
-                polyline.StrokeThickness = 9;
+                polyline.StrokeThickness = 1;
 
                 // Only add this for dictionary lookup
                 polyline.Tag = k;
@@ -422,7 +422,7 @@ namespace Views
                         double value = Convert.ToDouble(outcome2);
 
                         // Add the vertices for each line
-                        pline.Points.Add(new Point { X = (double)i * columnWidth, Y = (value / scale - 9) * rowHeight });
+                        pline.Points.Add(new Point { X = (double)i * columnWidth, Y = chartGrid.Height + (1 - value / scale) * rowHeight });
                     }
                 }
 
