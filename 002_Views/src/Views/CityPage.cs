@@ -90,6 +90,7 @@ namespace Views
 			}
 			catch (Exception ex)
 			{
+				MessageBox.Show(ex.Message, "Error", MessageBoxButton.OK, MessageBoxImage.Error);
 			}
 		}
 
