@@ -9,9 +9,17 @@ namespace Views{
         public NavigationView(){
             InitializeComponent();
             this.Unloaded+=OnUnloaded;
+            this.Loaded+=OnLoaded;
             // Registered on this view, so selection changes bubbling up from any TabControl inside
             // it arrive here, nested ones included.
             this.AddHandler(TabControl.SelectionChangedEvent, new RoutedEventHandler(OnSelectionChanged));
+        }
+
+        private void OnLoaded(object a,RoutedEventArgs b){
+            this.RemoveHandler(TabControl.SelectionChangedEvent, new RoutedEventHandler(OnSelectionChanged));
+            this.AddHandler(TabControl.SelectionChangedEvent, new RoutedEventHandler(OnSelectionChanged));
+            this.Unloaded-=(this.OnUnloaded);
+            this.Unloaded+=(this.OnUnloaded);
         }
 
         private void OnUnloaded(object a,RoutedEventArgs b){
@@ -40,7 +48,7 @@ namespace Views{
             if (tabItem.Content is UIElement uieelment) {
                 (ContentHost.Content as FrameworkElement)?.ApplyTemplate();
                 (ContentHost.Content as FrameworkElement)?.UpdateLayout();
-                ContentHost.Content=uieelment;
+                ContentHost.Content=((uieelment as UserControlContentBase)?.Content ??uieelment);
             }
             else {
                 if (tabItem.Content is Type type) {
@@ -77,7 +85,7 @@ namespace Views{
         public static readonly DependencyProperty IsClosableProperty =
             DependencyProperty.RegisterAttached("IsClosable", typeof(bool), typeof(AttachedElementProperties), new PropertyMetadata(default(bool)));
         public static readonly DependencyProperty IconProperty =
-            DependencyProperty.RegisterAttached("icon", typeof(Brush), typeof(AttachedElementProperties), new PropertyMetadata(new SolidColorBrush()));
+            DependencyProperty.RegisterAttached("Icon", typeof(Brush), typeof(AttachedElementProperties), new PropertyMetadata(new SolidColorBrush()));
         public static void SetIsClosable(UIElement element, bool value)
         {
             element.SetValue(IsClosableProperty, value);
