@@ -164,9 +164,9 @@ namespace Views {
 
 			Rect visible = GetVisibleChildBounds(child);
 
-			// The visible part's X greater than 0 means the cut falls on the child's left side,
-			// inside the scroll owner's coordinates.
-			if (visible != Rect.Empty && CanScrollBackward && visible.Width < child.DesiredSize.Width && visible.X > 0) {
+			// A visible X of 0 means the child starts at or before the left edge, so the cut falls
+			// on the child's left side, inside the scroll owner's coordinates.
+			if (visible != Rect.Empty && CanScrollBackward && visible.Width < child.DesiredSize.Width && visible.X == 0) {
 				ratio = visible.Width / child.DesiredSize.Width;
 			}
 
@@ -178,9 +178,9 @@ namespace Views {
 
 			Rect visible = GetVisibleChildBounds(child);
 
-			// A visible X of 0 means the child starts at or before the left edge, so a narrower
-			// visible part is cut on the right.
-			if (visible != Rect.Empty && CanScrollForward && visible.Width < child.DesiredSize.Width && visible.X == 0) {
+			// A visible part that ends at the viewport's right edge means a narrower child is cut
+			// on the right.
+			if (visible != Rect.Empty && CanScrollForward && visible.Width < child.DesiredSize.Width && visible.Right == GetViewportBounds().Right) {
 				ratio = visible.Width / child.DesiredSize.Width;
 			}
 
@@ -192,7 +192,7 @@ namespace Views {
 				return new Rect(new Point(0, 0), ScrollOwner.RenderSize);
 			}
 
-			return new Rect(new Point(0, 0), new Size(0, 0));
+			return Rect.Empty;
 		}
 
 		/// <summary>
