@@ -443,7 +443,7 @@ namespace Views {
                 FillTopFormations();
                 // Restores the previous choice by name, ignoring case, because the evaluations are
                 // new objects. If no name matches, the selection becomes null.
-                cmbTactics.SelectedItem = formationsList.FirstOrDefault(t => string.Equals(t.Name, previousTactic.Name, StringComparison.OrdinalIgnoreCase));
+                cmbTactics.SelectedItem = formationsList.FirstOrDefault(t => previousTactic != null && string.Equals(t.Name, previousTactic.Name, StringComparison.OrdinalIgnoreCase));
             }
         }
 
