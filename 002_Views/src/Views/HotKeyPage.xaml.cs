@@ -124,10 +124,11 @@ namespace Views
             // HotKeys is dereferenced without a null check here, unlike in the add handler.
             if (HotKeys.Any() && SelectedHotKey != null)
             {
-                HotKeys.Remove(SelectedHotKey);
+                var hotKey = SelectedHotKey;
+                HotKeys.Remove(hotKey);
                 // After the Remove call the selection binding may have cleared SelectedHotKey, so
-                // this call can receive null rather than the removed item.
-                HotKeyManager.UnregisterHotKey(SelectedHotKey);
+                // the removed item is kept in a local for this call.
+                HotKeyManager.UnregisterHotKey(hotKey);
             }
         }
     }
