@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
+using System.Windows.Media;
 using FMRTE_GUI.Core.WPFListView;
 
 namespace Views
@@ -21,8 +22,8 @@ namespace Views
         private static GridViewColumnHeader _lastHeader;
         private static System.ComponentModel.ListSortDirection _lastDirection;
         /// <summary>
-        /// Holds the last ListView whose IsSortEnabled changed. ApplySort and the arrow template
-        /// lookup use this ListView rather than the sender of the click.
+        /// Holds the last ListView whose IsSortEnabled changed or whose column header was clicked.
+        /// ApplySort and the arrow template lookup use this ListView.
         /// </summary>
         private static ListView _listView;
 
@@ -115,6 +116,12 @@ namespace Views
             )
                 return;
 
+            DependencyObject parent = header;
+            while (parent != null && !(parent is ListView))
+                parent = VisualTreeHelper.GetParent(parent);
+            if (parent is ListView clickedListView)
+                _listView = clickedListView;
+
             // Reference comparison, so only a second click on the very same header object toggles
             // the direction. A click on any other header starts again at Ascending.
             if (
@@ -170,6 +177,10 @@ namespace Views
 
             // When the key has no DataTemplate, the header keeps its current template.
             DataTemplate template = _listView.TryFindResource(templateKey) as DataTemplate;
+            if (_lastHeader != null && (object)_lastHeader != (object)header)
+            {
+                _lastHeader.Column.HeaderTemplate = null;
+            }
             if (template != null)
             {
                 header.Column.HeaderTemplate = template;
@@ -189,9 +200,9 @@ namespace Views
             System.ComponentModel.SortDescription sortDescription;
             string error;
 
-            // GetDefaultView returns null when ItemsSource is null, so a ListView with no source
-            // exits here without sorting.
-            view = (ListCollectionView)CollectionViewSource.GetDefaultView(_listView.ItemsSource);
+            // GetDefaultView returns null when ItemsSource is null, and the view is null when it is
+            // not a ListCollectionView, so such a ListView exits here without sorting.
+            view = CollectionViewSource.GetDefaultView(_listView.ItemsSource) as ListCollectionView;
 
             if (
                 view == null
