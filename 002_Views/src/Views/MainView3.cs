@@ -247,7 +247,7 @@ namespace Views
             {
                 // Disposed when the dispatcher callback ends, after the chosen path has been
                 // handed to success.
-                using var fbd = new System.Windows.Forms.FolderBrowserDialog();
+                using var fbd = new System.Windows.Forms.FolderBrowserDialog { Description = description };
                 var dr = fbd.ShowDialog();
 
                 if (dr == System.Windows.Forms.DialogResult.OK)
@@ -270,7 +270,6 @@ namespace Views
             // "Club:".
             message = message + ":";
             var view = new SearchListView { DataContext = viewModel };
-            CreateWindow(view);
 
             viewModel.SelectCommand = new RelayCommand(() =>
             {
@@ -287,7 +286,7 @@ namespace Views
 
             async void ShowAsync()
             {
-                await DialogHost.Show(view, message);
+                await DialogHost.Show(view, MainDialogIdentifier);
             }
 
             Application.Current.Dispatcher.Invoke(ShowAsync);
@@ -334,6 +333,10 @@ namespace Views
                         // done runs only when run returns without throwing. A cancelled run that
                         // returns normally still reaches done.
                         done?.Invoke();
+                    }
+                    catch (Exception ex)
+                    {
+                        FmrteLogger.Singleton.Debug(ex.ToString());
                     }
                     finally
                     {
