@@ -403,6 +403,7 @@ namespace Views
             }
             // The selector is reset to its first entry each time. That raises SelectionChanged,
             // which switches objectType and the visible grid.
+            this.ObjectTypeSelector.SelectedIndex = -1;
             this.ObjectTypeSelector.SelectedIndex = 0;
             // Leaving edit mode saves through BtnSave_Click with null arguments, so that handler
             // must not depend on sender or e. Only the type selected just above is saved.
