@@ -21,9 +21,10 @@ namespace Views
         {
             get
             {
-                // TryParse stores 0 in currentValue when parsing fails, so empty text or text
-                // starting with a comparison symbol reads as 0.
-                int.TryParse(textBox.Text, out currentValue);
+                // TryParse stores 0 in currentValue when parsing fails, so empty text reads as 0.
+                // A leading comparison symbol is skipped before parsing.
+                string text = Status == SpinnerState.EqualTo ? textBox.Text : textBox.Text.Substring(1);
+                int.TryParse(text, out currentValue);
                 return currentValue;
             }
             set
@@ -116,14 +117,14 @@ namespace Views
             if (e.Key == System.Windows.Input.Key.Up)
             {
                 // With text "5", one Up press gives 6.
-                Value = Value + 1;
+                scrollBar.Value = Value + 1;
                 return;
             }
             if (e.Key != System.Windows.Input.Key.Down)
             {
                 return;
             }
-            Value = Value - 1;
+            scrollBar.Value = Value - 1;
         }
 
         public SpinnerState Status
