@@ -88,13 +88,6 @@ namespace Views
 
             items.Items.Add(new TabItem
             {
-                Header = LocalizationStringMap.GetString(StringTable.Get(23154), StringTable.Get(23166), ArrayTable.GetInt(1) != 0),
-                Content = typeof(SecondPage3),
-                DataContext = playerPage.Summary
-            });
-
-            items.Items.Add(new TabItem
-            {
                 Header = LocalizationStringMap.GetString(StringTable.Get(23538), StringTable.Get(23535)),
                 Content = typeof(OptionsPanel),
                 DataContext = playerPage.Injuries
