@@ -158,6 +158,7 @@ internal partial class ProgressDialog : UserControl, INotifyPropertyChanged
                         this.operation.MessageChanged -= this.OnMessageChanged;
                         this.operation.Completed -= this.OnOperationCompleted;
                         this.operation.ProgressChanged -= this.OnProgressChanged;
+                        this.operation.StateChanged -= this.OnStateChanged;
                         this.operation = null;
                     }
                 }
