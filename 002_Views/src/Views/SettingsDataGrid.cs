@@ -226,9 +226,9 @@ public class SettingsDataGrid : DataGrid
     {
         Columns.Clear();
 
-        // _columnSettings must be non-null here. The key setter leaves it null when no saved
-        // settings exist for the key.
-        foreach (var columnSetting in _columnSettings!)
+        // _columnSettings may be null here. The key setter leaves it null when no saved
+        // settings exist for the key, and it is then treated as an empty list.
+        foreach (var columnSetting in _columnSettings ?? Enumerable.Empty<ColumnSetting>())
         {
             var isReadOnly = !columnSetting.IsEditable;
             DataGridColumn column;
