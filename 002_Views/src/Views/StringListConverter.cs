@@ -31,9 +31,8 @@ namespace Views
                     bool flag2 = string.IsNullOrEmpty(text6);
                     if (flag2)
                     {
-                        // The fallback keeps its own trailing " OR ", so the next join gives a
-                        // doubled separator.
-                        text6 = text4 + " OR ";
+                        // The fallback is the line itself; the join below adds the separator.
+                        text6 = text4;
                     }
                     if (string.IsNullOrEmpty(text3))
                     {
