@@ -26,6 +26,11 @@ internal abstract class ThemeResolverBase
         {
             NorvatecBitmapImage? norvatecBitmapImage = norvatecBitmapImage1;
 
+            if (norvatecBitmapImage1 is null)
+            {
+                return null;
+            }
+
             NorvatecBitmapImage? norvatecBitmapImage2 = LoadImage(kitKey);
 
             bool notNull = norvatecBitmapImage2 is not null;
