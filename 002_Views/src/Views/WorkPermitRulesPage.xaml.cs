@@ -323,7 +323,7 @@ namespace Views
                                     BindData(_nation);
                                     return;
                                 default:
-                                    break;
+                                    return;
                             }
                             break;
                         default:
