@@ -515,10 +515,9 @@ namespace WelnoRia
                     alist.addAction(new FMRTE_Framework.ActionsCenter.FMAction(FMRTE_Framework.ActionsCenter.DestinationType.Player, "IsInjured", "false", 0));
 
                     FMRTE_Framework.ActionsCenter.XML.ActionManagerExporter aexp = new FMRTE_Framework.ActionsCenter.XML.ActionManagerExporter("HEAL_TEAM", "FMRTE", true, alist);
-                    // The relative path resolves against the working directory. It names the
-                    // folder loaded above only when the working directory is the application
-                    // folder.
-                    FMRTE_Framework.ActionsCenter.ActionManager.createAndSaveNewAction("Presets\\HEAL_TEAM.xml", aexp);
+                    // The path is built from the application folder, so it names the folder
+                    // loaded above.
+                    FMRTE_Framework.ActionsCenter.ActionManager.createAndSaveNewAction(AppDomain.CurrentDomain.BaseDirectory + "\\Presets\\HEAL_TEAM.xml", aexp);
                 }
 
                 if (!FMRTE_Framework.ActionsCenter.ActionManager.IsRegistered("INSPIRE_TEAM"))
@@ -530,7 +529,7 @@ namespace WelnoRia
                     alist.addAction(new FMRTE_Framework.ActionsCenter.FMAction(FMRTE_Framework.ActionsCenter.DestinationType.Player, "Contract.Happiness", "100", 0));
 
                     FMRTE_Framework.ActionsCenter.XML.ActionManagerExporter aexp = new FMRTE_Framework.ActionsCenter.XML.ActionManagerExporter("INSPIRE_TEAM", "FMRTE", true, alist);
-                    FMRTE_Framework.ActionsCenter.ActionManager.createAndSaveNewAction("Presets\\INSPIRE_TEAM.xml", aexp);
+                    FMRTE_Framework.ActionsCenter.ActionManager.createAndSaveNewAction(AppDomain.CurrentDomain.BaseDirectory + "\\Presets\\INSPIRE_TEAM.xml", aexp);
                 }
 
                 if (!FMRTE_Framework.ActionsCenter.ActionManager.IsRegistered("DESTROY_TEAM"))
@@ -542,7 +541,7 @@ namespace WelnoRia
                     alist.addAction(new FMRTE_Framework.ActionsCenter.FMAction(FMRTE_Framework.ActionsCenter.DestinationType.Player, "Condition", "1000", 0));
 
                     FMRTE_Framework.ActionsCenter.XML.ActionManagerExporter aexp = new FMRTE_Framework.ActionsCenter.XML.ActionManagerExporter("DESTROY_TEAM", "FMRTE", true, alist);
-                    FMRTE_Framework.ActionsCenter.ActionManager.createAndSaveNewAction("Presets\\DESTROY_TEAM.xml", aexp);
+                    FMRTE_Framework.ActionsCenter.ActionManager.createAndSaveNewAction(AppDomain.CurrentDomain.BaseDirectory + "\\Presets\\DESTROY_TEAM.xml", aexp);
                 }
 
                 if (!FMRTE_Framework.ActionsCenter.ActionManager.IsRegistered("REMOVE_BANS_TEAM"))
@@ -551,7 +550,7 @@ namespace WelnoRia
                     alist.addAction(new FMRTE_Framework.ActionsCenter.FMAction(FMRTE_Framework.ActionsCenter.DestinationType.Player, "IsBanned", "false", 0));
 
                     FMRTE_Framework.ActionsCenter.XML.ActionManagerExporter aexp = new FMRTE_Framework.ActionsCenter.XML.ActionManagerExporter("REMOVE_BANS_TEAM", "FMRTE", true, alist);
-                    FMRTE_Framework.ActionsCenter.ActionManager.createAndSaveNewAction("Presets\\REMOVE_BANS_TEAM.xml", aexp);
+                    FMRTE_Framework.ActionsCenter.ActionManager.createAndSaveNewAction(AppDomain.CurrentDomain.BaseDirectory + "\\Presets\\REMOVE_BANS_TEAM.xml", aexp);
                 }
 
 
@@ -707,9 +706,9 @@ namespace WelnoRia
                         lastUpdate = DateTime.Now;
                         oldGameID = this.CurrentSaveGameID;
                         // Invoke blocks until the status bar is updated on the UI thread, so the
-                        // counts shown are the ones from before the dataUpdate call below.
-                        this.Dispatcher.Invoke(new BasicDelegate(updateSaveGameStats));
+                        // counts shown are the ones from the dataUpdate call above.
                         ObjectManager.dataUpdate();
+                        this.Dispatcher.Invoke(new BasicDelegate(updateSaveGameStats));
                     }
                     Thread.Sleep(1000);
                 }
