@@ -38,11 +38,14 @@ namespace WelnoRia.Pages
 
             try
             {
+                listClauses.ItemsSource = clausesList;
+                grpAppearenceMoney.Visibility = System.Windows.Visibility.Collapsed;
+                grpPlayerBuyBack.Visibility = System.Windows.Visibility.Collapsed;
+                grpSellOnClause.Visibility = System.Windows.Visibility.Collapsed;
+
                 if (clausesList != null)
                     if (clausesList.Count > 0)
                     {
-                        listClauses.ItemsSource = clausesList;
-
                         // Selecting the first item raises SelectionChanged, which shows that
                         // clause. With a null or empty list no group becomes visible.
                         listClauses.SelectedIndex = 0;
