@@ -118,13 +118,13 @@ namespace WelnoRia.Pages
         {
             // Runs before the name and nation fields are written below.
             FMRTE_Framework.Converters.Common.SaveFields(0, this);
-            // The comparison ignores letter case, so an edit that only changes case counts as
-            // unchanged and is not written to the agent.
-            if (!txtFirstName.Text.Equals(currentA.FirstName, StringComparison.InvariantCultureIgnoreCase)) 
+            // The comparison respects letter case, so an edit that only changes case is written
+            // to the agent.
+            if (!txtFirstName.Text.Equals(currentA.FirstName, StringComparison.Ordinal)) 
                 currentA.FirstName = txtFirstName.Text;
-            if (!txtLastName.Text.Equals(currentA.LastName, StringComparison.InvariantCultureIgnoreCase)) 
+            if (!txtLastName.Text.Equals(currentA.LastName, StringComparison.Ordinal)) 
                 currentA.LastName = txtLastName.Text;
-            if (!txtCommonName.Text.Equals(currentA.Nickname, StringComparison.InvariantCultureIgnoreCase)) 
+            if (!txtCommonName.Text.Equals(currentA.Nickname, StringComparison.Ordinal)) 
                 currentA.Nickname = txtCommonName.Text;
 
             // Parsed with the same es-ES culture used in load, so the displayed text reads back as
@@ -216,7 +216,6 @@ namespace WelnoRia.Pages
                 FMRTESettings.Config.SearchPlayersColumns.Add("Age");
                 FMRTESettings.Config.SearchPlayersColumns.Add("CA");
                 FMRTESettings.Config.SearchPlayersColumns.Add("PA");
-                FMRTESettings.Config.SearchPlayersColumns.Add("Age");
                 FMRTESettings.Config.SearchPlayersColumns.Add("Nationalities");
                 FMRTESettings.Config.SearchPlayersColumns.Add("Contract.Club");
                 FMRTESettings.Config.SearchPlayersColumns.Add("Value");
