@@ -1,10 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Text;
 using FMRTE.Tests.Memory;
 using FMRTE_Framework.DataManagment;
 using FMRTE_Framework.GameObjects;
 using FMRTE_Framework.Offsets;
+using FMRTE_Framework.Settings;
 using FMRTE_Framework.SupportedVersions;
 using Xunit;
 
@@ -57,6 +59,16 @@ namespace FMRTE.Tests.GameObjects
             Assert.Equal(name, Marshal.ReadInt32((IntPtr)(record + ClubOffsets.Name)));
             Assert.Equal("Ars    \0", ReadText(name, 8));
             Assert.Equal("Ars    ", club.Name);
+        }
+
+        [Fact]
+        public void AWageContributionNamingNoLoadedPlayerOrClubShowsNone()
+        {
+            FMRTESettings.Config.Reset();
+            var game = new GameLayout();
+            ObjectManager.Players = new List<Player>();
+
+            Assert.Equal("- / - / 0 / -", new WageContribution((uint)game.Block(64)).ToString());
         }
 
         [Fact]

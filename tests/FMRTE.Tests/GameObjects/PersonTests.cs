@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
+using FMRTE.Tests.Memory;
+using FMRTE_Framework.DataManagment;
 using FMRTE_Framework.GameObjects;
 using FMRTE_Framework.Offsets;
 using Xunit;
@@ -75,6 +78,25 @@ namespace FMRTE.Tests.GameObjects
             Assert.NotNull(staff.AddNewRelation());
             Assert.Null(staff.AddNewRelation());
             Assert.Equal(3, staff.RelationsTotal);
+        }
+
+        [Fact]
+        public void AStarRatingSetOnTheShownStaffMemberReadsBackAsSet()
+        {
+            var game = new GameLayout();
+            var staff = new Staff((uint)game.Block(StaffOffsets.StaffLength));
+            var shown = game.Version.MemoryAddresses.ActiveObject;
+            int holder = game.Block(shown.PointerOffset + 4);
+            game.Int(holder + shown.PointerOffset, staff.PersonMemoryAddress);
+            TestMemory.Map(shown.Address, 4);
+            game.Int(shown.Address, holder);
+            ObjectManager.NonPlayingStaff = new List<Staff> { staff };
+
+            for (byte stars = 1; stars <= 7; stars++)
+            {
+                staff.Stars_Goalkeeper = stars;
+                Assert.Equal(stars, staff.Stars_Goalkeeper);
+            }
         }
 
         [Fact]

@@ -52,5 +52,16 @@ namespace FMRTE.Tests.Services
             Assert.False(HistoryIO.getPlayerHistoryData(player, HistoryFile(99), out data));
             Assert.Null(data);
         }
+
+        [Fact]
+        public void AHistoryFileOfAnotherPlayerIsClosedWhenRejected()
+        {
+            var game = new GameLayout();
+            var player = new Player((uint)game.Block(PlayerOffsets.PlayerLength));
+            string file = HistoryFile(99);
+
+            Assert.False(HistoryIO.getPlayerHistoryData(player, file, out Dictionary<string, object> data));
+            File.Open(file, FileMode.Open, FileAccess.Write, FileShare.None).Dispose();
+        }
     }
 }
