@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Runtime.InteropServices;
@@ -48,6 +49,7 @@ namespace FMRTE.Tests.Service
             ObjectManager.DataLoaded = GameLoadedStatus.NotLoaded;
             FMRTESettings.Config.ResetYear = 0;
             FMRTESettings.PreferencesFolder = preferences;
+            UIOffsets.TransferInfoSellerTeam = UIOffsets.TransferInfoBuyerTeam = UIOffsets.TransferDateValue = 0;
         }
 
         private void LoadGame()
@@ -76,6 +78,15 @@ namespace FMRTE.Tests.Service
             int record = game.Block(0x400);
             game.Int(record + ClubOffsets.Name, game.Text(name));
             game.Int(record + ClubOffsets.ID, id);
+            return record;
+        }
+
+        private int TransferDate(int person, DateTime date)
+        {
+            int record = game.Block(8), value = game.Block(4);
+            game.Date(value, date);
+            game.Int(record, person);
+            game.Int(record + 4, value);
             return record;
         }
 
@@ -148,6 +159,32 @@ namespace FMRTE.Tests.Service
             Assert.Equal(170, Marshal.ReadInt16((IntPtr)(record + PlayerOffsets.Pa)));
             Assert.Equal(1000000, Marshal.ReadInt32((IntPtr)(record + PlayerOffsets.Value)));
             Assert.Equal("false", Post("SavePlayer", "{\"Id\":1,\"CA\":150}"));
+        }
+
+        [Fact]
+        public void FutureTransfersComeInDateOrder()
+        {
+            LoadGame();
+            var addresses = game.Version.MemoryAddresses;
+            // A transfer record's words point to the words holding its player and its teams; a
+            // date record's to the words holding its player and its date.
+            UIOffsets.TransferInfoSellerTeam = UIOffsets.TransferInfoBuyerTeam = UIOffsets.TransferDateValue = 4;
+            int team = game.Block(4), teamWord = game.Block(4), person = game.Block(4), transfer = game.Block(8);
+            game.Int(team, ObjectManager.Clubs[0].MemoryAddress);
+            game.Int(teamWord, team);
+            game.Int(person, ObjectManager.Players[0].MemoryAddress + PlayerOffsets.AddressUsedInGame);
+            game.Int(transfer, person);
+            game.Int(transfer + 4, teamWord);
+            DateTime later = new DateTime(2012, 1, 5), earlier = new DateTime(2011, 12, 1);
+            game.List(addresses.Team, team);
+            game.List(addresses.TransfersInfo, transfer - addresses.TransfersInfo.BaseObjectOffset);
+            int offset = addresses.TransfersDate.BaseObjectOffset;
+            game.List(addresses.TransfersDate, TransferDate(person, later) - offset, TransferDate(person, earlier) - offset);
+            ObjectManager.dataUpdate();
+
+            JArray transfers = JArray.Parse(Get("GetFutureTransfers"));
+
+            Assert.Equal(new[] { earlier.ToShortDateString(), later.ToShortDateString() }, transfers.Select(t => (string)t["TransferDate"]));
         }
 
         [Fact]
