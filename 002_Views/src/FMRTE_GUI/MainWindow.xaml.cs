@@ -17,8 +17,14 @@ namespace FMRTE_GUI
 {
     internal partial class mainFrm : Window
     {
+        /// <summary>
+        /// Creates the search workers on the first search; later searches reuse them, so the
+        /// IsBusy checks read the workers of the previous search.
+        /// </summary>
         private void initWorkers()
         {
+            if (this.workerSearchMediaSources != null)
+                return;
             try
             {
                 this.workerSearchClubs = new BackgroundWorker();
@@ -110,10 +116,7 @@ namespace FMRTE_GUI
         {
             try
             {
-                // The workers are created on the first call and reused afterwards, so the IsBusy
-                // checks below read the workers of the previous search.
-                if (this.workerSearchMediaSources == null)
-                    this.initWorkers();
+                this.initWorkers();
                 // RunWorkerAsync throws InvalidOperationException on a busy worker, so the
                 // searches start only when every worker in this check is idle. Otherwise this same
                 // call acts as a cancel request for all of them.

@@ -538,10 +538,7 @@ namespace FMRTE_GUI
 
             try
             {
-                // The workers are created on the first search and reused afterwards, so the IsBusy
-                // checks below read the workers of the previous search.
-                if (workerSearchMediaSources == null)
-                    initWorkers();
+                initWorkers();
                 // RunWorkerAsync throws InvalidOperationException on a busy worker. For that
                 // reason all workers are checked together before any is started.
                 if (workerSearchClubs.IsBusy || workerSearchPlayers.IsBusy || workerSearchStaff.IsBusy || workerSearchCity.IsBusy

@@ -106,6 +106,20 @@ namespace FMRTE_GUI.Core.Exporters
         /// <summary>
         /// Does the worker's tasks
         /// </summary>
+        /// <summary>
+        /// The name itself the first time, then the name with " (2)", " (3)" and so on, so
+        /// players who share a displayed name each keep their own file.
+        /// </summary>
+        internal static string UniqueFileName(HashSet<string> usedNames, string name)
+        {
+            string fileName = name;
+            for (int n = 2; !usedNames.Add(fileName); n++)
+            {
+                fileName = name + " (" + n + ")";
+            }
+            return fileName;
+        }
+
         private void worker_DoWork(object sender, DoWorkEventArgs e)
         {
             // This runs on the BackgroundWorker thread, so every progress event raised from here
@@ -121,11 +135,7 @@ namespace FMRTE_GUI.Core.Exporters
                 string playerName = player.DisplayedName;
                 // One file is written per player in folderPath, named by the displayed name.
                 // Players who share a displayed name get a numbered suffix so each keeps its own file.
-                string fileName = playerName;
-                for (int n = 2; !usedNames.Add(fileName); n++)
-                {
-                    fileName = playerName + " (" + n + ")";
-                }
+                string fileName = UniqueFileName(usedNames, playerName);
                 player.ExportToCSV(folderPath + @"\" + fileName + ".csv", out ex);
                 if (ex != null)
                 {

@@ -45,13 +45,9 @@ namespace FMRTE_GUI.Core.Exporters
             HashSet<string> usedNames = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
             foreach (Player p in listPlayers)
             {
-                player_id_tag = p.DisplayedName;
                 // The file name is the displayed name plus ".xml". Players who share a displayed
                 // name get a numbered suffix so each keeps its own file.
-                for (int n = 2; !usedNames.Add(player_id_tag); n++)
-                {
-                    player_id_tag = p.DisplayedName + " (" + n + ")";
-                }
+                player_id_tag = PlayerCSVExporter.UniqueFileName(usedNames, p.DisplayedName);
                 p.ExportToXML(folderPath + "\\" + player_id_tag + ".xml", out exception);
                 // Cancellation is checked only after a file is written, so the player in progress
                 // is finished first but not counted in Current. Returning here still raises
