@@ -33,8 +33,8 @@ namespace WelnoRia.Pages
         {
             fillCombos();
             currentC = new City(ptr);
-             // Any exception is swallowed. A null LocalRegion or Weather stops the fill at that
-             // point, and the later fields stay empty.
+             // Any exception is swallowed. A null LocalRegion or Weather leaves its label empty,
+             // and the fill goes on.
              try
             {
                 // These are reset so that a pick made for an earlier city is not applied to this
@@ -42,8 +42,8 @@ namespace WelnoRia.Pages
                 newWeather = 0;
                 newLocalRegion = 0;
                 txtUID.Text = "" + currentC.ID;
-                clkLbl_LocalRegion.Content = currentC.LocalRegion.Name;
-                clkLbl_Weather.Content = currentC.Weather.Name;
+                clkLbl_LocalRegion.Content = currentC.LocalRegion != null ? currentC.LocalRegion.Name : "";
+                clkLbl_Weather.Content = currentC.Weather != null ? currentC.Weather.Name : "";
                 
                 clkLbl_Weather.Tag = currentC.Weather;
                 clkLbl_LocalRegion.Tag = currentC.LocalRegion;
