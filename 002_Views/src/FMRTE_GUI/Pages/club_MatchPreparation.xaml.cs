@@ -317,9 +317,10 @@ namespace FMRTE_GUI.Pages
             // The cast truncates, so 75.9 becomes 75. The ProgressBar coerces any value outside
             // its XAML range of 0 to 100 into that range.
             pb.Value = (int)tmpV;            
-            // Every move rewrites all 24 text boxes, not only the one beside the dragged bar. The
-            // bars carry no binding, so this is the only path from a drag to the text.
-            updateTextBox_values();
+            // Only the box beside the dragged bar is rewritten, so text typed into other boxes is
+            // kept. The bars carry no binding, so this is the only path from a drag to the text.
+            TextBox box = FindName("txt" + pb.Name.Substring(1).Replace("PassingStyle", "PassStyle")) as TextBox;
+            if (box != null) box.Text = "" + pb.Value;
         }
     }
 }

@@ -43,9 +43,10 @@ namespace WelnoRia.Pages
         {
             LangInfo _langInfo = new LangInfo();
             _langInfo.FileName = p;
+            System.Xml.XmlTextReader _reader = null;
             try
             {
-                System.Xml.XmlTextReader _reader = new System.Xml.XmlTextReader(p);
+                _reader = new System.Xml.XmlTextReader(p);
                 // With no resolver, external DTDs and entities named in the file are not fetched.
                 _reader.XmlResolver = null;
 
@@ -103,6 +104,10 @@ namespace WelnoRia.Pages
                 // as a file without a LangInfo element.
                 MessageBox.Show(ex.Message);
                 return null;
+            }
+            finally
+            {
+                if (_reader != null) _reader.Close();
             }
         }
 
@@ -332,9 +337,10 @@ namespace WelnoRia.Pages
                     // ends up holding a whole number. WPF also coerces Value into the bar's 0–100
                     // range.
                     p_.Value = (int)value;
-                    // Rewrites all 24 boxes, not only the one next to the dragged bar. Any text
-                    // typed into another box is replaced by that bar's value.
-                    updateTextBox_values();
+                    // Rewrites only the box next to the dragged bar. Text typed into other boxes
+                    // is kept.
+                    TextBox t_ = this.FindName("txt" + p_.Name.Substring(1).Replace("PassingStyle", "PassStyle")) as TextBox;
+                    if (t_ != null) t_.Text = p_.Value + "";
                 }
             }
         }
