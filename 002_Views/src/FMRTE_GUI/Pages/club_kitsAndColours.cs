@@ -630,10 +630,9 @@ namespace FMRTE_GUI.Pages
                 // The dialog starts on the current colour, so cancelling it leaves that colour
                 // unchanged.
                 colorPicker.Color = System.Drawing.Color.FromArgb(backgroundColor.R, backgroundColor.G, backgroundColor.B);
+                colorPicker.FullOpen = true;
 
                 colorPicker.ShowDialog();
-
-                colorPicker.FullOpen = true;
 
                 System.Drawing.Color selectedColour = colorPicker.Color;
                 // FromRgb sets alpha to 255, so a picked colour is always opaque.

@@ -630,9 +630,9 @@ namespace  WelnoRia.Pages
             {
                 System.Windows.Forms.ColorDialog dialog = new System.Windows.Forms.ColorDialog();
                 dialog.Color = System.Drawing.Color.FromArgb(backgroundColor.R, backgroundColor.G, backgroundColor.B);
+                dialog.FullOpen = true;
                 dialog.ShowDialog();
 
-                dialog.FullOpen = true;
                 backgroundColor = Color.FromRgb(dialog.Color.R, dialog.Color.G, dialog.Color.B);
                 btnBackground.Background = new SolidColorBrush(backgroundColor);
 
@@ -707,7 +707,7 @@ namespace  WelnoRia.Pages
             if (currentKit != null)
             {
                 byte max = 0;
-                switch (currentKit.KitType)
+                switch (currentKitType)
                 {
                     case KitTypes.Shirt:
                         max = 53;
@@ -764,7 +764,7 @@ namespace  WelnoRia.Pages
         void refresthStylesButtons()
         {
             byte max = 0;
-            switch (currentKit.KitType)
+            switch (currentKitType)
             {
                 case KitTypes.Shirt:
                     max = 53;
@@ -802,7 +802,7 @@ namespace  WelnoRia.Pages
             {
                 currentKitType = (KitTypes)cmbItemType.SelectedItem;
                 currentKitStyle = 1;
-                switch (currentKit.KitType)
+                switch (currentKitType)
                 {
                     case KitTypes.Shirt:
                         gridStyles.Visibility = Visibility.Visible;
