@@ -264,8 +264,8 @@ namespace FMRTE_GUI.Pages
 
                     // When another player was chosen, the two players swap future-contract
                     // addresses and transfer status. The previous player takes over whatever
-                    // future contract the chosen player had, and the chosen player gets the one
-                    // this transfer used.
+                    // future contract the chosen player had, with its own club, and the chosen
+                    // player gets the one this transfer used.
                     if (currentP.MemoryAddress != currentT.Details.Player.MemoryAddress)
                     {
                         int tmpAddress = currentP.FutureContractAddress;
@@ -274,13 +274,6 @@ namespace FMRTE_GUI.Pages
                         currentP.FutureTransferStatus = currentT.Details.Player.FutureTransferStatus;
                         currentT.Details.Player.FutureContractAddress = tmpAddress;
                         currentT.Details.Player.FutureTransferStatus = tmpStatus;
-
-                        // This reads the club of currentP's future contract before the next line
-                        // points that contract at the buyer. Swapping the two steps would give the
-                        // previous player's contract the buyer instead.
-                        if (currentT.Details.Player.FutureContract != null)
-                            currentT.Details.Player.FutureContract.ClubPointer = currentP.FutureContract.Club.MemoryAddress; 
-                            
                     }
                     // A null buyer throws here. The catch below then returns an empty string, and
                     // the writes made above stay in place.

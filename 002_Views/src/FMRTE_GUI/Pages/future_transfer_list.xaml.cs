@@ -326,20 +326,14 @@ namespace FMRTE_GUI.Pages
                 // Change transfer to a new player
                 if (currentP.MemoryAddress != currentT.Details.Player.MemoryAddress)
                 {
-                    // Switch contract addresses
+                    // Switch contract addresses. The one the previous player gets keeps its own
+                    // club.
                     int c = currentP.FutureContractAddress;
                     byte bts = currentP.FutureTransferStatus;
                     currentP.FutureContractAddress = currentT.Details.Player.FutureContractAddress;
                     currentP.FutureTransferStatus = currentT.Details.Player.FutureTransferStatus;
                     currentT.Details.Player.FutureContractAddress = c;
                     currentT.Details.Player.FutureTransferStatus = bts;
-
-                    // After the swap, the contract now held by the previous player is pointed at
-                    // the club of the contract that currentP now holds.
-                    if (currentT.Details.Player.FutureContract != null)
-                    {
-                        currentT.Details.Player.FutureContract.ClubPointer = currentP.FutureContract.Club.MemoryAddress;
-                    }
                 }
 
                 // Update club pointer in the future contract

@@ -213,8 +213,10 @@ namespace WelnoRia.Pages
                     grpTransferDetails.Visibility = Visibility.Hidden;
                 }
             }
-            catch (Exception)
-            { 
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+                mainFrm.createErrorLog(ex);
             }
         }
 
@@ -246,7 +248,7 @@ namespace WelnoRia.Pages
                 // A different player was picked, so the future contract address and transfer
                 // status are swapped between him and the player the transfer held: the picked
                 // player takes the pending move, and the previous player gets the picked player's
-                // old values.
+                // old values. The contract the previous player gets keeps its own club.
                 if (currentP.MemoryAddress != currentT.Details.Player.MemoryAddress)
                 {
                     int f = currentP.FutureContractAddress;
@@ -257,14 +259,6 @@ namespace WelnoRia.Pages
 
                     currentT.Details.Player.FutureContractAddress = f;
                     currentT.Details.Player.FutureTransferStatus = f2;
-
-                    if (currentT.Details.Player.FutureContract != null)
-                    {
-                        // After the swap, the previous player's future contract (if he now has
-                        // one) is pointed at the club of the contract the picked player just gave
-                        // up.
-                        currentT.Details.Player.FutureContract.ClubPointer = currentP.FutureContract.Club.MemoryAddress;
-                    }
                 }
                 
                 // The future contract always follows the buyer chosen here, which starts as the
