@@ -38,7 +38,7 @@ namespace WelnoRia.Pages {
 
 			try {
 
-				XmlTextReader reader = new XmlTextReader( p );
+				using ( XmlTextReader reader = new XmlTextReader( p ) ) {
 				// With no resolver, external DTDs and entities referenced by the file are not
 				// fetched.
 				reader.XmlResolver = null;
@@ -77,6 +77,7 @@ namespace WelnoRia.Pages {
 				}
 
 				return null;
+				}
 
 			} catch ( Exception ex ) {
 				MessageBox.Show( ex.Message );
