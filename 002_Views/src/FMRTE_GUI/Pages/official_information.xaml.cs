@@ -327,7 +327,7 @@ namespace FMRTE_GUI.Pages {
                 txtTimeKeeping.SetBinding(TextBox.TextProperty, bindingTimeKeeping);
 
                 
-            } catch (Exception) { }
+            } catch (Exception ex) { MessageBox.Show(ex.Message); }
         }
 
         private void btnChangeCity_Click(object sender, RoutedEventArgs e) {

@@ -301,7 +301,7 @@ namespace WelnoRia.Pages
                 this.txtLastName.MaxLength = this.txtLastName.Text.Length;
                 this.txtCommonName.MaxLength = this.txtCommonName.Text.Length;
                 this.txtUID.Text = "" + this.currentO.ID;
-                this.cmbNations.SelectedValue = this.currentO.Nation.ID;
+                if (this.currentO.Nation != null) this.cmbNations.SelectedValue = this.currentO.Nation.ID;
                 if (this.currentO.CityOfBirth != null)
                     this.txtCityOfBirth.Text = this.currentO.CityOfBirth.Name;
                 else this.txtCityOfBirth.Text = "";
@@ -327,7 +327,10 @@ namespace WelnoRia.Pages
                 this.txtTimeKeeping.DataContext = this.currentO;
                 this.txtTimeKeeping.SetBinding(TextBox.TextProperty, new System.Windows.Data.Binding("TimeKeeping") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });                
             }
-            catch (Exception) { }
+            catch (Exception exception)
+            {
+                MessageBox.Show(exception.Message);
+            }
         }
 
         private void btnChangeCity_Click(object sender, RoutedEventArgs e)
@@ -352,6 +355,7 @@ namespace WelnoRia.Pages
 
         public override string save()
         {
+            Common.SaveFields(0, this);
             System.DateTime dtBorn = System.DateTime.Now;
             if (System.DateTime.TryParse(this.txtBorn.Text, CultureInfo.CreateSpecificCulture("es-ES"), System.Globalization.DateTimeStyles.None, out dtBorn)) this.currentO.Born = dtBorn;
 
@@ -359,9 +363,9 @@ namespace WelnoRia.Pages
 
             if (this.changedCity != null) this.currentO.CityOfBirth = this.changedCity;
 
-            if (!this.txtFirstName.Text.Equals(this.currentO.FirstName, System.StringComparison.InvariantCultureIgnoreCase)) this.currentO.FirstName = this.txtFirstName.Text;
-            if (!this.txtLastName.Text.Equals(this.currentO.LastName, System.StringComparison.InvariantCultureIgnoreCase)) this.currentO.LastName = this.txtLastName.Text;
-            if (!this.txtCommonName.Text.Equals(this.currentO.Nickname, System.StringComparison.InvariantCultureIgnoreCase)) this.currentO.Nickname = this.txtCommonName.Text;
+            if (!this.txtFirstName.Text.Equals(this.currentO.FirstName, System.StringComparison.Ordinal)) this.currentO.FirstName = this.txtFirstName.Text;
+            if (!this.txtLastName.Text.Equals(this.currentO.LastName, System.StringComparison.Ordinal)) this.currentO.LastName = this.txtLastName.Text;
+            if (!this.txtCommonName.Text.Equals(this.currentO.Nickname, System.StringComparison.Ordinal)) this.currentO.Nickname = this.txtCommonName.Text;
             
             return base.mainFrm.getString("/MainWindow/PlayerInformation/SaveMessage/@Name");
         }
