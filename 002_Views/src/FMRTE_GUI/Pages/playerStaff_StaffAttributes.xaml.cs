@@ -734,11 +734,10 @@ namespace FMRTE_GUI.Pages
 				txtCA.SetBinding(TextBox.TextProperty, new Binding("CA") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
 				txtPA.DataContext = currentS;
 				txtPA.SetBinding(TextBox.TextProperty, new Binding("PA") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
-				// The byte cast keeps only the low 8 bits of PA minus CA, so the box shows the
-				// true gap only while PA is at least CA. For example, PA 170 and CA 160 give 10.
+				// For example, PA 170 and CA 160 give 10, and PA 150 and CA 160 give -10.
 				// This box is filled only here, so the +/- and preset buttons leave it showing the
 				// value from load time.
-				byte diff = (byte)(currentS.PA - currentS.CA);
+				int diff = currentS.PA - currentS.CA;
 				txtDifPACA.Text = diff.ToString();
 
 				txtCurrentRep.DataContext = currentS;

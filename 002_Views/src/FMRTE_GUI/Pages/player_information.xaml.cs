@@ -713,11 +713,11 @@ namespace FMRTE_GUI.Pages
 
                     // This preset sets no override fields, so injury proneness, dirtiness,
                     // controversy and temperament take the same value as every other attribute.
-                    // That is 10 or 5 depending on the scale.
+                    // That is 10 or 2 depending on the scale.
                     if (FMRTESettings.Config.AttributesMultiplier == 1)
                         atr = 10;
                     else
-                        atr = 5;
+                        atr = 2;
 
                     setAttributes(0, this.grpGKAttributes, atr);
                     setAttributes(0, this.grpTechAttributes, atr);
@@ -1351,7 +1351,7 @@ namespace FMRTE_GUI.Pages
                     txtDaysPassed.IsEnabled = true;
                 }
 
-                byte val = (byte)(currentP.PA - currentP.CA);
+                int val = currentP.PA - currentP.CA;
                 this.lblCAPA_Diff.Content = "CA/PA Diff.: " + val + " points";
 
                 // Setting DataContext raises DataContextChanged on the colour-coded boxes, which
@@ -1713,7 +1713,7 @@ namespace FMRTE_GUI.Pages
 
                 // The difference is recomputed after SaveFields, so it reflects the CA and PA just
                 // pushed from the boxes.
-                byte valCapa = (byte)(currentP.PA - currentP.CA);
+                int valCapa = currentP.PA - currentP.CA;
                 this.lblCAPA_Diff.Content = "CA/PA Diff.: " + valCapa + " points";
 
                 if (this.chk_DeclaredForNation.IsChecked == false)

@@ -196,7 +196,7 @@ namespace WelnoRia.Pages
                 value = string.Format("{0:#,#.###}", dbl);
             else
                 value = "0";
-            tbox.Text = value + "currencySimbol";
+            tbox.Text = value + Common.GetCurrentCurrencySymb();
 
 
             int nslen = tbox.Text.Length;

@@ -129,9 +129,10 @@ namespace WelnoRia.Pages
                     if (sbyte.TryParse((obj as TextBox).Text, out value))
                     {
                         value += val;
-                        // Only results from 1 to 20 are written back. For example, 20 + 1 and 1 -
-                        // 1 leave the box as it was.
-                        if ((value <= 20) && (value >= 1)) (obj as TextBox).Text = value + "";
+                        // Only results from 1 to the scale's top (20, or 100 when AttributesMultiplier
+                        // is 1) are written back. For example, 20 + 1 on the 20 scale and 1 - 1 leave
+                        // the box as it was.
+                        if ((value <= ((FMRTESettings.Config.AttributesMultiplier == 1) ? 100 : 20)) && (value >= 1)) (obj as TextBox).Text = value + "";
 
                     }                    
                 }
@@ -644,7 +645,7 @@ namespace WelnoRia.Pages
                     }
                     else
                     {
-                        value = 5;
+                        value = 2;
                     }
                     setAttributes(0, grpGKAttributes, value);
                     setAttributes(0, grpTechAttributes, value);
@@ -1087,7 +1088,7 @@ namespace WelnoRia.Pages
             // input shows 0.
             if (val != "") val = String.Format("{0:#,#.###}", value);
             else val = "0";
-            textBox.Text = val +"currencySimbol";
+            textBox.Text = val + Common.GetCurrentCurrencySymb();
             
             // Keeps the caret at the same place relative to the end. Text that grows by one
             // character moves the caret one place right.
@@ -1310,7 +1311,7 @@ namespace WelnoRia.Pages
                 else chk_DeclaredForNation.IsChecked = false;
 
                 DateTime joined = currentP.JoinedCountry;
-                byte diff;
+                int diff;
 
                 // Whole days between the in-game date and the date the player joined the country.
                 // save() turns the number back into a date.
@@ -1318,7 +1319,7 @@ namespace WelnoRia.Pages
                 txtDaysPassed.IsEnabled = true;
 
                 // For example, PA 150 and CA 120 show (30).
-                diff = (byte)(currentP.PA - currentP.CA);
+                diff = currentP.PA - currentP.CA;
                 lblCAPA_Diff.Content = "(" + diff + ")";
                 txtHeight.DataContext = currentP;
                 // Explicit triggers keep edits in the text box until SaveFields calls
@@ -1654,7 +1655,7 @@ namespace WelnoRia.Pages
                 }
 
                 //Update difference field
-                byte diff = (byte)(currentP.PA - currentP.CA);
+                int diff = currentP.PA - currentP.CA;
                 lblCAPA_Diff.Content = "(" + diff + ")";
 
                 // Anything but an explicit false, including an indeterminate check box, writes
@@ -1783,10 +1784,9 @@ namespace WelnoRia.Pages
                 elem.AppendChild(elem1);
 
                 elem1 = xdoc.CreateElement("Born");
-                // ToShortDateString follows the current culture. The importer only accepts
-                // dd-MM-yyyy, so the birth date comes back only when the culture writes that
-                // layout.
-                elem1.SetAttribute("Value", p.Born.ToShortDateString()  );
+                // Written as dd-MM-yyyy with the invariant culture, the only layout the importer
+                // accepts.
+                elem1.SetAttribute("Value", p.Born.ToString("dd-MM-yyyy", CultureInfo.InvariantCulture)  );
                 elem.AppendChild(elem1);
 
                 elem1 = xdoc.CreateElement("Age");
@@ -1997,9 +1997,10 @@ namespace WelnoRia.Pages
         /// </summary>
         private void CreatePlayerCSVFile(string fname, Player p)
         {
+            StreamWriter strm = null;
             try
             {
-                StreamWriter strm = new StreamWriter(fname);
+                strm = new StreamWriter(fname);
                 strm.WriteLine("Personal Information");
                 strm.WriteLine("Name;ID;Nation;Born;Height;Weight;Value;Price;Int Caps;Int Goals;Sub Caps;Sub Goals");
                 strm.WriteLine( p.DisplayedName + ";" + p.UID + ";" + p.Nation.Name + ";" + p.Born.ToShortDateString() + ";" +
@@ -2140,6 +2141,10 @@ namespace WelnoRia.Pages
                     return null;
                 }, null);
                 mainFrm.createErrorLog(u);
+            }
+            finally
+            {
+                if (strm != null) strm.Close();
             }
         }
 
