@@ -80,13 +80,13 @@ namespace WelnoRia.Pages
                 Common.SaveFields(0, this);
                 // IsChecked is a nullable bool, and a null (indeterminate) box leaves the stored
                 // treatment flag as it was.
-                if (chkPhysio.IsChecked != null)
+                if (currentI != null && chkPhysio.IsChecked != null)
                     currentI.TreatmentByPhysio = chkPhysio.IsChecked.Value;
-                if (chkSpecialist.IsChecked != null)
+                if (currentI != null && chkSpecialist.IsChecked != null)
                     currentI.TreatmentBySpecialist = chkSpecialist.IsChecked.Value;
-                if (chkInjection.IsChecked != null)
+                if (currentI != null && chkInjection.IsChecked != null)
                     currentI.TreatmentByInjection = chkInjection.IsChecked.Value;
-                if (chkIsolation.IsChecked != null)
+                if (currentI != null && chkIsolation.IsChecked != null)
                     currentI.TreatmentByIsolation = chkIsolation.IsChecked.Value;
                 message = mainFrm.getString("/MainWindow/PlayerContract/SaveMessage/@Name");
             }
