@@ -189,8 +189,8 @@ namespace WelnoRia.Pages
                 if (!Char.IsDigit(sValor[i]))
                 {
                     // A minus is kept only at the first position. Any other non-digit is removed.
-                    if ((i == 0) && (sValor[i] != '-')) sValor = sValor.Remove(i, 1);
-                    else if (i > 0) sValor = sValor.Remove(i, 1);
+                    if ((i == 0) && (sValor[i] != '-')) { sValor = sValor.Remove(i, 1); i--; }
+                    else if (i > 0) { sValor = sValor.Remove(i, 1); i--; }
                 }
             }
 
@@ -238,6 +238,7 @@ namespace WelnoRia.Pages
                 if (!Char.IsDigit(sValor, i))
                 {
                     sValor = sValor.Remove(i, 1);
+                    i--;
                 }
 
             // Clearing the box leaves "0cm" rather than an empty field.
@@ -271,6 +272,7 @@ namespace WelnoRia.Pages
                 if (!Char.IsDigit(sValor, i))
                 {
                     sValor = sValor.Remove(i, 1);
+                    i--;
                 }
 
             // Clearing the box leaves "0Kg" rather than an empty field.
