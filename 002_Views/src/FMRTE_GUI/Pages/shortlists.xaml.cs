@@ -224,7 +224,6 @@ namespace FMRTE_GUI.Pages
                 FMRTESettings.Config.SearchPlayersColumns.Add("Player.DATA.SECOND_NAT");
                 FMRTESettings.Config.SearchPlayersColumns.Add("Player.DATA.CITIZEN_OF");
                 FMRTESettings.Config.SearchPlayersColumns.Add("Player.DATA.CITY_OF_BIRTH");
-                FMRTESettings.Config.SearchPlayersColumns.Add("Player.DATA.SECOND_NAT");
                 FMRTESettings.Config.SearchPlayersColumns.Add("Player.CLUB.LAST_CLUB");
                 FMRTESettings.Config.SearchPlayersColumns.Add("Player.CLUB.CLUB");
                 FMRTESettings.Config.SearchPlayersColumns.Add("Player.CLUB.PLN");
@@ -486,7 +485,7 @@ namespace FMRTE_GUI.Pages
 
         private void MenuLoadShortlist_Click(object sender, RoutedEventArgs e)
         {
-            // LastShortlist is not changed here, so the header keeps the name from LastShortlist.
+            FMRTESettings.Config.LastShortlist = (string)((MenuItem)e.Source).Tag;
             playersResult = loadShortlist((string)((MenuItem)e.Source).Tag);
             reloadPlayersColumns();
         }
@@ -735,11 +734,12 @@ namespace FMRTE_GUI.Pages
 
         public List<Player> loadShortlist(string path)
         {
+            FileStream stream = null;
             try
             {
                 List<Player> result = new List<Player>();
 
-                FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read);
+                stream = new FileStream(path, FileMode.Open, FileAccess.Read);
                 // The file starts with these 14 bytes: the 10 fixed bytes that saveShortlist
                 // writes, then 4 bytes at the spot where saveShortlist writes
                 // Global.CurrentSaveGame. The result of the comparison below is not used to stop
@@ -793,7 +793,7 @@ namespace FMRTE_GUI.Pages
                 stream.Close();
                 stream.Dispose();
 
-                List<int> ids = new List<int>();
+                HashSet<int> ids = new HashSet<int>();
 
                 Indeterminate = false;
                 this.Total = num;
@@ -831,6 +831,7 @@ namespace FMRTE_GUI.Pages
             }
             catch (Exception e)
             {
+                if (stream != null) stream.Dispose();
                 MessageBox.Show(e.Message);
                 return null;
             }
@@ -842,11 +843,12 @@ namespace FMRTE_GUI.Pages
         /// </summary>
         public static List<Player> loadShortlist_stc(string path)
         {
+            FileStream stream = null;
             try
             {
                 List<Player> result = new List<Player>();
 
-                FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read);
+                stream = new FileStream(path, FileMode.Open, FileAccess.Read);
                 byte[] header = new byte[] { 2, 1, 102, 108, 115, 46, 1, 0, 0, 1, 192, 214, 100, 0 };
                 byte[] temp = new byte[header.Length];
 
@@ -887,7 +889,7 @@ namespace FMRTE_GUI.Pages
                 stream.Close();
                 stream.Dispose();
 
-                List<int> ids = new List<int>();
+                HashSet<int> ids = new HashSet<int>();
 
                 for (int i = 0; i < temp1.Length; i += 4)
                 {
@@ -906,6 +908,7 @@ namespace FMRTE_GUI.Pages
             }
             catch (Exception e)
             {
+                if (stream != null) stream.Dispose();
                 MessageBox.Show(e.Message);
                 return null;
             }
@@ -1042,11 +1045,12 @@ namespace FMRTE_GUI.Pages
         /// </summary>
         public static string readShortlistName(string path)
         {
+            FileStream stream = null;
             try
             {
                 if (File.Exists(path))
                 {
-                    FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read);
+                    stream = new FileStream(path, FileMode.Open, FileAccess.Read);
                     byte[] header = new byte[] { 2, 1, 102, 108, 115, 46, 1, 0, 0, 1, 192, 214, 100, 0 };
                     byte[] temp = new byte[header.Length];
 
@@ -1081,6 +1085,7 @@ namespace FMRTE_GUI.Pages
             }
             catch (Exception)
             {
+                if (stream != null) stream.Dispose();
                 return string.Empty;
             }
         }

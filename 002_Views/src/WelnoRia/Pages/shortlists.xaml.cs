@@ -91,7 +91,6 @@ namespace WelnoRia.Pages
                 FMRTESettings.Config.SearchPlayersColumns.Add("Age");
                 FMRTESettings.Config.SearchPlayersColumns.Add("CA");
                 FMRTESettings.Config.SearchPlayersColumns.Add("PA");
-                FMRTESettings.Config.SearchPlayersColumns.Add("Age");
                 FMRTESettings.Config.SearchPlayersColumns.Add("Nationalities");
                 FMRTESettings.Config.SearchPlayersColumns.Add("Contract.Club");
                 FMRTESettings.Config.SearchPlayersColumns.Add("Value");
@@ -343,6 +342,7 @@ namespace WelnoRia.Pages
         private void MenuLoadShortlist_Click(object sender, RoutedEventArgs e)
         {
             // e.Source is the clicked recent-shortlist item, whose Tag holds the path.
+            FMRTESettings.Config.LastShortlist = (string)((MenuItem)e.Source).Tag;
             playersResult = loadShortlist((string)((MenuItem)e.Source).Tag);
             reloadPlayersColumns();
         }
@@ -586,11 +586,12 @@ namespace WelnoRia.Pages
 
         public static List<Player> loadShortlist(string path)
         {
+            FileStream fs = null;
             try
             {
                 List<Player> p = new List<Player>();
 
-                FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read);
+                fs = new FileStream(path, FileMode.Open, FileAccess.Read);
 
                 // The first 14 bytes are read and skipped without being checked. The writers emit
                 // 10 fixed bytes plus Global.CurrentSaveGame, so the name length is expected at
@@ -629,7 +630,7 @@ namespace WelnoRia.Pages
                 // count of 3 means 12 bytes are read.
                 playersToRead = BitConverter.ToInt32(bytes, 0);
                 byte[] tmpBytePlayers;
-                List<int> UIDPlayers = new List<int>();
+                HashSet<int> UIDPlayers = new HashSet<int>();
 
                 tmpBytePlayers = new byte[playersToRead * 4];
 
@@ -653,9 +654,7 @@ namespace WelnoRia.Pages
 
                     int id = (int)pTmp.UID;
 
-                    int pos = UIDPlayers.Find(uid => uid == id);
-
-                    if (pos != 0)
+                    if (UIDPlayers.Contains(id))
                         p.Add(pTmp);
 
                 }
@@ -664,6 +663,7 @@ namespace WelnoRia.Pages
             }
             catch (Exception e)
             {
+                if (fs != null) fs.Dispose();
                 System.Windows.MessageBox.Show(e.Message);
                 return null;
             }
@@ -759,7 +759,7 @@ namespace WelnoRia.Pages
         }
 
         /// <summary>
-        /// Each char contributes its low byte followed by 0x00, matching the Encoding.Unicode
+        /// Each char contributes its low byte followed by its high byte, matching the Encoding.Unicode
         /// decode on read. Example: "AB" becomes 41 00 42 00.
         /// </summary>
         private static byte[] FromStringToHex(string value)
@@ -769,7 +769,7 @@ namespace WelnoRia.Pages
             foreach (char c in value.ToCharArray())
             {
                 bytes.Add((byte)c);
-                bytes.Add((byte)(0x00));
+                bytes.Add((byte)(c >> 8));
             }
 
             return bytes.ToArray();
@@ -782,11 +782,12 @@ namespace WelnoRia.Pages
         /// </summary>
         public static string readShortlistName(string path)
         {
+            FileStream fs = null;
             try
             {
                 if (File.Exists(path))
                 {
-                    FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read);
+                    fs = new FileStream(path, FileMode.Open, FileAccess.Read);
 
                     byte[] intro = new byte[] { 0x02, 0x01, 0x66, 0x6c, 0x73, 0x2e, 0x01, 0x00, 0x00, 0x01, 0xc0, 0xd6, 0x64, 0x00 };
                     byte[] reading = new byte[intro.Length];
@@ -816,6 +817,7 @@ namespace WelnoRia.Pages
             }
             catch (Exception e)
             {
+                if (fs != null) fs.Dispose();
                 return "";
             }
         }
