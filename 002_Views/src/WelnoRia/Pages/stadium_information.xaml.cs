@@ -41,6 +41,7 @@ namespace WelnoRia.Pages
             try
             {
                 currentS = null;
+                newCity = null;
                 currentS = new Stadium(ptr);
                 // The group starts hidden in the XAML and stays hidden if constructing the stadium
                 // throws.
@@ -142,9 +143,11 @@ namespace WelnoRia.Pages
                 else
                     currentS.Extras = StadiumExtras.None;
             }
-            catch
+            catch (Exception ex)
             {
-               
+                MessageBox.Show("An unexpected error occurred saving stadium info: " + ex.Message, "ERROR", MessageBoxButton.OK, MessageBoxImage.Error);
+                WelnoRia.mainFrm.createErrorLog(ex);
+                return ex.Message;
             }
 
             return WelnoRia.mainFrm.getString(@"/MainWindow/Stadium/SaveMessage/@Name");
