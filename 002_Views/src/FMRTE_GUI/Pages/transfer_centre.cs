@@ -35,20 +35,25 @@ namespace FMRTE_GUI.Pages
             proposalsList = ObjectManager.TransfInfo.FindAll(delegate(TransferInfo p) { return p.SellerTeam.Club.ID == currentC.ID || p.BuyerTeam.Club.ID == currentC.ID; });
             try
             {
+                listProposals.ItemsSource = proposalsList;
                 if (proposalsList != null && proposalsList.Count > 0)
                 {
-                    listProposals.ItemsSource = proposalsList;
                     // Selecting the first row raises SelectionChanged, which fills the detail
                     // fields for that offer.
                     listProposals.SelectedIndex = 0;
 
                 }
                 else
-                    return;
+                {
+                    // With no offer nothing is selected, so the detail fields are cleared here.
+                    this.txtValue.DataContext = null;
+                    txtStatus.Text = "";
+                    lblTo.Content = "";
+                }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                return;
+                MessageBox.Show(ex.Message);
             }
 
         }

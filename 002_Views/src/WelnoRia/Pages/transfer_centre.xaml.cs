@@ -33,18 +33,25 @@ namespace WelnoRia.Pages
             proposalsList = ObjectManager.TransfInfo.FindAll(p => p.SellerTeam.Club.ID == currentC.ID || p.BuyerTeam.Club.ID == currentC.ID);
             try
             {
-                // With no proposals, ItemsSource is left untouched and nothing gets selected, so
-                // showProposal never runs and the detail fields stay as they were.
+                // With no proposals, nothing gets selected and showProposal never runs, so the
+                // list and the detail fields are cleared here instead.
+                listProposals.ItemsSource = proposalsList;
                 if (proposalsList != null && proposalsList.Count > 0)
                 {
-                    listProposals.ItemsSource = proposalsList;
                     // Setting SelectedIndex raises SelectionChanged, which fills the detail fields
                     // for the first proposal.
                     listProposals.SelectedIndex = 0;
                 }
+                else
+                {
+                    this.txtValue.DataContext = null;
+                    txtStatus.Text = "";
+                    lblTo.Content = "";
+                }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
         public override string save()
