@@ -44,6 +44,7 @@ namespace FMRTE_GUI.Pages
             fillCombos();
 
             currentP = new Player(ptr);
+            currentContract = null;
 
             proposalsList = ObjectManager.TransfInfo.FindAll(delegate(TransferInfo p) { return p.Player.ID == currentP.ID; });
             try
@@ -57,7 +58,7 @@ namespace FMRTE_GUI.Pages
 
                 }
                 else
-                    return;
+                    listProposals.ItemsSource = null;
             }
             catch (Exception)
             {

@@ -40,16 +40,18 @@ namespace WelnoRia.Pages
 
             fillCombos();
             currentP = new Player(ptr);
+            currentContract = null;
 
             proposalsList = ObjectManager.TransfInfo.FindAll(p => p.Player.UID == currentP.UID);
             try
             {
                 // FindAll gives an empty list, not null, when nothing matches. In that case
-                // ItemsSource is not assigned here.
+                // ItemsSource is cleared here.
                 if (proposalsList.Count > 0)
                 {
                     listProposals.ItemsSource = proposalsList;
                 }
+                else listProposals.ItemsSource = null;
             }
             catch (Exception) { }
 
@@ -205,6 +207,7 @@ namespace WelnoRia.Pages
                 }
                 else
                 {
+                    currentContract = null;
                     grpContract.IsEnabled = false;
                     grpContract.Visibility = System.Windows.Visibility.Collapsed;
                     grpTransferDetails.Visibility = System.Windows.Visibility.Collapsed;
