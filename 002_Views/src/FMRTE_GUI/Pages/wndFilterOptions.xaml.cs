@@ -153,6 +153,8 @@ namespace FMRTE_GUI.Pages
                     if ((string)lbi.Content == string.Empty)
                         lbi.Content = mainFrm.getString(gj.cig(-748054663) + s + gj.cig(-748054625), true);
                     if ((string)lbi.Content == string.Empty)
+                        lbi.Content = mainFrm.getString(gj.cig(-748109204) + s + gj.cig(-748054625), true);
+                    if ((string)lbi.Content == string.Empty)
                         continue;
 
                     // The raw setting string is kept in Tag and the translated caption in Content.
@@ -190,6 +192,8 @@ namespace FMRTE_GUI.Pages
 
                     if ((string)lbi.Content == string.Empty)
                         lbi.Content = mainFrm.getString(gj.cig(-748054663) + s + gj.cig(-748054625), true);
+                    if ((string)lbi.Content == string.Empty)
+                        lbi.Content = mainFrm.getString(gj.cig(-748109204) + s + gj.cig(-748054625), true);
                     if ((string)lbi.Content != string.Empty)
                     {
                         lbi.Tag = s;
@@ -221,7 +225,7 @@ namespace FMRTE_GUI.Pages
 
                     if ((string)lbi.Content == string.Empty)
                         lbi.Content = mainFrm.getString(gj.cig(-748054663) + s + gj.cig(-748054625), true);
-                    // Clubs get a third caption lookup that players and staff do not.
+                    // The third caption lookup, as for players and staff.
                     if ((string)lbi.Content == string.Empty)
                         lbi.Content = mainFrm.getString(gj.cig(-748109204) + s + gj.cig(-748054625), true);
                     // This tag gets its fixed caption whatever the earlier lookups returned. The

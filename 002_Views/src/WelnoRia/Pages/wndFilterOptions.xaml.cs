@@ -160,6 +160,9 @@ namespace WelnoRia.Pages
                         if ((string)item.Content == "")
                             item.Content = mainFrm.getString("/MainWindow/Attributes/" + c + "/@Name", true);
 
+                        if ((string)item.Content == "")
+                            item.Content = mainFrm.getString("/MainWindow/ClubInformation/" + c + "/@Name", true);
+
                         if ((string)item.Content != "")
                         {
                             item.Tag = c;
@@ -192,6 +195,9 @@ namespace WelnoRia.Pages
 
                         if ((string)item.Content == "")
                             item.Content = mainFrm.getString("/MainWindow/Attributes/" + c + "/@Name", true);
+
+                        if ((string)item.Content == "")
+                            item.Content = mainFrm.getString("/MainWindow/ClubInformation/" + c + "/@Name", true);
 
                         if ((string)item.Content != "")
                         {
@@ -227,8 +233,8 @@ namespace WelnoRia.Pages
                         if ((string)item.Content == "")
                             item.Content = mainFrm.getString("/MainWindow/Attributes/" + c + "/@Name", true);
 
-                        // Only clubs fall back to the ClubInformation section. Players and staff
-                        // do not.
+                        // Clubs fall back to the ClubInformation section, as players and staff
+                        // do.
                         if ((string)item.Content == "")
                             item.Content = mainFrm.getString("/MainWindow/ClubInformation/" + c + "/@Name", true);
 
@@ -341,8 +347,7 @@ namespace WelnoRia.Pages
                         objectItem.Header = mainFrm.getString("/MainWindow/Attributes/" + t.Name + "/" + p.Name + "/@Name", true);
 
                     // If there is no attribute text, fall back to the manager label or the
-                    // ClubInformation section. These are the same fallbacks loadSavedSettings uses
-                    // for clubs.
+                    // ClubInformation section. loadSavedSettings uses the same fallbacks.
                     if (objectItem.Header==string.Empty)
                     {
                         if (p.Name.Equals("FirstTeamManager", StringComparison.InvariantCultureIgnoreCase))
