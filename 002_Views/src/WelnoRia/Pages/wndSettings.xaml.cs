@@ -76,9 +76,11 @@ namespace WelnoRia.Pages
                 XmlSerializer xml = new XmlSerializer(typeof(SkinInfo));
 
                 // If parsing fails, the catch returns null, so the caller must test the result.
-                TextReader reader = new StreamReader(path);
-                info = (SkinInfo)xml.Deserialize(reader);
-                reader.Close();
+                using (TextReader reader = new StreamReader(path))
+                {
+                    info = (SkinInfo)xml.Deserialize(reader);
+                    reader.Close();
+                }
                 return info;
             }
             catch (Exception)
@@ -247,7 +249,7 @@ namespace WelnoRia.Pages
 			{
 				System.Windows.Data.XmlDataProvider dp = System.Windows.Application.Current.TryFindResource("langBinding") as System.Windows.Data.XmlDataProvider;
 				
-				if (dp != null)
+				if (dp != null && this.cmbLang.SelectedValue is string)
 				{
 					FileInfo finfo = new FileInfo(this.cmbLang.SelectedValue as string);
 
