@@ -177,6 +177,7 @@ namespace FMRTE_GUI {
                 System.Globalization.CultureInfo cultureInfo = Thread.CurrentThread.CurrentCulture;
                 Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.CreateSpecificCulture("pt-PT");
                 Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("pt-PT");
+                try {
                 // FileMode.Append creates logs.txt when it is missing and always writes at its
                 // end. The stream opens for writing with read sharing, so a second writer at the
                 // same moment gets an IOException, which ends up in the catch below.
@@ -193,8 +194,10 @@ namespace FMRTE_GUI {
                         fs.Close();
                     }
                 }
-                Thread.CurrentThread.CurrentCulture = cultureInfo;
-                Thread.CurrentThread.CurrentUICulture = cultureInfo;
+                } finally {
+                    Thread.CurrentThread.CurrentCulture = cultureInfo;
+                    Thread.CurrentThread.CurrentUICulture = cultureInfo;
+                }
             } catch (Exception ex) {
                 MessageBox.Show("Error writing the log file: " + ex.Message);
             }

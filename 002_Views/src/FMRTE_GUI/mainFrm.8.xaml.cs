@@ -71,7 +71,7 @@ namespace FMRTE_GUI {
                                 MenuItem item = new MenuItem();
                                 item.Header = getString("staffContextMenu/applyCommand") + itemName;
                                 item.Tag = itemName;
-                                item.AddHandler(MenuItem.ClickEvent, new RoutedEventHandler(MenuPlayerApplyCommand));
+                                item.AddHandler(MenuItem.ClickEvent, new RoutedEventHandler(MenuStaffApplyCommand));
                                 category.Items.Add(item);
                             }
                             itemsMenu.Items.Add(category);

@@ -97,11 +97,13 @@ namespace WelnoRia
             topNationImage.Visibility = Visibility.Visible;
 
             // When the first team's league has no name, the league label and separator are hidden
-            // and the Tag is cleared. When it has a name, only the content and Tag are set.
+            // and the Tag is cleared. When it has a name, the content and Tag are set and both are shown.
             if (c.Teams[0].League.Name != "")
             {
                 lblClub.Content = c.Teams[0].League.Name;
                 lblClub.Tag = c.Teams[0].League;
+                lblClub.Visibility = Visibility.Visible;
+                lblSeparator.Visibility = Visibility.Visible;
             }
             else
             {
@@ -251,6 +253,8 @@ namespace WelnoRia
                 }
 
             }
+            else
+                clubBadgeBackground.Visibility = Visibility.Hidden;
         }
         #endregion
 
@@ -583,7 +587,7 @@ namespace WelnoRia
                                 MenuItem presetOptionMenu = new MenuItem();
                                 presetOptionMenu.Header = getString("/MainWindow/PresetManager/ContextMenu/Apply/@Name") + scommand;
                                 presetOptionMenu.Tag = scommand;
-                                presetOptionMenu.AddHandler(MenuItem.ClickEvent, new RoutedEventHandler(MenuPlayerApplyCommand));
+                                presetOptionMenu.AddHandler(MenuItem.ClickEvent, new RoutedEventHandler(MenuStaffApplyCommand));
 
                                 presetSubMenu.Items.Add(presetOptionMenu);
                             }
@@ -784,6 +788,8 @@ namespace WelnoRia
                 System.Globalization.CultureInfo previousUI = Thread.CurrentThread.CurrentUICulture;
                 System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.CreateSpecificCulture("en-US");
                 System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("en-US");
+                try
+                {
 
                 using (FileStream fs = new FileStream(exceptionLogFile, System.IO.FileMode.Append))
                 {
@@ -804,8 +810,12 @@ namespace WelnoRia
                     fs.Close();
                 }
 
-                Thread.CurrentThread.CurrentCulture = previous;
-                Thread.CurrentThread.CurrentUICulture = previousUI;
+                }
+                finally
+                {
+                    Thread.CurrentThread.CurrentCulture = previous;
+                    Thread.CurrentThread.CurrentUICulture = previousUI;
+                }
             }
             catch (Exception exp2)
             {

@@ -2161,10 +2161,9 @@ namespace WelnoRia
                             MenuItem toRan = new MenuItem();
                             toRan.Header = getString("/MainWindow/PresetManager/ContextMenu/Apply/@Name") + preset;
                             toRan.Tag = preset;
-                            // Staff presets are wired to MenuPlayerApplyCommand, the same handler
-                            // player presets use, which hands the search list to the shared apply
-                            // routine.
-                            toRan.AddHandler(MenuItem.ClickEvent, new RoutedEventHandler(MenuPlayerApplyCommand));
+                            // Staff presets are wired to MenuStaffApplyCommand, which hands the
+                            // search list to the shared apply routine for staff.
+                            toRan.AddHandler(MenuItem.ClickEvent, new RoutedEventHandler(MenuStaffApplyCommand));
 
                             mReadedCategory.Items.Add(toRan);
                         }
