@@ -483,7 +483,7 @@ namespace Dialogs
 				// Walks each entry of the skin dictionary and replaces any FontFamily whose family
 				// names do not contain its own Source string. The replacement is a bundled font
 				// whose Source contains that string.
-				IEnumerator keys = themeDictPassed.Keys.GetEnumerator();
+				IEnumerator keys = new ArrayList(themeDictPassed.Keys).GetEnumerator();
 
 				while (keys.MoveNext())
 				{

@@ -295,7 +295,7 @@ namespace FMRTE_GUI
         {
             try
             {
-                foreach ( var key in skinDic.Keys )
+                foreach ( var key in skinDic.Keys.Cast<object>().ToList() )
                 {
                     // A font counts as resolved when one of its family names contains its Source.
                     // Otherwise the Fonts folder under the base directory is searched for a family

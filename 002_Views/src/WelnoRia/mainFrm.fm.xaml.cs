@@ -325,7 +325,7 @@ namespace WelnoRia
             #region Fix Fonts
             try
             {
-                foreach (string skinKey in skinDic.Keys)
+                foreach (string skinKey in skinDic.Keys.Cast<object>().ToList())
                 {
                     Object Dummy = skinDic[skinKey];
                     // FontFamily here is this window's own property, so this matches entries whose

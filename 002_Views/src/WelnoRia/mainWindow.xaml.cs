@@ -309,7 +309,7 @@ namespace WelnoRia
                 // Walks every resource in the skin dictionary and rebuilds FontFamily entries that
                 // name a font file, giving them a base URI into the Fonts folder next to the
                 // executable so the file can be loaded from disk.
-                foreach (string key in skinDic.Keys)
+                foreach (string key in skinDic.Keys.Cast<object>().ToList())
                 {
                     object obj = skinDic[key];
 
