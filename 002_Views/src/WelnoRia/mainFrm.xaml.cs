@@ -87,6 +87,7 @@ namespace WelnoRia
                 Freezer.saveID = Global.CurrentSaveGame;
                 Freezer.isRunning = true;
                 this.worker_Freezer = new BackgroundWorker();
+                this.worker_Freezer.WorkerSupportsCancellation = true;
                 this.worker_Freezer.DoWork += new DoWorkEventHandler(worker_Freezer_DoWork);
                 this.worker_Freezer.RunWorkerAsync();
 
