@@ -1010,7 +1010,7 @@ namespace WelnoRia.windows
 
                                 txtClubDivisionName.Text = tmpDiv.DivisionName;
                             clubSearch2[1] = sdr.GetNullableBoolean("bCheckDivisionRank").Value;
-                            cmbClubsNation.SelectedIndex = sdr.GetNullableInt32("iDivisionRank").Value;
+                            int divisionRank = sdr.GetNullableInt32("iDivisionRank").Value;
 
                             clubSearch2[2] = sdr.GetNullableBoolean("bCheckReputation").Value;
                             if (clubSearch2[2])
@@ -1695,6 +1695,7 @@ namespace WelnoRia.windows
                     if (File.Exists(savePath))
                     {
 
+                        try
                         {
 
                             // The saved file starts with a section of tick lines, read in a fixed
@@ -2049,7 +2050,7 @@ namespace WelnoRia.windows
                             }
                             if (clubSearch2[1])
                             {
-                                cmbClubsNation.SelectedIndex = Convert.ToInt32(sr.ReadLine());
+                                sr.ReadLine();
 
 
                             }
@@ -2612,6 +2613,7 @@ namespace WelnoRia.windows
 
 
                         }
+                        finally { sr.Close(); }
                     }else
                         MessageBox.Show("found");
                 }
