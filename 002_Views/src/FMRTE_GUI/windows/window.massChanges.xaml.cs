@@ -349,14 +349,16 @@ namespace FMRTE_GUI.windows
             if ((incType == IncrementType.Increment)
                 || (incType == IncrementType.Decrement))
             {
-                // Byte addition wraps modulo 256 before the comparison, so 200 + 100 gives 44,
-                // which passes the clamp unchanged. A byte is never below zero, so the value can
-                // only drop through this wrap: 10 + 250 gives 4.
-                PlayerVal += newValue;
-                if (PlayerVal > iMax)
+                // The sum is clamped before it is cast back to byte, so 200 + 100 gives iMax. A
+                // decrease arrives as the box's negative value cast to byte (-6 as 250), so it is
+                // taken back below zero first: 10 - 6 gives 4 and 3 - 6 gives 0.
+                int sum = PlayerVal + (incType == IncrementType.Decrement ? newValue - 256 : newValue);
+                if (sum > iMax)
                     PlayerVal = (byte)iMax;
-                else if (PlayerVal < 0)
+                else if (sum < 0)
                     PlayerVal = 0;
+                else
+                    PlayerVal = (byte)sum;
             }
             else
             {

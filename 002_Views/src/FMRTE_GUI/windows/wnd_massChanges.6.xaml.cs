@@ -33,8 +33,7 @@ namespace FMRTE_GUI.windows
 
             public void MatchNation(Staff pl)
             {
-                string name = pl.Nation.Name;
-                Common.NamesComparer(name, this.nationName);
+                pl.Nation = fg.cbb.Find(ns => string.Equals(ns.Name, this.nationName));
             }
 
             public void SetIntCaps(Staff pl)
@@ -247,8 +246,7 @@ namespace FMRTE_GUI.windows
         {
             public void ApplyNation(Club pl)
             {
-                string name = pl.Nation.Name;
-                Common.NamesComparer(name, this.nationName);
+                pl.Nation = fg.cbb.Find(ns => string.Equals(ns.Name, this.nationName));
             }
         }
 

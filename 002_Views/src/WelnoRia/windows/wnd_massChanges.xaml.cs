@@ -342,7 +342,7 @@ namespace WelnoRia.windows
 
                         nationName = (string)cmbStaffNation.SelectedItem;
                         if (nationName != string.Empty && nationName != null)
-                            sList.ForEach(pl => Common.NamesComparer(pl.Nation.Name, nationName));
+                            sList.ForEach(pl => pl.Nation = ObjectManager.Countries.Find(delegate (Nation ns) { return string.Equals(ns.Name, nationName); }));
 
                         // The flag is written on the Nation object the person points to, not on
                         // the person. An unchecked box never clears it.
@@ -644,7 +644,7 @@ namespace WelnoRia.windows
 
                         nationName = (string)cmbClubsNation.SelectedItem;
                         if (nationName != string.Empty && nationName != null)
-                            cList.ForEach(pl => Common.NamesComparer(pl.Nation.Name, nationName));
+                            cList.ForEach(pl => pl.Nation = ObjectManager.Countries.Find(delegate (Nation ns) { return string.Equals(ns.Name, nationName); }));
 
                         // Index 0 is the blank entry whose key is only a placeholder, so only the
                         // entries from index 1 on are applied.
@@ -1388,8 +1388,9 @@ namespace WelnoRia.windows
 
         /// <summary>
         /// Default ceiling is 255, which a byte cannot exceed; the player IntCaps and IntGoals
-        /// calls pass no maxValue. The sum is cast back to byte before the checks, so 250 + 10 is
-        /// stored as 4.
+        /// calls pass no maxValue. The sum is checked before it is cast back to byte, so 250 + 10
+        /// is stored as 255. A decrease arrives as the box's negative value cast to byte (-5 as
+        /// 251), so it is taken back below zero first.
         /// </summary>
         private byte SetAttributeValue(byte PlayerVal, byte newValue, IncrementType incType, int? maxValue = null)
         {
@@ -1399,11 +1400,13 @@ namespace WelnoRia.windows
 
             if (incType == IncrementType.Increment || incType == IncrementType.Decrement)
             {
-                PlayerVal += newValue;
-                if (PlayerVal > maxVal)
+                int sum = PlayerVal + (incType == IncrementType.Decrement ? newValue - 256 : newValue);
+                if (sum > maxVal)
                     PlayerVal = (byte)maxVal;
-                else if (PlayerVal < 0)
+                else if (sum < 0)
                     PlayerVal = 0;
+                else
+                    PlayerVal = (byte)sum;
             }
             else
                 PlayerVal = newValue;
