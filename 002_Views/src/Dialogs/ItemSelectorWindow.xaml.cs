@@ -100,7 +100,7 @@ namespace Dialogs
                 int memory_address;
 
                 // Text that parses as an integer, such as "1234", is treated as an address;
-                // anything else, including an empty box, is used as a regex pattern.
+                // anything else, including an empty box, is searched for as a name.
                 if (int.TryParse(SearchBox.Text, out memory_address))
                     count = UpdateListWithMemoryAddress(memory_address);
                 else
@@ -108,9 +108,8 @@ namespace Dialogs
             }
             catch (Exception ex)
             {
-                // An invalid pattern such as "(" makes Regex.IsMatch throw ArgumentException; it
-                // is reported here, count stays 0, and the list is hidden with its old rows still
-                // in it.
+                // An error is reported here, count stays 0, and the list is hidden with its old
+                // rows still in it.
                 MessageBox.Show("Error: " + ex.Message);
             }
 
@@ -712,10 +711,9 @@ namespace Dialogs
 
         private bool RegexSearch(string candidate, string pattern)
         {
-            // The user's text is used as a case-insensitive regular expression, so "^ab" matches
-            // names that start with "ab", "." matches any name that isn't empty, and an empty
-            // pattern matches every name.
-            if (Regex.IsMatch(candidate, pattern, RegexOptions.IgnoreCase))
+            // The user's text is matched as literal text, case-insensitively, so "." or "("
+            // match only themselves, and an empty text matches every name.
+            if (Regex.IsMatch(candidate, Regex.Escape(pattern), RegexOptions.IgnoreCase))
             {
                 return true;
             }

@@ -717,16 +717,15 @@ namespace Dialogs
         }
 
         /// <summary>
-        /// The pattern is used as a case-insensitive regular expression that may match anywhere in
-        /// value, so "an" matches "Daniel" and "sm.th" matches "Smith". Regex symbols in the search
-        /// text change what matches, and Regex.IsMatch throws for a null value or a malformed
-        /// pattern.
+        /// The pattern is matched as literal text, case-insensitively and anywhere in value, so
+        /// "an" matches "Daniel" and "(" matches only itself. Regex.IsMatch throws for a null
+        /// value.
         /// </summary>
         private bool MatchesText(string value, string pattern)
         {
             bool matches;
 
-            if (Regex.IsMatch(value, pattern, RegexOptions.IgnoreCase))
+            if (Regex.IsMatch(value, Regex.Escape(pattern), RegexOptions.IgnoreCase))
             {
                 matches = true;
            }

@@ -134,7 +134,7 @@ namespace FMRTE_GUI.windows
             }
 
             catch( Exception ex ) {
-                // On an error such as an invalid pattern, count stays 0, so the list is hidden
+                // On an error, count stays 0, so the list is hidden
                 // even if it was already cleared.
                 MessageBox.Show("Error! " + ex.Message);
             }
@@ -761,13 +761,12 @@ namespace FMRTE_GUI.windows
         #endregion
 
         /// <summary>
-        /// The search text is used as a regular expression pattern, not as literal text, so
-        /// characters such as "." or "(" keep their regex meaning. An invalid pattern throws
-        /// ArgumentException, which Button_Click catches and reports. An empty pattern matches
-        /// every name, and a null name makes Regex.IsMatch throw ArgumentNullException.
+        /// The search text is matched as literal text, so characters such as "." or "(" match
+        /// only themselves. An empty text matches every name, and a null name makes
+        /// Regex.IsMatch throw ArgumentNullException.
         /// </summary>
         private bool checkName(string txt1, string txt) {
-            if( System.Text.RegularExpressions.Regex.IsMatch(txt1, txt,
+            if( System.Text.RegularExpressions.Regex.IsMatch(txt1, System.Text.RegularExpressions.Regex.Escape(txt),
                 System.Text.RegularExpressions.RegexOptions.IgnoreCase) ) {
                 return true;
             }

@@ -346,7 +346,8 @@ namespace WelnoRia.windows
 
                 foreach (Club c in clubs)
                 {
-                    if(c.Teams != null && c.Teams.Length > 0 && c.Teams[0] != null)
+                    if(c.Teams != null && c.Teams.Length > 0 && c.Teams[0] != null
+                        && !search.Cast<KeyValuePair<int, string>>().Any(k => k.Key == c.Teams[0].MemoryAddress))
                         search.Add(new KeyValuePair<int, string>(c.Teams[0].MemoryAddress, c.Name));
                 }
 
@@ -583,7 +584,7 @@ namespace WelnoRia.windows
 
         private bool checkName(string txt1, string txt)
         {
-            if (Regex.IsMatch(txt1, txt, RegexOptions.IgnoreCase))
+            if (Regex.IsMatch(txt1, Regex.Escape(txt), RegexOptions.IgnoreCase))
             {
                 return true;
             }
