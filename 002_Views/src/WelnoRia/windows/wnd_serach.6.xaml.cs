@@ -660,7 +660,7 @@ namespace WelnoRia.windows
                 // _ClubNationID is used as a position in _fl.Nations. A value outside the list
                 // throws ArgumentOutOfRangeException. That ends the load here and leaves every
                 // club field below unset.
-                cmbClubsNation.SelectedItem = _fl.Nations[(int)_fl._PlayerFilterSearch.rTEFilterSearch._ClubNationID];
+                cmbClubsNation.SelectedItem = cmbClubsNation.Items[(int)_fl._PlayerFilterSearch.rTEFilterSearch._ClubNationID];
 
                 txtClubName.Text = _fl._PlayerFilterSearch.rTEFilterSearch._sClubNameSelect;
                 // Average club age is limited to 1 to 60.
@@ -753,8 +753,8 @@ namespace WelnoRia.windows
 
         private void ovInitialiseEUNationComboBox(int nEU)
         {
-            // Code 23 ticks the box and 5 clears it. Any other code makes the box three-state but
-            // leaves IsChecked unchanged, so the box keeps the state it already had.
+            // Code 23 ticks the box and 5 clears it. Any other code makes the box three-state and
+            // sets it to the indeterminate state.
             switch (nEU)
             {
                 case 23:
@@ -770,6 +770,7 @@ namespace WelnoRia.windows
                 default:
                     {
                         chk_EUNation.IsThreeState = true;
+                        chk_EUNation.IsChecked = null;
                         break;
                     }
             }
@@ -900,7 +901,7 @@ namespace WelnoRia.windows
                 // If no item matches, the selection is left as it was.
                 for (int i = 20; i < 30; i++)
                 {
-                    if (((FootballClass)cControl.Items[i]).ovValue.cNATCONTRACTSTATUS == lSelection)
+                    if (((FootballClass)_fl.Nations[i]).ovValue.cNATCONTRACTSTATUS == lSelection)
                     {
                         cControl.SelectedIndex = i;
                         break;
@@ -1060,12 +1061,15 @@ namespace WelnoRia.windows
 
             // The whole returned string, separators included, is placed in the text box here,
             // unlike in the player and club handlers. The split needs at least two fields, and
-            // field 0 must parse as a long. A result without '|' throws in this handler, and
-            // nothing catches it.
-            string[] sData = txtDivisionNameStaff.Text.Split(new char[] { '|' });
-            // string.Concat with this single argument yields the text of field 1 unchanged.
-            cmbStaffNation.Tag = string.Concat(sData[1]);
-            StaffDivisionID = long.Parse(sData[0]);
+            // field 0 must parse as a long. A result without '|' leaves the tag and the ID as
+            // they were.
+            if (txtDivisionNameStaff.Text.Contains("|"))
+            {
+                string[] sData = txtDivisionNameStaff.Text.Split(new char[] { '|' });
+                // string.Concat with this single argument yields the text of field 1 unchanged.
+                cmbStaffNation.Tag = string.Concat(sData[1]);
+                StaffDivisionID = long.Parse(sData[0]);
+            }
         }
 
         private void btnStaffSelectTeam_Click(object sender, RoutedEventArgs e)
