@@ -53,6 +53,8 @@ namespace WelnoRia.windows
         {
             foreach (KeyValuePair<Nation, string> item in cmbNat_PL.Items)
             {
+                if (!item.Equals(cmbNat_PL.SelectedItem))
+                    continue;
                 Nation nationN = item.Key;
                 // Null entries in NationalitiesList are skipped. A player passes if any of their
                 // nationalities has the item's ID.
@@ -61,15 +63,16 @@ namespace WelnoRia.windows
         }
         private void doA10()
         {
-            String tempSt = (string)cmb_Contract_PL.SelectedValue;
             foreach (KeyValuePair<TeamStatus, string> item in cmb_Contract_PL.Items)
-            if (tempSt == "Any status" || item.Key == (TeamStatus)cmb_Contract_PL.SelectedValue)
+            if (item.Equals(cmb_Contract_PL.SelectedItem) && item.Value != "Any status")
                 getPlayers = new List<Player>(getPlayers.Where((pl) => pl.HasContract && pl.Contract.TeamStatus == item.Key));
         }
         private void doA11()
         {
             foreach (KeyValuePair<Nation, string> item in cmbPContNation_PL.Items)
             {
+                if (!item.Equals(cmbPContNation_PL.SelectedItem))
+                    continue;
                 Nation nationN = item.Key;
                 // This checks only the single Nation property, not NationalitiesList. Players with
                 // no Nation are dropped.
@@ -271,13 +274,15 @@ namespace WelnoRia.windows
             // bounds are inclusive.
             getStaff = new List<Staff>(getStaff.Where((pl) => pl.HasContract && pl.Contract.WagePerWeek >= valL && pl.Contract.WagePerWeek <= valH));
             foreach (KeyValuePair<JobType, string> item in cmbPos_S.Items)
-                if ((string)cmbPos_S.SelectedValue == "Any Position" || item.Key == (JobType)cmbPos_S.SelectedValue)
+                if (item.Equals(cmbPos_S.SelectedItem) && item.Value != "Any Position")
                     getStaff = new List<Staff>(getStaff.Where((pl) => pl.Job == item.Key || (pl.HasContract && pl.Contract != null && pl.Contract.JobType == item.Key)));
         }
         private void doA9_S()
         {
             foreach (KeyValuePair<Nation, string> item in cmbNat_S.Items)
             {
+                if (!item.Equals(cmbNat_S.SelectedItem))
+                    continue;
                 Nation nationN = item.Key;
                 // Staff with no Nation are dropped. IDs are compared rather than Nation
                 // references.
@@ -400,6 +405,8 @@ namespace WelnoRia.windows
         {
             foreach (KeyValuePair<Nation, string> item in cmbNat_W.Items)
             {
+                if (!item.Equals(cmbNat_W.SelectedItem))
+                    continue;
                 Nation nationN = item.Key;
                 // Clubs with no Nation are dropped. IDs are compared rather than Nation
                 // references.
@@ -409,7 +416,8 @@ namespace WelnoRia.windows
         private void doA17_W()
         {
             foreach (KeyValuePair<ClubStatus, string> item in cmbStatus_W.Items)
-                getClubs = new List<Club>(getClubs.Where((pl) => pl.Status == item.Key));
+                if (item.Equals(cmbStatus_W.SelectedItem))
+                    getClubs = new List<Club>(getClubs.Where((pl) => pl.Status == item.Key));
         }
         private void doA18_W()
         {
@@ -417,9 +425,9 @@ namespace WelnoRia.windows
             List<Stadium> stads = getStadiums();
 
             // The NumberOfTeams check comes first so that Teams[0] is never read on a club without
-            // teams. Clubs with exactly one team are left out as well. Stadiums are matched by
+            // teams. Clubs with a single team are checked against that team. Stadiums are matched by
             // MemoryAddress, not by object reference.
-            getClubs = new List<Club>(getClubs.Where((cb) => { return cb.NumberOfTeams > 1 && stads.Exists((stad) => stad.MemoryAddress == cb.Teams[0].Stadium.MemoryAddress); }));
+            getClubs = new List<Club>(getClubs.Where((cb) => { return cb.NumberOfTeams > 0 && stads.Exists((stad) => stad.MemoryAddress == cb.Teams[0].Stadium.MemoryAddress); }));
         }
         #endregion
         #region General Objects
@@ -439,13 +447,14 @@ namespace WelnoRia.windows
         #region Player Rankings
         private void doA_Pref()
         {
-            // The first pass of the loop filters on the current-rating bounds. After that, valL
-            // and valH keep the potential-rating bounds, because they are reassigned inside the
-            // loop and never set back.
+            // Only the selected position is filtered, on the current-rating bounds first and
+            // then on the potential-rating bounds.
             int valL = (int)txtCurRatL.Minimum;
             int valH = (int)txtCurRatH.Maximum;
             foreach (KeyValuePair<EnumPlayerPositions, string> item in cmbCurPos_PL.Items)
             {
+                if (!item.Equals(cmbCurPos_PL.SelectedItem))
+                    continue;
                 // Building a new List runs the filter at once. This matters because the lambda
                 // captures valL and valH, and a deferred query would see the bounds reassigned
                 // just below.
