@@ -222,7 +222,7 @@ namespace WelnoRia.windows
                 // Wages filter only when both boxes parse as integers and the bounds differ. Equal
                 // bounds such as 0 and 0 leave the list unchanged.
                 if (Int32.TryParse(txtStaffContractWagesL.Text, out valL) && Int32.TryParse(txtStaffContractWagesH.Text, out valH))
-                    if (valH != valL) staffList = staffList.FindAll(pl => pl.Contract.Value >= valL && pl.Contract.Value <= valH);
+                    if (valH != valL) staffList = staffList.FindAll(pl => pl.Contract != null && pl.Contract.Value >= valL && pl.Contract.Value <= valH);
 
                 // Each training-star filter applies only when both of its bounds are above 0, so
                 // leaving either at 0 disables it.
