@@ -444,8 +444,8 @@ namespace WelnoRia.windows {
 							// swapped, because afterwards each person's Contract is read through
 							// the swapped fields. Each person's own earlier pointer is then
 							// written into whichever contract they hold after the swap.
-							int oldFrmPersPointer = frm.Contract.PersonPointer;
-							int oldToPersPointer = st.Contract.PersonPointer;
+							int oldFrmPersPointer = frm.HasContract ? frm.Contract.PersonPointer : 0;
+							int oldToPersPointer = st.HasContract ? st.Contract.PersonPointer : 0;
 							int oldFrmContractAddress = frm.ContractAddress;
 							int oldToContractAddress = st.ContractAddress;
 							byte oldFrmContractsNum = frm.NumberOfContracts;
