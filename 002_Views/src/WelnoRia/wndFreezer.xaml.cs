@@ -73,7 +73,6 @@ namespace WelnoRia
                 FMRTESettings.Config.SearchPlayersColumns.Add("Age");
                 FMRTESettings.Config.SearchPlayersColumns.Add("CA");
                 FMRTESettings.Config.SearchPlayersColumns.Add("PA");
-                FMRTESettings.Config.SearchPlayersColumns.Add("Age");
                 FMRTESettings.Config.SearchPlayersColumns.Add("Nationalities");
                 FMRTESettings.Config.SearchPlayersColumns.Add("Contract.Club");
                 FMRTESettings.Config.SearchPlayersColumns.Add("Value");

@@ -243,7 +243,6 @@ namespace FMRTE_GUI.Pages
                 FMRTESettings.Config.SearchPlayersColumns.Add("Age");
                 FMRTESettings.Config.SearchPlayersColumns.Add("CA");
                 FMRTESettings.Config.SearchPlayersColumns.Add("Nation");
-                FMRTESettings.Config.SearchPlayersColumns.Add("Age");
                 FMRTESettings.Config.SearchPlayersColumns.Add("Position");
                 FMRTESettings.Config.SearchPlayersColumns.Add("Position2");
                 FMRTESettings.Config.SearchPlayersColumns.Add("Wage");
