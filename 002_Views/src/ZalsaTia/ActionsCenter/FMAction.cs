@@ -418,11 +418,15 @@ namespace FMRTE_Framework.ActionsCenter
             {
 
                 // Index 0 is skipped because it is the empty piece before the leading dot.
-                for (int propComp = 1; propComp < properties.Count-1; propComp++)//first is empty
+                for (int propComp = 1; propComp < properties.Count; propComp++)//first is empty
                 {
                     property = destParent.GetProperty(properties[propComp]);
                                        
-                    auxDestParent = property.GetValue(auxDestParent, null);
+                    if (propComp < properties.Count - 1)
+                    {
+                        auxDestParent = property.GetValue(auxDestParent, null);
+                        destParent = auxDestParent.GetType();
+                    }
                     
                     
                     
@@ -513,7 +517,10 @@ namespace FMRTE_Framework.ActionsCenter
                         Object obj = allPInfo[i].GetValue(parent, null);
                         Type t = allPInfo[i].PropertyType;
 
-                        PropertyInfo prop = findPropertyAndObjectModified(obj, properties, out actionDestination);
+                        List<String> path = new List<String>(properties);
+                        if (path.Count > 1)
+                            path.Insert(0, "");
+                        PropertyInfo prop = findPropertyAndObjectModified(obj, path, out actionDestination);
                         return prop;
                        
                     }else
