@@ -336,7 +336,7 @@ namespace FMRTE_Framework.GameObjects
 
             if (isNotValidParty) return false;
 
-            bool samePartysPair = (relation1.Owner == relation2.Owner) ? (relation1.ObjectAddress == relation2.Owner) : false;
+            bool samePartysPair = (relation1.Owner == relation2.Owner) ? (relation1.ObjectAddress == relation2.ObjectAddress) : false;
 
             return samePartysPair;
 
