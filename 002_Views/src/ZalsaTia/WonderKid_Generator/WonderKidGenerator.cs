@@ -527,9 +527,12 @@ namespace FMRTE_Framework.WonderKid_Generator
             {
                 XmlSerializer theSerializer = new XmlSerializer(typeof(WonderKidXMLFormat));
 
-                TextReader ReadFileStream = new StreamReader(AppDomain.CurrentDomain.BaseDirectory + @"\WonderKidGenerator\settings.xml");
-                WonderKidXMLFormat settings = (WonderKidXMLFormat)theSerializer.Deserialize(ReadFileStream);
-                ReadFileStream.Close();
+                WonderKidXMLFormat settings;
+                using (TextReader ReadFileStream = new StreamReader(AppDomain.CurrentDomain.BaseDirectory + @"\WonderKidGenerator\settings.xml"))
+                {
+                    settings = (WonderKidXMLFormat)theSerializer.Deserialize(ReadFileStream);
+                    ReadFileStream.Close();
+                }
 
                 AdditionalKeyAttributesProbabilities = settings.AdditionalKeyAttributesProbabilities;
                 KeyAttributesProbabilities = settings.KeyAttributesProbabilities;
