@@ -126,7 +126,8 @@ namespace FMRTE_GUI.UserControls
             else
             {
                 // Reached when the address matches no loaded object. The label then comes from the
-                // relation's stored object type, and detectedType keeps its previous value.
+                // relation's stored object type, which detectedType takes too.
+                detectedType = this.relation.ObjectType;
                 switch (this.relation.ObjectType)
                 {
                     case RelationObjectType.Club:

@@ -142,6 +142,7 @@ namespace WelnoRia.UserControls
             {
                 // No list holds the address, so the label comes from the object type stored in the
                 // relation and the name shows as unknown.
+                detectedType = this.relation.ObjectType;
                 switch (this.relation.ObjectType)
                 {
                     case RelationObjectType.Club: this.lblObject.Content = mainFrm.getString("/MainWindow/Attributes/Relations/Team/@Name"); break;
