@@ -298,7 +298,7 @@ namespace FMRTE_Framework.GameObjects
             set
             {
                 UInt32 lRelAdd = Game.RAMHandler.AddressFromPtr(BaseAddress + AgentOffsets.Relations);
-                Game.RAMHandler.IntToPtr(lRelAdd, value, 2);
+                Game.RAMHandler.IntToPtr(lRelAdd, value, AgentOffsets.RelationsTotal);
             }
         }
 
