@@ -36,6 +36,25 @@ namespace FMRTE.Tests.Services
         }
 
         [Fact]
+        public void AnActionReachesAnAttributeTwoObjectsAway()
+        {
+            var game = new GameLayout();
+            int record = game.Block(StaffOffsets.StaffLength);
+            int team = game.Block(16);
+            int club = game.Block(0x400);
+            game.Int(record + StaffOffsets.Team, team);
+            game.Int(team + TeamOffsets.TeamClubPointerOffset, club);
+            game.Short(club + ClubOffsets.YearFounded, 1886);
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "Presets", "FOUNDED.xml");
+            ActionList actions = new ActionList();
+            actions.addAction(new FMAction(DestinationType.Staff, "Team-Club-YearFounded", "1900"));
+            ActionManager.createAndSaveNewAction(file, new ActionManagerExporter("FOUNDED", "FMRTE", true, actions));
+
+            Assert.Equal("ActionExecuted", ActionManager.ApplyTo("FOUNDED", record, DestinationType.Staff));
+            Assert.Equal(1900, Marshal.ReadInt16((IntPtr)(club + ClubOffsets.YearFounded)));
+        }
+
+        [Fact]
         public void TheRemoveBansPresetClearsAPlayersBan()
         {
             var game = new GameLayout();
