@@ -258,41 +258,6 @@ namespace FMRTE_GUI.Pages
             }
         }
 
-        /// <summary>
-        /// Copies each bar's value into its text box. The text-box bindings use an explicit update
-        /// trigger, so writing Text here does not reach the TacticFamiliarity objects until
-        /// UpdateSource is called on each binding.
-        /// </summary>
-        private void updateTextBox_values()
-        {
-            txtFormation_1.Text = "" + pFormation_1.Value;
-            txtMentality_1.Text = "" + pMentality_1.Value;
-            txtPassStyle_1.Text = "" + pPassingStyle_1.Value;
-            txtCreativeFreedom_1.Text = "" + pCreativeFreedom_1.Value;
-            txtClosingDown_1.Text = "" + pClosingDown_1.Value;
-            txtMarking_1.Text = "" + pMarking_1.Value;
-            txtTempo_1.Text = "" + pTempo_1.Value;
-            txtWidth_1.Text = "" + pWidth_1.Value;
-
-            txtFormation_2.Text = "" + pFormation_2.Value;
-            txtMentality_2.Text = "" + pMentality_2.Value;
-            txtPassStyle_2.Text = "" + pPassingStyle_2.Value;
-            txtCreativeFreedom_2.Text = "" + pCreativeFreedom_2.Value;
-            txtClosingDown_2.Text = "" + pClosingDown_2.Value;
-            txtMarking_2.Text = "" + pMarking_2.Value;
-            txtTempo_2.Text = "" + pTempo_2.Value;
-            txtWidth_2.Text = "" + pWidth_2.Value;
-
-            txtFormation_3.Text = "" + pFormation_3.Value;
-            txtMentality_3.Text = "" + pMentality_3.Value;
-            txtPassStyle_3.Text = "" + pPassingStyle_3.Value;
-            txtCreativeFreedom_3.Text = "" + pCreativeFreedom_3.Value;
-            txtClosingDown_3.Text = "" + pClosingDown_3.Value;
-            txtMarking_3.Text = "" + pMarking_3.Value;
-            txtTempo_3.Text = "" + pTempo_3.Value;
-            txtWidth_3.Text = "" + pWidth_3.Value;            
-        }
-
         public override string save()
         {
             Common.SaveFields(0, this);

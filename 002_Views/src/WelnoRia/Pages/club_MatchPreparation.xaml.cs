@@ -266,42 +266,6 @@ namespace WelnoRia.Pages
 
 
         /// <summary>
-        /// Copies the bar values into the boxes because the bars have no binding. The boxes are the
-        /// only path back to the TacticFamiliarity objects.
-        /// </summary>
-        private void updateTextBox_values()
-        {
-            // Value + "" formats the double with the current culture. After a drag it is whole, so
-            // no decimal separator appears.
-            this.txtFormation_1.Text = pFormation_1.Value + "";
-            this.txtMentality_1.Text = pMentality_1.Value + "";
-            this.txtPassStyle_1.Text = pPassingStyle_1.Value + "";
-            this.txtCreativeFreedom_1.Text = pCreativeFreedom_1.Value + "";
-            this.txtClosingDown_1.Text = pClosingDown_1.Value + "";
-            this.txtMarking_1.Text = pMarking_1.Value + "";
-            this.txtTempo_1.Text = pTempo_1.Value + "";
-            this.txtWidth_1.Text = pWidth_1.Value + "";
-
-            this.txtFormation_2.Text = pFormation_2.Value + "";
-            this.txtMentality_2.Text = pMentality_2.Value + "";
-            this.txtPassStyle_2.Text = pPassingStyle_2.Value + "";
-            this.txtCreativeFreedom_2.Text = pCreativeFreedom_2.Value + "";
-            this.txtClosingDown_2.Text = pClosingDown_2.Value + "";
-            this.txtMarking_2.Text = pMarking_2.Value + "";
-            this.txtTempo_2.Text = pTempo_2.Value + "";
-            this.txtWidth_2.Text = pWidth_2.Value + "";
-
-
-            this.txtFormation_3.Text = pFormation_3.Value + "";
-            this.txtMentality_3.Text = pMentality_3.Value + "";
-            this.txtPassStyle_3.Text = pPassingStyle_3.Value + "";
-            this.txtCreativeFreedom_3.Text = pCreativeFreedom_3.Value + "";
-            this.txtClosingDown_3.Text = pClosingDown_3.Value + "";
-            this.txtMarking_3.Text = pMarking_3.Value + "";
-            this.txtTempo_3.Text = pTempo_3.Value + "";
-            this.txtWidth_3.Text = pWidth_3.Value + "";
-        }
-        /// <summary>
         /// The returned string is looked up by key from the main window's text resources rather
         /// than hard-coded.
         /// </summary>
