@@ -39,10 +39,10 @@ namespace FMRTE.Tests.Services
             string file = Path.Combine(FMRTESettings.PreferencesFolder, "ratings.xml");
             // The formulas' coefficients have no values in the tree (D): a plain weighted mean, the
             // form modifiers left at 0.
-            D.attribute_factor = 1;
-            D.rating_scale = 1;
-            D.rating_max = 100;
-            D.grade_base = 1;
+            ScoutCoefficients.attribute_factor = 1;
+            ScoutCoefficients.rating_scale = 1;
+            ScoutCoefficients.rating_max = 100;
+            ScoutCoefficients.grade_base = 1;
             try
             {
                 Scout.GeneralPositions = new List<GeneralPosition>
@@ -64,8 +64,8 @@ namespace FMRTE.Tests.Services
             }
             finally
             {
-                D.attribute_factor = 0;
-                D.rating_scale = D.rating_max = D.grade_base = 0;
+                ScoutCoefficients.attribute_factor = 0;
+                ScoutCoefficients.rating_scale = ScoutCoefficients.rating_max = ScoutCoefficients.grade_base = 0;
                 Scout.GeneralPositions = null;
             }
         }

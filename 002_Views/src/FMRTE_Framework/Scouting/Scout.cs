@@ -16,11 +16,11 @@ namespace FMRTE_Framework.Scouting
         public static List<GeneralPosition> GeneralPositions;
         static readonly string defaultGeneralPositionFile = Path.Combine(FMRTESettings.PreferencesFolder, Strings.Config, Strings.FreePlay);
         /// <summary>
-        /// These are copied from D once, when the type is initialized. Later changes to
-        /// D.pos_modifier or D.neg_modifier are not seen here.
+        /// These are copied from ScoutCoefficients once, when the type is initialized. Later changes to
+        /// ScoutCoefficients.pos_modifier or ScoutCoefficients.neg_modifier are not seen here.
         /// </summary>
-        static double pos_modifier = D.pos_modifier;
-        static double neg_modifier = D.neg_modifier;
+        static double pos_modifier = ScoutCoefficients.pos_modifier;
+        static double neg_modifier = ScoutCoefficients.neg_modifier;
 
         public static bool saveScoutSettingsXML(string path)
         {
@@ -225,51 +225,51 @@ namespace FMRTE_Framework.Scouting
                 GeneralPosition goalie = new GeneralPosition();
                 goalie.Position = EnumPlayerGeneralPositions.GK;
 
-                // The casts to sbyte wrap in an unchecked context, so D.gk_coef must fit in
+                // The casts to sbyte wrap in an unchecked context, so ScoutCoefficients.gk_coef must fit in
                 // -128..127 to keep its value.
-                goalie.GoalKeeperAttributes.AerialAbility.Value = (sbyte)D.gk_coef;
-                goalie.GoalKeeperAttributes.CommandOfArea.Value = (sbyte)D.gk_coef;
-                goalie.GoalKeeperAttributes.Communication.Value = (sbyte)D.gk_coef;
-                goalie.GoalKeeperAttributes.Eccentricity.Value = (sbyte)D.gk_coef;
-                goalie.GoalKeeperAttributes.Handling.Value = (sbyte)D.gk_coef;
-                goalie.GoalKeeperAttributes.Kicking.Value = (sbyte)D.gk_coef;
-                goalie.GoalKeeperAttributes.OneOnOnes.Value = (sbyte)D.gk_coef;
-                goalie.GoalKeeperAttributes.Reflexes.Value = (sbyte)D.gk_coef;
-                goalie.GoalKeeperAttributes.RushingOut.Value = (sbyte)D.gk_coef;
-                goalie.GoalKeeperAttributes.TendencyToPunch.Value = (sbyte)D.gk_coef;
-                goalie.GoalKeeperAttributes.Throwing.Value = (sbyte)D.gk_coef;
+                goalie.GoalKeeperAttributes.AerialAbility.Value = (sbyte)ScoutCoefficients.gk_coef;
+                goalie.GoalKeeperAttributes.CommandOfArea.Value = (sbyte)ScoutCoefficients.gk_coef;
+                goalie.GoalKeeperAttributes.Communication.Value = (sbyte)ScoutCoefficients.gk_coef;
+                goalie.GoalKeeperAttributes.Eccentricity.Value = (sbyte)ScoutCoefficients.gk_coef;
+                goalie.GoalKeeperAttributes.Handling.Value = (sbyte)ScoutCoefficients.gk_coef;
+                goalie.GoalKeeperAttributes.Kicking.Value = (sbyte)ScoutCoefficients.gk_coef;
+                goalie.GoalKeeperAttributes.OneOnOnes.Value = (sbyte)ScoutCoefficients.gk_coef;
+                goalie.GoalKeeperAttributes.Reflexes.Value = (sbyte)ScoutCoefficients.gk_coef;
+                goalie.GoalKeeperAttributes.RushingOut.Value = (sbyte)ScoutCoefficients.gk_coef;
+                goalie.GoalKeeperAttributes.TendencyToPunch.Value = (sbyte)ScoutCoefficients.gk_coef;
+                goalie.GoalKeeperAttributes.Throwing.Value = (sbyte)ScoutCoefficients.gk_coef;
 
-                goalie.MentalAttributes.Aggression.Value = (sbyte)D.gk_coef;
+                goalie.MentalAttributes.Aggression.Value = (sbyte)ScoutCoefficients.gk_coef;
                 // These four goalkeeper attributes are marked key only when the coefficient is
                 // nonzero, so a zero coefficient never creates a key attribute with no weight.
-                goalie.MentalAttributes.Aggression.AbilityDependent = D.gk_coef != 0;
-                goalie.MentalAttributes.Anticipation.Value = (sbyte)D.gk_coef;
-                goalie.MentalAttributes.Bravery.Value = (sbyte)D.gk_coef;
-                goalie.MentalAttributes.Composure.Value = (sbyte)D.gk_coef;
-                goalie.MentalAttributes.Concentration.Value = (sbyte)D.gk_coef;
-                goalie.MentalAttributes.Decisions.Value = (sbyte)D.gk_coef;
-                goalie.MentalAttributes.Determination.Value = (sbyte)D.gk_coef;
-                goalie.MentalAttributes.Flair.Value = (sbyte)D.gk_coef;
-                goalie.MentalAttributes.Flair.AbilityDependent = D.gk_coef != 0;
-                goalie.MentalAttributes.Leadership.Value = (sbyte)D.gk_coef;
-                goalie.MentalAttributes.Leadership.AbilityDependent = D.gk_coef != 0;
-                goalie.MentalAttributes.OffTheBall.Value = (sbyte)D.gk_coef;
-                goalie.MentalAttributes.Positioning.Value = (sbyte)D.gk_coef;
-                goalie.MentalAttributes.Teamwork.Value = (sbyte)D.gk_coef;
-                goalie.MentalAttributes.Vision.Value = (sbyte)D.gk_coef;
-                goalie.MentalAttributes.Workrate.Value = (sbyte)D.gk_coef;
+                goalie.MentalAttributes.Aggression.AbilityDependent = ScoutCoefficients.gk_coef != 0;
+                goalie.MentalAttributes.Anticipation.Value = (sbyte)ScoutCoefficients.gk_coef;
+                goalie.MentalAttributes.Bravery.Value = (sbyte)ScoutCoefficients.gk_coef;
+                goalie.MentalAttributes.Composure.Value = (sbyte)ScoutCoefficients.gk_coef;
+                goalie.MentalAttributes.Concentration.Value = (sbyte)ScoutCoefficients.gk_coef;
+                goalie.MentalAttributes.Decisions.Value = (sbyte)ScoutCoefficients.gk_coef;
+                goalie.MentalAttributes.Determination.Value = (sbyte)ScoutCoefficients.gk_coef;
+                goalie.MentalAttributes.Flair.Value = (sbyte)ScoutCoefficients.gk_coef;
+                goalie.MentalAttributes.Flair.AbilityDependent = ScoutCoefficients.gk_coef != 0;
+                goalie.MentalAttributes.Leadership.Value = (sbyte)ScoutCoefficients.gk_coef;
+                goalie.MentalAttributes.Leadership.AbilityDependent = ScoutCoefficients.gk_coef != 0;
+                goalie.MentalAttributes.OffTheBall.Value = (sbyte)ScoutCoefficients.gk_coef;
+                goalie.MentalAttributes.Positioning.Value = (sbyte)ScoutCoefficients.gk_coef;
+                goalie.MentalAttributes.Teamwork.Value = (sbyte)ScoutCoefficients.gk_coef;
+                goalie.MentalAttributes.Vision.Value = (sbyte)ScoutCoefficients.gk_coef;
+                goalie.MentalAttributes.Workrate.Value = (sbyte)ScoutCoefficients.gk_coef;
 
-                goalie.PhysicalAttributes.Acceleration.Value = (sbyte)D.gk_coef;
-                goalie.PhysicalAttributes.Agility.Value = (sbyte)D.gk_coef;
-                goalie.PhysicalAttributes.Balance.Value = (sbyte)D.gk_coef;
-                goalie.PhysicalAttributes.Jumping.Value = (sbyte)D.gk_coef;
-                goalie.PhysicalAttributes.LeftFoot.Value = (sbyte)D.gk_coef;
-                goalie.PhysicalAttributes.NaturalFitness.Value = (sbyte)D.gk_coef;
-                goalie.PhysicalAttributes.NaturalFitness.AbilityDependent = D.gk_coef != 0;
-                goalie.PhysicalAttributes.Pace.Value = (sbyte)D.gk_coef;
-                goalie.PhysicalAttributes.RightFoot.Value = (sbyte)D.gk_coef;
-                goalie.PhysicalAttributes.Stamina.Value = (sbyte)D.gk_coef;
-                goalie.PhysicalAttributes.Strength.Value = (sbyte)D.gk_coef;
+                goalie.PhysicalAttributes.Acceleration.Value = (sbyte)ScoutCoefficients.gk_coef;
+                goalie.PhysicalAttributes.Agility.Value = (sbyte)ScoutCoefficients.gk_coef;
+                goalie.PhysicalAttributes.Balance.Value = (sbyte)ScoutCoefficients.gk_coef;
+                goalie.PhysicalAttributes.Jumping.Value = (sbyte)ScoutCoefficients.gk_coef;
+                goalie.PhysicalAttributes.LeftFoot.Value = (sbyte)ScoutCoefficients.gk_coef;
+                goalie.PhysicalAttributes.NaturalFitness.Value = (sbyte)ScoutCoefficients.gk_coef;
+                goalie.PhysicalAttributes.NaturalFitness.AbilityDependent = ScoutCoefficients.gk_coef != 0;
+                goalie.PhysicalAttributes.Pace.Value = (sbyte)ScoutCoefficients.gk_coef;
+                goalie.PhysicalAttributes.RightFoot.Value = (sbyte)ScoutCoefficients.gk_coef;
+                goalie.PhysicalAttributes.Stamina.Value = (sbyte)ScoutCoefficients.gk_coef;
+                goalie.PhysicalAttributes.Strength.Value = (sbyte)ScoutCoefficients.gk_coef;
 
                 GeneralPositions.Add(goalie);
 
@@ -331,11 +331,11 @@ namespace FMRTE_Framework.Scouting
                     // Unboxing to sbyte requires each player attribute property to be declared as
                     // sbyte; any other type throws InvalidCastException.
                     int value = (sbyte)pi.GetValue(playerGroup, null);
-                    value *= D.attribute_factor;
+                    value *= ScoutCoefficients.attribute_factor;
                     double modified = 0.0;
                     if (attr.AbilityDependent)
                     {
-                        modified = value + MI * pos_modifier * D.modifier_factor;
+                        modified = value + MI * pos_modifier * ScoutCoefficients.modifier_factor;
                         modified *= attr.Value;
                     }
                     else
@@ -368,11 +368,11 @@ namespace FMRTE_Framework.Scouting
 
             // The averages divide by the profile's positive and negative weight counts. The
             // shares, by contrast, use how many of this player's products came out positive or
-            // negative, scaled by D.ratio_scale.
+            // negative, scaled by ScoutCoefficients.ratio_scale.
             double posAvg = posSum / posCount;
             double negAvg = negSum / negCount;
-            double posShare = (double)(posCnt * D.ratio_scale) / (double)(posCnt + negCnt);
-            double negShare = (double)(negCnt * D.ratio_scale) / (double)(posCnt + negCnt);
+            double posShare = (double)(posCnt * ScoutCoefficients.ratio_scale) / (double)(posCnt + negCnt);
+            double negShare = (double)(negCnt * ScoutCoefficients.ratio_scale) / (double)(posCnt + negCnt);
             double ratio = 0.0;
             if (negShare > 0 && neg_modifier > 0)
                 ratio = posAvg * posShare - negAvg * negShare;
@@ -383,8 +383,8 @@ namespace FMRTE_Framework.Scouting
 
             double modPosAvg = modPosSum / posCount;
             double modNegAvg = modNegSum / negCount;
-            double modPosShare = (double)(modPosCnt * D.ratio_scale) / (double)(modPosCnt + modNegCnt);
-            double modNegShare = (double)(modNegCnt * D.ratio_scale) / (double)(modPosCnt + modNegCnt);
+            double modPosShare = (double)(modPosCnt * ScoutCoefficients.ratio_scale) / (double)(modPosCnt + modNegCnt);
+            double modNegShare = (double)(modNegCnt * ScoutCoefficients.ratio_scale) / (double)(modPosCnt + modNegCnt);
             double sim = 0.0;
             if (modNegShare > 0 && modPosShare > 0)
                 sim = modPosAvg * modPosShare - modNegAvg * modNegShare;
@@ -393,19 +393,19 @@ namespace FMRTE_Framework.Scouting
             else if (modPosShare > 0)
                 sim = modPosAvg * modPosShare;
 
-            // The lower bound is inclusive of values equal to D.rating_min. Anything at or above
-            // D.rating_max is pinned to D.rating_max.
-            if (sim < D.rating_min)
-                giv_sim = D.rating_min;
-            else if (sim >= D.rating_max)
-                giv_sim = D.rating_max;
+            // The lower bound is inclusive of values equal to ScoutCoefficients.rating_min. Anything at or above
+            // ScoutCoefficients.rating_max is pinned to ScoutCoefficients.rating_max.
+            if (sim < ScoutCoefficients.rating_min)
+                giv_sim = ScoutCoefficients.rating_min;
+            else if (sim >= ScoutCoefficients.rating_max)
+                giv_sim = ScoutCoefficients.rating_max;
             else
                 giv_sim = sim;
 
-            if (ratio < D.rating_min)
-                giv_ratio = D.rating_min;
-            else if (ratio >= D.rating_max)
-                giv_ratio = D.rating_max;
+            if (ratio < ScoutCoefficients.rating_min)
+                giv_ratio = ScoutCoefficients.rating_min;
+            else if (ratio >= ScoutCoefficients.rating_max)
+                giv_ratio = ScoutCoefficients.rating_max;
             else
                 giv_ratio = ratio;
         }
@@ -428,19 +428,19 @@ namespace FMRTE_Framework.Scouting
                 PropertyInfo pi = props[k];
                 PropertyAccessor playerAccessor = new PropertyAccessor(playerType, pi.Name);
                 PropertyAccessor positionAccessor = new PropertyAccessor(positionType, pi.Name);
-                // Every attribute here is scored with D.default_weight as a non-key attribute,
+                // Every attribute here is scored with ScoutCoefficients.default_weight as a non-key attribute,
                 // whatever the position group holds.
-                ScoutAttribute attr = new ScoutAttribute((sbyte)D.default_weight, false);
+                ScoutAttribute attr = new ScoutAttribute((sbyte)ScoutCoefficients.default_weight, false);
                 int value = (sbyte)playerAccessor.Get(playerGroup);
-                value *= D.attribute_factor;
+                value *= ScoutCoefficients.attribute_factor;
                 double modified = 0.0;
                 if (attr.AbilityDependent)
                 {
-                    modified = value + MI * pos_modifier * D.modifier_factor;
+                    modified = value + MI * pos_modifier * ScoutCoefficients.modifier_factor;
                     if (modified > 0)
                         modified *= attr.Value;
                     else
-                        modified = D.attribute_min * attr.Value;
+                        modified = ScoutCoefficients.attribute_min * attr.Value;
                 }
                 else
                 {
@@ -473,18 +473,18 @@ namespace FMRTE_Framework.Scouting
             // weighted attributes feed any of the four sums.
             if (attr.Value > 0)
             {
-                value *= D.attribute_factor;
+                value *= ScoutCoefficients.attribute_factor;
                 double modified = 0.0;
                 if (attr.AbilityDependent)
                 {
                     modified = value + modifier;
                     // A key attribute whose shifted value is not above zero contributes
-                    // D.attribute_min * Value rather than a negative product. This keeps a poor
+                    // ScoutCoefficients.attribute_min * Value rather than a negative product. This keeps a poor
                     // form from pushing a key attribute below that floor.
                     if (modified > 0)
                         modified *= attr.Value;
                     else
-                        modified = D.attribute_min * attr.Value;
+                        modified = ScoutCoefficients.attribute_min * attr.Value;
                 }
                 else
                     modified = attr.Value * value;
@@ -522,10 +522,10 @@ namespace FMRTE_Framework.Scouting
                 double modifier = MI * pos_modifier;
                 double ageFactor = 1.0;
                 // Age reduces only the form modifier, never the attribute values, and only for
-                // ages above the profile's AgePeak. Each year over takes D.age_factor off the
-                // factor, so 3 years over gives 1 - 3 * D.age_factor.
+                // ages above the profile's AgePeak. Each year over takes ScoutCoefficients.age_factor off the
+                // factor, so 3 years over gives 1 - 3 * ScoutCoefficients.age_factor.
                 if (p.Age > iPos.AgePeak)
-                    ageFactor -= (p.Age - iPos.AgePeak) * D.age_factor;
+                    ageFactor -= (p.Age - iPos.AgePeak) * ScoutCoefficients.age_factor;
                 // Once the age factor drops below zero, the modifier is zeroed rather than
                 // inverted, so old age never turns a good form into a penalty.
                 if (ageFactor >= 0)
@@ -607,22 +607,22 @@ namespace FMRTE_Framework.Scouting
                 total += negative;
                 modTotal += modNegative;
                 // Both ratings are averaged over the profile's SumPositiveValues rather than over the
-                // attributes actually summed, then scaled by D.rating_scale. For example, a total
-                // of 40 over a SumPositiveValues of 8 gives 5 * D.rating_scale.
-                double ratio = total / posCount * D.rating_scale;
-                double sim = modTotal / posCount * D.rating_scale;
+                // attributes actually summed, then scaled by ScoutCoefficients.rating_scale. For example, a total
+                // of 40 over a SumPositiveValues of 8 gives 5 * ScoutCoefficients.rating_scale.
+                double ratio = total / posCount * ScoutCoefficients.rating_scale;
+                double sim = modTotal / posCount * ScoutCoefficients.rating_scale;
 
-                if (sim < D.rating_min)
-                    giv_sim = D.rating_min;
-                else if (sim >= D.rating_max)
-                    giv_sim = D.rating_max;
+                if (sim < ScoutCoefficients.rating_min)
+                    giv_sim = ScoutCoefficients.rating_min;
+                else if (sim >= ScoutCoefficients.rating_max)
+                    giv_sim = ScoutCoefficients.rating_max;
                 else
                     giv_sim = sim;
 
-                if (ratio < D.rating_min)
-                    giv_ratio = D.rating_min;
-                else if (ratio >= D.rating_max)
-                    giv_ratio = D.rating_max;
+                if (ratio < ScoutCoefficients.rating_min)
+                    giv_ratio = ScoutCoefficients.rating_min;
+                else if (ratio >= ScoutCoefficients.rating_max)
+                    giv_ratio = ScoutCoefficients.rating_max;
                 else
                     giv_ratio = ratio;
             }
@@ -630,10 +630,10 @@ namespace FMRTE_Framework.Scouting
 
         internal static double ConvGradePintens(sbyte p_v, double var_GeneralPositionConfiguration)
         {
-            // Expanded, the result is conf * (D.grade_base + neg_modifier * (p_v / 10 - 1)). A
-            // position grade p_v of 10 returns exactly conf * D.grade_base. A grade of 0 lowers it
+            // Expanded, the result is conf * (ScoutCoefficients.grade_base + neg_modifier * (p_v / 10 - 1)). A
+            // position grade p_v of 10 returns exactly conf * ScoutCoefficients.grade_base. A grade of 0 lowers it
             // by conf * neg_modifier, and each grade step moves it by a tenth of that.
-            double neg_int = var_GeneralPositionConfiguration * (D.grade_base - neg_modifier); // negative intensity
+            double neg_int = var_GeneralPositionConfiguration * (ScoutCoefficients.grade_base - neg_modifier); // negative intensity
             // p_v is multiplied by the double neg_modifier before the division, so the / 10 is a
             // floating-point division, not an integer one.
             double val = (p_v * neg_modifier / 10) * var_GeneralPositionConfiguration;

@@ -4,7 +4,7 @@ namespace FMRTE_Framework.Scouting
     /// The coefficients of the rating formulas in Scout. No file in the tree gives their values, so
     /// they are declared without them (README, "Tables without values").
     /// </summary>
-    internal static class D
+    internal static class ScoutCoefficients
     {
         public static double pos_modifier;
         public static double neg_modifier;
