@@ -294,16 +294,16 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                // The getter reads through FA.A32 and the setter writes through FA.O32, both with
-                // false. Change them together.
+                // The getter reads through ValueConverter.FromGameValue and the setter writes through
+                // ValueConverter.ToGameValue, both with false. Change them together.
                 if (FM.Value == 0)
                     return 0;
-                return FA.A32(PO.Int32(PO.Number(_actualAddress + FM.Value)), false);
+                return ValueConverter.FromGameValue(PO.Int32(PO.Number(_actualAddress + FM.Value)), false);
             }
             set
             {
                 if (FM.Value != 0)
-                    PO.S32(FA.O32(value, false), PO.Number(_actualAddress + FM.Value));
+                    PO.S32(ValueConverter.ToGameValue(value, false), PO.Number(_actualAddress + FM.Value));
             }
         }
 
@@ -311,15 +311,15 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                // Same pairing of FA.A32 and FA.O32 as Value.
+                // Same pairing of FromGameValue and ToGameValue as Value.
                 if (FM.AskValue == 0)
                     return 0;
-                return FA.A32(PO.Int32(PO.Number(_actualAddress + FM.AskValue)), false);
+                return ValueConverter.FromGameValue(PO.Int32(PO.Number(_actualAddress + FM.AskValue)), false);
             }
             set
             {
                 if (FM.AskValue != 0)
-                    PO.S32(FA.O32(value, false), PO.Number(_actualAddress + FM.AskValue));
+                    PO.S32(ValueConverter.ToGameValue(value, false), PO.Number(_actualAddress + FM.AskValue));
             }
         }
 

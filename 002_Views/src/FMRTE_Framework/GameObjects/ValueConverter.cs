@@ -37,12 +37,6 @@ namespace FMRTE_Framework.GameObjects
         public static int ToValue(int value, bool inUsedCurrency) { return ValueConverter.ToGameValue(value, inUsedCurrency); }
     }
 
-    internal static class FA
-    {
-        public static int A32(int gameValue, bool inUsedCurrency) { return ValueConverter.FromGameValue(gameValue, inUsedCurrency); }
-        public static int O32(int value, bool inUsedCurrency) { return ValueConverter.ToGameValue(value, inUsedCurrency); }
-    }
-
     /// <summary>
     /// Money amounts in the game's clauses, kept in 16 or 32 bits (README, "Tables without
     /// values", for the width setting).
