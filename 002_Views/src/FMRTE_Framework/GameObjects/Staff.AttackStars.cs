@@ -29,7 +29,7 @@ namespace FMRTE_Framework.GameObjects
             {
                 // Only staff whose UID appears in the coach ratings list are changed. For anyone
                 // else the assignment is silently ignored.
-                if (S03_CoachRatings.Find(x => x.KEY_UID == UID) != null)
+                if (CoachRatings.Find(x => x.KEY_UID == UID) != null)
                 {
                     // Each level writes one preset to all five ratings (1, 5, 7, 9, 11, 13, 15).
                     // Values outside 1..7 change nothing.

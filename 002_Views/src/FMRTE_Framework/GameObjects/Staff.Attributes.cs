@@ -167,7 +167,7 @@ namespace FMRTE_Framework.GameObjects
         /// </summary>
         public PersonalityAttributes StaffPersonality
         {
-            get { return new PersonalityAttributes(address_temp); }
+            get { return new PersonalityAttributes(PersonalityAddress); }
         }
 
         /// <summary>

@@ -337,7 +337,7 @@ namespace FMRTE_Framework.GameObjects
         /// <summary>
         /// Address of the personality block.
         /// </summary>
-        private uint address_temp
+        private uint PersonalityAddress
         {
             get { return (uint)ProcessManager.ReadInt32(Address + StaffOffsets.PersonalityAttributes); }
         }
@@ -385,7 +385,7 @@ namespace FMRTE_Framework.GameObjects
             get { return UID; }
         }
 
-        private static List<Staff> S03_CoachRatings
+        private static List<Staff> CoachRatings
         {
             get { return ObjectManager.NonPlayingStaff; }
         }
