@@ -74,9 +74,9 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                // The key passed to U.T is the enum member name in parentheses followed by a
-                // trailing space.
-                return U.T(string.Format("({0}) {1}", Category, ""));
+                // The key passed to Translator.GetString is the enum member name in parentheses
+                // followed by a trailing space.
+                return Translator.GetString(string.Format("({0}) {1}", Category, ""));
             }
         }
         
@@ -121,7 +121,7 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return U.T(string.Format("({0}) {1}", Cause, ""));
+                return Translator.GetString(string.Format("({0}) {1}", Cause, ""));
             }
         }
         
@@ -164,7 +164,7 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return U.T(string.Format("({0}) {1}", Seriousness, ""));
+                return Translator.GetString(string.Format("({0}) {1}", Seriousness, ""));
             }
         }
         
@@ -432,9 +432,9 @@ namespace FMRTE_Framework.GameObjects
         /// <summary>
         /// The text shown for a key; the framework holds no translations, so the key itself.
         /// </summary>
-        private static class U
+        private static class Translator
         {
-            public static string T(string key)
+            public static string GetString(string key)
             {
                 return key;
             }
