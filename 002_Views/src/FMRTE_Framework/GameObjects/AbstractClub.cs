@@ -137,7 +137,7 @@ namespace FMRTE_Framework.GameObjects
 					{
 						// The teams list holds 4-byte pointers. Team i's address is stored at
 						// TeamsListAddress + i*4.
-						allTeams[i] = new Team(theFM.FM.Memory.ReadUInt(TeamsListAddress + (uint)(i * 4)));
+						allTeams[i] = new Team(theFM.FM.Memory.ReadUInt(TeamsListAddress + (uint)(i * Constants.GeneralValues.POINTER_SIZE)));
 					}
 					return allTeams;
 				}
@@ -248,7 +248,7 @@ namespace FMRTE_Framework.GameObjects
 		{
 			List<Staff> staff = new List<Staff>(count);
 			for (int i = 0; i < count; i++)
-				staff.Add(new Staff(theFM.FM.Memory.ReadUInt(listAddress + (uint)(i * 4))));
+				staff.Add(new Staff(theFM.FM.Memory.ReadUInt(listAddress + (uint)(i * Constants.GeneralValues.POINTER_SIZE))));
 			return staff;
 		}
 
@@ -370,7 +370,7 @@ namespace FMRTE_Framework.GameObjects
 					for (int i = 0; i < numKits; i++)
 					{
 						// Each kit entry is a 4-byte pointer into the array at offset.
-						UInt32 temp =theFM.FM.Memory.ReadUInt(offset + (uint)(i*4));
+						UInt32 temp =theFM.FM.Memory.ReadUInt(offset + (uint)(i*Constants.GeneralValues.POINTER_SIZE));
 						kits.Add(new KitAndColours(temp));
 					}
 					return kits;

@@ -259,7 +259,7 @@ namespace FMRTE_Framework.GameObjects
 				{
                     // Each 4-byte slot points at the client's person metadata, whose first int
                     // identifies the class.
-                    UInt32 lPersMet = Game.RAMHandler.AddressFromPtr((UInt32)(lClientList + 4 * i));
+                    UInt32 lPersMet = Game.RAMHandler.AddressFromPtr((UInt32)(lClientList + Constants.GeneralValues.POINTER_SIZE * i));
                     Int32 lClassIndBinder = Game.RAMHandler.IntFromPtr(lPersMet);
 
                     // Only players and player staff are returned. Other class indicators are

@@ -117,7 +117,7 @@ namespace FMRTE_Framework.GameObjects
                     uint pointer = this.AffiliatedClubsAddress;
                     result.Address = (uint)(this.SafeAddress + ClubOffsets.AffiliationsListAddress);
                     for (uint i = 0; i < size; i++)
-                        result.Add(new Affiliation(manager.ReadUint(pointer + i * 0x04)));
+                        result.Add(new Affiliation(manager.ReadUint(pointer + i * Constants.GeneralValues.POINTER_SIZE)));
                 }
                 return result;
             }
@@ -292,7 +292,7 @@ namespace FMRTE_Framework.GameObjects
                     uint pointer = manager.ReadUint(address);
                     result.Address = address;
                     for (int i = 0; i < size; i++)
-                        result.Add(new Sponsor(manager.ReadUint((uint)(pointer + i * 0x04))));
+                        result.Add(new Sponsor(manager.ReadUint((uint)(pointer + i * Constants.GeneralValues.POINTER_SIZE))));
                 }
                 return result;
             }
@@ -382,7 +382,7 @@ namespace FMRTE_Framework.GameObjects
                     uint clausesAddress = manager.ReadUint(this.SafeAddress + ClubOffsets.PlayersClausesAddress);
                     for (int i_clause = 0; i_clause < num; i_clause++)
                     {
-                        uint clauseAddress = manager.ReadUint((uint)(clausesAddress + i_clause * 0x4));
+                        uint clauseAddress = manager.ReadUint((uint)(clausesAddress + i_clause * Constants.GeneralValues.POINTER_SIZE));
                         PlayerClause clause = new PlayerClause(clauseAddress);
                         // When includeAllClauses is false, only clauses of type Unknown are kept;
                         // every other type is skipped.
@@ -421,7 +421,7 @@ namespace FMRTE_Framework.GameObjects
                     uint pointer = manager.ReadUint(address);
                     result.Address = address;
                     for (int i = 0; i < size; i++)
-                        result.Add(new ClubDebt(manager.ReadUint((uint)(pointer + i * 0x04))));
+                        result.Add(new ClubDebt(manager.ReadUint((uint)(pointer + i * Constants.GeneralValues.POINTER_SIZE))));
                 }
                 return result;
             }
@@ -443,13 +443,13 @@ namespace FMRTE_Framework.GameObjects
                     uint cached;
                     // The staff type byte is checked before any Staff object is built, so
                     // non-coaching entries are skipped cheaply.
-                    if (manager.ReadByte((cached = manager.ReadUint((uint)(staffPts + i * 0x04))) + StaffOffsets.StaffType) == (byte)StaffType.Coaching)
+                    if (manager.ReadByte((cached = manager.ReadUint((uint)(staffPts + i * Constants.GeneralValues.POINTER_SIZE))) + StaffOffsets.StaffType) == (byte)StaffType.Coaching)
                     {
                         Staff s = new Staff(cached);
                         if (s.wMemberOffset
                             == oldStaff.wMemberOffset)
                         {
-                            manager.Write(newStaff.wMemberOffset, (uint)(staffPts + i * 0x04));
+                            manager.Write(newStaff.wMemberOffset, (uint)(staffPts + i * Constants.GeneralValues.POINTER_SIZE));
                             return true;
                         }
                     }
@@ -472,13 +472,13 @@ namespace FMRTE_Framework.GameObjects
                 for (int i = 0; i < count; i++)
                 {
                     uint cached;
-                    if (manager.ReadByte((cached = manager.ReadUint((uint)(staffPts + i * 0x04))) + StaffOffsets.StaffType) == (byte)StaffType.Medical)
+                    if (manager.ReadByte((cached = manager.ReadUint((uint)(staffPts + i * Constants.GeneralValues.POINTER_SIZE))) + StaffOffsets.StaffType) == (byte)StaffType.Medical)
                     {
                         Staff s = new Staff(cached);
                         if (s.wMemberOffset
                             == oldStaff.wMemberOffset)
                         {
-                            manager.Write(newStaff.wMemberOffset, (uint)(staffPts + i * 0x04));
+                            manager.Write(newStaff.wMemberOffset, (uint)(staffPts + i * Constants.GeneralValues.POINTER_SIZE));
                             return true;
                         }
                     }
@@ -501,13 +501,13 @@ namespace FMRTE_Framework.GameObjects
                 for (int i = 0; i < count; i++)
                 {
                     uint cached;
-                    if (manager.ReadByte((cached = manager.ReadUint((uint)(staffPts + i * 0x04))) + StaffOffsets.StaffType) == (byte)StaffType.Scout)
+                    if (manager.ReadByte((cached = manager.ReadUint((uint)(staffPts + i * Constants.GeneralValues.POINTER_SIZE))) + StaffOffsets.StaffType) == (byte)StaffType.Scout)
                     {
                         Staff s = new Staff(cached);
                         if (s.wMemberOffset
                             == oldStaff.wMemberOffset)
                         {
-                            manager.Write(newStaff.wMemberOffset, (uint)(staffPts + i * 0x04));
+                            manager.Write(newStaff.wMemberOffset, (uint)(staffPts + i * Constants.GeneralValues.POINTER_SIZE));
                             return true;
                         }
                     }
@@ -530,13 +530,13 @@ namespace FMRTE_Framework.GameObjects
                 for (int i = 0; i < count; i++)
                 {
                     uint cached;
-                    if (manager.ReadByte((cached = manager.ReadUint((uint)(staffPts + i * 0x04))) + StaffOffsets.StaffType) == (byte)StaffType.Admin)
+                    if (manager.ReadByte((cached = manager.ReadUint((uint)(staffPts + i * Constants.GeneralValues.POINTER_SIZE))) + StaffOffsets.StaffType) == (byte)StaffType.Admin)
                     {
                         Staff s = new Staff(cached);
                         if (s.wMemberOffset
                             == oldStaff.wMemberOffset)
                         {
-                            manager.Write(newStaff.wMemberOffset, (uint)(staffPts + i * 0x04));
+                            manager.Write(newStaff.wMemberOffset, (uint)(staffPts + i * Constants.GeneralValues.POINTER_SIZE));
                             return true;
                         }
                     }
@@ -566,7 +566,7 @@ namespace FMRTE_Framework.GameObjects
                 {
                     uint pointer = manager.ReadUint(this.SafeAddress + ClubOffsets.LinkedClubsPointer);
                     for (int i = 0; i < size; i++)
-                        result.Add(new Club(manager.ReadUint((uint)(pointer + i * 0x04))));
+                        result.Add(new Club(manager.ReadUint((uint)(pointer + i * Constants.GeneralValues.POINTER_SIZE))));
                 }
                 return result;
             }

@@ -14,7 +14,7 @@ namespace FMRTE_Framework.GameObjects
 
         public uint GetBaseAddress(int index)
         {
-            return (uint)(Address + index * 4);
+            return (uint)(Address + index * Constants.GeneralValues.POINTER_SIZE);
         }
     }
 }

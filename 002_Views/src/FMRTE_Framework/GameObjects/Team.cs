@@ -314,7 +314,7 @@ namespace FMRTE_Framework.GameObjects
                     {
                         // The list holds 4-byte pointers, so entry i is at ptr + 4 * i. For
                         // example, entry 3 is at ptr + 12.
-                        uint individPlayerPTR = MemoryHandler.Instance.GetPointerValue(ptr + 4 * i);
+                        uint individPlayerPTR = MemoryHandler.Instance.GetPointerValue(ptr + Constants.GeneralValues.POINTER_SIZE * i);
                         int s = MemoryHandler.Instance.GetInt16ByPTR(individPlayerPTR + MemoryOffsetHelper.PlayerPositionOffset);
 
                         if (s == Constants.PersonType.Player)
@@ -352,7 +352,7 @@ namespace FMRTE_Framework.GameObjects
                     List<Player> players = new List<Player>();
                     for (int i = 0x00; i < num; i++)
                     {
-                        uint respPlayerPTR = MemoryHandler.Instance.GetPointerValue(ptr + 4 * i);
+                        uint respPlayerPTR = MemoryHandler.Instance.GetPointerValue(ptr + Constants.GeneralValues.POINTER_SIZE * i);
                         // Unlike Players, every entry is kept, whatever its person type.
                         players.Add(new Player(respPlayerPTR));
                     }
@@ -408,14 +408,14 @@ namespace FMRTE_Framework.GameObjects
             {
                 for (int i = 0x00; i < num; i++)
                 {
-                    uint respPlayerPTR = MemoryHandler.Instance.GetPointerValue(ptr + 4 * i);
+                    uint respPlayerPTR = MemoryHandler.Instance.GetPointerValue(ptr + Constants.GeneralValues.POINTER_SIZE * i);
                     Player p = new Player(respPlayerPTR);
 
                     // Entries are matched by address. Only the first match is overwritten, and the
                     // player count stays the same.
                     if (p.Offset == p1.Offset)
                     {
-                        MemoryHandler.Instance.SetPointerValue(p2.Offset, ptr + 4 * i);
+                        MemoryHandler.Instance.SetPointerValue(p2.Offset, ptr + Constants.GeneralValues.POINTER_SIZE * i);
                         return true;
                     }
                 }

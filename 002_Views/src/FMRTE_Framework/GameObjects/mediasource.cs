@@ -300,7 +300,7 @@ namespace FMRTE_Framework.GameObjects
 						// Entries are 4-byte pointers laid out one after another, so entry i sits
 						// at startingPtr + i * 4. For example, entry 3 is read from startingPtr +
 						// 12.
-						uint itemPtr = Memory.MemoryManager.ReadUInt(startingPtr + (i * 4));
+						uint itemPtr = Memory.MemoryManager.ReadUInt(startingPtr + (i * Constants.GeneralValues.POINTER_SIZE));
 						MediaSource tmpObj = Memory.GameProcess.GameDate.MediaSources.Get(itemPtr);
 						tmpOut.Add(tmpObj);
 					}
@@ -331,7 +331,7 @@ namespace FMRTE_Framework.GameObjects
                     for (int i = 0; i < count; i++)
 					{
 						// Each entry is a 4-byte pointer resolved through the game's nation table.
-						uint itemPtr = Memory.MemoryManager.ReadUInt(startingPtr + (i * 4));
+						uint itemPtr = Memory.MemoryManager.ReadUInt(startingPtr + (i * Constants.GeneralValues.POINTER_SIZE));
 						Nation tmpObj = Memory.GameProcess.GameDate.Nations.Get(itemPtr);
 						tmpOut.Add(tmpObj);
 					}
@@ -361,7 +361,7 @@ namespace FMRTE_Framework.GameObjects
                     // Load an object for each one and add it to the list
                     for (int i = 0; i < count; i++)
 					{
-						uint itemPtr = Memory.MemoryManager.ReadUInt(startingPtr + (i * 4));
+						uint itemPtr = Memory.MemoryManager.ReadUInt(startingPtr + (i * Constants.GeneralValues.POINTER_SIZE));
 						MediaClub tmpObj = Memory.GameProcess.GameDate.MediaClubs.Get(itemPtr);
                         // forces load of the Club object - used for searching the SearchStrings indexed Search
                         Club forceLoad = tmpObj.Club;
