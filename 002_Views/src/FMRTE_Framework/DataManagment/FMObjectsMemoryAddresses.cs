@@ -108,20 +108,17 @@ namespace FMRTE_Framework.DataManagment
 		/// </summary>
 		public virtual bool LoadsFromScan()
 		{
-			var result = false;
-			return result;
+			return false;
 		}
 
 		public virtual bool FixOffsets(LoadingMethod method = LoadingMethod.Any)
 		{
-			var result = true;
-			return result;
+			return true;
 		}
 
 		public virtual bool RequiresFixOffsets()
 		{
-			var result = false;
-			return result;
+			return false;
 		}
 
         #endregion // Public Methodss
@@ -136,8 +133,7 @@ namespace FMRTE_Framework.DataManagment
 		{
 			get
 			{
-				var result = flagByte;
-				return result;
+				return flagByte;
 			}
 
 			set

@@ -541,8 +541,7 @@ namespace FMRTE_Framework.GameObjects
                     uint dynamicMemoryAddress = Memory.ReadUInt32(parentAddress);
                     parentAddress = dynamicMemoryAddress;
                 }
-                uint address = parentAddress;
-                return address;
+                return parentAddress;
             }
             set
             {
