@@ -431,7 +431,7 @@ namespace FMRTE_Framework.GameObjects
         {
             string typeName = "";
             // When the lookup returns just "TeamType_", the unknown-type label is used instead.
-            bool translated = (typeName = LanguageGuide.GetTranslation(string.Concat("TeamType_", (object)Type, ""), "")) != "TeamType_";
+            bool translated = (typeName = LanguageGuide.GetTranslation(string.Concat("TeamType_", Type, ""), "")) != "TeamType_";
             if (!translated)
                 typeName = LanguageGuide.GetTranslation("TeamType_Unknown", "");
 
