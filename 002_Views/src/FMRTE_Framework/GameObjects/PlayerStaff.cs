@@ -102,7 +102,7 @@ namespace FMRTE_Framework.GameObjects
             {
                 // True only when the Int32 at the shifted address equals the Number of the record
                 // found from StaffLocalNumber.
-                int number = PO.Int32(PO.Number(_actualAddress + FM.StaffOffset));
+                int number = PO.Int32(PO.Address(_actualAddress + FM.StaffOffset));
                 if ((PO.StaffNumber(PO.StaffLocalNumber(this)).Number) == number)
                     return true;
                 return false;
@@ -119,7 +119,7 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return PO.PlayerAddress(PO.Number(_actualAddress + FM.InjuryNumber));
+                return PO.AddressAt(PO.Address(_actualAddress + FM.InjuryNumber));
             }
         }
 
@@ -131,12 +131,12 @@ namespace FMRTE_Framework.GameObjects
                 // placeholder date and the setter does nothing.
                 if (FM.JoinedCountry <= 0)
                     return new DateTime(2003, 1, 2);
-                return PO.Datum(PO.Number(_actualAddress + FM.JoinedCountry), false);
+                return PO.Datum(PO.Address(_actualAddress + FM.JoinedCountry), false);
             }
             set
             {
                 if (FM.JoinedCountry > 0)
-                    PO.Datum(value, PO.Number(_actualAddress + FM.JoinedCountry));
+                    PO.Datum(value, PO.Address(_actualAddress + FM.JoinedCountry));
             }
         }
 
@@ -148,12 +148,12 @@ namespace FMRTE_Framework.GameObjects
                 // drops writes.
                 if (FM.JoinedClubDate <= 0)
                     return new DateTime(2003, 1, 2);
-                return PO.Datum(PO.Number(_actualAddress + FM.JoinedClubDate), false);
+                return PO.Datum(PO.Address(_actualAddress + FM.JoinedClubDate), false);
             }
             set
             {
                 if (FM.JoinedClubDate > 0)
-                    PO.Datum(value, PO.Number(_actualAddress + FM.JoinedClubDate));
+                    PO.Datum(value, PO.Address(_actualAddress + FM.JoinedClubDate));
             }
         }
 
@@ -255,19 +255,19 @@ namespace FMRTE_Framework.GameObjects
                 // positive offset.
                 if (FM.PreferedMoves == 0)
                     return 0;
-                return PO.Int64(PO.Number(_actualAddress + FM.PreferedMoves));
+                return PO.Int64(PO.Address(_actualAddress + FM.PreferedMoves));
             }
             set
             {
                 if (FM.PreferedMoves > 0)
-                    PO.Int64(value, PO.Number(_actualAddress + FM.PreferedMoves));
+                    PO.Int64(value, PO.Address(_actualAddress + FM.PreferedMoves));
             }
         }
 
         public override UInt32 TeamAddress
         {
-            get { return PO.PlayerAddress(PO.Number(_actualAddress + FM.ClubTeamNumber)); }
-            set { PO.PlayerNumber(value, PO.Number(_actualAddress + FM.ClubTeamNumber)); }
+            get { return PO.AddressAt(PO.Address(_actualAddress + FM.ClubTeamNumber)); }
+            set { PO.PlayerNumber(value, PO.Address(_actualAddress + FM.ClubTeamNumber)); }
         }
 
         [ReadOnly(true)]
@@ -276,8 +276,8 @@ namespace FMRTE_Framework.GameObjects
         {
             // The national team slot sits 4 bytes before the club team slot. It is hidden and
             // read-only in the GUI.
-            get { return PO.PlayerAddress(PO.Number(_actualAddress + FM.ClubTeamNumber - 0x04)); }
-            set { PO.PlayerNumber(value, PO.Number(_actualAddress + FM.ClubTeamNumber - 0x04)); }
+            get { return PO.AddressAt(PO.Address(_actualAddress + FM.ClubTeamNumber - 0x04)); }
+            set { PO.PlayerNumber(value, PO.Address(_actualAddress + FM.ClubTeamNumber - 0x04)); }
         }
 
         #endregion PlayerStaff
@@ -286,8 +286,8 @@ namespace FMRTE_Framework.GameObjects
 
         protected Int32 CurrentSalary
         {
-            get { return PO.Int32(PO.Number(_actualAddress + FM.CurrentSalary)); }
-            set { PO.S32(value, PO.Number(_actualAddress + FM.CurrentSalary)); }
+            get { return PO.Int32(PO.Address(_actualAddress + FM.CurrentSalary)); }
+            set { PO.S32(value, PO.Address(_actualAddress + FM.CurrentSalary)); }
         }
 
         public override Int32 Value
@@ -298,12 +298,12 @@ namespace FMRTE_Framework.GameObjects
                 // ValueConverter.ToGameValue, both with false. Change them together.
                 if (FM.Value == 0)
                     return 0;
-                return ValueConverter.FromGameValue(PO.Int32(PO.Number(_actualAddress + FM.Value)), false);
+                return ValueConverter.FromGameValue(PO.Int32(PO.Address(_actualAddress + FM.Value)), false);
             }
             set
             {
                 if (FM.Value != 0)
-                    PO.S32(ValueConverter.ToGameValue(value, false), PO.Number(_actualAddress + FM.Value));
+                    PO.S32(ValueConverter.ToGameValue(value, false), PO.Address(_actualAddress + FM.Value));
             }
         }
 
@@ -314,67 +314,67 @@ namespace FMRTE_Framework.GameObjects
                 // Same pairing of FromGameValue and ToGameValue as Value.
                 if (FM.AskValue == 0)
                     return 0;
-                return ValueConverter.FromGameValue(PO.Int32(PO.Number(_actualAddress + FM.AskValue)), false);
+                return ValueConverter.FromGameValue(PO.Int32(PO.Address(_actualAddress + FM.AskValue)), false);
             }
             set
             {
                 if (FM.AskValue != 0)
-                    PO.S32(ValueConverter.ToGameValue(value, false), PO.Number(_actualAddress + FM.AskValue));
+                    PO.S32(ValueConverter.ToGameValue(value, false), PO.Address(_actualAddress + FM.AskValue));
             }
         }
 
         public override short MatchSharpness
         {
-            get { return PO.Int16(PO.Number(_actualAddress + FM.MatchSharpness)); }
-            set { PO.S16(value, PO.Number(_actualAddress + FM.MatchSharpness)); }
+            get { return PO.Int16(PO.Address(_actualAddress + FM.MatchSharpness)); }
+            set { PO.S16(value, PO.Address(_actualAddress + FM.MatchSharpness)); }
         }
 
         public override short Condition
         {
-            get { return PO.Int16(PO.Number(_actualAddress + FM.Condition)); }
-            set { PO.S16(value, PO.Number(_actualAddress + FM.Condition)); }
+            get { return PO.Int16(PO.Address(_actualAddress + FM.Condition)); }
+            set { PO.S16(value, PO.Address(_actualAddress + FM.Condition)); }
         }
 
         public override short Jadedness
         {
-            get { return PO.Int16(PO.Number(_actualAddress + FM.Jadedness)); }
-            set { PO.S16(value, PO.Number(_actualAddress + FM.Jadedness)); }
+            get { return PO.Int16(PO.Address(_actualAddress + FM.Jadedness)); }
+            set { PO.S16(value, PO.Address(_actualAddress + FM.Jadedness)); }
         }
 
         public override short Height
         {
-            get { return PO.Int16(PO.Number(_actualAddress + FM.Height)); }
-            set { PO.S16(value, PO.Number(_actualAddress + FM.Height)); }
+            get { return PO.Int16(PO.Address(_actualAddress + FM.Height)); }
+            set { PO.S16(value, PO.Address(_actualAddress + FM.Height)); }
         }
 
         public override short Weight
         {
-            get { return PO.Int16(PO.Number(_actualAddress + FM.Weight)); }
-            set { PO.S16(value, PO.Number(_actualAddress + FM.Weight)); }
+            get { return PO.Int16(PO.Address(_actualAddress + FM.Weight)); }
+            set { PO.S16(value, PO.Address(_actualAddress + FM.Weight)); }
         }
 
         public override Byte Morale
         {
-            get { return PO.U8(PO.Number(_actualAddress + FM.Morale)); }
-            set { PO.U8(value, PO.Number(_actualAddress + FM.Morale)); }
+            get { return PO.U8(PO.Address(_actualAddress + FM.Morale)); }
+            set { PO.U8(value, PO.Address(_actualAddress + FM.Morale)); }
         }
 
         public override short WorldReputation
         {
-            get { return PO.Int16(PO.Number(_actualAddress + FM.WorldReputation)); }
-            set { PO.S16(value, PO.Number(_actualAddress + FM.WorldReputation)); }
+            get { return PO.Int16(PO.Address(_actualAddress + FM.WorldReputation)); }
+            set { PO.S16(value, PO.Address(_actualAddress + FM.WorldReputation)); }
         }
 
         public override short CurrentReputation
         {
-            get { return PO.Int16(PO.Number(_actualAddress + FM.CurrentReputation)); }
-            set { PO.S16(value, PO.Number(_actualAddress + FM.CurrentReputation)); }
+            get { return PO.Int16(PO.Address(_actualAddress + FM.CurrentReputation)); }
+            set { PO.S16(value, PO.Address(_actualAddress + FM.CurrentReputation)); }
         }
 
         public override short HomeReputation
         {
-            get { return PO.Int16(PO.Number(_actualAddress + FM.HomeReputation)); }
-            set { PO.S16(value, PO.Number(_actualAddress + FM.HomeReputation)); }
+            get { return PO.Int16(PO.Address(_actualAddress + FM.HomeReputation)); }
+            set { PO.S16(value, PO.Address(_actualAddress + FM.HomeReputation)); }
         }
 
         #endregion Misc
@@ -421,7 +421,7 @@ namespace FMRTE_Framework.GameObjects
                 // A positive FM.RolesBegin follows the number stored at that offset from the staff
                 // object's profile address; otherwise PSOF resolves it.
                 if (FM.RolesBegin > 0)
-                    return new RolesAttributes(PO.PlayerAddress(PO.Number(staffObject._profileAddress + FM.RolesBegin)));
+                    return new RolesAttributes(PO.AddressAt(PO.Address(staffObject._profileAddress + FM.RolesBegin)));
                 return PSOF.RolesAttributes(staffObject);
             }
         }

@@ -45,7 +45,7 @@ namespace FMRTE_Framework.GameObjects
     /// </summary>
     internal static class PO
     {
-        public static uint Number(long address) { return (uint)address; }
+        public static uint Address(long address) { return (uint)address; }
 
         /// <summary>
         /// Names the staff member a club's staff relation is for.
@@ -69,7 +69,7 @@ namespace FMRTE_Framework.GameObjects
         /// <summary>
         /// The address stored at address.
         /// </summary>
-        public static uint PlayerAddress(uint address) { return (uint)ProcessManager.ReadInt32(address); }
+        public static uint AddressAt(uint address) { return (uint)ProcessManager.ReadInt32(address); }
         public static int PlayerNumber(uint address) { return ProcessManager.ReadInt32(address); }
         public static void PlayerNumber(uint value, uint address) { ProcessManager.WriteInt32((int)value, address); }
 
