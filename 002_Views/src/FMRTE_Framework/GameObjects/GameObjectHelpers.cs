@@ -6,14 +6,6 @@ namespace FMRTE_Framework.GameObjects
     // The names the person-side game objects read and write the game's memory through, each
     // with only the members its callers use, over ProcessManager. Writes take the value first.
 
-    internal static class N
-    {
-        public static uint ReadUInt32(long address) { return (uint)ProcessManager.ReadInt32(address); }
-        public static void WriteUInt32(uint value, long address) { ProcessManager.WriteInt32((int)value, address); }
-        public static byte ReadByte(long address) { return ProcessManager.ReadByte(address); }
-        public static void WriteByte(byte value, long address) { ProcessManager.WriteByte(value, address); }
-    }
-
     internal static partial class Converter
     {
         public static uint ToUInt32(long value) { return (uint)value; }

@@ -1,4 +1,5 @@
 using System;
+using FMRTE_Framework.DataManagment;
 using FMRTE_Framework.Offsets;
 
 namespace FMRTE_Framework.GameObjects
@@ -56,28 +57,28 @@ namespace FMRTE_Framework.GameObjects
 
         internal virtual uint ObjectAddress
         {
-            get { return N.ReadUInt32(Converter.ToUInt32(Address + RelationOffsets.ObjectAddress)); }
-            set { N.WriteUInt32(value, Converter.ToUInt32(Address + RelationOffsets.ObjectAddress)); }
+            get { return ProcessManager.ReadUInt32(Converter.ToUInt32(Address + RelationOffsets.ObjectAddress)); }
+            set { ProcessManager.WriteUInt32(value, Converter.ToUInt32(Address + RelationOffsets.ObjectAddress)); }
         }
 
         internal RelationType Type
         {
-            get { return (RelationType)N.ReadByte(Converter.ToUInt32(Address + RelationOffsets.Type)); }
+            get { return (RelationType)ProcessManager.ReadByte(Converter.ToUInt32(Address + RelationOffsets.Type)); }
             // Private so the stored byte changes only through Setup, which keeps it matched to the
             // class Setup returns.
-            private set { N.WriteByte((byte)value, Converter.ToUInt32(Address + RelationOffsets.Type)); }
+            private set { ProcessManager.WriteByte((byte)value, Converter.ToUInt32(Address + RelationOffsets.Type)); }
         }
 
         internal virtual RelationObjectType ObjectType
         {
-            get { return (RelationObjectType)N.ReadByte(Converter.ToUInt32(Address + RelationOffsets.ObjectType)); }
-            set { N.WriteByte((byte)value, Converter.ToUInt32(Address + RelationOffsets.ObjectType)); }
+            get { return (RelationObjectType)ProcessManager.ReadByte(Converter.ToUInt32(Address + RelationOffsets.ObjectType)); }
+            set { ProcessManager.WriteByte((byte)value, Converter.ToUInt32(Address + RelationOffsets.ObjectType)); }
         }
 
         internal virtual byte Value
         {
-            get { return N.ReadByte(Converter.ToUInt32(Address + RelationOffsets.Value)); }
-            set { N.WriteByte(value, Converter.ToUInt32(Address + RelationOffsets.Value)); }
+            get { return ProcessManager.ReadByte(Converter.ToUInt32(Address + RelationOffsets.Value)); }
+            set { ProcessManager.WriteByte(value, Converter.ToUInt32(Address + RelationOffsets.Value)); }
         }
 
         /// <summary>
@@ -210,7 +211,7 @@ namespace FMRTE_Framework.GameObjects
             // Only the Type byte is read, so classes that take a subtype are built without one. An
             // unmatched byte yields UnknownTypeRelation, and LeagueRegistrationRelation never
             // comes from this path.
-            RelationType relationType = (RelationType)N.ReadByte(Converter.ToUInt32(relationAddress + RelationOffsets.Type));
+            RelationType relationType = (RelationType)ProcessManager.ReadByte(Converter.ToUInt32(relationAddress + RelationOffsets.Type));
 
             return CreateRelation(relationType, relationAddress);
         }

@@ -1,3 +1,4 @@
+using FMRTE_Framework.DataManagment;
 using FMRTE_Framework.Offsets;
 
 namespace FMRTE_Framework.GameObjects
@@ -16,8 +17,8 @@ namespace FMRTE_Framework.GameObjects
 
         public byte Reason
         {
-            get { return N.ReadByte(Converter.ToUInt32(Address + RelationOffsets.DetailedType)); }
-            set { N.WriteByte(value, Converter.ToUInt32(Address + RelationOffsets.DetailedType)); }
+            get { return ProcessManager.ReadByte(Converter.ToUInt32(Address + RelationOffsets.DetailedType)); }
+            set { ProcessManager.WriteByte(value, Converter.ToUInt32(Address + RelationOffsets.DetailedType)); }
         }
 
         /// <summary>
