@@ -1,9 +1,9 @@
 namespace Views
 {
     /// <summary>
-    /// Only specialises DecimalConverter for Person.
+    /// Only specialises TypedListConverter for Person.
     /// </summary>
-    internal class PersonConverter : DecimalConverter<FMRTE_Framework.GameObjects.Person>
+    internal class PersonConverter : TypedListConverter<FMRTE_Framework.GameObjects.Person>
     {
     }
 }

@@ -1,9 +1,9 @@
 namespace Views
 {
     /// <summary>
-    /// Only specialises DecimalConverter for Player.
+    /// Only specialises TypedListConverter for Player.
     /// </summary>
-    internal class PlayerConverter : DecimalConverter<FMRTE_Framework.GameObjects.Player>
+    internal class PlayerConverter : TypedListConverter<FMRTE_Framework.GameObjects.Player>
     {
     }
 }

@@ -5,7 +5,7 @@ using System.Windows.Data;
 
 namespace Views;
 
-internal class DecimalConverter<T> : IValueConverter
+internal class TypedListConverter<T> : IValueConverter
 {
     public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
     {
