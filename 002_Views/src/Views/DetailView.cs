@@ -4,7 +4,7 @@ using System.Windows.Controls;
 namespace Views
 {
     /// <summary>
-    /// Interaction logic for CPWelcome.xaml
+    /// Interaction logic for DetailView.xaml
     /// </summary>
     public partial class DetailView : UserControl, IPageControl
     {

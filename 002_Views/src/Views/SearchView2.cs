@@ -4,7 +4,7 @@ using System.Windows.Controls;
 namespace Views
 {
     /// <summary>
-    /// Interaction logic for CPAbout.xaml
+    /// Interaction logic for SearchView2.xaml
     /// </summary>
     public partial class SearchView2 : UserControl, IPageControl
     {

@@ -8,7 +8,7 @@ using System.Windows.Input;
 namespace Views
 {
     /// <summary>
-    /// Interaction logic for CPShortlists.xaml
+    /// Interaction logic for ShortlistView.xaml
     /// </summary>
     public partial class ShortlistView : UserControl
     {

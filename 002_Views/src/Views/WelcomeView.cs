@@ -3,7 +3,7 @@ using System.Windows.Controls;
 namespace Views
 {
     /// <summary>
-    /// Interaction logic for ADK.xaml
+    /// Interaction logic for WelcomeView.xaml
     /// </summary>
     public partial class WelcomeView : UserControl
     {

@@ -9,7 +9,7 @@ using System.Windows.Controls;
 namespace Views
 {
     /// <summary>
-    /// Interaction logic for TransferRules.xaml
+    /// Interaction logic for TransferPreferencesPage.xaml
     /// </summary>
     internal partial class TransferPreferencesPage : AttributeEditor2, IPageHost, ISavablePage
     {

@@ -9,7 +9,7 @@ using System.Windows.Controls;
 namespace Views
 {
     /// <summary>
-    /// Interaction logic for Tax.xaml
+    /// Interaction logic for TaxRulesPage.xaml
     /// </summary>
     internal partial class TaxRulesPage : AttributeEditor2, IPageHost, ISavablePage
     {

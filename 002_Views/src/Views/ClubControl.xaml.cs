@@ -6,7 +6,7 @@ using Norvatec.Framework.IO;
 namespace Views;
 
 /// <summary>
-/// Interaction logic for Add_HotKeySetting.xaml
+/// Interaction logic for ClubControl.xaml
 /// </summary>
 internal partial class ClubControl : UserControl
 {

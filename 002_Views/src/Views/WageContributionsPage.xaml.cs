@@ -9,7 +9,7 @@ using System.Windows.Controls.Primitives;
 namespace Views
 {
     /// <summary>
-    /// Interaction logic for ClubWageContributions.xaml
+    /// Interaction logic for WageContributionsPage.xaml
     /// </summary>
     internal partial class WageContributionsPage : AttributeEditor2, IPageHost, ISavablePage
     {

@@ -1,7 +1,7 @@
 namespace Views;
 
 /// <summary>
-/// Interaction logic for Example.xaml
+/// Interaction logic for MainWindow4.xaml
 /// </summary>
 public partial class MainWindow4
 {

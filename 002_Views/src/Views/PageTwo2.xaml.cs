@@ -5,21 +5,17 @@ using System.Windows.Controls;
 namespace Views
 {
     /// <summary>
-    /// Interaction logic for PageSelector.xaml
+    /// Interaction logic for PageTwo2.xaml
     /// </summary>
-    public partial class HotKeyPage3 : UserControl, GenericPage
+    internal partial class PageTwo2 : UserControl, GenericPage
     {
-        /// <summary>
-        /// InitializeComponent must run first so HotKeyButton exists before any context arrives.
-        /// </summary>
-        public HotKeyPage3()
+        public PageTwo2()
         {
             InitializeComponent();
         }
 
         /// <summary>
-        /// Empty accessors mean the hotkey button's activity never reaches subscribers through this
-        /// event.
+        /// Handlers are discarded on add; removing one that was never stored is harmless.
         /// </summary>
         event EventHandler? GenericPage.Changed
         {
@@ -27,6 +23,9 @@ namespace Views
             remove { }
         }
 
+        /// <summary>
+        /// Host-assigned context becomes the DataContext inherited by every binding in the layout.
+        /// </summary>
         object? GenericPage.Context
         {
             get => DataContext;

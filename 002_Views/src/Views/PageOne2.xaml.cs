@@ -5,7 +5,7 @@ using System.Windows.Controls;
 namespace Views
 {
     /// <summary>
-    /// Interaction logic for StyledPage.xaml
+    /// Interaction logic for PageOne2.xaml
     /// </summary>
     internal partial class PageOne2 : UserControl, GenericPage
     {
