@@ -3,7 +3,7 @@ using System.Windows.Controls;
 
 namespace FMRTE;
 /// <summary>
-/// Interaction logic for AKE.xaml
+/// Interaction logic for ItemListView.xaml
 /// </summary>
 internal partial class ItemListView : UserControl, Abb
 {
