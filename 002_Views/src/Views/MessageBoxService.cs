@@ -7,14 +7,14 @@ using Norvatec.Windows.ViewModels;
 
 namespace Views;
 
-internal sealed class MessageBoxService : SettingsPage12 {
-    public void Show(string title, string message, string checkBoxText, LoginView2 buttons) {
+internal sealed class MessageBoxService : IMessageBoxService {
+    public void Show(string title, string message, string checkBoxText, MessageBoxButtonSet buttons) {
         QueueDialog(title, message, checkBoxText, buttons, "", "", null);
     }
-    public void ShowWithResult(string title, string message, string checkBoxText, string primaryText, string secondaryText, LoginView2 buttons, Action<SettingsView2> onClosed) {
+    public void ShowWithResult(string title, string message, string checkBoxText, string primaryText, string secondaryText, MessageBoxButtonSet buttons, Action<MessageBoxAnswer> onClosed) {
         QueueDialog(title, message, checkBoxText, buttons, primaryText, secondaryText, onClosed);
     }
-    private void QueueDialog(string title, string message, string checkBoxText = null, LoginView2 buttons = LoginView2.YesNo, string primaryText = "", string secondaryText = "", Action<SettingsView2> onClosed = null) {
+    private void QueueDialog(string title, string message, string checkBoxText = null, MessageBoxButtonSet buttons = MessageBoxButtonSet.YesNo, string primaryText = "", string secondaryText = "", Action<MessageBoxAnswer> onClosed = null) {
         // Fields are shifted against their names: PrimaryText carries the checkbox text,
         // SecondaryText the primary button text and TertiaryText the secondary button text. Run
         // passes them back to ShowDialogCore in that same order, so the mapping must be changed on
@@ -32,7 +32,7 @@ OnClosed = onClosed};
         // caller through onClosed.
         Application.Current.Dispatcher.BeginInvoke(DispatcherPriority.Background, new DispatcherOperationCallback(request.Run), null);
     }
-    internal object ShowDialogCore(string title, string message, string checkBoxText, LoginView2 buttons, string primaryText, string secondaryText, Action<SettingsView2> onClosed) {
+    internal object ShowDialogCore(string title, string message, string checkBoxText, MessageBoxButtonSet buttons, string primaryText, string secondaryText, Action<MessageBoxAnswer> onClosed) {
         MessageBoxViewModel viewModel = new MessageBoxViewModel();
         viewModel.Title = title;
         viewModel.Message = message;
@@ -48,7 +48,7 @@ OnClosed = onClosed};
         SetButtons(viewModel, buttons, primaryText, secondaryText);
         MessageBoxWindow window = new MessageBoxWindow(viewModel);
         bool? dialogResult = window.ShowDialog();
-        SettingsView2 result = new SettingsView2();
+        MessageBoxAnswer result = new MessageBoxAnswer();
         // A window closed without a button choice gives null, which is reported as false.
         result.Result = dialogResult.GetValueOrDefault();
         result.IsChecked = viewModel.IsChecked;
@@ -85,24 +85,24 @@ OnClosed = onClosed};
         result = Translator.Translate(StringTable.Get(14036), StringTable.Get(5111));
         return result;
     }
-    private void SetButtons(MessageBoxViewModel a, LoginView2 b, string c = "", string d = "")
+    private void SetButtons(MessageBoxViewModel a, MessageBoxButtonSet b, string c = "", string d = "")
     {
         switch (b) {
-            case LoginView2.OKCancel:
+            case MessageBoxButtonSet.OKCancel:
                 a.OkText = GetOkText();
                 a.CancelText = GetCancelText();
                 break;
-            case LoginView2.OK:
+            case MessageBoxButtonSet.OK:
                 a.OkText = GetOkText();
                 // The secondary button is hidden, but a custom secondary text is still assigned
                 // below.
                 a.ShowCancelButton = false;
                 break;
-            case LoginView2.YesNo:
+            case MessageBoxButtonSet.YesNo:
                 a.OkText = GetYesText();
                 a.CancelText = GetNoText();
                 break;
-            case LoginView2.Yes:
+            case MessageBoxButtonSet.Yes:
                 a.OkText = GetYesText();
                 a.ShowCancelButton = false;
                 break;
@@ -120,10 +120,10 @@ OnClosed = onClosed};
         public string Title;
         public string Message;
         public string PrimaryText;
-        public LoginView2 Buttons;
+        public MessageBoxButtonSet Buttons;
         public string SecondaryText;
         public string TertiaryText;
-        public Action<SettingsView2> OnClosed;
+        public Action<MessageBoxAnswer> OnClosed;
 
         /// <summary>
         /// The dispatcher discards this return value. On any exception, including one thrown by the

@@ -6,17 +6,17 @@ namespace Views
     /// The message service: a message box shown on the UI thread, and one that reports how the
     /// user closed it.
     /// </summary>
-    internal interface SettingsPage12
+    internal interface IMessageBoxService
     {
-        void Show(string title, string message, string checkBoxText, LoginView2 buttons);
+        void Show(string title, string message, string checkBoxText, MessageBoxButtonSet buttons);
 
-        void ShowWithResult(string title, string message, string checkBoxText, string primaryText, string secondaryText, LoginView2 buttons, Action<SettingsView2> onClosed);
+        void ShowWithResult(string title, string message, string checkBoxText, string primaryText, string secondaryText, MessageBoxButtonSet buttons, Action<MessageBoxAnswer> onClosed);
     }
 
     /// <summary>
     /// The buttons a message box offers.
     /// </summary>
-    internal enum LoginView2
+    internal enum MessageBoxButtonSet
     {
         OK,
         OKCancel,
@@ -28,7 +28,7 @@ namespace Views
     /// How the user closed a message box: with its first button, and whether its check box was
     /// ticked.
     /// </summary>
-    internal sealed class SettingsView2
+    internal sealed class MessageBoxAnswer
     {
         public bool Result { get; set; }
 

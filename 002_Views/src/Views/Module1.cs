@@ -71,7 +71,7 @@ namespace Views
 		}
 	}
 
-	internal sealed class MessageDialog : DetailsPage3, SettingsPage12
+	internal sealed class MessageDialog : DetailsPage3, IMessageBoxService
 	{
 		private sealed class DispatchState
 		{
@@ -81,9 +81,9 @@ namespace Views
 
 			public string Text;
 
-			public LoginView2 Options;
+			public MessageBoxButtonSet Options;
 
-			public Action<SettingsView2> Callback;
+			public Action<MessageBoxAnswer> Callback;
 
 			public Func<object> Work;
 
@@ -120,12 +120,12 @@ namespace Views
 			}
 		}
 
-		public void ShowMessage(string caption, string message, string icon, LoginView2 options)
+		public void ShowMessage(string caption, string message, string icon, MessageBoxButtonSet options)
 		{
 			ShowOnUiThread(caption, message, options, null);
 		}
 
-		public void ShowWithCallback(string caption, string message, string icon, string primaryButtonText, string secondaryButtonText, LoginView2 options, Action<SettingsView2> callback)
+		public void ShowWithCallback(string caption, string message, string icon, string primaryButtonText, string secondaryButtonText, MessageBoxButtonSet options, Action<MessageBoxAnswer> callback)
 		{
 			ShowOnUiThread(caption, message, options, callback);
 		}
@@ -134,7 +134,7 @@ namespace Views
 		/// The icon and button-text arguments of the public overloads are not passed through. The
 		/// icon is always Information.
 		/// </summary>
-		private void ShowOnUiThread(string caption, string message, LoginView2 options = LoginView2.OkCancel, Action<SettingsView2> callback = null)
+		private void ShowOnUiThread(string caption, string message, MessageBoxButtonSet options = MessageBoxButtonSet.OkCancel, Action<MessageBoxAnswer> callback = null)
 		{
 			DispatchState state = new DispatchState();
 			state.Owner = this;
@@ -157,15 +157,15 @@ namespace Views
 			state.Work();
 		}
 
-		private object ShowMessageBox(string caption, string message, LoginView2 options, Action<SettingsView2> callback)
+		private object ShowMessageBox(string caption, string message, MessageBoxButtonSet options, Action<MessageBoxAnswer> callback)
 		{
 			MessageBoxResult result;
-			SettingsView2 outcome;
+			MessageBoxAnswer outcome;
 			string title = caption;
 			// MessageBoxResult.Yes is the default result. It only counts when the button set
 			// contains a Yes button, so OK and OK/Cancel dialogs fall back to their own default.
 			result = MessageBox.Show(message, title, GetButtons(options), MessageBoxImage.Information, MessageBoxResult.Yes);
-			SettingsView2 response = new SettingsView2();
+			MessageBoxAnswer response = new MessageBoxAnswer();
 			response.IsChecked = false;
 			// Only OK or Yes counts as agreement. Cancel, No, or closing the window gives false.
 			response.Result = result == MessageBoxResult.OK || result == MessageBoxResult.Yes;
@@ -179,17 +179,17 @@ namespace Views
 			return outcome;
 		}
 
-		private MessageBoxButton GetButtons(LoginView2 options)
+		private MessageBoxButton GetButtons(MessageBoxButtonSet options)
 		{
 			switch (options)
 			{
 			// Question is shown with the same Yes/No buttons as YesNo.
-			case LoginView2.YesNo:
-			case LoginView2.Question:
+			case MessageBoxButtonSet.YesNo:
+			case MessageBoxButtonSet.Question:
 				return MessageBoxButton.YesNo;
-			case LoginView2.OkCancel:
+			case MessageBoxButtonSet.OkCancel:
 				return MessageBoxButton.OKCancel;
-			case LoginView2.Ok:
+			case MessageBoxButtonSet.Ok:
 				return MessageBoxButton.OK;
 			}
 			// Any other option value falls back to a single OK button.

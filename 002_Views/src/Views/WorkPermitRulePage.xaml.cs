@@ -294,7 +294,7 @@ namespace Views
                                     string title = Translator.Translate(@"RemoveRuleTitle", @"Remove rule");
                                     string message = Translator.Translate(@"RemoveRuleMessage", @"Remove the selected rule?");
                                     string checkBoxText = Translator.Translate(@"DoNotAskAgain", @"Do not ask again");
-                                    new MessageBoxService().ShowDialogCore(title, message, checkBoxText, LoginView2.YesNo, string.Empty, string.Empty, result =>
+                                    new MessageBoxService().ShowDialogCore(title, message, checkBoxText, MessageBoxButtonSet.YesNo, string.Empty, string.Empty, result =>
                                     {
                                         switch (result.Result)
                                         {
@@ -334,7 +334,7 @@ namespace Views
                     break;
             }
             // Shown when nothing is selected or the selected index has no matching rule.
-            new MessageBoxService().Show(Translator.Translate(@"RemoveRuleTitle", @"Remove rule"), Translator.Translate(@"NoQuotaWasChosen", @"No quota was chosen."), null, LoginView2.OK);
+            new MessageBoxService().Show(Translator.Translate(@"RemoveRuleTitle", @"Remove rule"), Translator.Translate(@"NoQuotaWasChosen", @"No quota was chosen."), null, MessageBoxButtonSet.OK);
         }
     }
 }
