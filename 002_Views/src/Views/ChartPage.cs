@@ -59,7 +59,7 @@ namespace Views
             // yields null and the unboxing cast throws.
             int index = (int)b.FirstOrDefault();
 
-            currentPlayer = player as Player;
+            currentPlayer = player;
 
             // Initialize dictionary to store all attribute sub-graph lines
             plottedLines = new Dictionary<string, Polyline>();
@@ -422,17 +422,17 @@ namespace Views
                         double value = Convert.ToDouble(outcome2);
 
                         // Add the vertices for each line
-                        pline.Points.Add(new Point { X = (double)i * columnWidth, Y = chartGrid.Height + (1 - value / scale) * rowHeight });
+                        pline.Points.Add(new Point { X = i * columnWidth, Y = chartGrid.Height + (1 - value / scale) * rowHeight });
                     }
                 }
 
                 // Replotting reuses the same key, so the old entry is replaced rather than causing
                 // Add to throw.
-                if (plottedLines.ContainsKey($"{_a}")) {
-                    plottedLines.Remove($"{_a}");
+                if (plottedLines.ContainsKey(_a)) {
+                    plottedLines.Remove(_a);
                 }
 
-                plottedLines.Add($"{_a}", pline);
+                plottedLines.Add(_a, pline);
 
                 chartGrid.Children.Add(pline);
 

@@ -56,8 +56,7 @@ namespace Views
         {
             // Static field initialisers run before the static constructor body, so brushConverter
             // starts null and is created here.
-            bool flag = brushConverter == null;
-            if (flag)
+            if (brushConverter == null)
             {
                 brushConverter = new BrushConverter();
             }

@@ -10,8 +10,7 @@ namespace Views
         {
             // Every bound value is unwrapped to a decimal first, then wrapped again for display.
             decimal number = ValueUnwrapper.p(value);
-            object result = ValueWrapper.p(number);
-            return result;
+            return ValueWrapper.p(number);
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

@@ -14,8 +14,7 @@ public class PathToImageSourceConverter : IValueConverter
     {    // Visszatérési érték: Object
         // Null or non-string values give no image rather than an error.
         string path = value as string;
-        bool flag = path == null;
-        if (flag)
+        if (path == null)
         {
             return null;
         }

@@ -12,8 +12,7 @@ namespace Views
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
             string text = value as string;
-            bool flag = text != null;
-            if (flag)
+            if (text != null)
             {
                 // Splitting on '\n' alone keeps any '\r' at the line ends and keeps empty lines.
                 string[] array = text.Split('\n', StringSplitOptions.None);
@@ -28,8 +27,7 @@ namespace Views
                     // line for the first one.
                     string text5 = string.IsNullOrEmpty(text2) ? text4 : text2 + ", " + text4;
                     string text6 = ResourceLookup.p(CultureSource.p(), text5);
-                    bool flag2 = string.IsNullOrEmpty(text6);
-                    if (flag2)
+                    if (string.IsNullOrEmpty(text6))
                     {
                         // The fallback is the line itself; the join below adds the separator.
                         text6 = text4;

@@ -16,8 +16,7 @@ internal class TypedListConverter<T> : IValueConverter
     public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
     {
         IList list = value as IList;
-        bool flag = list != null;
-        if (flag)
+        if (list != null)
         {
             // The list becomes a lazy typed sequence; the cast throws when it is enumerated if an
             // item is not a T.
