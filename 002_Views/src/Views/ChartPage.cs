@@ -211,13 +211,13 @@ namespace Views
             // must therefore be drawn before any line is plotted.
             scale = i;
 
-            int row_count = visibleCount - 1;
-            int col_count = 50;
+            int columnGaps = visibleCount - 1;
+            int rowGaps = 50;
 
             // With 37 visible columns there are 36 gaps, so columnWidth = 720 / 36 = 20 and
             // rowHeight = 400 / 50 = 8.
-            columnWidth = chartGrid.Width / row_count;
-            rowHeight = chartGrid.Height / col_count;
+            columnWidth = chartGrid.Width / columnGaps;
+            rowHeight = chartGrid.Height / rowGaps;
 
             // Clear attribute graph lines and labels
             chartGrid.Children.Clear();
@@ -236,7 +236,7 @@ namespace Views
 
             // This runs for j = 0..36, drawing all 37 column lines even when fewer entries exist.
             // Date labels appear only for existing entries that have a DateAdded value.
-            while (!(j > row_count)) {
+            while (!(j > columnGaps)) {
 
                 if (j < tmp_list.Count) {
 
@@ -287,7 +287,7 @@ namespace Views
             int k = 0;
 
             // This runs for k = 0..50, giving 51 horizontal lines 8 apart.
-            while (!(k > col_count)) {
+            while (!(k > rowGaps)) {
 
                 Label lblAttributeRow = new Label();
 
@@ -297,7 +297,7 @@ namespace Views
 
                 // The labels count down from the top. At scale 1, k = 0 shows 51 and k = 50 shows
                 // 1.
-                int row_count_desc = (col_count - k + 1) * i;
+                int row_count_desc = (rowGaps - k + 1) * i;
                 lblAttributeRow.Content = $"{row_count_desc}";
 
                 lblAttributeRow.Height = 23;
@@ -389,7 +389,7 @@ namespace Views
             }
         }
         
-        private void PlotLine(string _a, Brush _b) {
+        private void PlotLine(string key, Brush brush) {
 
             try {
 
@@ -397,8 +397,8 @@ namespace Views
 
                 Polyline pline = new Polyline();
 
-                pline.Tag = _a;
-                pline.Stroke = _b;
+                pline.Tag = key;
+                pline.Stroke = brush;
                 pline.StrokeThickness = 3;
 
                 var all_rows = watcher.Entries.OrderBy(x => x.Key.Ticks).ToList();
@@ -413,7 +413,7 @@ namespace Views
                     var dict = item.Value;
                     object outcome2 = null;
 
-                    var ctx = dict.TryGetValue(_a, out outcome2);
+                    var ctx = dict.TryGetValue(key, out outcome2);
 
                     // Entries without this key add no point, so the line joins its neighbours
                     // directly. X still uses the entry's column index.
@@ -428,11 +428,11 @@ namespace Views
 
                 // Replotting reuses the same key, so the old entry is replaced rather than causing
                 // Add to throw.
-                if (plottedLines.ContainsKey(_a)) {
-                    plottedLines.Remove(_a);
+                if (plottedLines.ContainsKey(key)) {
+                    plottedLines.Remove(key);
                 }
 
-                plottedLines.Add(_a, pline);
+                plottedLines.Add(key, pline);
 
                 chartGrid.Children.Add(pline);
 
