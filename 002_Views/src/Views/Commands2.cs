@@ -12,6 +12,6 @@ namespace Views
         /// <summary>
         /// Created once per process and shared by every caller through SharedCommand.
         /// </summary>
-        private static readonly RoutedUICommand sharedCommand = cb.p("Exit", "Exit", TypeHandleResolver.p(typeof(Commands2).TypeHandle));
+        private static readonly RoutedUICommand sharedCommand = RoutedUICommandFactory.p("Exit", "Exit", TypeHandleResolver.p(typeof(Commands2).TypeHandle));
     }
 }

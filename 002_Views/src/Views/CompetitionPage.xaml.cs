@@ -111,7 +111,7 @@ namespace Views
                 competition = SelfHolder099.p(result) as League;
                 // The address, label text and click target are updated together so that the shown
                 // competition matches the one saved.
-                this.competitionAddress = zk.p(competition);
+                this.competitionAddress = LeagueAddressFactory.p(competition);
                 clkLbl_Competition.Content = SelfHolder090.Invoke(competition);
                 clkLbl_Competition.DataContext = competition;
             }

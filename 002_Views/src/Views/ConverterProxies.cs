@@ -15,7 +15,7 @@ namespace Views;
 internal static class ActFlags { internal static bool IsActive(Act act) => act.IsDebugMode; }
 internal static class VisibleValue { internal static object Get() => Visibility.Visible; }
 internal static class NotVisibleValue { internal static object Get() => Visibility.Collapsed; }
-internal static class cb { internal static RoutedUICommand p(string text, string name, Type owner) => new RoutedUICommand(text, name, owner); }
+internal static class RoutedUICommandFactory { internal static RoutedUICommand p(string text, string name, Type owner) => new RoutedUICommand(text, name, owner); }
 internal static class ValueUnwrapper { internal static decimal p(object value) => System.Convert.ToDecimal(value, CultureInfo.CurrentCulture); }
 internal static class ValueWrapper { internal static object p(decimal value) => value; }
 internal static class StaffTarget { internal const int Default = 0; }

@@ -8,7 +8,7 @@ internal partial class LeagueOptionsView : UserControl, global::Abd
 {
 	public LeagueOptionsView()
 	{
-		cim.p(this);
+		LeagueOptionsViewInitializer.p(this);
 		CommandBinder.p(this.OptionsPanel, CommandFactory2.p(null, null));
 		MouseBinder.p(this.OptionsPanel, new MouseButtonEventHandler(this.OnOptionsPanelMouseButton));
 	}

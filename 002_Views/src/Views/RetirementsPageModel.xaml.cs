@@ -21,7 +21,7 @@ namespace Views
         private bool contentLoaded;
         public RetirementsPageModel()
         {
-            cip.p(this);
+            RetirementsPageModelInitializer.p(this);
             // Root must already be connected here, since these bindings target it.
             CommandBinder.p(Root, CommandFactory2.p(null, null));
             MouseBinder.p(Root, new MouseButtonEventHandler(Ajj));
@@ -120,11 +120,11 @@ public class TemplateSelector : DataTemplateSelector
             // threshold take the other template.
             if (vm.Count() > ArrayTable.GetInt(1))
             {
-                return cir.p(this);
+                return FirstTemplateReader.p(this);
             }
             else
             {
-                return cis.p(this);
+                return SecondTemplateReader.p(this);
             }
         }
 

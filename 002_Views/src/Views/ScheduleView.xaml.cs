@@ -7,7 +7,7 @@ internal partial class ScheduleView : UserControl, global::Abd
 {
 	public ScheduleView(bool firstOption, bool secondOption)
 	{
-		cik.p(this);
+		ScheduleViewInitializer.p(this);
 		// Both flags are fixed at construction and only reach the view through its context.
 		ContextWriter.p(this, cil.p(firstOption, secondOption));
 	}

@@ -30,7 +30,7 @@ internal static class ei { internal static Size p(double width, double height) =
 internal static class ek { internal static object p(Size size, ICommand first, ICommand second) => new { Size = size, FirstCommand = first, SecondCommand = second }; }
 
 // The schedule view: its markup, and its two flags as its context.
-internal static class cik { internal static void p(ScheduleView view) => view.InitializeComponent(); }
+internal static class ScheduleViewInitializer { internal static void p(ScheduleView view) => view.InitializeComponent(); }
 internal static class cil { internal static object p(bool firstOption, bool secondOption) => Tuple.Create(firstOption, secondOption); }
 
 // The award page: the award's fields, its nation, continent and competition, and the search for
@@ -58,7 +58,7 @@ internal static class SelfHolder104 { internal static void p(SearchItemsViewMode
 internal static class SelfHolder105 { internal static void p(SearchItemsViewModel viewModel, string description) => viewModel.Description = description; }
 internal static class SelfHolder106 { internal static void p(MainView3 dialogs, SearchItemsViewModel viewModel, Action<SearchItemResultViewModel> done, string message) => dialogs.ShowSearchItems(viewModel, done, message); }
 internal static class SelfHolder099 { internal static object p(SearchItemResultViewModel result) => result.ToSearchResult(); }
-internal static class zk { internal static Address p(League competition) => new Address(competition.MemoryAddress); }
+internal static class LeagueAddressFactory { internal static Address p(League competition) => new Address(competition.MemoryAddress); }
 
 // The official's page: its texts, its input rules and the sources its explicit bindings write to.
 internal static class Translations

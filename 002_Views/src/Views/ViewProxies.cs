@@ -18,8 +18,8 @@ internal static class ComponentLoader { internal static void p(object component,
 internal static class DelegateFactory { internal static Delegate p(Type type, object target, string handler) => Delegate.CreateDelegate(type, target, handler); }
 
 // Each view's markup is loaded through these.
-internal static class cim { internal static void p(LeagueOptionsView view) => view.InitializeComponent(); }
-internal static class cip { internal static void p(RetirementsPageModel view) => view.InitializeComponent(); }
+internal static class LeagueOptionsViewInitializer { internal static void p(LeagueOptionsView view) => view.InitializeComponent(); }
+internal static class RetirementsPageModelInitializer { internal static void p(RetirementsPageModel view) => view.InitializeComponent(); }
 internal static class ProgressHandlers { internal static void p(ProgressPage view) => view.InitializeComponent(); }
 internal static class TitleBootstrapper { internal static void p(HeaderView view) => view.InitializeComponent(); }
 internal static class WindowSetup { internal static void p(MainWindow4 window) => window.InitializeComponent(); }
@@ -61,5 +61,5 @@ internal static class ButtonAccessor { internal static ButtonBase p(ButtonBase b
 internal static class ButtonEnabler { internal static void p(UIElement element, bool enabled) => element.IsEnabled = enabled; }
 internal static class EventSubscriber { internal static void p(ButtonBase button, FrameworkElement page) => button.Command?.Execute(page.DataContext); }
 
-internal static class cir { internal static DataTemplate p(TemplateSelector selector) => selector.FirstTemplate; }
-internal static class cis { internal static DataTemplate p(TemplateSelector selector) => selector.SecondTemplate; }
+internal static class FirstTemplateReader { internal static DataTemplate p(TemplateSelector selector) => selector.FirstTemplate; }
+internal static class SecondTemplateReader { internal static DataTemplate p(TemplateSelector selector) => selector.SecondTemplate; }
