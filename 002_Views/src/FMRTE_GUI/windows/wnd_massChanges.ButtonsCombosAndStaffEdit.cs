@@ -14,6 +14,7 @@ using System.Windows.Threading;
 using FMRTE_Framework;
 using System.Runtime.ConstrainedExecution;
 using System.Runtime.CompilerServices;
+using FMRTE_Framework.DataManagment;
 
 namespace FMRTE_GUI.windows
 {
@@ -67,8 +68,8 @@ namespace FMRTE_GUI.windows
             cmbPlayerClub.Items.Clear();
             // The leading empty item stands for no club chosen, and index 0 selects it.
             cmbPlayerClub.Items.Add(string.Empty);
-            var sortedList = new System.Collections.Generic.List<string>(fg.cam.Count);
-            foreach (var current in fg.cam)
+            var sortedList = new System.Collections.Generic.List<string>(ObjectManager.Clubs.Count);
+            foreach (var current in ObjectManager.Clubs)
             {
                 sortedList.Add(current.Name);
             }
@@ -93,8 +94,8 @@ namespace FMRTE_GUI.windows
             cmbNations.Items.Add(string.Empty);
             cmbStaffNation.Items.Add(string.Empty);
             cmbClubsNation.Items.Add(string.Empty);
-            var sortedList = new System.Collections.Generic.List<string>(fg.cbb.Count);
-            foreach (var current in fg.cbb)
+            var sortedList = new System.Collections.Generic.List<string>(ObjectManager.Countries.Count);
+            foreach (var current in ObjectManager.Countries)
             {
                 sortedList.Add(current.Name);
             }

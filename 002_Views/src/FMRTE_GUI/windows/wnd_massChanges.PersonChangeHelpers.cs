@@ -5,6 +5,7 @@ using System.Windows.Markup;
 using FMRTE_Framework.GameObjects;
 using FMRTE_GUI.CustomControls;
 using FMRTE_Framework.Converters;
+using FMRTE_Framework.DataManagment;
 
 namespace FMRTE_GUI.windows
 {
@@ -33,7 +34,7 @@ namespace FMRTE_GUI.windows
 
             public void MatchNation(Staff pl)
             {
-                pl.Nation = fg.cbb.Find(ns => string.Equals(ns.Name, this.nationName));
+                pl.Nation = ObjectManager.Countries.Find(ns => string.Equals(ns.Name, this.nationName));
             }
 
             public void SetIntCaps(Staff pl)
@@ -246,7 +247,7 @@ namespace FMRTE_GUI.windows
         {
             public void ApplyNation(Club pl)
             {
-                pl.Nation = fg.cbb.Find(ns => string.Equals(ns.Name, this.nationName));
+                pl.Nation = ObjectManager.Countries.Find(ns => string.Equals(ns.Name, this.nationName));
             }
         }
 

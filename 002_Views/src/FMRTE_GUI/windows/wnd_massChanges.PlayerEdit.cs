@@ -1,6 +1,7 @@
 using System;
 using System.Windows;
 using System.Windows.Threading;
+using FMRTE_Framework.DataManagment;
 
 namespace FMRTE_GUI.windows
 {
@@ -66,7 +67,7 @@ namespace FMRTE_GUI.windows
                         {
                             // The first entry in the shared list whose Name equals the selected
                             // text is used, and every player gets that same object.
-                            var n = fg.cbb.Find(x => x.Name == nation);
+                            var n = ObjectManager.Countries.Find(x => x.Name == nation);
                             this.pList.ForEach(delegate(FMRTE_Framework.GameObjects.Player pl) { pl.Nation = n; });
                         }
 

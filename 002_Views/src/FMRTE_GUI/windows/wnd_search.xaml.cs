@@ -6,6 +6,7 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Threading;
 using FMRTE_Framework.GameObjects;
+using FMRTE_Framework.DataManagment;
 
 namespace FMRTE_GUI.windows
 {
@@ -16,9 +17,9 @@ namespace FMRTE_GUI.windows
             try
             {
                 startAnalyticsTiming();
-                // If no filter is active, the list passed on below is fg.cam itself. FindAll
-                // returns a new list each time, so the filters never change fg.cam.
-                List<Club> fiterList = fg.cam;
+                // If no filter is active, the list passed on below is ObjectManager.Clubs itself. FindAll
+                // returns a new list each time, so the filters never change ObjectManager.Clubs.
+                List<Club> fiterList = ObjectManager.Clubs;
 
                 //Search Club Name
                 if (txtClubName.Text != string.Empty)
@@ -159,8 +160,8 @@ namespace FMRTE_GUI.windows
                 //Search Stadium Capacity
                 if ((txtClubStadiumCapL.Value != txtClubStadiumCapH.Value || (txtClubStadiumCapL.Value != 0)))
                 {
-                    List<Team> clubs = fg.can;
-                    List<Stadium> stads = fg.cao;
+                    List<Team> clubs = ObjectManager.Teams;
+                    List<Stadium> stads = ObjectManager.Stadiums;
 
                     // A high bound of 0 means no upper limit and a low bound of 0 means no lower
                     // limit. For example, L=20000 and H=0 keeps every stadium holding 20000 or

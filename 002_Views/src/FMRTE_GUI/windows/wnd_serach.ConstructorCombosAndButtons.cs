@@ -8,6 +8,7 @@ using System.Windows.Media;
 using FMRTE_Framework.GameObjects;
 using FMRTE_Framework.Converters;
 using FMRTE_GUI.UserControls;
+using FMRTE_Framework.DataManagment;
 
 
 namespace FMRTE_GUI.windows
@@ -357,10 +358,10 @@ namespace FMRTE_GUI.windows
             cmbNations.Items.Add(string.Empty);
             cmbStaffNation.Items.Add(string.Empty);
             cmbClubsNation.Items.Add(string.Empty);
-            // Sorting a copy leaves the order of fg.cbb untouched. Sort uses
+            // Sorting a copy leaves the order of ObjectManager.Countries untouched. Sort uses
             // Nation's own comparison and throws InvalidOperationException if Nation has none.
-            List<Nation> nations = new List<Nation>(fg.cbb.Count);
-            foreach (Nation nat in fg.cbb)
+            List<Nation> nations = new List<Nation>(ObjectManager.Countries.Count);
+            foreach (Nation nat in ObjectManager.Countries)
             {
                 nations.Add(nat);
             }

@@ -9,6 +9,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
+using FMRTE_Framework.DataManagment;
 
 namespace FMRTE_GUI.windows
 {
@@ -29,7 +30,7 @@ namespace FMRTE_GUI.windows
                 // The timer is stopped in the finally block, so timing ends whether filtering
                 // succeeds or throws.
                 startAnalyticsTiming();
-                List<Player> a = fg.caj;
+                List<Player> a = ObjectManager.Players;
 
                 if (chk_WonderKid.IsChecked == true) a = a.FindAll(delegate (Player pl) { return isWonderKid(pl); });
                 if (txtName.Text != string.Empty) a = a.FindAll(delegate (Player pl) { return FMRTE_Framework.Converters.Common.NamesComparer(pl.SearchableNames, txtName.Text); });

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using FMRTE_GUI.CustomControls;
+using FMRTE_Framework.DataManagment;
 namespace FMRTE_GUI.windows
 {
 	internal partial class wnd_serach : Window
@@ -13,7 +14,7 @@ namespace FMRTE_GUI.windows
 			try
 			{
 				startAnalyticsTiming();
-				List<Staff> staff = fg.cap;
+				List<Staff> staff = ObjectManager.NonPlayingStaff;
 				if (txtStaffName.Text != string.Empty)
 				{
 					staff = staff.FindAll(delegate(Staff pl)
