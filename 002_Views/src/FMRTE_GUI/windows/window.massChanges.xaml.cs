@@ -30,92 +30,92 @@ namespace FMRTE_GUI.windows
             // A zero in the control leaves this attribute untouched for every staff member, and
             // the same rule holds for each block below.
             if (min != 0)
-                result.ForEach(new oy { min = min, incType = incType, fav = this }.faw);
+                result.ForEach(new StaffAttributeSelection { min = min, incType = incType, window = this }.ApplyBusiness);
 
             min = Convert.ToInt32(txtStaffChairManInterferenceL.Value);
             incType = txtStaffChairManInterferenceL.IncrementType;
             if (min != 0)
-                result.ForEach(new oy { min = min, incType = incType, fav = this }.fax);
+                result.ForEach(new StaffAttributeSelection { min = min, incType = incType, window = this }.ApplyInterference);
 
             min = Convert.ToInt32(txtStaffChairManPatienceL.Value);
             incType = txtStaffChairManPatienceL.IncrementType;
             if (min != 0)
-                result.ForEach(new oy { min = min, incType = incType, fav = this }.fay);
+                result.ForEach(new StaffAttributeSelection { min = min, incType = incType, window = this }.ApplyPatience);
 
             min = Convert.ToInt32(txtStaffChairManResourcesL.Value);
             incType = txtStaffChairManResourcesL.IncrementType;
             if (min != 0)
-                result.ForEach(new oy { min = min, incType = incType, fav = this }.faz);
+                result.ForEach(new StaffAttributeSelection { min = min, incType = incType, window = this }.ApplyResources);
 
             min = Convert.ToInt32(txtStaffRolesAssMngL.Value);
             incType = txtStaffRolesAssMngL.IncrementType;
             if (min != 0)
-                result.ForEach(new oy { min = min, incType = incType, fav = this }.fba);
+                result.ForEach(new StaffAttributeSelection { min = min, incType = incType, window = this }.ApplyAssistantManager);
 
             min = Convert.ToInt32(txtStaffRolesCoachL.Value);
             incType = txtStaffRolesCoachL.IncrementType;
             if (min != 0)
-                result.ForEach(new oy { min = min, incType = incType, fav = this }.fbb);
+                result.ForEach(new StaffAttributeSelection { min = min, incType = incType, window = this }.ApplyCoach);
 
             min = Convert.ToInt32(txtStaffRolesFitCoachL.Value);
             incType = txtStaffRolesFitCoachL.IncrementType;
             if (min != 0)
-                result.ForEach(new oy { min = min, incType = incType, fav = this }.fbc);
+                result.ForEach(new StaffAttributeSelection { min = min, incType = incType, window = this }.ApplyFitnessCoach);
 
             min = Convert.ToInt32(txtStaffRolesGkCoachL.Value);
             incType = txtStaffRolesGkCoachL.IncrementType;
             if (min != 0)
-                result.ForEach(new oy { min = min, incType = incType, fav = this }.fbd);
+                result.ForEach(new StaffAttributeSelection { min = min, incType = incType, window = this }.ApplyGoalkeepingCoach);
 
             min = Convert.ToInt32(txtStaffRolesMangL.Value);
             incType = txtStaffRolesMangL.IncrementType;
             if (min != 0)
-                result.ForEach(new oy { min = min, incType = incType, fav = this }.fbe);
+                result.ForEach(new StaffAttributeSelection { min = min, incType = incType, window = this }.ApplyManager);
 
             min = Convert.ToInt32(txtStaffRolesPhysioL.Value);
             incType = txtStaffRolesPhysioL.IncrementType;
             if (min != 0)
-                result.ForEach(new oy { min = min, incType = incType, fav = this }.fbf);
+                result.ForEach(new StaffAttributeSelection { min = min, incType = incType, window = this }.ApplyPhysio);
 
             min = Convert.ToInt32(txtStaffRolesScoutL.Value);
             incType = txtStaffRolesScoutL.IncrementType;
             if (min != 0)
-                result.ForEach(new oy { min = min, incType = incType, fav = this }.fbg);
+                result.ForEach(new StaffAttributeSelection { min = min, incType = incType, window = this }.ApplyScout);
 
             min = Convert.ToInt32(txtStaffNonTacBuyingL.Value);
             incType = txtStaffNonTacBuyingL.IncrementType;
             if (min != 0)
-                result.ForEach(new oy { min = min, incType = incType, fav = this }.fbh);
+                result.ForEach(new StaffAttributeSelection { min = min, incType = incType, window = this }.ApplyBuyingPlayers);
 
             min = Convert.ToInt32(txtStaffNonTacHardnessTrainingL.Value);
             incType = txtStaffNonTacHardnessTrainingL.IncrementType;
             if (min != 0)
-                result.ForEach(new oy { min = min, incType = incType, fav = this }.fbi);
+                result.ForEach(new StaffAttributeSelection { min = min, incType = incType, window = this }.ApplyHardnessOfTraining);
 
             min = Convert.ToInt32(txtStaffNonTacMindGamesL.Value);
             incType = txtStaffNonTacMindGamesL.IncrementType;
             if (min != 0)
-                result.ForEach(new oy { min = min, incType = incType, fav = this }.fbj);
+                result.ForEach(new StaffAttributeSelection { min = min, incType = incType, window = this }.ApplyMindGames);
 
             min = Convert.ToInt32(txtStaffNonTacSquadRotationL.Value);
             incType = txtStaffNonTacSquadRotationL.IncrementType;
             if (min != 0)
-                result.ForEach(new oy { min = min, incType = incType, fav = this }.fbk);
+                result.ForEach(new StaffAttributeSelection { min = min, incType = incType, window = this }.ApplySquadRotation);
 
             min = Convert.ToInt32(txtStaffTacAttAttackingL.Value);
             incType = txtStaffTacAttAttackingL.IncrementType;
             if (min != 0)
-                result.ForEach(new oy { min = min, incType = incType, fav = this }.fbl);
+                result.ForEach(new StaffAttributeSelection { min = min, incType = incType, window = this }.ApplyAttacking);
 
             min = Convert.ToInt32(txtStaffTacAttDepthL.Value);
             incType = txtStaffTacAttDepthL.IncrementType;
             if (min != 0)
-                result.ForEach(new oy { min = min, incType = incType, fav = this }.fbm);
+                result.ForEach(new StaffAttributeSelection { min = min, incType = incType, window = this }.ApplyDepth);
 
             min = Convert.ToInt32(txtStaffTacAttDirectnessL.Value);
             incType = txtStaffTacAttDirectnessL.IncrementType;
             if (min != 0)
-                result.ForEach(new oy { min = min, incType = incType, fav = this }.fbn);
+                result.ForEach(new StaffAttributeSelection { min = min, incType = incType, window = this }.ApplyDirectness);
 
             min = Convert.ToInt32(txtStaffTacAttFlamboyancyL.Value);
             incType = txtStaffTacAttFlamboyancyL.IncrementType;

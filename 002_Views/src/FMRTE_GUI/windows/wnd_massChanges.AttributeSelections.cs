@@ -100,7 +100,7 @@ namespace FMRTE_GUI.windows
             }
 
         }
-        private sealed partial class oy
+        private sealed partial class StaffAttributeSelection
         {
             /// <summary>
             /// These fields are read on every call rather than copied, so one instance serves a
@@ -114,88 +114,88 @@ namespace FMRTE_GUI.windows
             /// The window whose SetAttributeValue computes each new value. It must be set before
             /// any handler runs, otherwise each call throws NullReferenceException.
             /// </summary>
-            public wnd_massChanges fav;
+            public wnd_massChanges window;
 
             /// <summary>
             /// Each staff handler takes a single Staff so it can be run once per member of a
             /// selection. It rewrites only the named attribute and leaves every other one
             /// untouched.
             /// </summary>
-            public void faw(Staff pl)
+            public void ApplyBusiness(Staff pl)
             {
-                pl.ChairmanAttributes.Business = fav.SetAttributeValue(pl.ChairmanAttributes.Business, (sbyte)min, incType, null);
+                pl.ChairmanAttributes.Business = window.SetAttributeValue(pl.ChairmanAttributes.Business, (sbyte)min, incType, null);
             }
-            public void fax(Staff pl)
+            public void ApplyInterference(Staff pl)
             {
-                pl.ChairmanAttributes.Interference = fav.SetAttributeValue(pl.ChairmanAttributes.Interference, (sbyte)min, incType, null);
+                pl.ChairmanAttributes.Interference = window.SetAttributeValue(pl.ChairmanAttributes.Interference, (sbyte)min, incType, null);
             }
-            public void fay(Staff pl)
+            public void ApplyPatience(Staff pl)
             {
-                pl.ChairmanAttributes.Patience = fav.SetAttributeValue(pl.ChairmanAttributes.Patience, (sbyte)min, incType, null);
+                pl.ChairmanAttributes.Patience = window.SetAttributeValue(pl.ChairmanAttributes.Patience, (sbyte)min, incType, null);
             }
-            public void faz(Staff pl)
+            public void ApplyResources(Staff pl)
             {
-                pl.ChairmanAttributes.Resources = fav.SetAttributeValue(pl.ChairmanAttributes.Resources, (sbyte)min, incType, null);
+                pl.ChairmanAttributes.Resources = window.SetAttributeValue(pl.ChairmanAttributes.Resources, (sbyte)min, incType, null);
             }
             /// <summary>
             /// Role abilities such as Coach or Scout use the same amount and step as the chairman
             /// attributes above, so one min value moves all of them alike.
             /// </summary>
-            public void fba(Staff pl)
+            public void ApplyAssistantManager(Staff pl)
             {
-                pl.RolesAttributes.AssistantManager = fav.SetAttributeValue(pl.RolesAttributes.AssistantManager, (sbyte)min, incType, null);
+                pl.RolesAttributes.AssistantManager = window.SetAttributeValue(pl.RolesAttributes.AssistantManager, (sbyte)min, incType, null);
             }
-            public void fbb(Staff pl)
+            public void ApplyCoach(Staff pl)
             {
-                pl.RolesAttributes.Coach = fav.SetAttributeValue(pl.RolesAttributes.Coach, (sbyte)min, incType, null);
+                pl.RolesAttributes.Coach = window.SetAttributeValue(pl.RolesAttributes.Coach, (sbyte)min, incType, null);
             }
-            public void fbc(Staff pl)
+            public void ApplyFitnessCoach(Staff pl)
             {
-                pl.RolesAttributes.FitnessCoach = fav.SetAttributeValue(pl.RolesAttributes.FitnessCoach, (sbyte)min, incType, null);
+                pl.RolesAttributes.FitnessCoach = window.SetAttributeValue(pl.RolesAttributes.FitnessCoach, (sbyte)min, incType, null);
             }
-            public void fbd(Staff pl)
+            public void ApplyGoalkeepingCoach(Staff pl)
             {
-                pl.RolesAttributes.GoalkeepingCoach = fav.SetAttributeValue(pl.RolesAttributes.GoalkeepingCoach, (sbyte)min, incType, null);
+                pl.RolesAttributes.GoalkeepingCoach = window.SetAttributeValue(pl.RolesAttributes.GoalkeepingCoach, (sbyte)min, incType, null);
             }
-            public void fbe(Staff pl)
+            public void ApplyManager(Staff pl)
             {
-                pl.RolesAttributes.Manager = fav.SetAttributeValue(pl.RolesAttributes.Manager, (sbyte)min, incType, null);
+                pl.RolesAttributes.Manager = window.SetAttributeValue(pl.RolesAttributes.Manager, (sbyte)min, incType, null);
             }
-            public void fbf(Staff pl)
+            public void ApplyPhysio(Staff pl)
             {
-                pl.RolesAttributes.Physio = fav.SetAttributeValue(pl.RolesAttributes.Physio, (sbyte)min, incType, null);
+                pl.RolesAttributes.Physio = window.SetAttributeValue(pl.RolesAttributes.Physio, (sbyte)min, incType, null);
             }
-            public void fbg(Staff pl)
+            public void ApplyScout(Staff pl)
             {
-                pl.RolesAttributes.Scout = fav.SetAttributeValue(pl.RolesAttributes.Scout, (sbyte)min, incType, null);
+                pl.RolesAttributes.Scout = window.SetAttributeValue(pl.RolesAttributes.Scout, (sbyte)min, incType, null);
             }
-            public void fbh(Staff pl)
+            public void ApplyBuyingPlayers(Staff pl)
             {
-                pl.NonTacticalAttributes.BuyingPlayers = fav.SetAttributeValue(pl.NonTacticalAttributes.BuyingPlayers, (sbyte)min, incType, null);
+                pl.NonTacticalAttributes.BuyingPlayers = window.SetAttributeValue(pl.NonTacticalAttributes.BuyingPlayers, (sbyte)min, incType, null);
             }
-            public void fbi(Staff pl)
+            public void ApplyHardnessOfTraining(Staff pl)
             {
-                pl.NonTacticalAttributes.HardnessOfTraining = fav.SetAttributeValue(pl.NonTacticalAttributes.HardnessOfTraining, (sbyte)min, incType, null);
+                pl.NonTacticalAttributes.HardnessOfTraining = window.SetAttributeValue(pl.NonTacticalAttributes.HardnessOfTraining, (sbyte)min, incType, null);
             }
-            public void fbj(Staff pl)
+            public void ApplyMindGames(Staff pl)
             {
-                pl.NonTacticalAttributes.MindGames = fav.SetAttributeValue(pl.NonTacticalAttributes.MindGames, (sbyte)min, incType, null);
+                pl.NonTacticalAttributes.MindGames = window.SetAttributeValue(pl.NonTacticalAttributes.MindGames, (sbyte)min, incType, null);
             }
-            public void fbk(Staff pl)
+            public void ApplySquadRotation(Staff pl)
             {
-                pl.NonTacticalAttributes.SquadRotation = fav.SetAttributeValue(pl.NonTacticalAttributes.SquadRotation, (sbyte)min, incType, null);
+                pl.NonTacticalAttributes.SquadRotation = window.SetAttributeValue(pl.NonTacticalAttributes.SquadRotation, (sbyte)min, incType, null);
             }
-            public void fbl(Staff pl)
+            public void ApplyAttacking(Staff pl)
             {
-                pl.TacticalAttributes.Attacking = fav.SetAttributeValue(pl.TacticalAttributes.Attacking, (byte)min, incType, null);
+                pl.TacticalAttributes.Attacking = window.SetAttributeValue(pl.TacticalAttributes.Attacking, (byte)min, incType, null);
             }
-            public void fbm(Staff pl)
+            public void ApplyDepth(Staff pl)
             {
-                pl.TacticalAttributes.Depth = fav.SetAttributeValue(pl.TacticalAttributes.Depth, (byte)min, incType, null);
+                pl.TacticalAttributes.Depth = window.SetAttributeValue(pl.TacticalAttributes.Depth, (byte)min, incType, null);
             }
-            public void fbn(Staff pl)
+            public void ApplyDirectness(Staff pl)
             {
-                pl.TacticalAttributes.Directness = fav.SetAttributeValue(pl.TacticalAttributes.Directness, (byte)min, incType, null);
+                pl.TacticalAttributes.Directness = window.SetAttributeValue(pl.TacticalAttributes.Directness, (byte)min, incType, null);
             }
         }
     }
