@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using FMRTE_Framework.GameObjects;
 using FMRTE_Framework.WonderKid_Generator;
-using FMRTE_GUI.Pages;
 using Xunit;
 
 namespace FMRTE.Tests.Tools
@@ -14,18 +13,18 @@ namespace FMRTE.Tests.Tools
         public void TheWonderkidPagesSettingsAreKeptAndReadBackAtTheNextStart()
         {
             WonderKidGenerator.init();
-            Data.cps[EnumPlayerGeneralPositions.GK] = new List<string> { "GoalKeeperAttributes.Reflexes" };
-            Data.cpt[EnumPlayerGeneralPositions.TS] = new List<string> { "TechnicalAttributes.Finishing" };
-            hg.cpq.Range6 = 40;
-            Data.setChanged();
+            WonderKidGenerator.DictionaryKeyAttributes[EnumPlayerGeneralPositions.GK] = new List<string> { "GoalKeeperAttributes.Reflexes" };
+            WonderKidGenerator.DictionaryAditionalKeyAttributes[EnumPlayerGeneralPositions.TS] = new List<string> { "TechnicalAttributes.Finishing" };
+            WonderKidGenerator.KeyAttributesProbabilities.Range6 = 40;
+            WonderKidGenerator.SaveToXML();
 
-            Data.cps[EnumPlayerGeneralPositions.GK] = new List<string>();
-            hg.cpq.Range6 = 1;
+            WonderKidGenerator.DictionaryKeyAttributes[EnumPlayerGeneralPositions.GK] = new List<string>();
+            WonderKidGenerator.KeyAttributesProbabilities.Range6 = 1;
             WonderKidGenerator.init();
 
-            Assert.Equal(new[] { "GoalKeeperAttributes.Reflexes" }, Data.cps[EnumPlayerGeneralPositions.GK]);
-            Assert.Equal(new[] { "TechnicalAttributes.Finishing" }, Data.cpt[EnumPlayerGeneralPositions.TS]);
-            Assert.Equal(40, hg.cpq.Range6);
+            Assert.Equal(new[] { "GoalKeeperAttributes.Reflexes" }, WonderKidGenerator.DictionaryKeyAttributes[EnumPlayerGeneralPositions.GK]);
+            Assert.Equal(new[] { "TechnicalAttributes.Finishing" }, WonderKidGenerator.DictionaryAditionalKeyAttributes[EnumPlayerGeneralPositions.TS]);
+            Assert.Equal(40, WonderKidGenerator.KeyAttributesProbabilities.Range6);
         }
 
         [Fact]
@@ -33,16 +32,16 @@ namespace FMRTE.Tests.Tools
         {
             string file = AppDomain.CurrentDomain.BaseDirectory + @"\WonderKidGenerator\settings.xml";
             WonderKidGenerator.init();
-            Data.setChanged();
+            WonderKidGenerator.SaveToXML();
             File.WriteAllText(file, "<WonderKidXMLFormat><");
             WonderKidGenerator.init();
 
-            hg.cpq.Range6 = 33;
-            Data.setChanged();
-            hg.cpq.Range6 = 1;
+            WonderKidGenerator.KeyAttributesProbabilities.Range6 = 33;
+            WonderKidGenerator.SaveToXML();
+            WonderKidGenerator.KeyAttributesProbabilities.Range6 = 1;
             WonderKidGenerator.init();
 
-            Assert.Equal(33, hg.cpq.Range6);
+            Assert.Equal(33, WonderKidGenerator.KeyAttributesProbabilities.Range6);
         }
     }
 }

@@ -2,6 +2,7 @@ namespace FMRTE_GUI.Pages
 {
     using FMRTE_Framework;
     using FMRTE_Framework.GameObjects;
+    using FMRTE_Framework.WonderKid_Generator;
     using Microsoft.CSharp;
     using Microsoft.Win32;
     using System;
@@ -54,8 +55,8 @@ namespace FMRTE_GUI.Pages
             // TryGetValue leaves the list null when the position has no stored entry, and a null
             // list is skipped below. The tree is made fully visible before the lists are refilled,
             // so picks from the previously shown position do not stay hidden.
-            Data.cps.TryGetValue(currentPosition, out special);
-            Data.cpt.TryGetValue(currentPosition, out additional);
+            WonderKidGenerator.DictionaryKeyAttributes.TryGetValue(currentPosition, out special);
+            WonderKidGenerator.DictionaryAditionalKeyAttributes.TryGetValue(currentPosition, out additional);
 
             // clean list and show all items
             makeAllItemsVisible(treeAvaiable.Items);
@@ -296,11 +297,11 @@ namespace FMRTE_GUI.Pages
         {
             // Remove then Add replaces the entry, because Add alone throws when the key exists.
             // Only the position currently shown is written.
-            Data.cpt.Remove(currentPosition);
-            Data.cpt.Add(currentPosition, saveList(additionalList));
-            Data.cps.Remove(currentPosition);
-            Data.cps.Add(currentPosition, saveList(specialList));
-            Data.setChanged();
+            WonderKidGenerator.DictionaryAditionalKeyAttributes.Remove(currentPosition);
+            WonderKidGenerator.DictionaryAditionalKeyAttributes.Add(currentPosition, saveList(additionalList));
+            WonderKidGenerator.DictionaryKeyAttributes.Remove(currentPosition);
+            WonderKidGenerator.DictionaryKeyAttributes.Add(currentPosition, saveList(specialList));
+            WonderKidGenerator.SaveToXML();
 
             // "Attributes" is used when the title string is missing.
             string title = mainFrm.getString(@"gui/consts/titlePageAttrs", @"Attributes");

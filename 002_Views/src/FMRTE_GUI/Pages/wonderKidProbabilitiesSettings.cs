@@ -1,5 +1,6 @@
 namespace FMRTE_GUI.Pages
 {
+    using FMRTE_Framework.WonderKid_Generator;
     using System;
     using System.Collections.ObjectModel;
     using System.Windows;
@@ -137,51 +138,51 @@ namespace FMRTE_GUI.Pages
         {
             try
             {
-                txtSpRange1.DataContext = hg.cpq;
+                txtSpRange1.DataContext = WonderKidGenerator.KeyAttributesProbabilities;
                 txtSpRange1.SetBinding(TextBox.TextProperty, new Binding("Range1") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 
-                txtSpRange2.DataContext = hg.cpq;
+                txtSpRange2.DataContext = WonderKidGenerator.KeyAttributesProbabilities;
                 txtSpRange2.SetBinding(TextBox.TextProperty, new Binding("Range2") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 
-                txtSpRange3.DataContext = hg.cpq;
+                txtSpRange3.DataContext = WonderKidGenerator.KeyAttributesProbabilities;
                 txtSpRange3.SetBinding(TextBox.TextProperty, new Binding("Range3") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 
-                txtSpRange4.DataContext = hg.cpq;
+                txtSpRange4.DataContext = WonderKidGenerator.KeyAttributesProbabilities;
                 txtSpRange4.SetBinding(TextBox.TextProperty, new Binding("Range4") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 
-                txtSpRange5.DataContext = hg.cpq;
+                txtSpRange5.DataContext = WonderKidGenerator.KeyAttributesProbabilities;
                 txtSpRange5.SetBinding(TextBox.TextProperty, new Binding("Range5") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 
-                txtSpRange6.DataContext = hg.cpq;
+                txtSpRange6.DataContext = WonderKidGenerator.KeyAttributesProbabilities;
                 txtSpRange6.SetBinding(TextBox.TextProperty, new Binding("Range6") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 
                 // The property names are the same in each group; only the DataContext differs, so
                 // each row writes to its own object.
-                txtAdRange1.DataContext = hg.cpr;
+                txtAdRange1.DataContext = WonderKidGenerator.AdditionalKeyAttributesProbabilities;
                 txtAdRange1.SetBinding(TextBox.TextProperty, new Binding("Range1") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 
-                txtAdRange2.DataContext = hg.cpr;
+                txtAdRange2.DataContext = WonderKidGenerator.AdditionalKeyAttributesProbabilities;
                 txtAdRange2.SetBinding(TextBox.TextProperty, new Binding("Range2") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
-                txtAdRange3.DataContext = hg.cpr;
+                txtAdRange3.DataContext = WonderKidGenerator.AdditionalKeyAttributesProbabilities;
                 txtAdRange3.SetBinding(TextBox.TextProperty, new Binding("Range3") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
-                txtAdRange4.DataContext = hg.cpr;
+                txtAdRange4.DataContext = WonderKidGenerator.AdditionalKeyAttributesProbabilities;
                 txtAdRange4.SetBinding(TextBox.TextProperty, new Binding("Range4") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
-                txtAdRange5.DataContext = hg.cpr;
+                txtAdRange5.DataContext = WonderKidGenerator.AdditionalKeyAttributesProbabilities;
                 txtAdRange5.SetBinding(TextBox.TextProperty, new Binding("Range5") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
-                txtAdRange6.DataContext = hg.cpr;
+                txtAdRange6.DataContext = WonderKidGenerator.AdditionalKeyAttributesProbabilities;
                 txtAdRange6.SetBinding(TextBox.TextProperty, new Binding("Range6") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 
-                txtNormalRange1.DataContext = hg.cpp;
+                txtNormalRange1.DataContext = WonderKidGenerator.NormalAttributesProbabilities;
                 txtNormalRange1.SetBinding(TextBox.TextProperty, new Binding("Range1") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
-                txtNormalRange2.DataContext = hg.cpp;
+                txtNormalRange2.DataContext = WonderKidGenerator.NormalAttributesProbabilities;
                 txtNormalRange2.SetBinding(TextBox.TextProperty, new Binding("Range2") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
-                txtNormalRange3.DataContext = hg.cpp;
+                txtNormalRange3.DataContext = WonderKidGenerator.NormalAttributesProbabilities;
                 txtNormalRange3.SetBinding(TextBox.TextProperty, new Binding("Range3") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
-                txtNormalRange4.DataContext = hg.cpp;
+                txtNormalRange4.DataContext = WonderKidGenerator.NormalAttributesProbabilities;
                 txtNormalRange4.SetBinding(TextBox.TextProperty, new Binding("Range4") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
-                txtNormalRange5.DataContext = hg.cpp;
+                txtNormalRange5.DataContext = WonderKidGenerator.NormalAttributesProbabilities;
                 txtNormalRange5.SetBinding(TextBox.TextProperty, new Binding("Range5") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
-                txtNormalRange6.DataContext = hg.cpp;
+                txtNormalRange6.DataContext = WonderKidGenerator.NormalAttributesProbabilities;
                 txtNormalRange6.SetBinding(TextBox.TextProperty, new Binding("Range6") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
             }
             catch (Exception ex)
@@ -194,10 +195,10 @@ namespace FMRTE_GUI.Pages
 
         public override string save()
         {
-            // Edited text is pushed into the bound objects before hg.cqh() runs.
+            // Edited text is pushed into the bound objects before WonderKidGenerator.SaveToXML() runs.
             SaveFields(0, this);
 
-            hg.cqh();
+            WonderKidGenerator.SaveToXML();
 
             return mainFrm.getString("General", gj.cig(-748096749));
         }
