@@ -14,7 +14,7 @@ using FMRTE_Framework.DataManagment;
 namespace FMRTE_GUI.windows
 {
     /// <summary>
-    /// Interaction logic for wnd_search.xaml
+    /// Interaction logic for wnd_serach.xaml
     /// </summary>
     internal partial class wnd_serach : System.Windows.Window
     {

@@ -12,7 +12,7 @@ using Microsoft.Win32;
 namespace FMRTE_GUI.windows
 {
     /// <summary>
-    /// Interaction logic for window.massChanges.xaml
+    /// Interaction logic for wnd_massChanges.xaml
     /// </summary>
     partial class wnd_massChanges : Window
     {
