@@ -402,8 +402,7 @@ namespace FMRTE_GUI
             public object ShowError(object param0)
             {
                 MessageBox.Show(ex.Message, "Error", MessageBoxButton.OK, MessageBoxImage.Hand);
-                object result = null;
-                return result;
+                return null;
             }
             public System.Exception ex;
         }
@@ -412,8 +411,7 @@ namespace FMRTE_GUI
         {
             public bool IsSamePlayer(FMRTE_Framework.GameObjects.TransferInfo p)
             {
-                bool flag = p.Player.ID == player.ID;
-                return flag;
+                return p.Player.ID == player.ID;
             }
             public FMRTE_Framework.GameObjects.Player player;
         }
@@ -422,8 +420,7 @@ namespace FMRTE_GUI
         {
             public bool IsContractedToClub(FMRTE_Framework.GameObjects.Staff m)
             {
-                bool flag = m.Contract != null && m.Contract.Club.ID == club.ID;
-                return flag;
+                return m.Contract != null && m.Contract.Club.ID == club.ID;
             }
             public FMRTE_Framework.GameObjects.Club club;
         }
@@ -433,8 +430,7 @@ namespace FMRTE_GUI
             public object ShowError(object param0)
             {
                 MessageBox.Show(errorMsg, errorTitle, MessageBoxButton.OK, MessageBoxImage.Hand);
-                object result = null;
-                return result;
+                return null;
             }
             public string errorTitle;
             public string errorMsg;
@@ -489,8 +485,7 @@ namespace FMRTE_GUI
                     wnd.ShowDialog();
                 }
 
-                object result = null;
-                return result;
+                return null;
             }
             public Exception exp;
         }
@@ -499,8 +494,7 @@ namespace FMRTE_GUI
         {
             public bool Matches(FMRTE_Framework.GameObjects.Player p)
             {
-                bool flag = p.ID == id;
-                return flag;
+                return p.ID == id;
             }
             public int id;
         }
@@ -509,8 +503,7 @@ namespace FMRTE_GUI
         {
             public bool Matches(FMRTE_Framework.GameObjects.Player p)
             {
-                bool flag = mainFrm.CompararStingsRegex(p.SearchableNames, txt);
-                return flag;
+                return mainFrm.CompararStingsRegex(p.SearchableNames, txt);
             }
             public string txt;
         }
@@ -519,8 +512,7 @@ namespace FMRTE_GUI
         {
             public bool Matches(FMRTE_Framework.GameObjects.Club p)
             {
-                bool flag = p.ID == id;
-                return flag;
+                return p.ID == id;
             }
             public int id;
         }
@@ -529,8 +521,7 @@ namespace FMRTE_GUI
         {
             public bool Matches(FMRTE_Framework.GameObjects.Club p)
             {
-                bool flag = mainFrm.CompararStingsRegex(p.Name + " " + p.ShortName, txt);
-                return flag;
+                return mainFrm.CompararStingsRegex(p.Name + " " + p.ShortName, txt);
             }
             public string txt;
         }
@@ -539,8 +530,7 @@ namespace FMRTE_GUI
         {
             public bool Matches(FMRTE_Framework.GameObjects.League p)
             {
-                bool flag = p.ID == id;
-                return flag;
+                return p.ID == id;
             }
             public int id;
         }
@@ -549,8 +539,7 @@ namespace FMRTE_GUI
         {
             public bool Matches(FMRTE_Framework.GameObjects.League c)
             {
-                bool flag = mainFrm.CompararStingsRegex(c.Name, txt);
-                return flag;
+                return mainFrm.CompararStingsRegex(c.Name, txt);
             }
             public string txt;
         }
@@ -559,8 +548,7 @@ namespace FMRTE_GUI
         {
             public bool Matches(FMRTE_Framework.GameObjects.Injury p)
             {
-                bool flag = p.ID == id;
-                return flag;
+                return p.ID == id;
             }
             public int id;
         }
@@ -569,8 +557,7 @@ namespace FMRTE_GUI
         {
             public bool Matches(FMRTE_Framework.GameObjects.Injury c)
             {
-                bool flag = mainFrm.CompararStingsRegex(c.Name, txt);
-                return flag;
+                return mainFrm.CompararStingsRegex(c.Name, txt);
             }
             public string txt;
         }
@@ -579,8 +566,7 @@ namespace FMRTE_GUI
         {
             public bool Matches(FMRTE_Framework.GameObjects.Stadium p)
             {
-                bool flag = p.ID == id;
-                return flag;
+                return p.ID == id;
             }
             public int id;
         }
@@ -589,8 +575,7 @@ namespace FMRTE_GUI
         {
             public bool Matches(FMRTE_Framework.GameObjects.Stadium c)
             {
-                bool flag = mainFrm.CompararStingsRegex(c.Name, txt);
-                return flag;
+                return mainFrm.CompararStingsRegex(c.Name, txt);
             }
             public string txt;
         }
@@ -599,8 +584,7 @@ namespace FMRTE_GUI
         {
             public bool Matches(FMRTE_Framework.GameObjects.Agent p)
             {
-                bool flag = (long)p.ID == id;
-                return flag;
+                return p.ID == id;
             }
             public int id;
         }
@@ -609,8 +593,7 @@ namespace FMRTE_GUI
         {
             public bool Matches(FMRTE_Framework.GameObjects.Agent c)
             {
-                bool flag = mainFrm.CompararStingsRegex(c.SearchableNames, txt);
-                return flag;
+                return mainFrm.CompararStingsRegex(c.SearchableNames, txt);
             }
             public string txt;
         }
@@ -619,8 +602,7 @@ namespace FMRTE_GUI
         {
             public bool Matches(FMRTE_Framework.GameObjects.Official p)
             {
-                bool flag = (long)p.ID == id;
-                return flag;
+                return p.ID == id;
             }
             public int id;
         }
@@ -629,8 +611,7 @@ namespace FMRTE_GUI
         {
             public bool Matches(FMRTE_Framework.GameObjects.Official c)
             {
-                bool flag = mainFrm.CompararStingsRegex(c.DisplayedName, txt);
-                return flag;
+                return mainFrm.CompararStingsRegex(c.DisplayedName, txt);
             }
             public string txt;
         }
@@ -639,8 +620,7 @@ namespace FMRTE_GUI
         {
             public bool Matches(FMRTE_Framework.GameObjects.Weather p)
             {
-                bool flag = p.ID == id;
-                return flag;
+                return p.ID == id;
             }
             public int id;
         }
@@ -649,8 +629,7 @@ namespace FMRTE_GUI
         {
             public bool Matches(FMRTE_Framework.GameObjects.Weather c)
             {
-                bool flag = mainFrm.CompararStingsRegex(c.Name, txt);
-                return flag;
+                return mainFrm.CompararStingsRegex(c.Name, txt);
             }
             public string txt;
         }
@@ -659,8 +638,7 @@ namespace FMRTE_GUI
         {
             public bool Matches(FMRTE_Framework.GameObjects.Nation p)
             {
-                bool flag = p.ID == id;
-                return flag;
+                return p.ID == id;
             }
             public int id;
         }
@@ -669,8 +647,7 @@ namespace FMRTE_GUI
         {
             public bool Matches(FMRTE_Framework.GameObjects.Nation c)
             {
-                bool flag = mainFrm.CompararStingsRegex(c.Name, txt);
-                return flag;
+                return mainFrm.CompararStingsRegex(c.Name, txt);
             }
             public string txt;
         }
@@ -679,8 +656,7 @@ namespace FMRTE_GUI
         {
             public bool Matches(FMRTE_Framework.GameObjects.City p)
             {
-                bool flag = p.ID == id;
-                return flag;
+                return p.ID == id;
             }
             public int id;
         }
@@ -689,8 +665,7 @@ namespace FMRTE_GUI
         {
             public bool Matches(FMRTE_Framework.GameObjects.City c)
             {
-                bool flag = mainFrm.CompararStingsRegex(c.Name, txt);
-                return flag;
+                return mainFrm.CompararStingsRegex(c.Name, txt);
             }
             public string txt;
         }
@@ -699,8 +674,7 @@ namespace FMRTE_GUI
         {
             public bool Matches(FMRTE_Framework.GameObjects.Staff p)
             {
-                bool flag = p.ID == id;
-                return flag;
+                return p.ID == id;
             }
             public int id;
         }
@@ -709,8 +683,7 @@ namespace FMRTE_GUI
         {
             public bool Matches(FMRTE_Framework.GameObjects.Staff p)
             {
-                bool flag = mainFrm.CompararStingsRegex(p.FirstName + " " + p.LastName + " " + p.Nickname, txt);
-                return flag;
+                return mainFrm.CompararStingsRegex(p.FirstName + " " + p.LastName + " " + p.Nickname, txt);
             }
             public string txt;
         }
@@ -719,8 +692,7 @@ namespace FMRTE_GUI
         {
             public bool Matches(FMRTE_Framework.GameObjects.Award p)
             {
-                bool flag = p.ID == id;
-                return flag;
+                return p.ID == id;
             }
             public int id;
         }
@@ -729,8 +701,7 @@ namespace FMRTE_GUI
         {
             public bool Matches(FMRTE_Framework.GameObjects.Award p)
             {
-                bool flag = mainFrm.CompararStingsRegex(p.Name + " " + p.ShortName, txt);
-                return flag;
+                return mainFrm.CompararStingsRegex(p.Name + " " + p.ShortName, txt);
             }
             public string txt;
         }
@@ -739,8 +710,7 @@ namespace FMRTE_GUI
         {
             public bool Matches(FMRTE_Framework.GameObjects.MediaSource p)
             {
-                bool flag = p.ID == id;
-                return flag;
+                return p.ID == id;
             }
             public int id;
         }
@@ -749,8 +719,7 @@ namespace FMRTE_GUI
         {
             public bool Matches(FMRTE_Framework.GameObjects.MediaSource p)
             {
-                bool flag = mainFrm.CompararStingsRegex(p.Name + " " + p.URL, txt);
-                return flag;
+                return mainFrm.CompararStingsRegex(p.Name + " " + p.URL, txt);
             }
             public string txt;
         }

@@ -119,15 +119,13 @@ namespace FMRTE_GUI {
 
 
         public static string getAnyMatchingString(string name) {
-            string tmp = getString("Strings/Always[@Name=\"" + name + "\"]/Value", true);
-            return tmp;
+            return getString("Strings/Always[@Name=\"" + name + "\"]/Value", true);
 
         }
 
 
         public static string getString(string xpath) {
-            string tmp = getString(xpath, false);
-            return tmp;
+            return getString(xpath, false);
         }
 
 

@@ -208,8 +208,7 @@ namespace FMRTE_GUI {
         }
 
         private static string GetMD5HashFromFile(string fileName) {
-            string result = String.Empty;
-            return result;
+            return String.Empty;
         }
 
 

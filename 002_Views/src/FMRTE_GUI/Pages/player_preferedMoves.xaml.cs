@@ -42,8 +42,7 @@ namespace FMRTE_GUI.Pages
         public override string save()
         {
 			currentP.PreferedMoves = getPPMsCksValue();
-			 string result=mainFrm.getString("msg_playerMoveRelationSaved");           
-            return result;
+			 return mainFrm.getString("msg_playerMoveRelationSaved");
         }
 
 		void fillCombos()
@@ -140,8 +139,7 @@ namespace FMRTE_GUI.Pages
 
 
             BitArray bits = new BitArray(data);
-            var result = BitConverter.ToInt64(BitArrayToByteArray(bits), 0);            
-            return result;
+            return BitConverter.ToInt64(BitArrayToByteArray(bits), 0);
         }
 
         /// <summary>

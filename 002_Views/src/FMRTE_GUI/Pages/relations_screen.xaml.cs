@@ -273,8 +273,7 @@ namespace FMRTE_GUI.Pages
             {
                 relation.save();
             }
-            string str = mainFrm.getString("SAVEPAGE.RELATIONS");
-            return str;
+            return mainFrm.getString("SAVEPAGE.RELATIONS");
         }
         #endregion
 

@@ -399,8 +399,7 @@ namespace FMRTE_GUI.windows
 
         private bool equalValue(sbyte Value, int min)
         {
-            bool result = false;
-            return result;
+            return false;
         }
 
         private void searchPositions(ref sbyte position, ref List<Player> result)

@@ -238,8 +238,7 @@ namespace FMRTE_GUI.windows
                 var list = searchResults
                     .Cast<KeyValuePair<int, string>>()
                     .OrderBy(p => {
-                        var st = p.Value;
-                        return st;
+                        return p.Value;
                     }).ToList();
 
                 for( int i=0; i<list.Count; i++ ) {

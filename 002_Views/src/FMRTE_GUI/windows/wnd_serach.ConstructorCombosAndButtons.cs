@@ -110,8 +110,7 @@ namespace FMRTE_GUI.windows
         /// </summary>
         public object getSearchList()
         {
-            object retVal = this.massReturnList;
-            return retVal;
+            return this.massReturnList;
         }
 
         private void fillClubStatusCombo()

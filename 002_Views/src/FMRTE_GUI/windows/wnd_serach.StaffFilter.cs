@@ -19,8 +19,7 @@ namespace FMRTE_GUI.windows
 				{
 					staff = staff.FindAll(delegate(Staff pl)
 					{
-						bool result = FMRTE_Framework.Converters.Common.NamesComparer(pl.SearchableNames, txtStaffName.Text);
-						return result;
+						return FMRTE_Framework.Converters.Common.NamesComparer(pl.SearchableNames, txtStaffName.Text);
 					});
 				}
 				// Both bounds at 0 turns the filter off; any other pair applies it inclusively, so
@@ -29,8 +28,7 @@ namespace FMRTE_GUI.windows
 				{
 					staff = staff.FindAll(delegate(Staff pl)
 					{
-						bool result = pl.Age >= txtStaffAgeL.Value && pl.Age <= txtStaffAgeH.Value;
-						return result;
+						return pl.Age >= txtStaffAgeL.Value && pl.Age <= txtStaffAgeH.Value;
 					});
 				}
 				// Nations are matched by memory address; staff whose nationality cannot be read
@@ -44,8 +42,7 @@ namespace FMRTE_GUI.windows
 						if (predicate==null) predicate =(Staff pl) =>
 						{
 							Nation nationality = pl.Nation;
-							bool result = nationality != null && nationN.Address == nationality.Address;
-							return result;
+							return nationality != null && nationN.Address == nationality.Address;
 						};
 						staff = staff.FindAll(predicate);
 					}
@@ -76,51 +73,43 @@ namespace FMRTE_GUI.windows
 				{
 					staff = staff.FindAll(delegate(Staff pl)
 					{
-						bool result = pl.IntCaps >= txtStaffIntCapsL.Value && pl.IntCaps <= txtStaffIntCapsH.Value;
-						return result;
+						return pl.IntCaps >= txtStaffIntCapsL.Value && pl.IntCaps <= txtStaffIntCapsH.Value;
 					});
 				}
 				if (txtStaffIntGoalsL.Value != txtStaffIntGoalsH.Value || txtStaffIntGoalsH.Value != 0)
 				{
 					staff = staff.FindAll(delegate(Staff pl)
 					{
-						bool result = pl.IntGoals >= txtStaffIntGoalsL.Value && pl.IntGoals <= txtStaffIntGoalsH.Value;
-						return result;
+						return pl.IntGoals >= txtStaffIntGoalsL.Value && pl.IntGoals <= txtStaffIntGoalsH.Value;
 					});
 				}
 				// The reputation, CA, PA and gap ranges below are always applied, so their default
 				// bounds must cover every value or staff drop out silently.
 				staff = staff.FindAll(delegate(Staff pl)
 				{
-					bool result = pl.HomeReputation >= this.txtStaffHomeRepL.Value && pl.HomeReputation <= this.txtStaffHomeRepH.Value;
-					return result;
+					return pl.HomeReputation >= this.txtStaffHomeRepL.Value && pl.HomeReputation <= this.txtStaffHomeRepH.Value;
 				});
 				staff = staff.FindAll(delegate(Staff pl)
 				{
-					bool result = pl.CurrentReputation >= this.txtStaffCurrentRepL.Value && pl.CurrentReputation <= this.txtStaffCurrentRepH.Value;
-					return result;
+					return pl.CurrentReputation >= this.txtStaffCurrentRepL.Value && pl.CurrentReputation <= this.txtStaffCurrentRepH.Value;
 				});
 				staff = staff.FindAll(delegate (Staff pl)
 				{
-					bool result = pl.WorldReputation >= this.txtStaffWorldRepL.Value && pl.WorldReputation <= this.txtStaffWorldRepH.Value;
-					return result;
+					return pl.WorldReputation >= this.txtStaffWorldRepL.Value && pl.WorldReputation <= this.txtStaffWorldRepH.Value;
 				});
 				staff = staff.FindAll(delegate(Staff pl)
 				{
-					bool result = pl.CA >= txtStaffCAL.Value && pl.CA <= txtStaffCAH.Value;
-					return result;
+					return pl.CA >= txtStaffCAL.Value && pl.CA <= txtStaffCAH.Value;
 				});
 				staff = staff.FindAll(delegate(Staff pl)
 				{
-					bool result = pl.PA >= txtStaffPAL.Value && pl.PA <= txtStaffPAH.Value;
-					return result;
+					return pl.PA >= txtStaffPAL.Value && pl.PA <= txtStaffPAH.Value;
 				});
 				staff = staff.FindAll(delegate(Staff pl)
 				{
 					// Gap is PA minus CA: PA 170 with CA 120 gives 50, checked against the
 					// inclusive bounds.
-					bool result = pl.PA - pl.CA >= txtStaffCAPADifL.Value && pl.PA - pl.CA <= txtStaffCAPADifH.Value;
-					return result;
+					return pl.PA - pl.CA >= txtStaffCAPADifL.Value && pl.PA - pl.CA <= txtStaffCAPADifH.Value;
 				});
 				if (staffDivisionAddress > 0)
 				{
@@ -140,8 +129,7 @@ namespace FMRTE_GUI.windows
 				{
 					staff = staff.FindAll(delegate (Staff pl)
 					{
-						bool result = !pl.HasContract;
-						return result;
+						return !pl.HasContract;
 					});
 				}
 				else if (this.cmbStaffContract.SelectedIndex == 2)
@@ -170,16 +158,14 @@ namespace FMRTE_GUI.windows
 					{
 						// Days > 0 leaves out contracts ending today or earlier, so this keeps
 						// only those ending within the next 1 to 180 days.
-						bool result = pl.HasContract && pl.Contract.ContractExpiryDate.Subtract(Global.IngameDate).Days > 0 && pl.Contract.ContractExpiryDate.Subtract(Global.IngameDate).Days <= 180;
-						return result;
+						return pl.HasContract && pl.Contract.ContractExpiryDate.Subtract(Global.IngameDate).Days > 0 && pl.Contract.ContractExpiryDate.Subtract(Global.IngameDate).Days <= 180;
 					});
 				}
 				else if (this.cmbStaffContract.SelectedIndex == 4)
 				{
 					staff = staff.FindAll(delegate (Staff pl)
 					{
-						bool result = pl.HasContract && pl.Contract.ContractExpiryDate.Subtract(Global.IngameDate).Days > 0 && pl.Contract.ContractExpiryDate.Subtract(Global.IngameDate).Days <= 366;
-						return result;
+						return pl.HasContract && pl.Contract.ContractExpiryDate.Subtract(Global.IngameDate).Days > 0 && pl.Contract.ContractExpiryDate.Subtract(Global.IngameDate).Days <= 366;
 					});
 				}
 				// Team matching needs a contract, so free agents never match a chosen team.

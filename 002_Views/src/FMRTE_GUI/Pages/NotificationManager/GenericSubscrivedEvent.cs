@@ -27,8 +27,7 @@ namespace FMRTE_GUI.Pages.NotificationManager {
         [XmlArrayItem("Condition")]
         public PropertyValueHolder[] SerializedProps {
             get {
-                PropertyValueHolder[] tmp = listGameObjectsAttributesValues.ToArray();
-                return tmp;
+                return listGameObjectsAttributesValues.ToArray();
             }
             set {
                 // ToList copies the deserialized array into a new list owned by this event.
