@@ -478,7 +478,7 @@ namespace FMRTE_GUI.windows
         {
             try
             {
-                partialResult p = new partialResult();
+                SwapPair p = new SwapPair();
                 p.p1 = (Staff)person;
                 // returnObj must hold an int address from a selected result, or the cast throws
                 // and the catch below reports it. p2 is null when no staff member has that
@@ -798,7 +798,7 @@ namespace FMRTE_GUI.windows
     /// Holds the two staff members being swapped: p1 is the loaded person and p2 is the one picked
     /// from the results.
     /// </summary>
-    class partialResult
+    class SwapPair
     {
         public Staff p1;
         public Staff p2;
