@@ -72,31 +72,31 @@ namespace FMRTE_GUI {
                 // Ctrl+1 to Ctrl+5 open the club of cache entries 0 to 4. The Count test above
                 // guards the index. Entries that are not a Gamer, or have no contract, do nothing.
                 if (ObjectManager.Gamers != null) {
-                    Gamer cacheObj = ObjectManager.Gamers[0] as Gamer;
+                    Gamer cacheObj = ObjectManager.Gamers[0];
                     if ((cacheObj != null) && cacheObj.HasContract)
                         genericAddTabItem(cacheObj.Contract.Club, true);
                 }
             } else if ((Keyboard.IsKeyDown(Key.LeftCtrl) || Keyboard.IsKeyDown(Key.RightCtrl)) && Keyboard.IsKeyDown(Key.D2) && (ObjectManager.Gamers.Count >= 2)) {
                 if (ObjectManager.Gamers != null) {
-                    Gamer cacheObj = ObjectManager.Gamers[1] as Gamer;
+                    Gamer cacheObj = ObjectManager.Gamers[1];
                     if ((cacheObj != null) && cacheObj.HasContract)
                         genericAddTabItem(cacheObj.Contract.Club, true);
                 }
             } else if ((Keyboard.IsKeyDown(Key.LeftCtrl) || Keyboard.IsKeyDown(Key.RightCtrl)) && Keyboard.IsKeyDown(Key.D3) && (ObjectManager.Gamers.Count >= 3)) {
                 if (ObjectManager.Gamers != null) {
-                    Gamer cacheObj = ObjectManager.Gamers[2] as Gamer;
+                    Gamer cacheObj = ObjectManager.Gamers[2];
                     if ((cacheObj != null) && cacheObj.HasContract)
                         genericAddTabItem(cacheObj.Contract.Club, true);
                 }
             } else if ((Keyboard.IsKeyDown(Key.LeftCtrl) || Keyboard.IsKeyDown(Key.RightCtrl)) && Keyboard.IsKeyDown(Key.D4) && (ObjectManager.Gamers.Count >= 4)) {
                 if (ObjectManager.Gamers != null) {
-                    Gamer cacheObj = ObjectManager.Gamers[3] as Gamer;
+                    Gamer cacheObj = ObjectManager.Gamers[3];
                     if ((cacheObj != null) && cacheObj.HasContract)
                         genericAddTabItem(cacheObj.Contract.Club, true);
                 }
             } else if ((Keyboard.IsKeyDown(Key.LeftCtrl) || Keyboard.IsKeyDown(Key.RightCtrl)) && Keyboard.IsKeyDown(Key.D5) && (ObjectManager.Gamers.Count >= 5)) {
                 if (ObjectManager.Gamers != null) {
-                    Gamer cacheObj = ObjectManager.Gamers[4] as Gamer;
+                    Gamer cacheObj = ObjectManager.Gamers[4];
                     if ((cacheObj != null) && cacheObj.HasContract)
                         genericAddTabItem(cacheObj.Contract.Club, true);
                 }

@@ -67,7 +67,7 @@ namespace FMRTE_GUI
 
                 } else if (item.Content is KeyValuePair<int, string>) {
                     KeyValuePair<int, string> pair = (KeyValuePair<int, string>)item.Content;
-                    string type = (String)pair.Value;
+                    string type = pair.Value;
                     Type t = Type.GetType("FMRTE_GUI.Pages." + type);
                     if (t == null) { t = Type.GetType(type); }
                     if (t != null) {

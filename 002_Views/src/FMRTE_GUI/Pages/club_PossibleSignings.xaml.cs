@@ -448,7 +448,7 @@ namespace FMRTE_GUI.Pages
             // copied.
             if (listPlayers.SelectedItem != null)
             {
-                object o = ((ListView)listPlayers).SelectedItem;
+                object o = listPlayers.SelectedItem;
                 if (o is Player)
                 {
                     Player g = (Player)o;
@@ -476,7 +476,7 @@ namespace FMRTE_GUI.Pages
 
             if (listPlayers.SelectedItem != null)
             {
-                object o = ((ListView)listPlayers).SelectedItem;
+                object o = listPlayers.SelectedItem;
                 if (o is Player)
                 {
                     Player g = (Player)o;

@@ -28,7 +28,7 @@ namespace FMRTE_GUI.Pages
       {
         // The pointer is matched against the nations first. Any pointer that is not a nation's
         // memory address is read as a club.
-        Nation nation = ObjectManager.Countries.Find((Predicate<Nation>) (p => p.MemoryAddress == ptr));
+        Nation nation = ObjectManager.Countries.Find(p => p.MemoryAddress == ptr);
         Club club;
         if (nation == null)
         {
@@ -42,73 +42,73 @@ namespace FMRTE_GUI.Pages
         this.fillCombos();
         // A stored formation outside keys 0–35 leaves that combo unselected. save then skips that
         // field and keeps the value in memory.
-        this.cmbPreferredFormation.SelectedValue = (object) this.currentObj.PreferredFormation;
-        this.cmbAttFormation.SelectedValue = (object) this.currentObj.AttackingFormation;
-        this.cmbDefFormation.SelectedValue = (object) this.currentObj.DefensiveFormation;
-        this.cmbSecondPreferredFormation.SelectedValue = (object) this.currentObj.SecondPreferredFormation;
-        this.txtAttacking.DataContext = (object) this.currentObj;
+        this.cmbPreferredFormation.SelectedValue = currentObj.PreferredFormation;
+        this.cmbAttFormation.SelectedValue = currentObj.AttackingFormation;
+        this.cmbDefFormation.SelectedValue = currentObj.DefensiveFormation;
+        this.cmbSecondPreferredFormation.SelectedValue = currentObj.SecondPreferredFormation;
+        this.txtAttacking.DataContext = currentObj;
         // Explicit trigger: typed text reaches currentObj only when the binding's source is
         // updated explicitly. Edits alone change nothing.
         this.txtAttacking.SetBinding(TextBox.TextProperty, new Binding("Attacking")
         {
           UpdateSourceTrigger = UpdateSourceTrigger.Explicit
         });
-        this.txtDepth.DataContext = (object) this.currentObj;
+        this.txtDepth.DataContext = currentObj;
         this.txtDepth.SetBinding(TextBox.TextProperty, new Binding("Depth")
         {
           UpdateSourceTrigger = UpdateSourceTrigger.Explicit
         });
-        this.txtDirectness.DataContext = (object) this.currentObj;
+        this.txtDirectness.DataContext = currentObj;
         this.txtDirectness.SetBinding(TextBox.TextProperty, new Binding("Directness")
         {
           UpdateSourceTrigger = UpdateSourceTrigger.Explicit
         });
-        this.txtFlamboyancy.DataContext = (object) this.currentObj;
+        this.txtFlamboyancy.DataContext = currentObj;
         this.txtFlamboyancy.SetBinding(TextBox.TextProperty, new Binding("Flamboyancy")
         {
           UpdateSourceTrigger = UpdateSourceTrigger.Explicit
         });
-        this.txtFlexibility.DataContext = (object) this.currentObj;
+        this.txtFlexibility.DataContext = currentObj;
         this.txtFlexibility.SetBinding(TextBox.TextProperty, new Binding("Flexibility")
         {
           UpdateSourceTrigger = UpdateSourceTrigger.Explicit
         });
-        this.txtFreeRoles.DataContext = (object) this.currentObj;
+        this.txtFreeRoles.DataContext = currentObj;
         this.txtFreeRoles.SetBinding(TextBox.TextProperty, new Binding("FreeRoles")
         {
           UpdateSourceTrigger = UpdateSourceTrigger.Explicit
         });
-        this.txtMarking.DataContext = (object) this.currentObj;
+        this.txtMarking.DataContext = currentObj;
         this.txtMarking.SetBinding(TextBox.TextProperty, new Binding("Marking")
         {
           UpdateSourceTrigger = UpdateSourceTrigger.Explicit
         });
-        this.txtOffside.DataContext = (object) this.currentObj;
+        this.txtOffside.DataContext = currentObj;
         this.txtOffside.SetBinding(TextBox.TextProperty, new Binding("Offside")
         {
           UpdateSourceTrigger = UpdateSourceTrigger.Explicit
         });
-        this.txtPassing.DataContext = (object) this.currentObj;
+        this.txtPassing.DataContext = currentObj;
         this.txtPassing.SetBinding(TextBox.TextProperty, new Binding("Passing")
         {
           UpdateSourceTrigger = UpdateSourceTrigger.Explicit
         });
-        this.txtSittingBack.DataContext = (object) this.currentObj;
+        this.txtSittingBack.DataContext = currentObj;
         this.txtSittingBack.SetBinding(TextBox.TextProperty, new Binding("SittingBack")
         {
           UpdateSourceTrigger = UpdateSourceTrigger.Explicit
         });
-        this.txtTempo.DataContext = (object) this.currentObj;
+        this.txtTempo.DataContext = currentObj;
         this.txtTempo.SetBinding(TextBox.TextProperty, new Binding("Tempo")
         {
           UpdateSourceTrigger = UpdateSourceTrigger.Explicit
         });
-        this.txtUseOfPlaymaker.DataContext = (object) this.currentObj;
+        this.txtUseOfPlaymaker.DataContext = currentObj;
         this.txtUseOfPlaymaker.SetBinding(TextBox.TextProperty, new Binding("UseOfPlaymaker")
         {
           UpdateSourceTrigger = UpdateSourceTrigger.Explicit
         });
-        this.txtWidth.DataContext = (object) this.currentObj;
+        this.txtWidth.DataContext = currentObj;
         this.txtWidth.SetBinding(TextBox.TextProperty, new Binding("Width")
         {
           UpdateSourceTrigger = UpdateSourceTrigger.Explicit
@@ -118,11 +118,11 @@ namespace FMRTE_GUI.Pages
       {
         // The message box is queued on the dispatcher rather than shown inline, so the error log
         // is written without waiting for the user to close it.
-        Application.Current.Dispatcher.BeginInvoke(DispatcherPriority.Normal, (Delegate) new DispatcherOperationCallback(param0 =>
+        Application.Current.Dispatcher.BeginInvoke(DispatcherPriority.Normal, new DispatcherOperationCallback(param0 =>
         {
-          MessageBox.Show("An error has ocurred while processing your request. Please check the error log for further details.", "FMRTE - Error", MessageBoxButton.OK, MessageBoxImage.Hand);
-          return (object) null;
-        }), (object) null);
+            MessageBox.Show("An error has ocurred while processing your request. Please check the error log for further details.", "FMRTE - Error", MessageBoxButton.OK, MessageBoxImage.Hand);
+            return null;
+        }), null);
         mainFrm.createErrorLog(ex);
       }
     }
@@ -149,17 +149,17 @@ namespace FMRTE_GUI.Pages
           flag = this.cmbSecondPreferredFormation.SelectedValue != null;
           if (flag)
             this.currentObj.SecondPreferredFormation = (byte) this.cmbSecondPreferredFormation.SelectedValue;
-          Common.SaveFields(0, (DependencyObject) this);
+          Common.SaveFields(0, this);
           return mainFrm.getString("The data was saved successfully.");
         }
       }
       catch (Exception ex)
       {
-        Application.Current.Dispatcher.BeginInvoke(DispatcherPriority.Normal, (Delegate) new DispatcherOperationCallback(param0 =>
+        Application.Current.Dispatcher.BeginInvoke(DispatcherPriority.Normal, new DispatcherOperationCallback(param0 =>
         {
-          MessageBox.Show("An error has ocurred while processing your request. Please check the error log for further details.", "FMRTE - Error", MessageBoxButton.OK, MessageBoxImage.Hand);
-          return (object) null;
-        }), (object) null);
+            MessageBox.Show("An error has ocurred while processing your request. Please check the error log for further details.", "FMRTE - Error", MessageBoxButton.OK, MessageBoxImage.Hand);
+            return null;
+        }), null);
         mainFrm.createErrorLog(ex);
       }
       // An empty string signals failure or nothing loaded. Success returns the translated message
@@ -176,13 +176,13 @@ namespace FMRTE_GUI.Pages
       this.cmbSecondPreferredFormation.Items.Clear();
       // Keys run from 0 to 35 inclusive, which gives 36 formations. The resource names are
       // "formation_0" to "formation_35".
-      for (byte key = 0; key <= (byte) 35; ++key)
+      for (byte key = 0; key <= 35; ++key)
       {
-        string str = mainFrm.getString(string.Format("{0}{1}", (object) "formation_", (object) key));
-        this.cmbPreferredFormation.Items.Add((object) new KeyValuePair<byte, string>(key, str));
-        this.cmbAttFormation.Items.Add((object) new KeyValuePair<byte, string>(key, str));
-        this.cmbDefFormation.Items.Add((object) new KeyValuePair<byte, string>(key, str));
-        this.cmbSecondPreferredFormation.Items.Add((object) new KeyValuePair<byte, string>(key, str));
+        string str = mainFrm.getString(string.Format("{0}{1}", "formation_", key));
+        this.cmbPreferredFormation.Items.Add(new KeyValuePair<byte, string>(key, str));
+        this.cmbAttFormation.Items.Add(new KeyValuePair<byte, string>(key, str));
+        this.cmbDefFormation.Items.Add(new KeyValuePair<byte, string>(key, str));
+        this.cmbSecondPreferredFormation.Items.Add(new KeyValuePair<byte, string>(key, str));
       }
       this.cmbPreferredFormation.DisplayMemberPath = "Value";
       this.cmbAttFormation.DisplayMemberPath = "Value";

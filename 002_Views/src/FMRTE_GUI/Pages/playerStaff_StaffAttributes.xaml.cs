@@ -713,7 +713,7 @@ namespace FMRTE_GUI.Pages
 				txtLastName.MaxLength = txtLastName.Text.Length;
 				txtCommonName.MaxLength = txtCommonName.Text.Length;
 
-				this.cmbNations.SelectedValue = currentS.Nation != null ? (object)currentS.Nation.ID : null;
+				this.cmbNations.SelectedValue = currentS.Nation != null ? currentS.Nation.ID : null;
 
 				// Shown as day/month/year in the it-IT culture. save parses with the same culture,
 				// so the text must keep that order. Text that does not parse leaves Born

@@ -1282,7 +1282,7 @@ namespace FMRTE_GUI.Pages
                     byte temp;
                     if (Byte.TryParse((string)t.Tag, out temp))
                     {
-                        if (temp == (byte)currentP.HairColour)
+                        if (temp == currentP.HairColour)
                         {
                             this.cmbHairColour.SelectedIndex = i;
                             break;

@@ -158,32 +158,32 @@ namespace FMRTE_GUI.Pages
                 else if (player != null)
                 {
                     apl = new Player(ptr);
-                    Relations = (apl as Player).Relations;
+                    Relations = apl.Relations;
                     this.mainObjectType = ObjectType.Player;
                 }
                 else if (ObjectManager.Gamers.Find(p => p.MemoryAddress == ptr) != null)
                 {
                     Gamer gamer = new Gamer(ptr);
-                    Relations = (gamer as Gamer).Relations;
+                    Relations = gamer.Relations;
                     this.mainObjectType = ObjectType.Staff;
                 }
                 else if (ObjectManager.NonPlayingStaff.Find(p => p.MemoryAddress == ptr) != null)
                 {
                     Staff staff = new Staff(ptr);
-                    Relations = (staff as Staff).Relations;
+                    Relations = staff.Relations;
                     this.mainObjectType = ObjectType.Staff;
                 }
                 else if (ObjectManager.Clubs.Find(p => p.MemoryAddress == ptr) != null)
                 {
                     Club club = new Club(ptr);
-                    Relations = (club as Club).Relations;
+                    Relations = club.Relations;
                     isPerson = false;
                     this.mainObjectType = ObjectType.Club;
                 }
                 else if (ObjectManager.Agents.Find(p => p.MemoryAddress == ptr) != null)
                 {
                     Agent agent = new Agent(ptr);
-                    Relations = (agent as Agent).Relations;
+                    Relations = agent.Relations;
                     isPerson = false;
                     this.mainObjectType = ObjectType.Agent;
                 }

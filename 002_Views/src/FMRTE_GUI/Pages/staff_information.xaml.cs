@@ -142,13 +142,13 @@ namespace FMRTE_GUI.Pages
         {
             try
             {
-                incAttributes(0, grpTacicalAttributes, (sbyte)1, (byte)20);
-                incAttributes(0, grpCoachingAttributes, (sbyte)1, (byte)20);
-                incAttributes(0, grpMentalAttributes, (sbyte)1, (byte)20);
-                incAttributes(0, grpChairmanAttributes, (sbyte)1, (byte)20);
-                incAttributes(0, grpNonTactical, (sbyte)1, (byte)20);
-                incAttributes(0, grpPersonality, (sbyte)1, (byte)20);
-                incAttributes(0, grpGamerMentalAttributes, (sbyte)1, (byte)20);
+                incAttributes(0, grpTacicalAttributes, 1, 20);
+                incAttributes(0, grpCoachingAttributes, 1, 20);
+                incAttributes(0, grpMentalAttributes, 1, 20);
+                incAttributes(0, grpChairmanAttributes, 1, 20);
+                incAttributes(0, grpNonTactical, 1, 20);
+                incAttributes(0, grpPersonality, 1, 20);
+                incAttributes(0, grpGamerMentalAttributes, 1, 20);
                 // CA and PA use short because they go past the sbyte range. The limit is 200: 199
                 // becomes 200, and 200 stays 200. caValue is reused for PA after CA has been
                 // written.
@@ -189,13 +189,13 @@ namespace FMRTE_GUI.Pages
         {
             try
             {
-                incAttributes(0, grpTacicalAttributes, (sbyte)-1, (byte)20);
-                incAttributes(0, grpCoachingAttributes, (sbyte)-1, (byte)20);
-                incAttributes(0, grpMentalAttributes, (sbyte)-1, (byte)20);
-                incAttributes(0, grpChairmanAttributes, (sbyte)-1, (byte)20);
-                incAttributes(0, grpNonTactical, (sbyte)-1, (byte)20);
-                incAttributes(0, grpPersonality, (sbyte)-1, (byte)20);
-                incAttributes(0, grpGamerMentalAttributes, (sbyte)-1, (byte)20);
+                incAttributes(0, grpTacicalAttributes, -1, 20);
+                incAttributes(0, grpCoachingAttributes, -1, 20);
+                incAttributes(0, grpMentalAttributes, -1, 20);
+                incAttributes(0, grpChairmanAttributes, -1, 20);
+                incAttributes(0, grpNonTactical, -1, 20);
+                incAttributes(0, grpPersonality, -1, 20);
+                incAttributes(0, grpGamerMentalAttributes, -1, 20);
                 short caValue;
                 // Floor of 1: 2 becomes 1, and 1 stays 1. Text that does not parse leaves the box
                 // untouched.
@@ -242,12 +242,12 @@ namespace FMRTE_GUI.Pages
                     beyond20 = 100;
                 else
                     beyond20 = 20;
-                setAttributes(0, grpChairmanAttributes, (sbyte)20);
+                setAttributes(0, grpChairmanAttributes, 20);
                 setAttributes(0, grpCoachingAttributes, beyond20);
                 setAttributes(0, grpMentalAttributes, beyond20);
-                setAttributes(0, grpNonTactical, (sbyte)20);
-                setAttributes(0, grpPersonality, (sbyte)20);
-                setAttributes(0, grpGamerMentalAttributes, (sbyte)20);
+                setAttributes(0, grpNonTactical, 20);
+                setAttributes(0, grpPersonality, 20);
+                setAttributes(0, grpGamerMentalAttributes, 20);
                 setAttributes(0, grpTacicalAttributes, beyond20);
                 // CA and PA are set as text straight into the boxes. They go through the same
                 // Explicit bindings as the attributes.
@@ -273,12 +273,12 @@ namespace FMRTE_GUI.Pages
                     value = 80;
                 else
                     value = 16;
-                setAttributes(0, grpChairmanAttributes, (sbyte)16);
+                setAttributes(0, grpChairmanAttributes, 16);
                 setAttributes(0, grpCoachingAttributes, value);
                 setAttributes(0, grpMentalAttributes, value);
-                setAttributes(0, grpNonTactical, (sbyte)16);
-                setAttributes(0, grpPersonality, (sbyte)16);
-                setAttributes(0, grpGamerMentalAttributes, (sbyte)16);
+                setAttributes(0, grpNonTactical, 16);
+                setAttributes(0, grpPersonality, 16);
+                setAttributes(0, grpGamerMentalAttributes, 16);
                 setAttributes(0, grpTacicalAttributes, value);
                 txtCA.Text = StringCipher.Decrypt(-748084226);
                 txtPA.Text = StringCipher.Decrypt(-748084256);
@@ -302,12 +302,12 @@ namespace FMRTE_GUI.Pages
                     value = 70;
                 else
                     value = 14;
-                setAttributes(0, grpChairmanAttributes, (sbyte)14);
+                setAttributes(0, grpChairmanAttributes, 14);
                 setAttributes(0, grpCoachingAttributes, value);
                 setAttributes(0, grpMentalAttributes, value);
-                setAttributes(0, grpNonTactical, (sbyte)14);
-                setAttributes(0, grpPersonality, (sbyte)14);
-                setAttributes(0, grpGamerMentalAttributes, (sbyte)14);
+                setAttributes(0, grpNonTactical, 14);
+                setAttributes(0, grpPersonality, 14);
+                setAttributes(0, grpGamerMentalAttributes, 14);
                 setAttributes(0, grpTacicalAttributes, value);
                 txtCA.Text = StringCipher.Decrypt(-748084246);
                 txtPA.Text = StringCipher.Decrypt(-748082148);
@@ -330,12 +330,12 @@ namespace FMRTE_GUI.Pages
                     value = 60;
                 else
                     value = 12;
-                setAttributes(0, grpChairmanAttributes, (sbyte)12);
+                setAttributes(0, grpChairmanAttributes, 12);
                 setAttributes(0, grpCoachingAttributes, value);
                 setAttributes(0, grpMentalAttributes, value);
-                setAttributes(0, grpNonTactical, (sbyte)12);
-                setAttributes(0, grpPersonality, (sbyte)12);
-                setAttributes(0, grpGamerMentalAttributes, (sbyte)12);
+                setAttributes(0, grpNonTactical, 12);
+                setAttributes(0, grpPersonality, 12);
+                setAttributes(0, grpGamerMentalAttributes, 12);
                 setAttributes(0, grpTacicalAttributes, value);
                 txtCA.Text = StringCipher.Decrypt(-748082170);
                 txtPA.Text = StringCipher.Decrypt(-748082168);
@@ -358,12 +358,12 @@ namespace FMRTE_GUI.Pages
                     value = 50;
                 else
                     value = 10;
-                setAttributes(0, grpChairmanAttributes, (sbyte)10);
+                setAttributes(0, grpChairmanAttributes, 10);
                 setAttributes(0, grpCoachingAttributes, value);
                 setAttributes(0, grpMentalAttributes, value);
-                setAttributes(0, grpNonTactical, (sbyte)10);
-                setAttributes(0, grpPersonality, (sbyte)10);
-                setAttributes(0, grpGamerMentalAttributes, (sbyte)10);
+                setAttributes(0, grpNonTactical, 10);
+                setAttributes(0, grpPersonality, 10);
+                setAttributes(0, grpGamerMentalAttributes, 10);
                 setAttributes(0, grpTacicalAttributes, value);
                 txtCA.Text = StringCipher.Decrypt(-748070026);
                 txtPA.Text = StringCipher.Decrypt(-748082126);
@@ -387,12 +387,12 @@ namespace FMRTE_GUI.Pages
                     value = 10;
                 else
                     value = 5;
-                setAttributes(0, grpChairmanAttributes, (sbyte)5);
+                setAttributes(0, grpChairmanAttributes, 5);
                 setAttributes(0, grpCoachingAttributes, value);
                 setAttributes(0, grpMentalAttributes, value);
-                setAttributes(0, grpNonTactical, (sbyte)5);
-                setAttributes(0, grpPersonality, (sbyte)5);
-                setAttributes(0, grpGamerMentalAttributes, (sbyte)5);
+                setAttributes(0, grpNonTactical, 5);
+                setAttributes(0, grpPersonality, 5);
+                setAttributes(0, grpGamerMentalAttributes, 5);
                 setAttributes(0, grpTacicalAttributes, value);
                 txtCA.Text = StringCipher.Decrypt(-748082140);
                 txtPA.Text = StringCipher.Decrypt(-748070026);
@@ -416,12 +416,12 @@ namespace FMRTE_GUI.Pages
                     value = 5;
                 else
                     value = 1;
-                setAttributes(0, grpChairmanAttributes, (sbyte)1);
+                setAttributes(0, grpChairmanAttributes, 1);
                 setAttributes(0, grpCoachingAttributes, value);
                 setAttributes(0, grpMentalAttributes, value);
-                setAttributes(0, grpNonTactical, (sbyte)1);
-                setAttributes(0, grpPersonality, (sbyte)1);
-                setAttributes(0, grpGamerMentalAttributes, (sbyte)1);
+                setAttributes(0, grpNonTactical, 1);
+                setAttributes(0, grpPersonality, 1);
+                setAttributes(0, grpGamerMentalAttributes, 1);
                 setAttributes(0, grpTacicalAttributes, value);
                 txtCA.Text = StringCipher.Decrypt(-748082129);
                 txtPA.Text = StringCipher.Decrypt(-748082140);

@@ -53,9 +53,9 @@ namespace FMRTE_GUI.Pages
         /// or an error, yellow when the two people hold different numbers of contracts. An alpha of
         /// 155 out of 255 keeps each brush partly transparent, so the labels on top stay readable.
         /// </summary>
-        System.Windows.Media.SolidColorBrush green = new SolidColorBrush(System.Windows.Media.Color.FromArgb(155, (byte)53, (byte)164, (byte)53));
-        System.Windows.Media.SolidColorBrush red = new SolidColorBrush(System.Windows.Media.Color.FromArgb(155, (byte)176, (byte)47, (byte)47));
-        System.Windows.Media.SolidColorBrush yellow = new SolidColorBrush(System.Windows.Media.Color.FromArgb(155, (byte)170, (byte)176, (byte)47));
+        System.Windows.Media.SolidColorBrush green = new SolidColorBrush(System.Windows.Media.Color.FromArgb(155, 53, 164, 53));
+        System.Windows.Media.SolidColorBrush red = new SolidColorBrush(System.Windows.Media.Color.FromArgb(155, 176, 47, 47));
+        System.Windows.Media.SolidColorBrush yellow = new SolidColorBrush(System.Windows.Media.Color.FromArgb(155, 170, 176, 47));
 
         public staff_swap()
         {

@@ -99,7 +99,7 @@ namespace FMRTE_GUI.windows
 
             foreach (userGameVersionPersonType item in stackPersonTypes.Children)
             {
-                current = (userGameVersionPersonType)item;
+                current = item;
                 // The flag is reset for each row, so one clash does not keep later rows marked.
                 flag = true;
                 if (current.GetObjectType() == null)

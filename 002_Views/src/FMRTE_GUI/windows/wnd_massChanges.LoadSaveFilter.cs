@@ -152,7 +152,7 @@ namespace FMRTE_GUI.windows
                             // sbyte range of -128 to 127, so the position keeps its earlier value.
                             if (attr.Name.Equals("posGK", StringComparison.InvariantCultureIgnoreCase))
                             {
-                                sbyte val = (sbyte)0;
+                                sbyte val = 0;
                                 if (sbyte.TryParse(attr.Value, out val))
                                 {
                                     ((userPlayerPositions)ctrl).posGK = val;
@@ -160,7 +160,7 @@ namespace FMRTE_GUI.windows
                             }
                             else if (attr.Name.Equals("posSW", StringComparison.InvariantCultureIgnoreCase))
                             {
-                                sbyte val = (sbyte)0;
+                                sbyte val = 0;
                                 if (sbyte.TryParse(attr.Value, out val))
                                 {
                                     ((userPlayerPositions)ctrl).posSW = val;
@@ -168,7 +168,7 @@ namespace FMRTE_GUI.windows
                             }
                             else if (attr.Name.Equals("posDC", StringComparison.InvariantCultureIgnoreCase))
                             {
-                                sbyte val = (sbyte)0;
+                                sbyte val = 0;
                                 if (sbyte.TryParse(attr.Value, out val))
                                 {
                                     ((userPlayerPositions)ctrl).posDC = val;
@@ -176,7 +176,7 @@ namespace FMRTE_GUI.windows
                             }
                             else if (attr.Name.Equals("posDL", StringComparison.InvariantCultureIgnoreCase))
                             {
-                                sbyte val = (sbyte)0;
+                                sbyte val = 0;
                                 if (sbyte.TryParse(attr.Value, out val))
                                 {
                                     ((userPlayerPositions)ctrl).posDL = val;
@@ -184,7 +184,7 @@ namespace FMRTE_GUI.windows
                             }
                             else if (attr.Name.Equals("posDR", StringComparison.InvariantCultureIgnoreCase))
                             {
-                                sbyte val = (sbyte)0;
+                                sbyte val = 0;
                                 if (sbyte.TryParse(attr.Value, out val))
                                 {
                                     ((userPlayerPositions)ctrl).posDR = val;
@@ -192,7 +192,7 @@ namespace FMRTE_GUI.windows
                             }
                             else if (attr.Name.Equals("posDMC", StringComparison.InvariantCultureIgnoreCase))
                             {
-                                sbyte val = (sbyte)0;
+                                sbyte val = 0;
                                 if (sbyte.TryParse(attr.Value, out val))
                                 {
                                     ((userPlayerPositions)ctrl).posDMC = val;
@@ -200,7 +200,7 @@ namespace FMRTE_GUI.windows
                             }
                             else if (attr.Name.Equals("posWBL", StringComparison.InvariantCultureIgnoreCase))
                             {
-                                sbyte val = (sbyte)0;
+                                sbyte val = 0;
                                 if (sbyte.TryParse(attr.Value, out val))
                                 {
                                     ((userPlayerPositions)ctrl).posWBL = val;
@@ -208,7 +208,7 @@ namespace FMRTE_GUI.windows
                             }
                             else if (attr.Name.Equals("posWBR", StringComparison.InvariantCultureIgnoreCase))
                             {
-                                sbyte val = (sbyte)0;
+                                sbyte val = 0;
                                 if (sbyte.TryParse(attr.Value, out val))
                                 {
                                     ((userPlayerPositions)ctrl).posWBR = val;
@@ -216,7 +216,7 @@ namespace FMRTE_GUI.windows
                             }
                             else if (attr.Name.Equals("posMC", StringComparison.InvariantCultureIgnoreCase))
                             {
-                                sbyte val = (sbyte)0;
+                                sbyte val = 0;
                                 if (sbyte.TryParse(attr.Value, out val))
                                 {
                                     ((userPlayerPositions)ctrl).posMC = val;
@@ -224,7 +224,7 @@ namespace FMRTE_GUI.windows
                             }
                             else if (attr.Name.Equals("posMR", StringComparison.InvariantCultureIgnoreCase))
                             {
-                                sbyte val = (sbyte)0;
+                                sbyte val = 0;
                                 if (sbyte.TryParse(attr.Value, out val))
                                 {
                                     ((userPlayerPositions)ctrl).posMR = val;
@@ -232,7 +232,7 @@ namespace FMRTE_GUI.windows
                             }
                             else if (attr.Name.Equals("posML", StringComparison.InvariantCultureIgnoreCase))
                             {
-                                sbyte val = (sbyte)0;
+                                sbyte val = 0;
                                 if (sbyte.TryParse(attr.Value, out val))
                                 {
                                     ((userPlayerPositions)ctrl).posML = val;
@@ -240,7 +240,7 @@ namespace FMRTE_GUI.windows
                             }
                             else if (attr.Name.Equals("posAM", StringComparison.InvariantCultureIgnoreCase))
                             {
-                                sbyte val = (sbyte)0;
+                                sbyte val = 0;
                                 if (sbyte.TryParse(attr.Value, out val))
                                 {
                                     ((userPlayerPositions)ctrl).posAM = val;
@@ -248,7 +248,7 @@ namespace FMRTE_GUI.windows
                             }
                             else if (attr.Name.Equals("posAMR", StringComparison.InvariantCultureIgnoreCase))
                             {
-                                sbyte val = (sbyte)0;
+                                sbyte val = 0;
                                 if (sbyte.TryParse(attr.Value, out val))
                                 {
                                     ((userPlayerPositions)ctrl).posAMR = val;
@@ -256,7 +256,7 @@ namespace FMRTE_GUI.windows
                             }
                             else if (attr.Name.Equals("posAML", StringComparison.InvariantCultureIgnoreCase))
                             {
-                                sbyte val = (sbyte)0;
+                                sbyte val = 0;
                                 if (sbyte.TryParse(attr.Value, out val))
                                 {
                                     ((userPlayerPositions)ctrl).posAML = val;
@@ -264,7 +264,7 @@ namespace FMRTE_GUI.windows
                             }
                             else if (attr.Name.Equals("posFC", StringComparison.InvariantCultureIgnoreCase))
                             {
-                                sbyte val = (sbyte)0;
+                                sbyte val = 0;
                                 if (sbyte.TryParse(attr.Value, out val))
                                 {
                                     ((userPlayerPositions)ctrl).posFC = val;

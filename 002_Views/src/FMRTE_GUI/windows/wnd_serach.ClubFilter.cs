@@ -69,7 +69,7 @@ namespace FMRTE_GUI.windows
                     KeyValuePair<ClubStatus, String> item = (KeyValuePair<ClubStatus, String>)cmbClubStatus.SelectedItem;
                     fiterList = fiterList.FindAll(delegate(Club pl)
                     {
-                        return (ClubStatus)pl.Status == (ClubStatus)item.Key;
+                        return pl.Status == item.Key;
                     }
                     );
                 }

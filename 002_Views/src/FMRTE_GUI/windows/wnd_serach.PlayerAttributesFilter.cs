@@ -31,8 +31,8 @@ namespace FMRTE_GUI.windows
             // The lower bound comes from the "L" control and the upper bound from the matching "H"
             // control. Each pair must be used by its own FindAll before the next pair overwrites
             // min and max.
-            min = (int)txtCornerL.Value;
-            max = (int)txtCornerH.Value;
+            min = txtCornerL.Value;
+            max = txtCornerH.Value;
             // A range is skipped only when it is exactly 0 to 20. Any other pair filters, even a
             // nearly full one. For example, 1 to 20 drops every player whose value is 0, and 0 to
             // 19 drops every player with 20.
@@ -46,104 +46,104 @@ namespace FMRTE_GUI.windows
                 result = result.FindAll(x => x.TechnicalAttributes.Corners >= min && x.TechnicalAttributes.Corners <= max);
             }
 
-            min = (int)txtCrossingL.Value;
-            max = (int)txtCrossingH.Value;
+            min = txtCrossingL.Value;
+            max = txtCrossingH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
                 result = result.FindAll(x => x.TechnicalAttributes.Crossing >= min && x.TechnicalAttributes.Crossing <= max);
             }
 
-            min = (int)txtDribblingL.Value;
-            max = (int)txtDribblingH.Value;
+            min = txtDribblingL.Value;
+            max = txtDribblingH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
                 result = result.FindAll(x => x.TechnicalAttributes.Dribbling >= min && x.TechnicalAttributes.Dribbling <= max);
             }
 
-            min = (int)txtFinishingL.Value;
-            max = (int)txtFinishingH.Value;
+            min = txtFinishingL.Value;
+            max = txtFinishingH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
                 result = result.FindAll(x => x.TechnicalAttributes.Finishing >= min && x.TechnicalAttributes.Finishing <= max);
             }
 
-            min = (int)txtFirstTouchL.Value;
-            max = (int)txtFirstTouchH.Value;
+            min = txtFirstTouchL.Value;
+            max = txtFirstTouchH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
                 result = result.FindAll(x => x.TechnicalAttributes.FirstTouch >= min && x.TechnicalAttributes.FirstTouch <= max);
             }
 
-            min = (int)txtFreeKickL.Value;
-            max = (int)txtFreeKickH.Value;
+            min = txtFreeKickL.Value;
+            max = txtFreeKickH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
                 result = result.FindAll(x => x.TechnicalAttributes.Freekicks >= min && x.TechnicalAttributes.Freekicks <= max);
             }
 
-            min = (int)txtHeadingL.Value;
-            max = (int)txtHeadingH.Value;
+            min = txtHeadingL.Value;
+            max = txtHeadingH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
                 result = result.FindAll(x => x.TechnicalAttributes.Heading >= min && x.TechnicalAttributes.Heading <= max);
             }
 
-            min = (int)txtLongShotsL.Value;
-            max = (int)txtLongShotsH.Value;
+            min = txtLongShotsL.Value;
+            max = txtLongShotsH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
                 result = result.FindAll(x => x.TechnicalAttributes.LongShots >= min && x.TechnicalAttributes.LongShots <= max);
             }
 
-            min = (int)txtLongThrowsL.Value;
-            max = (int)txtLongThrowsH.Value;
+            min = txtLongThrowsL.Value;
+            max = txtLongThrowsH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
                 result = result.FindAll(x => x.TechnicalAttributes.Longthrows >= min && x.TechnicalAttributes.Longthrows <= max);
             }
 
-            min = (int)txtMarkingL.Value;
-            max = (int)txtMarkingH.Value;
+            min = txtMarkingL.Value;
+            max = txtMarkingH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
                 result = result.FindAll(x => x.TechnicalAttributes.Marking >= min && x.TechnicalAttributes.Marking <= max);
             }
 
-            min = (int)txtPassingL.Value;
-            max = (int)txtPassingH.Value;
+            min = txtPassingL.Value;
+            max = txtPassingH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
                 result = result.FindAll(x => x.TechnicalAttributes.Passing >= min && x.TechnicalAttributes.Passing <= max);
             }
 
-            min = (int)txtPenaltyL.Value;
-            max = (int)txtPenaltyH.Value;
+            min = txtPenaltyL.Value;
+            max = txtPenaltyH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
                 result = result.FindAll(x => x.TechnicalAttributes.PenaltyTaking >= min && x.TechnicalAttributes.PenaltyTaking <= max);
             }
 
-            min = (int)txtTacklingL.Value;
-            max = (int)txtTacklingH.Value;
+            min = txtTacklingL.Value;
+            max = txtTacklingH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
                 result = result.FindAll(x => x.TechnicalAttributes.Tackling >= min && x.TechnicalAttributes.Tackling <= max);
             }
 
-            min = (int)txtTechniqueL.Value;
-            max = (int)txtTechniqueH.Value;
+            min = txtTechniqueL.Value;
+            max = txtTechniqueH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
@@ -156,88 +156,88 @@ namespace FMRTE_GUI.windows
             // Goalkeeping ranges use the same skip rule and inclusive bounds. They apply to every
             // player in the list, not only to goalkeepers. Setting one therefore also drops
             // outfield players whose value falls outside it.
-            min = (int)txtAerialAbL.Value;
-            max = (int)txtAerialAbH.Value;
+            min = txtAerialAbL.Value;
+            max = txtAerialAbH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
                 result = result.FindAll(x => x.GoalKeeperAttributes.AerialAbility >= min && x.GoalKeeperAttributes.AerialAbility <= max);
             }
 
-            min = (int)txtCommandOfAreaL.Value;
-            max = (int)txtCommandOfAreaH.Value;
+            min = txtCommandOfAreaL.Value;
+            max = txtCommandOfAreaH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
                 result = result.FindAll(x => x.GoalKeeperAttributes.CommandOfArea >= min && x.GoalKeeperAttributes.CommandOfArea <= max);
             }
 
-            min = (int)txtCommunicationL.Value;
-            max = (int)txtCommunicationH.Value;
+            min = txtCommunicationL.Value;
+            max = txtCommunicationH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
                 result = result.FindAll(x => x.GoalKeeperAttributes.Communication >= min && x.GoalKeeperAttributes.Communication <= max);
             }
 
-            min = (int)txtEccentricityL.Value;
-            max = (int)txtEccentricityH.Value;
+            min = txtEccentricityL.Value;
+            max = txtEccentricityH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
                 result = result.FindAll(x => x.GoalKeeperAttributes.Eccentricity >= min && x.GoalKeeperAttributes.Eccentricity <= max);
             }
 
-            min = (int)txtHandlingL.Value;
-            max = (int)txtHandlingH.Value;
+            min = txtHandlingL.Value;
+            max = txtHandlingH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
                 result = result.FindAll(x => x.GoalKeeperAttributes.Handling >= min && x.GoalKeeperAttributes.Handling <= max);
             }
 
-            min = (int)txtKickingL.Value;
-            max = (int)txtKickingH.Value;
+            min = txtKickingL.Value;
+            max = txtKickingH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
                 result = result.FindAll(x => x.GoalKeeperAttributes.Kicking >= min && x.GoalKeeperAttributes.Kicking <= max);
             }
 
-            min = (int)txtOneOnOnesL.Value;
-            max = (int)txtOneOnOnesH.Value;
+            min = txtOneOnOnesL.Value;
+            max = txtOneOnOnesH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
                 result = result.FindAll(x => x.GoalKeeperAttributes.OneOnOnes >= min && x.GoalKeeperAttributes.OneOnOnes <= max);
             }
 
-            min = (int)txtReflexesL.Value;
-            max = (int)txtReflexesH.Value;
+            min = txtReflexesL.Value;
+            max = txtReflexesH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
                 result = result.FindAll(x => x.GoalKeeperAttributes.Reflexes >= min && x.GoalKeeperAttributes.Reflexes <= max);
             }
 
-            min = (int)txtRushingOutL.Value;
-            max = (int)txtRushingOutH.Value;
+            min = txtRushingOutL.Value;
+            max = txtRushingOutH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
                 result = result.FindAll(x => x.GoalKeeperAttributes.RushingOut >= min && x.GoalKeeperAttributes.RushingOut <= max);
             }
 
-            min = (int)txtTendencyPunchL.Value;
-            max = (int)txtTendencyPunchH.Value;
+            min = txtTendencyPunchL.Value;
+            max = txtTendencyPunchH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
                 result = result.FindAll(x => x.GoalKeeperAttributes.TendencyToPunch >= min && x.GoalKeeperAttributes.TendencyToPunch <= max);
             }
 
-            min = (int)txtThrowingL.Value;
-            max = (int)txtThrowingH.Value;
+            min = txtThrowingL.Value;
+            max = txtThrowingH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
@@ -249,8 +249,8 @@ namespace FMRTE_GUI.windows
 
             // Mental ranges use the same skip rule and inclusive bounds. They narrow whatever the
             // technical and goalkeeping steps left.
-            min = (int)txtAggressionL.Value;
-            max = (int)txtAggressionH.Value;
+            min = txtAggressionL.Value;
+            max = txtAggressionH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
@@ -258,8 +258,8 @@ namespace FMRTE_GUI.windows
             }
 
 
-            min = (int)txtAnticipationL.Value;
-            max = (int)txtAnticipationH.Value;
+            min = txtAnticipationL.Value;
+            max = txtAnticipationH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
@@ -267,8 +267,8 @@ namespace FMRTE_GUI.windows
             }
 
 
-            min = (int)txtBraveryL.Value;
-            max = (int)txtBraveryH.Value;
+            min = txtBraveryL.Value;
+            max = txtBraveryH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
@@ -276,8 +276,8 @@ namespace FMRTE_GUI.windows
             }
 
 
-            min = (int)txtComposureL.Value;
-            max = (int)txtComposureH.Value;
+            min = txtComposureL.Value;
+            max = txtComposureH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
@@ -285,8 +285,8 @@ namespace FMRTE_GUI.windows
             }
 
 
-            min = (int)txtConcentrationL.Value;
-            max = (int)txtConcentrationH.Value;
+            min = txtConcentrationL.Value;
+            max = txtConcentrationH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
@@ -294,8 +294,8 @@ namespace FMRTE_GUI.windows
             }
 
 
-            min = (int)txtCreativityL.Value;
-            max = (int)txtCreativityH.Value;
+            min = txtCreativityL.Value;
+            max = txtCreativityH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
@@ -303,8 +303,8 @@ namespace FMRTE_GUI.windows
             }
 
 
-            min = (int)txtDecisionsL.Value;
-            max = (int)txtDecisionsH.Value;
+            min = txtDecisionsL.Value;
+            max = txtDecisionsH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
@@ -312,8 +312,8 @@ namespace FMRTE_GUI.windows
             }
 
 
-            min = (int)txtDeterminationL.Value;
-            max = (int)txtDeterminationH.Value;
+            min = txtDeterminationL.Value;
+            max = txtDeterminationH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
@@ -321,8 +321,8 @@ namespace FMRTE_GUI.windows
             }
 
 
-            min = (int)txtFlairL.Value;
-            max = (int)txtFlairH.Value;
+            min = txtFlairL.Value;
+            max = txtFlairH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
@@ -330,8 +330,8 @@ namespace FMRTE_GUI.windows
             }
 
 
-            min = (int)txtInfluenceL.Value;
-            max = (int)txtInfluenceH.Value;
+            min = txtInfluenceL.Value;
+            max = txtInfluenceH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
@@ -339,8 +339,8 @@ namespace FMRTE_GUI.windows
             }
 
 
-            min = (int)txtOffTheBallL.Value;
-            max = (int)txtOffTheBallH.Value;
+            min = txtOffTheBallL.Value;
+            max = txtOffTheBallH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
@@ -348,8 +348,8 @@ namespace FMRTE_GUI.windows
             }
 
 
-            min = (int)txtPositioningL.Value;
-            max = (int)txtPositioningH.Value;
+            min = txtPositioningL.Value;
+            max = txtPositioningH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
@@ -357,8 +357,8 @@ namespace FMRTE_GUI.windows
             }
 
 
-            min = (int)txtTeamWorkL.Value;
-            max = (int)txtTeamWorkH.Value;
+            min = txtTeamWorkL.Value;
+            max = txtTeamWorkH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
@@ -366,8 +366,8 @@ namespace FMRTE_GUI.windows
             }
 
 
-            min = (int)txtWorkRateL.Value;
-            max = (int)txtWorkRateH.Value;
+            min = txtWorkRateL.Value;
+            max = txtWorkRateH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
@@ -380,64 +380,64 @@ namespace FMRTE_GUI.windows
             // Personality ranges use the same skip rule and inclusive bounds. A range such as 0 to
             // 5 keeps only low values, so a filter can select the bottom of a scale as easily as
             // the top.
-            min = (int)txtAdaptabilityL.Value;
-            max = (int)txtAdaptabilityH.Value;
+            min = txtAdaptabilityL.Value;
+            max = txtAdaptabilityH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
                 result = result.FindAll(x => x.PersonalityAttributes.Adaptability >= min && x.PersonalityAttributes.Adaptability <= max);
             }
 
-            min = (int)txtAmbitionL.Value;
-            max = (int)txtAmbitionH.Value;
+            min = txtAmbitionL.Value;
+            max = txtAmbitionH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
                 result = result.FindAll(x => x.PersonalityAttributes.Ambition >= min && x.PersonalityAttributes.Ambition <= max);
             }
 
-            min = (int)txtControversyL.Value;
-            max = (int)txtControversyH.Value;
+            min = txtControversyL.Value;
+            max = txtControversyH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
                 result = result.FindAll(x => x.PersonalityAttributes.Controversy >= min && x.PersonalityAttributes.Controversy <= max);
             }
 
-            min = (int)txtLoyaltyL.Value;
-            max = (int)txtLoyaltyH.Value;
+            min = txtLoyaltyL.Value;
+            max = txtLoyaltyH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
                 result = result.FindAll(x => x.PersonalityAttributes.Loyalty >= min && x.PersonalityAttributes.Loyalty <= max);
             }
 
-            min = (int)txtPressureL.Value;
-            max = (int)txtPressureH.Value;
+            min = txtPressureL.Value;
+            max = txtPressureH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
                 result = result.FindAll(x => x.PersonalityAttributes.Pressure >= min && x.PersonalityAttributes.Pressure <= max);
             }
 
-            min = (int)txtProfessionalL.Value;
-            max = (int)txtProfessionalH.Value;
+            min = txtProfessionalL.Value;
+            max = txtProfessionalH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
                 result = result.FindAll(x => x.PersonalityAttributes.Professionalism >= min && x.PersonalityAttributes.Professionalism <= max);
             }
 
-            min = (int)txtSportsmanshipL.Value;
-            max = (int)txtSportsmanshipH.Value;
+            min = txtSportsmanshipL.Value;
+            max = txtSportsmanshipH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
                 result = result.FindAll(x => x.PersonalityAttributes.Sportsmanship >= min && x.PersonalityAttributes.Sportsmanship <= max);
             }
 
-            min = (int)txtTemperamentL.Value;
-            max = (int)txtTemperamentH.Value;
+            min = txtTemperamentL.Value;
+            max = txtTemperamentH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
@@ -448,32 +448,32 @@ namespace FMRTE_GUI.windows
             #region 体能
 
             // Physical ranges use the same skip rule and inclusive bounds.
-            min = (int)txtAccelerationL.Value;
-            max = (int)txtAccelerationH.Value;
+            min = txtAccelerationL.Value;
+            max = txtAccelerationH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
                 result = result.FindAll(x => x.PhysicalAttributes.Acceleration >= min && x.PhysicalAttributes.Acceleration <= max);
             }
 
-            min = (int)txtAgilityL.Value;
-            max = (int)txtAgilityH.Value;
+            min = txtAgilityL.Value;
+            max = txtAgilityH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
                 result = result.FindAll(x => x.PhysicalAttributes.Agility >= min && x.PhysicalAttributes.Agility <= max);
             }
 
-            min = (int)txtBalanceL.Value;
-            max = (int)txtBalanceH.Value;
+            min = txtBalanceL.Value;
+            max = txtBalanceH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
                 result = result.FindAll(x => x.PhysicalAttributes.Balance >= min && x.PhysicalAttributes.Balance <= max);
             }
 
-            min = (int)txtJumpingL.Value;
-            max = (int)txtJumpingH.Value;
+            min = txtJumpingL.Value;
+            max = txtJumpingH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
@@ -483,48 +483,48 @@ namespace FMRTE_GUI.windows
             // Left foot and right foot are filtered independently. Asking for a strong left foot
             // does not relax or replace the right-foot range, and a player must satisfy both when
             // both are set.
-            min = (int)txtLeftFootL.Value;
-            max = (int)txtLeftFootH.Value;
+            min = txtLeftFootL.Value;
+            max = txtLeftFootH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
                 result = result.FindAll(x => x.PhysicalAttributes.LeftFoot >= min && x.PhysicalAttributes.LeftFoot <= max);
             }
 
-            min = (int)txtRightFootL.Value;
-            max = (int)txtRightFootH.Value;
+            min = txtRightFootL.Value;
+            max = txtRightFootH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
                 result = result.FindAll(x => x.PhysicalAttributes.RightFoot >= min && x.PhysicalAttributes.RightFoot <= max);
             }
 
-            min = (int)txtNaturalFitnessL.Value;
-            max = (int)txtNaturalFitnessH.Value;
+            min = txtNaturalFitnessL.Value;
+            max = txtNaturalFitnessH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
                 result = result.FindAll(x => x.PhysicalAttributes.NaturalFitness >= min && x.PhysicalAttributes.NaturalFitness <= max);
             }
 
-            min = (int)txtPaceL.Value;
-            max = (int)txtPaceH.Value;
+            min = txtPaceL.Value;
+            max = txtPaceH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
                 result = result.FindAll(x => x.PhysicalAttributes.Pace >= min && x.PhysicalAttributes.Pace <= max);
             }
 
-            min = (int)txtStamiaL.Value;
-            max = (int)txtStamiaH.Value;
+            min = txtStamiaL.Value;
+            max = txtStamiaH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
                 result = result.FindAll(x => x.PhysicalAttributes.Stamina >= min && x.PhysicalAttributes.Stamina <= max);
             }
 
-            min = (int)txtStrengthL.Value;
-            max = (int)txtStrengthH.Value;
+            min = txtStrengthL.Value;
+            max = txtStrengthH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
@@ -539,32 +539,32 @@ namespace FMRTE_GUI.windows
             // Hidden ranges come last. Every step is an AND, so the order of the steps does not
             // change which players remain. It only changes how many players each later FindAll has
             // to scan.
-            min = (int)txtConsistencyL.Value;
-            max = (int)txtConsistencyH.Value;
+            min = txtConsistencyL.Value;
+            max = txtConsistencyH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
                 result = result.FindAll(x => x.HiddenAttributes.Consistency >= min && x.HiddenAttributes.Consistency <= max);
             }
 
-            min = (int)txtDirtinessL.Value;
-            max = (int)txtDirtinessH.Value;
+            min = txtDirtinessL.Value;
+            max = txtDirtinessH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
                 result = result.FindAll(x => x.HiddenAttributes.Dirtiness >= min && x.HiddenAttributes.Dirtiness <= max);
             }
 
-            min = (int)txtImpMatchesL.Value;
-            max = (int)txtImpMatchesH.Value;
+            min = txtImpMatchesL.Value;
+            max = txtImpMatchesH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
                 result = result.FindAll(x => x.HiddenAttributes.ImportantMatches >= min && x.HiddenAttributes.ImportantMatches <= max);
             }
 
-            min = (int)txtInjuryPronL.Value;
-            max = (int)txtInjuryPronH.Value;
+            min = txtInjuryPronL.Value;
+            max = txtInjuryPronH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {
@@ -573,8 +573,8 @@ namespace FMRTE_GUI.windows
 
             // This is the final step. Whatever list it produces, or the list from the last active
             // step, is what the caller holds when the method returns.
-            min = (int)txtVersatilityL.Value;
-            max = (int)txtVersatilityH.Value;
+            min = txtVersatilityL.Value;
+            max = txtVersatilityH.Value;
             isDefault = (min == 0 && max == 20) ? true : false;
             if (!isDefault)
             {

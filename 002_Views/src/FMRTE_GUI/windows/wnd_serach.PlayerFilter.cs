@@ -331,21 +331,21 @@ namespace FMRTE_GUI.windows
                 }
                 // Release clause ranges run only when their checkbox is ticked and both bounds
                 // parse. Equal bounds are applied as an exact match here.
-                if ((Nullable<bool>)chk_MinimumRelease.IsChecked == true && int.TryParse(txtMinReleaseLow.Text, out valL) && int.TryParse(txtMinReleaseHigh.Text, out valH))
+                if (chk_MinimumRelease.IsChecked == true && int.TryParse(txtMinReleaseLow.Text, out valL) && int.TryParse(txtMinReleaseHigh.Text, out valH))
                 {
                     a = a.FindAll(delegate (Player pl)
                     {
                         return (pl.HasContract && pl.Contract.LimitedRelease >= valL && pl.Contract.LimitedRelease <= valH);
                     });
                 }
-                if ((Nullable<bool>)chk_NonPromotionRelease.IsChecked == true && int.TryParse(txtNonPromotionLow.Text, out valL) && int.TryParse(txtNonPromotionHigh.Text, out valH))
+                if (chk_NonPromotionRelease.IsChecked == true && int.TryParse(txtNonPromotionLow.Text, out valL) && int.TryParse(txtNonPromotionHigh.Text, out valH))
                 {
                     a = a.FindAll(delegate (Player pl)
                     {
                         return (pl.HasContract && pl.Contract.NonPromotionRelease >= valL && pl.Contract.NonPromotionRelease <= valH);
                     });
                 }
-                if ((Nullable<bool>)chk_RelegationRelease.IsChecked == true && int.TryParse(txtRelegationReleaseLow.Text, out valL) && int.TryParse(txtRelegationReleaseHigh.Text, out valH))
+                if (chk_RelegationRelease.IsChecked == true && int.TryParse(txtRelegationReleaseLow.Text, out valL) && int.TryParse(txtRelegationReleaseHigh.Text, out valH))
                 {
                     a = a.FindAll(delegate (Player pl)
                     {
@@ -353,21 +353,21 @@ namespace FMRTE_GUI.windows
                     });
                 }
                 // This is a lower bound only; there is no upper limit.
-                if ((Nullable<bool>)chk_WageRise.IsChecked == true && int.TryParse(txtWageRise.Text, out valL))
+                if (chk_WageRise.IsChecked == true && int.TryParse(txtWageRise.Text, out valL))
                 {
                     a = a.FindAll(delegate (Player pl)
                     {
                         return (pl.HasContract && pl.Contract.WageRise >= valL);
                     });
                 }
-                if ((Nullable<bool>)chk_WageDrop.IsChecked == true && int.TryParse(txtWageDrop.Text, out valL))
+                if (chk_WageDrop.IsChecked == true && int.TryParse(txtWageDrop.Text, out valL))
                 {
                     a = a.FindAll(delegate (Player pl)
                     {
                         return (pl.HasContract && pl.Contract.WageDrop >= valL);
                     });
                 }
-                if ((Nullable<bool>)chk_YearlyWageRise.IsChecked == true && int.TryParse(txtYearlyWageRise.Text, out valL))
+                if (chk_YearlyWageRise.IsChecked == true && int.TryParse(txtYearlyWageRise.Text, out valL))
                 {
                     a = a.FindAll(wageRiseClauseFilter(valL));
                 }
@@ -434,7 +434,7 @@ namespace FMRTE_GUI.windows
                 while (ie.MoveNext())
                 {
                     CheckBox c = (CheckBox)ie.Current;
-                    if ((Nullable<bool>)c.IsChecked == true && c.Tag is int)
+                    if (c.IsChecked == true && c.Tag is int)
                     {
                         // c is declared inside the loop body, and FindAll runs immediately, so
                         // each predicate uses its own checkbox.

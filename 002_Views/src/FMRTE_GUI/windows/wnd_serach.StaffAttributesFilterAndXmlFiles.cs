@@ -34,7 +34,7 @@ namespace FMRTE_GUI.windows
                 Application.Current.Dispatcher.BeginInvoke(DispatcherPriority.Background, new DispatcherOperationCallback((object o) =>
                 {
                     base.Hide();
-                    return (object)null;
+                    return null;
                 }), null);
             }
         }
@@ -54,7 +54,7 @@ namespace FMRTE_GUI.windows
                 // The full range 0 to 20 counts as "no filter" and the step is skipped. Because of
                 // that, a staff member whose value lies outside 0 to 20 is still kept when the
                 // range is left at full, but is dropped once either bound moves.
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     // Both bounds are inclusive: with min 12 and max 15, values 12, 13, 14 and 15
                     // pass. If min is greater than max, nothing passes and the result becomes
@@ -65,7 +65,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtStaffChairManInterferenceL.Value;
                 sbyte max = (sbyte)this.txtStaffChairManInterferenceH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.ChairmanAttributes.Interference >= min && staff.ChairmanAttributes.Interference <= max);
                 }
@@ -73,7 +73,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtStaffChairManPatienceL.Value;
                 sbyte max = (sbyte)this.txtStaffChairManPatienceH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.ChairmanAttributes.Patience >= min && staff.ChairmanAttributes.Patience <= max);
                 }
@@ -81,7 +81,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtStaffChairManResourcesL.Value;
                 sbyte max = (sbyte)this.txtStaffChairManResourcesH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.ChairmanAttributes.Resources >= min && staff.ChairmanAttributes.Resources <= max);
                 }
@@ -89,7 +89,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtStaffRolesAssMngL.Value;
                 sbyte max = (sbyte)this.txtStaffRolesAssMngH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.RolesAttributes.AssistantManager >= min && staff.RolesAttributes.AssistantManager <= max);
                 }
@@ -97,7 +97,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtStaffRolesCoachL.Value;
                 sbyte max = (sbyte)this.txtStaffRolesCoachH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.RolesAttributes.Coach >= min && staff.RolesAttributes.Coach <= max);
                 }
@@ -105,7 +105,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtStaffRolesFitCoachL.Value;
                 sbyte max = (sbyte)this.txtStaffRolesFitCoachH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.RolesAttributes.FitnessCoach >= min && staff.RolesAttributes.FitnessCoach <= max);
                 }
@@ -113,7 +113,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtStaffRolesGkCoachL.Value;
                 sbyte max = (sbyte)this.txtStaffRolesGkCoachH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.RolesAttributes.GoalkeepingCoach >= min && staff.RolesAttributes.GoalkeepingCoach <= max);
                 }
@@ -121,7 +121,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtStaffRolesMangL.Value;
                 sbyte max = (sbyte)this.txtStaffRolesMangH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.RolesAttributes.Manager >= min && staff.RolesAttributes.Manager <= max);
                 }
@@ -129,7 +129,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtStaffRolesPhysioL.Value;
                 sbyte max = (sbyte)this.txtStaffRolesPhysioH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.RolesAttributes.Physio >= min && staff.RolesAttributes.Physio <= max);
                 }
@@ -137,7 +137,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtStaffRolesScoutL.Value;
                 sbyte max = (sbyte)this.txtStaffRolesScoutH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.RolesAttributes.Scout >= min && staff.RolesAttributes.Scout <= max);
                 }
@@ -145,7 +145,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtStaffNonTacBuyingL.Value;
                 sbyte max = (sbyte)this.txtStaffNonTacBuyingH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.NonTacticalAttributes.BuyingPlayers >= min && staff.NonTacticalAttributes.BuyingPlayers <= max);
                 }
@@ -153,7 +153,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtStaffNonTacHardnessTrainingL.Value;
                 sbyte max = (sbyte)this.txtStaffNonTacHardnessTrainingH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.NonTacticalAttributes.HardnessOfTraining >= min && staff.NonTacticalAttributes.HardnessOfTraining <= max);
                 }
@@ -161,7 +161,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtStaffNonTacMindGamesL.Value;
                 sbyte max = (sbyte)this.txtStaffNonTacMindGamesH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.NonTacticalAttributes.MindGames >= min && staff.NonTacticalAttributes.MindGames <= max);
                 }
@@ -169,7 +169,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtStaffNonTacSquadRotationL.Value;
                 sbyte max = (sbyte)this.txtStaffNonTacSquadRotationH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.NonTacticalAttributes.SquadRotation >= min && staff.NonTacticalAttributes.SquadRotation <= max);
                 }
@@ -177,7 +177,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtStaffTacAttAttackingL.Value;
                 sbyte max = (sbyte)this.txtStaffTacAttAttackingH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.TacticalAttributes.Attacking >= min && staff.TacticalAttributes.Attacking <= max);
                 }
@@ -185,7 +185,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtStaffTacAttDepthL.Value;
                 sbyte max = (sbyte)this.txtStaffTacAttDepthH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.TacticalAttributes.Depth >= min && staff.TacticalAttributes.Depth <= max);
                 }
@@ -193,7 +193,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtStaffTacAttDirectnessL.Value;
                 sbyte max = (sbyte)this.txtStaffTacAttDirectnessH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.TacticalAttributes.Directness >= min && staff.TacticalAttributes.Directness <= max);
                 }
@@ -201,7 +201,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtStaffTacAttFlamboyancyL.Value;
                 sbyte max = (sbyte)this.txtStaffTacAttFlamboyancyH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.TacticalAttributes.Flamboyancy >= min && staff.TacticalAttributes.Flamboyancy <= max);
                 }
@@ -209,7 +209,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtStaffTacAttFlexibilityL.Value;
                 sbyte max = (sbyte)this.txtStaffTacAttFlexibilityH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.TacticalAttributes.Flexibility >= min && staff.TacticalAttributes.Flexibility <= max);
                 }
@@ -217,7 +217,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtStaffTacAttFreeRolesL.Value;
                 sbyte max = (sbyte)this.txtStaffTacAttFreeRolesH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.TacticalAttributes.FreeRoles >= min && staff.TacticalAttributes.FreeRoles <= max);
                 }
@@ -225,7 +225,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtStaffTacAttMarkingL.Value;
                 sbyte max = (sbyte)this.txtStaffTacAttMarkingH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.TacticalAttributes.Marking >= min && staff.TacticalAttributes.Marking <= max);
                 }
@@ -233,7 +233,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtStaffTacAttOffsideL.Value;
                 sbyte max = (sbyte)this.txtStaffTacAttOffsideH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.TacticalAttributes.OffSide >= min && staff.TacticalAttributes.OffSide <= max);
                 }
@@ -241,7 +241,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtStaffTacAttPressingL.Value;
                 sbyte max = (sbyte)this.txtStaffTacAttPressingH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.TacticalAttributes.Pressing >= min && staff.TacticalAttributes.Pressing <= max);
                 }
@@ -249,7 +249,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtStaffTacAttSittingBackL.Value;
                 sbyte max = (sbyte)this.txtStaffTacAttSittingBackH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.TacticalAttributes.SittingBack >= min && staff.TacticalAttributes.SittingBack <= max);
                 }
@@ -257,7 +257,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtStaffTacAttTempoL.Value;
                 sbyte max = (sbyte)this.txtStaffTacAttTempoH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.TacticalAttributes.Tempo >= min && staff.TacticalAttributes.Tempo <= max);
                 }
@@ -265,7 +265,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtStaffTacAttUsePlaymakerL.Value;
                 sbyte max = (sbyte)this.txtStaffTacAttUsePlaymakerH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.TacticalAttributes.UseOfPlaymaker >= min && staff.TacticalAttributes.UseOfPlaymaker <= max);
                 }
@@ -273,7 +273,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtStaffTacAttUseSubsL.Value;
                 sbyte max = (sbyte)this.txtStaffTacAttUseSubsH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.TacticalAttributes.UseOfSubstitutions >= min && staff.TacticalAttributes.UseOfSubstitutions <= max);
                 }
@@ -281,7 +281,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtStaffTacAttWidthL.Value;
                 sbyte max = (sbyte)this.txtStaffTacAttWidthH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.TacticalAttributes.Width >= min && staff.TacticalAttributes.Width <= max);
                 }
@@ -289,7 +289,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtStaffDeterminationL.Value;
                 sbyte max = (sbyte)this.txtStaffDeterminationH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.StaffMentalAttributes.Determination >= min && staff.StaffMentalAttributes.Determination <= max);
                 }
@@ -297,7 +297,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtStaffJudgingCAL.Value;
                 sbyte max = (sbyte)this.txtStaffJudgingCAH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.StaffMentalAttributes.JudgingPlayerAbility >= min && staff.StaffMentalAttributes.JudgingPlayerAbility <= max);
                 }
@@ -305,7 +305,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtStaffJudgingPAL.Value;
                 sbyte max = (sbyte)this.txtStaffJudgingPAH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.StaffMentalAttributes.JudgingPlayerPotential >= min && staff.StaffMentalAttributes.JudgingPlayerPotential <= max);
                 }
@@ -313,7 +313,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtStaffLevelDiscipL.Value;
                 sbyte max = (sbyte)this.txtStaffLevelDiscipH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.StaffMentalAttributes.LevelOfDiscipline >= min && staff.StaffMentalAttributes.LevelOfDiscipline <= max);
                 }
@@ -321,7 +321,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtStaffMotivatingL.Value;
                 sbyte max = (sbyte)this.txtStaffMotivatingH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.StaffMentalAttributes.Motivating >= min && staff.StaffMentalAttributes.Motivating <= max);
                 }
@@ -329,7 +329,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtStaffPhysiotherapyL.Value;
                 sbyte max = (sbyte)this.txtStaffPhysiotherapyH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.StaffMentalAttributes.Physiotherapy >= min && staff.StaffMentalAttributes.Physiotherapy <= max);
                 }
@@ -337,7 +337,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtStaffTacticalKnowledgeL.Value;
                 sbyte max = (sbyte)this.txtStaffTacticalKnowledgeH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.StaffMentalAttributes.TacticalKnowledge >= min && staff.StaffMentalAttributes.TacticalKnowledge <= max);
                 }
@@ -345,7 +345,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtStaffAttackingL.Value;
                 sbyte max = (sbyte)this.txtStaffAttackingH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.CoachingAttributes.Attacking >= min && staff.CoachingAttributes.Attacking <= max);
                 }
@@ -353,7 +353,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtStaffDefendingL.Value;
                 sbyte max = (sbyte)this.txtStaffDefendingH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.CoachingAttributes.Defending >= min && staff.CoachingAttributes.Defending <= max);
                 }
@@ -361,7 +361,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtStaffFitnessL.Value;
                 sbyte max = (sbyte)this.txtStaffFitnessH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.CoachingAttributes.Fitness >= min && staff.CoachingAttributes.Fitness <= max);
                 }
@@ -369,7 +369,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtStaffGoalKeepersL.Value;
                 sbyte max = (sbyte)this.txtStaffGoalKeepersH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.CoachingAttributes.Goalkeepers >= min && staff.CoachingAttributes.Goalkeepers <= max);
                 }
@@ -377,7 +377,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtStaffManManagementL.Value;
                 sbyte max = (sbyte)this.txtStaffManManagementH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.CoachingAttributes.ManManagement >= min && staff.CoachingAttributes.ManManagement <= max);
                 }
@@ -385,7 +385,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtStaffMentalL.Value;
                 sbyte max = (sbyte)this.txtStaffMentalH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.CoachingAttributes.Mental >= min && staff.CoachingAttributes.Mental <= max);
                 }
@@ -393,7 +393,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtStaffPlayerL.Value;
                 sbyte max = (sbyte)this.txtStaffPlayerH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.CoachingAttributes.Player >= min && staff.CoachingAttributes.Player <= max);
                 }
@@ -401,7 +401,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtStaffTacticalL.Value;
                 sbyte max = (sbyte)this.txtStaffTacticalH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.CoachingAttributes.Tactical >= min && staff.CoachingAttributes.Tactical <= max);
                 }
@@ -409,7 +409,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtStaffTechnicalL.Value;
                 sbyte max = (sbyte)this.txtStaffTechnicalH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.CoachingAttributes.Technical >= min && staff.CoachingAttributes.Technical <= max);
                 }
@@ -417,7 +417,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtStaffWorkYoungL.Value;
                 sbyte max = (sbyte)this.txtStaffWorkYoungH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.CoachingAttributes.WorkingWithYoungsters >= min && staff.CoachingAttributes.WorkingWithYoungsters <= max);
                 }
@@ -425,7 +425,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtAdaptabilityL.Value;
                 sbyte max = (sbyte)this.txtAdaptabilityH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.StaffPersonality.Adaptability >= min && staff.StaffPersonality.Adaptability <= max);
                 }
@@ -433,7 +433,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtAmbitionL.Value;
                 sbyte max = (sbyte)this.txtAmbitionH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.StaffPersonality.Ambition >= min && staff.StaffPersonality.Ambition <= max);
                 }
@@ -441,7 +441,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtControversyL.Value;
                 sbyte max = (sbyte)this.txtControversyH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.StaffPersonality.Controversy >= min && staff.StaffPersonality.Controversy <= max);
                 }
@@ -449,7 +449,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtLoyaltyL.Value;
                 sbyte max = (sbyte)this.txtLoyaltyH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.StaffPersonality.Loyalty >= min && staff.StaffPersonality.Loyalty <= max);
                 }
@@ -457,7 +457,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtPressureL.Value;
                 sbyte max = (sbyte)this.txtPressureH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.StaffPersonality.Pressure >= min && staff.StaffPersonality.Pressure <= max);
                 }
@@ -465,7 +465,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtProfessionalL.Value;
                 sbyte max = (sbyte)this.txtProfessionalH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.StaffPersonality.Professional >= min && staff.StaffPersonality.Professional <= max);
                 }
@@ -473,7 +473,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtSportsmanshipL.Value;
                 sbyte max = (sbyte)this.txtSportsmanshipH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.StaffPersonality.Sportsmanship >= min && staff.StaffPersonality.Sportsmanship <= max);
                 }
@@ -481,7 +481,7 @@ namespace FMRTE_GUI.windows
             {
                 sbyte min = (sbyte)this.txtTemperamentL.Value;
                 sbyte max = (sbyte)this.txtTemperamentH.Value;
-                if (!(min == (sbyte)0 && max == (sbyte)20))
+                if (!(min == 0 && max == 20))
                 {
                     result = result.FindAll((Staff staff) => staff.StaffPersonality.Temperament >= min && staff.StaffPersonality.Temperament <= max);
                 }
@@ -494,7 +494,7 @@ namespace FMRTE_GUI.windows
         /// </summary>
         private bool insideRange(sbyte Value, int min, int max)
         {
-            return ((int)Value >= min && (int)Value <= max) ? true : false;
+            return (Value >= min && Value <= max) ? true : false;
         }
 
         /// <summary>

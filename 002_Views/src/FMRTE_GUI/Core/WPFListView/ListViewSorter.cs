@@ -197,7 +197,7 @@ namespace FMRTE_GUI.Core.WPFListView
             {
                 try
                 {
-                        IComparer customSorter = (IComparer)GetCustomSorter(mainListView);
+                        IComparer customSorter = GetCustomSorter(mainListView);
 
                         if (customSorter != null)
                         {
