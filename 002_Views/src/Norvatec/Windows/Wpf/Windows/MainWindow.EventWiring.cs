@@ -44,24 +44,24 @@ namespace Norvatec.Windows.Wpf.Windows
 		private void WireUpControlEvents()
 		{
 			ViewDispatcher.p(this, CallbackFactory.p(HandleLicenseStateChanged, true));
-			ClickBinder2.p(contentView.btnClose, OnRefreshAsync);
+			ClickBinder2.p(contentView.btnClose, BtnClose_Click);
 			ClickBinder2.p(contentView.btnExport, RefreshMainTabs);
-			ClickBinder2.p(contentView.btnSave, OnThirdAsyncClick);
+			ClickBinder2.p(contentView.btnSave, BtnSave_Click);
 			ClickBinder2.p(contentView.btnImport, OnAdvancedSearchClick);
 			ClickBinder2.p(contentView.btnPresetManager, BtnPresetManager_Click);
-			ClickBinder2.p(contentView.btnFreezer, OnFirstAsyncClick);
+			ClickBinder2.p(contentView.btnFreezer, BtnFreezer_Click);
 			ClickBinder2.p(contentView.btnFacepackInstaller, BtnFacepackInstaller_Click);
-			MenuBinder.p(contentView.menuSettings, BuildTabs);
+			MenuBinder.p(contentView.menuSettings, MenuSettings_Click);
 			// The handler is created on first use and cached in DelegateCache, so later bindings
 			// reuse the same delegate instance.
-			MenuBinder.p(contentView.menuTools, DelegateCache.SelectHandler ?? (DelegateCache.SelectHandler = DelegateCache.Instance.HandleClick));
-			MenuBinder.p(contentView.menuAbout, OnContentRendered);
+			MenuBinder.p(contentView.menuTools, DelegateCache.ToolsClickHandler ?? (DelegateCache.ToolsClickHandler = DelegateCache.Instance.MenuTools_Click));
+			MenuBinder.p(contentView.menuAbout, MenuAbout_Click);
 			ClickBinder2.p(contentView.btnShowRetirements, BtnShowRetirements_Click);
 			ClickBinder2.p(contentView.btnShowFutureTransfers, BtnShowFutureTransfers_Click);
 			ClickBinder2.p(contentView.btnCurrentScreen, BtnCurrentScreen_Click);
-			ClickBinder2.p(contentView.btnMassEdit, OnSecondAsyncClick);
-			ClickBinder2.p(contentView.btnLoad, DelegateCache.ClickHandler ?? (DelegateCache.ClickHandler = DelegateCache.Instance.OnPrimaryClick));
-			ClickBinder2.p(contentView.btnOnlineHelp, DelegateCache.LoadedHandler ?? (DelegateCache.LoadedHandler = DelegateCache.Instance.OnSecondaryClick));
+			ClickBinder2.p(contentView.btnMassEdit, BtnMassEdit_Click);
+			ClickBinder2.p(contentView.btnLoad, DelegateCache.LoadClickHandler ?? (DelegateCache.LoadClickHandler = DelegateCache.Instance.BtnLoad_Click));
+			ClickBinder2.p(contentView.btnOnlineHelp, DelegateCache.OnlineHelpClickHandler ?? (DelegateCache.OnlineHelpClickHandler = DelegateCache.Instance.BtnOnlineHelp_Click));
 			ClickBinder2.p(contentView.btnSearch, ClearSearch);
 			KeyBinder2.p(contentView.txtSearch, OnSearchKeyDown);
 		}

@@ -196,7 +196,7 @@ internal partial class MainWindow
     /// <summary>
     /// Close: stops the refresh and unloads the game.
     /// </summary>
-    private void OnRefreshAsync(object sender, RoutedEventArgs e)
+    private void BtnClose_Click(object sender, RoutedEventArgs e)
     {
         ReleaseResources();
         ResetState();
@@ -208,7 +208,7 @@ internal partial class MainWindow
     /// changes into the game and shows what they report, then reads the game again so the window
     /// shows what the game now holds.
     /// </summary>
-    private void OnThirdAsyncClick(object sender, RoutedEventArgs e)
+    private void BtnSave_Click(object sender, RoutedEventArgs e)
     {
         FocusSaveButton();
         if (CurrentDocument != null)
@@ -227,14 +227,14 @@ internal partial class MainWindow
     /// <summary>
     /// Freezer: the list of frozen players and staff opens over the window.
     /// </summary>
-    private void OnFirstAsyncClick(object sender, RoutedEventArgs e)
+    private void BtnFreezer_Click(object sender, RoutedEventArgs e)
     {
         wndFreezer freezerView = new wndFreezer();
         freezerView.refreshData();
         dialogHost.Show(freezerView);
     }
 
-    private void OnSecondAsyncClick(object sender, RoutedEventArgs e)
+    private void BtnMassEdit_Click(object sender, RoutedEventArgs e)
     {
         if (CurrentDocument == null)
         {
@@ -247,7 +247,7 @@ internal partial class MainWindow
     /// <summary>
     /// Settings: opens the settings page in a tab.
     /// </summary>
-    private void BuildTabs(object sender, RoutedEventArgs e)
+    private void MenuSettings_Click(object sender, RoutedEventArgs e)
     {
         NavigateTo(PageRegistry.Settings);
     }
@@ -374,26 +374,26 @@ internal partial class MainWindow
     private sealed class DelegateCache
     {
         public static readonly DelegateCache Instance = new DelegateCache();
-        public static RoutedEventHandler ClickHandler;
-        public static RoutedEventHandler LoadedHandler;
-        public static RoutedEventHandler SelectHandler;
+        public static RoutedEventHandler LoadClickHandler;
+        public static RoutedEventHandler OnlineHelpClickHandler;
+        public static RoutedEventHandler ToolsClickHandler;
         public static DoWorkEventHandler WorkHandler;
         public static DispatcherOperationCallback DispatcherCallback;
 
         /// <summary>
         /// Load.
         /// </summary>
-        internal void OnPrimaryClick(object sender, RoutedEventArgs e) => current.OpenGame();
+        internal void BtnLoad_Click(object sender, RoutedEventArgs e) => current.OpenGame();
 
         /// <summary>
         /// Online help: the help page opens in the browser.
         /// </summary>
-        internal void OnSecondaryClick(object sender, RoutedEventArgs e) => Process.Start(StringTable.Get(45221));
+        internal void BtnOnlineHelp_Click(object sender, RoutedEventArgs e) => Process.Start(StringTable.Get(45221));
 
         /// <summary>
         /// Tools: opens the tools page.
         /// </summary>
-        internal void HandleClick(object sender, RoutedEventArgs e) => current.NavigateTo(PageRegistry.Tools);
+        internal void MenuTools_Click(object sender, RoutedEventArgs e) => current.NavigateTo(PageRegistry.Tools);
 
         /// <summary>
         /// The check worker keeps the status line up to date while a game is open.

@@ -165,7 +165,7 @@ namespace Norvatec.Windows.Wpf.Windows
 
         private void RefreshLayout() => MainWindowInitializer.p(this, false, true);
 
-        private void OnContentRendered(object sender, RoutedEventArgs e)
+        private void MenuAbout_Click(object sender, RoutedEventArgs e)
         {
             MainWindowInitializer.p(this, true, false);
         }
