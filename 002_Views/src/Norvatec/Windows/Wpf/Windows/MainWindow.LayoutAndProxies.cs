@@ -519,22 +519,22 @@ internal partial class MainWindow
         internal static void p(MainWindow window) => window.LoadXmlData();
     }
 
-    private static class CommandExecutor
+    private static class CloseCommandExecutor
     {
         internal static void p(Window window) => SystemCommands.CloseWindow(window);
     }
 
-    private static class CloseCommandExecutor
+    private static class MinimizeCommandExecutor
     {
         internal static void p(Window window) => SystemCommands.MinimizeWindow(window);
     }
 
-    private static class MinimizeCommandExecutor
+    private static class MaximizeCommandExecutor
     {
         internal static void p(Window window) => SystemCommands.MaximizeWindow(window);
     }
 
-    private static class MaximizeCommandExecutor
+    private static class RestoreCommandExecutor
     {
         internal static void p(Window window) => SystemCommands.RestoreWindow(window);
     }

@@ -50,7 +50,7 @@ namespace Norvatec.Windows.Wpf.Windows
         /// </summary>
         private void ExecuteClose(object sender, ExecutedRoutedEventArgs e)
         {
-            CommandExecutor.p(this);
+            CloseCommandExecutor.p(this);
         }
 
         /// <summary>
@@ -58,7 +58,7 @@ namespace Norvatec.Windows.Wpf.Windows
         /// </summary>
         private void ExecuteMinimize(object sender, ExecutedRoutedEventArgs e)
         {
-            CloseCommandExecutor.p(this);
+            MinimizeCommandExecutor.p(this);
         }
 
         /// <summary>
@@ -66,7 +66,7 @@ namespace Norvatec.Windows.Wpf.Windows
         /// </summary>
         private void ExecuteMaximize(object sender, ExecutedRoutedEventArgs e)
         {
-            MinimizeCommandExecutor.p(this);
+            MaximizeCommandExecutor.p(this);
         }
 
         /// <summary>
@@ -74,7 +74,7 @@ namespace Norvatec.Windows.Wpf.Windows
         /// </summary>
         private void ExecuteRestore(object sender, ExecutedRoutedEventArgs e)
         {
-            MaximizeCommandExecutor.p(this);
+            RestoreCommandExecutor.p(this);
         }
 
         /// <summary>
