@@ -84,7 +84,7 @@ internal partial class MainWindow : Window, INotifyPropertyChanged
                 {
                     // Each object on the current screen gets its own edit call.
                     foreach (BaseObject obj in objects)
-                        LogCounter.p(this, obj, true);
+                        ObjectOpener.p(this, obj, true);
                 }
             }
             else

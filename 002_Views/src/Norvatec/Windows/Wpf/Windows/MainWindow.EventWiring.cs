@@ -149,7 +149,7 @@ namespace Norvatec.Windows.Wpf.Windows
 		private void OnObjectSelected(object sender, ObjectSelectedEventArgs e)
 		{
 			// Passes null when the converted event object is not a BaseObject.
-			LogCounter.p(this, EventArgsConverter.p(e) as BaseObject, true);
+			ObjectOpener.p(this, EventArgsConverter.p(e) as BaseObject, true);
 		}
 
 		private void OnItemsEnumerated(object sender, ItemsEventArgs e)
@@ -163,7 +163,7 @@ namespace Norvatec.Windows.Wpf.Windows
 				{
 					object current = EnumeratorCurrent.p(enumerator);
 					// Items that are not BaseObject are passed on as null.
-					LogCounter.p(this, current as BaseObject, SelectionFlag.p(e));
+					ObjectOpener.p(this, current as BaseObject, SelectionFlag.p(e));
 				}
 			}
 			finally
@@ -178,7 +178,7 @@ namespace Norvatec.Windows.Wpf.Windows
 
 		private void OnObjectChanged(object sender, BaseObject obj)
 		{
-			LogCounter.p(this, obj, true);
+			ObjectOpener.p(this, obj, true);
 		}
 
 		/// <summary>

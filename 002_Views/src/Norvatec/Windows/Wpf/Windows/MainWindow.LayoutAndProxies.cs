@@ -449,11 +449,6 @@ internal partial class MainWindow
         internal static void p(MainWindow window) => window.ApplyWindowState();
     }
 
-    private static class LogCounter
-    {
-        internal static void p(MainWindow window, BaseObject gameObject, bool refreshFilters) => window.ShowObjectDetails(gameObject, refreshFilters);
-    }
-
     private static class ObjectOpener
     {
         internal static void p(MainWindow window, BaseObject gameObject, bool refreshFilters) => window.ShowObjectDetails(gameObject, refreshFilters);
