@@ -584,17 +584,17 @@ internal partial class MainWindow
         internal static object p(DialogOpenedEventArgs e) => e.Session;
     }
 
-    private static class ClosedEventBinder
+    private static class ServicesOpenedBinder
     {
         internal static void p(AppServiceHost services, EventHandler handler) => services.Opened += handler;
     }
 
-    private static class ChangeEventBinder
+    private static class ServicesLoadedBinder
     {
         internal static void p(AppServiceHost services, EventHandler handler) => services.Loaded += handler;
     }
 
-    private static class UpdateEventBinder
+    private static class ServicesNotFoundBinder
     {
         internal static void p(AppServiceHost services, EventHandler handler) => services.NotFound += handler;
     }
@@ -653,7 +653,7 @@ internal partial class MainWindow
         internal static void p(ObjectSelection selection, EventHandler<BaseObject> handler) => selection.Selected += handler;
     }
 
-    private static class SearchEventBinder
+    private static class ShortlistOpenedBinder
     {
         internal static void p(ShortlistSource source, EventHandler<ShortlistEventArgs> handler) => source.Opened += handler;
     }
@@ -673,22 +673,22 @@ internal partial class MainWindow
         internal static void p(BackgroundWorker worker) => worker.WorkerSupportsCancellation = true;
     }
 
-    private static class LoadedEventBinder
+    private static class ItemsOpenedBinder
     {
         internal static void p(EventHandler<ItemsEventArgs> handler) => PageEvents.ItemsOpened += handler;
     }
 
-    private static class ProgressEventBinder
+    private static class ObjectSelectedBinder
     {
         internal static void p(EventHandler<ObjectSelectedEventArgs> handler) => PageEvents.ObjectSelected += handler;
     }
 
-    private static class RetirementEventBinder
+    private static class RefreshRequestedBinder
     {
         internal static void p(EventHandler<RefreshEventArgs> handler) => PageEvents.RefreshRequested += handler;
     }
 
-    private static class FutureTransferEventBinder
+    private static class TabsChangedBinder
     {
         internal static void p(EventHandler<RefreshEventArgs> handler) => PageEvents.TabsChanged += handler;
     }
