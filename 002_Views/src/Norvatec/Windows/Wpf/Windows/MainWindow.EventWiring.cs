@@ -105,10 +105,10 @@ namespace Norvatec.Windows.Wpf.Windows
 			ObjectEventBinder.p(SelectionSource.p(this), OnObjectChanged);
 			ShortlistOpenedBinder.p(ViewSource.p(this), OnShortlistChanged);
 			TextInitializer.p();
-			TextSetter.p(ArgumentBuilder.p(ReportSource.p(), LocalizedTextSource.p(AppSession.Instance)));
+			TextSetter.p(ArgumentBuilder.p(ReportSource.p(), UserNameSource.p(AppSession.Instance)));
 			WindowBinder.p(this);
-			FileLoader.p(CultureSource.p());
-			RecentFileBinder.p(LicenseSource.p(), LocalizedPathSource.p(AppSession.Instance));
+			CultureSetter.p(CultureSource.p());
+			RecentFileBinder.p(RecentFilesSource.p(), LastFolderSource.p(AppSession.Instance));
 			string text = FormatterResolver.p(FormatterSource.p(ThemeResources.BorderColor));
 			TextBoxBinder.p(searchHost, UserAccount);
 			// Must be assigned before the next binding, which reads headerViewModel.

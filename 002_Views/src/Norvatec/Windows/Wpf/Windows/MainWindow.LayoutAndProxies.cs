@@ -959,17 +959,17 @@ internal partial class MainWindow
         internal static string p() => StringTable.Get(22880);
     }
 
-    private static class LocalizedTextSource
+    private static class UserNameSource
     {
         internal static string p(AppSession session) => session.UserName;
     }
 
-    private static class LocalizedPathSource
+    private static class LastFolderSource
     {
         internal static string p(AppSession session) => session.LastFolder;
     }
 
-    private static class LicenseSource
+    private static class RecentFilesSource
     {
         internal static RecentFiles p() => RecentFiles.Current;
     }
@@ -979,7 +979,7 @@ internal partial class MainWindow
         internal static void p(RecentFiles files, string folder) => files.Add(folder);
     }
 
-    private static class FileLoader
+    private static class CultureSetter
     {
         internal static void p(System.Globalization.CultureInfo culture) => TextLocalizationManager.Culture = culture;
     }
