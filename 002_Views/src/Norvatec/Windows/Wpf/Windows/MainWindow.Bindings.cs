@@ -151,7 +151,7 @@ internal partial class MainWindow
   public void DispatchMessage(Type pageType, object parameters)
   {
     // The parameters are registered under the page type before InitializeState runs.
-    ResourceMap.AddResults(pageType, parameters);
+    resultsView.AddResults(pageType, parameters);
 
     InitializeWindowState();
   }

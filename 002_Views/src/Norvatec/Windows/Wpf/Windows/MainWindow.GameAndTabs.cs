@@ -58,7 +58,7 @@ internal partial class MainWindow : Window, INotifyPropertyChanged
         // Reset results if we're closing a results tab.
         if (tab.Content is ResultsView)
         {
-            ResourceMap = null;
+            resultsView = null;
             CurrentTab = null;
         }
 

@@ -841,7 +841,7 @@ internal partial class MainWindow
         internal static NorvatecHeaderViewModel p(string title, bool isSignedIn) => new NorvatecHeaderViewModel(title, isSignedIn);
     }
 
-    private static class AppStateFactory
+    private static class ResultsViewFactory
     {
         internal static ResultsView p() => new ResultsView();
     }
@@ -849,12 +849,12 @@ internal partial class MainWindow
     /// <summary>
     /// A new search starts from an empty results tab.
     /// </summary>
-    private static class AppStateRefresher
+    private static class ResultsClearer
     {
         internal static void p(ResultsView results) => results.ClearEntries();
     }
 
-    private static class ServiceRegistrar
+    private static class ResultsAdder
     {
         internal static void p(ResultsView results, Type type, object value) => results.AddResults(type, value);
     }

@@ -52,9 +52,9 @@ internal partial class MainWindow : Window, INotifyPropertyChanged
     private void OnItemsChanged(Type type, object value)
     {
         // Changes that arrive before the results view exists are dropped.
-        if (ResourceMap != null)
+        if (resultsView != null)
         {
-            ServiceRegistrar.p(ResourceMap, type, value);
+            ResultsAdder.p(resultsView, type, value);
         }
     }
 
@@ -79,15 +79,15 @@ internal partial class MainWindow : Window, INotifyPropertyChanged
     {
         // The first call builds the results tab and subscribes to item clicks; later calls only
         // re-add the existing tab and refresh, so the click handler is subscribed only once.
-        if (ResourceMap == null)
+        if (resultsView == null)
         {
-            ResourceMap = AppStateFactory.p();
-            ItemsClickedSubscriber.p(ResourceMap, new EventHandler<ItemsClickedEventArgs>(OnItemsClicked));
+            resultsView = ResultsViewFactory.p();
+            ItemsClickedSubscriber.p(resultsView, new EventHandler<ItemsClickedEventArgs>(OnItemsClicked));
 
             var tab = TabItemModelFactory.p();
             BoolSetter.p(tab, true);
             HeaderSetter.p(tab, CategoryNameResolver.p(global::Views.StringTable.Get(43843)));
-            ContentSetter.p(tab, ResourceMap);
+            ContentSetter.p(tab, resultsView);
             TabPageInitializer.p(tab, global::Views.StringTable.Get(43822));
             CurrentTab = tab;
 
@@ -96,7 +96,7 @@ internal partial class MainWindow : Window, INotifyPropertyChanged
         else
         {
             ComboItemInserter.p(mainTabs, CurrentTab);
-            AppStateRefresher.p(ResourceMap);
+            ResultsClearer.p(resultsView);
         }
     }
 

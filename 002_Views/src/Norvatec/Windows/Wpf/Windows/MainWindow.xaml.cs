@@ -34,7 +34,7 @@ internal partial class MainWindow : Window, INotifyPropertyChanged
     private FavoritesMenuViewModel favoritesMenu = null!;
     protected ShortlistsMenuViewModel shortlistsMenu = null!;
     private NorvatecHeaderViewModel headerViewModel = null!;
-    private ResultsView ResourceMap = null!;
+    private ResultsView resultsView = null!;
     private ClosableTabItem CurrentTab = null!;
     private EditorDocument? CurrentDocument;
     private BackgroundWorker loadWorker = null!;
