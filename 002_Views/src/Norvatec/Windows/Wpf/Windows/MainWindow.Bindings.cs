@@ -150,10 +150,10 @@ internal partial class MainWindow
 
   public void DispatchMessage(Type pageType, object parameters)
   {
-    // The parameters are registered under the page type before InitializeState runs.
+    // The parameters are registered under the page type before ShowResultsTab runs.
     resultsView.AddResults(pageType, parameters);
 
-    InitializeWindowState();
+    ShowResultsTab();
   }
 
   public void NavigateToPage(string pageName)

@@ -33,11 +33,11 @@ internal partial class MainWindow : Window, INotifyPropertyChanged
     {
         LogWriter3.p(SelfHolder093.p(), $"{StringTable.Get(21972)}{ValueFormatter.p(dialogHost)}{StringTable.Get(21910)}");
         // A close always clears the tracked session, even when it differs from the one closing. A
-        // mismatch also resets the window first.
+        // mismatch also queues a close of the main dialog first.
         if (dialogSession is not null && dialogSession != e.Session)
         {
             LogSink.p(SelfHolder093.p(), StringTable.Get(21841));
-            WindowResetter.p(this);
+            MainDialogCloser.p(this);
         }
         else if (dialogSession is null)
         {
@@ -55,11 +55,11 @@ internal partial class MainWindow : Window, INotifyPropertyChanged
         // A null e is logged as null rather than wrapped.
         LogWriter.p(logger, template, new object[] { content?.GetType(), e is null ? null : EventArgsWrapper.p(e) });
         // Only one dialog session is tracked. If a different one is still held when another opens,
-        // the window is reset before the new session replaces it.
+        // a close of the main dialog is queued before the new session replaces it.
         if (dialogSession is not null && dialogSession != e.Session)
         {
             LogSink.p(SelfHolder093.p(), StringTable.Get(43186));
-            WindowResetter.p(this);
+            MainDialogCloser.p(this);
         }
         dialogSession = e.Session;
     }
@@ -106,12 +106,12 @@ internal partial class MainWindow : Window, INotifyPropertyChanged
             ClosableTabItem tabItem = TabItemModelFactory.p();
             HeaderSetter.p(tabItem, CategoryNameResolver.p(StringTable.Get(43360)));
             TabPageInitializer.p(tabItem, StringTable.Get(43340));
-            BoolSetter.p(tabItem, true);
+            CloseButtonSetter.p(tabItem, true);
             ContentSetter.p(tabItem, typeof(LeagueOptionsView));
             CompetitionLabelUpdater.p(tabItem, futureTransfersPage);
             // The tab is added only after its header, page, flag, content and label are set; the
             // view is made from its type then, and lists the tab's model.
-            Updater.p(this, TabPages.Attach(tabItem), true);
+            TabShower.p(this, TabPages.Attach(tabItem), true);
         }
         else
         {
@@ -127,11 +127,11 @@ internal partial class MainWindow : Window, INotifyPropertyChanged
             ClosableTabItem tabItem = TabItemModelFactory.p();
             HeaderSetter.p(tabItem, CategoryNameResolver.p(StringTable.Get(43647)));
             TabPageInitializer.p(tabItem, StringTable.Get(43679));
-            BoolSetter.p(tabItem, true);
+            CloseButtonSetter.p(tabItem, true);
             ContentSetter.p(tabItem, typeof(RetirementsPageModel));
             CompetitionLabelUpdater.p(tabItem, retirementsPage);
             // The tab is added only after it is fully set up, as in the future-transfers handler.
-            Updater.p(this, TabPages.Attach(tabItem), true);
+            TabShower.p(this, TabPages.Attach(tabItem), true);
         }
         else
         {

@@ -43,7 +43,7 @@ namespace Norvatec.Windows.Wpf.Windows
 
 		private void WireUpControlEvents()
 		{
-			ViewDispatcher.p(this, CallbackFactory.p(HandleLicenseStateChanged, true));
+			CustomCommandSetter.p(this, CallbackFactory.p(HandleLicenseStateChanged, true));
 			ClickBinder2.p(contentView.btnClose, BtnClose_Click);
 			ClickBinder2.p(contentView.btnExport, RefreshMainTabs);
 			ClickBinder2.p(contentView.btnSave, BtnSave_Click);
@@ -88,8 +88,8 @@ namespace Norvatec.Windows.Wpf.Windows
 		private void MainWindow_Loaded(object sender, RoutedEventArgs e)
 		{
 			LogWriter2.p(SelfHolder093.p(), StringTable.Get(22969), Array.Empty<object>());
-			WindowInitializer.p(this);
-			WindowInitializer2.p(this);
+			WindowTitleSetter.p(this);
+			ButtonsUpdater.p(this);
 			TaskRunner2.p(InitializeAsync2);
 			SelectionEventBinder2.p(this, Selector.SelectionChangedEvent, OnTabSelectionChanged);
 			SelectionEventBinder2.p(this, ClosableTabItem.CloseTabEvent, HandleTabCommand);
@@ -105,8 +105,8 @@ namespace Norvatec.Windows.Wpf.Windows
 			ObjectEventBinder.p(SelectionSource.p(this), OnObjectChanged);
 			ShortlistOpenedBinder.p(ViewSource.p(this), OnShortlistChanged);
 			TextInitializer.p();
-			TextSetter.p(ArgumentBuilder.p(ReportSource.p(), UserNameSource.p(AppSession.Instance)));
-			WindowBinder.p(this);
+			StatusMessageSetter.p(ArgumentBuilder.p(ReportSource.p(), UserNameSource.p(AppSession.Instance)));
+			LocaleLoader.p(this);
 			CultureSetter.p(CultureSource.p());
 			RecentFileBinder.p(RecentFilesSource.p(), LastFolderSource.p(AppSession.Instance));
 			string text = FormatterResolver.p(FormatterSource.p(ThemeResources.BorderColor));
@@ -114,7 +114,7 @@ namespace Norvatec.Windows.Wpf.Windows
 			// Must be assigned before the next binding, which reads headerViewModel.
 			headerViewModel = HeaderViewModelFactory.p(text, false);
 			TextBoxBinder.p(norvatecHeaderView, headerViewModel);
-			MainWindowInitializer.p(this, false, false);
+			StartTabCreator.p(this, false, false);
 			// Search text, filter text and navigation all start empty on every load.
 			SearchTextSetter.p(this, string.Empty);
 			FilterTextSetter.p(this, string.Empty);
@@ -138,7 +138,7 @@ namespace Norvatec.Windows.Wpf.Windows
 
 		private void OnRefreshRequested(object sender, RefreshEventArgs e)
 		{
-			ViewRefresher2.p(this);
+			UiResetter.p(this);
 		}
 
 		private void UpdateTabs(object sender, RefreshEventArgs e)

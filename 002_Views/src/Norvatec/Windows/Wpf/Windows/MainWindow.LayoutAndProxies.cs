@@ -424,27 +424,27 @@ internal partial class MainWindow
         internal bool Evaluate() => typeof(MainWindow).Assembly.Location == Process.GetCurrentProcess().MainModule.FileName;
     }
 
-    private static class Updater
+    private static class TabShower
     {
         internal static void p(MainWindow window, ClosableTabItem tab, bool select) => window.ShowTab(tab, select);
     }
 
-    private static class MainWindowInitializer
+    private static class StartTabCreator
     {
         internal static void p(MainWindow window, bool isInitial, bool isRestore) => window.CreateTab(isInitial, isRestore);
     }
 
-    private static class WindowInitializer
+    private static class WindowTitleSetter
     {
         internal static void p(MainWindow window) => window.SetWindowTitle();
     }
 
-    private static class WindowInitializer2
+    private static class ButtonsUpdater
     {
         internal static void p(MainWindow window) => window.UpdateButtons();
     }
 
-    private static class ButtonStateUpdater
+    private static class WindowStateApplier
     {
         internal static void p(MainWindow window) => window.ApplyWindowState();
     }
@@ -454,19 +454,19 @@ internal partial class MainWindow
         internal static void p(MainWindow window, BaseObject gameObject, bool refreshFilters) => window.ShowObjectDetails(gameObject, refreshFilters);
     }
 
-    private static class ViewRefresher2
+    private static class UiResetter
     {
         internal static void p(MainWindow window) => window.ResetUi();
     }
 
-    private static class WindowResetter
+    private static class MainDialogCloser
     {
         internal static void p(MainWindow window) => window.CloseMainDialog();
     }
 
-    private static class Initializer
+    private static class ResultsTabShower
     {
-        internal static void p(MainWindow window) => window.InitializeWindowState();
+        internal static void p(MainWindow window) => window.ShowResultsTab();
     }
 
     private static class ShortlistUpdater
@@ -509,7 +509,7 @@ internal partial class MainWindow
         internal static void p(MainWindow window) => Application.Current.MainWindow = window;
     }
 
-    private static class WindowBinder
+    private static class LocaleLoader
     {
         internal static void p(MainWindow window) => window.LoadXmlData();
     }
@@ -609,7 +609,7 @@ internal partial class MainWindow
         internal static void p(ItemsChangedNotifier notifier, ChangeHandlers.ActionHandler handler) => notifier.Changed += handler;
     }
 
-    private static class ViewDispatcher
+    private static class CustomCommandSetter
     {
         internal static void p(MainWindow window, ICommand command) => window.CustomCommand = command;
     }
@@ -869,7 +869,7 @@ internal partial class MainWindow
         internal static IList p(ItemsClickedEventArgs e) => e.Items;
     }
 
-    private static class ComboItemInserter
+    private static class TabReinserter
     {
         /// <summary>
         /// Puts the tab back at the end of the strip and selects it.
@@ -904,7 +904,7 @@ internal partial class MainWindow
         internal static void p(TabControl tabs, bool select, List<object> openTabs) => TabSelectionSetter.p(tabs, select, openTabs);
     }
 
-    private static class BoolSetter
+    private static class CloseButtonSetter
     {
         internal static void p(ClosableTabItem tab, bool canClose) => tab.ShowCloseButton = canClose;
     }
@@ -944,7 +944,7 @@ internal partial class MainWindow
         internal static void p() => TextLocalizationManager.Load();
     }
 
-    private static class TextSetter
+    private static class StatusMessageSetter
     {
         internal static void p(string text) => current.StatusMessage = text;
     }

@@ -66,7 +66,7 @@ internal partial class MainWindow : Window, INotifyPropertyChanged
             if (LicenseStatusReader.p(Services) == LicenseStatus.Valid && CurrentDocument != null)
             {
                 SearchRunner.p(advancedSearchViewModel, Accessor.p(contentView.txtSearch));
-                Initializer.p(this);
+                ResultsTabShower.p(this);
             }
             else
             {
@@ -75,7 +75,7 @@ internal partial class MainWindow : Window, INotifyPropertyChanged
         }
     }
 
-    private void InitializeWindowState()
+    private void ShowResultsTab()
     {
         // The first call builds the results tab and subscribes to item clicks; later calls only
         // re-add the existing tab and refresh, so the click handler is subscribed only once.
@@ -85,17 +85,17 @@ internal partial class MainWindow : Window, INotifyPropertyChanged
             ItemsClickedSubscriber.p(resultsView, new EventHandler<ItemsClickedEventArgs>(OnItemsClicked));
 
             var tab = TabItemModelFactory.p();
-            BoolSetter.p(tab, true);
+            CloseButtonSetter.p(tab, true);
             HeaderSetter.p(tab, CategoryNameResolver.p(global::Views.StringTable.Get(43843)));
             ContentSetter.p(tab, resultsView);
             TabPageInitializer.p(tab, global::Views.StringTable.Get(43822));
             CurrentTab = tab;
 
-            Updater.p(this, CurrentTab, true);
+            TabShower.p(this, CurrentTab, true);
         }
         else
         {
-            ComboItemInserter.p(mainTabs, CurrentTab);
+            TabReinserter.p(mainTabs, CurrentTab);
             ResultsClearer.p(resultsView);
         }
     }

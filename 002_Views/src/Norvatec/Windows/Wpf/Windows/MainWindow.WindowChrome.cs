@@ -33,7 +33,7 @@ namespace Norvatec.Windows.Wpf.Windows
         /// </summary>
         private void OnStateChanged(object sender, EventArgs e)
         {
-            WindowInitializer2.p(this);
+            ButtonsUpdater.p(this);
         }
 
         /// <summary>
@@ -82,7 +82,7 @@ namespace Norvatec.Windows.Wpf.Windows
         /// </summary>
         private void UpdateButtons()
         {
-            ButtonStateUpdater.p(this);
+            WindowStateApplier.p(this);
             // Exactly one of Restore and Maximize is visible at any time; a maximized window
             // offers Restore.
             if (WindowState == WindowState.Maximized)
@@ -163,11 +163,11 @@ namespace Norvatec.Windows.Wpf.Windows
             Notifier2.p(this, global::Views.StringTable.Get(45528));
         }
 
-        private void RefreshLayout() => MainWindowInitializer.p(this, false, true);
+        private void RefreshLayout() => StartTabCreator.p(this, false, true);
 
         private void MenuAbout_Click(object sender, RoutedEventArgs e)
         {
-            MainWindowInitializer.p(this, true, false);
+            StartTabCreator.p(this, true, false);
         }
 
         private void ClearSearch(object sender, RoutedEventArgs e)
