@@ -8,22 +8,22 @@ namespace Norvatec.Windows.Wpf.Controls
         /// <summary>
         /// Identifies the TextProperty dependency property.
         /// </summary>
-        public static readonly System.Windows.DependencyProperty TextProperty = System.Windows.DependencyProperty.Register("Text", typeof(string), typeof(ComparableHighlightableAttribute), new System.Windows.FrameworkPropertyMetadata((object)string.Empty));
+        public static readonly System.Windows.DependencyProperty TextProperty = System.Windows.DependencyProperty.Register("Text", typeof(string), typeof(ComparableHighlightableAttribute), new System.Windows.FrameworkPropertyMetadata(string.Empty));
 
         /// <summary>
         /// Identifies the ColorizeTextProperty dependency property.
         /// </summary>
-        public static readonly System.Windows.DependencyProperty ColorizeTextProperty = System.Windows.DependencyProperty.Register("ColorizeText", typeof(bool), typeof(ComparableHighlightableAttribute), new System.Windows.FrameworkPropertyMetadata((object)false));
+        public static readonly System.Windows.DependencyProperty ColorizeTextProperty = System.Windows.DependencyProperty.Register("ColorizeText", typeof(bool), typeof(ComparableHighlightableAttribute), new System.Windows.FrameworkPropertyMetadata(false));
 
         /// <summary>
         /// Identifies the MinimumValueProperty dependency property.
         /// </summary>
-        public static readonly System.Windows.DependencyProperty MinimumValueProperty = System.Windows.DependencyProperty.Register("MinimumValue", typeof(double), typeof(ComparableHighlightableAttribute), new System.Windows.FrameworkPropertyMetadata((object)double.NaN));
+        public static readonly System.Windows.DependencyProperty MinimumValueProperty = System.Windows.DependencyProperty.Register("MinimumValue", typeof(double), typeof(ComparableHighlightableAttribute), new System.Windows.FrameworkPropertyMetadata(double.NaN));
 
         /// <summary>
         /// Identifies the MaximumValueProperty dependency property.
         /// </summary>
-        public static readonly System.Windows.DependencyProperty MaximumValueProperty = System.Windows.DependencyProperty.Register("MaximumValue", typeof(double), typeof(ComparableHighlightableAttribute), new System.Windows.FrameworkPropertyMetadata((object)double.NaN, System.Windows.FrameworkPropertyMetadataOptions.AffectsRender, new System.Windows.PropertyChangedCallback(OnPropertyChanged)));
+        public static readonly System.Windows.DependencyProperty MaximumValueProperty = System.Windows.DependencyProperty.Register("MaximumValue", typeof(double), typeof(ComparableHighlightableAttribute), new System.Windows.FrameworkPropertyMetadata(double.NaN, System.Windows.FrameworkPropertyMetadataOptions.AffectsRender, new System.Windows.PropertyChangedCallback(OnPropertyChanged)));
 
         /// <summary>
         /// Initializes the static members of the <see cref="ComparableHighlightableAttribute" /> class.
@@ -35,7 +35,7 @@ namespace Norvatec.Windows.Wpf.Controls
             // which supplies no template, so the control draws nothing. MinimumValue and
             // MaximumValue both default to NaN. Only a change to MaximumValue raises the change
             // callback and forces a re-render; a change to MinimumValue alone does neither.
-            System.Windows.FrameworkElement.DefaultStyleKeyProperty.OverrideMetadata(typeof(ComparableHighlightableAttribute), (System.Windows.PropertyMetadata)new System.Windows.FrameworkPropertyMetadata((object)typeof(ComparableHighlightableAttribute)));
+            System.Windows.FrameworkElement.DefaultStyleKeyProperty.OverrideMetadata(typeof(ComparableHighlightableAttribute), new System.Windows.FrameworkPropertyMetadata(typeof(ComparableHighlightableAttribute)));
         }
 
         /// <summary>
@@ -44,7 +44,7 @@ namespace Norvatec.Windows.Wpf.Controls
         /// <value>
         /// <c>true</c> if colorized; otherwise, <c>false</c>.
         /// </value>
-        public bool ColorizeText { get { return (bool)this.GetValue(ComparableHighlightableAttribute.ColorizeTextProperty); } set { this.SetValue(ComparableHighlightableAttribute.ColorizeTextProperty, (object)value); } }
+        public bool ColorizeText { get { return (bool)this.GetValue(ComparableHighlightableAttribute.ColorizeTextProperty); } set { this.SetValue(ComparableHighlightableAttribute.ColorizeTextProperty, value); } }
 
         /// <summary>
         /// Gets or sets the maximum value.
@@ -52,7 +52,7 @@ namespace Norvatec.Windows.Wpf.Controls
         /// <value>
         /// The maximum value.
         /// </value>
-        public double MaximumValue { get { return (double)this.GetValue(ComparableHighlightableAttribute.MaximumValueProperty); } set { this.SetValue(ComparableHighlightableAttribute.MaximumValueProperty, (object)value); } }
+        public double MaximumValue { get { return (double)this.GetValue(ComparableHighlightableAttribute.MaximumValueProperty); } set { this.SetValue(ComparableHighlightableAttribute.MaximumValueProperty, value); } }
 
         /// <summary>
         /// Gets or sets the minimum value.
@@ -60,7 +60,7 @@ namespace Norvatec.Windows.Wpf.Controls
         /// <value>
         /// The minimum value.
         /// </value>
-        public double MinimumValue { get { return (double)this.GetValue(ComparableHighlightableAttribute.MinimumValueProperty); } set { this.SetValue(ComparableHighlightableAttribute.MinimumValueProperty, (object)value); } }
+        public double MinimumValue { get { return (double)this.GetValue(ComparableHighlightableAttribute.MinimumValueProperty); } set { this.SetValue(ComparableHighlightableAttribute.MinimumValueProperty, value); } }
 
         /// <summary>
         /// Gets or sets the text.
@@ -68,7 +68,7 @@ namespace Norvatec.Windows.Wpf.Controls
         /// <value>
         /// The text.
         /// </value>
-        public string Text { get { return (string)this.GetValue(ComparableHighlightableAttribute.TextProperty); } set { this.SetValue(ComparableHighlightableAttribute.TextProperty, (object)value); } }
+        public string Text { get { return (string)this.GetValue(ComparableHighlightableAttribute.TextProperty); } set { this.SetValue(ComparableHighlightableAttribute.TextProperty, value); } }
 
         /// <summary>
         /// Redraws the control when its maximum changes.

@@ -47,27 +47,27 @@ namespace Norvatec.Windows.Wpf.Controls
         /// <summary>
         /// The custom button1 command property
         /// </summary>
-        public static readonly DependencyProperty CustomButton1CommandProperty = DependencyProperty.RegisterAttached("CustomButton1Command", typeof(ICommand), typeof(GroupBoxWithButtons), new FrameworkPropertyMetadata((object)null, FrameworkPropertyMetadataOptions.AffectsRender));
+        public static readonly DependencyProperty CustomButton1CommandProperty = DependencyProperty.RegisterAttached("CustomButton1Command", typeof(ICommand), typeof(GroupBoxWithButtons), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.AffectsRender));
 
         /// <summary>
         /// The custom button2 command property
         /// </summary>
-        public static readonly DependencyProperty CustomButton2CommandProperty = DependencyProperty.RegisterAttached("CustomButton2Command", typeof(ICommand), typeof(GroupBoxWithButtons), new FrameworkPropertyMetadata((object)null, FrameworkPropertyMetadataOptions.AffectsRender));
+        public static readonly DependencyProperty CustomButton2CommandProperty = DependencyProperty.RegisterAttached("CustomButton2Command", typeof(ICommand), typeof(GroupBoxWithButtons), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.AffectsRender));
 
         /// <summary>
         /// The increase attributes command property
         /// </summary>
-        public static readonly DependencyProperty IncreaseAttributesCommandProperty = DependencyProperty.RegisterAttached("IncreaseAttributesCommand", typeof(ICommand), typeof(GroupBoxWithButtons), new FrameworkPropertyMetadata((object)null, FrameworkPropertyMetadataOptions.AffectsRender));
+        public static readonly DependencyProperty IncreaseAttributesCommandProperty = DependencyProperty.RegisterAttached("IncreaseAttributesCommand", typeof(ICommand), typeof(GroupBoxWithButtons), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.AffectsRender));
 
         /// <summary>
         /// The decrease attributes command property
         /// </summary>
-        public static readonly DependencyProperty DecreaseAttributesCommandProperty = DependencyProperty.RegisterAttached("DecreaseAttributesCommand", typeof(ICommand), typeof(GroupBoxWithButtons), new FrameworkPropertyMetadata((object)null, FrameworkPropertyMetadataOptions.AffectsRender));
+        public static readonly DependencyProperty DecreaseAttributesCommandProperty = DependencyProperty.RegisterAttached("DecreaseAttributesCommand", typeof(ICommand), typeof(GroupBoxWithButtons), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.AffectsRender));
 
         /// <summary>
         /// The toggle favourites command property
         /// </summary>
-        public static readonly DependencyProperty ToggleFavouritesCommandProperty = DependencyProperty.RegisterAttached("ToggleFavouritesCommand", typeof(ICommand), typeof(GroupBoxWithButtons), new FrameworkPropertyMetadata((object)null, FrameworkPropertyMetadataOptions.AffectsRender));
+        public static readonly DependencyProperty ToggleFavouritesCommandProperty = DependencyProperty.RegisterAttached("ToggleFavouritesCommand", typeof(ICommand), typeof(GroupBoxWithButtons), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.AffectsRender));
 
         /// <summary>
         /// The custom toggle1 enabled property
@@ -77,7 +77,7 @@ namespace Norvatec.Windows.Wpf.Controls
         /// <summary>
         /// The custom toggle1 command property
         /// </summary>
-        public static readonly DependencyProperty CustomToggle1CommandProperty = DependencyProperty.RegisterAttached("CustomToggle1Command", typeof(ICommand), typeof(GroupBoxWithButtons), new FrameworkPropertyMetadata((object)null, FrameworkPropertyMetadataOptions.AffectsRender));
+        public static readonly DependencyProperty CustomToggle1CommandProperty = DependencyProperty.RegisterAttached("CustomToggle1Command", typeof(ICommand), typeof(GroupBoxWithButtons), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.AffectsRender));
 
         /// <summary>
         /// The custom toggle1 checked icon property
@@ -124,7 +124,7 @@ namespace Norvatec.Windows.Wpf.Controls
             // button properties are attached properties registered with no default metadata, or
             // only a null command default. Until they are set, bools read false, icons read the
             // first PackIconKind member, and brushes, tool tips and commands read null.
-            FrameworkElement.DefaultStyleKeyProperty.OverrideMetadata(typeof(GroupBoxWithButtons), (PropertyMetadata)new FrameworkPropertyMetadata((object)typeof(GroupBoxWithButtons)));
+            FrameworkElement.DefaultStyleKeyProperty.OverrideMetadata(typeof(GroupBoxWithButtons), new FrameworkPropertyMetadata(typeof(GroupBoxWithButtons)));
         }
 
         /// <summary>
@@ -136,7 +136,7 @@ namespace Norvatec.Windows.Wpf.Controls
         {
             // The setter accepts any UIElement, not only a GroupBoxWithButtons, so the value can
             // sit on an inner element. A null element throws on this line.
-            element.SetValue(GroupBoxWithButtons.CustomToggle1CheckedBrushProperty, (object)value);
+            element.SetValue(GroupBoxWithButtons.CustomToggle1CheckedBrushProperty, value);
         }
 
         /// <summary>
@@ -160,7 +160,7 @@ namespace Norvatec.Windows.Wpf.Controls
         {
             // Icons are stored boxed as PackIconKind. The matching getter unboxes with a direct
             // cast, so the value must be of that enum type.
-            element.SetValue(GroupBoxWithButtons.CustomToggle1CheckedIconProperty, (object)value);
+            element.SetValue(GroupBoxWithButtons.CustomToggle1CheckedIconProperty, value);
         }
 
         /// <summary>
@@ -183,7 +183,7 @@ namespace Norvatec.Windows.Wpf.Controls
         public static void SetCustomToggle1CheckedToolTip(System.Windows.UIElement element, object value)
         {
             // Tool tips are typed object, so a string or any UI content can be stored here.
-            element.SetValue(GroupBoxWithButtons.CustomToggle1CheckedToolTipProperty, (object)value);
+            element.SetValue(GroupBoxWithButtons.CustomToggle1CheckedToolTipProperty, value);
         }
 
         /// <summary>
@@ -206,7 +206,7 @@ namespace Norvatec.Windows.Wpf.Controls
         {
             // The command property is registered with AffectsRender, so replacing the command
             // invalidates rendering of the element it is set on.
-            element.SetValue(GroupBoxWithButtons.CustomToggle1CommandProperty, (object)value);
+            element.SetValue(GroupBoxWithButtons.CustomToggle1CommandProperty, value);
         }
 
         /// <summary>
@@ -229,7 +229,7 @@ namespace Norvatec.Windows.Wpf.Controls
         {
             // Enabled flags default to false, so this toggle stays off unless it is set
             // explicitly.
-            element.SetValue(GroupBoxWithButtons.CustomToggle1EnabledProperty, (object)value);
+            element.SetValue(GroupBoxWithButtons.CustomToggle1EnabledProperty, value);
         }
 
         /// <summary>
@@ -253,7 +253,7 @@ namespace Norvatec.Windows.Wpf.Controls
         {
             // This flag is stored separately from the toggle command. Setting it does not invoke
             // CustomToggle1Command.
-            element.SetValue(GroupBoxWithButtons.CustomToggle1IsCheckedProperty, (object)value);
+            element.SetValue(GroupBoxWithButtons.CustomToggle1IsCheckedProperty, value);
         }
 
         /// <summary>
@@ -275,7 +275,7 @@ namespace Norvatec.Windows.Wpf.Controls
         public static void SetCustomToggle1UncheckedBrush(System.Windows.UIElement element, System.Windows.Media.Brush value)
         {
             // A null brush is accepted and is also the default.
-            element.SetValue(GroupBoxWithButtons.CustomToggle1UncheckedBrushProperty, (object)value);
+            element.SetValue(GroupBoxWithButtons.CustomToggle1UncheckedBrushProperty, value);
         }
 
         /// <summary>
@@ -299,7 +299,7 @@ namespace Norvatec.Windows.Wpf.Controls
         {
             // This pairs with the checked icon. Both default to the first PackIconKind member, so
             // leaving one unset shows that icon.
-            element.SetValue(GroupBoxWithButtons.CustomToggle1UncheckedIconProperty, (object)value);
+            element.SetValue(GroupBoxWithButtons.CustomToggle1UncheckedIconProperty, value);
         }
 
         /// <summary>
@@ -321,7 +321,7 @@ namespace Norvatec.Windows.Wpf.Controls
         public static void SetCustomToggle1UncheckedToolTip(System.Windows.UIElement element, object value)
         {
             // The value is stored as given, with no conversion.
-            element.SetValue(GroupBoxWithButtons.CustomToggle1UncheckedToolTipProperty, (object)value);
+            element.SetValue(GroupBoxWithButtons.CustomToggle1UncheckedToolTipProperty, value);
         }
 
         /// <summary>
@@ -344,7 +344,7 @@ namespace Norvatec.Windows.Wpf.Controls
         {
             // The favourite button is off by default, because bool attached properties default to
             // false.
-            element.SetValue(GroupBoxWithButtons.FavouriteButtonEnabledProperty, (object)value);
+            element.SetValue(GroupBoxWithButtons.FavouriteButtonEnabledProperty, value);
         }
 
         /// <summary>
@@ -366,7 +366,7 @@ namespace Norvatec.Windows.Wpf.Controls
         public static void SetIncreaseButtonEnabled(System.Windows.UIElement element, bool value)
         {
             // The increase button is off until this flag is set to true.
-            element.SetValue(GroupBoxWithButtons.IncreaseButtonEnabledProperty, (object)value);
+            element.SetValue(GroupBoxWithButtons.IncreaseButtonEnabledProperty, value);
         }
 
         /// <summary>
@@ -388,7 +388,7 @@ namespace Norvatec.Windows.Wpf.Controls
         public static void SetDecreaseButtonEnabled(System.Windows.UIElement element, bool value)
         {
             // The decrease button is off until this flag is set to true.
-            element.SetValue(GroupBoxWithButtons.DecreaseButtonEnabledProperty, (object)value);
+            element.SetValue(GroupBoxWithButtons.DecreaseButtonEnabledProperty, value);
         }
 
         /// <summary>
@@ -410,7 +410,7 @@ namespace Norvatec.Windows.Wpf.Controls
         public static void SetIncreaseAttributesCommand(System.Windows.UIElement element, System.Windows.Input.ICommand value)
         {
             // Setting the command re-renders the element because of AffectsRender.
-            element.SetValue(GroupBoxWithButtons.IncreaseAttributesCommandProperty, (object)value);
+            element.SetValue(GroupBoxWithButtons.IncreaseAttributesCommandProperty, value);
         }
 
         /// <summary>
@@ -432,7 +432,7 @@ namespace Norvatec.Windows.Wpf.Controls
         public static void SetDecreaseAttributesCommand(System.Windows.UIElement element, System.Windows.Input.ICommand value)
         {
             // Setting the command re-renders the element because of AffectsRender.
-            element.SetValue(GroupBoxWithButtons.DecreaseAttributesCommandProperty, (object)value);
+            element.SetValue(GroupBoxWithButtons.DecreaseAttributesCommandProperty, value);
         }
 
         /// <summary>
@@ -454,7 +454,7 @@ namespace Norvatec.Windows.Wpf.Controls
         public static void SetToggleFavouritesCommand(System.Windows.UIElement element, System.Windows.Input.ICommand value)
         {
             // Setting the command re-renders the element because of AffectsRender.
-            element.SetValue(GroupBoxWithButtons.ToggleFavouritesCommandProperty, (object)value);
+            element.SetValue(GroupBoxWithButtons.ToggleFavouritesCommandProperty, value);
         }
 
         /// <summary>
@@ -476,7 +476,7 @@ namespace Norvatec.Windows.Wpf.Controls
         public static void SetCustomButton1Icon(System.Windows.UIElement element, PackIconKind value)
         {
             // Leaving the icon unset shows the first PackIconKind member.
-            element.SetValue(GroupBoxWithButtons.CustomButton1IconProperty, (object)value);
+            element.SetValue(GroupBoxWithButtons.CustomButton1IconProperty, value);
         }
 
         /// <summary>
@@ -499,7 +499,7 @@ namespace Norvatec.Windows.Wpf.Controls
         public static void SetCustomButton2Icon(System.Windows.UIElement element, PackIconKind value)
         {
             // Leaving the icon unset shows the first PackIconKind member.
-            element.SetValue(GroupBoxWithButtons.CustomButton2IconProperty, (object)value);
+            element.SetValue(GroupBoxWithButtons.CustomButton2IconProperty, value);
         }
 
         /// <summary>
@@ -522,7 +522,7 @@ namespace Norvatec.Windows.Wpf.Controls
         public static void SetCustomButton1Enabled(System.Windows.UIElement element, bool value)
         {
             // Custom button 1 stays off until this flag is set to true.
-            element.SetValue(GroupBoxWithButtons.CustomButton1EnabledProperty, (object)value);
+            element.SetValue(GroupBoxWithButtons.CustomButton1EnabledProperty, value);
         }
 
         /// <summary>
@@ -544,7 +544,7 @@ namespace Norvatec.Windows.Wpf.Controls
         public static void SetCustomButton2Enabled(System.Windows.UIElement element, bool value)
         {
             // Custom button 2 stays off until this flag is set to true.
-            element.SetValue(GroupBoxWithButtons.CustomButton2EnabledProperty, (object)value);
+            element.SetValue(GroupBoxWithButtons.CustomButton2EnabledProperty, value);
         }
 
         /// <summary>
@@ -566,7 +566,7 @@ namespace Norvatec.Windows.Wpf.Controls
         public static void SetCustomButton1Command(System.Windows.UIElement element, System.Windows.Input.ICommand value)
         {
             // Setting the command re-renders the element because of AffectsRender.
-            element.SetValue(GroupBoxWithButtons.CustomButton1CommandProperty, (object)value);
+            element.SetValue(GroupBoxWithButtons.CustomButton1CommandProperty, value);
         }
 
         /// <summary>
@@ -588,7 +588,7 @@ namespace Norvatec.Windows.Wpf.Controls
         public static void SetCustomButton2Command(System.Windows.UIElement element, System.Windows.Input.ICommand value)
         {
             // Setting the command re-renders the element because of AffectsRender.
-            element.SetValue(GroupBoxWithButtons.CustomButton2CommandProperty, (object)value);
+            element.SetValue(GroupBoxWithButtons.CustomButton2CommandProperty, value);
         }
 
         /// <summary>

@@ -12,7 +12,7 @@ namespace Norvatec.Windows.Wpf.Controls
         /// <summary>
         /// Identifies the TextProperty dependency property.
         /// </summary>
-        public static readonly System.Windows.DependencyProperty TextProperty = System.Windows.DependencyProperty.Register("Text", typeof(string), typeof(HighlightableAttribute), new System.Windows.FrameworkPropertyMetadata((object)string.Empty));
+        public static readonly System.Windows.DependencyProperty TextProperty = System.Windows.DependencyProperty.Register("Text", typeof(string), typeof(HighlightableAttribute), new System.Windows.FrameworkPropertyMetadata(string.Empty));
 
         /// <summary>
         /// Initializes the static members of the <see cref="HighlightableAttribute" /> class.
@@ -21,7 +21,7 @@ namespace Norvatec.Windows.Wpf.Controls
         {
             // This override is required so that WPF finds the style keyed by this type. Without it
             // no template is applied and nothing is drawn.
-            System.Windows.FrameworkElement.DefaultStyleKeyProperty.OverrideMetadata(typeof(HighlightableAttribute), (System.Windows.PropertyMetadata)new System.Windows.FrameworkPropertyMetadata((object)typeof(HighlightableAttribute)));
+            System.Windows.FrameworkElement.DefaultStyleKeyProperty.OverrideMetadata(typeof(HighlightableAttribute), new System.Windows.FrameworkPropertyMetadata(typeof(HighlightableAttribute)));
         }
 
         /// <summary>
@@ -30,6 +30,6 @@ namespace Norvatec.Windows.Wpf.Controls
         /// <value>
         /// The text.
         /// </value>
-        public string Text { get { return (string)this.GetValue(HighlightableAttribute.TextProperty); } set { this.SetValue(HighlightableAttribute.TextProperty, (object)value); } }
+        public string Text { get { return (string)this.GetValue(HighlightableAttribute.TextProperty); } set { this.SetValue(HighlightableAttribute.TextProperty, value); } }
     }
 }
