@@ -67,9 +67,8 @@ namespace Norvatec.Windows.Wpf.Windows
         /// </summary>
         private object ResolveTarget(object argument)
         {
-            object result = null;
             this.dialogSession.Close();
-            return result;
+            return null;
         }
 
         private void OpenLink(LinkItem item)
@@ -105,9 +104,8 @@ namespace Norvatec.Windows.Wpf.Windows
         /// </summary>
         private object ResolveItem(object argument)
         {
-            object result = null;
             this.ResetUi();
-            return result;
+            return null;
         }
 
         #endregion
