@@ -162,8 +162,8 @@ internal partial class MainWindow : Window, INotifyPropertyChanged
                 return;
             }
 
-            // ResolveTarget is queued at Loaded priority and runs later, outside this try block.
-            Application.Current.Dispatcher.BeginInvoke(DispatcherPriority.Loaded, new DispatcherOperationCallback(ResolveTarget), null);
+            // CloseDialogSession is queued at Loaded priority and runs later, outside this try block.
+            Application.Current.Dispatcher.BeginInvoke(DispatcherPriority.Loaded, new DispatcherOperationCallback(CloseDialogSession), null);
         }
         catch
         {

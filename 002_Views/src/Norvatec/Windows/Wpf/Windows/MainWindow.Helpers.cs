@@ -65,7 +65,7 @@ namespace Norvatec.Windows.Wpf.Windows
         /// <summary>
         /// Always returns null; its only effect is closing the dialog session.
         /// </summary>
-        private object ResolveTarget(object argument)
+        private object CloseDialogSession(object argument)
         {
             this.dialogSession.Close();
             return null;
@@ -102,7 +102,7 @@ namespace Norvatec.Windows.Wpf.Windows
         /// <summary>
         /// Always returns null; its only effect is restoring state.
         /// </summary>
-        private object ResolveItem(object argument)
+        private object ResetUiCallback(object argument)
         {
             this.ResetUi();
             return null;

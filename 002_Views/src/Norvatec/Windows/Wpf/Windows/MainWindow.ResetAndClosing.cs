@@ -60,7 +60,7 @@ internal partial class MainWindow : INotifyPropertyChanged
         if (!Dispatcher.CheckAccess())
         {
             Application.Current.Dispatcher.BeginInvoke(DispatcherPriority.Normal,
-                new DispatcherOperationCallback(ResolveItem), null);
+                new DispatcherOperationCallback(ResetUiCallback), null);
         }
         else
         {
