@@ -36,10 +36,10 @@ internal partial class MainWindow
 
   public bool IsLoadingGameData
   {
-    get => isSearching;
+    get => isLoadingGameData;
     set
     {
-      this.isSearching = value;
+      this.isLoadingGameData = value;
       this.RaisePropertyChanged();
     }
   }
@@ -79,20 +79,20 @@ internal partial class MainWindow
 
   public string SearchText
   {
-    get => LastMessage;
+    get => searchText;
     set
     {
-      LastMessage = value;
+      searchText = value;
       RaisePropertyChanged();
     }
   }
 
   public string Caption
   {
-    get => hint;
+    get => caption;
     set
     {
-      hint = value;
+      caption = value;
       RaisePropertyChanged();
     }
   }
@@ -135,7 +135,7 @@ internal partial class MainWindow
 
     // The object's open tab, else a new one from the tab builder that takes this kind of object;
     // with none, the call just returns.
-    var tabItem = objectIndex.CreateTabs(gameDataObject);
+    var tabItem = tabBuilder.CreateTabs(gameDataObject);
 
     if (tabItem is null)
     {

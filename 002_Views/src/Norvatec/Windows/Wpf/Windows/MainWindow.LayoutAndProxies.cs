@@ -346,7 +346,7 @@ internal partial class MainWindow
 
     private void RefreshTabOf(BaseObject gameObject)
     {
-        ClosableTabItem tab = (objectIndex as TabBuilderFactory.TabIndex)?.Find(gameObject);
+        ClosableTabItem tab = (tabBuilder as TabBuilderFactory.TabIndex)?.Find(gameObject);
         if (tab == null)
         {
             return;

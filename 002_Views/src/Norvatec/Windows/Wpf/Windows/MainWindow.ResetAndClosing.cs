@@ -132,7 +132,7 @@ internal partial class MainWindow : INotifyPropertyChanged
 
     private void BindObjectToTab(BaseObject o)
     {
-        var tab = objectIndex.CreateTabs(o);
+        var tab = tabBuilder.CreateTabs(o);
         if (tab == null) return;
 
         tab.DataContext = null;

@@ -29,7 +29,7 @@ internal partial class MainWindow : Window, INotifyPropertyChanged
     private static MainWindow current = null!;
     private readonly AppServiceHost Services;
     private readonly PageFactory Factory;
-    private readonly ITabBuilder objectIndex;
+    private readonly ITabBuilder tabBuilder;
     private readonly List<object> OpenTabs;
     private FavoritesMenuViewModel favoritesMenu = null!;
     protected ShortlistsMenuViewModel shortlistsMenu = null!;
@@ -45,9 +45,9 @@ internal partial class MainWindow : Window, INotifyPropertyChanged
     private int retryCount;
     private DialogSession dialogSession = null!;
     private string fileVersionPath = null!;
-    private string LastMessage = null!;
-    private string hint = null!;
-    private bool isSearching;
+    private string searchText = null!;
+    private string caption = null!;
+    private bool isLoadingGameData;
     private AdvancedSearchViewModel advancedSearchViewModel = null!;
     private MassEditViewModel MassEdit = null!;
     private List<Window> openWindows = new();
@@ -88,7 +88,7 @@ internal partial class MainWindow : Window, INotifyPropertyChanged
             CurrentDocument = null;
             UserAccount = user;
 
-            objectIndex = TabBuilderFactory.Create();
+            tabBuilder = TabBuilderFactory.Create();
             pageHistory = PageHistory.Create();
 
             OpenTabs = new();
