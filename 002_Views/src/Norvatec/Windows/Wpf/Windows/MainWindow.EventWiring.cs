@@ -90,7 +90,7 @@ namespace Norvatec.Windows.Wpf.Windows
 			LogWriter2.p(SelfHolder093.p(), StringTable.Get(22969), Array.Empty<object>());
 			WindowTitleSetter.p(this);
 			ButtonsUpdater.p(this);
-			TaskRunner2.p(InitializeAsync2);
+			TaskRunner2.p(InitializeAsync);
 			SelectionEventBinder2.p(this, Selector.SelectionChangedEvent, OnTabSelectionChanged);
 			SelectionEventBinder2.p(this, ClosableTabItem.CloseTabEvent, HandleTabCommand);
 			DialogClosingBinder.p(dialogHost, OnDialogClosing);

@@ -30,7 +30,7 @@ namespace Norvatec.Windows.Wpf.Windows
 
         #region Navigate to
 
-        private async Task InitializeAsync2()
+        private async Task InitializeAsync()
         {
             // Indexing has to finish before the cache is populated and startup data loads; each
             // step awaits the one before it.

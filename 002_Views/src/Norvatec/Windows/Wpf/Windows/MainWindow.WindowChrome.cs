@@ -23,7 +23,7 @@ namespace Norvatec.Windows.Wpf.Windows
         Window,
         INotifyPropertyChanged
     {
-        private void OnLoaded2(object sender, EventArgs e)
+        private void OnSettingsLoaded(object sender, EventArgs e)
         {
             ThemeApplier.p(this, ChromeBinder.p(StyleBinder2.p(LayoutBinder2.p(ParameterFactory.p()))));
         }

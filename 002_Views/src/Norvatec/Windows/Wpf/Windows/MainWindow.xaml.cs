@@ -131,7 +131,7 @@ internal partial class MainWindow : Window, INotifyPropertyChanged
                 new CommandBinding(PageController.OpenExternalWindowCommand, OnCommandExecuted));
 
             AppSettings.Instance.AboutRequested += OnAboutRequested;
-            AppSettings.Instance.SettingsLoaded += OnLoaded2;
+            AppSettings.Instance.SettingsLoaded += OnSettingsLoaded;
             AppSettings.Instance.LogoutRequested += OnLogoutRequested;
 
             Logger.Default.LogInformation(L.MainWindowInitialized);
