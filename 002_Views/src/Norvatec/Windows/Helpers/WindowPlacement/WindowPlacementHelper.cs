@@ -41,7 +41,7 @@ namespace Norvatec.Windows.Helpers.WindowPlacement
 
     public static class WindowPlacementHelper
     {
-        private const int MaxPossibleResolution = 1;
+        private const int SW_SHOWNORMAL = 1;
 
         [DllImport("user32.dll", EntryPoint = "SetWindowPlacement")]
         private static extern bool SetWindowPlacement(IntPtr hwnd, [In] ref WindowPlacementStruct lpWndpl);
@@ -72,9 +72,9 @@ namespace Norvatec.Windows.Helpers.WindowPlacement
                         // Win32 requires length to hold the struct size before the call.
                         wp.length = Marshal.SizeOf(typeof(WindowPlacementStruct));
                         wp.flags = 0;
-                        // A showCmd of 1 shows the window in its normal state, so a saved
+                        // SW_SHOWNORMAL shows the window in its normal state, so a saved
                         // minimized or maximized state is not restored.
-                        wp.showCmd = 1;
+                        wp.showCmd = SW_SHOWNORMAL;
 
                         wp.normalPosition = new RectStruct(windowPosition.Left, windowPosition.Top, windowPosition.Right,
                             windowPosition.Bottom);
