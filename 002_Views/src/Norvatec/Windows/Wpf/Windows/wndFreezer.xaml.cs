@@ -36,8 +36,8 @@ namespace Norvatec.Windows.Wpf.Windows {
             playerList=freezer.frozenPlayers;
             staffList=freezer.frozenStaffs;
             cmbType.Items.Clear();
-            int s1=cmbType.Items.Add(global::Views.Localizer.Get("TEXT_Players"));
-            int s2=cmbType.Items.Add(global::Views.Localizer.Get("TEXT_Staff"));
+            cmbType.Items.Add(global::Views.Localizer.Get("TEXT_Players"));
+            cmbType.Items.Add(global::Views.Localizer.Get("TEXT_Staff"));
             // Index 0 must stay Players and 1 Staff, because showPeople branches on that order.
             // This selects Staff and fires the SelectionChanged handler wired in XAML.
             cmbType.SelectedIndex=1;
