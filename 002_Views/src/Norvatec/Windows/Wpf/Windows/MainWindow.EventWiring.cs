@@ -23,7 +23,7 @@ namespace Norvatec.Windows.Wpf.Windows
 			{
 				// Store the command before notifying, so listeners read the new value.
 				command = value;
-				Notifier2.p(this, StringTable.Get(22717));
+				PropertyChangedNotifier.p(this, StringTable.Get(22717));
 			}
 		}
 
@@ -37,33 +37,33 @@ namespace Norvatec.Windows.Wpf.Windows
 			// setter only raises the change notification.
 			private set
 			{
-				Notifier2.p(this, StringTable.Get(22604));
+				PropertyChangedNotifier.p(this, StringTable.Get(22604));
 			}
 		}
 
 		private void WireUpControlEvents()
 		{
 			CustomCommandSetter.p(this, CallbackFactory.p(HandleLicenseStateChanged, true));
-			ClickBinder2.p(contentView.btnClose, BtnClose_Click);
-			ClickBinder2.p(contentView.btnExport, RefreshMainTabs);
-			ClickBinder2.p(contentView.btnSave, BtnSave_Click);
-			ClickBinder2.p(contentView.btnImport, OnAdvancedSearchClick);
-			ClickBinder2.p(contentView.btnPresetManager, BtnPresetManager_Click);
-			ClickBinder2.p(contentView.btnFreezer, BtnFreezer_Click);
-			ClickBinder2.p(contentView.btnFacepackInstaller, BtnFacepackInstaller_Click);
+			ClickBinder.p(contentView.btnClose, BtnClose_Click);
+			ClickBinder.p(contentView.btnExport, RefreshMainTabs);
+			ClickBinder.p(contentView.btnSave, BtnSave_Click);
+			ClickBinder.p(contentView.btnImport, OnAdvancedSearchClick);
+			ClickBinder.p(contentView.btnPresetManager, BtnPresetManager_Click);
+			ClickBinder.p(contentView.btnFreezer, BtnFreezer_Click);
+			ClickBinder.p(contentView.btnFacepackInstaller, BtnFacepackInstaller_Click);
 			MenuBinder.p(contentView.menuSettings, MenuSettings_Click);
 			// The handler is created on first use and cached in DelegateCache, so later bindings
 			// reuse the same delegate instance.
 			MenuBinder.p(contentView.menuTools, DelegateCache.ToolsClickHandler ?? (DelegateCache.ToolsClickHandler = DelegateCache.Instance.MenuTools_Click));
 			MenuBinder.p(contentView.menuAbout, MenuAbout_Click);
-			ClickBinder2.p(contentView.btnShowRetirements, BtnShowRetirements_Click);
-			ClickBinder2.p(contentView.btnShowFutureTransfers, BtnShowFutureTransfers_Click);
-			ClickBinder2.p(contentView.btnCurrentScreen, BtnCurrentScreen_Click);
-			ClickBinder2.p(contentView.btnMassEdit, BtnMassEdit_Click);
-			ClickBinder2.p(contentView.btnLoad, DelegateCache.LoadClickHandler ?? (DelegateCache.LoadClickHandler = DelegateCache.Instance.BtnLoad_Click));
-			ClickBinder2.p(contentView.btnOnlineHelp, DelegateCache.OnlineHelpClickHandler ?? (DelegateCache.OnlineHelpClickHandler = DelegateCache.Instance.BtnOnlineHelp_Click));
-			ClickBinder2.p(contentView.btnSearch, ClearSearch);
-			KeyBinder2.p(contentView.txtSearch, OnSearchKeyDown);
+			ClickBinder.p(contentView.btnShowRetirements, BtnShowRetirements_Click);
+			ClickBinder.p(contentView.btnShowFutureTransfers, BtnShowFutureTransfers_Click);
+			ClickBinder.p(contentView.btnCurrentScreen, BtnCurrentScreen_Click);
+			ClickBinder.p(contentView.btnMassEdit, BtnMassEdit_Click);
+			ClickBinder.p(contentView.btnLoad, DelegateCache.LoadClickHandler ?? (DelegateCache.LoadClickHandler = DelegateCache.Instance.BtnLoad_Click));
+			ClickBinder.p(contentView.btnOnlineHelp, DelegateCache.OnlineHelpClickHandler ?? (DelegateCache.OnlineHelpClickHandler = DelegateCache.Instance.BtnOnlineHelp_Click));
+			ClickBinder.p(contentView.btnSearch, ClearSearch);
+			KeyDownBinder.p(contentView.txtSearch, OnSearchKeyDown);
 		}
 
 		/// <summary>
@@ -90,15 +90,15 @@ namespace Norvatec.Windows.Wpf.Windows
 			LogWriter2.p(SelfHolder093.p(), StringTable.Get(22969), Array.Empty<object>());
 			WindowTitleSetter.p(this);
 			ButtonsUpdater.p(this);
-			TaskRunner2.p(InitializeAsync);
-			SelectionEventBinder2.p(this, Selector.SelectionChangedEvent, OnTabSelectionChanged);
-			SelectionEventBinder2.p(this, ClosableTabItem.CloseTabEvent, HandleTabCommand);
+			TaskRunner.p(InitializeAsync);
+			RoutedEventBinder.p(this, Selector.SelectionChangedEvent, OnTabSelectionChanged);
+			RoutedEventBinder.p(this, ClosableTabItem.CloseTabEvent, HandleTabCommand);
 			DialogClosingBinder.p(dialogHost, OnDialogClosing);
 			DialogOpenedBinder.p(dialogHost, OnDialogOpened);
 			ServicesOpenedBinder.p(Services, OpenGameFile);
 			ServicesLoadedBinder.p(Services, OnLoaded);
 			ServicesNotFoundBinder.p(Services, OnConfirmAndSave);
-			CommandBinder2.p(itemsChangedNotifier, new ChangeHandlers.ActionHandler(OnItemsChanged));
+			ItemsChangedBinder.p(itemsChangedNotifier, new ChangeHandlers.ActionHandler(OnItemsChanged));
 			WindowRegistrar.p(this);
 			LicenseHandler.p(EnumProvider.p(), OnLicenseStatusChanged);
 			LicenseEventBinder.p(EnumProvider.p(), OnLicenseStatusChanged);
@@ -118,7 +118,7 @@ namespace Norvatec.Windows.Wpf.Windows
 			// Search text, filter text and navigation all start empty on every load.
 			SearchTextSetter.p(this, string.Empty);
 			FilterTextSetter.p(this, string.Empty);
-			Navigator2.p(this, string.Empty);
+			Navigator.p(this, string.Empty);
 			// Each worker gets its DoWork handler attached right after creation.
 			loadWorker = WorkerFactory.p();
 			WorkerEventBinder.p(loadWorker, CheckForUpdatesWorker_DoWork);

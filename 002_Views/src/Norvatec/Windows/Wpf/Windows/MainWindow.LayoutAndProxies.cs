@@ -489,12 +489,12 @@ internal partial class MainWindow
         internal static void p(MainWindow window, string text) => window.FilterText = text;
     }
 
-    private static class Navigator2
+    private static class Navigator
     {
         internal static void p(MainWindow window, string pageName) => window.NavigateTo(pageName);
     }
 
-    private static class Notifier2
+    private static class PropertyChangedNotifier
     {
         internal static void p(MainWindow window, string propertyName) => window.RaisePropertyChanged(propertyName);
     }
@@ -539,7 +539,7 @@ internal partial class MainWindow
         internal static Thickness p() => new Thickness(6);
     }
 
-    private static class ClickBinder2
+    private static class ClickBinder
     {
         internal static void p(ButtonBase button, RoutedEventHandler handler) => button.Click += handler;
     }
@@ -549,12 +549,12 @@ internal partial class MainWindow
         internal static void p(MenuItem item, RoutedEventHandler handler) => item.Click += handler;
     }
 
-    private static class KeyBinder2
+    private static class KeyDownBinder
     {
         internal static void p(UIElement element, KeyEventHandler handler) => element.KeyDown += handler;
     }
 
-    private static class SelectionEventBinder2
+    private static class RoutedEventBinder
     {
         internal static void p(UIElement element, RoutedEvent routedEvent, RoutedEventHandler handler) => element.AddHandler(routedEvent, handler);
     }
@@ -604,7 +604,7 @@ internal partial class MainWindow
         internal static Fmrte.Licensing.Models.LicenseStatusEnum p(AppServiceHost services) => services.LicenseStatus;
     }
 
-    private static class CommandBinder2
+    private static class ItemsChangedBinder
     {
         internal static void p(ItemsChangedNotifier notifier, ChangeHandlers.ActionHandler handler) => notifier.Changed += handler;
     }
@@ -728,7 +728,7 @@ internal partial class MainWindow
         internal static void p(IDisposable disposable) => disposable.Dispose();
     }
 
-    private static class TaskRunner2
+    private static class TaskRunner
     {
         internal static void p(Func<Task> run) => Task.Run(run);
     }

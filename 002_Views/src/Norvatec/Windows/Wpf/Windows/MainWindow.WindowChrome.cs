@@ -160,7 +160,7 @@ namespace Norvatec.Windows.Wpf.Windows
 
         private void OnLicenseStatusChanged(object sender, LicenseStatusEnum status)
         {
-            Notifier2.p(this, global::Views.StringTable.Get(45528));
+            PropertyChangedNotifier.p(this, global::Views.StringTable.Get(45528));
         }
 
         private void RefreshLayout() => StartTabCreator.p(this, false, true);
