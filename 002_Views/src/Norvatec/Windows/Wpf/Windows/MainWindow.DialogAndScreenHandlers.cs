@@ -14,8 +14,8 @@ internal partial class MainWindow : Window, INotifyPropertyChanged
 {
     private void OnLoaded(object sender, EventArgs e)
     {
-        WindowFlagSetter.p(this, false);
-        mr.p(this);
+        LoadingFlagSetter.p(this, false);
+        UpdateResultReporter.p(this);
         DispatcherInvoker.p(Dispatcher2.p(), new Action(RefreshMenus));
     }
 
@@ -31,7 +31,7 @@ internal partial class MainWindow : Window, INotifyPropertyChanged
 
     private void OnDialogClosing(object sender, DialogClosingEventArgs e)
     {
-        LogWriter3.p(SelfHolder093.p(), $"{StringTable.Get(21972)}{ValueFormatter.p(dialogHost)}{StringTable.Get(21910)}");
+        LogWriter3.p(SelfHolder093.p(), $"{StringTable.Get(21972)}{HostNameReader.p(dialogHost)}{StringTable.Get(21910)}");
         // A close always clears the tracked session, even when it differs from the one closing. A
         // mismatch also queues a close of the main dialog first.
         if (dialogSession is not null && dialogSession != e.Session)
@@ -49,11 +49,11 @@ internal partial class MainWindow : Window, INotifyPropertyChanged
     private void OnDialogOpened(object sender, DialogOpenedEventArgs e)
     {
         var logger = SelfHolder093.p();
-        string template = $"{StringTable.Get(44402)}{ValueFormatter.p(dialogHost)}{StringTable.Get(43237)}";
+        string template = $"{StringTable.Get(44402)}{HostNameReader.p(dialogHost)}{StringTable.Get(43237)}";
         // The content type is logged as null when dialogHost or its content is null.
         object content = dialogHost is null ? null : DialogHostContent.p(dialogHost);
-        // A null e is logged as null rather than wrapped.
-        LogWriter.p(logger, template, new object[] { content?.GetType(), e is null ? null : EventArgsWrapper.p(e) });
+        // A null e is logged as null in place of its session.
+        LogWriter.p(logger, template, new object[] { content?.GetType(), e is null ? null : SessionReader.p(e) });
         // Only one dialog session is tracked. If a different one is still held when another opens,
         // a close of the main dialog is queued before the new session replaces it.
         if (dialogSession is not null && dialogSession != e.Session)

@@ -163,7 +163,7 @@ namespace Norvatec.Windows.Wpf.Windows
 				{
 					object current = EnumeratorCurrent.p(enumerator);
 					// Items that are not BaseObject are passed on as null.
-					ObjectOpener.p(this, current as BaseObject, SelectionFlag.p(e));
+					ObjectOpener.p(this, current as BaseObject, RefreshFiltersFlag.p(e));
 				}
 			}
 			finally

@@ -474,7 +474,7 @@ internal partial class MainWindow
         internal static void p(MainWindow window, ShortlistEventArgs e) => window.AddShortlistTab(e.Shortlist);
     }
 
-    private static class WindowFlagSetter
+    private static class LoadingFlagSetter
     {
         internal static void p(MainWindow window, bool isLoading) => window.IsLoadingGameData = isLoading;
     }
@@ -574,12 +574,12 @@ internal partial class MainWindow
         internal static object p(DialogHost host) => host.DialogContent;
     }
 
-    private static class ValueFormatter
+    private static class HostNameReader
     {
         internal static string p(DialogHost host) => host.Name;
     }
 
-    private static class EventArgsWrapper
+    private static class SessionReader
     {
         internal static object p(DialogOpenedEventArgs e) => e.Session;
     }
@@ -703,7 +703,7 @@ internal partial class MainWindow
         internal static IEnumerable p(ItemsEventArgs e) => e.Items;
     }
 
-    private static class SelectionFlag
+    private static class RefreshFiltersFlag
     {
         internal static bool p(ItemsEventArgs e) => e.RefreshFilters;
     }
@@ -999,12 +999,12 @@ internal partial class MainWindow
         internal static void p(MainWindow window, ResourceDictionary theme) => window.Resources.MergedDictionaries.Add(theme);
     }
 
-    private static class ParameterFactory
+    private static class ThemeDictionaryFactory
     {
         internal static ResourceDictionary p() => new ResourceDictionary();
     }
 
-    private static class LayoutBinder2
+    private static class ControlBrushSetter
     {
         internal static ResourceDictionary p(ResourceDictionary theme)
         {
@@ -1013,7 +1013,7 @@ internal partial class MainWindow
         }
     }
 
-    private static class StyleBinder2
+    private static class HighlightBrushSetter
     {
         internal static ResourceDictionary p(ResourceDictionary theme)
         {
@@ -1022,7 +1022,7 @@ internal partial class MainWindow
         }
     }
 
-    private static class ChromeBinder
+    private static class BorderBrushSetter
     {
         internal static ResourceDictionary p(ResourceDictionary theme)
         {
@@ -1101,7 +1101,7 @@ internal partial class MainWindow
         internal static void Refresh(MainWindow window) => window.RefreshMenus();
     }
 
-    private static class mr
+    private static class UpdateResultReporter
     {
         /// <summary>
         /// After a load, the window shows the new counts in its title and status line.

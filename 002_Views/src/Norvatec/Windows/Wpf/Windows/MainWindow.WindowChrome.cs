@@ -25,7 +25,7 @@ namespace Norvatec.Windows.Wpf.Windows
     {
         private void OnSettingsLoaded(object sender, EventArgs e)
         {
-            ThemeApplier.p(this, ChromeBinder.p(StyleBinder2.p(LayoutBinder2.p(ParameterFactory.p()))));
+            ThemeApplier.p(this, BorderBrushSetter.p(HighlightBrushSetter.p(ControlBrushSetter.p(ThemeDictionaryFactory.p()))));
         }
 
         /// <summary>
