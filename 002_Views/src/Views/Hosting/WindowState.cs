@@ -210,14 +210,6 @@ internal static class ExceptionHandler
 }
 
 /// <summary>
-/// The icons of the editor's message boxes, by the values the system's message box takes.
-/// </summary>
-internal enum Ajn
-{
-    Warning = 48
-}
-
-/// <summary>
 /// The main window of the editor, as the views reach it.
 /// </summary>
 internal interface GameHost

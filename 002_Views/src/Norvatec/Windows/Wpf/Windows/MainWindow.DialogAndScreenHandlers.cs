@@ -25,7 +25,7 @@ internal partial class MainWindow : Window, INotifyPropertyChanged
         string defaultTitle = StringTable.Get(21673);
         string message = PromptService.p(StringTable.Get(21558), defaultMessage, true);
         string title = PromptService.p(StringTable.Get(21522), defaultTitle, true);
-        MessageBoxService.p(message, title, Ajn.Warning);
+        MessageBoxService.p(message, title, MessageBoxImage.Warning);
         WindowShower.p(this);
     }
 
@@ -89,12 +89,12 @@ internal partial class MainWindow : Window, INotifyPropertyChanged
             }
             else
             {
-                MessageBoxService.p(StringTable.Get(43019), StringTable.Get(43505), Ajn.Warning);
+                MessageBoxService.p(StringTable.Get(43019), StringTable.Get(43505), MessageBoxImage.Warning);
             }
         }
         else
         {
-            MessageBoxService.p(CategoryNameResolver.p(StringTable.Get(43327)), CategoryNameResolver.p(StringTable.Get(43268)), Ajn.Warning);
+            MessageBoxService.p(CategoryNameResolver.p(StringTable.Get(43327)), CategoryNameResolver.p(StringTable.Get(43268)), MessageBoxImage.Warning);
         }
     }
 
@@ -115,7 +115,7 @@ internal partial class MainWindow : Window, INotifyPropertyChanged
         }
         else
         {
-            MessageBoxService.p(CategoryNameResolver.p(StringTable.Get(43327)), CategoryNameResolver.p(StringTable.Get(43268)), Ajn.Warning);
+            MessageBoxService.p(CategoryNameResolver.p(StringTable.Get(43327)), CategoryNameResolver.p(StringTable.Get(43268)), MessageBoxImage.Warning);
         }
     }
 
@@ -135,7 +135,7 @@ internal partial class MainWindow : Window, INotifyPropertyChanged
         }
         else
         {
-            MessageBoxService.p(CategoryNameResolver.p(StringTable.Get(43542)), CategoryNameResolver.p(StringTable.Get(44004)), Ajn.Warning);
+            MessageBoxService.p(CategoryNameResolver.p(StringTable.Get(43542)), CategoryNameResolver.p(StringTable.Get(44004)), MessageBoxImage.Warning);
         }
     }
 }

@@ -768,7 +768,7 @@ internal partial class MainWindow
         /// <summary>
         /// Tells the user that the action needs an open game.
         /// </summary>
-        internal static void p() => MessageBoxService.p(CategoryNameResolver.p(StringTable.Get(43327)), CategoryNameResolver.p(StringTable.Get(43268)), Ajn.Warning);
+        internal static void p() => MessageBoxService.p(CategoryNameResolver.p(StringTable.Get(43327)), CategoryNameResolver.p(StringTable.Get(43268)), MessageBoxImage.Warning);
     }
 
     private static class MessagePresenter
@@ -778,7 +778,7 @@ internal partial class MainWindow
 
     private static class MessageBoxService
     {
-        internal static void p(string message, string caption, Ajn icon) => MessageBox.Show(Application.Current.MainWindow, message, caption, MessageBoxButton.OK, (MessageBoxImage)icon);
+        internal static void p(string message, string caption, MessageBoxImage icon) => MessageBox.Show(Application.Current.MainWindow, message, caption, MessageBoxButton.OK, icon);
     }
 
     private static class DispatcherInvoker
