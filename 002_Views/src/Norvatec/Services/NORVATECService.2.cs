@@ -1,6 +1,0 @@
-namespace FMRTEService
-{
-    public partial class FMRTEService : IFMRTEService
-    {
-    }
-}
