@@ -3,7 +3,7 @@ using Xunit;
 
 namespace FMRTE.Tests.NewerScreens
 {
-    public class ScreensViews1Tests
+    public class KitImageTests
     {
         private static NorvatecBitmapImage Pixels(params byte[] bgra) => new NorvatecBitmapImage(bgra.Length / 4, 1, bgra);
 

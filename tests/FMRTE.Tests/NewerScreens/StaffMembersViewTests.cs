@@ -9,7 +9,7 @@ using Xunit;
 
 namespace FMRTE.Tests.NewerScreens
 {
-    public class ScreensNorvatecTests
+    public class StaffMembersViewTests
     {
         /// <summary>
         /// The team staff view lists its club's directors, coaches and physiotherapists, in that
