@@ -13,7 +13,7 @@ namespace FMRTEService
 	/// </summary>
 	public partial class FMRTEService : IFMRTEService
 	{
-		#region IService1Interface members implementation
+		#region IFMRTEService members implementation
 
 		/// <summary>
 		/// Returns true once the inspire preset is sent for the player with this id. Returns
@@ -174,6 +174,6 @@ namespace FMRTEService
 			return res;
 		}
 
-		#endregion IService1Interface members implementation
+		#endregion IFMRTEService members implementation
 	}
 }

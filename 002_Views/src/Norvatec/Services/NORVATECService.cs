@@ -26,7 +26,7 @@ namespace FMRTEService
             spArr = sp.OrderBy(ec => ec.Name).ToArray();
             return spArr;
         }
-        private ServicePlayer ToServicePlayer(Player player, bool includeHiddenAttributes = true)
+        private ServicePlayer ToServicePlayer(Player player, bool includeContract = true)
         {
             ServicePlayer newPlayer = new ServicePlayer();
 
@@ -72,7 +72,7 @@ namespace FMRTEService
             newPlayer.GoalKeeperAttributes = ToServicePlayerGoalKeeperAttributes(player);
             newPlayer.Positions = ToServicePositions(player);
             // Only this flag gates the contract; HiddenAttributes above is always filled.
-            newPlayer.Contract = player.HasContract && includeHiddenAttributes ? GetNewServiceContract(player.Contract) : null;
+            newPlayer.Contract = player.HasContract && includeContract ? GetNewServiceContract(player.Contract) : null;
 
             return newPlayer;
         }
