@@ -35,24 +35,23 @@ namespace FMRTEService {
             if ((reputation != 0)) {
                 switch (reputationSignal) {
                     case 0:
-                        clubs = clubs.Where(x => ((int)x.Reputation) == reputation);
+                        clubs = clubs.Where(x => x.Reputation == reputation);
                         break;
                     case 1:
-                        clubs = clubs.Where(x => ((int)x.Reputation) != reputation);
+                        clubs = clubs.Where(x => x.Reputation != reputation);
                         break;
                     case 2:
-                        clubs = clubs.Where(x => ((int)x.Reputation) > reputation);
+                        clubs = clubs.Where(x => x.Reputation > reputation);
                         break;
                     case 3:
-                        clubs = clubs.Where(x => ((int)x.Reputation) < reputation);
+                        clubs = clubs.Where(x => x.Reputation < reputation);
                         break;
                 }
             }
-            int recordsPerPage = pageMax;
             // Page is zero-based: page 2 at two per page skips 4 clubs and returns the 5th and 6th
             // by name.
-            int toSkip = (recordsPerPage * page);
-            var clubsToDisplay = clubs.OrderBy(x => x.Name).Skip(toSkip).Take(recordsPerPage).ToList();
+            int toSkip = (pageMax * page);
+            var clubsToDisplay = clubs.OrderBy(x => x.Name).Skip(toSkip).Take(pageMax).ToList();
             // No match, or a page past the end, gives null rather than an empty array.
             if ((clubsToDisplay.Count > 0)) {
                 result = this.GetSimpleClubs(clubsToDisplay);

@@ -90,9 +90,9 @@ namespace FMRTEService
 
                             if (player != null)
                             {
-                                bool success = favoritesManager.AddItem(player.ID,
-                                                                        FavoriteType.PLAYER,
-                                                                        player.DisplayedName);
+                                favoritesManager.AddItem(player.ID,
+                                                         FavoriteType.PLAYER,
+                                                         player.DisplayedName);
                                 returnValue = true;
                             }
                         }
@@ -100,8 +100,8 @@ namespace FMRTEService
                         {
                             // Removal does not look the id up in the game data, so an id with no
                             // matching player can still be passed on for removal.
-                            bool success = favoritesManager.RemoveItem(Id,
-                                                                        FavoriteType.PLAYER);
+                            favoritesManager.RemoveItem(Id,
+                                                         FavoriteType.PLAYER);
                             returnValue = true;
                         }
                     }
@@ -136,17 +136,17 @@ namespace FMRTEService
 
                             if (staff != null)
                             {
-                                bool success = favoritesManager.AddItem(staff.ID,
-                                                                        FavoriteType.STAFF,
-                                                                        staff.DisplayedName);
+                                favoritesManager.AddItem(staff.ID,
+                                                         FavoriteType.STAFF,
+                                                         staff.DisplayedName);
                                 returnValue = true;
                             }
                         }
                         else
                         {
                             // Removal does not look the id up in the staff list first.
-                            bool success = favoritesManager.RemoveItem(Id,
-                                                                        FavoriteType.STAFF);
+                            favoritesManager.RemoveItem(Id,
+                                                         FavoriteType.STAFF);
                             returnValue = true;
                         }
                     }
@@ -179,17 +179,17 @@ namespace FMRTEService
 
                             if (club != null)
                             {
-                                bool success = favoritesManager.AddItem(club.ID,
-                                                                        FavoriteType.CLUB,
-                                                                        club.Name);
+                                favoritesManager.AddItem(club.ID,
+                                                         FavoriteType.CLUB,
+                                                         club.Name);
                                 returnValue = true;
                             }
                         }
                         else
                         {
                             // Removal does not look the id up in the club list first.
-                            bool success = favoritesManager.RemoveItem(Id,
-                                                                        FavoriteType.CLUB);
+                            favoritesManager.RemoveItem(Id,
+                                                         FavoriteType.CLUB);
                             returnValue = true;
                         }
                     }

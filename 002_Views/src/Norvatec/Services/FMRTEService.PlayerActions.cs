@@ -34,7 +34,7 @@ namespace FMRTEService
 					// Если игрок найден, то вдохновляем
 					if (player != null)
 					{
-						var sent = PerformPreset(TeamInspirePreset, new List<Player> {player});
+						PerformPreset(TeamInspirePreset, new List<Player> {player});
 
 						res = true;
 					}
@@ -68,7 +68,7 @@ namespace FMRTEService
 					// Если игрок найден, то снимаем дисквалификации
 					if (player != null)
 					{
-						var sent = PerformPreset(TeamRemoveBansPreset, new List<Player> {player});
+						PerformPreset(TeamRemoveBansPreset, new List<Player> {player});
 
 						res = true;
 					}

@@ -193,7 +193,7 @@ namespace FMRTEService
                             {
                                 var whole = Queryable.AsQueryable(players);
 
-                                whole = Queryable.Where(whole, x => (int)x.CA == ca);
+                                whole = Queryable.Where(whole, x => x.CA == ca);
 
                                 players = whole.ToList();
 
@@ -205,7 +205,7 @@ namespace FMRTEService
                             {
                                 var whole = Queryable.AsQueryable(players);
 
-                                whole = Queryable.Where(whole, x => (int)x.CA != ca);
+                                whole = Queryable.Where(whole, x => x.CA != ca);
 
                                 players = whole.ToList();
 
@@ -217,7 +217,7 @@ namespace FMRTEService
                             {
                                 var whole = Queryable.AsQueryable(players);
 
-                                whole = Queryable.Where(whole, x => (int)x.CA > ca);
+                                whole = Queryable.Where(whole, x => x.CA > ca);
 
                                 players = whole.ToList();
 
@@ -229,7 +229,7 @@ namespace FMRTEService
                             {
                                 var whole = Queryable.AsQueryable(players);
 
-                                whole = Queryable.Where(whole, x => (int)x.CA < ca);
+                                whole = Queryable.Where(whole, x => x.CA < ca);
 
                                 players = whole.ToList();
 
@@ -247,7 +247,7 @@ namespace FMRTEService
                             {
                                 var whole = Queryable.AsQueryable(players);
 
-                                whole = Queryable.Where(whole, x => (int)x.PA == pa);
+                                whole = Queryable.Where(whole, x => x.PA == pa);
 
                                 players = whole.ToList();
 
@@ -259,7 +259,7 @@ namespace FMRTEService
                             {
                                 var whole = Queryable.AsQueryable(players);
 
-                                whole = Queryable.Where(whole, x => (int)x.PA != pa);
+                                whole = Queryable.Where(whole, x => x.PA != pa);
 
                                 players = whole.ToList();
 
@@ -271,7 +271,7 @@ namespace FMRTEService
                             {
                                 var whole = Queryable.AsQueryable(players);
 
-                                whole = Queryable.Where(whole, x => (int)x.PA > pa);
+                                whole = Queryable.Where(whole, x => x.PA > pa);
 
                                 players = whole.ToList();
 
@@ -283,7 +283,7 @@ namespace FMRTEService
                             {
                                 var whole = Queryable.AsQueryable(players);
 
-                                whole = Queryable.Where(whole, x => (int)x.PA < pa);
+                                whole = Queryable.Where(whole, x => x.PA < pa);
 
                                 players = whole.ToList();
 

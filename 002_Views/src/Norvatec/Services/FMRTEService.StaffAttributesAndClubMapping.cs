@@ -83,9 +83,6 @@ namespace FMRTEService
 
         private ServiceSimpleClub[] GetSimpleClubs(List<Club> clubs)
         {
-            // create array to send
-            ServiceSimpleClub[] GetSimpleClubs = new ServiceSimpleClub[0];
-
             List<ServiceSimpleClub> servClubs = new List<ServiceSimpleClub>();
 
             // loop through the clubs adding them to the list
@@ -95,8 +92,7 @@ namespace FMRTEService
                 servClubs.Add(servSimple);
             }
 
-            GetSimpleClubs = servClubs.ToArray();
-            return GetSimpleClubs;
+            return servClubs.ToArray();
         }
 
         /// <summary>

@@ -124,12 +124,11 @@ namespace FMRTEService
                 }
 
                 const int pageSize = 11;
-                int amount = pageSize;
                 // For example, page 2 skips 22 entries and returns the 23rd to the 33rd.
-                int skip = amount * page;
+                int skip = pageSize * page;
 
                 // The filters only run here, when ToList evaluates the query.
-                var result = filteredStaff.Skip(skip).Take(amount).ToList();
+                var result = filteredStaff.Skip(skip).Take(pageSize).ToList();
 
                 if (result is List<Staff> list && list.Any())
                     results = list.Select(MapStaff).ToArray();

@@ -61,7 +61,7 @@ namespace FMRTEService
             // This is the frozen state at conversion time, read from the shared Freezer instance.
             newPlayer.IsFrozen = Freezer.GetInstance().IsFrozen(player);
             // Every converted player starts unselected.
-            newPlayer.IsSelected = new bool?(false);
+            newPlayer.IsSelected = false;
             newPlayer.TechnicalAttributes = ConvertPlayerToTechnicalAttributes(player);
             newPlayer.MentalAttributes = ConvertPlayerToMentalAttributes(player);
             newPlayer.PhysicalAttributes = ConvertPlayerToPhysicalAttributes(player);
