@@ -5,46 +5,46 @@ namespace FMRTEService
 {
     public partial class FMRTEService : IFMRTEService
     {
-        private ServiceSponsor[] GetSponsors(Club SelectedClub)
+        private ServiceSponsor[] GetSponsors(Club club)
         {
             ServiceSponsor[] sponsorsArray = new ServiceSponsor[0];
-            if(SelectedClub?.Sponsors != null && SelectedClub.Sponsors.Count > 0)
+            if(club?.Sponsors != null && club.Sponsors.Count > 0)
             {
                 // Sponsors of unknown type are left out, so the result can be shorter than the
                 // club's list.
-                sponsorsArray = SelectedClub.Sponsors.Where(x => x.Type != SponsorType.Unknown).Select(x => new ServiceSponsor(x)).ToArray();
+                sponsorsArray = club.Sponsors.Where(x => x.Type != SponsorType.Unknown).Select(x => new ServiceSponsor(x)).ToArray();
             }
             return sponsorsArray;
         }
 
-        private ServiceLoan[] GetLoans(Club SelectedClub)
+        private ServiceLoan[] GetLoans(Club club)
         {
             ServiceLoan[] loanAndDebts = new ServiceLoan[0];
-            if (SelectedClub?.Loans != null && SelectedClub.Loans.Count > 0)
+            if (club?.Loans != null && club.Loans.Count > 0)
             {
                 // Only loans not yet finished are passed on; settled debts never reach the client.
-                loanAndDebts = SelectedClub.Loans.Where(x => x.EndDate > Global.IngameDate).Select(x => new ServiceLoan(x)).ToArray();
+                loanAndDebts = club.Loans.Where(x => x.EndDate > Global.IngameDate).Select(x => new ServiceLoan(x)).ToArray();
             }
             return loanAndDebts;
         }
 
-        private ServiceTeam[] GetTeams(Club SelectedClub)
+        private ServiceTeam[] GetTeams(Club club)
         {
             ServiceTeam[] items = new ServiceTeam[0];
-            if (SelectedClub != null && SelectedClub?.Teams != null && SelectedClub.Teams.Length > 0)
+            if (club != null && club?.Teams != null && club.Teams.Length > 0)
             {
-                items = SelectedClub.Teams.Select(GetServiceTeam).ToArray();
+                items = club.Teams.Select(GetServiceTeam).ToArray();
             }
             return items;
         }
 
-        private ServiceTacticFamiliarity[] GetTacticFamiliarities(Club SelectedClub)
+        private ServiceTacticFamiliarity[] GetTacticFamiliarities(Club club)
         {
             ServiceTacticFamiliarity[] items = new ServiceTacticFamiliarity[0];
             // The first team's match preparation; a club without teams has none.
-            if (SelectedClub?.Teams != null && SelectedClub.Teams.Length > 0 && SelectedClub.Teams[0].MatchPreparation != null)
+            if (club?.Teams != null && club.Teams.Length > 0 && club.Teams[0].MatchPreparation != null)
             {
-                items = SelectedClub.Teams[0].MatchPreparation.Select(x => new ServiceTacticFamiliarity(x)).ToArray();
+                items = club.Teams[0].MatchPreparation.Select(x => new ServiceTacticFamiliarity(x)).ToArray();
             }
             return items;
         }

@@ -98,18 +98,18 @@ namespace FMRTEService
         /// <summary>
         /// Builds the lightweight club entry: id, name, nation, reputation and short name only.
         /// </summary>
-        private ServiceSimpleClub CreateServiceSimpleClub(Club ngClub)
+        private ServiceSimpleClub CreateServiceSimpleClub(Club club)
         {
             // create a new club
             var newServClub = new ServiceSimpleClub();
 
             // transfer club data
-            newServClub.Name = ngClub.Name;
-            newServClub.Id = ngClub.ID;
+            newServClub.Name = club.Name;
+            newServClub.Id = club.ID;
             // Clubs without a nation get a null Nation instead of throwing.
-            newServClub.Nation = ngClub.Nation == null ? null : ngClub.Nation.Name;
-            newServClub.Reputation = ngClub.Reputation;
-            newServClub.ShortName = ngClub.ShortName;
+            newServClub.Nation = club.Nation == null ? null : club.Nation.Name;
+            newServClub.Reputation = club.Reputation;
+            newServClub.ShortName = club.ShortName;
 
             return newServClub;
         }

@@ -14,37 +14,37 @@ namespace FMRTEService
         private ServiceStaff MapStaff(Staff staff)
         {
             // Create the service object
-            ServiceStaff cstaff = new ServiceStaff();
+            ServiceStaff serviceStaff = new ServiceStaff();
 
             #region Mapping
-            cstaff.Id = staff.ID;
+            serviceStaff.Id = staff.ID;
             // Nationality is the nation's name, while NationalityCode is its short name.
-            cstaff.Nationality = staff.Nation.ToString();
-            cstaff.Name = staff.FirstName;
-            cstaff.Surname = staff.LastName;
-            cstaff.IsManager = staff.Job == JobType.Manager;
-            cstaff.IsTrainer = staff.Job == JobType.Coach;
+            serviceStaff.Nationality = staff.Nation.ToString();
+            serviceStaff.Name = staff.FirstName;
+            serviceStaff.Surname = staff.LastName;
+            serviceStaff.IsManager = staff.Job == JobType.Manager;
+            serviceStaff.IsTrainer = staff.Job == JobType.Coach;
             // ContractType stays null when the staff has no contract, and Contract is read only
             // when HasContract is true.
-            cstaff.ContractType = staff.HasContract ? staff.Contract.JobType.ToString() : null;
+            serviceStaff.ContractType = staff.HasContract ? staff.Contract.JobType.ToString() : null;
             // Team and Nation are read without a null check, so every staff passed in must have
             // both set or the mapping throws.
-            cstaff.TeamID = staff.Team.ID;
-            cstaff.TeamName = staff.Team.ToString();
-            cstaff.NationalityCode = staff.Nation.ShortName;
+            serviceStaff.TeamID = staff.Team.ID;
+            serviceStaff.TeamName = staff.Team.ToString();
+            serviceStaff.NationalityCode = staff.Nation.ShortName;
             // ToShortDateString formats with the current thread culture, so the same birth date
             // can come out as a different string depending on where the service runs.
-            cstaff.DateOfBirth = staff.DateOfBirth.ToShortDateString();
-            cstaff.PersonReputation = MapReputation(staff);
-            cstaff.Personality = MapPersonality(staff);
+            serviceStaff.DateOfBirth = staff.DateOfBirth.ToShortDateString();
+            serviceStaff.PersonReputation = MapReputation(staff);
+            serviceStaff.Personality = MapPersonality(staff);
             // The game's staff mental attributes are exposed under the name ManagerRoleAttributes.
-            cstaff.ManagerRoleAttributes = MapRoleAttributes(staff);
-            cstaff.Coaching = MapCoachingAttributes(staff);
-            cstaff.ChairmanAttributes = MapChairmanAttributes(staff);
+            serviceStaff.ManagerRoleAttributes = MapRoleAttributes(staff);
+            serviceStaff.Coaching = MapCoachingAttributes(staff);
+            serviceStaff.ChairmanAttributes = MapChairmanAttributes(staff);
             // Contract is null for a staff without a contract, matching the null ContractType
             // above, so callers must check for null before reading either.
-            cstaff.Contract = staff.HasContract ? GetNewServiceContract(staff.Contract) : null;
-            return cstaff;
+            serviceStaff.Contract = staff.HasContract ? GetNewServiceContract(staff.Contract) : null;
+            return serviceStaff;
             #endregion
         }
 
@@ -56,19 +56,19 @@ namespace FMRTEService
         private ServicePersonPersonality MapPersonality(Staff staff)
         {
             // Create the service object
-            ServicePersonPersonality cspers = new ServicePersonPersonality();
+            ServicePersonPersonality servicePersonality = new ServicePersonPersonality();
 
             #region Mapping
             // Every field here reads through staff.StaffPersonality.
-            cspers.Adaptability = staff.StaffPersonality.Adaptability;
-            cspers.Ambition = staff.StaffPersonality.Ambition;
-            cspers.Loyalty = staff.StaffPersonality.Loyalty;
-            cspers.Pressure = staff.StaffPersonality.Pressure;
-            cspers.Professional = staff.StaffPersonality.Professional;
-            cspers.Sportsmanship = staff.StaffPersonality.Sportsmanship;
-            cspers.Temperament = staff.StaffPersonality.Temperament;
-            cspers.Controversy = staff.StaffPersonality.Controversy;
-            return cspers;
+            servicePersonality.Adaptability = staff.StaffPersonality.Adaptability;
+            servicePersonality.Ambition = staff.StaffPersonality.Ambition;
+            servicePersonality.Loyalty = staff.StaffPersonality.Loyalty;
+            servicePersonality.Pressure = staff.StaffPersonality.Pressure;
+            servicePersonality.Professional = staff.StaffPersonality.Professional;
+            servicePersonality.Sportsmanship = staff.StaffPersonality.Sportsmanship;
+            servicePersonality.Temperament = staff.StaffPersonality.Temperament;
+            servicePersonality.Controversy = staff.StaffPersonality.Controversy;
+            return servicePersonality;
             #endregion
         }
 
@@ -80,15 +80,15 @@ namespace FMRTEService
         private ServicePersonReputation MapReputation(Staff staff)
         {
             // Create the service object
-            ServicePersonReputation cprep = new ServicePersonReputation();
+            ServicePersonReputation serviceReputation = new ServicePersonReputation();
 
             #region Mapping
             // The reputations sit directly on the staff, not on a sub-object, so no null check on
             // a child is needed here.
-            cprep.CurrentReputation = staff.CurrentReputation;
-            cprep.HomeReputation = staff.HomeReputation;
-            cprep.WorldReputation = staff.WorldReputation;
-            return cprep;
+            serviceReputation.CurrentReputation = staff.CurrentReputation;
+            serviceReputation.HomeReputation = staff.HomeReputation;
+            serviceReputation.WorldReputation = staff.WorldReputation;
+            return serviceReputation;
             #endregion
         }
 
@@ -100,16 +100,16 @@ namespace FMRTEService
         private ServiceStaffRoleAttributes MapRoleAttributes(Staff staff)
         {
             // Create the service object
-            ServiceStaffRoleAttributes cstaffrolatt = new ServiceStaffRoleAttributes();
+            ServiceStaffRoleAttributes serviceRoleAttributes = new ServiceStaffRoleAttributes();
 
             #region Mapping
-            cstaffrolatt.Adapting = staff.StaffMentalAttributes.Adaptability;
-            cstaffrolatt.Determination = staff.StaffMentalAttributes.Determination;
-            cstaffrolatt.Judging_Player_Potential = staff.StaffMentalAttributes.JudgingPlayerPotential;
-            cstaffrolatt.Judging_Player_Ability = staff.StaffMentalAttributes.JudgingPlayerAbility;
-            cstaffrolatt.Knowledge_of_Game = staff.StaffMentalAttributes.TacticalKnowledge;
-            cstaffrolatt.Man_Management = staff.CoachingAttributes.ManManagement;
-            return cstaffrolatt;
+            serviceRoleAttributes.Adapting = staff.StaffMentalAttributes.Adaptability;
+            serviceRoleAttributes.Determination = staff.StaffMentalAttributes.Determination;
+            serviceRoleAttributes.Judging_Player_Potential = staff.StaffMentalAttributes.JudgingPlayerPotential;
+            serviceRoleAttributes.Judging_Player_Ability = staff.StaffMentalAttributes.JudgingPlayerAbility;
+            serviceRoleAttributes.Knowledge_of_Game = staff.StaffMentalAttributes.TacticalKnowledge;
+            serviceRoleAttributes.Man_Management = staff.CoachingAttributes.ManManagement;
+            return serviceRoleAttributes;
             #endregion
         }
 
@@ -121,18 +121,18 @@ namespace FMRTEService
         private ServiceStaffCoachingAttributes MapCoachingAttributes(Staff staff)
         {
             // Create the service object
-            ServiceStaffCoachingAttributes csca = new ServiceStaffCoachingAttributes();
+            ServiceStaffCoachingAttributes serviceCoachingAttributes = new ServiceStaffCoachingAttributes();
 
             #region Mapping
-            csca.Attacking = staff.CoachingAttributes.Attacking;
-            csca.Defending = staff.CoachingAttributes.Defending;
-            csca.Fitness = staff.CoachingAttributes.Fitness;
-            csca.Goalkeeping = staff.CoachingAttributes.Goalkeepers;
-            csca.Mental = staff.CoachingAttributes.Mental;
-            csca.Tactical = staff.CoachingAttributes.Tactical;
-            csca.Technical = staff.CoachingAttributes.Technical;
-            csca.Working_with_Youngsters = staff.CoachingAttributes.WorkingWithYoungsters;
-            return csca;
+            serviceCoachingAttributes.Attacking = staff.CoachingAttributes.Attacking;
+            serviceCoachingAttributes.Defending = staff.CoachingAttributes.Defending;
+            serviceCoachingAttributes.Fitness = staff.CoachingAttributes.Fitness;
+            serviceCoachingAttributes.Goalkeeping = staff.CoachingAttributes.Goalkeepers;
+            serviceCoachingAttributes.Mental = staff.CoachingAttributes.Mental;
+            serviceCoachingAttributes.Tactical = staff.CoachingAttributes.Tactical;
+            serviceCoachingAttributes.Technical = staff.CoachingAttributes.Technical;
+            serviceCoachingAttributes.Working_with_Youngsters = staff.CoachingAttributes.WorkingWithYoungsters;
+            return serviceCoachingAttributes;
             #endregion
         }
 
@@ -144,14 +144,14 @@ namespace FMRTEService
         private ServiceStaffChairmanAttributes MapChairmanAttributes(Staff staff)
         {
             // Create the service object
-            ServiceStaffChairmanAttributes cschaatt = new ServiceStaffChairmanAttributes();
+            ServiceStaffChairmanAttributes serviceChairmanAttributes = new ServiceStaffChairmanAttributes();
 
             #region Mapping
-            cschaatt.Business = staff.ChairmanAttributes.Business;
-            cschaatt.Interference = staff.ChairmanAttributes.Interference;
-            cschaatt.Patience = staff.ChairmanAttributes.Patience;
-            cschaatt.Resources = staff.ChairmanAttributes.Resources;
-            return cschaatt;
+            serviceChairmanAttributes.Business = staff.ChairmanAttributes.Business;
+            serviceChairmanAttributes.Interference = staff.ChairmanAttributes.Interference;
+            serviceChairmanAttributes.Patience = staff.ChairmanAttributes.Patience;
+            serviceChairmanAttributes.Resources = staff.ChairmanAttributes.Resources;
+            return serviceChairmanAttributes;
             #endregion
         }
     }
