@@ -350,21 +350,21 @@ namespace Mini_FMRTE
 
         private void btnNewHor_Click(object sender, RoutedEventArgs e)
         {
-            ColumnDefinition rd = new ColumnDefinition();
+            ColumnDefinition cd = new ColumnDefinition();
             // Auto width lets each new column size to its items.
-            rd.SetValue(ColumnDefinition.WidthProperty, new GridLength(1, GridUnitType.Auto));
+            cd.SetValue(ColumnDefinition.WidthProperty, new GridLength(1, GridUnitType.Auto));
             switch (editingType)
             {
                 case AttributeObjectType.Player:
-                    PlayersGrid.ColumnDefinitions.Add(rd);
+                    PlayersGrid.ColumnDefinitions.Add(cd);
                     refreshUI_AddItem(false, PlayersGrid);
                     break;
                 case AttributeObjectType.Club:
-                    ClubsGrid.ColumnDefinitions.Add(rd);
+                    ClubsGrid.ColumnDefinitions.Add(cd);
                     refreshUI_AddItem(false, ClubsGrid);
                     break;
                 case AttributeObjectType.Coach:
-                    StaffGrid.ColumnDefinitions.Add(rd);
+                    StaffGrid.ColumnDefinitions.Add(cd);
                     refreshUI_AddItem(false, StaffGrid);
                     break;
             }
@@ -479,14 +479,14 @@ namespace Mini_FMRTE
             switch (type)
             {
                 case AttributeObjectType.Player:                    
-                    int maxX = -1;
-                    int maxY = -1;
+                    int maxRow = -1;
+                    int maxColumn = -1;
                     foreach (ItemPosition item in playersAttributes)
                     {
-                        if (item.Row > maxX)
-                            maxX = item.Row;
-                        if (item.Column > maxY)
-                            maxY = item.Column;
+                        if (item.Row > maxRow)
+                            maxRow = item.Row;
+                        if (item.Column > maxColumn)
+                            maxColumn = item.Column;
 
                         userAttributeItem itemUI = new userAttributeItem(AttributeObjectType.Player);
                         itemUI.Item = item.AttributeInfo;
@@ -496,27 +496,26 @@ namespace Mini_FMRTE
                         PlayersGrid.Children.Add(itemUI);                        
                     }
                     // Definitions are added until the highest index used fits. For example, items
-                    // at rows 0, 1 and 3 give maxX 3, so the grid grows to four rows. An empty
-                    // list leaves both maxima at -1 and adds nothing. Here maxX tracks rows and
-                    // maxY columns.
-                    while (PlayersGrid.ColumnDefinitions.Count-1 < maxY)
+                    // at rows 0, 1 and 3 give maxRow 3, so the grid grows to four rows. An empty
+                    // list leaves both maxima at -1 and adds nothing.
+                    while (PlayersGrid.ColumnDefinitions.Count-1 < maxColumn)
                     {
                         PlayersGrid.ColumnDefinitions.Add(new ColumnDefinition());
                     }
-                    while (PlayersGrid.RowDefinitions.Count-1 < maxX)
+                    while (PlayersGrid.RowDefinitions.Count-1 < maxRow)
                     {
                         PlayersGrid.RowDefinitions.Add(new RowDefinition());
                     }                    
                     break;
                 case AttributeObjectType.Coach:                    
-                    int maxXStaff = -1;
-                    int maxYStaff = -1;
+                    int maxRowStaff = -1;
+                    int maxColumnStaff = -1;
                     foreach (ItemPosition item in staffAttributes)
                     {
-                        if (item.Row > maxXStaff)
-                            maxXStaff = item.Row;
-                        if (item.Column > maxYStaff)
-                            maxYStaff = item.Column;
+                        if (item.Row > maxRowStaff)
+                            maxRowStaff = item.Row;
+                        if (item.Column > maxColumnStaff)
+                            maxColumnStaff = item.Column;
 
                         userAttributeItem itemUI = new userAttributeItem(AttributeObjectType.Coach);
                         itemUI.Item = item.AttributeInfo;
@@ -525,11 +524,11 @@ namespace Mini_FMRTE
                         itemUI.SetValue(Grid.ColumnProperty, item.Column);
                         StaffGrid.Children.Add(itemUI);
                     }
-                    while (StaffGrid.ColumnDefinitions.Count-1 < maxYStaff)
+                    while (StaffGrid.ColumnDefinitions.Count-1 < maxColumnStaff)
                     {
                         StaffGrid.ColumnDefinitions.Add(new ColumnDefinition());
                     }
-                    while (StaffGrid.RowDefinitions.Count-1 < maxXStaff)
+                    while (StaffGrid.RowDefinitions.Count-1 < maxRowStaff)
                     {
                         StaffGrid.RowDefinitions.Add(new RowDefinition());
                     }                    
