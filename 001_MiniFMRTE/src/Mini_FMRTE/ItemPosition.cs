@@ -15,8 +15,8 @@ namespace Mini_FMRTE
     /// </summary>
     public class ItemPosition
     {
-        private int x;
-        private int y;
+        private int row;
+        private int column;
         private AttrbiuteItem attributeInfo;
 
         public ItemPosition() { }
@@ -27,19 +27,15 @@ namespace Mini_FMRTE
             set { attributeInfo = value; }
         }
 
-        /// <summary>
-        /// Row is stored in x and Column in y, so x is the vertical index here; keep that pairing
-        /// when renaming or touching the fields.
-        /// </summary>
         public int Row
         {
             get
             {
-                return x;
+                return row;
             }
             set
             {
-                x = value;
+                row = value;
             }
         }
 
@@ -47,11 +43,11 @@ namespace Mini_FMRTE
         {
             get
             {
-                return y;
+                return column;
             }
             set
             {
-                y = value;
+                column = value;
             }
         }
     }
