@@ -262,7 +262,7 @@ namespace FMRTEService
         }
 
         /// <summary>
-        /// The player's retirement, transfer or record to save into: null when the game data is not
+        /// The player, staff member or club to save into: null when the game data is not
         /// loaded (the answer is then 500, as for the freeze operations) or nothing has the id.
         /// </summary>
         private static T SaveTarget<T>(List<T> objects, int id) where T : BaseObject
