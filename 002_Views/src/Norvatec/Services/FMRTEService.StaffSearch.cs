@@ -28,9 +28,9 @@ namespace FMRTEService
                 {
                     // Text that parses as a whole number matches the ID exactly, so digits are
                     // never searched as part of a name.
-                    if (int.TryParse(name, out int temp))
+                    if (int.TryParse(name, out int id))
                     {
-                        filteredStaff = filteredStaff.Where(x => x.ID == temp);
+                        filteredStaff = filteredStaff.Where(x => x.ID == id);
                     }
                     else
                     {
@@ -40,11 +40,11 @@ namespace FMRTEService
 
                 if (!string.IsNullOrWhiteSpace(team))
                 {
-                    if (int.TryParse(team, out int temp))
+                    if (int.TryParse(team, out int id))
                     {
                         // HasContract is tested first so Contract is only read when present; staff
                         // without a contract never match a club filter.
-                        filteredStaff = filteredStaff.Where(x => x.HasContract && x.Contract.Club.ID == temp);
+                        filteredStaff = filteredStaff.Where(x => x.HasContract && x.Contract.Club.ID == id);
                     }
                     else
                     {
@@ -54,9 +54,9 @@ namespace FMRTEService
 
                 if (!string.IsNullOrWhiteSpace(nation))
                 {
-                    if (int.TryParse(nation, out int temp))
+                    if (int.TryParse(nation, out int id))
                     {
-                        filteredStaff = filteredStaff.Where(x => x.Nation.ID == temp);
+                        filteredStaff = filteredStaff.Where(x => x.Nation.ID == id);
                     }
                     else
                     {

@@ -57,32 +57,32 @@ namespace FMRTEService
                 {
                     // Only the first info of the same player is used, and transfer dates with no
                     // matching info are left out.
-                    TransferInfo p = ObjectManager.TransfInfo.Find(i => i.Player.MemoryAddress == transferDate.Player.MemoryAddress);
-                    if (p != null)
+                    TransferInfo info = ObjectManager.TransfInfo.Find(i => i.Player.MemoryAddress == transferDate.Player.MemoryAddress);
+                    if (info != null)
                     {
                         ServiceFutureTransfer transfer = new ServiceFutureTransfer
                         {
-                            PlayerId = p.Player.ID,
-                            PlayerUID = p.Player.UID,
-                            PlayerName = p.Player.DisplayedName,
-                            OldClubUID = p.SellerTeam.Club.ID,
-                            OldClubName = p.SellerTeam.Club.Name,
-                            NewClubUID = p.BuyerTeam.Club.ID,
-                            NewClubName = p.BuyerTeam.Club.Name,
-                            Fee = p.Value,
+                            PlayerId = info.Player.ID,
+                            PlayerUID = info.Player.UID,
+                            PlayerName = info.Player.DisplayedName,
+                            OldClubUID = info.SellerTeam.Club.ID,
+                            OldClubName = info.SellerTeam.Club.Name,
+                            NewClubUID = info.BuyerTeam.Club.ID,
+                            NewClubName = info.BuyerTeam.Club.Name,
+                            Fee = info.Value,
                             TransferDate = transferDate != null ? transferDate.Date.ToShortDateString() : string.Empty,
                             Modified = Convert.ToString(false)
                         };
                         ServiceFutureTransferContract loan = null;
                         // Loan terms are filled in only when the player is on loan and has a loan
                         // contract; otherwise Contract stays null.
-                        if (p.Player.HasLoanContract && p.Player.LoanContract != null)
+                        if (info.Player.HasLoanContract && info.Player.LoanContract != null)
                         {
                             loan = new ServiceFutureTransferContract
                             {
-                                StartDate = p.Player.LoanContract.ContractStarted.ToShortDateString(),
-                                EndDate = p.Player.LoanContract.ContractExpiryDate.ToShortDateString(),
-                                Wage = p.Player.LoanContract.Wage
+                                StartDate = info.Player.LoanContract.ContractStarted.ToShortDateString(),
+                                EndDate = info.Player.LoanContract.ContractExpiryDate.ToShortDateString(),
+                                Wage = info.Player.LoanContract.Wage
                             };
                         }
                         transfer.Contract = loan;
