@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Controls;
 
-internal partial class AdminSettingsPage2 : UserControl, Abb
+internal partial class AdminSettingsPage2 : UserControl, IView
 {
     public AdminSettingsPage2()
     {
@@ -9,15 +9,15 @@ internal partial class AdminSettingsPage2 : UserControl, Abb
     }
 
     /// <summary>
-    /// Subscriptions to Aa are discarded, so this page never notifies any handler.
+    /// Subscriptions to Closed are discarded, so this page never notifies any handler.
     /// </summary>
-    event EventHandler Abb.Aa
+    event EventHandler IView.Closed
     {
         add { }
         remove { }
     }
 
-    object Abb.pm
+    object IView.ViewModel
     {
         get => DataContext;
         set => DataContext = value;

@@ -7,21 +7,21 @@ using Fmrte.Mvvm;
 
 namespace FMRTE;
 
-public partial class Acw : UserControl, Abb
+public partial class Acw : UserControl, IView
 {
     public Acw()
     {
         InitializeComponent();
     }
 
-    event EventHandler Abb.Aa
+    event EventHandler IView.Closed
     {
-        // Handlers are discarded, so Aa never fires here.
+        // Handlers are discarded, so Closed never fires here.
         add { }
         remove { }
     }
 
-    object Abb.pm
+    object IView.ViewModel
     {
         get => DataContext;
         // Child elements inherit this value.

@@ -8,21 +8,21 @@ using Fmrte.Mvvm;
 
 namespace FMRTE;
 
-public partial class Acx : UserControl, Abb
+public partial class Acx : UserControl, IView
 {
     public Acx()
     {
         InitializeComponent();
     }
 
-    event EventHandler Abb.Aa
+    event EventHandler IView.Closed
     {
-        // Added handlers are discarded; this control never raises Aa.
+        // Added handlers are discarded; this control never raises Closed.
         add { }
         remove { }
     }
 
-    object Abb.pm
+    object IView.ViewModel
     {
         get => DataContext;
         // Child elements inherit this value.

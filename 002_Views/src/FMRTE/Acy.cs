@@ -7,21 +7,21 @@ using Fmrte.Mvvm;
 
 namespace FMRTE;
 
-public partial class Acy : UserControl, Abb
+public partial class Acy : UserControl, IView
 {
     public Acy()
     {
         InitializeComponent();
     }
 
-    event EventHandler Abb.Aa
+    event EventHandler IView.Closed
     {
-        // Handlers are dropped; Aa is never raised.
+        // Handlers are dropped; Closed is never raised.
         add { }
         remove { }
     }
 
-    object Abb.pm
+    object IView.ViewModel
     {
         get => DataContext;
         // Child elements inherit this value.

@@ -7,21 +7,21 @@ using Fmrte.Mvvm;
 
 namespace FMRTE;
 
-public partial class Acz : UserControl, Abb
+public partial class Acz : UserControl, IView
 {
     public Acz()
     {
         InitializeComponent();
     }
 
-    event EventHandler Abb.Aa
+    event EventHandler IView.Closed
     {
-        // Subscriptions are ignored; Aa never fires from this control.
+        // Subscriptions are ignored; Closed never fires from this control.
         add { }
         remove { }
     }
 
-    object Abb.pm
+    object IView.ViewModel
     {
         get => DataContext;
         // Child elements inherit this value.

@@ -7,21 +7,21 @@ using Fmrte.Mvvm;
 
 namespace FMRTE;
 
-public partial class Adk : UserControl, Abb
+public partial class Adk : UserControl, IView
 {
     public Adk()
     {
         InitializeComponent();
     }
 
-    event EventHandler Abb.Aa
+    event EventHandler IView.Closed
     {
-        // Handlers are discarded, so nothing is notified through Aa.
+        // Handlers are discarded, so nothing is notified through Closed.
         add { }
         remove { }
     }
 
-    object Abb.pm
+    object IView.ViewModel
     {
         get => DataContext;
         // Child elements inherit this value.

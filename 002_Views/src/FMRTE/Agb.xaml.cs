@@ -7,16 +7,16 @@ namespace FMRTE
     /// <summary>
     /// TabsView.xaml etkileşim mantığı
     /// </summary>
-    public partial class TabsView : UserControl, Abb
+    public partial class TabsView : UserControl, IView
     {
         public TabsView()
         {
             InitializeComponent();
         }
 
-        event EventHandler Abb.Aa
+        event EventHandler IView.Closed
         {
-            // Handlers added here are discarded, so subscribers through Abb are never notified by
+            // Handlers added here are discarded, so subscribers through IView are never notified by
             // this view.
             add
             {
@@ -26,7 +26,7 @@ namespace FMRTE
             }
         }
 
-        object Abb.pm
+        object IView.ViewModel
         {
             // Reads and writes DataContext directly, so setting it rebinds TabHost and the pages
             // it holds.

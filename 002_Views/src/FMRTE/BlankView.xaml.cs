@@ -6,15 +6,15 @@ namespace FMRTE {
     /// <summary>
     /// BlankView.xaml etkileşim mantığı
     /// </summary>
-    public partial class BlankView : UserControl, Abb {
+    public partial class BlankView : UserControl, IView {
 
         public BlankView() {
             InitializeComponent();
         }
 
-        event EventHandler Abb.Aa
+        event EventHandler IView.Closed
         {
-            // Subscribing stores nothing; this view never raises Aa.
+            // Subscribing stores nothing; this view never raises Closed.
             add
             {
             }
@@ -23,7 +23,7 @@ namespace FMRTE {
             }
         }
 
-        object Abb.pm
+        object IView.ViewModel
         {
             // Backed by DataContext, though this view has no child elements to inherit it.
             get => DataContext;

@@ -4,16 +4,16 @@ using System.Windows.Controls;
 
 namespace FMRTE
 {
-    public partial class ButtonView : UserControl, Abb
+    public partial class ButtonView : UserControl, IView
     {
         public ButtonView()
         {
             InitializeComponent();
         }
 
-        event EventHandler Abb.Aa
+        event EventHandler IView.Closed
         {
-            // Handlers are dropped, so ActionButton clicks never reach Aa subscribers.
+            // Handlers are dropped, so ActionButton clicks never reach Closed subscribers.
             add
             {
             }
@@ -22,7 +22,7 @@ namespace FMRTE
             }
         }
 
-        object Abb.pm
+        object IView.ViewModel
         {
             // Mirrors DataContext, which ActionButton inherits.
             get => DataContext;

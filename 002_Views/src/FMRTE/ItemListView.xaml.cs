@@ -5,7 +5,7 @@ namespace FMRTE;
 /// <summary>
 /// Interaction logic for ItemListView.xaml
 /// </summary>
-internal partial class ItemListView : UserControl, Abb
+internal partial class ItemListView : UserControl, IView
 {
     public ItemListView()
     {
@@ -17,13 +17,13 @@ internal partial class ItemListView : UserControl, Abb
     /// <summary>
     /// Handlers added here are discarded, so this event never fires.
     /// </summary>
-    event EventHandler Abb.Aa
+    event EventHandler IView.Closed
     {
         add { }
         remove { }
     }
 
-    object Abb.pm
+    object IView.ViewModel
     {
         get => DataContext;
         set => DataContext = value;

@@ -2,12 +2,12 @@ namespace Views;
 using System;
 using System.Windows.Controls;
 
-public partial class FourthPanelView : UserControl, Abb {
+public partial class FourthPanelView : UserControl, IView {
   public FourthPanelView() {
     InitializeComponent();
   }
 
-  event EventHandler Abb.Aa {
+  event EventHandler IView.Closed {
     add {
     }
     remove {
@@ -17,7 +17,7 @@ public partial class FourthPanelView : UserControl, Abb {
   /// <summary>
   /// Stored as DataContext, so setting it rebinds every binding in this view's markup.
   /// </summary>
-  object Abb.pm {
+  object IView.ViewModel {
     get => DataContext;
     set => DataContext = value;
   }

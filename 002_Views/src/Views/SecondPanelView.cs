@@ -2,19 +2,19 @@ namespace Views;
 using System;
 using System.Windows.Controls;
 
-public partial class SecondPanelView : UserControl, Abb {
+public partial class SecondPanelView : UserControl, IView {
   public SecondPanelView() {
     InitializeComponent();
   }
 
-  event EventHandler Abb.Aa {
+  event EventHandler IView.Closed {
     add {
     }
     remove {
     }
   }
 
-  object Abb.pm {
+  object IView.ViewModel {
     get => DataContext;
     set => DataContext = value;
   }

@@ -4,13 +4,6 @@ using System;
 // its DataContext and offers one event. Each interface is declared once, with the member names most of
 // its implementers use.
 
-internal interface Abb
-{
-    event EventHandler Aa;
-
-    object pm { get; set; }
-}
-
 internal interface Abd
 {
     event EventHandler Loaded;

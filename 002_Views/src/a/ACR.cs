@@ -8,22 +8,22 @@ namespace a
     /// <summary>
     /// Interaction logic for ACR.xaml
     /// </summary>
-    public partial class Acr : UserControl, Abb
+    public partial class Acr : UserControl, IView
     {
         /// <summary>
-        /// Aa is implemented explicitly, so it is reachable only through an Abb reference.
+        /// Closed is implemented explicitly, so it is reachable only through an IView reference.
         /// </summary>
-        event EventHandler Abb.Aa
+        event EventHandler IView.Closed
         {
-            // Handlers are dropped without being stored, so Aa never fires for this panel.
+            // Handlers are dropped without being stored, so Closed never fires for this panel.
             add { }
             remove { }
         }
 
         /// <summary>
-        /// Backed by DataContext, so setting pm rebinds the panel.
+        /// Backed by DataContext, so setting ViewModel rebinds the panel.
         /// </summary>
-        object Abb.pm
+        object IView.ViewModel
         {
             get => DataContext;
             set => DataContext = value;

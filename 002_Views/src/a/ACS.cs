@@ -8,16 +8,16 @@ namespace a
     /// <summary>
     /// Interaction logic for ACS.xaml
     /// </summary>
-    public partial class Acs : UserControl, Abb
+    public partial class Acs : UserControl, IView
     {
-        event EventHandler Abb.Aa
+        event EventHandler IView.Closed
         {
-            // Subscriptions are discarded, so Aa never fires here.
+            // Subscriptions are discarded, so Closed never fires here.
             add { }
             remove { }
         }
 
-        object Abb.pm
+        object IView.ViewModel
         {
             get => DataContext;
             set => DataContext = value;

@@ -8,19 +8,19 @@ namespace a
     /// <summary>
     /// Interaction logic for ACU.xaml
     /// </summary>
-    public partial class Acu : UserControl, Abb
+    public partial class Acu : UserControl, IView
     {
-        event EventHandler Abb.Aa
+        event EventHandler IView.Closed
         {
-            // Handlers are ignored, so Aa never fires for this panel.
+            // Handlers are ignored, so Closed never fires for this panel.
             add { }
             remove { }
         }
 
         /// <summary>
-        /// Setting pm replaces the DataContext that child bindings inherit.
+        /// Setting ViewModel replaces the DataContext that child bindings inherit.
         /// </summary>
-        object Abb.pm
+        object IView.ViewModel
         {
             get => DataContext;
             set => DataContext = value;

@@ -7,16 +7,16 @@ namespace a
     /// <summary>
     /// Interaction logic for ACV.xaml
     /// </summary>
-    public partial class Acv : UserControl, Abb
+    public partial class Acv : UserControl, IView
     {
-        event EventHandler Abb.Aa
+        event EventHandler IView.Closed
         {
-            // Subscribing to Aa stores nothing, so nothing is ever raised.
+            // Subscribing to Closed stores nothing, so nothing is ever raised.
             add { }
             remove { }
         }
 
-        object Abb.pm
+        object IView.ViewModel
         {
             get => DataContext;
             set => DataContext = value;

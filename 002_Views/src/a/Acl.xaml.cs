@@ -2,17 +2,17 @@ using System;
 using System.Windows.Controls;
 
 namespace a {
-  public partial class Acl : UserControl, Abb {
+  public partial class Acl : UserControl, IView {
     public Acl() {
       InitializeComponent();
     }
     /// <summary>
-    /// Subscribing or unsubscribing Aa always throws; this view never raises it.
+    /// Subscribing or unsubscribing Closed always throws; this view never raises it.
     /// </summary>
-    event EventHandler Abb.Aa {
+    event EventHandler IView.Closed {
       add => throw new NotSupportedException();
       remove => throw new NotSupportedException();
     }
-    object Abb.pm { get => DataContext; set => DataContext = value; }
+    object IView.ViewModel { get => DataContext; set => DataContext = value; }
   }
 }

@@ -5,7 +5,7 @@ using System.Windows.Controls;
 
 namespace a;
 
-public partial class Adk : UserControl, Abb
+public partial class Adk : UserControl, IView
 {
 	public Adk()
 	{
@@ -16,7 +16,7 @@ public partial class Adk : UserControl, Abb
 	/// Subscribing or unsubscribing always throws NotSupportedException, so hosts must never attach
 	/// handlers here.
 	/// </summary>
-	event EventHandler Abb.Aa
+	event EventHandler IView.Closed
 	{
 		add
 		{
@@ -28,7 +28,7 @@ public partial class Adk : UserControl, Abb
 		}
 	}
 
-	object Abb.pm
+	object IView.ViewModel
 	{
 		get => DataContext;
 		set => DataContext = value;

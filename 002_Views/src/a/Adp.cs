@@ -1,6 +1,6 @@
 namespace a;
 
-public partial class Adp : System.Windows.Controls.UserControl, global::Abb, global::System.Windows.Markup.IComponentConnector
+public partial class Adp : System.Windows.Controls.UserControl, global::IView, global::System.Windows.Markup.IComponentConnector
 {
     public Adp()
     {
@@ -10,7 +10,7 @@ public partial class Adp : System.Windows.Controls.UserControl, global::Abb, glo
     /// <summary>
     /// Change notification is unsupported: adding or removing a handler always throws.
     /// </summary>
-    event global::System.EventHandler global::Abb.Aa
+    event global::System.EventHandler global::IView.Closed
     {
         add
         {
@@ -22,7 +22,7 @@ public partial class Adp : System.Windows.Controls.UserControl, global::Abb, glo
         }
     }
 
-    object global::Abb.pm
+    object global::IView.ViewModel
     {
         get => bth.g(this);
         set => dv.g(this, value);

@@ -6,7 +6,7 @@ namespace a
     /// <summary>
     /// Interaction logic for Adu.xaml
     /// </summary>
-    public partial class Adu : UserControl, Abb
+    public partial class Adu : UserControl, IView
     {
         #region Constructor
         public Adu()
@@ -18,7 +18,7 @@ namespace a
         #endregion
         #region Properties
         #region MVVM
-        object Abb.pm
+        object IView.ViewModel
         {
             get
             {
@@ -30,9 +30,9 @@ namespace a
             }
         }
         /// <summary>
-        /// Both accessors always throw, so subscribing through Abb never succeeds.
+        /// Both accessors always throw, so subscribing through IView never succeeds.
         /// </summary>
-        event EventHandler Abb.Aa
+        event EventHandler IView.Closed
         {
             add
             {

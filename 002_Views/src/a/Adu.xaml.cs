@@ -8,7 +8,7 @@ namespace a
     /// <summary>
     /// Interaction logic for Adu.xaml
     /// </summary>
-    public partial class Adu : UserControl, Abb
+    public partial class Adu : UserControl, IView
     {
         #region Public Constructors
 
@@ -25,16 +25,16 @@ namespace a
         #endregion Public Constructors
 
         /// <summary>
-        /// Handlers passed here are discarded and never raised, so subscribers through Abb get no
+        /// Handlers passed here are discarded and never raised, so subscribers through IView get no
         /// notifications.
         /// </summary>
-        event EventHandler Abb.Aa
+        event EventHandler IView.Closed
         {
             add { }
             remove { }
         }
 
-        object Abb.pm
+        object IView.ViewModel
         {
             // Reads DataContext, which may be inherited from a parent element when none was set
             // here.

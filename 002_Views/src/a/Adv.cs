@@ -6,7 +6,7 @@ namespace a
     /// <summary>
     /// Interaction logic for Adv.xaml
     /// </summary>
-    internal partial class Adv : UserControl, Abb
+    internal partial class Adv : UserControl, IView
     {
         #region Constructor
         public Adv()
@@ -19,7 +19,7 @@ namespace a
         #endregion
         #region Properties
         #region MVVM
-        object Abb.pm
+        object IView.ViewModel
         {
             get
             {
@@ -31,9 +31,9 @@ namespace a
             }
         }
         /// <summary>
-        /// Subscribing or unsubscribing through Abb always throws.
+        /// Subscribing or unsubscribing through IView always throws.
         /// </summary>
-        event EventHandler Abb.Aa
+        event EventHandler IView.Closed
         {
             add
             {

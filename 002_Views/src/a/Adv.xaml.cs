@@ -8,7 +8,7 @@ namespace a
     /// <summary>
     /// Interaction logic for Adv.xaml
     /// </summary>
-    internal partial class Adv : UserControl, Abb
+    internal partial class Adv : UserControl, IView
     {
         #region Public Constructors
 
@@ -27,13 +27,13 @@ namespace a
         /// <summary>
         /// Adding or removing a handler has no effect.
         /// </summary>
-        event EventHandler Abb.Aa
+        event EventHandler IView.Closed
         {
             add { }
             remove { }
         }
 
-        object Abb.pm
+        object IView.ViewModel
         {
             get => DataContext;
             // Child elements inherit this as their binding source; null clears the local value, so

@@ -6,7 +6,7 @@ namespace a
     /// <summary>
     /// Interaction logic for Adw.xaml
     /// </summary>
-    internal partial class Adw : UserControl, Abb
+    internal partial class Adw : UserControl, IView
     {
         #region Constructor
         public Adw()
@@ -19,9 +19,9 @@ namespace a
         #region Properties
         #region MVVM
         /// <summary>
-        /// Reachable only through an Abb reference; no backing field is kept here.
+        /// Reachable only through an IView reference; no backing field is kept here.
         /// </summary>
-        object Abb.pm
+        object IView.ViewModel
         {
             get
             {
@@ -32,7 +32,7 @@ namespace a
                 dv.g(this, value);
             }
         }
-        event EventHandler Abb.Aa
+        event EventHandler IView.Closed
         {
             add
             {

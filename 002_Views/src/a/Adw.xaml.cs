@@ -8,7 +8,7 @@ namespace a
     /// <summary>
     /// Interaction logic for Adw.xaml
     /// </summary>
-    internal partial class Adw : UserControl, Abb
+    internal partial class Adw : UserControl, IView
     {
         #region Public Constructors
 
@@ -26,13 +26,13 @@ namespace a
         /// <summary>
         /// Subscriptions are ignored; the event is never raised.
         /// </summary>
-        event EventHandler Abb.Aa
+        event EventHandler IView.Closed
         {
             add { }
             remove { }
         }
 
-        object Abb.pm
+        object IView.ViewModel
         {
             get => DataContext;
             set => DataContext = value;

@@ -6,7 +6,7 @@ namespace a
     /// <summary>
     /// Interaction logic for Adx.xaml
     /// </summary>
-    internal partial class Adx : UserControl, Abb
+    internal partial class Adx : UserControl, IView
     {
         #region Constructor
         public Adx()
@@ -18,7 +18,7 @@ namespace a
         #endregion
         #region Properties
         #region MVVM
-        object Abb.pm
+        object IView.ViewModel
         {
             get
             {
@@ -30,9 +30,9 @@ namespace a
             }
         }
         /// <summary>
-        /// Both accessors always throw, so no caller may subscribe through Abb.
+        /// Both accessors always throw, so no caller may subscribe through IView.
         /// </summary>
-        event EventHandler Abb.Aa
+        event EventHandler IView.Closed
         {
             add
             {

@@ -8,7 +8,7 @@ namespace a
     /// <summary>
     /// Interaction logic for Adx.xaml
     /// </summary>
-    internal partial class Adx : UserControl, Abb
+    internal partial class Adx : UserControl, IView
     {
         #region Public Constructors
 
@@ -23,16 +23,16 @@ namespace a
 
         #endregion Public Constructors
 
-        event EventHandler Abb.Aa
+        event EventHandler IView.Closed
         {
             add { }
             remove { }
         }
 
         /// <summary>
-        /// Reachable only through Abb, since this is an explicit interface implementation.
+        /// Reachable only through IView, since this is an explicit interface implementation.
         /// </summary>
-        object Abb.pm
+        object IView.ViewModel
         {
             get => DataContext;
             set => DataContext = value;

@@ -6,7 +6,7 @@ namespace a
     /// <summary>
     /// Interaction logic for Ady.xaml
     /// </summary>
-    public partial class Ady : UserControl, Abb
+    public partial class Ady : UserControl, IView
     {
         #region Constructor
         public Ady()
@@ -18,7 +18,7 @@ namespace a
         #endregion
         #region Properties
         #region MVVM
-        object Abb.pm
+        object IView.ViewModel
         {
             get
             {
@@ -30,9 +30,9 @@ namespace a
             }
         }
         /// <summary>
-        /// Adding or removing a handler through Abb always throws.
+        /// Adding or removing a handler through IView always throws.
         /// </summary>
-        event EventHandler Abb.Aa
+        event EventHandler IView.Closed
         {
             add
             {

@@ -8,7 +8,7 @@ namespace a
     /// <summary>
     /// Interaction logic for Ady.xaml
     /// </summary>
-    public partial class Ady : UserControl, Abb
+    public partial class Ady : UserControl, IView
     {
         #region Public Constructors
 
@@ -23,7 +23,7 @@ namespace a
 
         #endregion Public Constructors
 
-        event EventHandler Abb.Aa
+        event EventHandler IView.Closed
         {
             add { }
             remove { }
@@ -32,7 +32,7 @@ namespace a
         /// <summary>
         /// Forwards to DataContext, so bindings in the markup see whatever object is assigned here.
         /// </summary>
-        object Abb.pm
+        object IView.ViewModel
         {
             get => DataContext;
             set => DataContext = value;

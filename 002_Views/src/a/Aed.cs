@@ -15,7 +15,7 @@ using System.Xaml;
 
 namespace a;
 
-public class Aed : UserControl, global::Abb, global::System.Windows.Markup.IComponentConnector
+public class Aed : UserControl, global::IView, global::System.Windows.Markup.IComponentConnector
 {
 	private bool contentLoaded;
 
@@ -53,7 +53,7 @@ public class Aed : UserControl, global::Abb, global::System.Windows.Markup.IComp
 		this.contentLoaded = true;
 	}
 
- event global::System.EventHandler global::Abb.Aa
+ event global::System.EventHandler global::IView.Closed
 	{
 		add
 		{
@@ -63,7 +63,7 @@ public class Aed : UserControl, global::Abb, global::System.Windows.Markup.IComp
 		}
 	}
 
- object global::Abb.pm
+ object global::IView.ViewModel
 	{
 		get
 		{

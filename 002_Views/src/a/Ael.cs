@@ -15,7 +15,7 @@ using System.Xaml;
 
 namespace a;
 
-internal class Ael : UserControl, global::Abb, global::System.Windows.Markup.IComponentConnector
+internal class Ael : UserControl, global::IView, global::System.Windows.Markup.IComponentConnector
 {
 	private bool contentLoaded;
 
@@ -53,7 +53,7 @@ internal class Ael : UserControl, global::Abb, global::System.Windows.Markup.ICo
 		this.contentLoaded = true;
 	}
 
- event global::System.EventHandler global::Abb.Aa
+ event global::System.EventHandler global::IView.Closed
 	{
 		add
 		{
@@ -63,7 +63,7 @@ internal class Ael : UserControl, global::Abb, global::System.Windows.Markup.ICo
 		}
 	}
 
- object global::Abb.pm
+ object global::IView.ViewModel
 	{
 		get
 		{

@@ -3,20 +3,20 @@ using System.Windows.Controls;
 
 namespace a
 {
-    internal partial class Aes : UserControl, Abb
+    internal partial class Aes : UserControl, IView
     {
         public Aes()
         {
             InitializeComponent();
         }
 
-        event EventHandler Abb.Aa
+        event EventHandler IView.Closed
         {
             add { throw oc.x(); }
             remove { throw oc.x(); }
         }
 
-        object Abb.pm
+        object IView.ViewModel
         {
             get => bug.x(this);
             set => es.x(this, value);

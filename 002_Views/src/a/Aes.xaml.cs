@@ -2,19 +2,19 @@ namespace a;
 
 #pragma warning disable
 
-internal partial class Aes : global::System.Windows.Controls.UserControl, global::Abb
+internal partial class Aes : global::System.Windows.Controls.UserControl, global::IView
 {
     /// <summary>
-    /// Explicit implementation: hp is reachable only through an Abb reference, never through Aes
+    /// Explicit implementation: ViewModel is reachable only through an IView reference, never through Aes
     /// directly.
     /// </summary>
-    object global::Abb.pm 
+    object global::IView.ViewModel 
     {
         get => bth.g(this);
         set => dv.g(this, value);
     }
 
-    event global::System.EventHandler global::Abb.Aa
+    event global::System.EventHandler global::IView.Closed
     {
         add => throw nf.g();
         remove => throw nf.g();

@@ -2,15 +2,15 @@ namespace a;
 
 #pragma warning disable
 
-internal partial class Aet : global::System.Windows.Controls.UserControl, global::Abb
+internal partial class Aet : global::System.Windows.Controls.UserControl, global::IView
 {
-    object global::Abb.pm 
+    object global::IView.ViewModel 
 	{
         get => bth.g(this);
         set => dv.g(this, value);
     }
 
-    event global::System.EventHandler global::Abb.Aa
+    event global::System.EventHandler global::IView.Closed
 	{
         add => throw nf.g();
         remove => throw nf.g();

@@ -4,7 +4,7 @@ using System.Windows.Markup;
 
 namespace a;
 
-internal partial class Aey : UserControl, IComponentConnector, Abb
+internal partial class Aey : UserControl, IComponentConnector, IView
 {
     public Aey()
     {
@@ -12,15 +12,15 @@ internal partial class Aey : UserControl, IComponentConnector, Abb
     }
 
     /// <summary>
-    /// Adding or removing a handler always throws, so never subscribe through Abb.
+    /// Adding or removing a handler always throws, so never subscribe through IView.
     /// </summary>
-    event EventHandler Abb.Aa
+    event EventHandler IView.Closed
     {
         add => throw nf.g();
         remove => throw nf.g();
     }
 
-    object Abb.pm
+    object IView.ViewModel
     {
         get => bth.g(this);
         set => dv.g(this, value);

@@ -1,7 +1,7 @@
 namespace a {
     using System;
 
-    public partial class Ahm : System.Windows.Controls.UserControl, global::Abb, System.Windows.Markup.IComponentConnector {
+    public partial class Ahm : System.Windows.Controls.UserControl, global::IView, System.Windows.Markup.IComponentConnector {
 
         private bool Aaq;
 
@@ -14,7 +14,7 @@ namespace a {
             bzl.e(this);
         }
         
-        event System.EventHandler global::Abb.Aa {
+        event System.EventHandler global::IView.Closed {
             add {
                 throw nf.g();
             }
@@ -44,7 +44,7 @@ namespace a {
             return dw.e(delegateType, this, handler);
         }
         
-        object global::Abb.pm {
+        object global::IView.ViewModel {
             get => bth.g(this);
             set => dv.g(this, value);
         }

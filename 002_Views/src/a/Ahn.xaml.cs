@@ -6,21 +6,21 @@ namespace a
     /// <summary>
     /// Interaction logic for Ahn.xaml
     /// </summary>
-    public partial class Ahn : UserControl, Abb
+    public partial class Ahn : UserControl, IView
     {
         public Ahn()
         {
             InitializeComponent();
         }
 
-        event EventHandler Abb.Aa
+        event EventHandler IView.Closed
         {
-            // Handlers added here are discarded, so subscribers to Aa never hear from this panel.
+            // Handlers added here are discarded, so subscribers to Closed never hear from this panel.
             add { }
             remove { }
         }
 
-        object Abb.pm
+        object IView.ViewModel
         {
             // Routed through DataContext, so child bindings inherit whatever object the host
             // assigns.

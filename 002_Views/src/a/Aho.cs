@@ -1,7 +1,7 @@
 namespace a {
     using System;
 
-    public partial class Aho : System.Windows.Controls.UserControl, global::Abb, System.Windows.Markup.IComponentConnector {
+    public partial class Aho : System.Windows.Controls.UserControl, global::IView, System.Windows.Markup.IComponentConnector {
 
         /// <summary>
         /// Aho Constructor
@@ -10,7 +10,7 @@ namespace a {
             bzn.e(this);
         }
         
-        event System.EventHandler global::Abb.Aa {
+        event System.EventHandler global::IView.Closed {
             add {
                 throw nd.e();
             }
@@ -34,7 +34,7 @@ namespace a {
             dv.e(this, resourceLocater);
         }
         
-        object global::Abb.pm {
+        object global::IView.ViewModel {
             get => btf.e(this);
             set => dt.e(this, value);
         }

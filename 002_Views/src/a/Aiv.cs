@@ -6,7 +6,7 @@ using System.Windows.Media.Animation;
 
 namespace a
 {
-    public partial class Aiv : UserControl, Abb
+    public partial class Aiv : UserControl, IView
     {
         public Aiv()
         {
@@ -14,9 +14,9 @@ namespace a
             InitializeComponent();
         }
         /// <summary>
-        /// Handlers added through Abb.Aa are discarded, so this panel never raises that event.
+        /// Handlers added through IView.Closed are discarded, so this panel never raises that event.
         /// </summary>
-        event EventHandler Abb.Aa
+        event EventHandler IView.Closed
         {
             add
             {
@@ -28,9 +28,9 @@ namespace a
         }
 
         /// <summary>
-        /// Abb.dy is DataContext itself, so setting it rebinds the whole panel.
+        /// IView.ViewModel is DataContext itself, so setting it rebinds the whole panel.
         /// </summary>
-        object Abb.pm
+        object IView.ViewModel
         {
             get
             {

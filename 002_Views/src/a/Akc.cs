@@ -6,14 +6,14 @@ using System.Windows.Media.Animation;
 
 namespace a
 {
-    internal partial class Akc : UserControl, Abb
+    internal partial class Akc : UserControl, IView
     {
         public Akc(bool remove)
         {
             // This call is required by the designer.
             InitializeComponent();
 
-            // The add-or-remove choice is fixed here, before any caller can read Abb.dy.
+            // The add-or-remove choice is fixed here, before any caller can read IView.ViewModel.
             DataContext = new ModifyOutputTypeCommand()
             {
                 IsRemoved = remove
@@ -21,10 +21,10 @@ namespace a
 
         }
         /// <summary>
-        /// Subscriptions through Abb.Aa are ignored, so callers get no notification from this
+        /// Subscriptions through IView.Closed are ignored, so callers get no notification from this
         /// panel.
         /// </summary>
-        event EventHandler Abb.Aa
+        event EventHandler IView.Closed
         {
             add
             {
@@ -36,9 +36,9 @@ namespace a
         }
 
         /// <summary>
-        /// Setting Abb.dy replaces the command created in the constructor.
+        /// Setting IView.ViewModel replaces the command created in the constructor.
         /// </summary>
-        object Abb.pm
+        object IView.ViewModel
         {
             get
             {

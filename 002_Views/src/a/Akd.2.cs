@@ -7,7 +7,7 @@ using System.Windows.Input;
 
 namespace a
 {
-    internal partial class Akd : UserControl, Abb
+    internal partial class Akd : UserControl, IView
     {
         public Akd()
         {
@@ -16,14 +16,14 @@ namespace a
             Btn_Menu.MouseDown += new MouseButtonEventHandler(Btn_Menu_MouseDown);
         }
 
-        event EventHandler Abb.Aa
+        event EventHandler IView.Closed
         {
-            // Subscriptions are discarded, so Aa is never raised.
+            // Subscriptions are discarded, so Closed is never raised.
             add { }
             remove { }
         }
 
-        object Abb.pm
+        object IView.ViewModel
         {
             get => DataContext;
             set => DataContext = value;

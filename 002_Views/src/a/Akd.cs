@@ -6,7 +6,7 @@ using System.Windows.Media.Animation;
 
 namespace a
 {
-    internal partial class Akd : UserControl, Abb
+    internal partial class Akd : UserControl, IView
     {
         public Akd()
         {
@@ -22,9 +22,9 @@ namespace a
             chkPlayableLeague.Unchecked += new RoutedEventHandler(this.Check);
         }
         /// <summary>
-        /// Handlers added through Abb.Aa are dropped, so this event is never raised.
+        /// Handlers added through IView.Closed are dropped, so this event is never raised.
         /// </summary>
-        event EventHandler Abb.Aa
+        event EventHandler IView.Closed
         {
             add
             {
@@ -36,9 +36,9 @@ namespace a
         }
 
         /// <summary>
-        /// Abb.dy maps straight to DataContext.
+        /// IView.ViewModel maps straight to DataContext.
         /// </summary>
-        object Abb.pm
+        object IView.ViewModel
         {
             get
             {

@@ -4,7 +4,7 @@ using System.Windows.Input;
 
 namespace a
 {
-    internal partial class Ake : UserControl, global::Abb
+    internal partial class Ake : UserControl, global::IView
     {
         public Ake()
         {
@@ -17,13 +17,13 @@ namespace a
         /// <summary>
         /// Subscribers are discarded, so this event never fires.
         /// </summary>
-        event EventHandler global::Abb.Aa
+        event EventHandler global::IView.Closed
         {
             add { }
             remove { }
         }
 
-        object global::Abb.pm
+        object global::IView.ViewModel
         {
             get => bug.x(this);
             set => es.x(this, value);

@@ -3,7 +3,7 @@ using System.Windows.Controls;
 
 namespace a
 {
-    public partial class Acr : UserControl, Abb
+    public partial class Acr : UserControl, IView
     {
         private EventHandler _aa;
 
@@ -13,10 +13,10 @@ namespace a
         }
 
         /// <summary>
-        /// Explicit implementation, so handlers can only be attached through an Abb reference,
+        /// Explicit implementation, so handlers can only be attached through an IView reference,
         /// never through Acr itself.
         /// </summary>
-        event EventHandler Abb.Aa
+        event EventHandler IView.Closed
         {
             // Adding the same handler twice lists it twice.
             add => _aa += value;
@@ -26,16 +26,16 @@ namespace a
         }
 
         /// <summary>
-        /// Explicit as well, so callers need an Abb-typed reference.
+        /// Explicit as well, so callers need an IView-typed reference.
         /// </summary>
-        object Abb.pm
+        object IView.ViewModel
         {
             get => bug.x(this);
             set => es.x(this, value);
         }
     }
 
-    public partial class Acs : UserControl, Abb
+    public partial class Acs : UserControl, IView
     {
         private EventHandler _aa;
 
@@ -44,20 +44,20 @@ namespace a
             bvk.x(this);
         }
 
-        event EventHandler Abb.Aa
+        event EventHandler IView.Closed
         {
             add => _aa += value;
             remove => _aa -= value;
         }
 
-        object Abb.pm
+        object IView.ViewModel
         {
             get => bug.x(this);
             set => es.x(this, value);
         }
     }
 
-    public partial class Acu : UserControl, Abb
+    public partial class Acu : UserControl, IView
     {
         private EventHandler _aa;
 
@@ -66,20 +66,20 @@ namespace a
             bvm.x(this);
         }
 
-        event EventHandler Abb.Aa
+        event EventHandler IView.Closed
         {
             add => _aa += value;
             remove => _aa -= value;
         }
 
-        object Abb.pm
+        object IView.ViewModel
         {
             get => bug.x(this);
             set => es.x(this, value);
         }
     }
 
-    public partial class Acv : UserControl, Abb
+    public partial class Acv : UserControl, IView
     {
         private EventHandler _aa;
 
@@ -88,13 +88,13 @@ namespace a
             bvn.x(this);
         }
 
-        event EventHandler Abb.Aa
+        event EventHandler IView.Closed
         {
             add => _aa += value;
             remove => _aa -= value;
         }
 
-        object Abb.pm
+        object IView.ViewModel
         {
             get => bug.x(this);
             set => es.x(this, value);

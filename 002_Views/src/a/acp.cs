@@ -14,7 +14,7 @@ namespace a
     /// <summary>
     /// StaffMembersView
     /// </summary>
-    public partial class Acp : System.Windows.Controls.UserControl, global::Abb
+    public partial class Acp : System.Windows.Controls.UserControl, global::IView
     {
         /// <summary>
         /// Hooks all view and list events once, for the control's whole lifetime; none are
@@ -34,7 +34,7 @@ namespace a
         /// <summary>
         /// Adding or removing a handler on this event always throws NotSupportedException.
         /// </summary>
-        event System.EventHandler global::Abb.Aa
+        event System.EventHandler global::IView.Closed
         {
             add
             {
@@ -50,7 +50,7 @@ namespace a
         /// Reads and writes go straight to DataContext, so setting it raises DataContextChanged and
         /// activates the new view model.
         /// </summary>
-        object global::Abb.pm
+        object global::IView.ViewModel
         {
             get => this.DataContext;
             set => this.DataContext = value;

@@ -7,7 +7,7 @@ namespace FMRTE.UserControls
     /// <summary>
     /// Interaction logic for Edit16Page.xaml
     /// </summary>
-    public partial class Edit16Page : System.Windows.Controls.UserControl, Abb
+    public partial class Edit16Page : System.Windows.Controls.UserControl, IView
     {
         public Edit16Page()
         {
@@ -15,10 +15,10 @@ namespace FMRTE.UserControls
         }
 
         /// <summary>
-        /// Any subscription through Abb throws NotSupportedException, so this panel never raises
-        /// Aa.
+        /// Any subscription through IView throws NotSupportedException, so this panel never raises
+        /// Closed.
         /// </summary>
-        event EventHandler Abb.Aa
+        event EventHandler IView.Closed
         {
             add { throw new NotSupportedException(); }
             remove { throw new NotSupportedException(); }
@@ -27,7 +27,7 @@ namespace FMRTE.UserControls
         /// <summary>
         /// Reads and writes DataContext, which child elements inherit.
         /// </summary>
-        object Abb.pm
+        object IView.ViewModel
         {
             get => DataContext;
             set => DataContext = value;

@@ -7,7 +7,7 @@ namespace FMRTE.UserControls
     /// <summary>
     /// Interaction logic for File16Page.xaml
     /// </summary>
-    public partial class File16Page : System.Windows.Controls.UserControl, Abb
+    public partial class File16Page : System.Windows.Controls.UserControl, IView
     {
         public File16Page()
         {
@@ -15,10 +15,10 @@ namespace FMRTE.UserControls
         }
 
         /// <summary>
-        /// Adding or removing a handler through Abb always throws NotSupportedException, so callers
+        /// Adding or removing a handler through IView always throws NotSupportedException, so callers
         /// must not subscribe.
         /// </summary>
-        event EventHandler Abb.Aa
+        event EventHandler IView.Closed
         {
             add { throw new NotSupportedException(); }
             remove { throw new NotSupportedException(); }
@@ -27,7 +27,7 @@ namespace FMRTE.UserControls
         /// <summary>
         /// Stored as DataContext, so setting it rebinds this panel.
         /// </summary>
-        object Abb.pm
+        object IView.ViewModel
         {
             get => DataContext;
             set => DataContext = value;

@@ -7,7 +7,7 @@ namespace FMRTE.UserControls
     /// <summary>
     /// Interaction logic for Tools16Page.xaml
     /// </summary>
-    public partial class Tools16Page : System.Windows.Controls.UserControl, Abb
+    public partial class Tools16Page : System.Windows.Controls.UserControl, IView
     {
         public Tools16Page()
         {
@@ -15,10 +15,10 @@ namespace FMRTE.UserControls
         }
 
         /// <summary>
-        /// Subscribing or unsubscribing via Abb always throws NotSupportedException, so callers
+        /// Subscribing or unsubscribing via IView always throws NotSupportedException, so callers
         /// must not attach handlers.
         /// </summary>
-        event EventHandler Abb.Aa
+        event EventHandler IView.Closed
         {
             add { throw new NotSupportedException(); }
             remove { throw new NotSupportedException(); }
@@ -27,7 +27,7 @@ namespace FMRTE.UserControls
         /// <summary>
         /// Setting this replaces DataContext and rebinds the panel.
         /// </summary>
-        object Abb.pm
+        object IView.ViewModel
         {
             get => DataContext;
             set => DataContext = value;

@@ -7,7 +7,7 @@ namespace FMRTE.UserControls
     /// <summary>
     /// Interaction logic for View16Page.xaml
     /// </summary>
-    public partial class View16Page : System.Windows.Controls.UserControl, Abb
+    public partial class View16Page : System.Windows.Controls.UserControl, IView
     {
         public View16Page()
         {
@@ -16,9 +16,9 @@ namespace FMRTE.UserControls
         }
 
         /// <summary>
-        /// Adding or removing a handler through Abb always throws NotSupportedException.
+        /// Adding or removing a handler through IView always throws NotSupportedException.
         /// </summary>
-        event EventHandler Abb.Aa
+        event EventHandler IView.Closed
         {
             add { throw new NotSupportedException(); }
             remove { throw new NotSupportedException(); }
@@ -27,7 +27,7 @@ namespace FMRTE.UserControls
         /// <summary>
         /// Kept in DataContext, which ContentHost inherits unless given its own.
         /// </summary>
-        object Abb.pm
+        object IView.ViewModel
         {
             get => DataContext;
             set => DataContext = value;

@@ -5,7 +5,7 @@ namespace Norvatec.Views
     using System;
     using System.Windows.Controls;
 
-    internal partial class FirstView : UserControl, global::Abb
+    internal partial class FirstView : UserControl, global::IView
     {
         public FirstView()
         {
@@ -17,7 +17,7 @@ namespace Norvatec.Views
         /// Both accessors throw NotSupportedException, so any attempt to subscribe or unsubscribe
         /// through this member fails, and nothing here ever raises it.
         /// </summary>
-        event EventHandler global::Abb.Aa
+        event EventHandler global::IView.Closed
         {
             add
             {
@@ -33,17 +33,17 @@ namespace Norvatec.Views
         /// This forwards straight to DataContext, so a value set here becomes the binding source
         /// for this view and for every child that doesn't set its own.
         /// </summary>
-        object global::Abb.pm { get => this.DataContext; set => this.DataContext = value; }
+        object global::IView.ViewModel { get => this.DataContext; set => this.DataContext = value; }
     }
 
-    internal partial class SecondView : UserControl, global::Abb
+    internal partial class SecondView : UserControl, global::IView
     {
         public SecondView()
         {
             InitializeComponent();
         }
 
-        event EventHandler global::Abb.Aa
+        event EventHandler global::IView.Closed
         {
             add
             {
@@ -55,17 +55,17 @@ namespace Norvatec.Views
                 throw new NotSupportedException();
             }
         }
-        object global::Abb.pm { get => this.DataContext; set => this.DataContext = value; }
+        object global::IView.ViewModel { get => this.DataContext; set => this.DataContext = value; }
     }
 
-    internal partial class ThirdView : UserControl, global::Abb
+    internal partial class ThirdView : UserControl, global::IView
     {
         public ThirdView()
         {
             InitializeComponent();
         }
 
-        event EventHandler global::Abb.Aa
+        event EventHandler global::IView.Closed
         {
             add
             {
@@ -77,17 +77,17 @@ namespace Norvatec.Views
                 throw new NotSupportedException();
             }
         }
-        object global::Abb.pm { get => this.DataContext; set => this.DataContext = value; }
+        object global::IView.ViewModel { get => this.DataContext; set => this.DataContext = value; }
     }
 
-    internal partial class FourthView : UserControl, global::Abb
+    internal partial class FourthView : UserControl, global::IView
     {
         public FourthView()
         {
             InitializeComponent();
         }
 
-        event EventHandler global::Abb.Aa
+        event EventHandler global::IView.Closed
         {
             add
             {
@@ -99,6 +99,6 @@ namespace Norvatec.Views
                 throw new NotSupportedException();
             }
         }
-        object global::Abb.pm { get => this.DataContext; set => this.DataContext = value; }
+        object global::IView.ViewModel { get => this.DataContext; set => this.DataContext = value; }
     }
 }

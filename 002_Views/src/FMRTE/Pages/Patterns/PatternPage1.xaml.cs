@@ -3,7 +3,7 @@ using System.Windows.Controls;
 
 namespace FMRTE.Pages.Patterns
 {
-	public partial class PatternPage1 : UserControl, Abb
+	public partial class PatternPage1 : UserControl, IView
 	{
 		public PatternPage1()
 		{
@@ -11,9 +11,9 @@ namespace FMRTE.Pages.Patterns
 		}
 
 		/// <summary>
-		/// Both accessors throw, so attaching or detaching a handler through Abb always fails.
+		/// Both accessors throw, so attaching or detaching a handler through IView always fails.
 		/// </summary>
-		event EventHandler Abb.Aa
+		event EventHandler IView.Closed
 		{
 			add
 			{
@@ -25,7 +25,7 @@ namespace FMRTE.Pages.Patterns
 			}
 		}
 
-		object Abb.pm
+		object IView.ViewModel
 		{
 			get
 			{

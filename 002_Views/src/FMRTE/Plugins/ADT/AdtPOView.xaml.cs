@@ -11,7 +11,7 @@ namespace FMRTE.Plugins.ADT
     /// <summary>
     /// Interaction logic for AdtPOView.xaml
     /// </summary>
-    internal partial class AdtPOView : UserControl, Abb
+    internal partial class AdtPOView : UserControl, IView
     {
         public AdtPOView()
         {
@@ -22,7 +22,7 @@ namespace FMRTE.Plugins.ADT
         /// <summary>
         /// Handlers added here are discarded, so this event never fires for subscribers.
         /// </summary>
-        event EventHandler? Abb.Aa
+        event EventHandler? IView.Closed
         {
             add { }
             remove { }
@@ -31,6 +31,6 @@ namespace FMRTE.Plugins.ADT
         /// <summary>
         /// Child bindings inherit this value through DataContext; null leaves them with no source.
         /// </summary>
-        object? Abb.pm { get => DataContext; set => DataContext = value; }
+        object? IView.ViewModel { get => DataContext; set => DataContext = value; }
     }
 }

@@ -7,7 +7,7 @@ using System.Windows.Markup;
 
 namespace Norvatec.Content.Renderers
 {
-    public partial class RendererViewC : System.Windows.Controls.UserControl, global::Abb
+    public partial class RendererViewC : System.Windows.Controls.UserControl, global::IView
     {
         public RendererViewC()
         {
@@ -16,9 +16,9 @@ namespace Norvatec.Content.Renderers
         
         /// <summary>
         /// Adding or removing a handler always throws InvalidOperationException, so callers must
-        /// never subscribe to Aa on this panel.
+        /// never subscribe to Closed on this panel.
         /// </summary>
-        event System.EventHandler global::Abb.Aa
+        event System.EventHandler global::IView.Closed
         {
             add
             {
@@ -30,11 +30,11 @@ namespace Norvatec.Content.Renderers
             }
         }
         
-        object global::Abb.pm
+        object global::IView.ViewModel
         {
             get
             {
-                // Reading hp returns the panel itself, not the value last set, which lands only in
+                // Reading ViewModel returns the panel itself, not the value last set, which lands only in
                 // DataContext for bindings.
                 return this;
             }

@@ -10,7 +10,7 @@ using Fmrte.Mvvm.ViewModels.Teams;
 
 namespace Norvatec.Views.Teams
 {
-    public partial class Aco : UserControl, Abb
+    public partial class Aco : UserControl, IView
     {
         public Aco()
         {
@@ -137,13 +137,13 @@ namespace Norvatec.Views.Teams
         /// <summary>
         /// Adding or removing a handler on this event always throws.
         /// </summary>
-        event EventHandler Abb.Aa
+        event EventHandler IView.Closed
         {
             add { throw nf.g(); }
             remove { throw nf.g(); }
         }
 
-        object Abb.pm
+        object IView.ViewModel
         {
             get => bth.g(this);
             set => dv.g(this, value);
