@@ -203,11 +203,11 @@ namespace Norvatec.Windows.Wpf.Controls
                     // Receives the control and the new switch value. The redraw for highlighting
                     // must be driven only from here, because the wrapper setter is skipped by
                     // bindings.
-                    bsw.p(playerPositions, boolValue);
+                    HighlightPositionsRedraw.p(playerPositions, boolValue);
                 }
                 else if (ReferenceEquals(e.Property, ShowGrayPositionsProperty))
                 {
-                    bsx.p(playerPositions, boolValue);
+                    ShowGrayPositionsRedraw.p(playerPositions, boolValue);
                 }
 
                 return;
@@ -227,59 +227,59 @@ namespace Norvatec.Windows.Wpf.Controls
             {
                 // Each position property has its own handler, and it receives the new rating
                 // already unboxed as an int.
-                bsy.p(playerPositions, intValue);
+                CurrentPositionRedraw.p(playerPositions, intValue);
             }
             else if (ReferenceEquals(e.Property, BackPositionProperty))
             {
-                bsz.p(playerPositions, intValue);
+                BackPositionRedraw.p(playerPositions, intValue);
             }
             else if (ReferenceEquals(e.Property, TopPositionProperty))
             {
-                bta.p(playerPositions, intValue);
+                TopPositionRedraw.p(playerPositions, intValue);
             }
             else if (ReferenceEquals(e.Property, LeftPositionProperty))
             {
-                btb.p(playerPositions, intValue);
+                LeftPositionRedraw.p(playerPositions, intValue);
             }
             else if (ReferenceEquals(e.Property, CenterPositionProperty))
             {
-                btc.p(playerPositions, intValue);
+                CenterPositionRedraw.p(playerPositions, intValue);
             }
             else if (ReferenceEquals(e.Property, ReservePositionProperty))
             {
-                btd.p(playerPositions, intValue);
+                ReservePositionRedraw.p(playerPositions, intValue);
             }
             else if (ReferenceEquals(e.Property, RightPositionProperty))
             {
-                bte.p(playerPositions, intValue);
+                RightPositionRedraw.p(playerPositions, intValue);
             }
             else if (ReferenceEquals(e.Property, SubPositionProperty))
             {
-                btf.p(playerPositions, intValue);
+                SubPositionRedraw.p(playerPositions, intValue);
             }
             else if (ReferenceEquals(e.Property, HoldingPositionProperty))
             {
-                btg.p(playerPositions, intValue);
+                HoldingPositionRedraw.p(playerPositions, intValue);
             }
             else if (ReferenceEquals(e.Property, AttackingPositionProperty))
             {
-                bth.p(playerPositions, intValue);
+                AttackingPositionRedraw.p(playerPositions, intValue);
             }
             else if (ReferenceEquals(e.Property, WingPositionProperty))
             {
-                bti.p(playerPositions, intValue);
+                WingPositionRedraw.p(playerPositions, intValue);
             }
             else if (ReferenceEquals(e.Property, ForwardPositionProperty))
             {
-                btj.p(playerPositions, intValue);
+                ForwardPositionRedraw.p(playerPositions, intValue);
             }
             else if (ReferenceEquals(e.Property, StrikerPositionProperty))
             {
-                btk.p(playerPositions, intValue);
+                StrikerPositionRedraw.p(playerPositions, intValue);
             }
             else if (ReferenceEquals(e.Property, MidfieldPositionProperty))
             {
-                btl.p(playerPositions, intValue);
+                MidfieldPositionRedraw.p(playerPositions, intValue);
             }
         }
     }
