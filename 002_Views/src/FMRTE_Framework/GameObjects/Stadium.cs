@@ -179,7 +179,7 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return (byte)StadiumOffsets.Length;
+                return this.BaseAddress.GetChamp05RawByte(StadiumOffsets.Length);
             }
             set
             {
@@ -195,7 +195,7 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return (byte)StadiumOffsets.Width;
+                return this.BaseAddress.GetChamp05RawByte(StadiumOffsets.Width);
             }
             set
             {
@@ -211,7 +211,7 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return (byte)StadiumOffsets.MaxLength;
+                return this.BaseAddress.GetChamp05RawByte(StadiumOffsets.MaxLength);
             }
             set
             {
@@ -227,7 +227,7 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return (byte)StadiumOffsets.MaxWidth;
+                return this.BaseAddress.GetChamp05RawByte(StadiumOffsets.MaxWidth);
             }
             set
             {
