@@ -192,12 +192,12 @@ namespace Dialogs
 							{
 								current2.Finances.WageBudget = amount;
 							}
-							// The backer value is written for every club whenever the combo has
-							// any selection. The item is unboxed as byte, so the combo must hold
-							// boxed byte values.
-							if (this.ContractCombo3.SelectedItem != null)
+							// The backer value is written for every club when a real entry is
+							// chosen; the blank entry (index 0) means no change. SelectedValue is
+							// the item's byte key.
+							if (this.ContractCombo3.SelectedIndex > 0)
 							{
-								current2.Finances.SugarDaddy = (byte)this.ContractCombo3.SelectedItem;
+								current2.Finances.SugarDaddy = (byte)this.ContractCombo3.SelectedValue;
 							}
 						}
 					}

@@ -185,11 +185,11 @@ namespace Dialogs
 							club.Finances.WageBudget = amount.Value;
 						}
 
-						// The sugar daddy value is written whenever an item is selected, including
-						// the first one. SelectedValue must hold a boxed byte, because unboxing a
-						// boxed value of any other type throws, and the catch block below would
-						// then handle it.
-						if (StaffComboBox3.SelectedItem != null)
+						// The sugar daddy value is written when a real entry is chosen; the first,
+						// blank one means no change. SelectedValue must hold a boxed byte, because
+						// unboxing a boxed value of any other type throws, and the catch block
+						// below would then handle it.
+						if (StaffComboBox3.SelectedIndex > 0)
 						{
 							club.Finances.SugarDaddy = (byte)StaffComboBox3.SelectedValue;
 						}

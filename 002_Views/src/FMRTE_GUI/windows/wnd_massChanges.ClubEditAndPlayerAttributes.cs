@@ -216,13 +216,13 @@ namespace FMRTE_GUI.windows {
          {
           club3.Finances.WageBudget = num;
          }
-         // Sugar daddy is applied whenever anything is selected, including a zero value.
-         F_2 = this.cmbSugarDaddy.SelectedItem == null;
+         // Sugar daddy is applied only when a real entry is chosen; the blank entry 0 means no
+         // change.
+         F_2 = this.cmbSugarDaddy.SelectedIndex <= 0;
          if (!F_2)
          {
-          // The unboxing cast needs the combo items to be boxed bytes. A boxed int would throw
-          // InvalidCastException here.
-          club3.Finances.SugarDaddy = (byte)this.cmbSugarDaddy.SelectedItem;
+          // SelectedValue is the item's byte key (SelectedValuePath "Key").
+          club3.Finances.SugarDaddy = (byte)this.cmbSugarDaddy.SelectedValue;
          }
         }
        }

@@ -724,9 +724,8 @@ namespace WelnoRia.windows
                                 if (Int32.TryParse(txtClubTransferWageBudgetL.Text, out valL) && valL > 0)
                                     c.Finances.WageBudget = valL;
 
-                                // Any selected item is written, including the blank entry, whose
-                                // key is 0.
-                                if (cmbSugarDaddy.SelectedItem != null)
+                                // The blank entry (index 0) means no change.
+                                if (cmbSugarDaddy.SelectedIndex > 0)
                                     c.Finances.SugarDaddy = (byte)cmbSugarDaddy.SelectedValue;
                             }
                         }
