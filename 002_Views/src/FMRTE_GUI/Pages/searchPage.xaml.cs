@@ -914,6 +914,7 @@ namespace FMRTE_GUI.Pages
             weatherResult = null;
             officialResult = null;
             stadiumResult = null;
+            agentResult = null;
             awardsResult = null;
             mediaSourcesResult = null;
 
