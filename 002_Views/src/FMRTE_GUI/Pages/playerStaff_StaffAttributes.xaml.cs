@@ -899,7 +899,7 @@ namespace FMRTE_GUI.Pages
 				txtTacAttWidth.SetBinding(TextBox.TextProperty, new Binding("Width") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
 
 				txtRoleAssistMan.DataContext = currentS.RolesAttributes;
-				txtRoleAssistMan.SetBinding(TextBox.TextProperty, new Binding("Assistant Manager") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
+				txtRoleAssistMan.SetBinding(TextBox.TextProperty, new Binding("AssistantManager") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
 
 				txtRoleCoach.DataContext = currentS.RolesAttributes;
 				txtRoleCoach.SetBinding(TextBox.TextProperty, new Binding("Coach") { UpdateSourceTrigger=UpdateSourceTrigger.Explicit });
