@@ -898,8 +898,8 @@ namespace WelnoRia.Pages
 
         /// <summary>
         /// Registers the player with his current team for UEFA. An existing UEFARegistration
-        /// relation is repointed. Otherwise, the last relation in the list that is not one is
-        /// reused.
+        /// relation is repointed. Otherwise, the last relation in the list that is no UEFA, league
+        /// or squad registration is reused.
         /// </summary>
         private void btnRegUEFA_click(object sender, RoutedEventArgs e)
         {
@@ -910,8 +910,8 @@ namespace WelnoRia.Pages
                     Relation r = null;
 
                     bool found = false;
-                    // r ends as the last non-UEFA relation seen before the loop stops. When no
-                    // UEFA registration exists, that is the last relation in the list.
+                    // r ends as the last relation seen before the loop stops that is no UEFA,
+                    // league or squad registration.
                     foreach (Relation rel in currentP.Relations)
                     {
                         if (rel.Type == RelationType.UEFARegistration)
@@ -920,15 +920,17 @@ namespace WelnoRia.Pages
                             found = true;
                             break;
                         }
-                        else r = rel;
+                        else if ((rel.Type != RelationType.LeagueRegistration) && (rel.Type != RelationType.SquadRegistration)) r = rel;
                     }
 
-                    // Overwrites the reused slot's type and target only. Its other fields keep
-                    // what the previous relation held.
+                    // The reused slot becomes a UEFA registration on the team, with the object
+                    // type and value the relation editor gives one.
                     if ((!found) && (r != null))
                     {
                         r.Type = RelationType.UEFARegistration;
                         r.ObjectAddress = currentP.TeamAddress;
+                        r.ObjectType = RelationObjectType.ClubV2;
+                        r.Value = 0;
                     }
 
                     Relation rr = currentP.Relations.Find(p => (p.Type == RelationType.UEFARegistration) && (p.ObjectAddress == currentP.TeamAddress));
