@@ -10,7 +10,7 @@ namespace FMRTE.Tests.GameObjects
     public class StadiumTests
     {
         [Fact]
-        public void AStadiumsPitchSizesAreTheStoredBytes()
+        public void AStadiumsPitchSizesAndDecayAreTheStoredBytes()
         {
             int record = TestMemory.Map(0, 0x400);
             TestMemory.AttachToSelf();
@@ -18,6 +18,7 @@ namespace FMRTE.Tests.GameObjects
             Marshal.WriteByte((IntPtr)(record + StadiumOffsets.Width), 68);
             Marshal.WriteByte((IntPtr)(record + StadiumOffsets.MaxLength), 110);
             Marshal.WriteByte((IntPtr)(record + StadiumOffsets.MaxWidth), 75);
+            Marshal.WriteByte((IntPtr)(record + StadiumOffsets.Decay), 1);
 
             var stadium = new Stadium((uint)record);
 
@@ -25,6 +26,7 @@ namespace FMRTE.Tests.GameObjects
             Assert.Equal(68, stadium.PitchWidth);
             Assert.Equal(110, stadium.MaxPitchLength);
             Assert.Equal(75, stadium.MaxPitchWidth);
+            Assert.Equal(1, stadium.Decay);
         }
     }
 }

@@ -590,7 +590,7 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return (byte)StadiumOffsets.Decay;
+                return this.BaseAddress.GetChamp05RawByte(StadiumOffsets.Decay);
             }
             set
             {
