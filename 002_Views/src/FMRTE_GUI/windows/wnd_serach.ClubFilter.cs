@@ -179,13 +179,10 @@ namespace FMRTE_GUI.windows
                         stads = stads.FindAll(pl => pl.Capacity >= txtClubStadiumCapL.Value && pl.Capacity <= txtClubStadiumCapH.Value);
                     }
 
-                    // A club matches when some filtered stadium has at least its own stadium's
-                    // capacity and a name containing its stadium name. Matching is by name text,
-                    // not by reference, and string.Contains is case-sensitive, so "Park" matches a
-                    // "Park Lane" entry but not "park lane". Clubs with no team, stadium or
-                    // stadium name are dropped.
-                    fiterList = fiterList.FindAll(pl => pl.NumberOfTeams >= 1 && pl.Teams[0] != null && pl.Teams[0].Stadium != null && pl.Teams[0].Stadium.Name != null &&
-                        stads.Exists(pls => (pls.Capacity >= pl.Teams[0].Stadium.Capacity && pls.Name.Contains(pl.Teams[0].Stadium.Name))));
+                    // A club matches when its first team's stadium is among the filtered ones.
+                    // Clubs with no team or stadium are dropped.
+                    fiterList = fiterList.FindAll(pl => pl.NumberOfTeams >= 1 && pl.Teams[0] != null && pl.Teams[0].Stadium != null &&
+                        stads.Contains(pl.Teams[0].Stadium));
                 }
 
                 //Search Club Balance
