@@ -69,7 +69,7 @@ namespace Dialogs
                  if (NumericInput305.Value != -1)
                      clubs = clubs.FindAll(a => a.YouthRecruitment >= NumericInput305.Value && a.YouthRecruitment <= NumericInput298.Value);
                  if (NumericInput303.Value != -1)
-                     clubs = clubs.FindAll(a => a.Stadium != null);
+                     clubs = clubs.FindAll(a => a.Morale >= NumericInput303.Value && a.Morale <= NumericInput296.Value);
                  // This uses the same both-zero rule as the average-age pair.
                  if (AverageAttendanceMinNumeric.Value != AverageAttendanceMaxNumeric.Value || AverageAttendanceMaxNumeric.Value != 0)
                      clubs = clubs.FindAll(a => a.AverageAttendance >= AverageAttendanceMinNumeric.Value && a.AverageAttendance <= AverageAttendanceMaxNumeric.Value);
