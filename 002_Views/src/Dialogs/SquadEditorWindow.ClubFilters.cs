@@ -74,7 +74,7 @@ namespace Dialogs
                  if (AverageAttendanceMinNumeric.Value != AverageAttendanceMaxNumeric.Value || AverageAttendanceMaxNumeric.Value != 0)
                      clubs = clubs.FindAll(a => a.AverageAttendance >= AverageAttendanceMinNumeric.Value && a.AverageAttendance <= AverageAttendanceMaxNumeric.Value);
                  if (NumericInput309.Value != NumericInput310.Value || NumericInput310.Value != 0)
-                     clubs = clubs.FindAll(a => a.Stadium != null && a.Stadium.Turf >= NumericInput309.Value && a.Stadium.Turf <= NumericInput310.Value);
+                     clubs = clubs.FindAll(a => a.MinimumAttendance >= NumericInput309.Value && a.MinimumAttendance <= NumericInput310.Value);
                  if (MaximumAttendanceMinNumeric.Value != MaximumAttendanceMaxNumeric.Value || MaximumAttendanceMaxNumeric.Value != 0)
                      clubs = clubs.FindAll(a => a.MaximumAttendance >= MaximumAttendanceMinNumeric.Value && a.MaximumAttendance <= MaximumAttendanceMaxNumeric.Value);
 
