@@ -2593,16 +2593,17 @@ namespace WelnoRia.windows
 
 
 
-                            // After a file load, every trait radio button whose caption contains
-                            // "(add)", in any letter case, is checked. Checking a RadioButton
-                            // unchecks the others in its group. If two such buttons share a group,
-                            // the one visited last stays checked.
+                            // After a file load, the trait radio buttons whose caption contains
+                            // "(add)", in any letter case, take the trait ticks in their order: the
+                            // k-th such button is checked when the k-th tick is set. Checking a
+                            // RadioButton unchecks the others in its group.
+                            int ppmIndex = 0;
                             foreach (RadioButton cRdo in tabPlayerPPM.FindVisualChildren<RadioButton>())
                             {
                                 if (cRdo != null)
                                 {
 
-                                    if (cRdo.Content.ToString().ToLower().Contains("(add)"))
+                                    if (cRdo.Content.ToString().ToLower().Contains("(add)") && playerPPM[ppmIndex++])
                                         cRdo.IsChecked = true;
                                 }
 
