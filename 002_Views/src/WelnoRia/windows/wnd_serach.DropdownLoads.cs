@@ -857,15 +857,15 @@ namespace WelnoRia.windows
 
         private void ovInitialiseClausesCheckBoxes(int nControlID)
         {
-            // Only bits 16 to 19 of the mask are read. A box is ticked when every bit of its mask
-            // is set. For example, 0x1 << 16 is 0x10000 (bit 16) and 0x4 << 17 is 0x80000 (bit
-            // 19).
+            // Only bits 16 to 21 of the mask are read, one bit a box. A box is ticked when its bit
+            // is set. For example, 0x1 << 16 is 0x10000 (bit 16) and 0x4 << 19 is 0x200000 (bit
+            // 21).
             chk_MinimumRelease.IsChecked = (nControlID & (0x1 << 16)) == (0x1 << 16);
             chk_NonPromotionRelease.IsChecked = (nControlID & (0x2 << 16)) == (0x2 << 16);
             chk_RelegationRelease.IsChecked = (nControlID & (0x4 << 16)) == (0x4 << 16);
-            chk_YearlyWageRise.IsChecked = (nControlID & (0x1 << 17)) == (0x1 << 17);
-            chk_WageDrop.IsChecked = (nControlID & (0x2 << 17)) == (0x2 << 17);
-            chk_WageRise.IsChecked = (nControlID & (0x4 << 17)) == (0x4 << 17);
+            chk_YearlyWageRise.IsChecked = (nControlID & (0x1 << 19)) == (0x1 << 19);
+            chk_WageDrop.IsChecked = (nControlID & (0x2 << 19)) == (0x2 << 19);
+            chk_WageRise.IsChecked = (nControlID & (0x4 << 19)) == (0x4 << 19);
         }
 
         #region ovComboBoxes Initalisation
