@@ -461,8 +461,8 @@ namespace WelnoRia.windows
                 getPlayers = new List<Player>(getPlayers.Where((pl) => insideRange(Scout.getPositionalPositionRating(new PlayerStatic(pl), item.Key), valL, valH, true)));
                 valL = (int)txtPotRatL.Minimum;
                 valH = (int)txtPotRatH.Maximum;
-                // Passing false makes this check exclusive. With bounds 40 and 80, ratings of
-                // exactly 40 or 80 are dropped here, though the inclusive check above keeps them.
+                // The rating is a PlayerPositionalRating, so this goes to the insideRange overload
+                // whose flag picks the rating: false tests the potential rating, bounds inclusive.
                 getPlayers = new List<Player>(getPlayers.Where((pl) => insideRange(Scout.getPositionalPositionRating(new PlayerStatic(pl), item.Key), valL, valH, false)));
             }
         }
