@@ -646,8 +646,8 @@ namespace Dialogs {
         }
         
         /// <summary>
-        /// Matches clubs that have more than one team and whose first team's home stadium appears
-        /// in the Stadiums list.
+        /// Matches clubs that have a team and whose first team's home stadium appears in the
+        /// Stadiums list.
         /// </summary>
         private sealed class ClubStadiumFilter {
             
@@ -668,10 +668,10 @@ namespace Dialogs {
                 b.Budget = this.Budget;
                 b.Club = a;
                 bool c;
-                // The && short-circuits, so clubs with one team or none never match and never have
-                // Teams[0] read. Example: NumberOfTeams 2, first team's stadium at address X, list
+                // The && short-circuits, so clubs with no team never match and never have
+                // Teams[0] read. Example: NumberOfTeams 1, first team's stadium at address X, list
                 // containing a stadium at X gives true.
-                c = ((1 < b.Club.NumberOfTeams) 
+                c = ((0 < b.Club.NumberOfTeams) 
                             && this.Stadiums.Exists(new System.Predicate<FMRTE_Framework.GameObjects.Stadium>(
                                 b.IsSameHomeStadium)));
                 return c;
