@@ -69,12 +69,12 @@ namespace Dialogs
                  if (NumericInput305.Value != -1)
                      clubs = clubs.FindAll(a => a.YouthRecruitment >= NumericInput305.Value && a.YouthRecruitment <= NumericInput298.Value);
                  if (NumericInput303.Value != -1)
-                     clubs = clubs.FindAll(a => a.Morale >= NumericInput303.Value && a.Morale <= NumericInput296.Value);
+                     clubs = clubs.FindAll(SearchByInjury);
                  // This uses the same both-zero rule as the average-age pair.
                  if (AverageAttendanceMinNumeric.Value != AverageAttendanceMaxNumeric.Value || AverageAttendanceMaxNumeric.Value != 0)
                      clubs = clubs.FindAll(a => a.AverageAttendance >= AverageAttendanceMinNumeric.Value && a.AverageAttendance <= AverageAttendanceMaxNumeric.Value);
                  if (NumericInput309.Value != NumericInput310.Value || NumericInput310.Value != 0)
-                     clubs = clubs.FindAll(a => a.MinimumAttendance >= NumericInput309.Value && a.MinimumAttendance <= NumericInput310.Value);
+                     clubs = clubs.FindAll(SearchByMinAtt);
                  if (MaximumAttendanceMinNumeric.Value != MaximumAttendanceMaxNumeric.Value || MaximumAttendanceMaxNumeric.Value != 0)
                      clubs = clubs.FindAll(a => a.MaximumAttendance >= MaximumAttendanceMinNumeric.Value && a.MaximumAttendance <= MaximumAttendanceMaxNumeric.Value);
 
