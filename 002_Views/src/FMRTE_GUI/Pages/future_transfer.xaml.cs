@@ -103,42 +103,40 @@ namespace FMRTE_GUI.Pages
                     this.chkArrangeFriendly.IsChecked = currentT.Details.ArrangeFriendly;
 
                     this.txtPercentageProfitNextSale.DataContext = currentT.Details;
-                    // An empty or missing path binds the text box to the Details object itself,
-                    // not to one of its properties.
-                    txtPercentageProfitNextSale.SetBinding(TextBox.TextProperty, new System.Windows.Data.Binding(""){ UpdateSourceTrigger = UpdateSourceTrigger.Explicit});
+                    txtPercentageProfitNextSale.SetBinding(TextBox.TextProperty, new System.Windows.Data.Binding("PercentageProfitNextSale"){ UpdateSourceTrigger = UpdateSourceTrigger.Explicit});
 
                     this.txtBuyBackPrice.DataContext = currentT.Details;
-                    txtBuyBackPrice.SetBinding(TextBox.TextProperty, new System.Windows.Data.Binding(){ UpdateSourceTrigger = UpdateSourceTrigger.Explicit});
+                    txtBuyBackPrice.SetBinding(TextBox.TextProperty, new System.Windows.Data.Binding("BuyBackPrice"){ UpdateSourceTrigger = UpdateSourceTrigger.Explicit});
 
                     this.txtNum_Months.DataContext = currentT.Details;
-                    txtNum_Months.SetBinding(TextBox.TextProperty, new System.Windows.Data.Binding(){ UpdateSourceTrigger = UpdateSourceTrigger.Explicit});
+                    txtNum_Months.SetBinding(TextBox.TextProperty, new System.Windows.Data.Binding("MonthlyInstallmentsMonths"){ UpdateSourceTrigger = UpdateSourceTrigger.Explicit});
 
                     this.txtVal_Months.DataContext = currentT.Details;
-                    txtVal_Months.SetBinding(TextBox.TextProperty, new System.Windows.Data.Binding(){ UpdateSourceTrigger = UpdateSourceTrigger.Explicit});
+                    txtVal_Months.SetBinding(TextBox.TextProperty, new System.Windows.Data.Binding("MonthlyInstallmentsValue"){ UpdateSourceTrigger = UpdateSourceTrigger.Explicit});
 
                     this.txtNum_AfterLeagueApp.DataContext = currentT.Details;
-                    txtNum_AfterLeagueApp.SetBinding(TextBox.TextProperty, new System.Windows.Data.Binding(){ UpdateSourceTrigger = UpdateSourceTrigger.Explicit});
+                    txtNum_AfterLeagueApp.SetBinding(TextBox.TextProperty, new System.Windows.Data.Binding("AfterLeagueAppearances"){ UpdateSourceTrigger = UpdateSourceTrigger.Explicit});
 
                     this.txtVal_AfterLeagueApp.DataContext = currentT.Details;
-                    txtVal_AfterLeagueApp.SetBinding(TextBox.TextProperty, new System.Windows.Data.Binding(){ UpdateSourceTrigger = UpdateSourceTrigger.Explicit});
+                    txtVal_AfterLeagueApp.SetBinding(TextBox.TextProperty, new System.Windows.Data.Binding("AfterLeagueAppearancesValue"){ UpdateSourceTrigger = UpdateSourceTrigger.Explicit});
 
                     this.txtNum_PerLeagueApp.DataContext = currentT.Details;
-                    txtNum_PerLeagueApp.SetBinding(TextBox.TextProperty, new System.Windows.Data.Binding(){ UpdateSourceTrigger = UpdateSourceTrigger.Explicit});
+                    txtNum_PerLeagueApp.SetBinding(TextBox.TextProperty, new System.Windows.Data.Binding("PerLeagueAppearances"){ UpdateSourceTrigger = UpdateSourceTrigger.Explicit});
 
                     this.txtVal_PerLeagueApp.DataContext = currentT.Details;
-                    txtVal_PerLeagueApp.SetBinding(TextBox.TextProperty, new System.Windows.Data.Binding(){ UpdateSourceTrigger = UpdateSourceTrigger.Explicit});
+                    txtVal_PerLeagueApp.SetBinding(TextBox.TextProperty, new System.Windows.Data.Binding("PerLeagueAppearancesValue"){ UpdateSourceTrigger = UpdateSourceTrigger.Explicit});
 
                     this.txtNum_AfterIntApp.DataContext = currentT.Details;
-                    txtNum_AfterIntApp.SetBinding(TextBox.TextProperty, new System.Windows.Data.Binding(){ UpdateSourceTrigger = UpdateSourceTrigger.Explicit});
+                    txtNum_AfterIntApp.SetBinding(TextBox.TextProperty, new System.Windows.Data.Binding("AfterInternationalAppearances"){ UpdateSourceTrigger = UpdateSourceTrigger.Explicit});
 
                     this.txtVal_AfterIntApp.DataContext = currentT.Details;
-                    txtVal_AfterIntApp.SetBinding(TextBox.TextProperty, new System.Windows.Data.Binding(){ UpdateSourceTrigger = UpdateSourceTrigger.Explicit});
+                    txtVal_AfterIntApp.SetBinding(TextBox.TextProperty, new System.Windows.Data.Binding("AfterInternationalAppearancesValue"){ UpdateSourceTrigger = UpdateSourceTrigger.Explicit});
 
                     this.txtNum_MinLeagueGoals.DataContext = currentT.Details;
-                    txtNum_MinLeagueGoals.SetBinding(TextBox.TextProperty, new System.Windows.Data.Binding(){ UpdateSourceTrigger = UpdateSourceTrigger.Explicit});
+                    txtNum_MinLeagueGoals.SetBinding(TextBox.TextProperty, new System.Windows.Data.Binding("MinimumLeagueGoals"){ UpdateSourceTrigger = UpdateSourceTrigger.Explicit});
 
                     this.txtVal_MinLeagueGoals.DataContext = currentT.Details;
-                    txtVal_MinLeagueGoals.SetBinding(TextBox.TextProperty, new System.Windows.Data.Binding(){ UpdateSourceTrigger = UpdateSourceTrigger.Explicit});
+                    txtVal_MinLeagueGoals.SetBinding(TextBox.TextProperty, new System.Windows.Data.Binding("MinimumLeagueGoalsValue"){ UpdateSourceTrigger = UpdateSourceTrigger.Explicit});
 
                 }
 
@@ -160,7 +158,7 @@ namespace FMRTE_GUI.Pages
 
                     this.lblContractWagesSymb.Content = FMRTE_Framework.Converters.CurrencyConverter.GetCurrentCurrencySymb(false);
                     this.txtContractWages.DataContext = currentP.FutureContract;
-                    txtContractWages.SetBinding(TextBox.TextProperty, new System.Windows.Data.Binding(){ UpdateSourceTrigger = UpdateSourceTrigger.Explicit});
+                    txtContractWages.SetBinding(TextBox.TextProperty, new System.Windows.Data.Binding("Wage"){ UpdateSourceTrigger = UpdateSourceTrigger.Explicit});
 
                     this.cmbContractType.SelectedValue = currentP.FutureContract.ContractType;
                     this.cmbTeamStatus.SelectedValue = currentP.FutureContract.TeamStatus;

@@ -465,25 +465,25 @@ namespace FMRTE_GUI.Pages
                     txtBuyBackPrice.SetBinding(TextBox.TextProperty, new Binding("BuyBackPrice") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
 
                     txtNum_Months.DataContext = currentT.Details;
-                    txtNum_Months.SetBinding(TextBox.TextProperty, new Binding("Num_Months") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                    txtNum_Months.SetBinding(TextBox.TextProperty, new Binding("MonthlyInstallmentsMonths") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
                     txtVal_Months.DataContext = currentT.Details;
-                    txtVal_Months.SetBinding(TextBox.TextProperty, new Binding("Val_Months") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                    txtVal_Months.SetBinding(TextBox.TextProperty, new Binding("MonthlyInstallmentsValue") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
                     txtNum_AfterLeagueApp.DataContext = currentT.Details;
-                    txtNum_AfterLeagueApp.SetBinding(TextBox.TextProperty, new Binding("Num_AfterLeagueApp") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                    txtNum_AfterLeagueApp.SetBinding(TextBox.TextProperty, new Binding("AfterLeagueAppearances") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
                     txtVal_AfterLeagueApp.DataContext = currentT.Details;
-                    txtVal_AfterLeagueApp.SetBinding(TextBox.TextProperty, new Binding("Val_AfterLeagueApp") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                    txtVal_AfterLeagueApp.SetBinding(TextBox.TextProperty, new Binding("AfterLeagueAppearancesValue") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
                     txtNum_PerLeagueApp.DataContext = currentT.Details;
-                    txtNum_PerLeagueApp.SetBinding(TextBox.TextProperty, new Binding("Num_PerLeagueApp") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                    txtNum_PerLeagueApp.SetBinding(TextBox.TextProperty, new Binding("PerLeagueAppearances") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
                     txtVal_PerLeagueApp.DataContext = currentT.Details;
-                    txtVal_PerLeagueApp.SetBinding(TextBox.TextProperty, new Binding("Val_PerLeagueApp") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                    txtVal_PerLeagueApp.SetBinding(TextBox.TextProperty, new Binding("PerLeagueAppearancesValue") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
                     txtNum_AfterIntApp.DataContext = currentT.Details;
-                    txtNum_AfterIntApp.SetBinding(TextBox.TextProperty, new Binding("Num_AfterIntApp") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                    txtNum_AfterIntApp.SetBinding(TextBox.TextProperty, new Binding("AfterInternationalAppearances") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
                     txtVal_AfterIntApp.DataContext = currentT.Details;
-                    txtVal_AfterIntApp.SetBinding(TextBox.TextProperty, new Binding("Val_AfterIntApp") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                    txtVal_AfterIntApp.SetBinding(TextBox.TextProperty, new Binding("AfterInternationalAppearancesValue") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
                     txtNum_MinLeagueGoals.DataContext = currentT.Details;
-                    txtNum_MinLeagueGoals.SetBinding(TextBox.TextProperty, new Binding("Num_MinLeagueGoals") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                    txtNum_MinLeagueGoals.SetBinding(TextBox.TextProperty, new Binding("MinimumLeagueGoals") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
                     txtVal_MinLeagueGoals.DataContext = currentT.Details;
-                    txtVal_MinLeagueGoals.SetBinding(TextBox.TextProperty, new Binding("Val_MinLeagueGoals") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
+                    txtVal_MinLeagueGoals.SetBinding(TextBox.TextProperty, new Binding("MinimumLeagueGoalsValue") { UpdateSourceTrigger = UpdateSourceTrigger.Explicit });
                 }
 
                 if (currentP.HasFutureContract == true && currentP.FutureContract.ContractType == 1)
