@@ -21,7 +21,6 @@ namespace FMRTE_GUI
             this.Owner = mainFrm.GetInstance();
             // Kept so that ShowWindow can restore ownership after HideOverlay clears it.
             _parent = this.Owner;
-            fadeIn = false;
         }
 
         /// <summary>
