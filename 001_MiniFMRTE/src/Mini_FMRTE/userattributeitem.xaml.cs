@@ -10,7 +10,7 @@ namespace Mini_FMRTE
     {
         /// <summary>
         /// Last attribute chosen in the combo or assigned through Item. It is null until one of
-        /// those happens, and choosing the "Nothing" entry never resets it.
+        /// those happens, and choosing the "Nothing" entry resets it to null.
         /// </summary>
         AttrbiuteItem _item;
         /// <summary>
@@ -62,8 +62,8 @@ namespace Mini_FMRTE
                 fillCombo_Coach();
             }
             
-            // Index 0 is the "Nothing" string, which combo_SelectionChanged ignores, so Item is
-            // still null after construction.
+            // Index 0 is the "Nothing" string, for which combo_SelectionChanged sets Item to null,
+            // so Item is still null after construction.
             combo.SelectedIndex = 0;
         }
 
@@ -76,8 +76,8 @@ namespace Mini_FMRTE
         private void fillCombo_Coach()
         {
             combo.Items.Clear();
-            // This placeholder is a plain string, not an AttrbiuteItem, so EditMode matching and
-            // the selection handler both skip it.
+            // This placeholder is a plain string, not an AttrbiuteItem, so EditMode matching skips
+            // it and the selection handler clears Item for it.
             combo.Items.Add("Nothing");
             combo.Items.Add(new AttrbiuteItem("DisplayedName",type,true));
             combo.Items.Add(new AttrbiuteItem("ID",type,true));
@@ -383,14 +383,18 @@ namespace Mini_FMRTE
         }
 
         /// <summary>
-        /// Only real attribute entries update Item. Selecting the "Nothing" placeholder or clearing
-        /// the selection leaves the previous value in place.
+        /// A real attribute entry becomes Item. Selecting the "Nothing" placeholder or clearing
+        /// the selection sets Item to null, so the cleared selection is not shown or saved.
         /// </summary>
         private void combo_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             if (combo.SelectedItem != null && combo.SelectedItem is AttrbiuteItem)
             {
                 Item = (AttrbiuteItem)combo.SelectedItem;
+            }
+            else
+            {
+                Item = null;
             }
         }
     }
