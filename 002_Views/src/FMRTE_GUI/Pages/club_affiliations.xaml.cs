@@ -126,8 +126,9 @@ namespace FMRTE_GUI.Pages {
                                 && ((cksAffsBenefits.Items[i] as CheckBox).IsChecked ?? false))) {
                         int val = (int)(cksAffsBenefits.Items[i] as CheckBox).Tag;
                         // Each Tag is a bit position, so checking Youth (0) and Trial (2) gives 1
-                        // + 4 = 5. Math.Pow returns a double, hence the cast.
-                        selection = (selection + (int)(Math.Pow(2, val)));
+                        // | 4 = 5; two boxes with the same Tag set their bit once. Math.Pow returns
+                        // a double, hence the cast.
+                        selection = (selection | (int)(Math.Pow(2, val)));
                     }
                 }
                 return selection;
