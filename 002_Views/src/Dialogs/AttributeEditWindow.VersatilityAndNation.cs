@@ -1,7 +1,7 @@
 /*
  * Small nested helpers each act on one game object: one recomputes a player's hidden versatility
  * through the owner window's signed-byte step helper, one gives a player a stored nation, and one
- * passes a club's nation name and an expected name to a shared name comparer.
+ * gives a club the game's nation whose name is the expected name.
  */
 #pragma warning disable
 namespace Dialogs {
@@ -26,7 +26,7 @@ namespace Dialogs {
             public string ExpectedNation;
             
             public void CheckNation(FMRTE_Framework.GameObjects.Club a) {
-                FMRTE_Framework.Converters.Common.NamesComparer(a.Nation.Name, this.ExpectedNation);
+                a.Nation = FMRTE_Framework.DataManagment.ObjectManager.Countries.Find(n => string.Equals(n.Name, this.ExpectedNation));
             }
         }
         

@@ -154,7 +154,7 @@ namespace Dialogs
 
             public void CheckNation(Staff staff)
             {
-                Common.NamesComparer(staff.Nation.Name, NationName);
+                staff.Nation = FMRTE_Framework.DataManagment.ObjectManager.Countries.Find(n => string.Equals(n.Name, NationName));
             }
 
             public void ApplyIntCaps(Staff staff)

@@ -114,8 +114,7 @@ namespace Dialogs
 
             public void CheckNationName(FMRTE_Framework.GameObjects.Staff staff)
             {
-                // The staff record is not changed here, and both names are passed to cww as given.
-                NationMatcher.cww(staff.Nation.Name, NationName);
+                staff.Nation = FMRTE_Framework.DataManagment.ObjectManager.Countries.Find(n => string.Equals(n.Name, NationName));
             }
 
             public void ApplyIntCaps(FMRTE_Framework.GameObjects.Staff staff)

@@ -47,7 +47,7 @@ namespace Dialogs
         #region Teams
 
         /// <summary>
-        /// Carries the nation name a club check compares against; NationName must be assigned
+        /// Carries the name of the nation CheckNation gives each club; NationName must be assigned
         /// before CheckNation runs.
         /// </summary>
         private sealed class ClubTextChange
@@ -56,9 +56,7 @@ namespace Dialogs
 
             public void CheckNation(Club club)
             {
-                // Reads club.Nation.Name first, so a club whose Nation is null throws
-                // NullReferenceException before NationMatcher.cww is reached.
-                NationMatcher.cww(club.Nation.Name, NationName);
+                club.Nation = FMRTE_Framework.DataManagment.ObjectManager.Countries.Find(n => string.Equals(n.Name, NationName));
             }
         }
 
