@@ -130,7 +130,7 @@ namespace Dialogs
 			comboBox.Items.Add(new KeyValuePair<EnumPlayerPositions, string>(EnumPlayerPositions.GK, string.Empty));
 			this.ComboBox3.Items.Add(new KeyValuePair<EnumPlayerPositions, string>(EnumPlayerPositions.GK, MainWindow3.getString("YouthSetupDialog_PS_Goalkeeper")));
 			this.ComboBox3.Items.Add(new KeyValuePair<EnumPlayerPositions, string>(EnumPlayerPositions.SW, MainWindow3.getString("YouthSetupDialog_PS_Sweeper")));
-			this.ComboBox3.Items.Add(new KeyValuePair<EnumPlayerPositions, string>(EnumPlayerPositions.SW, MainWindow3.getString("YouthSetupDialog_PS_DefensiveMidfielder")));
+			this.ComboBox3.Items.Add(new KeyValuePair<EnumPlayerPositions, string>(EnumPlayerPositions.DMC, MainWindow3.getString("YouthSetupDialog_PS_DefensiveMidfielder")));
 			this.ComboBox3.Items.Add(new KeyValuePair<EnumPlayerPositions, string>(EnumPlayerPositions.DL, MainWindow3.getString("YouthSetupDialog_PS_DefenderLeft")));
 			this.ComboBox3.Items.Add(new KeyValuePair<EnumPlayerPositions, string>(EnumPlayerPositions.DC, MainWindow3.getString("YouthSetupDialog_PS_DefenderCentral")));
 			this.ComboBox3.Items.Add(new KeyValuePair<EnumPlayerPositions, string>(EnumPlayerPositions.DR, MainWindow3.getString("YouthSetupDialog_PS_DefenderRight")));
@@ -154,7 +154,7 @@ namespace Dialogs
 			this.ComboBox2.Items.Add(new KeyValuePair<EnumPlayerPositions, string>(EnumPlayerPositions.GK, string.Empty));
 			this.ComboBox2.Items.Add(new KeyValuePair<EnumPlayerPositions, string>(EnumPlayerPositions.GK, MainWindow3.getString("YouthSetupDialog_PS_Goalkeeper")));
 			this.ComboBox2.Items.Add(new KeyValuePair<EnumPlayerPositions, string>(EnumPlayerPositions.SW, MainWindow3.getString("YouthSetupDialog_PS_Sweeper")));
-			this.ComboBox2.Items.Add(new KeyValuePair<EnumPlayerPositions, string>(EnumPlayerPositions.SW, MainWindow3.getString("YouthSetupDialog_PS_DefensiveMidfielder")));
+			this.ComboBox2.Items.Add(new KeyValuePair<EnumPlayerPositions, string>(EnumPlayerPositions.DMC, MainWindow3.getString("YouthSetupDialog_PS_DefensiveMidfielder")));
 			this.ComboBox2.Items.Add(new KeyValuePair<EnumPlayerPositions, string>(EnumPlayerPositions.DL, MainWindow3.getString("YouthSetupDialog_PS_DefenderLeft")));
 			this.ComboBox2.Items.Add(new KeyValuePair<EnumPlayerPositions, string>(EnumPlayerPositions.DC, MainWindow3.getString("YouthSetupDialog_PS_DefenderCentral")));
 			this.ComboBox2.Items.Add(new KeyValuePair<EnumPlayerPositions, string>(EnumPlayerPositions.DR, MainWindow3.getString("YouthSetupDialog_PS_DefenderRight")));
