@@ -64,8 +64,8 @@ namespace Dialogs
                      clubs = clubs.FindAll(a => a.TrainingGround >= NumericInput301.Value && a.TrainingGround <= NumericInput294.Value);
                  if (NumericInput302.Value != -1)
                      clubs = clubs.FindAll(a => a.YouthSetup >= NumericInput302.Value && a.YouthSetup <= NumericInput295.Value);
-                 if (NumericInput301.Value != -1)
-                     clubs = clubs.FindAll(a => a.YouthAcademy >= NumericInput301.Value && a.YouthAcademy <= NumericInput294.Value);
+                 if (NumericInput304.Value != -1)
+                     clubs = clubs.FindAll(a => a.YouthAcademy >= NumericInput304.Value && a.YouthAcademy <= NumericInput297.Value);
                  if (NumericInput305.Value != -1)
                      clubs = clubs.FindAll(a => a.YouthRecruitment >= NumericInput305.Value && a.YouthRecruitment <= NumericInput298.Value);
                  if (NumericInput303.Value != -1)
