@@ -59,7 +59,7 @@ namespace Dialogs
                  if (NumericInput300.Value != -1)
                      clubs = clubs.FindAll(a => a.NumberOfTeams >= 1 && a.Teams != null && a.Teams[0] != null && a.Teams[0].Reputation >= NumericInput300.Value && a.Teams[0].Reputation <= NumericInput293.Value);
                  if (LeagueNumeric.Value != -1)
-                     clubs = clubs.FindAll(a => a.Finances != null && a.Finances.Balance >= LeagueNumeric.Value && a.Finances.Balance <= NumericInput294.Value);
+                     clubs = clubs.FindAll(SearchByFin);
                  if (NumericInput301.Value != -1)
                      clubs = clubs.FindAll(a => a.TrainingGround >= NumericInput301.Value && a.TrainingGround <= NumericInput294.Value);
                  if (NumericInput302.Value != -1)
