@@ -55,7 +55,7 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return MemoryReader.ReadInt32(MemoryAddress.Resolve(GameRef + CurrencyOffsets.ID));
+                return MemoryReader.ReadInt32(MemoryAddress.Resolve(GameRef + CurrencyOffsets.ID2));
             }
         }
 
