@@ -28,7 +28,7 @@ namespace FMRTE_Framework.GameObjects
         {
             get
             {
-                return DeserializeInt(baseAddress + (int)Offsets.Player.RowID);
+                return DeserializeInt(baseAddress + (int)Offsets.Injury.rowID);
             }
         }
         public String Name
@@ -447,13 +447,8 @@ namespace FMRTE_Framework.GameObjects
         {
             internal static class Injury
             {
-                public static int id, name, category, matchInjuryPercentage, cause, ageRule, injurySeason, seriousness, occurrenceRatio,
+                public static int id, rowID, name, category, matchInjuryPercentage, cause, ageRule, injurySeason, seriousness, occurrenceRatio,
                     inactiveRatio, minimumDays, extraDays, treatment, contagious, recurring, goalKeeperPercentage, centralDefenderPercentage;
-            }
-
-            internal static class Player
-            {
-                public static int RowID;
             }
         }
 
