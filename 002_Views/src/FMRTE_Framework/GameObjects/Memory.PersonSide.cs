@@ -13,11 +13,6 @@ namespace FMRTE_Framework
         public static short ReadInt16(IntPtr address) { return ProcessManager.ReadInt16(address.ToInt64()); }
         public static void WriteInt16(short value, IntPtr address) { ProcessManager.WriteInt16(value, address.ToInt64()); }
 
-        /// <summary>
-        /// The flag tells money layouts of other game builds apart; the supported builds keep one.
-        /// </summary>
-        public static uint ReadUInt(long address, bool flag) { return ProcessManager.ReadUInt32(address); }
-
         public static Pointer ReadPointer(Pointer address) { return ProcessManager.ReadUInt32(address); }
         public static void WritePointer(Pointer value, Pointer address) { ProcessManager.WriteUInt32((uint)value, address); }
 

@@ -101,7 +101,7 @@ namespace FMRTE_Framework.GameObjects
         {
             // The flag is true for every game except FM08, and the setter passes the same flag, so
             // written values read back through the same conversion.
-            get { return Converter.ToClubCash(Memory.ReadUInt(BaseAddress + Field.SponsorValue, Game.Type != FMGame.FM08)); }
+            get { return Converter.ToClubCash(Memory.ReadUInt(BaseAddress + Field.SponsorValue), Game.Type != FMGame.FM08); }
             set { Memory.WriteUInt(Converter.ToClubCash(value, Game.Type != FMGame.FM08), BaseAddress + Field.SponsorValue); }
         }
     }

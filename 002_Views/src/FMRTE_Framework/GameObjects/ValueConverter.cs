@@ -25,7 +25,6 @@ namespace FMRTE_Framework.GameObjects
         /// </summary>
         public static int ToClubCash(uint gameValue, bool inUsedCurrency) { return ValueConverter.FromGameValue((int)gameValue, inUsedCurrency); }
         public static uint ToClubCash(int value, bool inUsedCurrency) { return (uint)ValueConverter.ToGameValue(value, inUsedCurrency); }
-        public static int ToClubCash(uint gameValue) { return ToClubCash(gameValue, true); }
     }
 
     /// <summary>
