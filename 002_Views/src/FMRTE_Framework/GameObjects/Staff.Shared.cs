@@ -49,7 +49,7 @@ namespace FMRTE_Framework.GameObjects
         /// </summary>
         private static class Settings
         {
-            // The contract field (StaffOffsets.ContractPointer) holds a pointer: follow it.
+            // Swaps exchange the national-team contract pointers rather than the contract data blocks.
             public static bool ForceLegibility = true;
             public static readonly StaffOffset ContractOffset = new StaffOffset(() => 0);
             public static readonly StaffOffset OtherContractsOffset = new StaffOffset(() => StaffOffsets.ContractPointer);

@@ -282,14 +282,9 @@ namespace FMRTE_Framework.GameObjects
 			get
 			{
 				uint contractsAddress = (uint)((long)this.Address + Settings.OtherContractsOffset.Get(this));
-				// With ForceLegibility the getter returns the pointer stored at the offset.
-				// Otherwise it returns the address of the field itself. The setter always writes
-				// at the field.
-				if( Settings.ForceLegibility)
-				{
-					uint address = contractsAddress.ToULong().ReadAsUint();
-					contractsAddress = address;
-				}
+				// The field holds the contract pointer the setter writes: follow it.
+				uint address = contractsAddress.ToULong().ReadAsUint();
+				contractsAddress = address;
 				return contractsAddress;
 			}
 			set
