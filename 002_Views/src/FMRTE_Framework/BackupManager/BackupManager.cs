@@ -128,8 +128,8 @@ namespace FMRTE_Framework.BackupManager
         }
 
         /// <summary>
-        /// Deserialize publishes its result here before saving, so SerializeBackupList, which reads
-        /// Instance, writes this object instead of loading again.
+        /// Deserialize publishes its result here, so Instance returns this object instead of
+        /// loading again.
         /// </summary>
         internal static void AssignSerialized(BackupManager target)
         {
@@ -209,7 +209,7 @@ namespace FMRTE_Framework.BackupManager
 
 
             // The whole list is rewritten after every backup.
-            BackupSerializer.SerializeBackupList();
+            BackupSerializer.SerializeBackupList(this);
 
             
         }

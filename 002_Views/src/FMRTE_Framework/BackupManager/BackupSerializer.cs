@@ -73,7 +73,7 @@ namespace FMRTE_Framework.BackupManager
 
 
                         //As we just cleaned the "saved" list, now lets serialize the new list
-                        SerializeBackupList();
+                        SerializeBackupList(target);
                     }
                 }
                 
@@ -88,10 +88,8 @@ namespace FMRTE_Framework.BackupManager
 		/// <summary>
 		/// Serializes BackupManger object to the local XML database.
 		/// </summary>
-        internal static void SerializeBackupList()
+        internal static void SerializeBackupList(BackupManager backList)
         {
-            BackupManager backList = BackupManager.Instance();
-
             String outputPath = Path.Combine(FMRTESettings.PreferencesFolder, "backupVersions.xml");
 
             // Only needed on the first save, before anything has created the folder.
