@@ -1,8 +1,7 @@
 namespace FMRTE_Framework.Offsets
 {
     /// <summary>
-    /// Each count sits right after its address: 4 bytes after for countries and matches, and 1 byte
-    /// after for awards.
+    /// Each count sits right after its address, 4 bytes after for countries, matches and awards.
     /// </summary>
     public class ContinentOffsets
     {
@@ -10,7 +9,7 @@ namespace FMRTE_Framework.Offsets
         public static byte AssociationName = 0x4C;
         public static byte AssociationShortName = 0x5C;
         public static byte AwardAddress = 0xA8;
-        public static byte AwardNumber = 0xA9;
+        public static byte AwardNumber = 0xAC;
         public static byte ContinentAddress = 0x10;
         public static byte ContinentLength = 0x80;
         public static byte ContinentName = 0x28;
