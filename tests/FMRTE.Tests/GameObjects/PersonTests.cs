@@ -32,6 +32,10 @@ namespace FMRTE.Tests.GameObjects
             Assert.Equal(140, player.CA);
             player.CA = 155;
             Assert.Equal(155, Marshal.ReadInt16((IntPtr)(record + PlayerOffsets.Ca)));
+            game.Short(record + PlayerOffsets.HomeReputation, 5000);
+            player.DeclaredForNation = true;
+            Assert.True(player.DeclaredForNation);
+            Assert.Equal(5000, player.HomeReputation);
         }
 
         [Fact]

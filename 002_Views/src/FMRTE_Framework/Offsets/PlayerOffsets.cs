@@ -182,7 +182,7 @@ namespace FMRTE_Framework.Offsets {
 			Height = 282;
 
 			Morale = 288;
-			DeclaredForNation = 270;
+			DeclaredForNation = 290;
 			AddressUsedInGame = 300;
 			Id = 320;
 			ContractId = 324;
@@ -243,7 +243,7 @@ namespace FMRTE_Framework.Offsets {
 			Height = 282;
 
 			Morale = 288;
-			DeclaredForNation = 270;
+			DeclaredForNation = 290;
 			AddressUsedInGame = 300;
 			Id = 320;
 			ContractId = 324;
