@@ -7,7 +7,7 @@ namespace FMRTE.Tests.GameObjects
     public class ObjectManagerTests
     {
         [Fact]
-        public void PersonsAreLoadedByTheKindTheirFirstWordNames()
+        public void PersonsAreLoadedByTheKindTheirFirstWordNamesAndAwardsFromTheirList()
         {
             var game = new GameLayout();
             var addresses = game.Version.MemoryAddresses;
@@ -22,6 +22,8 @@ namespace FMRTE.Tests.GameObjects
                 gamer + StaffOffsets.AddressUsedInGame);
             // No club list: another test may have left one at the build's fixed address.
             game.Int(addresses.Club.Address, 0);
+            int award = game.Block(64);
+            game.List(addresses.Awards, award);
 
             ObjectManager.dataUpdate();
 
@@ -30,6 +32,7 @@ namespace FMRTE.Tests.GameObjects
             Assert.Equal(gamer + StaffOffsets.AddressUsedInGame, Assert.Single(ObjectManager.Gamers).PersonMemoryAddress);
             Assert.Equal(2, ObjectManager.NonPlayingStaff.Count);
             Assert.Empty(ObjectManager.Clubs);
+            Assert.Equal(award, Assert.Single(ObjectManager.Awards).MemoryAddress);
         }
     }
 }

@@ -194,6 +194,8 @@ namespace FMRTE_Framework.SupportedVersions
                 // like the values above.
                 Agreement.Address = 39248944;
                 Competitions.Address = 39248844;
+                // Awards takes the slot below City, 12 bytes below Competitions, as in 10.2.
+                Awards.Address = 39248832;
                 Club.Address = 39248840;
                 Persons.Address = 39248880;
                 Team.Address = 39248928;

@@ -190,6 +190,8 @@ namespace FMRTE_Framework.SupportedVersions
                 // Every address from here down is 32 higher than in DVD 11.1, not 72.
                 Agreement.Address = 39248976;
                 Competitions.Address = 39248876;
+                // Awards takes the slot below City, 12 bytes below Competitions, as in 10.2.
+                Awards.Address = 39248864;
                 Club.Address = 39248872;
                 Persons.Address = 39248912;
                 Team.Address = 39248960;

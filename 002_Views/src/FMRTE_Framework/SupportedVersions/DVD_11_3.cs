@@ -206,6 +206,8 @@ namespace FMRTE_Framework.SupportedVersions
                 // 8256 above 39688904. Agreement is still 108 bytes above City.
                 Agreement.Address = 39697160;
                 Competitions.Address = 39697060;
+                // Awards takes the slot below City, 12 bytes below Competitions, as in 10.2.
+                Awards.Address = 39697048;
                 Club.Address = 39697056;
                 Persons.Address = 39697096;
                 Team.Address = 39697144;

@@ -120,7 +120,7 @@ namespace FMRTE_Framework.SupportedVersions
                 MediaSource = new MemoryAddressAttribute() { BytesToSkip = 40, CountLength = 4, BaseObjectOffset = 0 };
                 LocalRegion = new MemoryAddressAttribute() { BytesToSkip = 40, CountLength = 4, BaseObjectOffset = 0 };
                 Weather = new MemoryAddressAttribute() { BytesToSkip = 40, CountLength = 4, BaseObjectOffset = 0 };
-                // Player, Awards and Training get no Address in this constructor.
+                // Player and Training get no Address in this constructor.
                 Player = new MemoryAddressAttribute() { BytesToSkip = 0, CountLength = 4 };
                 City = new MemoryAddressAttribute() { BytesToSkip = 40, CountLength = 4, BaseObjectOffset = 0 };
                 Country = new MemoryAddressAttribute() { BytesToSkip = 40, CountLength = 4, BaseObjectOffset = 0 };
@@ -145,6 +145,8 @@ namespace FMRTE_Framework.SupportedVersions
                 // pointers
                 Agreement.Address = 0x0256E450;
                 Competitions.Address = 0x0256E3EC;
+                // Awards takes the slot below City, 12 bytes below Competitions, as in 10.2.
+                Awards.Address = 0x0256E3E0;
                 Club.Address = 0x0256E3E8;
                 Persons.Address = 0x0256E410;
                 Team.Address = 0x0256E440;

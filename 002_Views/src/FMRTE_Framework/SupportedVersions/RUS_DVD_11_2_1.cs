@@ -209,6 +209,8 @@ namespace FMRTE_Framework.SupportedVersions
                 // or 27 slots above City.
                 Agreement.Address = 39352784;
                 Competitions.Address = 39352684;
+                // Awards takes the slot below City, 12 bytes below Competitions, as in 10.2.
+                Awards.Address = 39352672;
                 Club.Address = 39352680;
                 Persons.Address = 39352720;
                 Team.Address = 39352768;

@@ -234,6 +234,8 @@ namespace FMRTE_Framework.SupportedVersions
                 // The list addresses below lie close together within one block, all on 4-byte
                 // boundaries; they are decimal.
                 Competitions.Address = (39244708);
+                // Awards takes the slot below City, 12 bytes below Competitions, as in 10.2.
+                Awards.Address = (39244696);
                 Club.Address = (39244704);
                 Persons.Address = (39244744);
                 Team.Address = (39244792);

@@ -192,6 +192,8 @@ namespace FMRTE_Framework.SupportedVersions
                 // Agreement 39248976 versus 39244840. The spacing inside the block is unchanged.
                 Agreement.Address = 39244840;
                 Competitions.Address = 39244740;
+                // Awards takes the slot below City, 12 bytes below Competitions, as in 10.2.
+                Awards.Address = 39244728;
                 Club.Address = 39244736;
                 Persons.Address = 39244776;
                 Team.Address = 39244824;

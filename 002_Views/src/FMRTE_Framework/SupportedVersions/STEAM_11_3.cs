@@ -208,6 +208,8 @@ namespace FMRTE_Framework.SupportedVersions
                 // or 27 slots above City.
                 Agreement.Address = 39688904;
                 Competitions.Address = 39688804;
+                // Awards takes the slot below City, 12 bytes below Competitions, as in 10.2.
+                Awards.Address = 39688792;
                 Club.Address = 39688800;
                 Persons.Address = 39688840;
                 Team.Address = 39688888;
