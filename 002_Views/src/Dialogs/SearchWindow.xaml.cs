@@ -49,10 +49,8 @@ namespace Dialogs
         }
         private bool SearchByWRep(Staff staff)
         {
-            // Whatever the name says, the NumericInput161 to NumericInput162 range is applied to
-            // CA here.
-            return staff.CA >= (int)NumericInput161.Value
-                && staff.CA <= (int)NumericInput162.Value;
+            return staff.WorldReputation >= (int)MinWorldReputation.Value
+                && staff.WorldReputation <= (int)MaxWorldReputation.Value;
         }
         private bool SearchByInCompetition(Staff staff)
         {
