@@ -109,7 +109,7 @@ namespace Dialogs
                  {
                      valid = max != min;
                      if (valid)
-                         clubs = clubs.FindAll(delegate(Club c) { return ((c.NumberOfTeams >= 1 && c.Teams[0].PopPos2.Position == max && c.Teams[0].PopPos1.Position == min)); });
+                         clubs = clubs.FindAll(delegate(Club c) { return ((c.NumberOfTeams >= 1 && c.Teams[0].CurrentTable.TotalPts <= max && c.Teams[0].CurrentTable.TotalPts >= min)); });
                  }
                  valid = Int32.TryParse(TextBox30.Text, out min) && Int32.TryParse(TextBox31.Text, out max);
                  if (valid)
