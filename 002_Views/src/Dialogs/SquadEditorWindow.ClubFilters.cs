@@ -123,7 +123,7 @@ namespace Dialogs
                  {
                      valid = max != min;
                      if (valid)
-                         clubs = clubs.FindAll(delegate(Club c) { return ((c.NumberOfTeams >= 1 && c.Teams[0].PlayerDiversity == min && c.Teams[0].YouthDiversity == max)); });
+                         clubs = clubs.FindAll(delegate(Club c) { return ((c.NumberOfTeams >= 1 && c.Teams[0].CurrentTable.Draws <= max && c.Teams[0].CurrentTable.Draws >= min)); });
                  }
                  // Index 0 means "any". `SelectedValue` is unboxed straight to `Byte`. A boxed
                  // value of any other type throws `InvalidCastException`, which the catch below
