@@ -33,7 +33,7 @@ namespace FMRTE_GUI.Pages
             // Nothing is changed when no "lang" resource is found.
             System.Windows.Data.XmlDataProvider objLang = this.TryFindResource("lang") as XmlDataProvider;
             if (objLang != null)
-                objLang.Source = new Uri(@"Languages/Languages_" + FMRTESettings.Config.Language, UriKind.Absolute);
+                objLang.Source = new Uri(AppDomain.CurrentDomain.BaseDirectory + "Data/Language/" + FMRTESettings.Config.Language, UriKind.Absolute);
         }
 
         public override void load(int ptr)
