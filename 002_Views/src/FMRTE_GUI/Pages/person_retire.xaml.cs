@@ -23,6 +23,8 @@ namespace FMRTE_GUI.Pages
         public override void load(int ptr)
         {
             currentP = new Person(ptr);
+            // A person without a retirement record keeps no record of the person loaded before.
+            currentR = null;
 
             try
             {
@@ -47,6 +49,9 @@ namespace FMRTE_GUI.Pages
         public override string save()
         {
             FMRTE_Framework.Converters.Common.SaveFields(0, this);
+            // With no retirement record there is no date to save.
+            if (currentR == null)
+                return mainFrm.getString("person_retire_saved");
 
             DateTime outDate;
             // Empty or unparseable text cancels the retirement instead of keeping the old date.
