@@ -462,7 +462,7 @@ namespace FMRTE_GUI.Pages
 				var search = new wnd_searchNames();
 				search.lblTitle.Content = mainFrm.getString("lastName");
 				search.lblInfo.Content = mainFrm.getString("searchFieldLabel");
-				search.searchType = wnd_searchNames.SearchType.PlayerFirstName;
+				search.searchType = wnd_searchNames.SearchType.PlayerSecondName;
 				bool? result = search.ShowDialog();
 				if (result == true && search.returnObj is int)
 				{
@@ -483,7 +483,7 @@ namespace FMRTE_GUI.Pages
 				var search = new wnd_searchNames();
 				search.lblTitle.Content = mainFrm.getString("nickname");
 				search.lblInfo.Content = mainFrm.getString("searchFieldLabel");
-				search.searchType = wnd_searchNames.SearchType.PlayerFirstName;
+				search.searchType = wnd_searchNames.SearchType.PlayerCommonName;
 				bool? result = search.ShowDialog();
 				if (result == true && search.returnObj is int)
 				{
