@@ -73,15 +73,17 @@ namespace FMRTE_GUI.Pages
         {
             if (e.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Move)
             {
+                // A national team's staff list keeps its own column order.
+                List<string> columns = IsNationTeam ? FMRTESettings.Config.NationStaffColumns : FMRTESettings.Config.TeamStaffColumns;
                 // Read before the shift overwrites this slot.
-                string tmp = FMRTESettings.Config.TeamStaffColumns[e.OldStartingIndex];
+                string tmp = columns[e.OldStartingIndex];
                 if (e.OldStartingIndex < e.NewStartingIndex)
                 {                    
                     for (int i = e.OldStartingIndex; i < e.NewStartingIndex; i++)
                     {
-                        FMRTESettings.Config.TeamStaffColumns[i] = FMRTESettings.Config.TeamStaffColumns[i + 1];
+                        columns[i] = columns[i + 1];
                     }
-                    FMRTESettings.Config.TeamStaffColumns[e.NewStartingIndex] = tmp;
+                    columns[e.NewStartingIndex] = tmp;
                 }
                 else
                 {
@@ -89,12 +91,12 @@ namespace FMRTE_GUI.Pages
                     // [A, D, B, C].
                     for (int i = e.OldStartingIndex; i > e.NewStartingIndex; i--)
                     {
-                        FMRTESettings.Config.TeamStaffColumns[i] = FMRTESettings.Config.TeamStaffColumns[i - 1];
+                        columns[i] = columns[i - 1];
                     }
-                    FMRTESettings.Config.TeamStaffColumns[e.NewStartingIndex] = tmp;
+                    columns[e.NewStartingIndex] = tmp;
                 }
-                // Saved at once; updateGrid reads this list back as the club column order on the
-                // next load.
+                // Saved at once; updateGrid reads this list back as the column order on the next
+                // load.
                 FMRTESettings.Config.Save();
             }
         }
