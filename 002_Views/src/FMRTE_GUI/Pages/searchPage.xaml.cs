@@ -1221,7 +1221,8 @@ namespace FMRTE_GUI.Pages
                             var subValueitem = new MenuItem();
                             subValueitem.Header = mainFrm.getString("MenuPlayerApply") + value;
                             subValueitem.Tag = value;
-                            subValueitem.AddHandler(MenuItem.ClickEvent, new RoutedEventHandler(MenuCityApplyCommand));
+                            // The command applies to the selection of this list, not to the city list's.
+                            subValueitem.AddHandler(MenuItem.ClickEvent, new RoutedEventHandler((s, args) => Common.MenuCityApplyCommand(list, args)));
                             subitem.Items.Add(subValueitem);
                         }
 
