@@ -92,7 +92,7 @@ namespace FMRTE_GUI.Pages {
                 windows.wnd_searchNames t = new wnd_searchNames();
                 t.lblTitle.Content = mainFrm.getString("fnj_title_ln");
                 t.lblInfo.Content = mainFrm.getString("fnj_desc");
-                t.searchType = windows.wnd_searchNames.SearchType.PlayerFirstName;
+                t.searchType = windows.wnd_searchNames.SearchType.PlayerSecondName;
 
                 if (t.ShowDialog() == true && t.returnObj is int) {
                     currentO.LastNameAddress = (uint)(int)t.returnObj;
@@ -106,7 +106,7 @@ namespace FMRTE_GUI.Pages {
                 windows.wnd_searchNames t = new wnd_searchNames();
                 t.lblTitle.Content = mainFrm.getString("fnj_title_cn");
                 t.lblInfo.Content = mainFrm.getString("fnj_desc");
-                t.searchType = windows.wnd_searchNames.SearchType.PlayerFirstName;
+                t.searchType = windows.wnd_searchNames.SearchType.PlayerCommonName;
 
                 if (t.ShowDialog() == true && t.returnObj is int) {
                     currentO.CommonNameAddress = (uint)(int)t.returnObj;
