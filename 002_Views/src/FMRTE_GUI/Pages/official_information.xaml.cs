@@ -42,7 +42,7 @@ namespace FMRTE_GUI.Pages {
 
         public void reloadLang() {
             XmlDataProvider dp = this.TryFindResource("langData") as XmlDataProvider;
-            if (dp != null) dp.Source = new Uri(@"lang\" + FMRTESettings.Config.Language, UriKind.Absolute);
+            if (dp != null) dp.Source = new Uri(AppDomain.CurrentDomain.BaseDirectory + "Data/Language/" + FMRTESettings.Config.Language, UriKind.Absolute);
         }
 
         private void button1_Click(object sender, RoutedEventArgs e) {

@@ -63,7 +63,7 @@ namespace FMRTE_GUI.Pages
             // The language only changes when the "lang" resource exists; without it the call does
             // nothing.
             if (xll != null)
-                xll.Source = new Uri("lang\\lang_data_" + FMRTESettings.Config.Language, UriKind.Absolute);
+                xll.Source = new Uri(AppDomain.CurrentDomain.BaseDirectory + "Data/Language/" + FMRTESettings.Config.Language, UriKind.Absolute);
         }
 
         #region Miscellaneous
