@@ -32,7 +32,7 @@ namespace Norvatec.Views.Teams
 
             if (viewModel != null)
             {
-                btq.g(viewModel);
+                bts.g(viewModel);
             }
 
             xu.g(this.PlayersGrid, btr.g(this));
@@ -74,7 +74,7 @@ namespace Norvatec.Views.Teams
 
             if (viewModel != null)
             {
-                bts.g(viewModel);
+                btq.g(viewModel);
             }
 
             // Undoes the grid value set in OnLoaded.
