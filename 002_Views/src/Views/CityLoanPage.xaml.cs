@@ -68,9 +68,9 @@ namespace Views
         {
             if (city != null)
             {
-                // Moving to page 0 lets the previous page finish its edits before this city is
-                // written.
-                PageNavigator.p(0, this);
+                // The coordinate boxes are bound with an Explicit trigger, so their text reaches the
+                // city only when their sources are updated here.
+                BindingUpdater.UpdateSources(0, this);
 
                 // Nation
                 city.Nation = (Nation)(cmbNation.SelectedItem);
