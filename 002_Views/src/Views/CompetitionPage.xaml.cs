@@ -45,9 +45,9 @@ namespace Views
             txtReputation.SetBinding(TextBox.TextProperty, new System.Windows.Data.Binding(StringTable.Get(604)) { UpdateSourceTrigger = System.Windows.Data.UpdateSourceTrigger.PropertyChanged });
             if (SelfHolder085.p(award) != null) SelfHolder087.p(cmbNations, SelfHolder086.p(SelfHolder085.p(award)));
             if (SelfHolder088.p(award) != null) SelfHolder087.p(cmbContinents, SelfHolder086.p(SelfHolder088.p(award)));
-            if (SelfHolder089.p(award) != null) clkLbl_Competition.Content = SelfHolder090.Invoke(SelfHolder089.p(award));
-            // This is set even when the value is null. The click handler then does nothing instead
-            // of opening an empty object.
+            // Both are set even when the value is null, so no earlier award's competition stays
+            // shown. The click handler then does nothing instead of opening an empty object.
+            clkLbl_Competition.Content = SelfHolder090.Invoke(SelfHolder089.p(award));
             clkLbl_Competition.DataContext = SelfHolder089.p(award);
         }
         public string SavePageChanges()
