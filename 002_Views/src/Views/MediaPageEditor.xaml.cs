@@ -26,6 +26,7 @@ internal partial class MediaPageEditor : AttributeEditor2, IPageHost, ISavablePa
     public void LoadPage(BaseObject baseObject, params object[] args)
     {
         _mediaSource = baseObject as MediaSource;
+        LoadCollections();
         txtName.Text = _mediaSource.Name;
         cmbStyle.SelectedValue = _mediaSource.Style;
         cmbPeriod.SelectedValue = _mediaSource.Period;
@@ -34,7 +35,6 @@ internal partial class MediaPageEditor : AttributeEditor2, IPageHost, ISavablePa
         txtFileName.Text = _mediaSource.URL;
         lstTypes.ItemsSource = _mediaSource.Types;
         lstLinkedMedia.ItemsSource = new BaseObject[] { _mediaSource.City, _mediaSource.LocalRegion, _mediaSource.Continent }.Where(linked => linked != null).ToList();
-        LoadCollections();
     }
 
     public string SavePageChanges()
