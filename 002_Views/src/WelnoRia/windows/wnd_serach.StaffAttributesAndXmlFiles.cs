@@ -491,7 +491,7 @@ namespace WelnoRia.windows
             foreach (GroupBox g in gridStaffAttr2.Children)
                 WriteToXML_Fields(0, g.Content as DependencyObject, ref xmlDom, ref tabGen);
 
-            foreach (GroupBox g in gridStaffAttr2.Children)
+            foreach (GroupBox g in gridStaffAttr3.Children)
                 WriteToXML_Fields(0, g.Content as DependencyObject, ref xmlDom, ref tabGen);
 
             Staff.AppendChild(tabGen);
