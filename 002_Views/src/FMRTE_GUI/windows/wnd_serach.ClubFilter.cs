@@ -110,10 +110,10 @@ namespace FMRTE_GUI.windows
                 }
 
                 //Search Club Youth Training Facilities
-                if (txtClubTrainingFacilitiesL.Value != -1)
+                if (txtClubYouthAcademyL.Value != -1)
                 {
                     fiterList = fiterList.FindAll(pl =>
-                        pl.YouthFacilities >= txtClubTrainingFacilitiesL.Value && pl.YouthFacilities <= txtClubTrainingFacilitiesH.Value
+                        pl.YouthFacilities >= txtClubYouthAcademyL.Value && pl.YouthFacilities <= txtClubYouthAcademyH.Value
                         );
                 }
 
