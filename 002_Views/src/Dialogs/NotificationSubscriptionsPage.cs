@@ -686,6 +686,10 @@ namespace Dialogs
                     // Writes one holder per target and condition pair; LoadEventDetails groups
                     // these back into separate targets and conditions when the rule is reopened.
                     GenericSubscrivedEvent genericEvent = (GenericSubscrivedEvent)this.currentEvent;
+                    // The lists shown replace the stored conditions, so a removed target or
+                    // condition goes. While a condition fails the check below, they stay as they were.
+                    if (conditions.All(c => c.ConditionProperty != null && !(c.DesiredValue == string.Empty)))
+                        genericEvent.ResetEvent();
                     foreach (FMRTE_Framework.GameObjects.BaseObject target in Enumerable.OfType<FMRTE_Framework.GameObjects.BaseObject>((IEnumerable)this.TargetsList.Items))
                     {
                         foreach (userNotificationConditionItem condition in Enumerable.OfType<userNotificationConditionItem>((IEnumerable)this.ConditionsList.Items))

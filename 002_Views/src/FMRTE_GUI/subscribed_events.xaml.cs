@@ -598,6 +598,10 @@ namespace FMRTE_GUI
                     case SubscrivedEventType.Staff:
                     case SubscrivedEventType.Club:
                         GenericSubscrivedEvent genericEvt = (GenericSubscrivedEvent)this.currentE;
+                        // The rows shown replace the stored conditions, so a removed object or
+                        // condition goes. While a row fails the check below, they stay as they were.
+                        if (its.All(p => p.ConditionProperty != null && p.ChangeType != null && p.DesiredValue != string.Empty))
+                            genericEvt.ResetEvent();
                         foreach (var item in objectsList.Items.OfType<BaseObject>())
                         {
                             foreach (userNotificationConditionItem property in propsList.Items.OfType<userNotificationConditionItem>())
