@@ -201,7 +201,7 @@ namespace FMRTE_GUI.Pages
                 // An empty field shows "-" as a placeholder rather than a bare suffix.
                 text = "-";
             }
-            textBox.Text = text + "k";
+            textBox.Text = text;
 
             int newTextLength = textBox.Text.Length;
             // Moves the caret by as much as the text grew or shrank, so it stays near where the

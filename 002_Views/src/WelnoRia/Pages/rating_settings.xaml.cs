@@ -204,7 +204,7 @@ namespace WelnoRia.Pages
             if (sValor != "") sValor = String.Format("{0:#,#.###}", sValorNumber);
             else sValor = "0";
 
-            t.Text = sValor + "currencySimbol";
+            t.Text = sValor + Common.GetCurrentCurrencySymb();
 
 
             // The caret moves by the change in length. It can never pass the new end, because the
