@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Xml.Serialization;
+using FMRTE_Framework.FileIO.XML.WebNotes;
 using FMRTE_GUI.Pages.NotificationManager;
 using Xunit;
 
@@ -8,7 +9,7 @@ namespace FMRTE.Tests.Pages
 {
     /// <summary>
     /// The notification subscriptions: a watched value's condition (PropertyValueHolder) and the
-    /// wonderkid subscription read back from the subscriptions file.
+    /// wonderkid subscription read back from the subscriptions file; the notes feed's lists.
     /// </summary>
     public class NotificationTests
     {
@@ -31,6 +32,21 @@ namespace FMRTE.Tests.Pages
 
             // The loaded list also holds the wonderkids of any players another test left loaded.
             Assert.Subset(new HashSet<int>(((WonderkidEvent)loaded[0]).WonderKids), new HashSet<int> { 10, 20 });
+        }
+
+        [Fact]
+        public void TheNotesAndItemsOfTheNotesFeedAreCopiedOut()
+        {
+            var feed = (WebNote)new XmlSerializer(typeof(WebNote)).Deserialize(new StringReader(
+                "<Notes><Note><Title>a</Title></Note><Item><Title>b</Title></Item></Notes>"));
+            var notes = new WebNote[1];
+            var items = new UpdateItem[1];
+
+            feed.Items.CopyTo(notes, 0);
+            feed.UpdateItems.CopyTo(items, 0);
+
+            Assert.Equal("a", notes[0].Title);
+            Assert.Equal("b", items[0].Title);
         }
     }
 }

@@ -32,7 +32,7 @@ namespace FMRTE_Framework.FileIO.XML.WebNotes
         }
         /// <param name="array">
         /// <para>
-        /// Type: <see cref="WebNotesCollection"/>
+        /// Type: <see cref="WebNote"/>
         /// </para>
         /// </param>
         /// <param name="index">
@@ -41,7 +41,7 @@ namespace FMRTE_Framework.FileIO.XML.WebNotes
         /// </para>
         /// </param>
         public virtual void CopyTo(
-                        WebNotesCollection[] array, 
+                        WebNote[] array, 
                         int index) {
             List.CopyTo(array, index);
         }
@@ -198,7 +198,7 @@ namespace FMRTE_Framework.FileIO.XML.WebNotes
         }
         /// <param name="array">
         /// <para>
-        /// Type: <see cref="UpdateItemCollection"/>
+        /// Type: <see cref="UpdateItem"/>
         /// </para>
         /// </param>
         /// <param name="index">
@@ -207,7 +207,7 @@ namespace FMRTE_Framework.FileIO.XML.WebNotes
         /// </para>
         /// </param>
         public virtual void CopyTo(
-                        UpdateItemCollection[] array, 
+                        UpdateItem[] array, 
                         int index) {
             List.CopyTo(array, index);
         }
