@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Runtime.InteropServices;
 using System.Text;
 using FMRTE.Tests.Memory;
+using FMRTE_Framework;
 using FMRTE_Framework.DataManagment;
 using FMRTE_Framework.GameObjects;
 using FMRTE_Framework.Offsets;
@@ -59,6 +61,35 @@ namespace FMRTE.Tests.GameObjects
             Assert.Equal(name, Marshal.ReadInt32((IntPtr)(record + ClubOffsets.Name)));
             Assert.Equal("Ars    \0", ReadText(name, 8));
             Assert.Equal("Ars    ", club.Name);
+        }
+
+        [Fact]
+        public void SavingTheLogoNotesLeavesTheImageAndRemovingTheLogoClearsItsFolder()
+        {
+            int record = TestMemory.Map(0, 0x400);
+            TestMemory.AttachToSelf();
+            Marshal.WriteInt32((IntPtr)(record + ClubOffsets.ID), 77);
+            string root = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Constants.ClubLogosFolder = Path.Combine(root, "logos");
+            try
+            {
+                string folder = Path.Combine(Constants.ClubLogosFolder, "clubs", "77");
+                Directory.CreateDirectory(folder);
+                File.WriteAllBytes(Path.Combine(folder, "logo.png"), new byte[] { 0x89, 0x50 });
+                var club = new Club((uint)record);
+
+                club.SaveLogo(root, true);
+                Assert.Equal(new byte[] { 0x89, 0x50 }, File.ReadAllBytes(Path.Combine(folder, "logo.png")));
+                Assert.Contains("ID=77", File.ReadAllText(Path.Combine(folder, "notes.txt")));
+
+                club.SaveLogo(root, false);
+                Assert.False(Directory.Exists(folder));
+            }
+            finally
+            {
+                Constants.ClubLogosFolder = null;
+                Directory.Delete(root, true);
+            }
         }
 
         [Fact]

@@ -285,10 +285,11 @@ namespace FMRTE_Framework.GameObjects
 			string clubsFolder = "clubs";
 			string subFolder;
 			int folderNumber = ID;
-			// For ID 42 this gives filepath\ClubLogosFolder\clubs\42, and the file is logo.png
-			// inside it.
+			// For ID 42 this gives filepath\ClubLogosFolder\clubs\42, and the image is logo.png
+			// inside it, with the notes in notes.txt beside it.
 			subFolder = Path.Combine(inputPath, folder, clubsFolder, folderNumber.ToString());
 			string fullLogoOutputPath = Path.Combine(subFolder, "logo.png");
+			string notesOutputPath = Path.Combine(subFolder, "notes.txt");
 
 			if (saveLogo == false)
 			{
@@ -297,6 +298,7 @@ namespace FMRTE_Framework.GameObjects
 					return;
 				
 				File.Delete(fullLogoOutputPath);
+				File.Delete(notesOutputPath);
 				// A non-recursive Directory.Delete throws if the folder still holds other files.
 				Directory.Delete(subFolder);
 			}
@@ -304,9 +306,9 @@ namespace FMRTE_Framework.GameObjects
 			{
 				// CreateDirectory does nothing if the folder already exists.
 				Directory.CreateDirectory(subFolder);
-				// append is false, so an existing file is overwritten. Encoding.UTF8 writes a
-				// byte-order mark first.
-				using (TextWriter txtWriter = new StreamWriter(fullLogoOutputPath, false, Encoding.UTF8))
+				// append is false, so existing notes are overwritten; the image is left alone.
+				// Encoding.UTF8 writes a byte-order mark first.
+				using (TextWriter txtWriter = new StreamWriter(notesOutputPath, false, Encoding.UTF8))
 				{
 					txtWriter.WriteLine("Name: ");
 					txtWriter.WriteLine("");
