@@ -52,7 +52,7 @@ namespace FMRTE_GUI.Pages
             // Does nothing when no XmlDataProvider named MyResources is in scope, because
             // TryFindResource and the as-cast both give null.
             XmlDataProvider xmlProvider = this.TryFindResource(@"MyResources") as XmlDataProvider;
-            if (xmlProvider != null) xmlProvider.Source = new Uri(@"material/language.xml?v=" + FMRTESettings.Config.Language, UriKind.Absolute);
+            if (xmlProvider != null) xmlProvider.Source = new Uri(AppDomain.CurrentDomain.BaseDirectory + "Data/Language/" + FMRTESettings.Config.Language, UriKind.Absolute);
         }
 
         private void button1_Click(object sender, RoutedEventArgs e)
