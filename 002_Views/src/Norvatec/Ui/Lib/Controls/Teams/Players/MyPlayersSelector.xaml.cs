@@ -33,7 +33,7 @@ namespace Norvatec.Ui.Lib.Controls.Teams.Players
         private void OnLoaded(object _, RoutedEventArgs __)
         {
             if (DataContext is PlayersViewModel vm)
-                vm.Clear();
+                vm.Refresh();
 
             ListBoxPlayers.ContextMenu = ListBoxPlayers_GetContextMenu();
         }
@@ -50,7 +50,7 @@ namespace Norvatec.Ui.Lib.Controls.Teams.Players
         private void OnUnloaded(object _, RoutedEventArgs __)
         {
             if (DataContext is PlayersViewModel vm)
-                vm.Refresh();
+                vm.Clear();
 
             // The menu is detached while hidden and rebuilt on the next load, so an unloaded panel
             // holds no menu.
