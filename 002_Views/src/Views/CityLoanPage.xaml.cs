@@ -59,8 +59,9 @@ namespace Views
                 // This matches Nation.Id against SelectedValuePath, so it needs the list filled
                 // first.
                 cmbNation.SelectedValue = city.Nation.ID;
-            } catch (System.Exception)
+            } catch (System.Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
