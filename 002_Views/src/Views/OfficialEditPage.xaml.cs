@@ -214,8 +214,9 @@ namespace Views
                 chkNationalOfficial.IsChecked = currentO.IsNationalCategoryLevel;
                 cmbEuropeanCategory.SelectedValue = currentO.EuropeanCategory;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
