@@ -127,8 +127,8 @@ namespace FMRTE_GUI.windows
                         else if (ctrl is CheckBox)
                         {
                             // Any value other than true or false in either case leaves the box
-                            // indeterminate. Saving writes bool.ToString, which gives "True" or
-                            // "False", and both match here.
+                            // indeterminate. Saving writes the nullable's ToString, which gives
+                            // "True", "False", or an empty value for an indeterminate box.
                             if (attr.Value.Equals("true", StringComparison.InvariantCultureIgnoreCase))
                             {
                                 ((CheckBox)ctrl).IsChecked = true;
@@ -341,7 +341,7 @@ namespace FMRTE_GUI.windows
                 CheckBox chk = (CheckBox)obj;
 
                 XmlElement fvalue = xmlDom.CreateElement(chk.Name);
-                fvalue.SetAttribute("value", chk.IsChecked.Value.ToString());
+                fvalue.SetAttribute("value", chk.IsChecked.ToString());
 
                 parent.AppendChild(fvalue);
             }

@@ -2018,7 +2018,7 @@ namespace WelnoRia.windows
                 // written by CreatePlayerXMLFile.
                 CheckBox chk = (CheckBox)obj;
                 XmlElement node = xmlDom.CreateElement(chk.Name);
-                node.SetAttribute("Value", chk.IsChecked.Value.ToString());
+                node.SetAttribute("Value", chk.IsChecked.ToString());
                 parent.AppendChild(node);
             }
             else if (obj is ComboBox)
