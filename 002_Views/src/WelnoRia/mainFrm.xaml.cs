@@ -324,15 +324,17 @@ namespace WelnoRia
         }
 
         /// <summary>
-        /// Each call builds a fresh set of workers through initWorkers. The int argument sends
-        /// every DoWork handler down its id branch, where the id is compared with MemoryAddress.
+        /// The workers are built through initWorkers only when none exist yet, so the IsBusy checks
+        /// read the workers of the previous search. The int argument sends every DoWork handler
+        /// down its id branch, where the id is compared with MemoryAddress.
         /// </summary>
         private void searchByID(int searchID)
         {
             try
             {
-                initWorkers();
-                if (!workerSearchClubs.IsBusy && !workerSearchPlayers.IsBusy && !workerSearchStaff.IsBusy && !workerSearchCity.IsBusy && !workerSearchCompetitions.IsBusy && !workerSearchInjuries.IsBusy && !workerSearchWeather.IsBusy && !workerSearchOfficial.IsBusy && !workerSearchStadiums.IsBusy && !workerSearchAgents.IsBusy)
+                if (workerSearchAgents == null)
+                    initWorkers();
+                if (!workerSearchClubs.IsBusy && !workerSearchPlayers.IsBusy && !workerSearchStaff.IsBusy && !workerSearchCity.IsBusy && !workerSearchNation.IsBusy && !workerSearchCompetitions.IsBusy && !workerSearchInjuries.IsBusy && !workerSearchWeather.IsBusy && !workerSearchOfficial.IsBusy && !workerSearchStadiums.IsBusy && !workerSearchAgents.IsBusy)
                 {
                     workerSearchClubs.RunWorkerAsync(searchID);
                     workerSearchPlayers.RunWorkerAsync(searchID);
@@ -360,7 +362,9 @@ namespace WelnoRia
                     this.workerSearchOfficial.CancelAsync();
                     this.workerSearchStadiums.CancelAsync();
                     this.workerSearchAgents.CancelAsync();
-                    searchByID(searchID);
+                    // CancelAsync only sets CancellationPending. The search is queued again on the
+                    // dispatcher until every worker's DoWork has returned and none reports busy.
+                    Dispatcher.BeginInvoke(DispatcherPriority.Background, new Action(() => searchByID(searchID)));
                 }
             }
             catch (Exception er) 

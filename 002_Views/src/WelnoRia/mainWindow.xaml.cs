@@ -1073,8 +1073,8 @@ namespace WelnoRia
         #region Search
 
         /// <summary>
-        /// One worker per kind of object. initWorkers replaces all six on every search, so each
-        /// field always refers to the worker of the most recent search.
+        /// One worker per kind of object. initWorkers replaces all six on every name search and on
+        /// the first ID search, so each field always refers to the worker of the most recent search.
         /// </summary>
         private BackgroundWorker workerSearchCity;
         private BackgroundWorker workerSearchClubs;
@@ -1107,11 +1107,13 @@ namespace WelnoRia
         {
             try
             {
-                // Fresh workers are created on each call, with their DoWork and completion
-                // handlers attached by initWorkers.
-                initWorkers();
+                // The workers are created, with their DoWork and completion handlers attached by
+                // initWorkers, only when none exist yet, so the IsBusy checks read the workers of
+                // the previous search.
+                if (workerSearchCompetitions == null)
+                    initWorkers();
 
-                if (!workerSearchClubs.IsBusy && !workerSearchPlayers.IsBusy && !workerSearchStaff.IsBusy)
+                if (!workerSearchClubs.IsBusy && !workerSearchPlayers.IsBusy && !workerSearchStaff.IsBusy && !workerSearchCity.IsBusy && !workerSearchNation.IsBusy && !workerSearchCompetitions.IsBusy)
                 {
                     // The same boxed int goes to every worker, and each one matches it against its
                     // own ID field (UID for players), so a number such as 1478 can find a club, a
@@ -1133,7 +1135,9 @@ namespace WelnoRia
                     workerSearchNation.CancelAsync();
                     workerSearchCompetitions.CancelAsync();
 
-                    searchByID(searchID);
+                    // CancelAsync only sets CancellationPending. The search is queued again on the
+                    // dispatcher until every worker's DoWork has returned and none reports busy.
+                    Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Background, new Action(() => searchByID(searchID)));
                 }
             }
             catch (Exception exp)
