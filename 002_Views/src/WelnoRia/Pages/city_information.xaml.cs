@@ -62,8 +62,10 @@ namespace WelnoRia.Pages
                 // This matches on Nation ID through SelectedValuePath, not on object identity.
                 cmbCountries.SelectedValue = currentC.Nation.ID;
             }
-            catch (Exception)
-            { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
 
         public override string save()
