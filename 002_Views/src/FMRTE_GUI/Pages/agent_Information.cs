@@ -87,9 +87,7 @@ namespace FMRTE_GUI.Pages
                 // Nacionalidade
                 if (currentA.Nation != null)
                     cmbNations.SelectedValue = currentA.Nation.ID;
-                // Based is only selected when Nation is also set, so an agent with a base country
-                // but no nation shows an empty base combo.
-                if (currentA.Based != null && currentA.Nation != null)
+                if (currentA.Based != null)
                     cmbBased.SelectedValue = currentA.Based.ID;
 
                 txtWillingness.DataContext = currentA;
