@@ -692,7 +692,7 @@ namespace FMRTE_GUI.Pages
                         Player player = (Player) obj2;
                         GenericSubscrivedEvent event2 = null;
                         event2 = new GenericSubscrivedEvent(SubscrivedEventType.Player);
-                        event2.AddGameObject(player, player.PA, "CurrentPerceivedAbilityCategoryDesc",
+                        event2.AddGameObject(player, player.PA, "CA",
                                              ValueChangeType.GreaterThan,
                                              AttributeTriggerKind.And);
                         event2.Subscribed = true;
