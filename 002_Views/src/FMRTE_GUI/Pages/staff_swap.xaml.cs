@@ -588,9 +588,10 @@ namespace FMRTE_GUI.Pages
                     // The flag is set before Swap is called, so a Swap that throws or returns
                     // false still blocks further saves until a new B is chosen or load runs.
                     this.swapped = true;
-                    // Swap's result controls only the success note and the green colouring; the
-                    // success text below is returned either way.
-                    if (this.staffSwap.Swap(this.staffSwap.StaffA, this.staffSwap.StaffB, this.staffSwap.SwapTypeLeft, this.staffSwap.SwapTypeRight) == true)
+                    // Swap's result controls the success note, the green colouring and the
+                    // success text returned below.
+                    bool done = this.staffSwap.Swap(this.staffSwap.StaffA, this.staffSwap.StaffB, this.staffSwap.SwapTypeLeft, this.staffSwap.SwapTypeRight);
+                    if (done == true)
                     {
                         this.txtNotes.Text = mainFrm.getString("staff_swap_success");
                         this.grpClubA.Background = green;
@@ -604,8 +605,8 @@ namespace FMRTE_GUI.Pages
                     this.updatePersonInfo_A();
                     this.updatePersonInfo_B();
 
-
-                    return mainFrm.getString("staff_swap_success");
+                    if (done == true)
+                        return mainFrm.getString("staff_swap_success");
                 }
             }
             catch (Exception ex)
@@ -663,7 +664,8 @@ namespace FMRTE_GUI.Pages
 
             }
 
-            // Reached after an error, or when the current pair was already swapped.
+            // Reached after an error, when Swap returned false, or when the current pair was
+            // already swapped.
             return string.Empty;
         }
 
