@@ -446,7 +446,7 @@ namespace FMRTE_GUI.Pages
                 windows.wnd_searchNames w = new windows.wnd_searchNames();
                 w.lblTitle.Content = mainFrm.getString(StringCipher.Decrypt(-748062344));
                 w.lblInfo.Content = mainFrm.getString(StringCipher.Decrypt(-748062298));
-                w.searchType = windows.wnd_searchNames.SearchType.Staff;
+                w.searchType = windows.wnd_searchNames.SearchType.PlayerFirstName;
                 if (w.ShowDialog() == true && w.returnObj is int)
                 {
                     // The address is written to currentS at once, not on save. Reading FirstName
@@ -469,7 +469,7 @@ namespace FMRTE_GUI.Pages
                 windows.wnd_searchNames w = new windows.wnd_searchNames();
                 w.lblTitle.Content = mainFrm.getString(StringCipher.Decrypt(-748062186));
                 w.lblInfo.Content = mainFrm.getString(StringCipher.Decrypt(-748062298));
-                w.searchType = windows.wnd_searchNames.SearchType.Staff;
+                w.searchType = windows.wnd_searchNames.SearchType.PlayerSecondName;
                 if (w.ShowDialog() == true && w.returnObj is int)
                 {
                     // Same pattern as the first name: the address is applied immediately and the
@@ -490,7 +490,7 @@ namespace FMRTE_GUI.Pages
                 windows.wnd_searchNames w = new windows.wnd_searchNames();
                 w.lblTitle.Content = mainFrm.getString(StringCipher.Decrypt(-748062115));
                 w.lblInfo.Content = mainFrm.getString(StringCipher.Decrypt(-748062298));
-                w.searchType = windows.wnd_searchNames.SearchType.Staff;
+                w.searchType = windows.wnd_searchNames.SearchType.PlayerCommonName;
                 if (w.ShowDialog() == true && w.returnObj is int)
                 {
                     // The common name maps to NickNameAddress and Nickname on currentS.
