@@ -137,6 +137,19 @@ namespace FMRTE.Tests.GameObjects
         }
 
         [Fact]
+        public void AYoungPlayerWithAHighPotentialIsAWonderkid()
+        {
+            var game = new GameLayout();
+            int record = game.Block(PlayerOffsets.PlayerLength);
+            game.Date(record + PlayerOffsets.DateOfBirth, new DateTime(1996, 1, 1));
+            game.GameDate(new DateTime(2011, 6, 1));
+            game.Short(record + PlayerOffsets.Ca, 120);
+            game.Short(record + PlayerOffsets.Pa, 190);
+
+            Assert.True(new Player((uint)record).IsWonderKid);
+        }
+
+        [Fact]
         public void AContractHasRunOutAfterItsExpiryDate()
         {
             var game = new GameLayout();

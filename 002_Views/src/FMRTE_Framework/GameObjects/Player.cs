@@ -1196,7 +1196,7 @@ namespace FMRTE_Framework.GameObjects
             get
             {
                 //Marca os jogadores como WonderKid
-                if (this.Age <= 15 && this.CA >= 110 && this.PA < 120)
+                if (this.Age <= 15 && this.CA >= 110 && this.PA >= 120)
                     return true;
                 else
                     return false;
