@@ -2,13 +2,12 @@ namespace FMRTE_Framework.GameObjects
 {
     /// <summary>
     /// Backed by long because values pass 32 bits, e.g. Trequartista is 0x100000000. Each member is
-    /// a single bit except SweeperKeeper, 0x3e8 = 1000, which shares bits with WingBack and several
-    /// midfield roles.
+    /// a single bit.
     /// </summary>
     enum PositionRole : long
     {
         Goalkeeper = 1L,
-        SweeperKeeper = 0x3e8L,
+        SweeperKeeper = 0x1000L,
         CentralDefender = 2L,
         FullBack = 4L,
         WingBack = 8L,
