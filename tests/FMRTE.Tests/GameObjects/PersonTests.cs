@@ -150,6 +150,19 @@ namespace FMRTE.Tests.GameObjects
         }
 
         [Fact]
+        public void ACountryLivedInReadsAsItsTeamAndDays()
+        {
+            var game = new GameLayout();
+            int club = game.Block(64), team = game.Block(16), entry = game.Block(4);
+            game.Int(club + ClubOffsets.Name, game.Text("Ajax"));
+            game.Int(team, club);
+            game.Int(entry, team);
+
+            // The entry's days sit where its team word starts.
+            Assert.Equal("Ajax, " + (short)team + " days at " + team.ToString("X8"), new LivedInCountry((uint)entry).ToString());
+        }
+
+        [Fact]
         public void AContractHasRunOutAfterItsExpiryDate()
         {
             var game = new GameLayout();

@@ -93,7 +93,7 @@ internal sealed class LivedInCountry : BaseObject
     public override string ToString()
     {
         Team team = new Team(TeamAddress);
-        string count = @"{0} years";
+        string count = @"{0} days at ";
         uint teamAddress = TeamAddress;
         return string.Format(count + teamAddress.ToString(@"X8"), team.ToString() + @", " + DaysPassed);
     }
