@@ -300,7 +300,7 @@ namespace FMRTE_Framework.GameObjects
                         if (player.IsLoaded(PlayerObjectType.Personal))
                             players.Add(player);
                     }
-                    else if (address_rightSize == GetGameVersion().Memory.VTables.Player)
+                    else if (address_rightSize == GetGameVersion().Memory.VTables.Staff)
                     {
                         PlayerStaff player_staff = GetPlayerStaff(address - cStaff.pointingAddress);
                         if (player_staff.IsLoaded(PlayerObjectType.Personal))
